@@ -1,0 +1,9 @@
+namespace Galdevia.CCR.CustomReporting.BusinessLogic
+{
+    public interface IOutgoingStatistics
+    {
+        string TargetName { get; set; }
+
+        int CallsOutgoing { get; set; }
+    }
+}

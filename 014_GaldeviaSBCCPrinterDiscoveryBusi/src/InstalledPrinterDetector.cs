@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+
+namespace Galdevia.SBCC.PrinterDiscovery.BusinessLogic
+{
+    public static class InstalledPrinterDetector
+    {
+        #region Public Methods
+
+        /// <summary>
+        /// Returns a new list on every call. It is empty when no printer is installed.
+        /// </summary>
+        public static List<string> GetInstalledPrinterNames()
+        {
+            List<string> printerNams = new List<string>();
+
+            foreach (string name in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+            {
+                printerNams.Add(name);
+            }
+
+            return printerNams;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+namespace Galdevia.SBCC.Services.BusinessLogic.Entities
+{
+    /// <summary>
+    /// Manage Report Periods functions.
+    /// </summary>
+    public enum ReportPeriods
+    {
+        /// <summary>
+        /// Daily.
+        /// </summary>
+        Daily = 0,
+        /// <summary>
+        /// Weekly.
+        /// </summary>
+        Weekly,
+        /// <summary>
+        /// Monthly.
+        /// </summary>
+        Monthly
+    };
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Diagnostics;
+
+namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic.Session {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.xmlsoap.org/ws/2004/08/eventing")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.xmlsoap.org/ws/2004/08/eventing", IsNullable=false)]
+    public class monitorFilter {
+        
+        private string[] monitorIDsField;
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("monitorIDs")]
+        public string[] monitorIDs {
+            get {
+                return this.monitorIDsField;
+            }
+            set {
+                this.monitorIDsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic.SnapshotServices {
+    using System.Xml.Serialization;
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.3082")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed4")]
+    public partial class Stop {
+        
+        private ConnectionID connectionField;
+        
+        private string messageToBeStoppedField;
+        
+        private string resourceField;
+        
+        private CSTACommonArguments extensionsField;
+        
+        /// <remarks/>
+        public ConnectionID connection {
+            get {
+                return this.connectionField;
+            }
+            set {
+                this.connectionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string messageToBeStopped {
+            get {
+                return this.messageToBeStoppedField;
+            }
+            set {
+                this.messageToBeStoppedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string resource {
+            get {
+                return this.resourceField;
+            }
+            set {
+                this.resourceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public CSTACommonArguments extensions {
+            get {
+                return this.extensionsField;
+            }
+            set {
+                this.extensionsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+namespace Galdevia.SBCC.Wallboard.BusinessLogic
+{
+    public class DragDropItem
+    {
+        public DragDropItem(DragDropItemType type, int id)
+        {
+            Type = type;
+            Id = id;
+        }
+
+        /// <summary>
+        /// Id stays 0 when this constructor is used.
+        /// </summary>
+        public DragDropItem(DragDropItemType type)
+        {
+            Type = type;
+        }
+
+        public DragDropItemType Type { get; set; }
+        public int Id { get; set; }
+
+        /// <summary>
+        /// The kinds of wallboard item that can be dragged.
+        /// </summary>
+        public enum DragDropItemType
+        {
+            Queue,
+            QueueStatistic,
+            AgentStatistic,
+            Graph,
+            TitleBar,
+            CompanyLogo,
+            MessageBar,
+            RankedAgents,
+            WebBrowser,
+            QueueTable,
+            AgentTable
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Galdevia.CCR.CustomReporting.BusinessLogic
+{
+    /// <summary>
+    /// Empty placeholder with no members.
+    /// </summary>
+    class BasicStatistics
+    {
+        public BasicStatistics()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace Galdevia.DALNORIX.WebClient.FrontEnd
+{
+    public partial class ScatterPlot
+    {
+        /// <summary>
+        /// UpdatePanelMain control.
+        /// </summary>
+        protected global::System.Web.UI.UpdatePanel UpdatePanelMain;
+
+        /// <summary>
+        /// ImageChart control.
+        /// </summary>
+        protected global::System.Web.UI.WebControls.Image ImageChart;
+
+        /// <summary>
+        /// TimerChart control.
+        /// </summary>
+        protected global::System.Web.UI.Timer TimerChart;
+    }
+}

@@ -1,0 +1,48 @@
+using System.Runtime.Serialization;
+namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
+{
+    /// <summary>
+    /// Agent states as stored in the database; several of the values match AgentStatesEnum.
+    /// </summary>
+    [DataContract()]
+    public enum AgentStateDatabaseEnum
+    {
+        [EnumMember]
+        DB4_ACW = 6,  //Agent is in call work
+        [EnumMember]
+        DB4_BUSY_NA = 4,  //Agent is busy and not available to another call.
+        [EnumMember]
+        DB4_LOGGED_OUT = 7,  //Agnet is logged out of the acd
+        [EnumMember]
+        DB4_PRESENT = 3,  // Agnet is present unavailable - another call being held.
+        [EnumMember]
+        DB4_AVAILABLE = 1,  //Agent is available to take ACD calls.
+        [EnumMember]
+        DB4_BUSY = 9,  //Reflects agent busy and not available to take any ACD calls.
+        [EnumMember]
+        DB4_BUSY_ALT_Q = 15,  //same as 4 but also on different queue.
+        [EnumMember]
+        DB4_BUSY_NON_Q = 16,  //same as 4 but also a station is busy originating a call.
+        [EnumMember]
+        DB4_HOLD = 5,  //same as DB4_BUSY_NA - only difference is there is another agent in the hunt group handling that call.
+        [EnumMember]
+        DB4_RING = 2,  //Agent is being alerted - available and in ready mode is the pre-requisite.
+        [EnumMember]
+        DB4_RING_ALT_Q = 17,  //same as 2
+        [EnumMember]
+        DB4_RING_NON_Q = 18,  //same as 2 
+        /// <summary>
+        /// Kept only for compatibility, since logged out is now reported with DB4_LOGGED_OUT.
+        /// </summary>
+        [EnumMember]
+        DB4_UNDEFINED = 100, // this is replaced by DB4_LOGGED_OUT
+     
+        /// <summary>
+        /// Zero is also what an unset field deserializes to.
+        /// </summary>
+        [EnumMember]
+        DB4_DEFAULT_UNDEFINED =0,
+    }
+
+
+}

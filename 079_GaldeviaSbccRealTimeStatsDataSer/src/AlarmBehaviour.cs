@@ -1,0 +1,27 @@
+using System.Runtime.Serialization;
+namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
+{
+    /// <summary>
+    /// Sets how an alarm works out its status from the value being watched.
+    /// </summary>
+    [DataContract()]
+    public enum AlarmBehaviour
+    {
+        [EnumMember]
+        NullBased = 0,
+        [EnumMember]
+        AboveValuesBased = 1,
+        [EnumMember]
+        BelowValuesBased = 2,
+        [EnumMember]
+        AboveCapacityBased = 3,
+        [EnumMember]
+        BelowCapacityBased = 4,
+        [EnumMember]
+        SignalBased = 5,
+        [EnumMember]
+        AgentTimeStateBased = 6,
+        [EnumMember]
+        HuntGroupTimeStateBased = 7
+    }
+}

@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
+{
+    /// <summary>
+    /// Both is 3, equal to Incoming plus Internal.
+    /// </summary>
+    [DataContract()]
+    public enum CallStatType
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Incoming = 1,
+        [EnumMember]
+        Internal = 2,
+        [EnumMember]
+        Both = 3
+
+
+    }
+
+
+
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
+{
+    [DataContract()]
+    public enum CallTypeEnum
+    {
+        [EnumMember]
+        External = 1,
+        [EnumMember]
+        Internal = 2
+    }
+}

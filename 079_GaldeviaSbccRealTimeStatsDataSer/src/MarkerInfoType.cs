@@ -1,0 +1,41 @@
+using System.Runtime.Serialization;
+namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
+{
+    /// <summary>
+    /// Kinds of marker information; the numbers are part of the wire contract.
+    /// </summary>
+    [DataContract()]
+    public enum MarkerInfoType
+    {
+        [EnumMember]
+	    CLI = 1,
+        [EnumMember]
+    	CallType = 2,
+        [EnumMember]
+	    CallDirection = 3,
+        [EnumMember]
+        Reason = 4,
+        [EnumMember]
+    	LoggedOn = 5,	
+        [EnumMember]
+	    LoggedOff = 6,
+        [EnumMember]
+	    InternalLongestWaitTime = 7,
+        [EnumMember]
+	    IncomingLongestWaitTime = 8,
+        [EnumMember]
+	    InternalAverageWaitTime = 9,
+        [EnumMember]
+    	IncomingAverageWaitTime = 10,
+        [EnumMember]
+    	InternalLongestTimeInCurrentQueue = 11,
+        [EnumMember]
+	    IncomingLongestTimeInCurrentQueue = 12,
+        [EnumMember]
+	    CallGuid = 13,
+        [EnumMember]
+	    SwitchId = 14,
+    }
+
+
+}

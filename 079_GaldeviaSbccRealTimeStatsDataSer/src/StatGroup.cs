@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
+{
+    [DataContract()]
+    public enum StatGroup
+    {
+        [EnumMember]
+        Agent = 1,
+        [EnumMember]
+        Huntgroup = 2,
+        [EnumMember]
+        CallCategory = 3,
+        [EnumMember]
+        Trunk = 4,
+        [EnumMember]
+        TrunkChannel = 5,
+        [EnumMember]
+        View = 6,
+        [EnumMember]
+        System = 7
+    }
+}

@@ -1,0 +1,9 @@
+namespace Galdevia.Sbcc.Notification
+{
+    /// <summary>
+    /// Summary description for IVoicemailNotification.
+    /// </summary>
+    public interface IVoicemailNotification : IBaseNotification
+    {
+    }
+}

@@ -1,0 +1,55 @@
+namespace data.enums
+{
+	/// <summary>
+	/// Hardware kinds from 1 to 13. No constant names 0, but slot 0 still holds "Invalid".
+	/// </summary>
+	public class HardwareTypeEnum : SSIEnum
+	{
+		private const long serialVersionUID = 1L;
+		public const int ETR_CARD = 1;
+		public const int COMBO_CARD = 2;
+		public const int CARRIER = 3;
+		public const int DS_PHONES = 4;
+		public const int POT_PHONES = 5;
+		public const int VCM = 6;
+		public const int FOUR_PORT_EXP = 7;
+		public const int QUAD_BRI = 8;
+		public const int DUAL_BRI = 9;
+		public const int ATM4 = 10;
+		public const int UPRI = 11;
+		public const int DUAL_UPRI = 12;
+		public const int APPS_PROC = 13;
+
+		public HardwareTypeEnum()
+		{
+		}
+
+		public HardwareTypeEnum(data.basictypes.Cardinal value) : base(value)
+		{
+		}
+
+		/// <summary>
+		/// Accepts a raw int as well as a Cardinal.
+		/// </summary>
+		public HardwareTypeEnum(int value) : base(value)
+		{
+		}
+
+		public override int getLastValue()
+		{
+			// APPS_PROC (13) is highest, and the array holds 14 names.
+			return APPS_PROC;
+		}
+
+		public override string[] getStringRepresentations()
+		{
+			return stringRepresentation;
+		}
+
+		/// <summary>
+		/// Position equals code. For example, 11 gives "UniPRI" and 12 gives "DualUniPRI". The
+		/// display names differ from the constants.
+		/// </summary>
+		private static readonly string[] stringRepresentation = {"Invalid", "ETRCard", "ComboCard", "Carrier", "DSPhones", "POTPhones", "VCM", "FourPortExpansion", "QuadBRI", "DualBRI", "ATM4", "UniPRI", "DualUniPRI", "AppsProc"};
+	}
+}
