@@ -278,7 +278,13 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         PDF = 0,
         WORD = 1,
         EXCEL = 2,
-        IMAGE = 3        
+        IMAGE = 3,
+
+        // The renderer names that the service and the scheduler task use.
+        Pdf = PDF,
+        Word = WORD,
+        Excel = EXCEL,
+        TIFF = IMAGE
     }
 
     public enum DataSets
@@ -291,7 +297,14 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         System = 5,
         SystemDowntimes = 6,
         Voicemail = 7,
-        VoicemailTags = 8
+        VoicemailTags = 8,
+
+        // The names that the service (DataSet suffix) and the scheduler task (singular) use.
+        AgentsDataSet = Agents, StatesDataSet = AgentStates, AlarmsDataSet = Alarms, CallsDataSet = Calls,
+        QueuesDataSet = Queues, SystemDataSet = System, SystemDowntimesDataSet = SystemDowntimes,
+        VoicemailDataSet = Voicemail, VoicemailTagsDataSet = VoicemailTags,
+        Agent = Agents, AgentState = AgentStates, Alarm = Alarms, Call = Calls, Queue = Queues,
+        CustomSystem = System, Downtime = SystemDowntimes, VoicemailTag = VoicemailTags
     }
 
     public static class ViewStateDefinitions

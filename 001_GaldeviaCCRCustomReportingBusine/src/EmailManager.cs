@@ -265,7 +265,9 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         {
             Text = 0,
 
-            Html = 1
+            Html = 1,
+
+            Plain = Text
         }
     }
 }

@@ -47,6 +47,11 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 			SBCCCSTAIntegrationService = 13,
             SBCCCustomReportSchedulerTask = 14,
 			SBCCCustomReportingService = 15,
+
+			// The names the service and the scheduler task use.
+			CustomReportingService = SBCCCustomReportingService,
+			SchedulerTask = SBCCCustomReportSchedulerTask,
+			CustomReportScheduler = SBCCCustomReportSchedulerTask,
 		}
 
 		public const string VersionDataPrefix = "Version=";

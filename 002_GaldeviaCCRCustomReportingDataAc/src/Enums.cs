@@ -130,7 +130,10 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
         /// one changes.
         /// </summary>
         Manual =0,
-        Automatic = 1
+        Automatic = 1,
+
+        // A report rendered on request is recorded as a manual run.
+        Ad_Hoc_Report = Manual
     }
 
     /// <summary>
@@ -167,7 +170,12 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
         ProcessingTimeout = 32,
         ViewingTimeout = 64,
         InstantMessageFailed = 128,
-        ScheduledMessageFailed = 256
+        ScheduledMessageFailed = 256,
+
+        // The names the custom report rendering page records its outcome under.
+        CustomReportGenerationFailure = ViewingFailed,
+        CustomReportCancelledFailure = ViewingCancelled,
+        CustomReportInterruptedFailure = ViewingTimeout
     }
 
     /// <summary>
@@ -194,6 +202,8 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
         BackupDatabase = 5,
         UpdateStatisticsDatabase = 6,
         WallboardMessage = 7,
-        CustomReports = 8
+        CustomReports = 8,
+
+        RenderReport = CustomReports
     }
 }

@@ -88,7 +88,48 @@ namespace Galdevia.SBCC.Diagnostics
             SBCCRealtimeAlarmsKeepAliveService,
             SBCCCSTAIntegrationService,
             SBCCCustomReportSchedulerTask,
-            SBCCCustomReportingService
+            SBCCCustomReportingService,
+
+            // The names the callers use, each standing for the source of the program it runs in.
+            AES = SBCCReportSchedulerTask,
+            ActiveX = SBCCClient,
+            Application = SBCCManagementService,
+            AuraDashboards = SBCCClient,
+            BLTier = SBCCManagementService,
+            CustomReportScheduler = SBCCCustomReportSchedulerTask,
+            CustomReportingService = SBCCCustomReportingService,
+            Dashboard_UserControl = SBCCClient,
+            DataAccess = SBCCHistoricalReportingService,
+            DataTier = SBCCRealtimeCalculationService,
+            GaldeviaSBCCRealtime = SBCCDatabaseMonitorService,
+            GaldeviaSbccDBH = SBCCDashboardHelper,
+            GaldeviaSoftwareForSBC = SBCCClient,
+            HistGUI = SBCCHistoricalReportingService,
+            HistoricalReportingService = SBCCWallboardMessageBroker,
+            IPECCustomWebClient = SBCCClient,
+            IpoMaintenanceApplication = SBCCMaintenanceTask,
+            IvrReporting = SBCCClient,
+            Management = SBCCClient,
+            ManagementService = SBCCRealtimeAlarmsKeepAliveService,
+            ManagementServiceComponent = SBCCManagementService,
+            MobileVariantFrontEnd = SBCCClient,
+            PrinterDiscovery = SBCCPrinterDiscoveryService,
+            PrinterDiscoveryWin32AppPath = SBCCPrinterDiscoveryService,
+            RTCE = SBCCRealtimeAlarmsKeepAliveService,
+            RealTimeService = SBCCRealtimeCalculationService,
+            RealtimeStatsWebsite = SBCCClient,
+            ReportDataConnectionManager = SBCCHistoricalReportingService,
+            SBCCDataAccess = SBCCHistoricalReportingService,
+            SBCCMaintTasks = SBCCMaintenanceTask,
+            SBCC_WALLBOARD_MESSAGE = SBCCWallboardMessageTask,
+            SchedulerTask = SBCCCustomReportSchedulerTask,
+            SecurityClient = SBCCClient,
+            SourceName = SBCCClient,
+            StatisticsViewer = SBCCClient,
+            SupervisorViewManager = SBCCClient,
+            WallboardMessageBroker = SBCCWallboardMessageBroker,
+            WebClient = SBCCClient,
+            WebService = SBCCClient
         }
 
         /// <summary>
@@ -104,6 +145,59 @@ namespace Galdevia.SBCC.Diagnostics
             Initialising,
             LinkInitialising,
             LinkIncompatible,
+            // The categories the callers use.
+            ApplicationLifecycle,
+            Auditing,
+            DataAccessLayer,
+            Database,
+            Default,
+            End,
+            Error,
+            ErrorRecovery,
+            FileSystem,
+            General,
+            HistoricalReportingService_Lookup,
+            HistoricalReportingService_LookupComplete,
+            HistoricalReportingService_LookupStart,
+            Informational,
+            LogDebugHIGH,
+            LogPerformance,
+            PrintDiscovery,
+            Process,
+            ProcessProgress,
+            SQL_Request,
+            SQL_Response,
+            ServiceLoad,
+            ServiceShutdown,
+            ServiceWork,
+            Shutdown,
+            SourceName,
+            Start,
+            Startup,
+            TaskEnd,
+            TaskStart,
+            Web
+        }
+
+        /// <summary>
+        /// Event ids of the management service's life cycle (info 1xxx, as the other callers number
+        /// theirs).
+        /// </summary>
+        public static class EventId
+        {
+            public const int ApplicationStarted = 1001;
+            public const int ApplicationStopped = 1002;
+            public const int ManagementServiceWillInitialize = 1003;
+        }
+
+        /// <summary>
+        /// Event ids of the printer discovery client: progress 1xxx, failure 2xxx.
+        /// </summary>
+        public enum WSPrintDiscoveryFileEvent
+        {
+            AttemptingFindPrinter = 1030,
+            PrinterLookupSucceeded = 1031,
+            Exception = 2030
         }
 
         #endregion

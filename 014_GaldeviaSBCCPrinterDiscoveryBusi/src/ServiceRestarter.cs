@@ -26,15 +26,15 @@ namespace Galdevia.SBCC.PrinterDiscovery.BusinessLogic
                                     
             switch (m_service)
             {
-                case Services.SystemServiceType.DataAnalyzer:
+                case Services.SystemServiceType.DA:
                     sc = new ServiceController("NorraTixDataAnalyser", m_machineName);
                     break;
 
-                case Services.SystemServiceType.RealTime:
+                case Services.SystemServiceType.RTCE:
                     sc = new ServiceController("NorraTixRTSvc", m_machineName);
                     break;
 
-                case Services.SystemServiceType.DbMonitor:
+                case Services.SystemServiceType.DBMonitor:
                     sc = new ServiceController("NorraTixDbMtrSvc", m_machineName);
                     break;
             }

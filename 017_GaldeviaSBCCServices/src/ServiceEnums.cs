@@ -13,6 +13,9 @@ namespace Galdevia.SBCC.Services
         /// Email Address Already Exists
         /// </summary>
         EmailAlreadyExists = 1,
+        // Result codes set by the management business objects (025).
+        Success = 2,
+        Failure = 3,
     };
 
     /// <summary>
@@ -44,6 +47,14 @@ namespace Galdevia.SBCC.Services
         /// Supervisor account already exists and the password has been changed.
         /// </summary>
         ExistingAccountPasswordModified = 5,
+        // Result codes set by the management business objects (025).
+        Success = 6,
+        DuplicateLogin = 7,
+        DuplicateEmail = 8,
+        DuplicateEmployeeId = 9,
+        KnownError = 10,
+        LockDataBaseFailed = 11,
+        Failure = 12,
     };
 
     /// <summary>
@@ -75,6 +86,13 @@ namespace Galdevia.SBCC.Services
         /// Too many permitted Wallboard User accounts
         /// </summary>
         TooManyWallboardUsers = 5,
+        // Result codes set by the management business objects (025).
+        Success = 6,
+        UsernameInUse = 7,
+        TooManySupervisors = 8,
+        SupervisorLessThanFive = 9,
+        TooManyLicenses = 10,
+        AssignmentsInvalid = 11,
     };
 
     /// <summary>
@@ -102,5 +120,13 @@ namespace Galdevia.SBCC.Services
         /// Super Administrator account exists and password has been changed
         /// </summary>
         ExistingAccountPasswordModified = 4,
+        // Result codes set by the management business objects (025).
+        Success = 5,
+        DuplicateLogin = 6,
+        DuplicateEmail = 7,
+        DuplicateEmployeeId = 8,
+        DuplicateAdmin = 9,
+        KnownError = 10,
+        Failure = 11,
     };
 }

@@ -66,7 +66,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
 
             if (false == admin)
             {
-                user.UserRole &= ~UserRole.Admin;
+                user.UserRole &= ~UserRole.SuperAdmin;
             }
 
             response.AgentId = csrDao.UpdateCSR(user);

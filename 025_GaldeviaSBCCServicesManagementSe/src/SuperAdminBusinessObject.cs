@@ -29,7 +29,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             if (false == this.DoesSuperAdminExist())
             {
                 //set the user role
-                admin.UserRole |= UserRole.Admin;
+                admin.UserRole |= UserRole.SuperAdmin;
 
                 //try to create the admin
                 response.SuperAdminId = this.superAdminDAO.CreateSuperAdmin(admin);
@@ -73,7 +73,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             SuperAdminResponse response = new SuperAdminResponse();
 
             //set the user role
-            admin.UserRole |= UserRole.Admin;
+            admin.UserRole |= UserRole.SuperAdmin;
 
             //try to update the admin
             response.SuperAdminId = this.superAdminDAO.UpdateSuperAdmin(admin);

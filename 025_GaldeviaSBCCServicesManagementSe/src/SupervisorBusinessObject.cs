@@ -52,7 +52,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
 
             //set the user role
             supervisor.UserRole |= UserRole.Supervisor;
-            supervisor.UserRole &= ~UserRole.Admin;
+            supervisor.UserRole &= ~UserRole.SuperAdmin;
 
             //try to create the supervisor
             response.SupervisorId = this.supervisorDAO.CreateSupervisor(supervisor, m_maxSupervisors);
@@ -144,7 +144,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             //from a current admin and leave just a supervisor
             if (false == admin)
             {
-                supervisor.UserRole &= ~UserRole.Admin;
+                supervisor.UserRole &= ~UserRole.SuperAdmin;
             }
 
             //try to update the supervisor            

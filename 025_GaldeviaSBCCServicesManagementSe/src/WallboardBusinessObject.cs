@@ -69,7 +69,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             if (populateLoggedIn)
             {
                 var signOnDao = new SignOnDataAccessObject();
-                var signOnList = signOnDao.GetAllLicensedUsersByRole(UserRole.WallboardUser);
+                var signOnList = signOnDao.GetAllLicensedUsersByRole(UserRole.Wallboard);
                 foreach (var signOn in signOnList)
                 {
                     var uid = signOn.UserId;
@@ -143,7 +143,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
 
             var ret = new WallboardUserResponse();
 
-            wallboardUser.UserRole = UserRole.WallboardUser;
+            wallboardUser.UserRole = UserRole.Wallboard;
             // The data layer gets the limit so the count check and the insert happen together
             // there; a negative return is a status code, not an id.
             ret.WallboardUserId = wallboardDao.CreateWallboardUser(wallboardUser, m_maxWallboardUsers);
@@ -189,7 +189,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
                     wallBoard = true;
                     // The role is a flag set; only users carrying the WallboardUser flag may be
                     // deleted here.
-                    if ((user.UserRole & UserRole.WallboardUser) == UserRole.WallboardUser)
+                    if ((user.UserRole & UserRole.Wallboard) == UserRole.Wallboard)
                     {
                         // The wallboard record is removed before the authentication user; if the
                         // second call fails the first is not undone.

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using CallDetailEntities = Galdevia.SBCC.Services.BusinessLogic.Entities;
 using DataAccessUtility = Galdevia.SBCC.DataAccess.DatabaseAccessUtility;
-using Galdevia.SBCC.Diagnostics.Logging;
 using Galdevia.SBCC.DataAccess;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Security;

@@ -1,13 +1,11 @@
 namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {
-    using Galdevia.Sbcc.DataAccessTier;
     using System.Collections.Generic;
     using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
     using System;
     using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
     using Galdevia.Sbcc.RTHelpers.Utilities;
     using System.Diagnostics;
-    using RealTimeStatsDataAccess;
 
     /// <summary>
     /// Live statistics for one agent. Counters on the agent itself sit under _agentStatsLockObj;
@@ -1588,7 +1586,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         // is locked.
                         var newHGStat = new HuntGroupAgentPerspectiveStat(hgId);
 
-                        newHGStat.IncrementAnswered(agentId, hgId, callDirection, isOverflowed, isEnquiryCall, isHGMember);
+                        ((IncrementCallStatInterface)newHGStat).IncrementAnswered(agentId, hgId, callDirection, isOverflowed, isEnquiryCall, isHGMember);
                         lock (_agentHuntGroupStatsLockObj)
                         {
                             this._agentHuntGroupStats.Add(hgId, newHGStat);
@@ -1654,7 +1652,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(hgId);
 
-                    newHGStat.IncrementAnsweredOther(agentId, hgId, callDirection, isOverflowed, isEnquiryCall);
+                    ((IncrementCallStatInterface)newHGStat).IncrementAnsweredOther(agentId, hgId, callDirection, isOverflowed, isEnquiryCall);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(hgId, newHGStat);
@@ -1713,7 +1711,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(hgId);
 
-                    newHGStat.IncrementAnsweredVoiceMail(agentId, hgId, callDirection, isOverflowed);
+                    ((IncrementCallStatInterface)newHGStat).IncrementAnsweredVoiceMail(agentId, hgId, callDirection, isOverflowed);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(hgId, newHGStat);
@@ -1776,7 +1774,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(hgId);
 
-                    newHGStat.IncrementRefusedCall(agentId, hgId, callDirection);
+                    ((IncrementCallStatInterface)newHGStat).IncrementRefusedCall(agentId, hgId, callDirection);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(hgId, newHGStat);
@@ -1889,7 +1887,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         var newHGStat = new HuntGroupAgentPerspectiveStat(hgId);
 
-                        newHGStat.IncrementLostCall(agentId, hgId, callDirection, isOverflowed,isDirect);
+                        ((IncrementCallStatInterface)newHGStat).IncrementLostCall(agentId, hgId, callDirection, isOverflowed,isDirect);
                         lock (_agentHuntGroupStatsLockObj)
                         {
                             this._agentHuntGroupStats.Add(hgId, newHGStat);
@@ -1943,7 +1941,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(originHgId);
 
-                    newHGStat.IncrementAnsweredOverflowedOrigin(agentId, originHgId, callDirection);
+                    ((IncrementCallStatInterface)newHGStat).IncrementAnsweredOverflowedOrigin(agentId, originHgId, callDirection);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(originHgId, newHGStat);
@@ -1978,7 +1976,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(originHgId);
 
-                    newHGStat.IncrementLostOverflowedOrigin(agentId, originHgId, callDirection);
+                    ((IncrementCallStatInterface)newHGStat).IncrementLostOverflowedOrigin(agentId, originHgId, callDirection);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(originHgId, newHGStat);
@@ -2064,7 +2062,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(hgId);
 
-                    newHGStat.IncrementTransferredOrigin(agentId, hgId, callDirection, isDirect);
+                    ((IncrementCallStatInterface)newHGStat).IncrementTransferredOrigin(agentId, hgId, callDirection, isDirect);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(hgId, newHGStat);
@@ -2148,7 +2146,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     var newHGStat = new HuntGroupAgentPerspectiveStat(huntGroupId);
 
-                    newHGStat.IncrementAPFParams(viewId, agentId, huntGroupId, callDirection, incrementBoth, _huntGroups, huntGroupList);
+                    ((IncrementCallStatInterface)newHGStat).IncrementAPFParams(viewId, agentId, huntGroupId, callDirection, incrementBoth, _huntGroups, huntGroupList);
                     lock (_agentHuntGroupStatsLockObj)
                     {
                         this._agentHuntGroupStats.Add(huntGroupId, newHGStat);

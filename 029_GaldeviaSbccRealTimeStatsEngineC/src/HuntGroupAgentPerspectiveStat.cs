@@ -130,6 +130,20 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             return returnAgentState;
         }
 
+        /// <summary>
+        /// The system-wide state of this perspective is the state of its attached availability object.
+        /// </summary>
+        AgentStateStatisticEnum AgentStateStatisticInterface.GetAgentStateSystem()
+        {
+            AgentStateStatisticEnum returnAgentState = AgentStateStatisticEnum.AgentStateUnknown;
+            if (this._agentAvailability != null)
+            {
+                returnAgentState = _agentAvailability.AgentStatisticState;
+            }
+
+            return returnAgentState;
+        }
+
         AgentStateStatisticEnum AgentStateStatisticPresentationInterface.GetAgentPresentationState(int agentId, int hgId)
         {
             AgentStateStatisticEnum returnAgentState = AgentStateStatisticEnum.AgentStateUnknown;

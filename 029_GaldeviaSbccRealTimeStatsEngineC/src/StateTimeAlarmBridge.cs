@@ -7,8 +7,6 @@ using Galdevia.Sbcc.RTHelpers.Utilities;
 using Galdevia.Sbcc.Rtce.AlarmsManager;
 using Galdevia.Sbcc.Rtce.AlarmsManager.Alarms;
 using System.Threading;
-using Galdevia.Sbcc.Rtce.AlarmsManager.Exceptions;
-using Galdevia.Sbcc.Utilities.Exceptions;
 using System.ComponentModel;
 using System.Diagnostics;
 

@@ -145,7 +145,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// across all hunt groups. An unknown id or an empty list gives 0. This method reads
         /// _huntGroups without taking _huntGroupsLockObject.
         /// </summary>
-        public double GetHuntGroupLongestTimeInCurrentQueue(int hgId, CallSourceEnum callDirection, bool forOverflow)
+        public double GetHuntGroupLongestTimeInCurrentQueue(int hgId, CallSourceEnum callDirection, bool forOverflow = false)
         {
             var retValue = new TimeSpan();
 

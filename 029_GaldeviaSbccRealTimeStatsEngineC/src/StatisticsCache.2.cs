@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using System.Diagnostics;
-using RealTimeManagement.DataContract;
 using Galdevia.Sbcc.RTHelpers.Utilities;
 using Galdevia.Sbcc.RealTimeStatsEngine.DataTier;
-using Galdevia.Sbcc.DataAccessTier;
 namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {
     public partial class StatisticsCache

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
-using Galdevia.Sbcc.RealTimeStatsEngine.Cache.CacheObjects.StatCalcObjects;
 using Galdevia.Sbcc.RTHelpers.Utilities;
 
 namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache

@@ -9,7 +9,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 	using Galdevia.Sbcc.Rtce.AlarmsManager;
 	using Galdevia.Sbcc.Rtce.AlarmsManager.Alarms;
 
-	using RealTimeManagement.DataContract;
 
 	using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 	using Galdevia.Sbcc.RTHelpers.Utilities;

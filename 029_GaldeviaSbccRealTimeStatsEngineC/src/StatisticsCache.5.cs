@@ -9,8 +9,8 @@ using Galdevia.Sbcc.Statistics.Asa;
 using Galdevia.Sbcc.Statistics.Interfaces;
 using Galdevia.Sbcc.RealTimeStatsEngine.DataTier;
 using System.Diagnostics;
-using Galdevia.Sbcc.Common.CacheObjects;
 using Attachment = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.Attachment;
+using CallSourceEnum = Galdevia.Sbcc.Statistics.Interfaces.CallSourceEnum;
 
 namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {

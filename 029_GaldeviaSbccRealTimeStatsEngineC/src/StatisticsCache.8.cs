@@ -5,7 +5,6 @@ using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RTHelpers.Utilities;
 
 using Galdevia.Sbcc.RealTimeManagement.DataContract;
-using Galdevia.Sbcc.Common.CacheObjects;
 
 namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {

@@ -2,12 +2,8 @@ using System.ServiceModel;
 using System.Diagnostics;
 using Galdevia.Sbcc.RTHelpers.Utilities;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-using Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache.Utilities;
 using System.Linq;
 using System;
-using Galdevia.Sbcc.Common.Statistics;
-using Galdevia.ACE.Common;
-using Galdevia.Sbcc.Common.Logging;
 namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {
     public partial class StatisticsCache

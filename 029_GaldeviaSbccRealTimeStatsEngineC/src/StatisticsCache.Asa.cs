@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
-using Galdevia.Sbcc.Common.CacheObjects;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
 using Galdevia.Sbcc.Statistics;

@@ -2,23 +2,16 @@ using System;
         using System.Collections.Generic;
         using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
         using Galdevia.Sbcc.Statistics.Entities;
-        using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects.GaldeviaAux;
-        using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects.CachePromotion;
         using System.Diagnostics;
         using Galdevia.Sbcc.RTHelpers;
-        using Galdevia.GaldeviaRTCEAlarm;
-        using Galdevia.Sbcc.DataAccessTier;
         using Galdevia.Sbcc.Statistics;
         using System.Threading;
         using System.Linq;
         using Galdevia.Sbcc.Statistics.Interfaces;
-        using Galdevia.Sbcc.Common.CacheObjects;
         using Galdevia.Sbcc.RealTimeManagement.DataContract;
         using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-        using Galdevia.Sbcc.RTHelpers.SettingsManager;
-        using Galdevia.Sbcc.RTHelpers.CollectionHelpers;
         using Galdevia.Sbcc.RTHelpers.Utilities;
-        using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects.AbnormalEvents;
+        using CallSourceEnum = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallSourceEnum;
 
         namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {

@@ -10,7 +10,7 @@ using System.Reflection;
 using System.ServiceModel.Description;
 using System.Configuration;
 
-namespace Galdevia.SBCC.WebClient.ServiceAgents
+namespace Galdevia.SBCC.Diagnostics
 {
     /// <summary>
     /// Base class for service agents.

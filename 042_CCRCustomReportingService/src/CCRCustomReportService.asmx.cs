@@ -271,7 +271,7 @@ namespace CCRCustomReportingService {
                 // d30 numbers the rows sharing an i4 in sorted order: 1, 2, 3. The final count per
                 // i4 is written to d31 after the loop. For three rows with the same i4, d30 is 1,
                 // 2, 3 and d31 is 3 on each.
-                if (groups.IsSet(StatisticGroups.SetNameUpdates)) {
+                if (groups.IsSet(StatisticGroups.CallDerived)) {
                     if (result.i4 != null) {
                         if (!setIdCounters.ContainsKey((long)result.i4)) {
                             result.d30 = 1;
@@ -498,7 +498,7 @@ namespace CCRCustomReportingService {
             }
 
             // USED TO ADJUST COUNTERS FOR INCOMING CALL MULTPLE AGENTS STARTS
-            if (groups.IsSet(StatisticGroups.SetNameUpdates)) {
+            if (groups.IsSet(StatisticGroups.CallDerived)) {
                 // This runs after the loop because totals are final only once every row has been
                 // counted. The dictionaries are only read here and each row writes only its own
                 // d31, so the parallel loop does not need a lock.

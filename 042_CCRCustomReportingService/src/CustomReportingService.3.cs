@@ -203,7 +203,7 @@ namespace CCRCustomReportingService
                 }
 
                 // setId attribute should return the same attribute for all rows with the same set id
-                if (groups.IsSet(StatisticGroups.WORK_ASSIGNED))
+                if (groups.IsSet(StatisticGroups.CallDerived))
                 {
                     if (!setIdCounters.ContainsKey(result.i4))
                     {
@@ -461,7 +461,7 @@ namespace CCRCustomReportingService
                     }
 
                     // setId attribute should return the same attribute for all rows with the same set id
-                    if (groups.IsSet(StatisticGroups.WORK_ASSIGNED))
+                    if (groups.IsSet(StatisticGroups.CallDerived))
                     {
                         if (!setIdCounters.ContainsKey(call.i4))
                         {
@@ -659,7 +659,7 @@ namespace CCRCustomReportingService
             }
             else
             {
-                if (groups.IsSet(StatisticGroups.WORK_ASSIGNED))
+                if (groups.IsSet(StatisticGroups.CallDerived))
                 {
                     // Without recent calls, d31 was never set during the first loop. It is filled
                     // in from the final totals. Each parallel iteration writes only its own row
@@ -680,7 +680,7 @@ namespace CCRCustomReportingService
             m_trace.TraceEvent(TraceEventType.Verbose, 0, "vwCustomReportingCallsNew done=" + newCalls.Count + ", time=" + stopWatch.ElapsedMilliseconds);
 
             // handle work assigned appropriately for new calls
-            if (groups.IsSet(StatisticGroups.WORK_ASSIGNED))
+            if (groups.IsSet(StatisticGroups.CallDerived))
             {
                 vwCustomReportingCall previous = null;
                 foreach (vwCustomReportingCall call in calls)

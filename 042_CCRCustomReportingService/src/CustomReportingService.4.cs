@@ -195,7 +195,7 @@ namespace CCRCustomReportingService
                     GetSystemComplexFields(context, standardParameters, groups, results, sw, culture);
                     
                     // If accumuluted, live infromation needed.
-                    if (groups.IsSet(StatisticGroups.StatisticAccumulationLive))
+                    if (groups.IsSet(StatisticGroups.SystemInformation))
                     {
                         PopulateSystemInformation(context, results, culture);
                     }

@@ -251,11 +251,11 @@ namespace CCRCustomReportingService
             CultureInfo culture)
         {
             #region Basic Statistics
-            if (groups.IsSet(StatisticGroups.StatisticsGroup1))
+            if (groups.IsSet(StatisticGroups.SystemBasic))
             {
                 List<IBasicStatistics> stats = EntityDataAccess.GetBasicStatistics(
                     standardParameters,
-                    StatisticGroups.StatisticsGroup1,
+                    StatisticGroups.SystemBasic,
                     string.Empty,
                     context);
 
@@ -274,11 +274,11 @@ namespace CCRCustomReportingService
             #endregion
 
             #region ThresholdDependant Statistics
-            if (groups.IsSet(StatisticGroups.StatisticsGroup8))
+            if (groups.IsSet(StatisticGroups.SystemThresholdDependent))
             {
                 List<IThresholdDependantStatistics> stats = EntityDataAccess.GetThresholdDependantStatistics(
                     standardParameters,
-                    StatisticGroups.StatisticsGroup8,
+                    StatisticGroups.SystemThresholdDependent,
                     string.Empty,
                     context);
 
@@ -295,9 +295,9 @@ namespace CCRCustomReportingService
             #endregion
 
             #region Time Statistics
-            if (groups.IsSet(StatisticGroups.StatisticsGroup12))
+            if (groups.IsSet(StatisticGroups.SystemTimes))
             {
-                List<ITimeStatistics> stats = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.StatisticsGroup12, string.Empty, context);
+                List<ITimeStatistics> stats = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.SystemTimes, string.Empty, context);
                 if (stats != null && 1 == stats.Count)
                 {
                     result.AssignSystemTimeStatistics(stats[0], culture);
@@ -311,9 +311,9 @@ namespace CCRCustomReportingService
             #endregion
 
             #region Timecard Statistics
-            if (groups.IsSet(StatisticGroups.StatisticsGroup11))
+            if (groups.IsSet(StatisticGroups.SystemTimecard))
             {
-                List<ITimecardStatistics> stats = EntityDataAccess.GetTimecardStatistics(standardParameters, StatisticGroups.StatisticsGroup11, string.Empty, context);
+                List<ITimecardStatistics> stats = EntityDataAccess.GetTimecardStatistics(standardParameters, StatisticGroups.SystemTimecard, string.Empty, context);
                 if (stats != null && 1 == stats.Count)
                 {
                     result.AssignSystemTimecardStatistics(stats[0], culture);
@@ -327,9 +327,9 @@ namespace CCRCustomReportingService
             #endregion
 
             #region Interval Statistics
-            if (groups.IsSet(StatisticGroups.StatisticsGroup23))
+            if (groups.IsSet(StatisticGroups.SystemIntervals))
             {
-                List<IIntervalStatistics> stats = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.StatisticsGroup23, string.Empty, context);
+                List<IIntervalStatistics> stats = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.SystemIntervals, string.Empty, context);
                 if (stats != null && 1 == stats.Count)
                 {
                     result.AssignSystemIntervalStatistics(stats[0], culture);
@@ -343,9 +343,9 @@ namespace CCRCustomReportingService
             #endregion
 
             #region Outgoing Statistics
-            if (groups.IsSet(StatisticGroups.StatisticsGroup25))
+            if (groups.IsSet(StatisticGroups.SystemOutgoing))
             {
-                List<IOutgoingStatistics> stats = EntityDataAccess.GetOutgoingStatistics(standardParameters, StatisticGroups.StatisticsGroup25, string.Empty, context);
+                List<IOutgoingStatistics> stats = EntityDataAccess.GetOutgoingStatistics(standardParameters, StatisticGroups.SystemOutgoing, string.Empty, context);
                 if (stats != null && 1 == stats.Count)
                 {
                     result.AssignSystemOutgoingStatistics(stats[0], culture);

@@ -41,9 +41,9 @@ namespace CCRCustomReportingService
                         m_lookupCache.Set(LOOKUP_CACHE_QUEUE_NAME + x.i2, name, DateTime.Now.AddMinutes(m_cacheTimeToLiveMins));
                     }
                 });
-            if (groups.IsSet(StatisticGroups.BasicStatistics))
+            if (groups.IsSet(StatisticGroups.QueueBasic))
             {
-                var basicStats = EntityDataAccess.GetBasicStatistics(standardParameters, StatisticGroups.BasicStatistics, "*", context);
+                var basicStats = EntityDataAccess.GetBasicStatistics(standardParameters, StatisticGroups.QueueBasic, "*", context);
 
                 // A group join on the cached name, so this is a left join: every row in results
                 // appears exactly once, with a null group when no statistics row has that
@@ -67,9 +67,9 @@ namespace CCRCustomReportingService
                 // this group alone.
                 m_trace.TraceEvent(TraceEventType.Verbose, 0, "BasicStatistics assigned to queues, time=" + watch.ElapsedMilliseconds);
             }
-            if (groups.IsSet(StatisticGroups.ThresholdDependantStatistics))
+            if (groups.IsSet(StatisticGroups.QueueThresholdDependent))
             {
-                var thresholdDependantStats = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.ThresholdDependantStatistics, "*", context);
+                var thresholdDependantStats = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.QueueThresholdDependent, "*", context);
                 var y = from result in results
                         join thresholdDependantStatistics in thresholdDependantStats on
                             m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals thresholdDependantStatistics.TargetName
@@ -85,9 +85,9 @@ namespace CCRCustomReportingService
                 }
                 m_trace.TraceEvent(TraceEventType.Verbose, 0, "ThresholdDependantStatistics assigned to queues, time=" + watch.ElapsedMilliseconds);
             }
-            if (groups.IsSet(StatisticGroups.TimeStatistics))
+            if (groups.IsSet(StatisticGroups.QueueTimes))
             {
-                var timeStats = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.TimeStatistics, "*", context);
+                var timeStats = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.QueueTimes, "*", context);
 
                 var x = from result in results
                         join timeStatistics in timeStats on
@@ -104,9 +104,9 @@ namespace CCRCustomReportingService
                 }
                 m_trace.TraceEvent(TraceEventType.Verbose, 0, "TimeStatistics assigned to queues, time=" + watch.ElapsedMilliseconds);
             }
-            if (groups.IsSet(StatisticGroups.IntervalStatistics))
+            if (groups.IsSet(StatisticGroups.QueueIntervals))
             {
-                var intervalStats = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.IntervalStatistics, "*", context);
+                var intervalStats = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.QueueIntervals, "*", context);
 
                 var x = from result in results
                         join intervalStatistics in intervalStats on
@@ -158,9 +158,9 @@ namespace CCRCustomReportingService
                 // check and this read, this throws a NullReferenceException.
                 name = m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + id].ToString();
             }
-            if (groups.IsSet(StatisticGroups.BasicStatistics))
+            if (groups.IsSet(StatisticGroups.QueueBasic))
             {
-                var basicStatistics = EntityDataAccess.GetBasicStatistics(standardParameters, StatisticGroups.BasicStatistics, name, context);
+                var basicStatistics = EntityDataAccess.GetBasicStatistics(standardParameters, StatisticGroups.QueueBasic, name, context);
                 // Exactly one row is the expected case for a single named target.
                 if (null != basicStatistics && 1 == basicStatistics.Count)
                 {
@@ -181,9 +181,9 @@ namespace CCRCustomReportingService
             // The threshold, time and interval groups below repeat the basic pattern: one row is
             // assigned, zero rows give an empty group, anything else throws. Each is fetched only
             // when its flag is set in groups.
-            if (groups.IsSet(StatisticGroups.ThresholdDependantStatistics))
+            if (groups.IsSet(StatisticGroups.QueueThresholdDependent))
             {
-                var thresholdDependantStatistics = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.ThresholdDependantStatistics, name, context);
+                var thresholdDependantStatistics = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.QueueThresholdDependent, name, context);
                 if (null != thresholdDependantStatistics && 1 == thresholdDependantStatistics.Count)
                 {
                     result.AssignQueueThresholdDependantStatistics(thresholdDependantStatistics[0], culture);
@@ -198,9 +198,9 @@ namespace CCRCustomReportingService
                     throw new ApplicationException("Unable to calculate queue threshold dependent statistics");
                 }
             }
-            if (groups.IsSet(StatisticGroups.TimeStatistics))
+            if (groups.IsSet(StatisticGroups.QueueTimes))
             {
-                var timeStatistics = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.TimeStatistics, name, context);
+                var timeStatistics = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.QueueTimes, name, context);
                 if (null != timeStatistics && 1 == timeStatistics.Count)
                 {
                     result.AssignQueueTimeStatistics(timeStatistics[0], culture);
@@ -215,9 +215,9 @@ namespace CCRCustomReportingService
                     throw new ApplicationException("Unable to calculate queue time statistics");
                 }
             }
-            if (groups.IsSet(StatisticGroups.IntervalStatistics))
+            if (groups.IsSet(StatisticGroups.QueueIntervals))
             {
-                var intervalStatistics = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.IntervalStatistics, name, context);
+                var intervalStatistics = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.QueueIntervals, name, context);
                 if (null != intervalStatistics && 1 == intervalStatistics.Count)
                 {
                     result.AssignQueueIntervalStatistics(intervalStatistics[0], culture);

@@ -62,13 +62,13 @@ namespace CCRCustomReportingService
 
       // Each statistic group is fetched only when its flag is set in groups, so a report that asks
       // for no groups touches the database just for the lookup.
-      if (groups.IsSet(StatisticGroups.SG7))
+      if (groups.IsSet(StatisticGroups.AgentBasic))
       {
 
 				// get the basic stats for the agents
 				List<IBasicStatistics> basicStatistics = EntityDataAccess.GetBasicStatistics(
 					standardParameters,
-					StatisticGroups.SG7,
+					StatisticGroups.AgentBasic,
 					"*",
 					context);
 			
@@ -110,13 +110,13 @@ namespace CCRCustomReportingService
 
       // Like the basic group, "*" fetches threshold statistics for all targets in one query, and
       // they are matched to agents by username.
-      if (groups.IsSet(StatisticGroups.SG10))
+      if (groups.IsSet(StatisticGroups.AgentThresholdDependent))
       {
         // get the agent threshold dependant stats for the agents
         List<IThresholdDependantStatistics> thresholdDependantStatistics =
           EntityDataAccess.GetThresholdDependantStatistics(
           standardParameters,
-          StatisticGroups.SG10,
+          StatisticGroups.AgentThresholdDependent,
           "*",
           context);
 
@@ -150,13 +150,13 @@ namespace CCRCustomReportingService
 
       // Time statistics use the same fetch-all-then-join pattern, and they are formatted with
       // culture when assigned.
-      if (groups.IsSet(StatisticGroups.SG11))
+      if (groups.IsSet(StatisticGroups.AgentTimes))
       {
         // get the agent time related stats for the agents
         List<ITimeStatistics> timeStatistics =
           EntityDataAccess.GetTimeStatistics(
           standardParameters,
-          StatisticGroups.SG11,
+          StatisticGroups.AgentTimes,
           "*",
           context);
 
@@ -188,13 +188,13 @@ namespace CCRCustomReportingService
 
       // Timecard statistics follow the same pattern. A duplicate TargetName in stats makes
       // SingleOrDefault throw here as well.
-      if (groups.IsSet(StatisticGroups.SG18))
+      if (groups.IsSet(StatisticGroups.AgentTimecard))
       {
         // get the timecard stats
         List<ITimecardStatistics> stats =
           EntityDataAccess.GetTimecardStatistics(
           standardParameters,
-          StatisticGroups.SG18,
+          StatisticGroups.AgentTimecard,
           "*",
           context);
 
@@ -224,13 +224,13 @@ namespace CCRCustomReportingService
       }
 
       // Interval statistics are joined by username in the same way as the groups above.
-      if (groups.IsSet(StatisticGroups.SG26))
+      if (groups.IsSet(StatisticGroups.AgentIntervals))
       {
         // get the interval stats for the agents
         List<IIntervalStatistics> intervalStatistics =
           EntityDataAccess.GetIntervalStatistics(
           standardParameters,
-          StatisticGroups.SG26,
+          StatisticGroups.AgentIntervals,
           "*",
           context);
 
@@ -261,13 +261,13 @@ namespace CCRCustomReportingService
       }
 
       // Outgoing statistics are the last group, and they too are joined by username.
-      if (groups.IsSet(StatisticGroups.SG24))
+      if (groups.IsSet(StatisticGroups.AgentOutgoing))
       {
         // get the outgoing stats for the agents
         List<IOutgoingStatistics> outgoingStatistics =
           EntityDataAccess.GetOutgoingStatistics(
           standardParameters,
-          StatisticGroups.SG24,
+          StatisticGroups.AgentOutgoing,
           "*",
           context);
 
@@ -358,14 +358,14 @@ namespace CCRCustomReportingService
 
       // Unlike the all-agents path, each group here is queried for this agent's username alone, so
       // exactly zero or one row is expected.
-      if (groups.IsSet(StatisticGroups.SG7))
+      if (groups.IsSet(StatisticGroups.AgentBasic))
       {
 
         // get the basic stats
         List<IBasicStatistics> basicStatistics =
           EntityDataAccess.GetBasicStatistics(
           standardParameters,
-          StatisticGroups.SG7,
+          StatisticGroups.AgentBasic,
           loTargetID,
           context);
 
@@ -404,14 +404,14 @@ namespace CCRCustomReportingService
 
       // Threshold statistics follow the same rule: one row is assigned, zero rows give an empty
       // object, and anything else throws.
-      if (groups.IsSet(StatisticGroups.SG10))
+      if (groups.IsSet(StatisticGroups.AgentThresholdDependent))
       {
 
         // get the threshold dependant stats for the agent
         List<IThresholdDependantStatistics> thresholdDependantStatistics =
           EntityDataAccess.GetThresholdDependantStatistics(
           standardParameters,
-          StatisticGroups.SG10,
+          StatisticGroups.AgentThresholdDependent,
           loTargetID,
           context);
 
@@ -455,14 +455,14 @@ namespace CCRCustomReportingService
       }
 
       // Time statistics apply the same zero-or-one rule for this agent.
-      if (groups.IsSet(StatisticGroups.SG11))
+      if (groups.IsSet(StatisticGroups.AgentTimes))
       {
 
         // get the time stats
         List<ITimeStatistics> timeStatistics =
           EntityDataAccess.GetTimeStatistics(
           standardParameters,
-          StatisticGroups.SG11,
+          StatisticGroups.AgentTimes,
           loTargetID,
           context);
 
@@ -498,14 +498,14 @@ namespace CCRCustomReportingService
       }
 
       // Timecard statistics are checked with the same zero-or-one rule.
-      if (groups.IsSet(StatisticGroups.SG18))
+      if (groups.IsSet(StatisticGroups.AgentTimecard))
       {
 
         // get the agent timecard stats
         List<ITimecardStatistics> timecardStatistics =
           EntityDataAccess.GetTimecardStatistics(
           standardParameters,
-          StatisticGroups.SG18,
+          StatisticGroups.AgentTimecard,
           loTargetID,
           context);
 
@@ -541,14 +541,14 @@ namespace CCRCustomReportingService
       }
 
       // Interval statistics are fetched for this agent's username only.
-      if (groups.IsSet(StatisticGroups.SG26))
+      if (groups.IsSet(StatisticGroups.AgentIntervals))
       {
 
         // get the interval stats
         List<IIntervalStatistics> intervalStatistics =
           EntityDataAccess.GetIntervalStatistics(
           standardParameters,
-          StatisticGroups.SG26,
+          StatisticGroups.AgentIntervals,
           loTargetID,
           context);
 
@@ -584,14 +584,14 @@ namespace CCRCustomReportingService
       }
 
       // Outgoing statistics are the final group and use the same zero-or-one rule.
-      if (groups.IsSet(StatisticGroups.SG24))
+      if (groups.IsSet(StatisticGroups.AgentOutgoing))
       {
 
         // get the outgoing stats
         List<IOutgoingStatistics> outgoingStatistics =
           EntityDataAccess.GetOutgoingStatistics(
           standardParameters,
-          StatisticGroups.SG24,
+          StatisticGroups.AgentOutgoing,
           loTargetID,
           context);
 

@@ -23,8 +23,8 @@ static partial class CustomReportingService {
 		// not that stage's own additions.
 		long addedCalls = 0;
 		m_trace.TraceEvent(TraceEventType.Verbose, 0, "vwCustomReportingCalls pre join=" + calls.Count + ", time=" + watch.ElapsedMilliseconds);
-		if (groups.IsSet(StatisticGroups.CallTransferStatistics) || groups.IsSet(StatisticGroups.CallQueueTimeStatistics) || groups.IsSet(StatisticGroups.CallAnsweredDurationStatistics)) {
-			var callTransferStatistics = EntityDataAccess.GetCallTransferStatistics(standardParameters, StatisticGroups.CallTransferStatistics, context);
+		if (groups.IsSet(StatisticGroups.CallTransfer) || groups.IsSet(StatisticGroups.CallQueueTime) || groups.IsSet(StatisticGroups.CallAnsweredDuration)) {
+			var callTransferStatistics = EntityDataAccess.GetCallTransferStatistics(standardParameters, StatisticGroups.CallTransfer, context);
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CallTransferStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			// The key built from a call with a transfer index of zero sets TransferIndexCondition
 			// to true, matching the statistic side's constant true; any other index makes the key
@@ -80,8 +80,8 @@ static partial class CustomReportingService {
 		}
 		// Runs after the transfer stage so the c75 transfer date written there can take part in
 		// this key, and copies made there are matched too.
-		if (groups.IsSet(StatisticGroups.CallQueueTimeStatistics)) {
-			var callQueueTimeStatistics = EntityDataAccess.GetCallQueueTimeStatistics(standardParameters, StatisticGroups.CallQueueTimeStatistics, context);
+		if (groups.IsSet(StatisticGroups.CallQueueTime)) {
+			var callQueueTimeStatistics = EntityDataAccess.GetCallQueueTimeStatistics(standardParameters, StatisticGroups.CallQueueTime, context);
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CallQueueTimeStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			// Calls whose s99 is null, 3 or 5 are dropped from this join and keep c70 unchanged;
 			// they stay in the list because only the filtered view is joined.
@@ -127,8 +127,8 @@ static partial class CustomReportingService {
 		}
 		// Unlike the other stages, the duration join excludes s99 values 3 and 6, and a call's key
 		// condition is true only for a non-zero transfer index, matching rows with the same rule.
-		if (groups.IsSet(StatisticGroups.CallDurationStatistics)) {
-			var callDurationStatistics = EntityDataAccess.GetCallDurationStatistics(standardParameters, StatisticGroups.CallDurationStatistics, context);
+		if (groups.IsSet(StatisticGroups.CallDuration)) {
+			var callDurationStatistics = EntityDataAccess.GetCallDurationStatistics(standardParameters, StatisticGroups.CallDuration, context);
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CallDurationStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			// Runs on the list already grown by the queue stage, so a call with two queue rows and
 			// two duration rows can become four rows.
@@ -170,8 +170,8 @@ static partial class CustomReportingService {
 		}
 		// Held time applies only to calls with s99 equal to 3, the same value the queue and
 		// duration stages exclude.
-		if (groups.IsSet(StatisticGroups.CallHeldTimeStatistics)) {
-			var callHeldTimeStatistics = EntityDataAccess.GetCallHeldTimeStatistics(standardParameters, StatisticGroups.CallHeldTimeStatistics, context);
+		if (groups.IsSet(StatisticGroups.CallHeldTime)) {
+			var callHeldTimeStatistics = EntityDataAccess.GetCallHeldTimeStatistics(standardParameters, StatisticGroups.CallHeldTime, context);
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CallHeldTimeStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			var callHeldTimeStatisticsJoined = calls.AsParallel().
 													Where(p => p.s99 is int && p.s99.Value == 3).
@@ -210,7 +210,7 @@ static partial class CustomReportingService {
 		}
 		// Pure per-row formatting with no join, so it never adds rows and its trace line repeats
 		// the earlier running total.
-		if (groups.IsSet(StatisticGroups.CallOverflowStatistics)) {
+		if (groups.IsSet(StatisticGroups.CallOverflow)) {
 			// Applies to every row including copies made above, since it runs on the replaced
 			// list.
 			calls.ForEach(x => {
@@ -224,8 +224,8 @@ static partial class CustomReportingService {
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CallOverflowStatistics joined added=" + addedCalls + ", time=" + watch.ElapsedMilliseconds);
 		}
 		// Must run after the transfer stage because its key uses c75 written there.
-		if (groups.IsSet(StatisticGroups.CallAnsweredDurationStatistics)) {
-			var callAnsweredDurationStatistics = EntityDataAccess.GetCallAnsweredDurationStatistics(standardParameters, StatisticGroups.CallAnsweredDurationStatistics, context);
+		if (groups.IsSet(StatisticGroups.CallAnsweredDuration)) {
+			var callAnsweredDurationStatistics = EntityDataAccess.GetCallAnsweredDurationStatistics(standardParameters, StatisticGroups.CallAnsweredDuration, context);
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CalAnsweredDurationStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			// Only calls with s99 of 1 or 9 take part in this join.
 			var callAnsweredDurationStatisticsJoined = calls.AsParallel().

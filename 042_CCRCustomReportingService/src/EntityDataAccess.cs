@@ -301,7 +301,7 @@ namespace CCRCustomReportingService
                     statistics = new List<IBasicStatistics>();
 
                     IList<ObjectParameter> parms = parameters.ToObjectParameters();
-                    if (!group.IsSet(StatisticGroups.AgentSplit))
+                    if (!group.IsSet(StatisticGroups.SystemBasic))
                     {
                         var targetValueParameter = new ObjectParameter("targetValue", typeof(string));
                         targetValueParameter.Value = target;
@@ -362,7 +362,7 @@ namespace CCRCustomReportingService
                     statistics = new List<IThresholdDependantStatistics>();
 
                     IList<ObjectParameter> parms = parameters.ToObjectParameters();
-                    if (!group.IsSet(StatisticGroups.CallTypeLeg))
+                    if (!group.IsSet(StatisticGroups.SystemThresholdDependent))
                     {
                         var targetValueParameter = new ObjectParameter("targetValue", typeof(string));
                         targetValueParameter.Value = target;
@@ -423,7 +423,7 @@ namespace CCRCustomReportingService
                     statistics = new List<ITimeStatistics>();
 
                     IList<ObjectParameter> parms = parameters.ToObjectParameters();
-                    if (!group.IsSet(StatisticGroups.GroupReporting))
+                    if (!group.IsSet(StatisticGroups.SystemTimes))
                     {
                         var targetValueParameter = new ObjectParameter("targetValue", typeof(string));
                         targetValueParameter.Value = target;
@@ -484,7 +484,7 @@ namespace CCRCustomReportingService
                     statistics = new List<ITimecardStatistics>();
 
                     IList<ObjectParameter> parms = parameters.ToObjectParameters();
-                    if (!group.IsSet( StatisticGroups.Agent))
+                    if (!group.IsSet( StatisticGroups.SystemTimecard))
                     {
                         var targetValueParameter = new ObjectParameter("targetValue", typeof(string));
                         targetValueParameter.Value = target;
@@ -545,7 +545,7 @@ namespace CCRCustomReportingService
                     statistics = new List<IIntervalStatistics>();
 
                     IList<ObjectParameter> parms = parameters.ToObjectParameters();
-                    if (!group.IsSet(StatisticGroups.SkillSplit))
+                    if (!group.IsSet(StatisticGroups.SystemIntervals))
                     {
                         var targetValueParameter = new ObjectParameter("targetValue", typeof(string));
                         targetValueParameter.Value = target;
@@ -630,7 +630,7 @@ namespace CCRCustomReportingService
                     statistics = new List<IOutgoingStatistics>();
 
                     IList<ObjectParameter> parms = parameters.ToObjectParameters();
-                    if (!group.IsSet( StatisticGroups.AgentOutgoing))
+                    if (!group.IsSet( StatisticGroups.SystemOutgoing))
                     {
                         var targetValueParameter = new ObjectParameter("targetValue", typeof(string));
                         targetValueParameter.Value = target;

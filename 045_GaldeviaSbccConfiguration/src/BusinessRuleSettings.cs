@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Galdevia.Sbcc.Helpers;
 
 namespace Galdevia.Sbcc.Configuration {
     /// <summary>

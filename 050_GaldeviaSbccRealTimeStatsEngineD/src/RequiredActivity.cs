@@ -1,7 +1,5 @@
 using Galdevia.SBCC.DataAccess;
 using System.Data.SqlTypes;
-using Galdevia.SBCC.RTHelpers;
-using Galdevia.Sbcc.Common.CacheObjects;
 using Galdevia.SBCC.Diagnostics;
 
 namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier

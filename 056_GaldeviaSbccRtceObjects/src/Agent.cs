@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Galdevia.Sbcc.Rtce.Helpers;
 using Galdevia.Sbcc.Calls;
-using Galdevia.Sbcc.Agents;
 using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.HG;
 using Galdevia.Sbcc.State;
 
 namespace Galdevia.Sbcc.Rtce.Objects

@@ -1,7 +1,6 @@
 using System;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Calls.CallInformation;
-using Galdevia.Sbcc.Calls.CallTransfer;
 using Galdevia.Sbcc.State;
 
 namespace Galdevia.Sbcc.Rtce.Objects

@@ -1,13 +1,10 @@
-using Galdevia.SBCC.Core.Security;
 using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.Web.Services;
 using Galdevia.SBCC.Services.ServiceContracts;
 using Galdevia.SBCC.Diagnostics;
-using Galdevia.SBCC.Services.BusinessLogic.Entities.Exceptions;
 using Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic;
-using Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Microsoft.Web.Services3;
 
@@ -21,7 +18,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.Implementation
             ConformsTo = WsiProfiles.BasicProfile1_1,
             EmitConformanceClaims = true)]
     [PolicyAttribute("usernameTokenPolicy")]
-    public class HistoricalReportingService : 
+    public partial class HistoricalReportingService : 
         WebService,  
         IHistoricalReportingServiceContract
     {

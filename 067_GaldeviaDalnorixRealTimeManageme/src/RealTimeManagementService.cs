@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using Galdevia.Dalnorix.RealTimeManagement;
+using Galdevia.Sbcc.RealTimeManagement;
 // Data contract namespace holds the values used to build the service contract
-using Galdevia.Dalnorix.RealTimeManagement.DataContract;
-using Galdevia.Dalnorix.RealTimeManagement.RealTimeManagementInterface;
-using Galdevia.Dalnorix.RealTimeStatsEngine;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeManagement.DataContract;
+using Galdevia.Sbcc.RealTimeManagement.RealTimeManagementInterface;
+using Galdevia.Sbcc.RealTimeStatsEngine;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 
 
 // the namespace refers to the correct XML namespace to be used for business services
 
-namespace Galdevia.Dalnorix.RealTimeManagement.Service
+namespace Galdevia.Sbcc.RealTimeManagement.Service
 {
     /// The class provides the business service implementation
     [ServiceBehaviorAttribute(

@@ -1015,7 +1015,7 @@ namespace Galdevia.Sbcc.StatFulfilmentEngine
                         stat.TargetId,
                         stat.ParentId,
                         GetCallSource(stat.CallType),
-                        allOtherStats: true);
+                        isSystemQueue: true);
                     break;
 
                 // Both uses a dedicated combined share from the cache rather than summing two
@@ -1024,7 +1024,7 @@ namespace Galdevia.Sbcc.StatFulfilmentEngine
                     result = _statisticsCache.GetAgentCallSharePercentageBoth(
                         stat.TargetId,
                         stat.ParentId,
-                        allOtherStats: true);
+                        isSystemQueue: true);
                     break;
             }
             return result;
@@ -1211,7 +1211,7 @@ namespace Galdevia.Sbcc.StatFulfilmentEngine
                         stat.TargetId, // Agent ID
                         stat.ParentId, // HG
                         GetCallSource(stat.CallType),
-                        useParentId: false);
+                        isSystemQueue: false);
                     break;
                 case CallStatType.Both:
                     // Both is the sum of the internal and external counts.
@@ -1219,13 +1219,13 @@ namespace Galdevia.Sbcc.StatFulfilmentEngine
                         stat.TargetId, // Agent ID
                         stat.ParentId, // HG
                         GetCallSource(CallStatType.Internal),
-                        useParentId: false
+                        isSystemQueue: false
                         );
                     result += _statisticsCache.GetAgentAnsweredCalls(
                         stat.TargetId, // Agent ID
                         stat.ParentId, // HG
                         GetCallSource(CallStatType.External),
-                        useParentId: false);
+                        isSystemQueue: false);
                     break;
             }
 

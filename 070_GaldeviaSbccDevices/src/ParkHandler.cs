@@ -4,14 +4,8 @@ using System.Windows;
 using System.Timers;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Galdevia.Sbcc.Helpers;
-using Galdevia.Sbcc.Handlers;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.TapiInterface;
-using Galdevia.Sbcc.Cti.Messaging;
-using Galdevia.Sbcc.Cti.Csta;
 using Galdevia.Sbcc.Devices;
-using Galdevia.Sbcc.TelephonyDevices;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.EventLogging;
 

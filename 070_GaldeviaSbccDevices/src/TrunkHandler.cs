@@ -12,7 +12,6 @@ using Galdevia.Sbcc.State;
 using Galdevia.Sbcc.Configuration;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.Utility;
 using Galdevia.Sbcc.Devices;
 
 namespace Galdevia.Sbcc.Devices

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using Galdevia.Sbcc.State;
 using Galdevia.Sbcc.Support;
-using Galdevia.Sbcc.Logging;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.Configuration;
 using Galdevia.Sbcc.Notification;
@@ -748,7 +747,7 @@ namespace Galdevia.Sbcc.Devices
 									bool thisBooleanIsNotImportant = false;
 									// The processed flag from the data pump is ignored; the local
 									// mode is set to OUT_OF_SERVICE regardless.
-									CurrentDataPump.AddHuntGroupState(huntGroupData, true, out thisBooleanIsNotImportant);
+									CurrentDataPump.AddHuntGroupState(huntGroupData, true, ref thisBooleanIsNotImportant);
 									notification.ServiceMode = HuntgroupServiceMode.OUT_OF_SERVICE;
 									calledSetOutOfService = true;
 								}
@@ -909,8 +908,8 @@ namespace Galdevia.Sbcc.Devices
 								userData = _datapump.Encoder.GenerateAddUserMessage(un.SwitchIdentifier, username, "", un.Extension, true, "", eventTime);
 							}
 						}
-                        bool thisBooleanIsNotImportant;
-						_datapump.AddAgent(userData, out thisBooleanIsNotImportant, out galdeviaIdentifier);
+                        bool thisBooleanIsNotImportant = false;
+						_datapump.AddAgent(userData, ref thisBooleanIsNotImportant, ref galdeviaIdentifier);
 					}
 					else
 					{
@@ -1042,7 +1041,7 @@ namespace Galdevia.Sbcc.Devices
 								{
 									huntGroupObject = _datapump.Encoder.GenerateAddHuntGroupMessage(switchIdentifier, huntGroupName, huntGroupExtension, agentHuntGroup, eventTime);
 								}
-								_datapump.AddHuntGroup (huntGroupObject, out galdeviaIdentifier);
+								_datapump.AddHuntGroup (huntGroupObject, ref galdeviaIdentifier);
 							}
 							else
 							{
@@ -1132,7 +1131,7 @@ namespace Galdevia.Sbcc.Devices
 									}
 
 									int galdeviaIdentifier = -1;
-									_datapump.AddHuntGroup (huntGroupObject, out galdeviaIdentifier);
+									_datapump.AddHuntGroup (huntGroupObject, ref galdeviaIdentifier);
 								}
 							}
 						}
@@ -1174,7 +1173,7 @@ namespace Galdevia.Sbcc.Devices
 						{
 							if (huntGroupStateData != null)
 							{
-								_datapump.AddHuntGroupState(huntGroupStateData, force, out processedOk);
+								_datapump.AddHuntGroupState(huntGroupStateData, force, ref processedOk);
 							}
 						}
 					}
@@ -1225,7 +1224,7 @@ namespace Galdevia.Sbcc.Devices
                                         huntGroupData = _datapump.Encoder.GenerateAddAgentToGroupMessage(arrayList, foundHuntGroup.GetIdentifierString(), eventTime);
                                     }
                                     int galdeviaIdentifier = -1;
-                                    _datapump.AddHuntGroupMember(huntGroupData, out galdeviaIdentifier);
+                                    _datapump.AddHuntGroupMember(huntGroupData, ref galdeviaIdentifier);
 
                                     return true;
                                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.Notification;
-using Galdevia.Sbcc.Config;
 using System.Collections.ObjectModel;
 
 namespace Galdevia.Sbcc.Devices

@@ -374,6 +374,16 @@ namespace Galdevia.Sbcc.RealTimeManagement.DataContract
         Held = 3,
         [EnumMember]
         Disconnected = 4,
+        [EnumMember]
+        Abandoned = 19,
+        [EnumMember]
+        Answered = 20,
+        [EnumMember]
+        Queued = 21,
+        [EnumMember]
+        Lost = 22,
+        [EnumMember]
+        Active = 23,
     }
 
     /// <summary>

@@ -42,6 +42,48 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         /// </summary>
         [EnumMember]
         DB4_DEFAULT_UNDEFINED =0,
+        [EnumMember]
+        BNA = 101,
+        [EnumMember]
+        LogOut = 102,
+        [EnumMember]
+        Login = 103,
+        [EnumMember]
+        AuxOut = 104,
+        [EnumMember]
+        AuxPa = 105,
+        [EnumMember]
+        AuxBr = 106,
+        [EnumMember]
+        ManReq = 107,
+        [EnumMember]
+        AuxBr2 = 108,
+        [EnumMember]
+        AuxBr3 = 109,
+        [EnumMember]
+        AuxAcw = 110,
+        [EnumMember]
+        AutoIn2 = 111,
+        [EnumMember]
+        UserDefNotReday2 = 112,
+        [EnumMember]
+        UserDefNotReday3 = 113,
+        [EnumMember]
+        Unknown = 114,
+        [EnumMember]
+        DN = 115,
+        [EnumMember]
+        OneXOnCall = 116,
+        [EnumMember]
+        ReasonCode = 117,
+        [EnumMember]
+        ACW = 118,
+        [EnumMember]
+        AuxWork = 119,
+        [EnumMember]
+        Busy = 120,
+        [EnumMember]
+        Available = 121,
     }
 
 

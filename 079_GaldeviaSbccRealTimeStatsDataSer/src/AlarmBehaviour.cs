@@ -22,6 +22,38 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         AgentTimeStateBased = 6,
         [EnumMember]
-        HuntGroupTimeStateBased = 7
+        HuntGroupTimeStateBased = 7,
+        [EnumMember]
+        Agent_Time_State = 8,
+        [EnumMember]
+        HuntGroup_Time_State = 9,
+        [EnumMember]
+        ImmediateRaiseOnConditionTrue = 10,
+        [EnumMember]
+        TimeInStateExceeded = 11,
+        [EnumMember]
+        StatTimeInHuntGroup = 12,
+        [EnumMember]
+        StateInTimeAlarm = 13,
+        [EnumMember]
+        GenericAgentStateTimeInState = 14,
+        [EnumMember]
+        GenericAboveValue = 15,
+        [EnumMember]
+        GenericBelowValue = 16,
+        [EnumMember]
+        AboveCapacity = 17,
+        [EnumMember]
+        BelowCapacity = 18,
+        [EnumMember]
+        GenericHuntGroupStateTimeinstate = 19,
+        [EnumMember]
+        ElapsedAgentStateTime = 20,
+        [EnumMember]
+        ElapsedHuntGroupStateTime = 21,
+        [EnumMember]
+        TimeInAgentState = 22,
+        [EnumMember]
+        TimeInHuntGroupState = 23,
     }
 }

@@ -20,8 +20,30 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         Signalled= 5,
         [EnumMember]
-        NotSignalled=6
-
-
+        NotSignalled=6,
+        [EnumMember]
+        Good = 7,
+        [EnumMember]
+        GoodToCaution = 8,
+        [EnumMember]
+        CautionToCritical = 9,
+        [EnumMember]
+        CriticalToCaution = 10,
+        [EnumMember]
+        CautionToGood = 11,
+        [EnumMember]
+        AlarmStatusCondUnknown = 12,
+        [EnumMember]
+        AlarmStatusOk = 13,
+        [EnumMember]
+        AlarmStatusCaution = 14,
+        [EnumMember]
+        AlarmStatusCritical = 15,
+        [EnumMember]
+        AlarmStatusMaximum = 16,
+        [EnumMember]
+        AlarmStatusEnabled = 17,
+        [EnumMember]
+        AlarmStatusDisabled = 18,
     }
 }

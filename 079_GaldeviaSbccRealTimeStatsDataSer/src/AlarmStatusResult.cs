@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Galdevia.Sbcc.Common.Statistics;
 
 namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
 {

@@ -9,6 +9,15 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         InBound = 2,
         [EnumMember]
-        Internal = 3
+        Internal = 3,
+        Inbound = 2,
+        Outbound = 1,
+        AgentInitiated = 1,
+        Incoming = 2,
+        NotDefined = 0,
+        Unknwon = 0,
+        Unknown = 0,
+        Incomming = 2,
+        External = 2,
     }
 }

@@ -14,9 +14,11 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         Internal = 2,
         [EnumMember]
-        Both = 3
-
-
+        Both = 3,
+        CallType1 = 1,
+        CallType2 = 2,
+        CallType4 = 3,
+        External = 1,
     }
 
 

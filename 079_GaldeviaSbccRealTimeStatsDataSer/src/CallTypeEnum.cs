@@ -7,6 +7,12 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         External = 1,
         [EnumMember]
-        Internal = 2
+        Internal = 2,
+        Unknwon = 0,
+        Unknown = 0,
+        [EnumMember]
+        Incoming = 3,
+        [EnumMember]
+        Outgoing = 4,
     }
 }

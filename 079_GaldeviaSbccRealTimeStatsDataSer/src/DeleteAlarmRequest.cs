@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Galdevia.Sbcc.Common.Statistics;
 
 namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts {
   /// <summary>

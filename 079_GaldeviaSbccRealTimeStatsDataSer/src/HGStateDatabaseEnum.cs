@@ -18,6 +18,24 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         DB7_IN_SERVICE = 5, 
         [EnumMember]
-        DB7_DEFAULT_UNDEFINED = 0
+        DB7_DEFAULT_UNDEFINED = 0,
+        [EnumMember]
+        Busy = 6,
+        [EnumMember]
+        Closed = 7,
+        [EnumMember]
+        Night = 8,
+        [EnumMember]
+        Out_Of_Service = 9,
+        [EnumMember]
+        Live = 10,
+        [EnumMember]
+        Idle = 11,
+        [EnumMember]
+        NAManned = 12,
+        [EnumMember]
+        NATerminal = 13,
+        [EnumMember]
+        NULL = 14,
     }
 }

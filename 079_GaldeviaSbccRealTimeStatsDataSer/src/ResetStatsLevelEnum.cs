@@ -12,6 +12,8 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
          ColdReset = 2,  //Resets those not supported by a warm reset
         [EnumMember]
-         HardReset = 3   //Resets all stats including dynamic stats such as LORT
+         HardReset = 3,  //Resets all stats including dynamic stats such as LORT
+        [EnumMember]
+        Switch = 4,
     }
 }

@@ -17,6 +17,16 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         View = 6,
         [EnumMember]
-        System = 7
+        System = 7,
+        [EnumMember]
+        AgentPerspective = 8,
+        [EnumMember]
+        HuntGroup = 9,
+        [EnumMember]
+        AgentStatContainer = 10,
+        [EnumMember]
+        HuntGroupStatContainer = 11,
+        [EnumMember]
+        Queue = 12,
     }
 }

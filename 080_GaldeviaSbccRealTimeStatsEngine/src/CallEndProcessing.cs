@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-using Galdevia.Sbcc.StatsCache;
 using System.Diagnostics;
 using Galdevia.Sbcc.RTHelpers.Utilities;
 using Galdevia.Sbcc.RealTimeManagement.DataContract;
 using Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache;
 using Galdevia.Sbcc.Statistics;
 using Galdevia.Sbcc.Statistics.Interfaces;
+using CallSourceEnum = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallSourceEnum;
 
 namespace Galdevia.Sbcc.RealTimeStatsEngine
 {
@@ -332,7 +332,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             callEvt.CallRefGuid = callEnd.CallListUID;
             callEvt.CallEndRefGuid = callEnd.CallEndUID;
             callEvt.TargetId = callEnd.AgentID;
-            callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.Lost;
+            callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.CallLostToHG;
             callEvt.SwitchEventTime = callEnd.StateCreateDate;
             // Math.Round without a mode rounds a midpoint to even. A queue time of 12.5 s becomes
             // 12 and 13.5 s becomes 14.
@@ -444,7 +444,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             callEvt.CallRefGuid = callEnd.CallListUID;
             callEvt.CallEndRefGuid = callEnd.CallEndUID;
             callEvt.TargetId = callEnd.AgentID;
-            callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.Lost;
+            callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.CallLostToHG;
             callEvt.SwitchEventTime = callEnd.StateCreateDate;
             callEvt.CallPresentedTimeSeconds = (int)Math.Round(hGQueueTime.TotalSeconds);
 
@@ -1097,7 +1097,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 									    }
 
 									    callEvt.TargetId = callEnd.AgentID;
-									    callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.Active;
+									    callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.CallPresentedToHG;
 									    callEvt.CallPresentedTimeSeconds = (int)Math.Round(hGQueueTime.TotalSeconds);
 									    callEvt.SwitchEventTime = callEnd.StateCreateDate;
 
@@ -1424,7 +1424,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 
 
                     callEvt.TargetId = callEnd.AgentID;
-                    callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.Answered;
+                    callEvt.CallStatus = Statistics.Interfaces.CallStatusEnum.CallAnswered;
 
                     callEvt.SwitchEventTime = callEnd.StateCreateDate;
                     // AwayFromZero rounds midpoints up for positive spans. An answer after 12.5 s

@@ -1,8 +1,6 @@
 using System.Net;
 using System.Security.Principal;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.Controller;
-using Galdevia.Sbcc.InMemoryDatabase;
 using Galdevia.Sbcc.Configuration;
 
 namespace Galdevia.Sbcc.Devices

@@ -68,6 +68,10 @@ namespace Galdevia.Sbcc.Support
         /// <summary>
         /// A special flag used to indicate a second full retrieval
         /// </summary>
-        All2
+        All2,
+        /// <summary>
+        /// Resume the retrieval from where the last one stopped (the settings' default)
+        /// </summary>
+        ResumeFromCheckpoint
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Configuration;
-using Galdevia.Sbcc.Datacache;
 using Galdevia.Sbcc.Devices;
 
 

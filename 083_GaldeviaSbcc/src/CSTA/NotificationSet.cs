@@ -1,9 +1,6 @@
 using System;
 
-using Galdevia.Sbcc.Port;
-using Galdevia.Sbcc.Error;
 using Galdevia.Sbcc.Devices;
-using Galdevia.Sbcc.Xml;
 using Galdevia.Sbcc.Notification;
 
 namespace Galdevia.Sbcc.CSTA

@@ -840,7 +840,7 @@ namespace Galdevia.Sbcc.Calls
                 {
                     return GetCallEndState((Notification.IBaseNotification)_identifiers.CurrentReceivingDevice);
                 }
-                return State.CallState.Unknown;
+                return Sbcc.State.CallState.Unknown;
             }
 
             set
@@ -937,7 +937,7 @@ namespace Galdevia.Sbcc.Calls
                         return GetCallEndState((Notification.IBaseNotification)_identifiers.CurrentInitiatingDevice);
                     }
                 }
-                return State.CallState.Unknown;
+                return Sbcc.State.CallState.Unknown;
             }
 
             set
@@ -1088,9 +1088,9 @@ namespace Galdevia.Sbcc.Calls
                 // Assigned only fills a slot still at Unknown and never replaces any other state.
                 // Every other state overwrites, and the first state for an identifier is stored as
                 // given. This numeric table adds nothing to the change list.
-                if (endState == State.CallState.Assigned)
+                if (endState == Sbcc.State.CallState.Assigned)
                 {
-                    if ((State.CallState)_callEndStates[identifier] == State.CallState.Unknown)
+                    if ((State.CallState)_callEndStates[identifier] == Sbcc.State.CallState.Unknown)
                     {
                         _callEndStates[identifier] = endState;
                     }
@@ -1116,7 +1116,7 @@ namespace Galdevia.Sbcc.Calls
             {
                 return GetCallEndState(item.GetIdentifier(), item.Type.ToString());
             }
-            return State.CallState.Unknown;
+            return Sbcc.State.CallState.Unknown;
         }
 
         public State.CallState GetCallEndState(int identifier)
@@ -1127,14 +1127,14 @@ namespace Galdevia.Sbcc.Calls
             {
                 return (State.CallState)_callEndStates[identifier];
             }
-            return State.CallState.Unknown;
+            return Sbcc.State.CallState.Unknown;
         }
 
         public bool CallEndAssigned(Notification.IBaseNotification item)
         {
             // True for any recorded state other than Unknown, read from the typed table. A device
             // that was never set, or a null item, gives false.
-            return GetCallEndState(item) != State.CallState.Unknown;
+            return GetCallEndState(item) != Sbcc.State.CallState.Unknown;
         }
 
         private void SetCallEndState(string identifierType, int identifier, State.CallState endState)
@@ -1145,9 +1145,9 @@ namespace Galdevia.Sbcc.Calls
             string key = identifierType + "-" + identifier;
             if (_callEndStatesByType.ContainsKey(key))
             {
-                if (endState == State.CallState.Assigned)
+                if (endState == Sbcc.State.CallState.Assigned)
                 {
-                    if ((State.CallState)_callEndStatesByType[key] == State.CallState.Unknown)
+                    if ((State.CallState)_callEndStatesByType[key] == Sbcc.State.CallState.Unknown)
                     {
                         if (!((State.CallState)_callEndStatesByType[key]).Equals(endState))
                         {
@@ -1187,7 +1187,7 @@ namespace Galdevia.Sbcc.Calls
             {
                 return GetCallEndState(item.GetIdentifier(), item.Type.ToString());
             }
-            return State.CallState.Unknown;
+            return Sbcc.State.CallState.Unknown;
         }
         private State.CallState GetCallEndState(int identifier, string identifierType)
         {
@@ -1196,7 +1196,7 @@ namespace Galdevia.Sbcc.Calls
             {
                 return (State.CallState)_callEndStatesByType[key];
             }
-            return State.CallState.Unknown;
+            return Sbcc.State.CallState.Unknown;
         }
 #endregion
 

@@ -3,13 +3,6 @@ using System.Xml.Serialization;
 using System.Net;
 using System.Net.Sockets;
 
-using Galdevia.Default.Hosting.Configuration;
-using Galdevia.Default.Hosting.Service;
-using Galdevia.Logging;
-using Galdevia.Default.Logging;
-using Galdevia.Default.Logging.Configuration;
-using Galdevia.Sbcc.Datacache;
-using Galdevia.Sbcc.Helpers;
 using Galdevia.Sbcc;
 
 namespace Galdevia.Sbcc.Configuration

@@ -15,6 +15,7 @@ namespace Galdevia.Sbcc.Connectors
         RTCEXML,
         TransactionObject,
         True,
-        False
+        False,
+        Switch,
     }
 }

@@ -24,6 +24,8 @@ namespace Galdevia.Sbcc.Connectors
         Validated,
         ConfigLoaded,
         Running,
-        Paused
+        Paused,
+        Incompatible,
+        FailedConnection,
     }
 }

@@ -1,4 +1,3 @@
-using Galdevia.Cc.Eventlogging;
 
 namespace Galdevia.Sbcc.DataAnalyser
 {

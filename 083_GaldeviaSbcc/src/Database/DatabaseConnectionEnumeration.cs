@@ -13,6 +13,8 @@ namespace Galdevia.Sbcc.Database
         connectionFailed = 1,
         reconnectionSucceeded = 2,
         reconnectionFailed = 3,
-        unknown = 4
+        unknown = 4,
+        DATABASE_CONNECTION_RESUMED,
+        DATABASE_CONNECT,
     }
 }

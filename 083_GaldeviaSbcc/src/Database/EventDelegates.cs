@@ -1,4 +1,3 @@
-using Galdevia.Cc.Eventlogging;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Connectors;
 using Galdevia.Sbcc.Devices;

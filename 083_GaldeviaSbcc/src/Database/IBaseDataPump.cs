@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Net;
 
-using Galdevia.Cc.Eventlogging;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.Notification;

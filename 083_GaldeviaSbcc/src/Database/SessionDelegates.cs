@@ -1,6 +1,5 @@
 using System;
 
-using Galdevia.Cc.Eventlogging;
 using Galdevia.Sbcc.Connectors;
 using Galdevia.Sbcc.Support;
 using Galdevia.Sbcc.State;

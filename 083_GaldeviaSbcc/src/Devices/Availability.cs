@@ -18,6 +18,9 @@ namespace Galdevia.Sbcc.Devices
        /// <summary>
         /// The availability is unknown.
         /// </summary>
-        Unknown = 2
+        Unknown = 2,
+        UNAVAILABLE = Unavailable,
+        AVAILABLE = Available,
+        NOT_AVAILABLE = Unavailable,
     }
 }

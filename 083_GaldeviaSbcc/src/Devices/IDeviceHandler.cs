@@ -33,6 +33,7 @@ namespace Galdevia.Sbcc.Devices
         Pending,
         Sending,
         Set,
+        UNKNOWN = Unknown,
     }
 
     /// <summary>
@@ -62,6 +63,8 @@ namespace Galdevia.Sbcc.Devices
         ///   An extension is known
         /// </summary>
         Extension,
+        USER,
+        AGENT = Agent,
     }
 
     /// <summary>
@@ -112,6 +115,13 @@ namespace Galdevia.Sbcc.Devices
         ///   agent.
         /// </summary>
         RemoveRenamedAgent,
+        PENDING_STATE,
+        SHUTDOWN,
+        CPCRESET,
+        OUT_OF_SERVICE,
+        EXTENSION_UNASSIGN,
+        NETWORK_DESTROYED,
+        BACKUP_COMPLETE,
     }
 
     /// <summary>
@@ -158,6 +168,8 @@ namespace Galdevia.Sbcc.Devices
         ///   hunt group.
         /// </summary>
         RenamedHuntGroup,
+        NON_HUNT_GROUP,
+        AGENT_HUNT_GROUP = AgentHuntGroup,
     }
 
     /// <summary>
@@ -258,6 +270,14 @@ namespace Galdevia.Sbcc.Devices
         ///   manage the changes accordingly
         /// </summary>
         TransitionFromAgentToUser,
+        PENDING_STATE,
+        AGENT_GONE,
+        PROCESS_SHUTDOWN,
+        CPC_RESET,
+        OUT_OF_SERVICE,
+        EXTENSION_UNASSIGN,
+        NETWORK_DESTROYED,
+        BACKUP_COMPLETE,
     }
 
     /// <summary>
@@ -283,6 +303,17 @@ namespace Galdevia.Sbcc.Devices
         ExtensionSetByExtension,
         ExtensionSetByDirectory,
         ForceExtension,
+        LOGGED_ON,
+        LOGGED_OFF,
+        NONAGENT,
+        AGENT_LOGGED_ON,
+        AGENT_LOGGED_OFF,
+        NONAGENT_EXT_ASSIGN,
+        RESERVED,
+        RTCE_NONAGENT,
+        REGULAR_EXTENSION,
+        USER,
+        NOTKNOWN = Unknown,
     }
 
     /// <summary>
@@ -358,6 +389,11 @@ namespace Galdevia.Sbcc.Devices
         Unknown,
         LoggedOn,
         LoggedOff,
+        NOT_FOUND,
+        LOGON = LoggedOn,
+        UNKNOWN = Unknown,
+        LOGGED_ON = LoggedOn,
+        LOGGED_OFF = LoggedOff,
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Galdevia.IA.RealTimeStatsDataService.DataEntities;
 using Galdevia.Sbcc.Configuration;
 
 

@@ -3,11 +3,6 @@ using System.Threading;
 using System.Collections;
 using System.Collections.Generic;
 
-using Galdevia.Sbcc.Port;
-using Galdevia.Sbcc.Error;
-using Galdevia.Sbcc.Events;
-using Galdevia.Sbcc.Logging;
-using Galdevia.Sbcc.Connection;
 
 namespace Galdevia.Sbcc.Devices
 {

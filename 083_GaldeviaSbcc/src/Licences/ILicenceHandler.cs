@@ -45,6 +45,27 @@ namespace Galdevia.Sbcc.Licences
         AcquireLicence,
         ReleaseLicence,
         ReleaseAllLicences,
+        /// <summary>
+        /// The remote licence pool actions that a connector passes to its switch.
+        /// </summary>
+        ClearLicences,
+        IncreaseLicences,
+        DecreaseLicences,
+        /// <summary>
+        /// Names the data analyser's callers use for the actions above: a licence is checked out
+        /// when it is acquired and checked in when it is released.
+        /// </summary>
+        AttemptToAcquire = AcquireLicence,
+        ActiveCheckOutLicence = AcquireLicence,
+        ManualRelease = ReleaseLicence,
+        ActiveCheckInLicence = ReleaseLicence,
+        SystemRelease = ReleaseAllLicences,
+        RequestCheckInLicense = ReleaseAllLicences,
+        QueryLicenceCountTotal = LicenceCount,
+        RetrieveLicenceCount = LicenceCount,
+        QueryLicenceCountAvailable = AvailableLicences,
+        ActiveCheckInLicenceCount = AvailableLicences,
+        ActiveCheckOutLicenceCount = UsedLicences,
     }
 
     /// <summary>

@@ -28,6 +28,10 @@ namespace Galdevia.Sbcc.Notification
         /// A group with no members has its own value, separate from the agent and non-agent kinds.
         /// </summary>
         EmptyHuntGroup,
+        AGENT,
+        NON_HUNTGROUP,
+        GALDEVIA_X_QUEUE,
+        UNKNOWN = Unknown,
     }
 
     /// <summary>

@@ -31,6 +31,9 @@ namespace Galdevia.Sbcc.Notification
         InService,
         OutOfService,
         NightService,
+        IN_SERVICE = InService,
+        NIGHT_SERVICE = NightService,
+        OUT_OF_SERVICE = OutOfService,
     }
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.Configuration;
-using Galdevia.Sbcc.Datacache;
 
 namespace Galdevia.Sbcc.Notification
 {

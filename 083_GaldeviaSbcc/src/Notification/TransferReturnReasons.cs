@@ -1,9 +1,7 @@
-using Galdevia.Sbcc.Datacache;
 using Galdevia.Sbcc.Configuration;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.CSTA;
-using Galdevia.Sbcc.Helpers;
 
 namespace Galdevia.Sbcc.Notification {
 	public static class TransferReturnReasons {

@@ -6,7 +6,6 @@ using Galdevia.Sbcc.Calls.CallInformation;
 using Galdevia.Sbcc.Calls.CallSet;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.RTCESettings;
 using Galdevia.Sbcc.State;
 
 namespace Galdevia.Sbcc.Notification

@@ -34,6 +34,10 @@ namespace Galdevia.Sbcc.State
         Overflowing,
 		HeldDueToPark,
 		/// <summary>
+		/// The call information has been taken apart (see BaseCallInformation).
+		/// </summary>
+		Denitialised,
+		/// <summary>
 		/// -1 keeps "no action" apart from Presented, which has the value zero.
 		/// </summary>
 		None=-1

@@ -13,6 +13,13 @@ namespace Galdevia.Sbcc.State
         Holding = 4,
         Clearing = 5,
         Dialled = 6,
-        TransferCompleting = 7
+        TransferCompleting = 7,
+        /// <summary>
+        /// Names the RTCE objects use for the same codes; Invalid marks a placeholder.
+        /// </summary>
+        Alerting = Presented,
+        Held = Holding,
+        Cleared = Clearing,
+        Invalid = -1
     }
 }

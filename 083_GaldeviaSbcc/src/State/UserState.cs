@@ -35,6 +35,13 @@ namespace Galdevia.Sbcc.State
         LoggedOffNoUser = 37,
         LoggedOffAll = 38,
         LoggedOffTransition = 39,
-        LoggedOffKnowledge = 40
+        LoggedOffKnowledge = 40,
+        AGENT_LOGGED_OFF_RECONCILED,
+        AGENT_READY_RECONCILED,
+        USER_AVAILABLE,
+        AGENT_NOT_READY_RECONCILED,
+        AGENT_LOGGED_OFF_LOGOFFSP1CPC,
+        LOGON = LoggedIn,
+        UNKNOWN = Unknown,
     }
 }

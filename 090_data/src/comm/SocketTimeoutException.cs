@@ -3,9 +3,6 @@ using Galdevia.Sbcc.EventLogging;
 using data.basictypes;
 using data.enums;
 using java.net;
-using java.rmi;
-using java.rmi.registry;
-using java.rmi.server;
 namespace comm
 {
 	/// <summary> Signals that a timeout has occurred on a socket read or accept. </summary>

@@ -1,25 +1,12 @@
 using System;
 using System.Text;
-using Galdevia.Sbcc.CoreServices;
 using data;
-using reader;
-using view;
 using java.util;
-using java.util.zip;
 using java.io;
-using common;
-using data.constants;
 using data.objects;
-using focoref.util;
-using java.awt;
 using java.text;
-using java.awt.image;
-using java.awt.print;
-using javax.swing;
-using javax.swing.tree;
 using Galdevia.Sbcc.EventLogging;
 using main;
-using diagram;
 
 namespace main
 {

@@ -2,6 +2,7 @@ using System;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.Rtce.Interfaces;
 using Galdevia.Sbcc.RTHelpers.Utilities;
+using static Galdevia.Sbcc.Rtce.AlarmsManager.AlarmsManager;
 
 namespace Galdevia.Sbcc.Rtce.AlarmsManager.Alarms
 {

@@ -1,13 +1,13 @@
-namespace Galdevia.Dalnorix.Statistics
+namespace Galdevia.Sbcc.Statistics
 {
     using System;
     using System.Collections.Generic;
     using System.Threading;
     using System.Diagnostics;
 
-    using Galdevia.Dalnorix.Statistics.Entities;
-    using Galdevia.Dalnorix.Statistics.Asa;
-    using Galdevia.Dalnorix.Statistics.Interfaces;
+    using Galdevia.Sbcc.Statistics.Entities;
+    using Galdevia.Sbcc.Statistics.Asa;
+    using Galdevia.Sbcc.Statistics.Interfaces;
 
 
     /// <summary>
@@ -15,11 +15,11 @@ namespace Galdevia.Dalnorix.Statistics
     /// agent entities with per-view statistics, and raises snapshot events to subscribers whenever
     /// a hunt-group statistic changes.
     /// </summary>
-    public class StatisticsEngine : Galdevia.Dalnorix.Statistics.Interfaces.IAsaStatSnapShotEventInterface
+    public class StatisticsEngine : Galdevia.Sbcc.Statistics.Interfaces.IAsaStatSnapShotEventInterface
     {  
         #region data and properties
 
-        private EventHandler<Galdevia.Dalnorix.Statistics.Interfaces.AsaStatSnapShotChangedEventArgs> _statSnapShotChangedEvent; 
+        private EventHandler<Galdevia.Sbcc.Statistics.Interfaces.AsaStatSnapShotChangedEventArgs> _statSnapShotChangedEvent; 
 
         Dictionary<int, ViewThreshold> _viewThresholds; 
         Dictionary<int, StatMonitoredEntity> _huntGroups; 

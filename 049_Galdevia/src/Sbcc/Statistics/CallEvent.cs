@@ -183,7 +183,7 @@ namespace Galdevia.Sbcc.Statistics
 			// statuses print just the common fields.
 			switch (_callStatus)
 			{
-				case CallStatusEnum.Connected:
+				case CallStatusEnum.CallAnswered:
 					{
 						statusSB.Append(" Agent Connected");
 						statusSB.Append(" Agent AnsTime Secs = ");

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Galdevia.Sbcc.Calls.CallInformation;
-using Galdevia.Sbcc.Calls.CallInformation.CallStateEventProcessing;
 using Galdevia.Sbcc.State;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.EventLogging;

@@ -7,7 +7,7 @@ namespace Galdevia.Sbcc.Calls.CallSet
     /// <summary>
     /// Holds the calls attached to a single user.
     /// </summary>
-    public interface IUserCallSet
+    public interface IUserCallSet : System.Collections.Generic.IEnumerable<IUserCallInformation>
     {
         void Update(IUserCallInformation userCallInformation);
         void Clear();

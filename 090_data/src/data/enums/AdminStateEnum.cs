@@ -1,5 +1,4 @@
 using System;
-using com.ms.vjsharp.util;
 using data.basictypes;
 using com.ms.vjsharp.lang;
 namespace data.enums

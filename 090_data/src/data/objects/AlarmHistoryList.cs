@@ -11,7 +11,6 @@ namespace data.objects
 	using AlarmEventEnum = data.enums.AlarmEventEnum;
 	using AlarmTypeEnum = data.enums.AlarmTypeEnum;
 	using SSIMessagesEnum = data.enums.SSIMessagesEnum;
-	using TrunkGroupTypeEnum = data.enums.TrunkGroupTypeEnum;
 	using SSACommException = comm.SSACommException;
 	using DataProp = prop.DataProp;
 	/// <summary>
@@ -118,7 +117,7 @@ namespace data.objects
 			/// History entries are built locally and never decoded from messages, so this call only
 			/// logs a warning and returns null.
 			/// </summary>
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				TraceLogger.LogWarning("Should not called");
 				return null;
@@ -344,7 +343,7 @@ namespace data.objects
 			setUpdate(true);
 		}
 		
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, data.basictypes.Cardinal index)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, data.basictypes.Cardinal index)
 		{
 			try
 			{

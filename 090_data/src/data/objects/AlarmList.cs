@@ -88,7 +88,7 @@ namespace data.objects
 				}
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -303,7 +303,7 @@ namespace data.objects
 			}
 		}
 		
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
+		public override DataObjectInterface decodeFields(data.BitArray data, enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
 		{
 			try
 			{

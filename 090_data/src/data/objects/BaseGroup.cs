@@ -8,7 +8,6 @@ namespace data.objects
 	using StarExtnTypeEnum = data.enums.StarExtnTypeEnum;
 	using SSIMessagesEnum = data.enums.SSIMessagesEnum;
 	using SSACommException = comm.SSACommException;
-    using PortGroupEnum = data.enums.PortGroupEnum;
 	/// <summary>
 	/// Group of extension ports, made of an extension type and a port count. Both stay null until
 	/// they are decoded or passed to the constructor.
@@ -79,7 +78,7 @@ namespace data.objects
         /// Decodes one field per call. Any other field number, and malformed data, give code 13. A
         /// failure to create the enum gives code 2. Always returns null.
         /// </summary>
-        public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message,
+        public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message,
             Cardinal field)
         {
 			DataObject def = null;

@@ -7,7 +7,6 @@ using comm;
 using data.enums;
 using data.basictypes;
 using data.objects;
-using Classes.Javaext;
 namespace data.objects  
 {
 

@@ -12,7 +12,7 @@ namespace data.objects
 	/// addressed by an ID_ constant, and most fields stay null until the switch first sends them.
 	/// </summary>
 	[Serializable]
-	public class Extension : data.objects.DataObject,  data.objects.DataObjectInterface
+	public class Extension : data.DataObject,  data.objects.DataObjectInterface
 	{
 		//Constructors
 		public Extension():base()
@@ -1256,7 +1256,7 @@ namespace data.objects
 		
 		//Class AppearanceAndOrCall
 		[Serializable]
-        public class AppearanceAndOrCall : data.objects.DataObject
+        public class AppearanceAndOrCall : data.DataObject
 		{
 			public AppearanceAndOrCall():base()
 			{
@@ -1571,7 +1571,7 @@ namespace data.objects
 		
 		//Class ForwardSetting
 		[Serializable]
-		public class ForwardSetting:data.objects.DataObject
+		public class ForwardSetting:data.DataObject
 		{
 			public ForwardSetting():base()
 			{

@@ -221,7 +221,7 @@ namespace data.objects
 			/// <returns> The DataObjectInterface object representing the field decoded.
 			/// </returns>
 			/// <throws>  SSACommException If there is a decode error. </throws>
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -920,7 +920,7 @@ namespace data.objects
 			/// <returns> The DataObjectInterface object representing the field decoded.
 			/// </returns>
 			/// <throws>  SSACommException If there is a decode error. </throws>
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -1021,7 +1021,7 @@ namespace data.objects
 			/// <returns> The DataObjectInterface object decoded from the index.
 			/// </returns>
 			/// <throws>  SSACommException If there is a decode error. </throws>
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -1146,7 +1146,7 @@ namespace data.objects
 		/// <returns> The DataObjectInterface object representing the field decoded.
 		/// </returns>
 		/// <throws>  SSACommException If there is a decode error. </throws>
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 		{
 			try
 			{

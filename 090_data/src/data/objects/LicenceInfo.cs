@@ -4,7 +4,6 @@ namespace data.objects
 using System;
 using System.Text;
 using StringBuilder = System.Text.StringBuilder;
-using BitArray = java.util.BitSet;
 
 using TraceLogger = Galdevia.Sbcc.EventLogging.TraceLogger;
 using comm;

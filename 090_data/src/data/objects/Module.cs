@@ -2,16 +2,14 @@ using System;
 using java.lang;
 using DataProp = prop.DataProp;
 using MessageFormatException = data.basictypes.MessageFormatException;
-using CardinalInterface = data.basictypes.CardinalInterface;
 using Cardinal = data.basictypes.Cardinal;
-using IPAddressInterface = data.basictypes.IPAddressInterface;
 using IPAddress = data.basictypes.IPAddress;
 using VirtualModuleTypeEnum = data.enums.VirtualModuleTypeEnum;
 using CardTypeEnum = data.enums.CardTypeEnum;
 using InternalModEnum = data.enums.InternalModEnum;
 using InternalSlotEnum = data.enums.InternalSlotEnum;
 using SSIMessagesEnum = data.enums.SSIMessagesEnum;
-using CreateObjectException = data.objects.DataObject.CreateObjectException;
+using CreateObjectException = data.CreateObjectException;
 using SSACommException = comm.SSACommException;
 using TraceLogger = Galdevia.Sbcc.EventLogging.TraceLogger;
 

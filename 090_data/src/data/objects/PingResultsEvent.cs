@@ -1,12 +1,9 @@
 using data.basictypes;
-using JACE_Exception = exception.JACE_Exception;
 using MessageFormatException = data.basictypes.MessageFormatException;
-using CardinalInterface = data.basictypes.CardinalInterface;
 using Cardinal = data.basictypes.Cardinal;
-using IPAddressInterface = data.basictypes.IPAddressInterface;
 using IPAddress = data.basictypes.IPAddress;
 using SSIMessagesEnum = data.enums.SSIMessagesEnum;
-using CreateObjectException = data.objects.DataObject.CreateObjectException;
+using CreateObjectException = data.CreateObjectException;
 using SSACommException = comm.SSACommException;
 
 namespace data.objects

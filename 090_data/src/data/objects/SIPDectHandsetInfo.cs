@@ -2,7 +2,6 @@ namespace data.objects
 {
 	using System;
 
-	using SIPDectDbChangedIndEnum = data.enums.SIPDectDbChangedIndEnum;
 	using CommandResultEnum = data.enums.CommandResultEnum;
 	using SSIMessagesEnum = data.enums.SSIMessagesEnum;
 	using Cardinal = data.basictypes.Cardinal;

@@ -42,7 +42,7 @@ namespace data.objects
 		/// object and leaves this instance unchanged. Any other message decodes into the matching
 		/// member and returns null. An unknown field number fails with SSACommException(13).
 		/// </summary>
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 		{
 			try
 			{
@@ -144,7 +144,7 @@ namespace data.objects
 			{
 				securitySRTPAlarm = null;
 			}
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -195,7 +195,7 @@ namespace data.objects
 		public class SecurityAlarmSRTPList : SortedDataObjectList
 		{
 			private const long serialVersionUID = - 276816124815611858L;
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -272,7 +272,7 @@ namespace data.objects
 			{
 				securityAlarm = null;
 			}
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -323,7 +323,7 @@ namespace data.objects
 		public class SecurityAlarmTLSList : SortedDataObjectList
 		{
 			private const long serialVersionUID = - 276816124815611858L;
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -428,7 +428,7 @@ namespace data.objects
 				called = null;
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -647,7 +647,7 @@ namespace data.objects
 				peerPort = null;
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{

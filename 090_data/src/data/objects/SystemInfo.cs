@@ -2396,7 +2396,7 @@ namespace data.objects {
         }
         
         [Serializable()]
-        public class SlotAlarmInfo : data.objects.DataObject {
+        public class SlotAlarmInfo : data.DataObject {
             private const Int64 serialVersionUID = 1L;
             public const int ID_ALARM_INFO = 0;
             public data.objects.Alarm.OEMCardSlotAlarm cardSlotAlarm;
@@ -2716,7 +2716,7 @@ namespace data.objects {
         /// Inner data object VirtualizationAlarmEntry.
         /// </summary>
         [Serializable()]
-        public class VirtualizationAlarmEntry : data.objects.DataObject
+        public class VirtualizationAlarmEntry : data.DataObject
         {
             private const Int64 serialVersionUID = 1L;
             public const int ID_VIRTUALIZATION_ALARM = 0;

@@ -5,7 +5,6 @@ using data.basictypes;
 using data.enums;
 using comm;
 using Galdevia.Sbcc.EventLogging;
-using back;
 
 namespace data.objects
 {

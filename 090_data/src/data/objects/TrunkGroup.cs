@@ -244,7 +244,7 @@ namespace data.objects
 		// O v e r r i d e n   M e t h o d s
 		//============================================================================
 		
-        public override comm.DataObjectInterface decodeFields(comm.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
+        public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
         {
             try
             {
@@ -1003,7 +1003,7 @@ namespace data.objects
 		{
 			// The parent is either the PortGroup itself or a TrunkGroupList entry. From an entry,
 			// the PortGroup sits two levels further up.
-			comm.DataObjectInterface obj = getParent();
+			data.objects.DataObjectInterface obj = getParent();
 			if (obj != (object) null)
 			{
     				// The match is on the exact full type name, so a subclass of PortGroup will
@@ -1457,7 +1457,7 @@ namespace data.objects
 	            loopbackAlarm = null;
 	        }
 
-	        public AlarmInfo(comm.DataObjectInterface parent)
+	        public AlarmInfo(data.objects.DataObjectInterface parent)
 	            : base()
 	        {
 	            trunkGroupAlarm = null;
@@ -1474,7 +1474,7 @@ namespace data.objects
 	            loopbackAlarm = null;
 	        }
 
-	        public AlarmInfo(int index, comm.DataObjectInterface parent)
+	        public AlarmInfo(int index, data.objects.DataObjectInterface parent)
 	            : base(index)
 	        {
 	            trunkGroupAlarm = null;
@@ -1483,7 +1483,7 @@ namespace data.objects
 	            setParent(parent);
 	        }
 
-	        public AlarmInfo(int index, Alarm.LoopbackAlarm alarm, comm.DataObjectInterface parent)
+	        public AlarmInfo(int index, Alarm.LoopbackAlarm alarm, data.objects.DataObjectInterface parent)
 	            : base(index)
 	        {
 	            trunkGroupAlarm = null;
@@ -1492,7 +1492,7 @@ namespace data.objects
 	            setParent(parent);
 	        }
 
-	        public AlarmInfo(int index, Alarm.TrunkChannelAlarm alarm, comm.DataObjectInterface parent)
+	        public AlarmInfo(int index, Alarm.TrunkChannelAlarm alarm, data.objects.DataObjectInterface parent)
 	            : base(index)
 	        {
 	            trunkGroupAlarm = null;
@@ -1501,7 +1501,7 @@ namespace data.objects
 	            setParent(parent);
 	        }
 
-	        public AlarmInfo(int index, Alarm.TrunkGroupAlarm alarm, comm.DataObjectInterface parent)
+	        public AlarmInfo(int index, Alarm.TrunkGroupAlarm alarm, data.objects.DataObjectInterface parent)
 	            : base(index)
 	        {
 	            trunkGroupAlarm = alarm;
@@ -1513,7 +1513,7 @@ namespace data.objects
 	        //============================================================================
 	        // O v e r r i d e n   M e t h o d s
 	        //============================================================================
-	        public override comm.DataObjectInterface decodeFields(comm.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
+	        public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
 	        {
 	            try
 	            {
@@ -1636,7 +1636,7 @@ namespace data.objects
 	        //============================================================================
 	        // O v e r r i d e n   M e t h o d s
 	        //============================================================================
-	        public override comm.DataObjectInterface decodeFields(comm.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
+	        public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
 	        {
 	            try
 	            {
@@ -1665,7 +1665,7 @@ namespace data.objects
 			
 			/// <param name="obj">DataObjectInterface
 			/// </param>
-			public override void  setParent(comm.DataObjectInterface obj)
+			public override void  setParent(data.objects.DataObjectInterface obj)
 			{
 				base.setParent(obj);
 			}
@@ -1731,7 +1731,7 @@ namespace data.objects
 			// O v e r r i d e n   M e t h o d s
 			//============================================================================
 			
-			public override comm.DataObjectInterface decodeFields(comm.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
+			public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
 			{
 				try
 				{
@@ -1792,7 +1792,7 @@ namespace data.objects
 			// O v e r r i d e n   M e t h o d s
 			//============================================================================
 			
-			public override comm.DataObjectInterface decodeFields(comm.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
+			public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
 			{
 				try
 				{

@@ -22,7 +22,7 @@ namespace data.objects
 		/// A get-ref-object message returns the entry for the index; any other message decodes into
 		/// the list and returns null.
 		/// </summary>
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 		{
 			try
 			{
@@ -115,7 +115,7 @@ namespace data.objects
 				trunkGroup = group;
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{

@@ -128,7 +128,7 @@ namespace data.objects
 		/// Each call decodes the one field named by the id; returns null except for a
 		/// get-ref-object request on the error rows.
 		/// </summary>
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 		{
 			try
 			{

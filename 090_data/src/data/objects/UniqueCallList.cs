@@ -28,7 +28,7 @@ namespace data.objects
 		public const int ID_ALARM_LIST = 1;
 		public const int ID_QOS_ALARM_LIST = 2;
 		
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 		{
 			try
 			{
@@ -190,7 +190,7 @@ namespace data.objects
 				call = null;
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -302,7 +302,7 @@ namespace data.objects
 				setParent(parent);
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -416,7 +416,7 @@ namespace data.objects
 				setParent(parent);
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -490,7 +490,7 @@ namespace data.objects
 			/// A get-ref-object request returns the entry for the index; other messages create or
 			/// update the AlarmInfo under that key.
 			/// </summary>
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -549,7 +549,7 @@ namespace data.objects
 				base.setParent(obj);
 			}
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -599,7 +599,7 @@ namespace data.objects
 		{
 			private const long serialVersionUID = - 3210568019610008247L;
 			
-			public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{

@@ -84,7 +84,7 @@ namespace data.objects
 		/// Field 0 replaces the interval; any other id or malformed data throws code 13. Returns
 		/// null.
 		/// </summary>
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, SSIMessagesEnum message, Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 		{
 			try
 			{

@@ -53,7 +53,7 @@ namespace data.objects
 			downAlarm = null;
 		}
 
-		public override DataObjectInterface decodeFields(System.Collections.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
 		{
 			try
 			{

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text;
 using Galdevia.Sbcc.EventLogging;
 using SSACommException = comm.SSACommException;
-using DataObject = data.objects.DataObject;
+using DataObject = data.DataObject;
 using DataObjectInterface = data.objects.DataObjectInterface;
 using DNSResolutionStatusEnum = data.enums.DNSResolutionStatusEnum;
 using IpGroupTypeEnum = data.enums.IpGroupTypeEnum;

@@ -1,10 +1,10 @@
-using Galdevia.Dalnorix.Statistics.Asa;
-using Galdevia.Dalnorix.Statistics.Interfaces;
+using Galdevia.Sbcc.Statistics.Asa;
+using Galdevia.Sbcc.Statistics.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace Galdevia.Dalnorix.Statistics.Entities
+namespace Galdevia.Sbcc.Statistics.Entities
 {
     /// <summary>
     /// Holds the statistics of one monitored entity, three per view (Both, Incoming, Internal).

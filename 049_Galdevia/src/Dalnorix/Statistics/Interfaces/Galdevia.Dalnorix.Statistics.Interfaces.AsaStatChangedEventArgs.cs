@@ -1,6 +1,6 @@
 using System;
 
-namespace Galdevia.Dalnorix.Statistics.Interfaces
+namespace Galdevia.Sbcc.Statistics.Interfaces
 {
     /// <summary>
     /// Encapsulates the event data passed by child stat events to the 

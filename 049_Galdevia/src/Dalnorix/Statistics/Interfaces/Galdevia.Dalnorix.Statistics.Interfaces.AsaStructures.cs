@@ -1,6 +1,6 @@
 using System;
 
-namespace Galdevia.Dalnorix.Statistics.Interfaces
+namespace Galdevia.Sbcc.Statistics.Interfaces
 {
     /// <summary>
     /// Exports statistic data

@@ -378,7 +378,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             // own answer threshold. ConsolidateStat then skips the bit-2 count for
                             // it and decides from OverflowedAnsSecs.
                             data.AnsweredByOverflowAgent = true;
-                            data.OverflowedAnsSecs = (float)callEvent.AnswerTimeSeconds;                          
+                            data.OverflowedAnsSecs = (int)callEvent.AnswerTimeSeconds;                          
                             data.OverflowCallAnsEval = true;
                         }
                        
@@ -430,7 +430,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             // child's bit-32 count.
                             data.AnsweredByOverflowAgent = true;
                             data.OverflowCallLostEval = true;
-                            data.OveflowedLostSecs = (float)callEvent.CallPresentedTimeSeconds;
+                            data.OveflowedLostSecs = (int)callEvent.CallPresentedTimeSeconds;
                         }
                         ////////OVER FLOW TRACE
 

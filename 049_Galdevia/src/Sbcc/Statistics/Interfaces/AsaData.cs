@@ -17,6 +17,9 @@ namespace Galdevia.Sbcc.Statistics.Interfaces
         /// This object contains data from internal calls only 
         /// </summary>
         Internal = 2,
+        InboundPredictive = Both,
+        InboundNonPredictive = Incoming,
+        OutboundPredictive = Internal,
     }
 
     /// <summary>

@@ -2,17 +2,13 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Text;
-using Galdevia.Sbcc.DataStream;
-using Galdevia.Sbcc.Data.Enums;
-using Galdevia.Sbcc.Data.Events;
-using Galdevia.Sbcc.Data.BasicTypes;
-using Galdevia.Sbcc.Comm;
-using Galdevia.Sbcc.Util;
-using Galdevia.Sbcc.Keys;
-using Galdevia.Sbcc.Prop;
 using Galdevia.Sbcc.EventLogging;
+using comm;
+using prop;
+using data.enums;
+using data.basictypes;
 
-namespace Galdevia.Sbcc.Data.Objects
+namespace data.objects
 {
     public class CallEnd : DataObject
     {
@@ -72,35 +68,35 @@ namespace Galdevia.Sbcc.Data.Objects
         public const int ID_ARS_FORM = 19;
         public const int ID_TRANSPORT_PROTOCOL = 20;
 
-        public Data.Enums.CallPartyTypeEnum type = null;
+        public data.enums.CallPartyTypeEnum type = null;
         public TrunkList trunks = null;
         public UserList users = null;
-        public BasicTypes.SSIString dataService = null;
-        public BasicTypes.SSIString aaName = null;
-        public BasicTypes.SSIString vmEntryPoint = null;
-        public BasicTypes.SSIString parkSlot = null;
+        public data.basictypes.SSIString dataService = null;
+        public data.basictypes.SSIString aaName = null;
+        public data.basictypes.SSIString vmEntryPoint = null;
+        public data.basictypes.SSIString parkSlot = null;
         public Identifier conferenceId = null;
-        public Enums.CallPartyStateEnum endState = null;
-        public Enums.VoIPCompressionEnum codecSetting = null;
-        public BasicTypes.SwitchTime endModificationTime = null;
+        public data.enums.CallPartyStateEnum endState = null;
+        public data.enums.VoIPCompressionEnum codecSetting = null;
+        public data.basictypes.SwitchTime endModificationTime = null;
         public Identifier call = null;
-        public BasicTypes.KeypadSequence queueNumber = null;
-        public BasicTypes.SSIString queueName = null;
-        public BasicTypes.SSIString mailbox = null;
-        public BasicTypes.SSIString vmAnnouncement = null;
-        public BasicTypes.Cardinal announcementNumber = null;
-        public BasicTypes.IPAddress rtpAddress = null;
-        public Enums.MediaStreamEnum mediaStream = null;
-        public BasicTypes.SSIString arsForm = null;
-        public Galdevia.Sbcc.Data.Enums.TransportProtocolEnum transportProtocol = null;
+        public data.basictypes.KeypadSequence queueNumber = null;
+        public data.basictypes.SSIString queueName = null;
+        public data.basictypes.SSIString mailbox = null;
+        public data.basictypes.SSIString vmAnnouncement = null;
+        public data.basictypes.Cardinal announcementNumber = null;
+        public data.basictypes.IPAddress rtpAddress = null;
+        public data.enums.MediaStreamEnum mediaStream = null;
+        public data.basictypes.SSIString arsForm = null;
+        public data.enums.TransportProtocolEnum transportProtocol = null;
 
-        private Galdevia.Sbcc.Data.Enums.CallPartyTypeEnum prevType = null;
-        private Galdevia.Sbcc.Data.Enums.CallPartyStateEnum prevEndState = null;
+        private data.enums.CallPartyTypeEnum prevType = null;
+        private data.enums.CallPartyStateEnum prevEndState = null;
         private bool typeChanged = false;
         private bool stateChanged = false;
         private bool announcementChanged = false;
         private int connectedCounter = 0;
-        protected Galdevia.Sbcc.Data.Enums.DigitalTrunkTypeEnum trunkType = null;
+        protected data.enums.DigitalTrunkTypeEnum trunkType = null;
 
         // constructors
         public CallEnd()
@@ -204,7 +200,7 @@ namespace Galdevia.Sbcc.Data.Objects
         /// type, and a CreateObjectException becomes SSACommException(2). The method returns null
         /// unless a get-ref-object request is delegated to an embedded list.
         /// </summary>
-        public override Galdevia.Sbcc.Data.Objects.DataObjectInterface decodeFields(BitArray data, Data.Enums.SSIMessagesEnum message, BasicTypes.Cardinal field)
+        public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
         {
             try
             {
@@ -344,7 +340,7 @@ namespace Galdevia.Sbcc.Data.Objects
                     case 15:
                         // Only a change to a non-null value sets the flag. Clearing the
                         // announcement to null does not count as a change.
-                        BasicTypes.SSIString lastvmAnnouncement = vmAnnouncement;
+                        data.basictypes.SSIString lastvmAnnouncement = vmAnnouncement;
                         vmAnnouncement = decodeSSIStringField(field, data, message);
                         if ((vmAnnouncement != null) && !vmAnnouncement.Equals(lastvmAnnouncement))
                         {
@@ -354,7 +350,7 @@ namespace Galdevia.Sbcc.Data.Objects
                     case 16:
                         // A new announcement number shares the same flag as the announcement text,
                         // so either one can cause the announcement event.
-                        BasicTypes.Cardinal lastannouncementNumber = announcementNumber;
+                        data.basictypes.Cardinal lastannouncementNumber = announcementNumber;
                         announcementNumber = decodeCardinalField(field, data, message);
                         if ((announcementNumber != null) && !announcementNumber.Equals(lastannouncementNumber))
                         {
@@ -371,7 +367,7 @@ namespace Galdevia.Sbcc.Data.Objects
                         arsForm = decodeSSIStringField(field, data, message);
                         break;
                     case 20:
-                        transportProtocol = (Enums.TransportProtocolEnum)decodeEnumField(field, data, message, typeof(Enums.TransportProtocolEnum).FullName);
+                        transportProtocol = (data.enums.TransportProtocolEnum)decodeEnumField(field, data, message, typeof(data.enums.TransportProtocolEnum).FullName);
                         break;
 
                     default:
@@ -400,7 +396,7 @@ namespace Galdevia.Sbcc.Data.Objects
         }
 
         // class methods
-        public virtual BasicTypes.SSIString getAAName()
+        public virtual data.basictypes.SSIString getAAName()
         {
             return aaName;
         }
@@ -421,7 +417,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return sb.ToString();
         }
 
-        public virtual BasicTypes.Cardinal getAnnouncementNumber()
+        public virtual data.basictypes.Cardinal getAnnouncementNumber()
         {
             return announcementNumber;
         }
@@ -464,7 +460,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return sb.ToString();
         }
 
-        public virtual BasicTypes.SSIString getARSForm()
+        public virtual data.basictypes.SSIString getARSForm()
         {
             return arsForm;
         }
@@ -520,7 +516,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return sb.ToString();
         }
 
-        public virtual Enums.VoIPCompressionEnum getCodecSetting()
+        public virtual data.enums.VoIPCompressionEnum getCodecSetting()
         {
             return codecSetting;
         }
@@ -530,7 +526,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return conferenceId;
         }
 
-        public virtual BasicTypes.SSIString getDataService()
+        public virtual data.basictypes.SSIString getDataService()
         {
             return dataService;
         }
@@ -547,12 +543,12 @@ namespace Galdevia.Sbcc.Data.Objects
             return sb.ToString();
         }
 
-        public virtual BasicTypes.SwitchTime getEndModificationTime()
+        public virtual data.basictypes.SwitchTime getEndModificationTime()
         {
             return endModificationTime;
         }
 
-        public virtual Enums.CallPartyStateEnum getEndState()
+        public virtual data.enums.CallPartyStateEnum getEndState()
         {
             return endState;
         }
@@ -597,7 +593,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return "";
         }
 
-        public virtual BasicTypes.SSIString getMailbox()
+        public virtual data.basictypes.SSIString getMailbox()
         {
             return mailbox;
         }
@@ -614,7 +610,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return sb.ToString();
         }
 
-        public virtual Enums.MediaStreamEnum getMediaStream()
+        public virtual data.enums.MediaStreamEnum getMediaStream()
         {
             return mediaStream;
         }
@@ -677,7 +673,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return DataProp.getString("CallEnd.62");
         }
 
-        public virtual BasicTypes.SSIString getParkSlot()
+        public virtual data.basictypes.SSIString getParkSlot()
         {
             return parkSlot;
         }
@@ -762,12 +758,12 @@ namespace Galdevia.Sbcc.Data.Objects
             return res;
         }
 
-        public virtual BasicTypes.SSIString getQueueName()
+        public virtual data.basictypes.SSIString getQueueName()
         {
             return queueName;
         }
 
-        public virtual BasicTypes.KeypadSequence getQueueNumber()
+        public virtual data.basictypes.KeypadSequence getQueueNumber()
         {
             return queueNumber;
         }
@@ -843,7 +839,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return res;
         }
 
-        public virtual BasicTypes.IPAddress getRTPAddress()
+        public virtual data.basictypes.IPAddress getRTPAddress()
         {
             return rtpAddress;
         }
@@ -878,7 +874,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return sb.ToString();
         }
 
-        public virtual Enums.TransportProtocolEnum getTransportProtocol()
+        public virtual data.enums.TransportProtocolEnum getTransportProtocol()
         {
             return transportProtocol;
         }
@@ -888,7 +884,7 @@ namespace Galdevia.Sbcc.Data.Objects
             return trunks;
         }
 
-        public Galdevia.Sbcc.Data.Enums.DigitalTrunkTypeEnum getTrunkType() 
+        public data.enums.DigitalTrunkTypeEnum getTrunkType() 
         { 
             return trunkType; 
         }
@@ -903,12 +899,12 @@ namespace Galdevia.Sbcc.Data.Objects
             return users;
         }
 
-        public virtual BasicTypes.SSIString getVmAnnouncement()
+        public virtual data.basictypes.SSIString getVmAnnouncement()
         {
             return vmAnnouncement;
         }
 
-        public virtual BasicTypes.SSIString getVmEntryPoint()
+        public virtual data.basictypes.SSIString getVmEntryPoint()
         {
             return vmEntryPoint;
         }
@@ -1071,9 +1067,9 @@ namespace Galdevia.Sbcc.Data.Objects
             public Identifier group;     
             public Identifier overflowGroup;  
             public Identifier targetMember;  
-            public BasicTypes.KeypadSequence calledNumber;
-            public BasicTypes.KeypadSequence connectedNumber;
-            public Data.Enums.CallPartyStateEnum actualState;
+            public data.basictypes.KeypadSequence calledNumber;
+            public data.basictypes.KeypadSequence connectedNumber;
+            public data.enums.CallPartyStateEnum actualState;
 
             // constructors
             public RemoteAgent()
@@ -1100,8 +1096,8 @@ namespace Galdevia.Sbcc.Data.Objects
 
             // abstract method definitions
             public override DataObjectInterface decodeFields(BitArray data,
-                               Galdevia.Sbcc.Data.Enums.SSIMessagesEnum message,
-                               BasicTypes.Cardinal field)
+                               data.enums.SSIMessagesEnum message,
+                               data.basictypes.Cardinal field)
             {
                 try
                 {
@@ -1151,17 +1147,17 @@ namespace Galdevia.Sbcc.Data.Objects
             }
 
             // class methods
-            public virtual Data.Enums.CallPartyStateEnum getActualState()
+            public virtual data.enums.CallPartyStateEnum getActualState()
             {
                 return actualState;
             }
 
-            public virtual BasicTypes.KeypadSequence getCalledNumber()
+            public virtual data.basictypes.KeypadSequence getCalledNumber()
             {
                 return calledNumber;
             }
 
-            public virtual BasicTypes.KeypadSequence getConnectedNumber()
+            public virtual data.basictypes.KeypadSequence getConnectedNumber()
             {
                 return connectedNumber;
             }
@@ -1249,9 +1245,9 @@ namespace Galdevia.Sbcc.Data.Objects
 
             public Identifier trunkChannel = null;
             public RTPQoS qos = null;
-            public BasicTypes.Cardinal uriGroup = null;
-            public BasicTypes.Cardinal endpointId = null;
-            public BasicTypes.KeypadSequence remoteGroup = null;
+            public data.basictypes.Cardinal uriGroup = null;
+            public data.basictypes.Cardinal endpointId = null;
+            public data.basictypes.KeypadSequence remoteGroup = null;
             public RemoteAgent remoteAgent = null;
 
             // flags for delayed Event Generation
@@ -1310,9 +1306,9 @@ namespace Galdevia.Sbcc.Data.Objects
                 }
             }
 
-            public override Galdevia.Sbcc.Data.Objects.DataObjectInterface decodeFields(BitArray data,
-                                Data.Enums.SSIMessagesEnum message,
-                                BasicTypes.Cardinal field)
+            public override data.objects.DataObjectInterface decodeFields(BitArray data,
+                                data.enums.SSIMessagesEnum message,
+                                data.basictypes.Cardinal field)
             {
                 try
                 {
@@ -1379,7 +1375,7 @@ namespace Galdevia.Sbcc.Data.Objects
             }
 
             // class methods
-            public virtual BasicTypes.Cardinal getEndpointId()
+            public virtual data.basictypes.Cardinal getEndpointId()
             {
                 return endpointId;
             }
@@ -1394,7 +1390,7 @@ namespace Galdevia.Sbcc.Data.Objects
                 return remoteAgent;
             }
 
-            public virtual BasicTypes.KeypadSequence getRemoteGroupNumber()
+            public virtual data.basictypes.KeypadSequence getRemoteGroupNumber()
             {
                 return remoteGroup;
             }
@@ -1404,7 +1400,7 @@ namespace Galdevia.Sbcc.Data.Objects
                 return trunkChannel;
             }
 
-            public virtual BasicTypes.Cardinal getUriGroup()
+            public virtual data.basictypes.Cardinal getUriGroup()
             {
                 return uriGroup;
             }
@@ -1504,7 +1500,7 @@ namespace Galdevia.Sbcc.Data.Objects
         /// Sorted by entry index. Each index received creates or updates a TrunkEntry, and a
         /// get-ref-object request is answered from the existing entry at that index.
         /// </summary>
-        public class TrunkList : Galdevia.Sbcc.Util.SortedDataObjectList
+        public class TrunkList : SortedDataObjectList
         {
             // TrunkList format
             // is just a SortedDataObjectList of TrunkEntry
@@ -1515,8 +1511,8 @@ namespace Galdevia.Sbcc.Data.Objects
             // abstract method definitions
             public override DataObjectInterface decodeFields(
                 BitArray data,
-                Galdevia.Sbcc.Data.Enums.SSIMessagesEnum message,
-                BasicTypes.Cardinal index)
+                data.enums.SSIMessagesEnum message,
+                data.basictypes.Cardinal index)
             {
                 try
                 {
@@ -1602,14 +1598,14 @@ namespace Galdevia.Sbcc.Data.Objects
             public const int ID_ENDPOINT_ID = 7;
             public const int ID_QOS = 8;
 
-            public BasicTypes.KeypadSequence userNumber = null;
-            public BasicTypes.SSIString userName = null;
-            public BasicTypes.Cardinal button = null;
-            public Data.Enums.KLPButtonTypeEnum buttonType = null;
+            public data.basictypes.KeypadSequence userNumber = null;
+            public data.basictypes.SSIString userName = null;
+            public data.basictypes.Cardinal button = null;
+            public data.enums.KLPButtonTypeEnum buttonType = null;
             public Identifier helperTrunk = null;
-            public BasicTypes.Cardinal helperURIGroup = null;
-            public Data.Enums.VirtualExtensionEnum virtualExtension = null;
-            public BasicTypes.Cardinal endpointId = null;
+            public data.basictypes.Cardinal helperURIGroup = null;
+            public data.enums.VirtualExtensionEnum virtualExtension = null;
+            public data.basictypes.Cardinal endpointId = null;
             public RTPQoS qos = null;
 
             // flags for delayed Event Generation
@@ -1671,9 +1667,9 @@ namespace Galdevia.Sbcc.Data.Objects
                 }
             }
 
-            public override Galdevia.Sbcc.Data.Objects.DataObjectInterface decodeFields(BitArray data,
-                                Data.Enums.SSIMessagesEnum message,
-                                BasicTypes.Cardinal field)
+            public override data.objects.DataObjectInterface decodeFields(BitArray data,
+                                data.enums.SSIMessagesEnum message,
+                                data.basictypes.Cardinal field)
             {
                 try
                 {
@@ -1739,7 +1735,7 @@ namespace Galdevia.Sbcc.Data.Objects
             }
 
             // class methods
-            public virtual BasicTypes.Cardinal getButton()
+            public virtual data.basictypes.Cardinal getButton()
             {
                 return button;
             }
@@ -1749,7 +1745,7 @@ namespace Galdevia.Sbcc.Data.Objects
                 return buttonType;
             }
 
-            public virtual BasicTypes.Cardinal getEndpointId()
+            public virtual data.basictypes.Cardinal getEndpointId()
             {
                 return endpointId;
             }
@@ -1783,7 +1779,7 @@ namespace Galdevia.Sbcc.Data.Objects
                 return sb.ToString();
             }
 
-            public virtual BasicTypes.Cardinal getHelperURIGroup()
+            public virtual data.basictypes.Cardinal getHelperURIGroup()
             {
                 return helperURIGroup;
             }
@@ -1855,7 +1851,7 @@ namespace Galdevia.Sbcc.Data.Objects
                 return sb.ToString();
             }
 
-            public virtual Data.Enums.VirtualExtensionEnum getVirtualExtension()
+            public virtual data.enums.VirtualExtensionEnum getVirtualExtension()
             {
                 return virtualExtension;
             }
@@ -1928,7 +1924,7 @@ namespace Galdevia.Sbcc.Data.Objects
             // abstract method definitions
             public override DataObjectInterface decodeFields(BitArray data,
                                SSIMessagesEnum message,
-                               BasicTypes.Cardinal index)
+                               data.basictypes.Cardinal index)
             {
                 try
                 {

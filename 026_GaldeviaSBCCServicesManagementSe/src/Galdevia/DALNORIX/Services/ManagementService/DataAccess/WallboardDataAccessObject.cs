@@ -1,15 +1,15 @@
-namespace Galdevia.DALNORIX.Services.ManagementService.DataAccess
+namespace Galdevia.SBCC.Services.ManagementService.DataAccess
 {
     using System;
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
 
-    using Galdevia.DALNORIX.Core;
-    using Galdevia.DALNORIX.DataAccess;
-    using Galdevia.DALNORIX.Services.BusinessLogic.Entities;
-    using Galdevia.DALNORIX.Security;
-    using Galdevia.DALNORIX.WallboardMessageBroker.DataContracts;
+    using Galdevia.SBCC.Core;
+    using Galdevia.SBCC.DataAccess;
+    using Galdevia.SBCC.Services.BusinessLogic.Entities;
+    using Galdevia.SBCC.Security;
+    using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
 
     /// <summary>
     /// Data access for wallboard definitions, wallboard users, wallboard locks and scheduled

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using System.Diagnostics;
-using Galdevia.Dalnorix.RTHelpers.Utilities;
+using Galdevia.Sbcc.RTHelpers.Utilities;
 using System.Threading;
 using System.Configuration;
 
-namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache
+namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {
     public class CallMaster
     {

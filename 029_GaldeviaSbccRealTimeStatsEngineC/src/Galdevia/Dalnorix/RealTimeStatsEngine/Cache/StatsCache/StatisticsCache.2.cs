@@ -4,23 +4,16 @@ using System.Collections.Generic;
 using System.Threading;
 
 
-using Galdevia.Dalnorix.DataAccessTier;
-using Galdevia.Dalnorix.ManagementTier;
-using Galdevia.Dalnorix.Logging.DataTier;
-using Galdevia.Dalnorix.Statistics;
-using Galdevia.Dalnorix.Statistics.Entities;
-using Galdevia.Dalnorix.RTHelpers;
-using Galdevia.Dalnorix.RTHelpers.ConfigurationItems;
-using Galdevia.Dalnorix.RTHelpers.InterstingThings;
-using Galdevia.Dalnorix.RTHelpers.Utilities;
-using Galdevia.Dalnorix.RTHelpers.SystemLogging;
-using Galdevia.Dalnorix.Common.CacheObjects;
-using Galdevia.Dalnorix.RealTimeStatsEngine.CacheObjects;
-using Galdevia.Dalnorix.RealTimeManagement.DataContract;
+using Galdevia.Sbcc.Statistics;
+using Galdevia.Sbcc.Statistics.Entities;
+using Galdevia.Sbcc.RTHelpers;
+using Galdevia.Sbcc.RTHelpers.Utilities;
+using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
+using Galdevia.Sbcc.RealTimeManagement.DataContract;
 
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 
-namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache
+namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 {
     public partial class StatisticsCache
     {
@@ -721,10 +714,10 @@ namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache
             // The seed holds answered and lost counts split by call source (Internal and
             // Incoming), taken from the cache, for the group and then for each of its agents. This
             // lets the ASA engine start from current totals and not from zero.
-            hgSeed.InternalAnsweredCalls = this.GetHuntGroupAnsweredCall(huntGroupId, Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts.CallSourceEnum.Internal);
-            hgSeed.IncomingAnsweredCalls = this.GetHuntGroupAnsweredCall(huntGroupId, Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts.CallSourceEnum.Incomming);
-            hgSeed.InternalLostCalls = this.GetHuntGroupLostCall(huntGroupId, Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts.CallSourceEnum.Internal);
-            hgSeed.IncomingLostCalls = this.GetHuntGroupLostCall(huntGroupId, Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts.CallSourceEnum.Incomming);
+            hgSeed.InternalAnsweredCalls = this.GetHuntGroupAnsweredCall(huntGroupId, Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallSourceEnum.Internal);
+            hgSeed.IncomingAnsweredCalls = this.GetHuntGroupAnsweredCall(huntGroupId, Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallSourceEnum.Incomming);
+            hgSeed.InternalLostCalls = this.GetHuntGroupLostCall(huntGroupId, Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallSourceEnum.Internal);
+            hgSeed.IncomingLostCalls = this.GetHuntGroupLostCall(huntGroupId, Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallSourceEnum.Incomming);
             List<AgentAvailability> agents = GetAgentsForHuntGroup(huntGroupId);
 
             if (agents != null)

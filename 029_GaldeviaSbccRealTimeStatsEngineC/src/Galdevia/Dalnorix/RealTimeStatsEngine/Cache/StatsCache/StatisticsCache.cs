@@ -9,38 +9,30 @@ using System.Threading;
 using System.Collections;
 using System.Text.RegularExpressions;
 
-using Galdevia.Dalnorix.RTHelpers.Interfaces;
-using Galdevia.Dalnorix.RTHelpers.EventArg;
-using Galdevia.Dalnorix.RTHelpers.Utilities;
-using Galdevia.Dalnorix.Rtce;
-using Galdevia.Dalnorix.Rtce.AlarmsManager;
-using Galdevia.Dalnorix.Rtce.AlarmsManager.Alarms;
-using Galdevia.Dalnorix.Rtce.AlarmsManager.EventArg;
-using Galdevia.Dalnorix.Rtce.AlarmsManager.Exceptions;
-using Galdevia.Dalnorix.RealTimeStatsEngine.DataTier;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RTHelpers.Utilities;
+using Galdevia.Sbcc.Rtce;
+using Galdevia.Sbcc.Rtce.AlarmsManager;
+using Galdevia.Sbcc.Rtce.AlarmsManager.Alarms;
+using Galdevia.Sbcc.RealTimeStatsEngine.DataTier;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 
 #if !DEBUG
-using Galdevia.Dalnorix.RealTimeStatsEngine;
+using Galdevia.Sbcc.RealTimeStatsEngine;
 
-using Galdevia.Dalnorix.RealTimeStatsEngine.CacheObjects;
-using Galdevia.Dalnorix.Statistics;
-using Galdevia.Dalnorix.Rtce.Diagnoistics;
-using Galdevia.Dalnorix.Rtce.AlarmsManager.CacheItems;
+using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
+using Galdevia.Sbcc.Statistics;
 
 #endif
 
 
 #if DEBUG
-using Galdevia.Dalnorix.RealTimeStatsEngine.CacheObjects;
-using Galdevia.Dalnorix.Statistics;
-using Galdevia.Dalnorix.Rtce.Diagnoistics;
-using Galdevia.Dalnorix.Rtce.AlarmsManager.CacheItems;
+using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
+using Galdevia.Sbcc.Statistics;
 
 #endif
 
 
-namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache {
+namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache {
     public partial class StatisticsCache {
 
         public const int SYSTEM_HUNTGROUP = 0;
@@ -53,7 +45,7 @@ namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache {
 
         private int _alarmInstanceId;
 
-        Galdevia.Dalnorix.Statistics.StatisticsEngine _asaEngine;
+        Galdevia.Sbcc.Statistics.StatisticsEngine _asaEngine;
 
         private DataAccessorClient _clientDataTier = null;
         private DataAccessorDataAnalyzer _dataAnalyzerDataTier = null;
@@ -224,8 +216,8 @@ namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache {
         }
 
 
-        private readonly Dictionary<int, Galdevia.Dalnorix.RealTimeManagement.DataContract.CallWaitingDetail> _callWaitingGlobalHistory;
-        private readonly Dictionary<int, Dictionary<int, Galdevia.Dalnorix.RealTimeManagement.DataContract.CallWaitingDetail>> _callWaitingHuntGroupHistory;
+        private readonly Dictionary<int, Galdevia.Sbcc.RealTimeManagement.DataContract.CallWaitingDetail> _callWaitingGlobalHistory;
+        private readonly Dictionary<int, Dictionary<int, Galdevia.Sbcc.RealTimeManagement.DataContract.CallWaitingDetail>> _callWaitingHuntGroupHistory;
 
         private Dictionary<int, List<int>> _agentHuntGroupMembership;
         private Dictionary<int, Agent> _agents;
@@ -310,7 +302,7 @@ namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache {
         }
 
 
-        public StatisticsCache(ref Galdevia.Dalnorix.Statistics.StatisticsEngine asaStatsEngine, ref Galdevia.Dalnorix.Rtce.AlarmsManager.AlarmsManager alarmsManager) {
+        public StatisticsCache(ref Galdevia.Sbcc.Statistics.StatisticsEngine asaStatsEngine, ref Galdevia.Sbcc.Rtce.AlarmsManager.AlarmsManager alarmsManager) {
 
 
             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Information, 4000, "Cache CTOR");
@@ -385,8 +377,8 @@ namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache {
             _lineAlarms = new List<int>();
             this._lastStatsReset = new LastStatsReset();
             _alarmsManager.PropertyChanged += new PropertyChangedEventHandler(_alarmsManager_PropertyChanged);
-            this._callWaitingGlobalHistory = new Dictionary<int, Galdevia.Dalnorix.RealTimeManagement.DataContract.CallWaitingDetail>();
-            this._callWaitingHuntGroupHistory = new Dictionary<int, Dictionary<int, Galdevia.Dalnorix.RealTimeManagement.DataContract.CallWaitingDetail>>();
+            this._callWaitingGlobalHistory = new Dictionary<int, Galdevia.Sbcc.RealTimeManagement.DataContract.CallWaitingDetail>();
+            this._callWaitingHuntGroupHistory = new Dictionary<int, Dictionary<int, Galdevia.Sbcc.RealTimeManagement.DataContract.CallWaitingDetail>>();
 
             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Information, 4000, "Cache CTOR Completed");
 
@@ -396,7 +388,7 @@ namespace Galdevia.Dalnorix.RealTimeStatsEngine.Cache.StatsCache {
 
         private void _alarmsManager_PropertyChanged(object sender, PropertyChangedEventArgs e) {
 
-            Galdevia.Dalnorix.Rtce.AlarmsManager.Alarms.Alarm alarm = (Galdevia.Dalnorix.Rtce.AlarmsManager.Alarms.Alarm)sender;
+            Galdevia.Sbcc.Rtce.AlarmsManager.Alarms.Alarm alarm = (Galdevia.Sbcc.Rtce.AlarmsManager.Alarms.Alarm)sender;
 
             switch(e.PropertyName) {
 

@@ -1,0 +1,1 @@
+namespace Galdevia.CCR.CustomReporting.Contracts { class TmpX {} } namespace Galdevia.CCR.CustomReporting.Translations { class TmpY {} }

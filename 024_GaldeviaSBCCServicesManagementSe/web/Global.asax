@@ -1,0 +1,1 @@
+<%@ Application Inherits="Galdevia.SBCC.Services.ManagementService.Global" Language="C#" %>

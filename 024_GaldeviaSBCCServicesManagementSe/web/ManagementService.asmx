@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Galdevia.SBCC.Services.ManagementService.Implementation.ManagementService, Galdevia.SBCC.Services.ManagementService" %>

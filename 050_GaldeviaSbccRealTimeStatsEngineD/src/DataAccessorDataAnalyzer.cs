@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using Galdevia.SBCC.DataAccess;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;
+
+namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
+{
+    /// <summary>
+    /// Data tier of the statistics cache for what the DataAnalyser sends: it reads the persisted switch,
+    /// hunt group, agent and view configuration when the cache starts, and writes new calls, hunt group
+    /// memberships and the last statistics reset. Same connection as DataAccessorClient.
+    /// Trunk groups, voicemail groups and extensions are not persisted: the DataAnalyser sends them again
+    /// when it registers, so their collections start empty.
+    /// </summary>
+    public class DataAccessorDataAnalyzer
+    {
+        private DatabaseAccessBlockManager daMgr;
+        private System.Data.Common.DbConnection connection;
+
+        string _lastException;
+        public string LastException
+        {
+            get { return _lastException; }
+        }
+
+        public bool isConnected()
+        {
+            return connection != null && connection.State == ConnectionState.Open;
+        }
+
+        public bool InitDataConnection()
+        {
+            bool success = false;
+            try
+            {
+                if (null != connection)
+                {
+                    connection.Close();
+                    connection.Dispose();
+                    connection = null;
+                }
+                System.Configuration.Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                string connectionString = appConfig.ConnectionStrings.ConnectionStrings["CallData ConnectionString"].ConnectionString;
+                daMgr = new DatabaseAccessBlockManager(connectionString, true, true, 60);
+                connection = daMgr.CreateConnection();
+                connection.Open();
+                success = connection.State == ConnectionState.Open;
+            }
+            catch (Exception ex) { success = false; _lastException = ex.Message; }
+            return success;
+        }
+
+        public Dictionary<int, HG> FillHuntGroups(ref Dictionary<int, HGState> huntGroupStates)
+        {
+            Dictionary<int, HG> huntGroups = new Dictionary<int, HG>();
+            if (huntGroupStates == null)
+            {
+                huntGroupStates = new Dictionary<int, HGState>();
+            }
+            if (!isConnected()) return huntGroups;
+            using (IDataReader reader = daMgr.ExecuteReader("spRealTimeGetHuntGroups", null))
+            {
+                while (reader.Read())
+                {
+                    HG hg = new HG();
+                    hg.HGID = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["HGID"]);
+                    hg.SwitchID = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["SwitchID"]);
+                    hg.Name = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Name"]);
+                    hg.Extension = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Extension"]);
+                    hg.CreateDate = (DateTime)DatabaseAccessUtility.GetValue(typeof(DateTime), reader["CreateDate"]);
+                    huntGroups[hg.HGID] = hg;
+                }
+            }
+            return huntGroups;
+        }
+
+        public Dictionary<int, SwitchUnit> FillSwitches(bool includeDestroyed)
+        {
+            Dictionary<int, SwitchUnit> switches = new Dictionary<int, SwitchUnit>();
+            if (!isConnected()) return switches;
+            DatabaseSPParameter[] parameters = { new DatabaseSPParameter("@includeDestroyed", DbType.Boolean, ParameterDirection.Input, includeDestroyed) };
+            using (IDataReader reader = daMgr.ExecuteReader("spRealTimeGetSwitches", parameters))
+            {
+                while (reader.Read())
+                {
+                    SwitchUnit unit = new SwitchUnit();
+                    unit.SwitchID = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["SwitchID"]);
+                    unit.Name = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Name"]);
+                    unit.IP = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["IP"]);
+                    unit.DAIP = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["DAIP"]);
+                    unit.FirmwareVersion = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["FirmwareVersion"]);
+                    unit.DomainName = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["DomainName"]);
+                    unit.SSIUserName = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["SSIUserName"]);
+                    unit.SSIPassword = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["SSIPassword"]);
+                    unit.MacAddressUpper = (long)DatabaseAccessUtility.GetValue(typeof(long), reader["MacAddressUpper"]);
+                    unit.MacAddressLower = (long)DatabaseAccessUtility.GetValue(typeof(long), reader["MacAddressLower"]);
+                    unit.Status = (SwitchConfigurationStatus)(int)DatabaseAccessUtility.GetValue(typeof(int), reader["StatusID"]);
+                    unit.CreateDate = (DateTime)DatabaseAccessUtility.GetValue(typeof(DateTime), reader["CreateDate"]);
+                    switches[unit.SwitchID] = unit;
+                }
+            }
+            return switches;
+        }
+
+        public Dictionary<int, Agent> FillAgents()
+        {
+            Dictionary<int, Agent> agents = new Dictionary<int, Agent>();
+            if (!isConnected()) return agents;
+            using (IDataReader reader = daMgr.ExecuteReader("spRealTimeGetAgents", null))
+            {
+                while (reader.Read())
+                {
+                    Agent agent = new Agent();
+                    agent.AgentID = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["AgentID"]);
+                    agent.SwitchID = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["SwitchID"]);
+                    agent.Username = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Username"]);
+                    agent.FullName = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["FullName"]);
+                    agent.EmailID = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["EmailID"]);
+                    agent.Extension = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Extension"]);
+                    agent.CreateDate = (DateTime)DatabaseAccessUtility.GetValue(typeof(DateTime), reader["CreateDate"]);
+                    agents[agent.AgentID] = agent;
+                }
+            }
+            return agents;
+        }
+
+        public Dictionary<short, TrunkGroup> FillTrunkGroups()
+        {
+            return new Dictionary<short, TrunkGroup>();
+        }
+
+        public Dictionary<short, VMGroup> FillVMGroups()
+        {
+            return new Dictionary<short, VMGroup>();
+        }
+
+        public Dictionary<int, Extension> FillExtensions()
+        {
+            return new Dictionary<int, Extension>();
+        }
+
+        public Dictionary<int, List<int>> FillAgentHG()
+        {
+            Dictionary<int, List<int>> membership = new Dictionary<int, List<int>>();
+            if (!isConnected()) return membership;
+            using (IDataReader reader = daMgr.ExecuteReader("spRealTimeGetAgentHGBridge", null))
+            {
+                while (reader.Read())
+                {
+                    int agentId = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["AgentID"]);
+                    int hgId = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["HGID"]);
+                    List<int> huntGroups;
+                    if (!membership.TryGetValue(agentId, out huntGroups))
+                    {
+                        huntGroups = new List<int>();
+                        membership.Add(agentId, huntGroups);
+                    }
+                    if (!huntGroups.Contains(hgId)) huntGroups.Add(hgId);
+                }
+            }
+            return membership;
+        }
+
+        public bool AddAgentsToHG(AgentToHG agentToHuntGroup)
+        {
+            if (!isConnected() || agentToHuntGroup == null || agentToHuntGroup.AgentHGList == null) return false;
+            try
+            {
+                foreach (AgentHG membership in agentToHuntGroup.AgentHGList)
+                {
+                    DatabaseSPParameter[] parameters = {
+                        new DatabaseSPParameter("@agentID", DbType.Int32, ParameterDirection.Input, membership.AgentID),
+                        new DatabaseSPParameter("@HGID", DbType.Int32, ParameterDirection.Input, membership.HGID) };
+                    daMgr.ExecuteNonQuery("spRealTimeAddAgentToHG", parameters);
+                }
+                return true;
+            }
+            catch (Exception ex) { _lastException = ex.Message; return false; }
+        }
+
+        /// <summary>
+        /// Writes a new call and sets its CallListID from the database.
+        /// </summary>
+        public bool AddCall(CallList call)
+        {
+            if (!isConnected() || call == null) return false;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@switchID", DbType.Int32, ParameterDirection.Input, call.SwitchID),
+                    new DatabaseSPParameter("@categoryID", DbType.Int32, ParameterDirection.Input, (int)call.CategoryID),
+                    new DatabaseSPParameter("@callID", DbType.Int32, ParameterDirection.Input, call.CallID),
+                    new DatabaseSPParameter("@numberDialled", DbType.String, ParameterDirection.Input, (object)call.NumberDialled ?? DBNull.Value),
+                    new DatabaseSPParameter("@DDI", DbType.String, ParameterDirection.Input, (object)call.DDI ?? DBNull.Value),
+                    new DatabaseSPParameter("@CLI", DbType.String, ParameterDirection.Input, (object)call.CLI ?? DBNull.Value),
+                    new DatabaseSPParameter("@callerName", DbType.String, ParameterDirection.Input, (object)call.CallerName ?? DBNull.Value),
+                    new DatabaseSPParameter("@createDate", DbType.DateTime, ParameterDirection.Input, call.CreateDate == DateTime.MinValue ? DateTime.Now : call.CreateDate),
+                    new DatabaseSPParameter("@isBroken", DbType.Boolean, ParameterDirection.Input, call.IsBroken),
+                    new DatabaseSPParameter("@CallListID", DbType.Int64, ParameterDirection.Output, 0L) };
+                daMgr.ExecuteNonQuery("spRealTimeAddCall", parameters);
+                call.CallListID = Convert.ToInt64(parameters[9].Value);
+                return true;
+            }
+            catch (Exception ex) { _lastException = ex.Message; return false; }
+        }
+
+        public void LastStatsReset(LastStatsReset lastStatsReset)
+        {
+            if (!isConnected() || lastStatsReset == null) return;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@resetDate", DbType.DateTime, ParameterDirection.Input, lastStatsReset.ResetDate),
+                    new DatabaseSPParameter("@userId", DbType.Int32, ParameterDirection.Input, lastStatsReset.UserId),
+                    new DatabaseSPParameter("@resetType", DbType.Int32, ParameterDirection.Input, (int)lastStatsReset.ResetType) };
+                daMgr.ExecuteNonQuery("spRealTimeSetLastStatsReset", parameters);
+            }
+            catch (Exception ex) { _lastException = ex.Message; }
+        }
+
+        /// <summary>
+        /// Fills the ASA view cache: one entry per view with its thresholds and its hunt groups.
+        /// </summary>
+        public void PopulateViewThresholdHGCollection(ref Dictionary<int, AsaViewCacheStatistic> viewCollection)
+        {
+            if (viewCollection == null)
+            {
+                viewCollection = new Dictionary<int, AsaViewCacheStatistic>();
+            }
+            if (!isConnected()) return;
+            using (IDataReader reader = daMgr.ExecuteReader("spRealTimeGetViewThresholds", null))
+            {
+                while (reader.Read())
+                {
+                    int viewId = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["ViewID"]);
+                    AsaViewCacheStatistic view;
+                    if (!viewCollection.TryGetValue(viewId, out view))
+                    {
+                        view = new AsaViewCacheStatistic();
+                        view.viewId = viewId;
+                        view.lastUpdated = DateTime.Now;
+                        view.answerTimeThreshold = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["ASAThreshold"]);
+                        view.huntGroupPresentedTimeThreshold = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["LostcallThreshold"]);
+                        view.MinTalkTime = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["MinTalkTime"]);
+                        view.MaxTalkTime = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["MaxTalkTime"]);
+                        viewCollection.Add(viewId, view);
+                    }
+                    if (view.viewHGCollection == null) view.viewHGCollection = new List<int>();
+                    int hgId = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["HGID"]);
+                    if (!view.viewHGCollection.Contains(hgId)) view.viewHGCollection.Add(hgId);
+                }
+            }
+        }
+    }
+}

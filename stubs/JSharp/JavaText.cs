@@ -1,0 +1,128 @@
+// Stand-in for the J# runtime (vjslib): java.text formats used by the data package, on .NET formatting.
+namespace java.text
+{
+    using java.util;
+
+    public class DateFormat
+    {
+        public const int FULL = 0, LONG = 1, MEDIUM = 2, SHORT = 3;
+
+        protected string pattern;
+        protected TimeZone zone = TimeZone.getDefault();
+
+        protected DateFormat(string pattern)
+        {
+            this.pattern = pattern;
+        }
+
+        private static string DatePattern(int style)
+        {
+            return style == SHORT ? "dd/MM/yy" : style == MEDIUM ? "dd-MMM-yyyy" : "dd MMMM yyyy";
+        }
+
+        private static string TimePattern(int style)
+        {
+            return style == SHORT ? "HH:mm" : style == MEDIUM ? "HH:mm:ss" : "HH:mm:ss 'GMT'zzz";
+        }
+
+        public static DateFormat getDateTimeInstance(int dateStyle, int timeStyle)
+        {
+            return new DateFormat(DatePattern(dateStyle) + " " + TimePattern(timeStyle));
+        }
+
+        public static DateFormat getDateInstance(int style)
+        {
+            return new DateFormat(DatePattern(style));
+        }
+
+        public static DateFormat getTimeInstance(int style)
+        {
+            return new DateFormat(TimePattern(style));
+        }
+
+        public static DateFormat getDateInstance()
+        {
+            return getDateInstance(MEDIUM);
+        }
+
+        public static DateFormat getTimeInstance()
+        {
+            return getTimeInstance(MEDIUM);
+        }
+
+        public virtual void setTimeZone(TimeZone zone)
+        {
+            this.zone = zone;
+        }
+
+        public virtual string format(Date date)
+        {
+            System.DateTime t = zone.ToZone(date);
+            string p = pattern;
+            if (!zone.local)
+            {
+                // .NET's zzz reads the machine zone: write the zone's own offset instead.
+                System.TimeSpan o = zone.offset;
+                p = p.Replace("zzz", "'" + (o < System.TimeSpan.Zero ? "-" : "+") + o.ToString("hh\\:mm") + "'");
+            }
+            return t.ToString(p, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>Java date patterns as far as .NET shares them (y M d H m s S).</summary>
+    public class SimpleDateFormat : DateFormat
+    {
+        public SimpleDateFormat(string pattern) : base(pattern.Replace("S", "f")) { }
+    }
+
+    public class NumberFormat
+    {
+        private readonly bool percent;
+        private int maximumFractionDigits = 3;
+        private int minimumFractionDigits;
+
+        private NumberFormat(bool percent)
+        {
+            this.percent = percent;
+            if (percent)
+            {
+                maximumFractionDigits = 0;
+            }
+        }
+
+        public static NumberFormat getPercentInstance()
+        {
+            return new NumberFormat(true);
+        }
+
+        public static NumberFormat getNumberInstance()
+        {
+            return new NumberFormat(false);
+        }
+
+        public virtual void setMaximumFractionDigits(int digits)
+        {
+            maximumFractionDigits = digits;
+        }
+
+        public virtual void setMinimumFractionDigits(int digits)
+        {
+            minimumFractionDigits = digits;
+        }
+
+        public virtual string format(double value)
+        {
+            if (percent)
+            {
+                value *= 100;
+            }
+            string f = "#,##0." + new string('0', minimumFractionDigits) + new string('#', System.Math.Max(0, maximumFractionDigits - minimumFractionDigits));
+            return value.ToString(f.TrimEnd('.'), System.Globalization.CultureInfo.InvariantCulture) + (percent ? "%" : "");
+        }
+
+        public virtual string format(long value)
+        {
+            return format((double)value);
+        }
+    }
+}

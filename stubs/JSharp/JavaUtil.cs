@@ -1,0 +1,364 @@
+// Stand-in for the J# runtime (vjslib): java.util types used by the data package, on .NET types.
+namespace java.util
+{
+    using System.Collections;
+
+    /// <summary>A point in time as milliseconds since 1970-01-01 UTC.</summary>
+    [System.Serializable]
+    public class Date
+    {
+        private long millis;
+
+        public Date()
+        {
+            millis = java.lang.System.currentTimeMillis();
+        }
+
+        public Date(long millis)
+        {
+            this.millis = millis;
+        }
+
+        public virtual long getTime() { return millis; }
+
+        public virtual void setTime(long time) { millis = time; }
+
+        public virtual bool before(Date when) { return millis < when.millis; }
+
+        public virtual bool after(Date when) { return millis > when.millis; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Date && ((Date)obj).millis == millis;
+        }
+
+        public override int GetHashCode()
+        {
+            return millis.GetHashCode();
+        }
+
+        internal System.DateTime ToUtc()
+        {
+            return new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddMilliseconds(millis);
+        }
+
+        public override string ToString()
+        {
+            return ToUtc().ToLocalTime().ToString("ddd MMM dd HH:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    public class TimeZone
+    {
+        internal readonly System.TimeSpan offset;
+        internal readonly bool local;
+
+        private TimeZone(System.TimeSpan offset, bool local)
+        {
+            this.offset = offset;
+            this.local = local;
+        }
+
+        /// <summary>"GMT", "UTC" or "GMT+hh:mm"; any other id is GMT, as in Java.</summary>
+        public static TimeZone getTimeZone(string id)
+        {
+            System.TimeSpan span = System.TimeSpan.Zero;
+            if (id != null && id.StartsWith("GMT") && id.Length > 3)
+            {
+                System.TimeSpan.TryParse(id.Substring(4), out span);
+                if (id[3] == '-')
+                {
+                    span = span.Negate();
+                }
+            }
+            return new TimeZone(span, false);
+        }
+
+        public static TimeZone getDefault()
+        {
+            return new TimeZone(System.TimeZoneInfo.Local.BaseUtcOffset, true);
+        }
+
+        internal System.DateTime ToZone(Date date)
+        {
+            System.DateTime utc = date.ToUtc();
+            return local ? utc.ToLocalTime() : utc.Add(offset);
+        }
+
+        internal long FromZone(System.DateTime time)
+        {
+            System.DateTime utc = local ? System.DateTime.SpecifyKind(time, System.DateTimeKind.Local).ToUniversalTime() : time.Subtract(offset);
+            return (long)(utc - new System.DateTime(1970, 1, 1)).TotalMilliseconds;
+        }
+    }
+
+    /// <summary>A lenient Gregorian calendar in the local time zone.</summary>
+    public class Calendar
+    {
+        public const int YEAR = 1, MONTH = 2, DAY_OF_MONTH = 5, HOUR_OF_DAY = 11, MINUTE = 12, SECOND = 13, MILLISECOND = 14;
+
+        private long millis;
+        private TimeZone zone = TimeZone.getDefault();
+
+        public static Calendar getInstance()
+        {
+            Calendar c = new Calendar();
+            c.millis = java.lang.System.currentTimeMillis();
+            return c;
+        }
+
+        public virtual void setTime(Date date) { millis = date.getTime(); }
+
+        public virtual Date getTime() { return new Date(millis); }
+
+        public virtual void setTimeZone(TimeZone zone) { this.zone = zone; }
+
+        public virtual int get(int field)
+        {
+            System.DateTime t = zone.ToZone(new Date(millis));
+            switch (field)
+            {
+                case YEAR: return t.Year;
+                case MONTH: return t.Month - 1;
+                case DAY_OF_MONTH: return t.Day;
+                case HOUR_OF_DAY: return t.Hour;
+                case MINUTE: return t.Minute;
+                case SECOND: return t.Second;
+                case MILLISECOND: return t.Millisecond;
+                default: throw new java.lang.IllegalArgumentException("field " + field);
+            }
+        }
+
+        /// <summary>Sets one field; values outside its range roll over into the next fields.</summary>
+        public virtual void set(int field, int value)
+        {
+            System.DateTime t = zone.ToZone(new Date(millis));
+            int old = get(field);
+            switch (field)
+            {
+                case YEAR: t = t.AddYears(value - old); break;
+                case MONTH: t = t.AddMonths(value - old); break;
+                case DAY_OF_MONTH: t = t.AddDays(value - old); break;
+                case HOUR_OF_DAY: t = t.AddHours(value - old); break;
+                case MINUTE: t = t.AddMinutes(value - old); break;
+                case SECOND: t = t.AddSeconds(value - old); break;
+                case MILLISECOND: t = t.AddMilliseconds(value - old); break;
+                default: throw new java.lang.IllegalArgumentException("field " + field);
+            }
+            millis = zone.FromZone(t);
+        }
+    }
+
+    public interface Iterator
+    {
+        bool hasNext();
+
+        object next();
+
+        void remove();
+    }
+
+    public interface Collection : IEnumerable
+    {
+        Iterator iterator();
+
+        int size();
+
+        bool isEmpty();
+
+        object[] toArray();
+    }
+
+    public interface Set : Collection { }
+
+    public interface Map
+    {
+        object get(object key);
+
+        object put(object key, object value);
+
+        object remove(object key);
+
+        bool containsKey(object key);
+
+        int size();
+
+        bool isEmpty();
+
+        Collection values();
+
+        Set keySet();
+    }
+
+    public interface SortedMap : Map { }
+
+    /// <summary>An iterator over an IList that can remove the element last returned.</summary>
+    internal class ListIterator : Iterator
+    {
+        private readonly IList list;
+        private int cursor;
+        private int last = -1;
+
+        internal ListIterator(IList list)
+        {
+            this.list = list;
+        }
+
+        public bool hasNext() { return cursor < list.Count; }
+
+        public object next()
+        {
+            if (cursor >= list.Count)
+            {
+                throw new System.InvalidOperationException("no such element");
+            }
+            last = cursor;
+            return list[cursor++];
+        }
+
+        public void remove()
+        {
+            if (last < 0)
+            {
+                throw new java.lang.IllegalStateException();
+            }
+            list.RemoveAt(last);
+            cursor = last;
+            last = -1;
+        }
+    }
+
+    [System.Serializable]
+    public class ArrayList : System.Collections.ArrayList, Collection
+    {
+        public ArrayList() { }
+
+        public ArrayList(ICollection c) : base(c) { }
+
+        public virtual Iterator iterator() { return new ListIterator(this); }
+
+        public virtual int size() { return Count; }
+
+        public virtual bool isEmpty() { return Count == 0; }
+
+        public virtual object[] toArray() { return ToArray(); }
+
+        public virtual bool add(object o) { Add(o); return true; }
+
+        public virtual object get(int index) { return this[index]; }
+
+        public virtual bool contains(object o) { return Contains(o); }
+
+        public virtual void clear() { Clear(); }
+    }
+
+    [System.Serializable]
+    public class Vector : ArrayList
+    {
+        public Vector() { }
+
+        public Vector(ICollection c) : base(c) { }
+
+        public virtual void addElement(object o) { lock (this) { Add(o); } }
+
+        public virtual object elementAt(int index) { return this[index]; }
+
+        public virtual void removeElementAt(int index) { lock (this) { RemoveAt(index); } }
+
+        public virtual void removeAllElements() { lock (this) { Clear(); } }
+
+        public virtual bool removeElement(object o)
+        {
+            lock (this)
+            {
+                int i = IndexOf(o);
+                if (i < 0)
+                {
+                    return false;
+                }
+                RemoveAt(i);
+                return true;
+            }
+        }
+
+        /// <summary>Copies into the given array when it is large enough, else into a new one of its type.</summary>
+        public virtual object[] toArray(object[] a)
+        {
+            lock (this)
+            {
+                if (a.Length < Count)
+                {
+                    a = (object[])System.Array.CreateInstance(a.GetType().GetElementType(), Count);
+                }
+                CopyTo(a, 0);
+                return a;
+            }
+        }
+    }
+
+    /// <summary>A resource bundle whose contents are an array of key/value pairs.</summary>
+    public abstract class ListResourceBundle
+    {
+        private Hashtable table;
+
+        protected abstract object[][] getContents();
+
+        public virtual object getObject(string key)
+        {
+            lock (this)
+            {
+                if (table == null)
+                {
+                    table = new Hashtable();
+                    foreach (object[] pair in getContents())
+                    {
+                        table[pair[0]] = pair[1];
+                    }
+                }
+            }
+            object value = table[key];
+            if (value == null)
+            {
+                throw new System.Collections.Generic.KeyNotFoundException("Can't find resource for key " + key);
+            }
+            return value;
+        }
+
+        public virtual string getString(string key)
+        {
+            return (string)getObject(key);
+        }
+    }
+
+    [System.Serializable]
+    public class BitSet
+    {
+        private readonly System.Collections.BitArray bits;
+
+        public BitSet() : this(64) { }
+
+        public BitSet(int nbits)
+        {
+            bits = new System.Collections.BitArray(nbits);
+        }
+
+        public virtual bool get(int index) { return index < bits.Length && bits[index]; }
+
+        public virtual void set(int index)
+        {
+            if (index >= bits.Length)
+            {
+                bits.Length = System.Math.Max(index + 1, bits.Length * 2);
+            }
+            bits[index] = true;
+        }
+
+        public virtual void clear(int index)
+        {
+            if (index < bits.Length)
+            {
+                bits[index] = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,137 @@
+// Stand-in for the J# runtime (vjslib): com.ms.vjsharp.lang helpers through which J# code reaches
+// java.lang.Object and java.lang.String behaviour on .NET objects and strings.
+namespace com.ms.vjsharp.lang
+{
+    using System.Text;
+
+    public static class ObjectImpl
+    {
+        public static java.lang.Class getClass(object o)
+        {
+            if (o == null)
+            {
+                throw new System.NullReferenceException();
+            }
+            return java.lang.Class.FromType(o.GetType());
+        }
+
+        /// <summary>Object.toString: the class name and the hash code in hex.</summary>
+        public static string jloToString(object o)
+        {
+            return getClass(o).getName() + "@" + o.GetHashCode().ToString("x");
+        }
+
+        /// <summary>Object.clone: only objects that are ICloneable (Java's Cloneable) may be cloned.</summary>
+        public static object clone(object o)
+        {
+            if (!(o is System.ICloneable))
+            {
+                throw new java.lang.CloneNotSupportedException();
+            }
+            return o;
+        }
+
+        public static void wait(object o)
+        {
+            try
+            {
+                System.Threading.Monitor.Wait(o);
+            }
+            catch (System.Threading.ThreadInterruptedException)
+            {
+                throw new java.lang.InterruptedException();
+            }
+        }
+
+        public static void wait(object o, long millis)
+        {
+            try
+            {
+                System.Threading.Monitor.Wait(o, System.TimeSpan.FromMilliseconds(millis));
+            }
+            catch (System.Threading.ThreadInterruptedException)
+            {
+                throw new java.lang.InterruptedException();
+            }
+        }
+
+        public static void notify(object o)
+        {
+            System.Threading.Monitor.Pulse(o);
+        }
+
+        public static void notifyAll(object o)
+        {
+            System.Threading.Monitor.PulseAll(o);
+        }
+    }
+
+    public static class StringImpl
+    {
+        private static Encoding GetEncoding(string name)
+        {
+            switch ((name ?? "").ToUpperInvariant().Replace("-", "").Replace("_", ""))
+            {
+                case "UTF8": return new UTF8Encoding(false);
+                case "ASCII":
+                case "USASCII": return Encoding.ASCII;
+                case "ISO88591":
+                case "8859_1":
+                case "LATIN1": return Encoding.GetEncoding(28591);
+                case "UTF16BE":
+                case "UNICODEBIG": return Encoding.BigEndianUnicode;
+                default: return Encoding.GetEncoding(name);
+            }
+        }
+
+        public static sbyte[] getBytes(string s, string encoding)
+        {
+            return ToSigned(GetEncoding(encoding).GetBytes(s ?? ""));
+        }
+
+        public static sbyte[] getBytes(string s)
+        {
+            return getBytes(s, "UTF8");
+        }
+
+        internal static sbyte[] ToSigned(byte[] b)
+        {
+            sbyte[] r = new sbyte[b.Length];
+            System.Buffer.BlockCopy(b, 0, r, 0, b.Length);
+            return r;
+        }
+
+        internal static byte[] ToUnsigned(sbyte[] b, int offset, int count)
+        {
+            byte[] r = new byte[count];
+            System.Buffer.BlockCopy(b, offset, r, 0, count);
+            return r;
+        }
+
+        public static string createString(char[] chars, int offset, int count)
+        {
+            return new string(chars, offset, count);
+        }
+
+        public static string createString(sbyte[] bytes, int offset, int count, string encoding)
+        {
+            return GetEncoding(encoding).GetString(ToUnsigned(bytes, offset, count));
+        }
+
+        public static string createString(sbyte[] bytes, string encoding)
+        {
+            return createString(bytes, 0, bytes.Length, encoding);
+        }
+
+        public static string toUpperCase(string s) { return s.ToUpperInvariant(); }
+
+        public static string toLowerCase(string s) { return s.ToLowerInvariant(); }
+
+        public static int length(string s) { return s.Length; }
+
+        public static bool equalsIgnoreCase(string s, string other)
+        {
+            return other != null && string.Equals(s, other, System.StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
