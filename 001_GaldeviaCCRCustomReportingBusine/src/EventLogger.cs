@@ -23,6 +23,10 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 			Initialising = 5,
 			LinkInitialising = 6,
 			LinkIncompatible = 7,
+
+			// The scheduler task's start and end.
+			TaskStart = Started,
+			TaskEnd = Stopped,
 		}
 		
 		/// <summary>

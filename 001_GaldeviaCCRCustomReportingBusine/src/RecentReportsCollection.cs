@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Threading;
-using Galdevia.CCR.CustomReporting.Contracts;
-using Galdevia.CCR.CustomReporting.Translations;
 
 namespace Galdevia.CCR.CustomReporting.BusinessLogic
 {

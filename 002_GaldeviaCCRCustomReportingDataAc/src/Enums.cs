@@ -130,10 +130,7 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
         /// one changes.
         /// </summary>
         Manual =0,
-        Automatic = 1,
-
-        // A report rendered on request is recorded as a manual run.
-        Ad_Hoc_Report = Manual
+        Automatic = 1
     }
 
     /// <summary>
@@ -175,7 +172,11 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
         // The names the custom report rendering page records its outcome under.
         CustomReportGenerationFailure = ViewingFailed,
         CustomReportCancelledFailure = ViewingCancelled,
-        CustomReportInterruptedFailure = ViewingTimeout
+        CustomReportInterruptedFailure = ViewingTimeout,
+
+        // The names the custom report scheduler task records its outcome under.
+        Failed = ProcessingFailed,
+        Timeout = ProcessingTimeout
     }
 
     /// <summary>
@@ -184,7 +185,13 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
     public enum ScheduledReportType
     {
         Manual = 0,
-        Automatic = 1
+        Automatic = 1,
+
+        // A report rendered on request is recorded as a manual run.
+        Ad_Hoc_Report = Manual,
+
+        // A custom report run by the scheduler task.
+        Custom = Automatic
     }
 
     /// <summary>
@@ -204,6 +211,7 @@ namespace Galdevia.CCR.CustomReporting.DataAccess
         WallboardMessage = 7,
         CustomReports = 8,
 
-        RenderReport = CustomReports
+        RenderReport = CustomReports,
+        ExecuteCustomReportScheduler = CustomReports
     }
 }

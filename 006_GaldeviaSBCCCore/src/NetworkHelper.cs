@@ -93,5 +93,38 @@ namespace Galdevia.SBCC.Core
             // returned.
             return InternetGetConnectedState(out desc, 0);
         }
+
+        /// <summary>
+        /// The address of this machine's interface that routes to the given host, or null when the host
+        /// can't be resolved or reached. A UDP socket is connected (nothing is sent) so that the system
+        /// picks the route.
+        /// </summary>
+        public static string GetLocalIP(string hostname)
+        {
+            try
+            {
+                foreach (IPAddress address in Dns.GetHostAddresses(hostname))
+                {
+                    using (System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(address.AddressFamily, System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp))
+                    {
+                        socket.Connect(new IPEndPoint(address, 9));
+                        return ((IPEndPoint)socket.LocalEndPoint).Address.ToString();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, ex.ToString());
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The hash of a password as it is sent to a provider instead of the password itself.
+        /// </summary>
+        public static string GetPasswordHash(string password)
+        {
+            return VerifyDataManager.HashData(password);
+        }
     }
 }

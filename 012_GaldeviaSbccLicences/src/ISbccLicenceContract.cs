@@ -173,7 +173,27 @@ namespace Galdevia.Sbcc.Licences
         /// crosses the wire, because the member name is sent.
         /// </summary>
         [EnumMember]
-        SwitchMaintenanceSuccess
+        SwitchMaintenanceSuccess,
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        Success,
+        [EnumMember]
+        Failed,
+        [EnumMember]
+        IncompatibleVersion,
+        [EnumMember]
+        InvalidCredentials,
+        [EnumMember]
+        SwitchNotFound,
+        [EnumMember]
+        DataAnalyserUnavailable,
+        [EnumMember]
+        InvalidSwitchCapacityViolation,
+        [EnumMember]
+        NonRemovableSelectedSwitch,
+        [EnumMember]
+        UnknownFailure
     }
 
     /// <summary>

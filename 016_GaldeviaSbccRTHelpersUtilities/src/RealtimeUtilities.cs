@@ -252,5 +252,44 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
                 return _callWaitingTraceSource;
             }
         }
+
+        /// <summary>
+        /// Event ids of the trace entries the statistics cache writes, one enum per trace area.
+        /// </summary>
+        public static class TraceLogEntry
+        {
+            public enum AgentActitivyHuntGroup
+            {
+                AgentActivtyHuntGroup = 1,
+                AgentActivtyHuntGroup_IsAgentMemberOfHG_Exception
+            }
+
+            public enum AgentHuntGroup
+            {
+                AddAgentsHuntGroupMembership = 100,
+                AddAgentsHuntGroupMembership_NewHGMembershipMatched,
+                AddAgentsHuntGroupMembership_AssignedAgentAvailabiltyToStats,
+                AddAgentsHuntGroupMembership_NewHGMembershipCreated
+            }
+
+            public enum AgentInitLogEntryID
+            {
+                AddAgentToCache = 200,
+                AddAgentsHuntGroupMembership
+            }
+
+            public enum CacheService
+            {
+                CacheService = 300,
+                CacheService_Exception,
+                IncrementAgentAnswered,
+                IncrementAgentCallInitatedConnected
+            }
+
+            public enum StatisticsCacheLogEntryID
+            {
+                GetAgentAnsweredCallsPerHuntGroup = 400
+            }
+        }
     }
 }

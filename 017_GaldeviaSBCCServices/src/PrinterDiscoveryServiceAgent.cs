@@ -304,7 +304,7 @@ namespace Galdevia.SBCC.Services
         {
             try
             {
-                m_serviceProxy.RestartService(serviceType, machineName);
+                m_serviceProxy.RestartService((printerDiscoveryService.SystemServiceType)Enum.Parse(typeof(printerDiscoveryService.SystemServiceType), serviceType.ToString()), machineName);
             }
             catch (SoapException ex)
             {

@@ -40,6 +40,10 @@ namespace Galdevia.SBCC.Services.BusinessLogic.Entities
         /// <summary>
         /// Sets the AgentTimecardReport.
         /// </summary>
-        AgentTimecardReport = 8
+        AgentTimecardReport = 8,
+        // Names the report data processor (022) uses for the same reports.
+        CallDetailReport = CallDetailsReport,
+        CustomerServiceSummaryReport = CustomerServiceSummary,
+        TimeCardreport = AgentTimecardReport
     };
 }

@@ -140,7 +140,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.DataAccess
             
             // For scheduled sets, the object's StartDate and EndDate are ignored. Both columns get
             // today's local date at midnight.
-            if (saveReportParamObject.ReportSchedule == ReportSchedule.Scheduled)
+            if (saveReportParamObject.ReportSchedule == ReportSchedule.Automatic)
             {
                 dbParam[5] = new DatabaseSPParameter("startDate", DbType.DateTime, ParameterDirection.Input, DateTime.Today);
                 dbParam[6] = new DatabaseSPParameter("endDate", DbType.DateTime, ParameterDirection.Input, DateTime.Today);
@@ -164,7 +164,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.DataAccess
             dbParam[18] = new DatabaseSPParameter("reportLanguage", DbType.String, ParameterDirection.Input, saveReportParamObject.ReportLanguage);
             // Schedule options are read from scheduledReportProperties only for scheduled sets.
             // For other sets that object is never touched, and the columns are stored as null.
-            if (saveReportParamObject.ReportSchedule == ReportSchedule.Scheduled)
+            if (saveReportParamObject.ReportSchedule == ReportSchedule.Automatic)
             {
                 dbParam[19] = new DatabaseSPParameter("reportPeriod", DbType.Int32, ParameterDirection.Input, saveReportParamObject.scheduledReportProperties.ReportPeriod);
                 dbParam[20] = new DatabaseSPParameter("reportPeriodCount", DbType.Int32, ParameterDirection.Input, saveReportParamObject.scheduledReportProperties.ReportPeriodCount);
@@ -267,7 +267,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.DataAccess
             dbParam[5] = new DatabaseSPParameter("lastModifiedDate", DbType.DateTime, ParameterDirection.Input, updateReportParamObject.LastModifiedDate);
             // As in Save, scheduled sets store today's date in place of the object's start and end
             // dates.
-            if (updateReportParamObject.ReportSchedule == ReportSchedule.Scheduled)
+            if (updateReportParamObject.ReportSchedule == ReportSchedule.Automatic)
             {
                 dbParam[6] = new DatabaseSPParameter("startDate", DbType.DateTime, ParameterDirection.Input, DateTime.Today);
                 dbParam[7] = new DatabaseSPParameter("endDate", DbType.DateTime, ParameterDirection.Input, DateTime.Today);
@@ -323,7 +323,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.DataAccess
                 dbParam[22] = new DatabaseSPParameter("lostCallThreshold", DbType.Int32, ParameterDirection.Input, null);
             }
 
-            if (updateReportParamObject.ReportSchedule == ReportSchedule.Scheduled)
+            if (updateReportParamObject.ReportSchedule == ReportSchedule.Automatic)
             {
                 // Here reportPeriod, reportPeriodCount and exportFormat are sent as Int16, the
                 // same width the loader reads them with.
@@ -453,7 +453,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.DataAccess
 
             // Schedule columns are read only for scheduled rows, matching Save and Update, which
             // write null for them otherwise.
-            if (reportParametersobject.ReportSchedule == ReportSchedule.Scheduled)
+            if (reportParametersobject.ReportSchedule == ReportSchedule.Automatic)
             {
                 reportParametersobject.scheduledReportProperties.IncludeCurrentDay = (bool)DatabaseAccessUtility.GetValue(typeof(bool), reader["IncludeCurrentDay"]);
                 reportParametersobject.scheduledReportProperties.ReportPeriod = (short)DatabaseAccessUtility.GetValue(typeof(short), reader["ReportPeriod"]);

@@ -6,11 +6,13 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Services.BusinessLogic;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.ManagementService.BusinessLogic;
 using Galdevia.SBCC.Services.ServiceContracts;
 using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
+using Switch = Galdevia.SBCC.Services.BusinessLogic.Entities.Switch;
 
 namespace Galdevia.SBCC.Services.ManagementService.Implementation
 {
@@ -89,6 +91,19 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
             Call(() => { operation(); return true; });
         }
 
+        /// <summary>
+        /// The password travels in Password; the data access reads it from SecurePassword.
+        /// </summary>
+        private static T Secure<T>(T user) where T : UserBase
+        {
+            if (user != null && user.Password != null)
+            {
+                user.SecurePassword = SecurityCommon.CreateSecureString(user.Password);
+                user.Password = null;
+            }
+            return user;
+        }
+
         private static ServiceResponseBase Respond(Action operation)
         {
             Call(operation);
@@ -105,9 +120,9 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
                 string sessionId = null;
                 foreach (SoapUnknownHeader header in unknownHeaders ?? new SoapUnknownHeader[0])
                 {
-                    if (header.Element.Name.Equals(typeof(CustomSOAPHeader).Name))
+                    if (header.Element.Name.Equals(typeof(Galdevia.SBCC.Core.CustomSOAPHeader).Name))
                     {
-                        sessionId = header.Element.InnerText.Substring(CustomSOAPHeader.CustomHeaderName.Length);
+                        sessionId = header.Element.InnerText.Substring(Galdevia.SBCC.Core.CustomSOAPHeader.CustomHeaderName.Length);
                     }
                 }
                 Demand(!String.IsNullOrEmpty(sessionId), "No browser session id");
@@ -139,7 +154,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         #region Super Admin
         public SuperAdminResponse CreateSuperAdmin(SuperAdmin adminToBeCreated)
         {
-            return Call(() => superAdminBO.CreateSuperAdmin(adminToBeCreated));
+            return Call(() => superAdminBO.CreateSuperAdmin(Secure(adminToBeCreated)));
         }
 
         public SuperAdminResponse UpdateSuperAdmin(SuperAdmin adminToBeUpdated)
@@ -147,7 +162,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
             return Call(() =>
             {
                 Demand(IsSuperAdmin, superAdminRequired);
-                return superAdminBO.UpdateSuperAdmin(adminToBeUpdated);
+                return superAdminBO.UpdateSuperAdmin(Secure(adminToBeUpdated));
             });
         }
 
@@ -181,7 +196,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
             return Call(() =>
             {
                 Demand(IsSuperAdmin, superAdminRequired);
-                return supervisorBO.CreateSupervisor(supervisorToBeCreated);
+                return supervisorBO.CreateSupervisor(Secure(supervisorToBeCreated));
             });
         }
 
@@ -670,7 +685,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
             return Call(() =>
             {
                 Demand(IsSuperAdmin, superAdminRequired);
-                return wallboardBo.CreateWallboardUser(wallboardUserToBeCreated);
+                return wallboardBo.CreateWallboardUser(Secure(wallboardUserToBeCreated));
             });
         }
 

@@ -11,7 +11,7 @@ namespace CCRCustomReportingService
     /// instance must not be shared across threads. Entities queried through it stay tracked until
     /// it is disposed, so use one instance per unit of work and dispose it.
     /// </summary>
-    public class CCREntities : ObjectContext
+    public partial class CCREntities : ObjectContext
     {
         #region Constructors
     

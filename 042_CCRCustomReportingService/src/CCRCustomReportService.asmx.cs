@@ -265,7 +265,7 @@ namespace CCRCustomReportingService {
             foreach (vwCustomReportingState result in states) {
 
                 if (result.s18 != null) {
-                    result.d2 = DerivedStatistics.GetCallDirection((int)result.s18);    // CALL DIRECTION
+                    result.d2 = DerivedStatistics.GetCallDirection((short)result.s18);    // CALL DIRECTION
                 }
 
                 // d30 numbers the rows sharing an i4 in sorted order: 1, 2, 3. The final count per
@@ -288,7 +288,7 @@ namespace CCRCustomReportingService {
                 if (result.s35 != null) {
                     // Pickup is derived only for positive s35. Null or zero leaves d1 unset.
                     if ((int)result.s35 > 0) {
-                        result.d1 = DerivedStatistics.GetCallPickup((int)result.s35);   // PICKUP TIME
+                        result.d1 = DerivedStatistics.GetCallPickup((short)result.s35);   // PICKUP TIME
                     }
                 }
 
@@ -307,7 +307,7 @@ namespace CCRCustomReportingService {
                             try {
                                 m_reportConnectionLimit.WaitOne(1);
                                 
-                                GetAgentComplexFields(context, standardParameters, groups, (long)result.i3, result, sw, culture);
+                                GetAgentComplexFields(context, standardParameters, groups, (int)result.i3, result, sw, culture);
 
                                 if (result.c63 > 0) {
                                     if (result.c80 + result.c81 > 0) {
@@ -390,7 +390,7 @@ namespace CCRCustomReportingService {
                                 // A failure inside GetQueueComplexFields skips the ratio and
                                 // membership steps for this row, and the queue id is still marked
                                 // done.
-                                GetQueueComplexFields(context, standardParameters, groups, (long)result.i2, result, sw, culture);
+                                GetQueueComplexFields(context, standardParameters, groups, (int)result.i2, result, sw, culture);
 
                                 // CALCULATE CALL RATIO
                                 if (result.c61 > 0) {

@@ -176,7 +176,7 @@ namespace CCRCustomReportingService
                     {
                         if (result.s80 != null)
                         {
-                            result.d57 = TimespanFormatter.Format((TimeSpan)result.s80, culture);
+                            result.d57 = TimespanFormatter.Format((DateTime)result.s80, culture);
                         }
                     }
                 }
@@ -190,7 +190,7 @@ namespace CCRCustomReportingService
                     {
                         if (result.s80 != null)
                         {
-                            result.d57 = TimespanFormatter.Format((TimeSpan)result.s80, culture);
+                            result.d57 = TimespanFormatter.Format((DateTime)result.s80, culture);
                         }
                     }
                 }
@@ -198,7 +198,7 @@ namespace CCRCustomReportingService
                 {
                     if (result.s80 != null)
                     {
-                        result.d57 = TimespanFormatter.Format((TimeSpan)result.s80, culture);
+                        result.d57 = TimespanFormatter.Format((DateTime)result.s80, culture);
                     }
                 }
 
@@ -227,7 +227,7 @@ namespace CCRCustomReportingService
                     {
                         // limit number of concurrent database connections for asynchronous queries
                         m_reportConnectionLimit.WaitOne(1);
-                        GetAgentComplexFields(context, standardParameters, groups, (long)result.i3, result, stopWatch, culture);
+                        GetAgentComplexFields(context, standardParameters, groups, (int)result.i3, result, stopWatch, culture);
 
                         if (result.c63 > 0)
                         {
@@ -316,7 +316,7 @@ namespace CCRCustomReportingService
                     {
                         // limit number of concurrent database connections for asynchronous queries
                         m_reportConnectionLimit.WaitOne(1);
-                        GetQueueComplexFields(context, standardParameters, groups, (long)result.i2, result, stopWatch, culture);
+                        GetQueueComplexFields(context, standardParameters, groups, (int)result.i2, result, stopWatch, culture);
 
                         if (result.c61 > 0)
                         {
@@ -457,7 +457,7 @@ namespace CCRCustomReportingService
 
                     if (call.s80 != null)
                     {
-                        call.d57 = TimespanFormatter.Format((TimeSpan)call.s80, culture);
+                        call.d57 = TimespanFormatter.Format((DateTime)call.s80, culture);
                     }
 
                     // setId attribute should return the same attribute for all rows with the same set id
@@ -493,7 +493,7 @@ namespace CCRCustomReportingService
                         {
                             // limit number of concurrent database connections for asynchronous queries
                             m_reportConnectionLimit.WaitOne(1);
-                            GetAgentComplexFields(context, standardParameters, groups, (long)call.i3, call, stopWatch, culture);
+                            GetAgentComplexFields(context, standardParameters, groups, (int)call.i3, call, stopWatch, culture);
 
                             if (call.c63 > 0)
                             {
@@ -565,7 +565,7 @@ namespace CCRCustomReportingService
                         {
                             // limit number of concurrent database connections for asynchronous queries
                             m_reportConnectionLimit.WaitOne(1);
-                            GetQueueComplexFields(context, standardParameters, groups, (long)call.i2, call, stopWatch, culture);
+                            GetQueueComplexFields(context, standardParameters, groups, (int)call.i2, call, stopWatch, culture);
 
                             if (call.c61 > 0)
                             {

@@ -7,7 +7,6 @@ using Galdevia.CCR.CustomReporting.DataAccess;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using System.Globalization;
 using System.Runtime.Caching;
-using Galdevia.CCR.CustomReporting.DataAccess.EDM;
 
 namespace CCRCustomReportingService
 {

@@ -331,7 +331,7 @@ namespace CCRCustomReportingService {
     [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="CCRModel", Name="tblDatabaseMonitorAlarm")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class tblDatabaseMonitorAlarm : global::System.Data.Objects.DataClasses.EntityObject {
+    public partial class tblDatabaseMonitorAlarm : global::System.Data.Objects.DataClasses.EntityObject {
         private int _AlarmID;
         /// <summary>
         /// DestroyDate and ArchivedDate start null. Archived and ArchivedDate are set separately,

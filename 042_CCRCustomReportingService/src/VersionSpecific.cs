@@ -17,7 +17,7 @@ namespace CCRCustomReportingService
     [Serializable()]
     [DataContract(IsReference = true)]
 
-    public class vwCustomReportingMessage : EntityObject
+    public partial class vwCustomReportingMessage : EntityObject
     {
         #region Factory Method
 

@@ -17,7 +17,7 @@ namespace CCRCustomReportingService
     [Serializable()]
     [DataContract(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="CCRModel", Name="vwCustomReportingAgent")]
-    public class vwCustomReportingAgent : EntityObject, ICustomReportingAgent
+    public partial class vwCustomReportingAgent : EntityObject, ICustomReportingAgent
     {
         /// <summary>
         /// Sets only the properties mapped as non-nullable. s12 through s15 and s2 must not be

@@ -13,7 +13,7 @@ namespace CCRCustomReportingService
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="CCRModel", Name="vwCustomReportingAlarm")]
-    public class vwCustomReportingAlarm : EntityObject
+    public partial class vwCustomReportingAlarm : EntityObject
     {
         /// <summary>
         /// Builds a row with every member the model marks as non-nullable. Nullable members such as

@@ -1,1 +1,1 @@
-namespace Galdevia.CCR.CustomReporting.Logging { class TmpA {} } namespace Galdevia.CCR.CustomReporting.DataAccess.EDM { class TmpB {} } namespace Microsoft.Web.Services3 { class PolicyAttribute : System.Attribute { public PolicyAttribute(string s){} } }
+namespace Microsoft.Web.Services3 { class PolicyAttribute : System.Attribute { public PolicyAttribute(string s){} } }

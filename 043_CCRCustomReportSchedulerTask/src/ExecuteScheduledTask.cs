@@ -21,6 +21,8 @@ using Microsoft.Reporting.WebForms;
 using Galdevia.CCR.CustomReporting.DataAccess;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using CCRCustomReportSchedulerTask.customReportingService;
+using StatisticGroups = CCRCustomReportSchedulerTask.customReportingService.StatisticGroups;
+using StandardParameters = CCRCustomReportSchedulerTask.customReportingService.StandardParameters;
 
 
 namespace CCRCustomReportSchedulerTask

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using Galdevia.SBCC.Core;
 using Galdevia.SBCC.DataAccess;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsEngine.CacheObjects;

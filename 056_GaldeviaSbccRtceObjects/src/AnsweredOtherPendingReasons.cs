@@ -31,7 +31,13 @@ namespace Galdevia.Sbcc.Rtce.Objects
         /// <summary>
         /// Transfer made the change
         /// </summary>
-        TransferChange = 4
-
+        TransferChange = 4,
+        ANSWEREDLOST_AgentChange,
+        AgentToTrunk,
+        AgentToVoicemail,
+        SupervisorIntrusion,
+        ParkUnpark,
+        None,
+        TransferSetup,
     } // End of pending states Enumeration
 }

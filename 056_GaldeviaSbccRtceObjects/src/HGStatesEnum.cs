@@ -12,6 +12,7 @@ namespace Galdevia.Sbcc.Rtce.Objects
         NightService = 2,
         OutOfService = 3,
         NoCSRLoggedOn = 4,
-        InService = 5
+        InService = 5,
+        AgentAvailable,
     } // end enumeration of HGStates
 }

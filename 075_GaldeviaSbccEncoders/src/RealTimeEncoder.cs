@@ -15,6 +15,20 @@ using Galdevia.Sbcc.Support;
 using Galdevia.Sbcc.Connectors;
 
 using Switch = Galdevia.Sbcc.Rtce.Objects.Switch;
+using AgentActivity = Galdevia.Sbcc.Rtce.Objects.AgentActivity;
+using Agent = Galdevia.Sbcc.Rtce.Objects.Agent;
+using AgentHG = Galdevia.Sbcc.Rtce.Objects.AgentHG;
+using AgentToHG = Galdevia.Sbcc.Rtce.Objects.AgentToHG;
+using Extension = Galdevia.Sbcc.Rtce.Objects.Extension;
+using HG = Galdevia.Sbcc.Rtce.Objects.HG;
+using HGState = Galdevia.Sbcc.Rtce.Objects.HGState;
+using HGStatesEnum = Galdevia.Sbcc.Rtce.Objects.HGStatesEnum;
+using HuntGroupAssistance = Galdevia.Sbcc.Rtce.Objects.HuntGroupAssistance;
+using TrunkChannel = Galdevia.Sbcc.Rtce.Objects.TrunkChannel;
+using TrunkGroup = Galdevia.Sbcc.Rtce.Objects.TrunkGroup;
+using VMChannel = Galdevia.Sbcc.Rtce.Objects.VMChannel;
+using VMGroup = Galdevia.Sbcc.Rtce.Objects.VMGroup;
+using VMSelection = Galdevia.Sbcc.Rtce.Objects.VMSelection;
 using SwitchMaintenanceHandler = Galdevia.Sbcc.SwitchMaintenance.SwitchMaintenanceHandler;
 using Galdevia.IPOffice.WhoIs2.Model;
 

@@ -3,46 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Galdevia.Sbcc.ConfigurationLoader;
 using Galdevia.Sbcc.State;
 using Galdevia.Sbcc.Calls;
-using Galdevia.Sbcc.Csta;
 using Galdevia.Sbcc.CSTA;
 using Galdevia.Sbcc.Rtce.Objects;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.Configuration;
-using Galdevia.Sbcc.RealTimeClient;
-using Galdevia.Sbcc.Attendant;
-using Galdevia.Sbcc.Agent;
-using Galdevia.Sbcc.SmdrMessaging;
-using Galdevia.Sbcc.Smdr.Csta;
-using Galdevia.Sbcc.Smdr;
-using Galdevia.Sbcc.Sigma;
-using Galdevia.Sbcc.Outbound;
-using Galdevia.Sbcc.Utility;
-using Galdevia.Sbcc.Trunk;
-using Galdevia.Sbcc.SbccGlobals;
-using Galdevia.Sbcc.TimeScheduler;
-using Galdevia.Sbcc.Supervisor;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.Csv;
-using Galdevia.Sbcc.ManagementAccess;
 using Galdevia.Sbcc.SwitchMaintenance;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.Cmsadmin;
-using Galdevia.Sbcc.QueryHandling;
-using Galdevia.Sbcc.Login;
-using Galdevia.Sbcc.Cms;
-using Galdevia.Sbcc.Hunt;
-using Galdevia.Sbcc.Helpers;
 
-using AuxilaryStateInformation = Galdevia.Sbcc.State.AuxilaryStateInformation;
-using AgentStateInformation = Galdevia.Sbcc.State.AgentStateInformation;
-using AgentUnallocatedReasonForChange = Galdevia.Sbcc.State.AgentUnallocatedReasonForChange;
-using Galdevia.Sbcc.RealTimeObjects;
-using Galdevia.Sbcc.RealTimeObjects.Extensions;
-using Galdevia.Sbcc.Whois2.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using CallList = Galdevia.Sbcc.Rtce.Objects.CallList;
+using CallEnd = Galdevia.Sbcc.Rtce.Objects.CallEnd;
 
 
 

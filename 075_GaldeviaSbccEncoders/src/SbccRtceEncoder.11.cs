@@ -7,9 +7,7 @@ namespace Galdevia.Sbcc.Encoders
     using Galdevia.Sbcc.Notification;
     using Galdevia.Sbcc.Rtce.Objects;
     using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-    using Galdevia.Sbcc.SbccHelpers.cs.BusinessLogic;
     using Galdevia.Sbcc.State;
-    using Galdevia.Sbcc.StreamConfiguration;
     using System;
     using System.Collections.Generic;
     using System.Linq;

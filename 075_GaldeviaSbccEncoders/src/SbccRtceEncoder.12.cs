@@ -7,17 +7,9 @@ using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Calls.CallInformation;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.Devices;
-using Galdevia.Sbcc.EventLog;
-using Galdevia.Sbcc.Lookup;
 using Galdevia.Sbcc.Notification;
-using Galdevia.Sbcc.Rtce.DataAccess;
 using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.SwitchStats;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.Switches;
-using Galdevia.Sbcc.System;
-using Galdevia.Sbcc.UMAL;
-using Galdevia.Sbcc.Helpers;
 
 namespace Galdevia.Sbcc.Encoders
 {

@@ -4,17 +4,12 @@ using System.Linq;
 using System.Text;
 
 using Galdevia.Sbcc.Calls;
-using Galdevia.Sbcc.Config;
 using Galdevia.Sbcc.CSTA;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.Notification;
-using Galdevia.Sbcc.OperationContext;
-using Galdevia.Sbcc.Rtce.CallProcessing;
 using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.SBCCHelpers;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.SwitchMaintenanceHandler;
 
 using RTData = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 

@@ -8,19 +8,10 @@ namespace Galdevia.Sbcc.Encoders {
 
     using Galdevia.Sbcc.Calls;
     using Galdevia.Sbcc.Calls.CallInformation;
-    using Galdevia.Sbcc.Calls.Match;
     using Galdevia.Sbcc.Database;
     using Galdevia.Sbcc.Devices;
-    using Galdevia.Sbcc.DialPlan;
     using Galdevia.Sbcc.EventLogging;
-    using Galdevia.Sbcc.EventLogging.Filter;
-    using Galdevia.Sbcc.GroupAssignment;
-    using Galdevia.Sbcc.IMifaces;
-    using Galdevia.Sbcc.MessageQueue;
-    using Galdevia.Sbcc.MessageQueue.HistoricalCalls;
     using Galdevia.Sbcc.Notification;
-    using Galdevia.Sbcc.Notification.Domain;
-    using Galdevia.Sbcc.Rtce.Domain;
     using Galdevia.Sbcc.Rtce.Objects;
     using Galdevia.Sbcc.State;
     using Galdevia.Sbcc.Support;
@@ -173,7 +164,7 @@ namespace Galdevia.Sbcc.Encoders {
                                         // arriving while the membership is still marked Active
                                         // ends the previous login. A hunt group the agent has
                                         // never been seen in (null membership) generates nothing.
-                                        HuntGroupMembership membership = previousValues.GetHuntGroupMembership(ag.HGID);
+                                        PreviousMembership membership = previousValues.GetHuntGroupMembership(ag.HGID);
                                         if (membership != null) {
                                             bool generated = false;
                                             short activity = 0;

@@ -1,15 +1,12 @@
 using System;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Configuration;
-using Galdevia.Sbcc.Configuration.Users;
 using Galdevia.Sbcc.CSTA;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.Interfaces;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.Rtce.Objects;
 using Galdevia.Sbcc.State;
-using RSDS.DataContracts;
 
 namespace Galdevia.Sbcc.Encoders
 

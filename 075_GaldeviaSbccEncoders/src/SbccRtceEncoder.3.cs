@@ -6,11 +6,7 @@ namespace Galdevia.Sbcc.Encoders
 	using Galdevia.Sbcc.Database;
 	using Galdevia.Sbcc.CSTA;
 	using Galdevia.Sbcc.EventLogging;
-	using Galdevia.Sbcc.Filters;
-	using Galdevia.Sbcc.Helper;
 	using Galdevia.Sbcc.Notification;
-	using Galdevia.Sbcc.Objects;
-	using Galdevia.Sbcc.PostProcessing;
 	using Galdevia.Sbcc.Rtce;
 	using Galdevia.Sbcc.Rtce.Objects;
 	using Galdevia.Sbcc.State;

@@ -1,15 +1,9 @@
-using Galdevia.Sbcc.Service;
-using Galdevia.Sbcc.Adapter;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.InprocCommunications;
 using Galdevia.Sbcc.Calls;
-using Galdevia.Sbcc.Data;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.Config;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.ReTarget;
 using System.ServiceProcess;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
@@ -19,14 +13,7 @@ using System.Net.Sockets;
 using System.Runtime;
 using System.IO.Compression;
 using System.Security.Cryptography;
-using Galdevia.Sbcc.DataCollection;
-using Galdevia.Sbcc.Sermon;
 using Galdevia.Sbcc.CSTA;
-using Galdevia.WHOIS2.SwitchObject;
-using Galdevia.Sbcc.Encoders.BaseEncoders;
-using Galdevia.Sbcc.CallEncoders.StatsEncoder;
-using Galdevia.Sbcc.Utils;
-using Galdevia.Sbcc.Router;
 namespace Galdevia.Sbcc.Encoders
 {
     public partial class SbccRtceEncoder : BaseEncoder, ICallEncoder, IStaticEncoder

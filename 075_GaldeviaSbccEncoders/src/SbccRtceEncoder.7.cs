@@ -6,20 +6,12 @@ using Galdevia.Sbcc.Rtce;
 using Galdevia.Sbcc.State;
 using Galdevia.Sbcc.Rtce.Objects;
 using Galdevia.Sbcc.Notification;
-using Galdevia.Sbcc.ConfigurationInterface;
 using Galdevia.Sbcc.Calls;
-using Galdevia.Sbcc.Switch;
-using Galdevia.Sbcc.SbccHelpers;
 using Galdevia.Sbcc.CSTA;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-using Galdevia.Sbcc.Switches.Administration;
-using Galdevia.Sbcc.Switches.GaldeviaPbxCsta;
-using Galdevia.Sbcc.Switches.SwitchMaintenanceHandler;
-using Galdevia.Sbcc.RealTimeSortedLists;
-using Galdevia.Sbcc.Controller;   
-using Galdevia.Sbcc.WhoIs2;
-using Galdevia.Sbcc.WhoIs2.Encoders;
+using CallEnd = Galdevia.Sbcc.Rtce.Objects.CallEnd;
+using CallList = Galdevia.Sbcc.Rtce.Objects.CallList;
 
 namespace Galdevia.Sbcc.Encoders
 {

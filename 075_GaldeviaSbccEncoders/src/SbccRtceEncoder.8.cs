@@ -5,18 +5,12 @@ using Galdevia.Sbcc;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.CSTA;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.DataExchangeStateTable;
-using Galdevia.Sbcc.DateTimeHandling;
 using Galdevia.Sbcc.Encoders;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.Locking;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.Rtce;
 using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.RtsDataService;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.TimeLib.TimedRoutines;
-using Galdevia.Threading;
 
 namespace Galdevia.Sbcc.Encoders
 {

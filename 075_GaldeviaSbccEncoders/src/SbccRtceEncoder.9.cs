@@ -12,19 +12,14 @@ using Galdevia.Sbcc.CSTA;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.Rtce.Statistics;
 using Galdevia.Sbcc.Sessions;
-using Galdevia.Sbcc.Encoders.Serializable;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.WhoIs2;
 using Galdevia.Sbcc.Devices;
-using Galdevia.Sbcc.StaticData;
 using Galdevia.Sbcc.Connectors;
 using System.Timers;
-using Galdevia.Sbcc.Helpers;
-using Galdevia.Sbcc.SwitchMaintenanceHandler;
 using System.Threading;
 using CallList = Galdevia.Sbcc.Rtce.Objects.CallList;
+using CallEnd = Galdevia.Sbcc.Rtce.Objects.CallEnd;
 
 namespace Galdevia.Sbcc.Encoders
 {

@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using Galdevia.Sbcc.Rtce;
 using Galdevia.Sbcc.Rtce.Objects;
 using System.Xml.Serialization;
-using Galdevia.Sbcc.SbccException;
 using Galdevia.Sbcc.Calls;
-using AppLibs.IO;
 using Galdevia.Sbcc.Database;
-using Galdevia.Sbcc.Config;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.WhoIs;
-using AppLibs.DateTimeWrapper;
-using Galdevia.Sbcc.CallDetailing;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.Notification;
 

@@ -15,6 +15,7 @@ using Galdevia.Sbcc.RealTimeStatsEngine;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.Licences;
+using Galdevia.Sbcc.Support;
 
 namespace Galdevia.Sbcc.RealTimeStatsDataService.Engine
 {

@@ -23,37 +23,23 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         AgentTimeStateBased = 6,
         [EnumMember]
         HuntGroupTimeStateBased = 7,
-        [EnumMember]
-        Agent_Time_State = 8,
-        [EnumMember]
-        HuntGroup_Time_State = 9,
+        Agent_Time_State = AgentTimeStateBased,
+        HuntGroup_Time_State = HuntGroupTimeStateBased,
         [EnumMember]
         ImmediateRaiseOnConditionTrue = 10,
         [EnumMember]
         TimeInStateExceeded = 11,
-        [EnumMember]
-        StatTimeInHuntGroup = 12,
-        [EnumMember]
-        StateInTimeAlarm = 13,
-        [EnumMember]
-        GenericAgentStateTimeInState = 14,
-        [EnumMember]
-        GenericAboveValue = 15,
-        [EnumMember]
-        GenericBelowValue = 16,
-        [EnumMember]
-        AboveCapacity = 17,
-        [EnumMember]
-        BelowCapacity = 18,
-        [EnumMember]
-        GenericHuntGroupStateTimeinstate = 19,
-        [EnumMember]
-        ElapsedAgentStateTime = 20,
-        [EnumMember]
-        ElapsedHuntGroupStateTime = 21,
-        [EnumMember]
-        TimeInAgentState = 22,
-        [EnumMember]
-        TimeInHuntGroupState = 23,
+        StatTimeInHuntGroup = HuntGroupTimeStateBased,
+        StateInTimeAlarm = AgentTimeStateBased,
+        GenericAgentStateTimeInState = AgentTimeStateBased,
+        GenericAboveValue = AboveValuesBased,
+        GenericBelowValue = BelowValuesBased,
+        AboveCapacity = AboveCapacityBased,
+        BelowCapacity = BelowCapacityBased,
+        GenericHuntGroupStateTimeinstate = HuntGroupTimeStateBased,
+        ElapsedAgentStateTime = AgentTimeStateBased,
+        ElapsedHuntGroupStateTime = HuntGroupTimeStateBased,
+        TimeInAgentState = AgentTimeStateBased,
+        TimeInHuntGroupState = HuntGroupTimeStateBased,
     }
 }

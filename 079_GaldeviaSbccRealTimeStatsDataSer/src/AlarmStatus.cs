@@ -21,8 +21,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         Signalled= 5,
         [EnumMember]
         NotSignalled=6,
-        [EnumMember]
-        Good = 7,
+        Good = Normal,
         [EnumMember]
         GoodToCaution = 8,
         [EnumMember]
@@ -31,16 +30,11 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         CriticalToCaution = 10,
         [EnumMember]
         CautionToGood = 11,
-        [EnumMember]
-        AlarmStatusCondUnknown = 12,
-        [EnumMember]
-        AlarmStatusOk = 13,
-        [EnumMember]
-        AlarmStatusCaution = 14,
-        [EnumMember]
-        AlarmStatusCritical = 15,
-        [EnumMember]
-        AlarmStatusMaximum = 16,
+        AlarmStatusCondUnknown = NullStatus,
+        AlarmStatusOk = Normal,
+        AlarmStatusCaution = Caution,
+        AlarmStatusCritical = Critical,
+        AlarmStatusMaximum = MaxCapacity,
         [EnumMember]
         AlarmStatusEnabled = 17,
         [EnumMember]

@@ -10,6 +10,8 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
 	        NoDataAvailable = 2, //No data available before switch retrieval
 	        DataAvailable = 3, //Some data available before switch retrieval and right after
 	        CacheInitiated = 4, //There is a cache available with data
+            Ready = CacheInitiated, // the cache is loaded and takes requests
+            NoOperationActive = BootStrap, // no engine behind the service
     }
 
 

@@ -10,8 +10,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         Internal = 2,
         Unknwon = 0,
         Unknown = 0,
-        [EnumMember]
-        Incoming = 3,
+        Incoming = External,
         [EnumMember]
         Outgoing = 4,
     }

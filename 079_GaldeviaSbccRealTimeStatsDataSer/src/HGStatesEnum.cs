@@ -23,32 +23,23 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         Busy = 6,
         [EnumMember]
         Closed = 7,
-        [EnumMember]
-        Night = 8,
-        [EnumMember]
-        Out_of_service = 9,
+        Night = NightService,
+        Out_of_service = OutOfService,
         [EnumMember]
         Live = 10,
-        [EnumMember]
-        OUTOFSERVICE = 11,
+        OUTOFSERVICE = OutOfService,
         [EnumMember]
         INITIALIZED = 12,
-        [EnumMember]
-        INSERVICE = 13,
-        [EnumMember]
-        NOAGENTSLOGGEDIN = 14,
-        [EnumMember]
-        ALLBUSY = 15,
-        [EnumMember]
-        NIGHTSERVICE = 16,
+        INSERVICE = InService,
+        NOAGENTSLOGGEDIN = NoCSRLoggedOn,
+        ALLBUSY = AllCSRBusy,
+        NIGHTSERVICE = NightService,
         [EnumMember]
         CallWaiting = 17,
         [EnumMember]
         NoPendingCalls = 18,
-        [EnumMember]
-        AllAgentsLoggedOff = 19,
-        [EnumMember]
-        AllAgentsBusy = 20,
+        AllAgentsLoggedOff = NoCSRLoggedOn,
+        AllAgentsBusy = AllCSRBusy,
         [EnumMember]
         AgentsAvailable = 21,
         [EnumMember]
@@ -57,8 +48,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         NAManned = 23,
         [EnumMember]
         NATerminal = 24,
-        [EnumMember]
-        NULL = 25,
+        NULL = Undefined,
     }
 
 }

@@ -35,26 +35,18 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
 	    CallGuid = 13,
         [EnumMember]
 	    SwitchId = 14,
-        [EnumMember]
-        CallListUID = 15,
-        [EnumMember]
-        SwitchID = 16,
-        [EnumMember]
-        LoggedIn = 17,
-        [EnumMember]
-        LoggedOut = 18,
+        CallListUID = CallGuid,
+        SwitchID = SwitchId,
+        LoggedIn = LoggedOn,
+        LoggedOut = LoggedOff,
         [EnumMember]
         CallsWaitingPeakInternal = 19,
-        [EnumMember]
-        CallsWaitingAvgWaitInternal = 20,
-        [EnumMember]
-        LongestWaitInternal = 21,
+        CallsWaitingAvgWaitInternal = InternalAverageWaitTime,
+        LongestWaitInternal = InternalLongestWaitTime,
         [EnumMember]
         CallsWaitingPeakExternal = 22,
-        [EnumMember]
-        CallsWaitingAvgWaitExternal = 23,
-        [EnumMember]
-        LongestWaitExternal = 24,
+        CallsWaitingAvgWaitExternal = IncomingAverageWaitTime,
+        LongestWaitExternal = IncomingLongestWaitTime,
     }
 
 

@@ -15,7 +15,11 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         EndpointList = 5,
         [EnumMember]
-        SwitchRegistration = 6
+        SwitchRegistration = 6,
+        CanDataAnalyzerStillFunction = Licence,
+        AcquiringLicence = LicenceConsume,
+        ReleasingLicence = LicenceRelease,
+        RequestSwitchConnections = EndpointList
     }
 
 

@@ -18,15 +18,10 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         View = 6,
         [EnumMember]
         System = 7,
-        [EnumMember]
-        AgentPerspective = 8,
-        [EnumMember]
-        HuntGroup = 9,
-        [EnumMember]
-        AgentStatContainer = 10,
-        [EnumMember]
-        HuntGroupStatContainer = 11,
-        [EnumMember]
-        Queue = 12,
+        AgentPerspective = Agent,
+        HuntGroup = Huntgroup,
+        AgentStatContainer = Agent,
+        HuntGroupStatContainer = Huntgroup,
+        Queue = Huntgroup,
     }
 }

@@ -4,7 +4,7 @@ using System.Configuration;
 using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
 using System.ServiceModel;
 using SBCCWallboardMessageTaskScheduler.messageExchangeService;
-using DataContracts;
+using Galdevia.SBCC.WallboardMessageBroker.DataAccess;
 using Galdevia.SBCC.Core;
 using System.Xml;
 using Galdevia.SBCC.Diagnostics;

@@ -109,6 +109,10 @@ CREATE TABLE tblWallboardMessage (WallboardMessageID serial PRIMARY KEY, Wallboa
     MonthlyDayOfMonth smallint NOT NULL, MonthlyOccurence smallint NOT NULL, MonthlyDayOfWeek smallint NOT NULL,
     UserId integer NOT NULL, LastModifiedDate timestamp NOT NULL DEFAULT localtimestamp, MessageColour text);
 
+-- Statistics resets of the real-time engine (ResetType as the engine passes it).
+CREATE TABLE tblLastStatReset (Id serial PRIMARY KEY, ResetType integer NOT NULL, UserId integer NOT NULL,
+    ResetDate timestamp NOT NULL);
+
 -- Alarms of the real-time engine and of the database monitor.
 CREATE TABLE tblAlarm (AlarmID serial PRIMARY KEY, StatID smallint NOT NULL, StatGroupID smallint NOT NULL,
     ViewID integer NOT NULL, Type smallint NOT NULL, CautionLevel double precision, CriticalLevel double precision,

@@ -2,6 +2,7 @@
 // (symmetric part, the members this code calls). A symmetric provider is named in the application's config:
 // <appSettings><add key="symmetricCryptoProvider:NAME" value="BASE64 KEY (16, 24 or 32 bytes)" /></appSettings>.
 // The cipher is AES-CBC with PKCS7 padding; the random IV is written in front of the cipher text.
+// Hash providers: every named provider hashes with SHA-256, unsalted (the providers' settings aren't modelled).
 using System;
 using System.Configuration;
 using System.IO;
@@ -46,6 +47,15 @@ namespace Microsoft.Practices.EnterpriseLibrary.Security.Cryptography
                 {
                     return decryptor.TransformFinalBlock(ciphertext, ivLength, ciphertext.Length - ivLength);
                 }
+            }
+        }
+
+        public static byte[] CreateHash(string hashInstance, byte[] plaintext)
+        {
+            if (plaintext == null) throw new ArgumentNullException("plaintext");
+            using (SHA256 sha = SHA256.Create())
+            {
+                return sha.ComputeHash(plaintext);
             }
         }
 

@@ -38,6 +38,11 @@ namespace java.lang
             return c == null ? null : c.type;
         }
 
+        public virtual bool isAssignableFrom(Class other)
+        {
+            return type.IsAssignableFrom(other.type);
+        }
+
         public virtual string getName()
         {
             return type.FullName.Replace('+', '$');
@@ -70,6 +75,11 @@ namespace java.lang
         public override string Message
         {
             get { return getMessage(); }
+        }
+
+        public virtual void printStackTrace()
+        {
+            global::System.Console.Error.WriteLine(ToString());
         }
     }
 
@@ -124,6 +134,13 @@ namespace java.lang
         public SecurityException() { }
 
         public SecurityException(string message) : base(message) { }
+    }
+
+    public class ClassCastException : RuntimeException
+    {
+        public ClassCastException() { }
+
+        public ClassCastException(string message) : base(message) { }
     }
 
     public class UnsupportedOperationException : RuntimeException
@@ -229,6 +246,24 @@ namespace java.lang
             return thread.Name;
         }
 
+        public const int MIN_PRIORITY = 1, NORM_PRIORITY = 5, MAX_PRIORITY = 10;
+
+        /// <summary>A daemon thread does not keep the process alive.</summary>
+        public virtual void setDaemon(bool on)
+        {
+            thread.IsBackground = on;
+        }
+
+        /// <summary>Java priorities 1..10 onto the five .NET priorities.</summary>
+        public virtual void setPriority(int priority)
+        {
+            thread.Priority = priority <= 2 ? global::System.Threading.ThreadPriority.Lowest
+                : priority <= 4 ? global::System.Threading.ThreadPriority.BelowNormal
+                : priority <= 6 ? global::System.Threading.ThreadPriority.Normal
+                : priority <= 8 ? global::System.Threading.ThreadPriority.AboveNormal
+                : global::System.Threading.ThreadPriority.Highest;
+        }
+
         /// <summary>Tests and clears the interrupt state of the calling thread.</summary>
         public static bool interrupted()
         {
@@ -298,10 +333,29 @@ namespace java.lang
         }
     }
 
-    public static class Integer
+    /// <summary>A boxed int (keys and values of Java collections), convertible like a .NET number.</summary>
+    [global::System.Serializable]
+    public sealed class Integer : global::System.IConvertible, global::System.IComparable
     {
         public const int MAX_VALUE = int.MaxValue;
         public const int MIN_VALUE = int.MinValue;
+
+        private readonly int value;
+
+        public Integer(int value)
+        {
+            this.value = value;
+        }
+
+        public int intValue() { return value; }
+
+        public override bool Equals(object obj) { return obj is Integer && ((Integer)obj).value == value; }
+
+        public override int GetHashCode() { return value; }
+
+        public override string ToString() { return toString(value); }
+
+        public int CompareTo(object obj) { return value.CompareTo(((Integer)obj).value); }
 
         public static string toString(int i)
         {
@@ -317,6 +371,24 @@ namespace java.lang
         {
             return int.Parse(s, global::System.Globalization.CultureInfo.InvariantCulture);
         }
+
+        global::System.TypeCode global::System.IConvertible.GetTypeCode() { return global::System.TypeCode.Int32; }
+        bool global::System.IConvertible.ToBoolean(global::System.IFormatProvider p) { return value != 0; }
+        byte global::System.IConvertible.ToByte(global::System.IFormatProvider p) { return global::System.Convert.ToByte(value); }
+        char global::System.IConvertible.ToChar(global::System.IFormatProvider p) { return global::System.Convert.ToChar(value); }
+        global::System.DateTime global::System.IConvertible.ToDateTime(global::System.IFormatProvider p) { throw new global::System.InvalidCastException(); }
+        decimal global::System.IConvertible.ToDecimal(global::System.IFormatProvider p) { return value; }
+        double global::System.IConvertible.ToDouble(global::System.IFormatProvider p) { return value; }
+        short global::System.IConvertible.ToInt16(global::System.IFormatProvider p) { return global::System.Convert.ToInt16(value); }
+        int global::System.IConvertible.ToInt32(global::System.IFormatProvider p) { return value; }
+        long global::System.IConvertible.ToInt64(global::System.IFormatProvider p) { return value; }
+        sbyte global::System.IConvertible.ToSByte(global::System.IFormatProvider p) { return global::System.Convert.ToSByte(value); }
+        float global::System.IConvertible.ToSingle(global::System.IFormatProvider p) { return value; }
+        string global::System.IConvertible.ToString(global::System.IFormatProvider p) { return ToString(); }
+        object global::System.IConvertible.ToType(global::System.Type t, global::System.IFormatProvider p) { return global::System.Convert.ChangeType(value, t, p); }
+        ushort global::System.IConvertible.ToUInt16(global::System.IFormatProvider p) { return global::System.Convert.ToUInt16(value); }
+        uint global::System.IConvertible.ToUInt32(global::System.IFormatProvider p) { return global::System.Convert.ToUInt32(value); }
+        ulong global::System.IConvertible.ToUInt64(global::System.IFormatProvider p) { return global::System.Convert.ToUInt64(value); }
     }
 
     public static class Math

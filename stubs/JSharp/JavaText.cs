@@ -27,17 +27,17 @@ namespace java.text
 
         public static DateFormat getDateTimeInstance(int dateStyle, int timeStyle)
         {
-            return new DateFormat(DatePattern(dateStyle) + " " + TimePattern(timeStyle));
+            return new SimpleDateFormat(DatePattern(dateStyle) + " " + TimePattern(timeStyle), true);
         }
 
         public static DateFormat getDateInstance(int style)
         {
-            return new DateFormat(DatePattern(style));
+            return new SimpleDateFormat(DatePattern(style), true);
         }
 
         public static DateFormat getTimeInstance(int style)
         {
-            return new DateFormat(TimePattern(style));
+            return new SimpleDateFormat(TimePattern(style), true);
         }
 
         public static DateFormat getDateInstance()
@@ -72,7 +72,41 @@ namespace java.text
     /// <summary>Java date patterns as far as .NET shares them (y M d H m s S).</summary>
     public class SimpleDateFormat : DateFormat
     {
-        public SimpleDateFormat(string pattern) : base(pattern.Replace("S", "f")) { }
+        public SimpleDateFormat(string pattern) : base(ToNet(pattern)) { }
+
+        internal SimpleDateFormat(string pattern, bool net) : base(pattern) { }
+
+        private static string ToNet(string javaPattern)
+        {
+            return javaPattern.Replace("S", "f").Replace("a", "tt").Replace("E", "ddd");
+        }
+
+        public virtual string toPattern() { return pattern; }
+
+        public virtual void applyPattern(string javaPattern) { pattern = ToNet(javaPattern); }
+
+        public virtual void applyLocalizedPattern(string javaPattern) { applyPattern(javaPattern); }
+    }
+
+    /// <summary>Decimal patterns of '0' and '#' digits, e.g. "00" writes 5 as "05".</summary>
+    public class DecimalFormat : NumberFormat
+    {
+        private readonly string pattern;
+
+        public DecimalFormat(string pattern) : base(false)
+        {
+            this.pattern = pattern;
+        }
+
+        public override string format(double value)
+        {
+            return value.ToString(pattern, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public override string format(long value)
+        {
+            return value.ToString(pattern, System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 
     public class NumberFormat
@@ -81,7 +115,7 @@ namespace java.text
         private int maximumFractionDigits = 3;
         private int minimumFractionDigits;
 
-        private NumberFormat(bool percent)
+        protected NumberFormat(bool percent)
         {
             this.percent = percent;
             if (percent)

@@ -25,6 +25,38 @@ namespace java.util
 
         public virtual bool before(Date when) { return millis < when.millis; }
 
+        private System.DateTime Local() { return ToUtc().ToLocalTime(); }
+
+        private void SetLocal(System.DateTime t)
+        {
+            millis = (long)(System.DateTime.SpecifyKind(t, System.DateTimeKind.Local).ToUniversalTime() - new System.DateTime(1970, 1, 1)).TotalMilliseconds;
+        }
+
+        /// <summary>The day of the month (local time).</summary>
+        public virtual int getDate() { return Local().Day; }
+
+        /// <summary>Sets the day of the month; days past the month's end roll into the next month.</summary>
+        public virtual void setDate(int day) { System.DateTime t = Local(); SetLocal(t.AddDays(day - t.Day)); }
+
+        /// <summary>Sets the month (0 = January); the day rolls over when the month is shorter.</summary>
+        public virtual void setMonth(int month) { System.DateTime t = Local(); SetLocal(t.AddDays(1 - t.Day).AddMonths(month - (t.Month - 1)).AddDays(t.Day - 1)); }
+
+        /// <summary>Sets the year as years since 1900.</summary>
+        public virtual void setYear(int year) { System.DateTime t = Local(); SetLocal(t.AddYears(year + 1900 - t.Year)); }
+
+        public virtual object Clone() { return MemberwiseClone(); }
+
+        public virtual object clone() { return MemberwiseClone(); }
+
+        /// <summary>Object.clone of a Date: a copy holding the same time.</summary>
+        public new virtual object MemberwiseClone() { return base.MemberwiseClone(); }
+
+        /// <summary>The time in GMT, as "d MMM yyyy HH:mm:ss GMT".</summary>
+        public virtual string toGMTString()
+        {
+            return ToUtc().ToString("d MMM yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + " GMT";
+        }
+
         public virtual bool after(Date when) { return millis > when.millis; }
 
         public override bool Equals(object obj)
@@ -109,6 +141,16 @@ namespace java.util
 
         public virtual void setTime(Date date) { millis = date.getTime(); }
 
+        /// <summary>Clears all fields: the calendar then stands at 1970-01-01 00:00:00.000 of its zone.</summary>
+        public virtual void clear() { millis = zone.FromZone(new System.DateTime(1970, 1, 1)); }
+
+        /// <summary>Sets the date and time (month 0 = January), keeping the milliseconds.</summary>
+        public virtual void set(int year, int month, int day, int hour, int minute, int second)
+        {
+            int ms = get(MILLISECOND);
+            millis = zone.FromZone(new System.DateTime(year, 1, 1).AddMonths(month).AddDays(day - 1).AddHours(hour).AddMinutes(minute).AddSeconds(second).AddMilliseconds(ms));
+        }
+
         public virtual Date getTime() { return new Date(millis); }
 
         public virtual void setTimeZone(TimeZone zone) { this.zone = zone; }
@@ -167,6 +209,8 @@ namespace java.util
         bool isEmpty();
 
         object[] toArray();
+
+        object[] toArray(object[] a);
     }
 
     public interface Set : Collection { }
@@ -243,6 +287,20 @@ namespace java.util
 
         public virtual object[] toArray() { return ToArray(); }
 
+        /// <summary>Copies into the given array when it is large enough, else into a new one of its type.</summary>
+        public virtual object[] toArray(object[] a)
+        {
+            lock (this)
+            {
+                if (a.Length < Count)
+                {
+                    a = (object[])System.Array.CreateInstance(a.GetType().GetElementType(), Count);
+                }
+                CopyTo(a, 0);
+                return a;
+            }
+        }
+
         public virtual bool add(object o) { Add(o); return true; }
 
         public virtual object get(int index) { return this[index]; }
@@ -260,6 +318,8 @@ namespace java.util
         public Vector(ICollection c) : base(c) { }
 
         public virtual void addElement(object o) { lock (this) { Add(o); } }
+
+        public virtual void add(int index, object o) { lock (this) { Insert(index, o); } }
 
         public virtual object elementAt(int index) { return this[index]; }
 
@@ -280,20 +340,6 @@ namespace java.util
                 return true;
             }
         }
-
-        /// <summary>Copies into the given array when it is large enough, else into a new one of its type.</summary>
-        public virtual object[] toArray(object[] a)
-        {
-            lock (this)
-            {
-                if (a.Length < Count)
-                {
-                    a = (object[])System.Array.CreateInstance(a.GetType().GetElementType(), Count);
-                }
-                CopyTo(a, 0);
-                return a;
-            }
-        }
     }
 
     /// <summary>A resource bundle whose contents are an array of key/value pairs.</summary>
@@ -301,7 +347,7 @@ namespace java.util
     {
         private Hashtable table;
 
-        protected abstract object[][] getContents();
+        public abstract object[][] getContents();
 
         public virtual object getObject(string key)
         {
@@ -327,38 +373,6 @@ namespace java.util
         public virtual string getString(string key)
         {
             return (string)getObject(key);
-        }
-    }
-
-    [System.Serializable]
-    public class BitSet
-    {
-        private readonly System.Collections.BitArray bits;
-
-        public BitSet() : this(64) { }
-
-        public BitSet(int nbits)
-        {
-            bits = new System.Collections.BitArray(nbits);
-        }
-
-        public virtual bool get(int index) { return index < bits.Length && bits[index]; }
-
-        public virtual void set(int index)
-        {
-            if (index >= bits.Length)
-            {
-                bits.Length = System.Math.Max(index + 1, bits.Length * 2);
-            }
-            bits[index] = true;
-        }
-
-        public virtual void clear(int index)
-        {
-            if (index < bits.Length)
-            {
-                bits[index] = false;
-            }
         }
     }
 }

@@ -84,9 +84,20 @@ namespace com.ms.vjsharp.lang
             }
         }
 
+        /// <summary>The string's bytes in the named Java charset; "UnicodeBig" starts with the byte-order mark FE FF.</summary>
         public static sbyte[] getBytes(string s, string encoding)
         {
-            return ToSigned(GetEncoding(encoding).GetBytes(s ?? ""));
+            Encoding e = GetEncoding(encoding);
+            byte[] bytes = e.GetBytes(s ?? "");
+            if (string.Equals(encoding, "UnicodeBig", System.StringComparison.OrdinalIgnoreCase))
+            {
+                byte[] withMark = new byte[bytes.Length + 2];
+                withMark[0] = 0xFE;
+                withMark[1] = 0xFF;
+                System.Buffer.BlockCopy(bytes, 0, withMark, 2, bytes.Length);
+                bytes = withMark;
+            }
+            return ToSigned(bytes);
         }
 
         public static sbyte[] getBytes(string s)
@@ -106,6 +117,12 @@ namespace com.ms.vjsharp.lang
             byte[] r = new byte[count];
             System.Buffer.BlockCopy(b, offset, r, 0, count);
             return r;
+        }
+
+        /// <summary>A string of the bytes as ISO-8859-1 characters (Java's String(byte[], int, int) on a Latin-1 platform).</summary>
+        public static string createString(sbyte[] bytes, int offset, int count)
+        {
+            return createString(bytes, offset, count, "ISO8859_1");
         }
 
         public static string createString(char[] chars, int offset, int count)

@@ -23,7 +23,17 @@ namespace Galdevia.Sbcc.Calls
         /// <summary>
         /// Unknown call direction.
         /// </summary>
-        UnknownCallDirection = 0
+        UnknownCallDirection = 0,
+        Inbound,
+        Outbound,
+        Internal,
+        Unknown,
+        Outgoing,
+        Incoming,
+        Local,
+        UnKnown,
+        AgentToTrunk,
+        Both,
     }
 
     /// <summary>
@@ -49,6 +59,12 @@ namespace Galdevia.Sbcc.Calls
         /// <summary>
         /// Unknown call direction change.
         /// </summary>
-        CallDirectionUnknown = 3
+        CallDirectionUnknown = 3,
+        SupportedFullCall,
+        Unknown,
+        Pending,
+        Updated,
+        NoChange,
+        Supported,
     }
 }

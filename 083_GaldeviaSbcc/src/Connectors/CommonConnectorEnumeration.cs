@@ -17,5 +17,6 @@ namespace Galdevia.Sbcc.Connectors
         True,
         False,
         Switch,
+        ConnectorRealTimeObjectEncoder,
     }
 }

@@ -27,5 +27,11 @@ namespace Galdevia.Sbcc.Connectors
         Paused,
         Incompatible,
         FailedConnection,
+        IncompatibleVersion,
+        ConnectionFailed,
+        InvalidCredentials,
+        IPOLicenceFull,
+        DisconnectSuccess,
+        ModifySwitchRequired,
     }
 }

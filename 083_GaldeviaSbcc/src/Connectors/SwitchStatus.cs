@@ -24,6 +24,10 @@ namespace Galdevia.Sbcc.Connectors
         /// <summary>
         /// The switch is pending.
         /// </summary>
-        Pending
+        Pending,
+        New,
+        Merged,
+        Deleted,
+        Unmerged,
     }
 }

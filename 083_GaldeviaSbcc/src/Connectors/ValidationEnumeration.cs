@@ -54,6 +54,18 @@ namespace Galdevia.Sbcc.Connectors
         /// <summary>
         /// This entry is valid.
         /// </summary>
-        Valid = 9
+        Valid = 9,
+        MetaSCNWaitingPartyAddLegResult,
+        MetaSCNDuplicateCallsAddLeg,
+        NewCallsResult,
+        MetaSCNScreenPopAddLegResult,
+        UpdateCallsResult,
+        MetaFailedResult,
+        MetaSCNRelinquishedPartyAttachSource,
+        Finished,
+        GoodScnCall,
+        GoodScnCallLost,
+        CountDownScnCallLost,
+        SuppressCallUpdate,
     }
 }

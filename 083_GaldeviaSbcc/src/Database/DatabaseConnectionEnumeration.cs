@@ -14,7 +14,7 @@ namespace Galdevia.Sbcc.Database
         reconnectionSucceeded = 2,
         reconnectionFailed = 3,
         unknown = 4,
-        DATABASE_CONNECTION_RESUMED,
-        DATABASE_CONNECT,
+        DATABASE_CONNECTION_RESUMED = reconnectionSucceeded,
+        DATABASE_CONNECT = connectionSucceeed,
     }
 }

@@ -314,6 +314,8 @@ namespace Galdevia.Sbcc.Devices
         REGULAR_EXTENSION,
         USER,
         NOTKNOWN = Unknown,
+        LoggedOut,
+        LoggedOn = LOGGED_ON,
     }
 
     /// <summary>

@@ -32,6 +32,8 @@ namespace Galdevia.Sbcc.Notification
         NON_HUNTGROUP,
         GALDEVIA_X_QUEUE,
         UNKNOWN = Unknown,
+        AgentAdded,
+        AgentAdddedbyRTCE,
     }
 
     /// <summary>

@@ -16,6 +16,8 @@ namespace Galdevia.Sbcc.Notification
         AgentsAvailable,
         AgentsBusy,
         AgentsLoggedOff,
+        AgentsMakeBusy,
+        NoAgentsAvailable,
     }
 
     /// <summary>

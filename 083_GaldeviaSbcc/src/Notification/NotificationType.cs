@@ -33,6 +33,35 @@ namespace Galdevia.Sbcc.Notification
         /// <summary>
         /// Last member, with no trailing comma.
         /// </summary>
-        ars
+        ars,
+        FacilityDevice,
+        Extension,
+        AcdEquipment,
+        Huntgroup,
+        ExternalDevice,
+        AnnouncementDevice,
+        VoiceMailSystem,
+        Ccd,
+        Sip,
+        VectorDirectoryNumber,
+        StationTrunkChannel,
+        RoutingTrunkGroup,
+        VoiceMailGroup,
+        ParkedCall,
+        IncomingTrunk,
+        OutgoingTrunk,
+        HGStart,
+        ExtensionWithAddress,
+        HGEnqueue,
+        ManualServiceEnd,
+        ParkSlot,
+        ReceivingEndIsUnknown,
+        HuntGroup,
+        Trunk = trunk,
+        Agent = agent,
+        User = user,
+        Voicemail = voicemail,
+        VoiceMail = voicemail,
+        UnknownTrunk = unknownTrunk,
     }
 }

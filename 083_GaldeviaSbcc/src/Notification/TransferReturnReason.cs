@@ -26,5 +26,12 @@ namespace Galdevia.Sbcc.Notification
         ///   and it has a TL.
         /// </summary>
         TransferReturnIdentifier,
+        E_ComingFreeReroute,
+        E_ReturnQueuedCalls,
+        Loop,
+        TransferReturn,
+        XFERRETURN_TranferReturn,
+        TransferAssistance,
+        Transfer,
     }
 }

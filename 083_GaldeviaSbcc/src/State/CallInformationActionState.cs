@@ -40,6 +40,24 @@ namespace Galdevia.Sbcc.State
 		/// <summary>
 		/// -1 keeps "no action" apart from Presented, which has the value zero.
 		/// </summary>
-		None=-1
+		None=-1,
+		ActiveAnswered,
+		Answered,
+		MakingDivert,
+		ConnectedAnsweringOtherTerminal,
+		Ignored,
+		ActiveRetrieved,
+		Parked,
+		TransferCompleted,
+		DirectDialled,
+		TransferedConnected,
+		Refused,
+		OriginatedCall,
+		AgentRetrievedFromPark,
+		AgentReceivedEndAfterTransfer,
+		MergedFromConsult,
+		LoggedAnsweredOther,
+		MarkSilentlyByClearingCall,
+		LoggedParkedCall,
 	}
 }

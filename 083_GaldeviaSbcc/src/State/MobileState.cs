@@ -14,6 +14,11 @@ namespace Galdevia.Sbcc.State
         /// <summary>
         /// Members used with CurrentMobileState and CurrentMobileCallId.
         /// </summary>
-        OnMobileCall
+        OnMobileCall,
+        MobileEndedResponded,
+        MobileMediaResponded,
+        MobileIdle,
+        LTC,
+        Idle,
     }
 }

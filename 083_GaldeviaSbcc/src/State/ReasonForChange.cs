@@ -7,7 +7,7 @@ namespace Galdevia.Sbcc.State
     /// a value of zero means no reason is set.
     /// </summary>
     [Flags]
-    public enum ReasonForChange
+    public enum ReasonForChange : long
     {
         NoChange                     = 0,
         AgentChange                  = 0x1,
@@ -44,6 +44,44 @@ namespace Galdevia.Sbcc.State
         /// Listed last but takes the one bit left free, 0x8, between AnsweredCall (0x4) and
         /// CallChange (0x10); a new member must not reuse it.
         /// </summary>
-        QueueingReengaged            = 0x8      
+        QueueingReengaged            = 0x8,
+        /// <summary>
+        /// Names the encoders use for the reasons above.
+        /// </summary>
+        None                         = NoChange,
+        State                        = StateChange,
+        StateChanged                 = StateChange,
+        CallStateChange              = StateChange,
+        EndStateChange               = EndChange,
+        HuntGroup                    = HuntGroupChange,
+        HGChanged                    = HuntGroupChange,
+        HGIDChange                   = HuntGroupChange,
+        AnsweredFlag                 = AnsweredCall,
+        AccountCodeChange            = AccountCode,
+        VoiceMail                    = VoicemailChange,
+        TrunkId                      = TrunkChange,
+        NewCall                      = CallChange,
+        TransferAssistance           = Transfer,
+        AgentToAgentChange           = AgentChange,
+        EndEndFromAgentToTrunk       = AgentChangeToTrunk,
+        InitiatingRoutingChange      = InitiatingEndChange,
+        CausedByQueued               = QueueChange,
+        DestroyDateTime              = CallDestroying,
+        /// <summary>
+        /// Reasons past the 32 bits of the values above.
+        /// </summary>
+        SbccState                    = 0x100000000L,
+        CreateDateChange             = 0x200000000L,
+        VoicemailTransition          = 0x400000000L,
+        ZeroEndContinuation          = 0x800000000L,
+        SwitchBased                  = 0x1000000000L,
+        SetToSkillNo                 = 0x2000000000L,
+        SCNStateChange               = 0x4000000000L,
+        LocksfteySignalling          = 0x8000000000L,
+        DisplayNumberChange          = 0x10000000000L,
+        DataUpdatefromCSTA           = 0x20000000000L,
+        ChainedConferenceFixApplied  = 0x40000000000L,
+        CausedByRemoteAdded          = 0x80000000000L,
+        BillingTransferAssistance    = 0x100000000000L,
     }
 }

@@ -1,3 +1,5 @@
+using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
+
 namespace SBCCWallboardMessageTaskScheduler.messageExchangeService {
     
     

@@ -37,6 +37,29 @@ namespace comm
 		public const int UNSUPPORTED_INTERFACE_VERSION = 9;
 		public const int USER_ABORT = 5;
 		public const int DATA_OVERLOAD = 25;
+		// Names the data objects give these causes: format and content errors of a received
+		// message are decoding errors, failures to build or hold an object implementation errors.
+		public const int INVALID_RECEIVED_MESSAGE = DECODING_ERROR;
+		public const int INBOUND_MESSAGE_INVALID = DECODING_ERROR;
+		public const int UNKNWON_FIELD = DECODING_ERROR;
+		public const int BAD_FIELD = DECODING_ERROR;
+		public const int ARGS_NOT_AVAIL = DECODING_ERROR;
+		public const int SSA_DATA_CORRUPTED = DECODING_ERROR;
+		public const int SSACOMM_DATA_ERROR = DECODING_ERROR;
+		public const int SSA_PARSE_ERROR = DECODING_ERROR;
+		public const int UNKNOWN_OBJECT_ID = DECODING_ERROR;
+		public const int ERR_INVALID_APP_DATA = DECODING_ERROR;
+		public const int OBJECT_NOT_CREATED = IMPLEMENTATION_ERROR;
+		public const int OBJECT_CREATION_FAILED = IMPLEMENTATION_ERROR;
+		public const int ERR_OBJ_CREATE_FAILED = IMPLEMENTATION_ERROR;
+		public const int SSACOMM_BAD_CLASSNAME = IMPLEMENTATION_ERROR;
+		public const int SSA_REF_OBJECT = IMPLEMENTATION_ERROR;
+		public const int BAD_CREATE_DATASTORE = IMPLEMENTATION_ERROR;
+		public const int SYSTEM_FAILURE = IMPLEMENTATION_ERROR;
+		public const int INSUFFICIENT_RESOURCE = IMPLEMENTATION_ERROR;
+		public const int SSA_OUT_OF_MEMORY = IMPLEMENTATION_ERROR;
+		public const int ERR_INTERNAL = IMPLEMENTATION_ERROR;
+		public const int ERR_ERROR_TABLE = IMPLEMENTATION_ERROR;
 		private const long serialVersionUID = - 3955246976250401955L;
 		
 		/// <summary>

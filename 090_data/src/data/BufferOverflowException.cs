@@ -12,3 +12,22 @@ namespace data
         }
     }
 }
+
+namespace data
+{
+    /// <summary>Raised on a write to a read-only buffer.</summary>
+    public class ReadOnlyBufferException : System.Exception
+    {
+        public ReadOnlyBufferException()
+        {
+        }
+    }
+
+    /// <summary>Raised on a reset of a buffer whose mark is not set.</summary>
+    public class InvalidMarkException : System.Exception
+    {
+        public InvalidMarkException()
+        {
+        }
+    }
+}

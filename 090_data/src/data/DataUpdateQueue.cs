@@ -45,6 +45,7 @@ namespace data
 		public DataUpdateQueue(main.Session session)
 		{			
 			this.session = session;
+			DataObject.updateQueue = this;
 			// This lock belongs to the instance, so it does not serialise constructors running for
 			// different sessions.
 			lock (_dataUpdateQueueLock)

@@ -53,6 +53,8 @@ namespace util
 			this._fileName = string.Empty;
             this._fileMode = string.Empty;
 			this.streamMode = false;
+			this._fileName = file.getPath();
+			this._fileMode = mode;
 			this.initialize(mode);
 		}
 
@@ -121,6 +123,12 @@ namespace util
 				this.write(1);
 
 
+			}
+			// A file this object opened by name is written out and released; a stream handed in
+			// stays with its owner.
+			if (!this.streamMode && this.configContent != null)
+			{
+				this.configContent.Close();
 			}
 		}
 
@@ -459,7 +467,7 @@ namespace util
 			this.strMode = mode;
 			if (StringImpl.equalsIgnoreCase(mode, "r"))
 			{
-				if ((this.configContent == null) && this.streamMode)
+				if ((this.configContent == null) && !this.streamMode)
 				{
 					this.configContent = new FileStream(this._fileName, FileMode.Open);
 				}
@@ -477,7 +485,11 @@ namespace util
 			}
 			else if (this.configContent == null)
 			{
-				this.configContent = new MemoryStream();
+				// A file named by path is created or opened for writing; without a name the
+				// content stays in memory.
+				this.configContent = string.IsNullOrEmpty(this._fileName)
+					? (Stream) new MemoryStream()
+					: new FileStream(this._fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
 			}
 		}
 

@@ -39,6 +39,12 @@ namespace data.basictypes
 			this.value = value;
 		}
 
+		/// <summary>From its decimal text.</summary>
+		public Cardinal(string text)
+		{
+			value = long.Parse(text.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		public Cardinal(Cardinal other)
 		{
 			value = other.value;
@@ -208,6 +214,12 @@ namespace data.basictypes
 				return 8;
 			}
 			throw new MessageFormatException("Invalid Cardinal prefix");
+		}
+
+		/// <summary>The value in hexadecimal, e.g. "1a2b".</summary>
+		public virtual string toHexString()
+		{
+			return getValue().ToString("x");
 		}
 
 		public override string ToString()

@@ -48,6 +48,8 @@ namespace data.basictypes
 
 		public virtual void setValue(string value) { this.value = value ?? ""; }
 
+		public virtual string getText() { return value; }
+
 		public virtual int encode(BitArray bits)
 		{
 			byte[] bytes = utf8.GetBytes(value);

@@ -9,6 +9,11 @@ namespace data.enums
 	
 	public class AlarmEventEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_CLEAR_EVENT = 4;
+		public const int ID_DATA_CHANGE_EVENT = 5;
+
 		/// <summary>
 		/// ALARM_CLEARED is the highest code, 3.
 		/// </summary>

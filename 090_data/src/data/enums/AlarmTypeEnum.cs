@@ -6,6 +6,15 @@ namespace data.enums
 	/// </summary>
 	public class AlarmTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_CALL_QOS_ALARM = 5;
+		public const int ID_CONFIG_ALARM = 6;
+		public const int ID_LINK_ALARM = 4;
+		public const int ID_SECURITY_ALARM = 7;
+		public const int ID_SERVICE_ALARM = 2;
+		public const int ID_TRUNK_ALARM = 3;
+
 		/// <summary>
 		/// CALL_QOS_ALARM, 5, is the highest code.
 		/// </summary>

@@ -8,6 +8,19 @@ namespace data.enums
 	
 	public class ApplicationsCardAlarmTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_APPERR_CARD_RESET = 11;
+		public const int ID_APPERR_CPU_EXCEPTIONS_OCCURRED = 12;
+		public const int ID_APPERR_DATABASE_CORRUPTION = 13;
+		public const int ID_APPERR_EVENT_LOGGER_FAILED = 14;
+		public const int ID_APPERR_FAILED_OPERATION = 15;
+		public const int ID_APPERR_INVALID_CONFIGURATION = 16;
+		public const int ID_APPERR_IO_THREAD_RESTART = 17;
+		public const int ID_APPERR_IO_THREAD_STOPPED = 18;
+		public const int ID_APPERR_MOH_FILE_CORRUPTED = 19;
+		public const int ID_APPERR_OPERATING_SYSTEM_FAILURE = 20;
+
 		public ApplicationsCardAlarmTypeEnum():base()
 		{
 		}

@@ -8,6 +8,17 @@ namespace data.enums
 	
 	public class CallPartyStateEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int INVALID_ANNC_DIGITS = 36;
+		public const int RECONNECTING = 37;
+		public const int RINGING = 38;
+		public const int V_INVALID_DESTINATION = 39;
+		public const int V_IN_QUEUE = 40;
+		public const int V_NO_ANSWER = 41;
+		public const int V_NO_VALID_TRUNKS = 42;
+		public const int V_SENT_TO_AGENT_QUEUE = 43;
+
 		/// <summary>
 		/// Constants are not in numeric order; the codes run from 0 to 34.
 		/// </summary>

@@ -10,6 +10,11 @@ namespace data.enums
 	/// </summary>
 	public class CallPartyTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int A_INITIATOR = 19;
+		public const int NO_ASSISTANCE = 20;
+
 		
 		private const long serialVersionUID = 1L;
 		public const int TYPE_INVALID = 0;

@@ -8,6 +8,10 @@ namespace data.enums
     /// </summary>
     public class CardTypeEnum : SSIEnum
     {
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_INTEGRATED = 4;
+
 
         private const long serialVersionUID = 1L;
         public const int CARRIER = 1;

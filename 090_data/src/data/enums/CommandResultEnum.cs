@@ -8,6 +8,11 @@ namespace data.enums
     /// </summary>
     public class CommandResultEnum : SSIEnum
     {
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int BAD_VALUE = 5;
+		public const int NO_RESOURCES = 6;
+
 
         private const long serialVersionUID = 1L;
         public const int SUCCESS = 1;

@@ -8,6 +8,20 @@ namespace data.enums
     /// </summary>
     public class ConnectionTypeEnum : SSIEnum
     {
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_BACKUP_CONTROL_AGENT = 13;
+		public const int ID_COSEC = 14;
+		public const int ID_EMERGENCY_PORT_TX = 15;
+		public const int ID_ESM_MANAGER = 16;
+		public const int ID_FTP = 17;
+		public const int ID_NAT_TRANSFILE = 18;
+		public const int ID_PASSPHRASE_MANAGER = 19;
+		public const int ID_SSH = 20;
+		public const int ID_TELNET = 21;
+		public const int ID_TELNET_WEB_INTERFACE = 22;
+		public const int ID_WEB_INTERFACE = 23;
+
 
         private const long serialVersionUID = 1L;
         public const int TYPE_INVALID = 0;

@@ -5,6 +5,12 @@ namespace data.enums
 	/// </summary>
 	public class HardwareFailureTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_CAPACITY_EXCEEDED = 4;
+		public const int ID_MANDATORY_CARD_ABSENT = 5;
+		public const int ID_UNSUPPORTED_HARDWARE = 6;
+
 		private const long serialVersionUID = 1L;
 		public const int INVALID_PLATFORM = 1;
 		public const int LIMIT_EXCEEDED = 2;

@@ -5,6 +5,22 @@ namespace data.enums
 	/// </summary>
 	public class HardwareTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_CPU_BLADE = 14;
+		public const int ID_EXPRESS_ROUTE = 15;
+		public const int ID_GATEWAY_BLADE = 16;
+		public const int ID_NNM_MODULE = 17;
+		public const int ID_RESERVED_BLADE_SLOT = 18;
+		public const int ID_RESERVED_FOR_FUTURE_USE_8 = 19;
+		public const int ID_RESERVED_FOR_FUTURE_USE_9 = 20;
+		public const int ID_RESERVED_FOR_HELION_BLADE = 21;
+		public const int ID_RESERVED_FOR_RENAISSANCE_BLADE = 22;
+		public const int ID_ROUTING_BLADE = 23;
+		public const int ID_TELEPHONY_MODULE = 24;
+		public const int ID_VALUE_ADD_BLADE = 25;
+		public const int ID_VPNMOD3BD_MODULE = 26;
+
 		private const long serialVersionUID = 1L;
 		public const int ETR_CARD = 1;
 		public const int COMBO_CARD = 2;

@@ -11,6 +11,21 @@ namespace data.enums
     /// </summary>
     public class InternalModEnum : SSIEnum
     {
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_EXPRESSROUTE = 24;
+		public const int ID_FFILESERVER = 25;
+		public const int ID_GATEWAY = 26;
+		public const int ID_NNM = 27;
+		public const int ID_RESERVED_BLADE_SLOT = 28;
+		public const int ID_RESERVED_FOR_FUTURE_USE_16 = 29;
+		public const int ID_RESERVED_FOR_FUTURE_USE_19 = 30;
+		public const int ID_RESERVED_FOR_FUTURE_USE_20 = 31;
+		public const int ID_RESERVED_FOR_FUTURE_USE_21 = 32;
+		public const int ID_RESERVED_FOR_FUTURE_USE_26 = 33;
+		public const int ID_TELEPHONY_MODULE = 34;
+		public const int ID_VPNMOD3BD = 35;
+
         private const long serialVersionUID = 1L;
 
         public const int EMPTY = 1;

@@ -8,6 +8,11 @@ namespace data.enums
     /// </summary>
     public class InternalSlotEnum : SSIEnum
     {        
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int OPTIONAL_CHANNEL_HYBRID = 3;
+		public const int SERVICE_ANALYSIS_CHANNEL = 4;
+
         private const long serialVersionUID = 1L;
         public const int BASE_SLOT_A = 1;
         public const int BASE_SLOT_B = 2;

@@ -8,6 +8,24 @@ namespace data.enums
 	/// </summary>
 	public class IpGroupTypeEnum:SSIEnum
 	{	
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int DECT_CARD = 11;
+		public const int IP_ALL_TRUNKS = 12;
+		public const int IP_EXT_H323 = 13;
+		public const int IP_EXT_LEGACY = 14;
+		public const int IP_EXT_MICROSOFT = 15;
+		public const int IP_EXT_SIP = 16;
+		public const int IP_H323_TRUNK = 4;
+		public const int IP_SIP_DECT = 17;
+		public const int IP_SIP_EDGE = 18;
+		public const int IP_SIP_TRUNK = 5;
+		public const int ISDN_PRI_CCM_PSTN_SIP_TRUNK = 19;
+		public const int ISDN_PRI_CCM_TIE_SIP_TRUNK = 20;
+		public const int SIP_DECT_CARD = 21;
+		public const int SIP_STATION_CCM = 22;
+		public const int SIP_STATION_CSM = 23;
+
 		private const long serialVersionUID = 1L;
 
 		public const int

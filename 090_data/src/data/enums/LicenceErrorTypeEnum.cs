@@ -6,6 +6,25 @@ namespace data.enums
 	/// </summary>
 	public class LicenceErrorTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_ALARM_1 = 1;
+		public const int ID_ALARM_10 = 10;
+		public const int ID_ALARM_11 = 11;
+		public const int ID_ALARM_12 = 12;
+		public const int ID_ALARM_13 = 13;
+		public const int ID_ALARM_14 = 14;
+		public const int ID_ALARM_15 = 15;
+		public const int ID_ALARM_2 = 2;
+		public const int ID_ALARM_3 = 3;
+		public const int ID_ALARM_30 = 30;
+		public const int ID_ALARM_4 = 4;
+		public const int ID_ALARM_5 = 5;
+		public const int ID_ALARM_6 = 6;
+		public const int ID_ALARM_7 = 7;
+		public const int ID_ALARM_8 = 8;
+		public const int ID_ALARM_9 = 9;
+
 		public const int E1_LICENCES_EXCEEDED = 13;
 		public const int EVM_MAXIMUM_EXCEEDED = 5;
 		public const int GRACE_REMINDER = 15;

@@ -7,6 +7,12 @@ namespace data.enums
 	
 	public class LicenceServerAlarmTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_INSTANCES_GRANTED = 4;
+		public const int ID_REMOVE_REQUEST_REFUSED = 5;
+		public const int ID_UNSUPPORTED_LICENCE_RECEIVED = 6;
+
 		public LicenceServerAlarmTypeEnum():base()
 		{
 		}

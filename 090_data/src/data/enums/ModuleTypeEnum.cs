@@ -7,6 +7,20 @@ namespace data.enums
 	/// </summary>
 	public class ModuleTypeEnum:SSIEnum
 	{	
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+
+		/// <summary>Module type values grouped under Value (Server Edition models).</summary>
+		public static class Value
+		{
+			public const int SOE = 35;
+			public const int SOEIIM = 36;
+			public const int SOEL10 = 37;
+			public const int SOEIMRX = 38;
+			public const int D4PEG = 39;
+			public const int D4PEGL10 = 40;
+		}
+
 		private const long serialVersionUID = 1L;
 
 		public const int

@@ -5,6 +5,12 @@ namespace data.enums
 	/// </summary>
 	public class OEMCardSlotAlarmTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_ALARM_ENABLED = 4;
+		public const int ID_ALARM_INVALID_EXTENSION_STATE = 5;
+		public const int ID_ALARM_INVALID_STUDY_AREA = 6;
+
 		private const long serialVersionUID = 1L;
 		public const int TYPE_INVALID = 0;
 		public const int BOOT_LOCATION = 1;

@@ -7,6 +7,14 @@ namespace data.enums
 	/// </summary>
 	public class OEMCardSlotEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int A = 7;
+		public const int B = 8;
+		public const int ID_OEMV_SLOT = 9;
+		public const int OPTIONAL_SD_CARD = 10;
+		public const int SYSTEM_SD_CARD = 11;
+
 		private const long serialVersionUID = 1L;
 
 		public const int

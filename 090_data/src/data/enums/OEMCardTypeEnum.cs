@@ -7,6 +7,12 @@ namespace data.enums
 	/// </summary>
 	public class OEMCardTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int DLOG = 7;
+		public const int NONE = 8;
+		public const int SCC_SUB = 9;
+
 		private const long serialVersionUID = 1L;
 
 		public const int

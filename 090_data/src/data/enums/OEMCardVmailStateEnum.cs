@@ -5,6 +5,10 @@ namespace data.enums
 	/// </summary>
 	public class OEMCardVmailStateEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int STATIC_AND_DYNAMIC = 5;
+
 		private const long serialVersionUID = 1L;
 		public const int TYPE_INVALID = 0;
 		public const int NOT_APPLICABLE = 1;

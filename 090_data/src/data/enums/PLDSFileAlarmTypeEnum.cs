@@ -5,6 +5,18 @@ namespace data.enums
 	/// </summary>
 	public class PLDSFileAlarmTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_CHECKSUM_FAIL = 10;
+		public const int ID_CHECKSUM_LOCALLY_MODIFIED = 11;
+		public const int ID_INVALID_CONTENT = 12;
+		public const int ID_INVALID_FORMAT = 13;
+		public const int ID_INVALID_MOUNT = 14;
+		public const int ID_MOUNT_FAIL = 15;
+		public const int ID_NFS_MOUNT = 16;
+		public const int ID_OPEN_FAIL = 17;
+		public const int ID_TEMPORAL_CONSISTENCY_FAIL = 18;
+
 		public const int INVALID_HOST_ID = 6;
 		public const int INVALID_NAME = 4;
 		public const int INVALID_SIGNATURE = 3;

@@ -5,6 +5,13 @@ namespace data.enums
 	/// </summary>
 	public class SDCardRegisterFieldTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int FILE_FORMAT = 8;
+		public const int FILE_FORMAT_GROUP = 9;
+		public const int MANUFACTURING_DATE = 10;
+		public const int PRODUCT_NAME_LOW_BYTE = 11;
+
 		private const long serialVersionUID = 1L;
 		public const int CID_MID = 1;
 		public const int CID_OID = 2;

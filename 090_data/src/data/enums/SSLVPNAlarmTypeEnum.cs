@@ -5,6 +5,21 @@ namespace data.enums
 	/// </summary>
 	public class SSLVPNAlarmTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_CERTIFICATE_EXPIRED = 14;
+		public const int ID_CERTIFICATE_INVALID = 15;
+		public const int ID_CONFIGURATION_ERROR = 16;
+		public const int ID_DEFAULT_PASSWORD_DETECTED = 17;
+		public const int ID_EMERGENCY_TRANSIT_RESOURCE_FAILED = 18;
+		public const int ID_INSUFFICIENT_RESOURCE = 19;
+		public const int ID_LICENCE_EXPIRED = 20;
+		public const int ID_LICENCE_INVALID = 21;
+		public const int ID_MAXIMUM_USERS_REACHED = 22;
+		public const int ID_NO_LICENCE = 23;
+		public const int ID_PASSWORD_EXPIRED = 24;
+		public const int ID_WEAK_PASSWORD_DETECTED = 25;
+
 		public const int AUTHENTICATION_FAILURE = 10;
 		public const int DNS_RESOLUTION_FAILURE = 8;
 		public const int DUPLICATE_IP_ADDRESS = 9;

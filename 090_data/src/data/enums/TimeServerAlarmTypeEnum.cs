@@ -5,6 +5,11 @@ namespace data.enums
 	/// </summary>
 	public class TimeServerAlarmTypeEnum : SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_INVALID_HOSTNAME_ALARM = 4;
+		public const int ID_NO_RESPONSE_ALARM = 5;
+
 		public const int DNS_RESOLUTION_FAILURE = 1;
 		public const int NO_RESPONSE = 2;
 		private const long serialVersionUID = 1L;

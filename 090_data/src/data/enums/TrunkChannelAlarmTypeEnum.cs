@@ -8,6 +8,15 @@ namespace data.enums
 	/// </summary>
 	public class TrunkChannelAlarmTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_ALARM_ANALOGUE_CHANNEL_NO_ANNOUNCEMENT = 7;
+		public const int ID_ALARM_ANALOGUE_CHANNEL_NO_ANSWER = 8;
+		public const int ID_ALARM_CHANNEL_NO_IOCALL = 9;
+		public const int ID_ALARM_DDI_LIMIT = 10;
+		public const int ID_ALARM_DUPLICATE_LINE_DDI_MAPPING = 11;
+		public const int ID_ALARM_DUPLICATE_VMPROAUTO_ROUTE = 12;
+
 		public TrunkChannelAlarmTypeEnum()
 		{
 		}

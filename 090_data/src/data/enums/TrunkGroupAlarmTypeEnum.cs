@@ -8,6 +8,11 @@ namespace data.enums
 	/// </summary>
 	public class TrunkGroupAlarmTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int ID_ALARM_NO_RTP_PORTS = 9;
+		public const int ID_ALARM_RTP_RESPONSE_TIMEOUT = 10;
+
 		public TrunkGroupAlarmTypeEnum()
 		{
 		}

@@ -8,6 +8,10 @@ namespace data.enums
 	/// </summary>
 	public class TrunkIdleStateEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int PRE_ALERTING = 6;
+
 		public TrunkIdleStateEnum()
 		{
 		}

@@ -24,6 +24,8 @@ namespace data.enums
 		public const int TYPE_INVALID = 0;
 		public const int TELECOMMUTER = 1;
 		public const int MOBILE_TWIN = 2;
+		// The helper extension of a twinned (mobile twin) call, named by CallEnd.
+		public const int TWINNING_HELPER_EXTENSION = MOBILE_TWIN;
 		
 		/// <summary>
 		/// The highest code is MOBILE_TWIN = 2.

@@ -10,6 +10,18 @@ namespace data.enums
 	[Serializable]
 	public class VirtualModuleTypeEnum:SSIEnum
 	{
+		// Constants of this type that the data objects name beside those above (values after
+		// the highest one above, or the value of the constant of the same name without prefix).
+		public const int AUDIX = 4;
+		public const int EM_100 = 5;
+		public const int EXPANSION = 6;
+		public const int EXPANSION_MODULE = 7;
+		public const int INTERNAL = 8;
+		public const int INTERNAL_MODULE = 9;
+		public const int TCP_PRG = 10;
+		public const int WAN = 11;
+		public const int WAN3_MODULE = 12;
+
 		private static readonly System.String[] stringRepresentation = new System.String[]{"Invalid", "Expansion", "WAN3", "Internal"};
 		private const long serialVersionUID = 1L;
 		/// <summary>

@@ -50,7 +50,7 @@ namespace data.objects
 		/// </summary>
 		/// <param name="data">the raw protocol input</param>
 		/// <returns>the ending position of the input stream so upper layers may continue</returns>
-		public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal field)
+		public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 		{
 			// Every decoding failure leaves this method as SSACommException. A
 			// MessageFormatException becomes code 13 and a CreateObjectException becomes code 2,
@@ -206,7 +206,7 @@ namespace data.objects
 			/// <param name="data">the raw protocol input</param>
 			/// <param name="index">the <tt>Cardinal</tt> that holds the indices for the underlying data portion
 			///	                      of this portion of the message</param>
-			public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				// A GetRefObject message returns the referenced element at this index without
 				// changing the list or the counters.
@@ -363,7 +363,7 @@ namespace data.objects
 			/// <param name="data">the raw protocol input</param>
 			/// <param name="index">the <tt>Cardinal</tt> that holds the indices for the underlying data portion
 			///	                      of this portion of the message</param>
-			public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -510,7 +510,7 @@ namespace data.objects
 			/// <param name="data">the raw protocol input</param>
 			/// <param name="index">the <tt>Cardinal</tt> that holds the indices for the underlying data portion
 			///	                      of this portion of the message</param>
-			public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal index)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal index)
 			{
 				try
 				{
@@ -649,7 +649,7 @@ namespace data.objects
 			/// </summary>
 			/// <param name="data">the raw protocol input</param>
 			/// <returns>the ending position of the input stream so upper layers may continue</returns>
-			public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -759,7 +759,7 @@ namespace data.objects
 			/// </summary>
 			/// <param name="data">the raw protocol input</param>
 			/// <returns>the ending position of the input stream so upper layers may continue</returns>
-			public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{
@@ -858,7 +858,7 @@ namespace data.objects
 			/// </summary>
 			/// <param name="data">the raw protocol input</param>
 			/// <returns>the ending position of the input stream so upper layers may continue</returns>
-			public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal field)
+			public override DataObjectInterface decodeFields(data.BitArray data, SSIMessagesEnum message, Cardinal field)
 			{
 				try
 				{

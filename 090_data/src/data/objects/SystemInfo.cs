@@ -77,7 +77,7 @@ namespace data.objects {
         /// <param name="field">The data object instance field.</param>
         /// <returns>The sub data object inside the current data object, 
         /// null if no sub data object.</returns>
-        public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+        public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
             try {
                 switch (field.getIntValue()) {
                     case ID_RESOURCES:
@@ -369,7 +369,7 @@ namespace data.objects {
         #endregion getCfSlotText
 
         #region getClockSource
-        public virtual data.objects.Identifier getClockSource() {
+        public virtual data.Identifier getClockSource() {
             return this.clockSource;
         }
         #endregion getClockSource
@@ -1014,7 +1014,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     // This entry has only field 0. Any other ID is logged and rejected with code
                     // 13.
@@ -1075,7 +1075,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 // A GetRefObject message returns the entry at this index for the caller to decode
                 // into. Any other message creates or updates the entry at that index, typed as
                 // AuthenticationFailureEntry.
@@ -1138,7 +1138,7 @@ namespace data.objects {
             /// Same single-field layout as the other alarm entries, but failures are not logged
             /// before they are rethrown.
             /// </summary>
-            public override DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     if ((field.getIntValue() == ID_CODEC_ALARM)) {
                         if (message.isGetRefObject()) {
@@ -1180,7 +1180,7 @@ namespace data.objects {
             /// Decodes the codec alarm entry at the given index, or returns it for a GetRefObject
             /// message. Errors are rethrown without logging.
             /// </summary>
-            public override DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -1235,7 +1235,7 @@ namespace data.objects {
             /// Single-field entry holding a hardware alarm. Any field ID other than 0 is rejected
             /// with code 13, without logging.
             /// </summary>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     if ((field.getIntValue() == ID_HARDWARE_ALARM)) {
                         if (message.isGetRefObject()) {
@@ -1285,7 +1285,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -1362,7 +1362,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     switch (field.getIntValue()) {
                         case ID_PRIMARY_SOURCE:
@@ -1452,7 +1452,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -1546,7 +1546,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     switch (field.getIntValue()) {
                         case ID_SLOT:
@@ -1721,7 +1721,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -1783,7 +1783,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     if ((field.getIntValue() == ID_OG_CONGESTION)) {
                         if (message.isGetRefObject()) {
@@ -1838,7 +1838,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -1900,7 +1900,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     if (field.getIntValue() != ID_REASON_TEXT) {
                         Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Unknwon field: " + field);
@@ -1945,7 +1945,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -2001,7 +2001,7 @@ namespace data.objects {
             /// failures therefore also surface as code 13 here, rather than code 2 as in sibling
             /// classes.
             /// </summary>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     switch (field.getIntValue()) {
                         case ID_REGISTER_LIST:
@@ -2090,7 +2090,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     switch (field.getIntValue()) {
                         case ID_TYPE:
@@ -2164,7 +2164,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     switch (field.getIntValue()) {
                         case ID_TYPE:
@@ -2313,7 +2313,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -2361,7 +2361,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -2431,7 +2431,7 @@ namespace data.objects {
                 this.setParent(parent);
             }
             
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field) {
                 try {
                     if ((field.getIntValue() == ID_ALARM_INFO)) {
                         if (message.isGetRefObject()) {
@@ -2481,7 +2481,7 @@ namespace data.objects {
             /// Each index holds one SlotAlarmInfo, whose alarm takes the same index once it is
             /// decoded.
             /// </summary>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index) {
                 try {
                     if (message.isGetRefObject()) {
                         return this.decodeGetRefObjectMessage(data, index.getIntValue());
@@ -2537,7 +2537,7 @@ namespace data.objects {
             /// <param name="index">The menu option index.</param>
             /// <returns>The sub data object inside the embedded data object list, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
             {
                 try
                 {
@@ -2610,7 +2610,7 @@ namespace data.objects {
             /// <param name="field">The data object instance field.</param>
             /// <returns>The sub data object inside the current data object, 
             /// null if no sub data object.</returns>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
             {
                 try
                 {
@@ -2666,7 +2666,7 @@ namespace data.objects {
             /// <summary>
             /// Each index holds one VirtualizationAlarmEntry. Errors are rethrown without logging.
             /// </summary>
-            public override DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
+            public override DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal index)
             {
                 try
                 {
@@ -2737,7 +2737,7 @@ namespace data.objects {
             /// Single-field entry holding a virtualization alarm. Other IDs are rejected with code
             /// 13.
             /// </summary>
-            public override data.objects.DataObjectInterface decodeFields(BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
+            public override data.objects.DataObjectInterface decodeFields(data.BitArray data, data.enums.SSIMessagesEnum message, data.basictypes.Cardinal field)
             {
                 try
                 {
@@ -2789,7 +2789,7 @@ namespace data.objects {
         public data.objects.SystemInfo.AuthenticationFailureList authenticationFailures = null;
         public data.enums.BootLocationEnum bootLocation = null;
         public data.enums.CardEnum cfSlot = null;
-        public data.objects.Identifier clockSource = null;
+        public data.Identifier clockSource = null;
         public data.objects.Alarm.ClockSourceAlarm clockSourceAlarm = null;
         public data.objects.SystemInfo.CodecAlarmList codecAlarmList = null;
         public data.enums.CardCommandInProgressTypeEnum commandInProgress = null;

@@ -124,7 +124,7 @@ public class SystemResource : DataObject
                                                                        Append(e.Message).ToString());
 			throw new comm.SSACommException(comm.SSACauseIDEnum.UNSPECIFIED);
 		}
-		catch (objects.CreateObjectException e)
+		catch (data.CreateObjectException e)
 		{
 			Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
 			throw new comm.SSACommException(comm.SSACauseIDEnum.PROTOCOL_ERROR);

@@ -32,7 +32,7 @@ public class SystemResourcesList : SortedDataObjectList
 			Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning(new System.Text.StringBuilder().Append("Index: ").Append(index.getIntValue()).Append(" ").Append(e.Message).ToString());
 			throw new comm.SSACommException(comm.SSACauseIDEnum.UNSPECIFIED);
 		}
-		catch (objects.CreateObjectException e)
+		catch (data.CreateObjectException e)
 		{
 			Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
 			throw new comm.SSACommException(comm.SSACauseIDEnum.PROTOCOL_ERROR);

@@ -129,7 +129,7 @@ public class TraceEvent:DataObject
 		{
 			throw new comm.SSACommException(comm.SSACauseIDEnum.UNSPECIFIED);
 		}
-		catch (objects.CreateObjectException)
+		catch (data.CreateObjectException)
 		{
 			throw new comm.SSACommException(comm.SSACauseIDEnum.PROTOCOL_ERROR);
 		}
@@ -1082,7 +1082,7 @@ public class TraceEvent:DataObject
 			{
 				throw new comm.SSACommException(comm.SSACauseIDEnum.UNSPECIFIED);
 			}
-			catch (objects.CreateObjectException)
+			catch (data.CreateObjectException)
 			{
 				throw new comm.SSACommException(comm.SSACauseIDEnum.PROTOCOL_ERROR);
 			}

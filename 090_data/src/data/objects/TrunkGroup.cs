@@ -377,9 +377,9 @@ namespace data.objects
                         {
                             return decodeGetRefObjectMessage(data, loopbackAlarm);
                         }
-                        // The cast to comm.DataObject picks the decodeEmbeddedObjectField overload
+                        // The cast to data.DataObject picks the decodeEmbeddedObjectField overload
                         // that takes a generic data object.
-                        loopbackAlarm = (Alarm.LoopbackAlarm)decodeEmbeddedObjectField(data, message, (comm.DataObject)loopbackAlarm, java.lang.Class.FromType(typeof(Alarm.LoopbackAlarm)).getName());
+                        loopbackAlarm = (Alarm.LoopbackAlarm)decodeEmbeddedObjectField(data, message, (data.DataObject)loopbackAlarm, java.lang.Class.FromType(typeof(Alarm.LoopbackAlarm)).getName());
                         break;
 
 

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace data.objects
 {
-	using CreateObjectException = data.objects.DataObjectInterface.CreateObjectException;
+	using CreateObjectException = data.CreateObjectException;
 	using data.basictypes;
 	using MessageFormatException = data.basictypes.MessageFormatException;
 	using SSIMessagesEnum = data.enums.SSIMessagesEnum;

@@ -7,7 +7,7 @@ using Alarm = data.objects.Alarm;
 namespace data.objects
 {
 	
-	using CreateObjectException = data.objects.DataObjectInterface.CreateObjectException;
+	using CreateObjectException = data.CreateObjectException;
 	using data.basictypes;
 	using MessageFormatException = data.basictypes.MessageFormatException;
 	using SSIMessagesEnum = data.enums.SSIMessagesEnum;

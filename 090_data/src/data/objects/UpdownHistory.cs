@@ -142,9 +142,9 @@ namespace data.objects
 			return initialising;
 		}
 
-		public override System.String ToString()
+		public override string ToString()
 		{
-			System.Text.StringBuilder resultString = new System.Text.StringBuilder();
+			global::System.Text.StringBuilder resultString = new global::System.Text.StringBuilder();
 
 			resultString.Append("Index: ");
 			resultString.Append(getIndex());
@@ -187,9 +187,9 @@ namespace data.objects
 			/// Picks the text by the type of the owning record's parent; an unparented alarm, or
 			/// one whose parent matches none of the checks, yields an empty string.
 			/// </summary>
-			public override System.String getDescriptionText()
+			public override string getDescriptionText()
 			{
-				System.String description = "";
+				string description = "";
 				
 				// The cast assumes a DownAlarm's parent is always an UpdownHistory; any other
 				// parent type throws.

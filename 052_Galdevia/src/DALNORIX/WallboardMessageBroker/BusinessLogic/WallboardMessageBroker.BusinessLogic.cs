@@ -5,19 +5,20 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using Galdevia.DALNORIX.Security;
-using Galdevia.DALNORIX.WallboardMessageBroker.DataContracts;
-using Galdevia.DALNORIX.WallboardMessageBroker.DataAccess;
-using Galdevia.DALNORIX.Diagnostics;
+using Galdevia.SBCC.Security;
+using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
+using Galdevia.SBCC.WallboardMessageBroker.DataAccess;
+using Galdevia.SBCC.Diagnostics;
 
-namespace Galdevia.DALNORIX.WallboardMessageBroker.BusinessLogic
+namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
 {
     /// <summary>
     /// Derive from this class to create custom service host factories.
     ///  The class can be used to create services with constructors that accept arguments.
     /// </summary>
     /// <typeparam name="T">a service contract defined with a ServiceContractAttribute</typeparam>
-    public abstract class MessageServiceHostFactory<T> : ServiceHostFactoryBase where T : IMessageServiceContract, new()
+    /// <remarks>Derives from ServiceHostFactory: Mono's .svc handler takes the factory as one.</remarks>
+    public abstract class MessageServiceHostFactory<T> : ServiceHostFactory where T : IMessageServiceContract, new()
     {
         /// <summary>
         /// Every host built by this factory serves calls through this single object. WCF requires a

@@ -1,18 +1,18 @@
 using System;
-using Galdevia.Dalnorix.Calls;
-using Galdevia.Dalnorix.CSTA;
-using Galdevia.Dalnorix.Database;
-using Galdevia.Dalnorix.EventLogging;
-using Galdevia.Dalnorix.Notification;
-using Galdevia.Dalnorix.Rtce.Objects;
-using Galdevia.Dalnorix.State;
+using Galdevia.Sbcc.Calls;
+using Galdevia.Sbcc.CSTA;
+using Galdevia.Sbcc.Database;
+using Galdevia.Sbcc.EventLogging;
+using Galdevia.Sbcc.Notification;
+using Galdevia.Sbcc.Rtce.Objects;
+using Galdevia.Sbcc.State;
 
-namespace Galdevia.Dalnorix.Encoders
+namespace Galdevia.Sbcc.Encoders
 {
 	/// <summary>
 	/// This encoder calculates the state for RealTime (via Rtce) 
 	/// </summary>
-	public partial class DalnorixRtceEncoder : BaseEncoder, ICallEncoder, IStaticEncoder
+	public partial class SbccRtceEncoder : BaseEncoder, ICallEncoder, IStaticEncoder
 	{
 		/// <summary>
 		/// Maps one call event for one device to the user state shown in real time. The end state

@@ -720,9 +720,9 @@ namespace data.objects
                             int[] i0;
                             i0 = new int[4];
                             i0[0]= isInitiating;
-                            i0[1]= Sbcc.Data.Objects.CallEnd.ID_TRUNK_LIST;
+                            i0[1]= data.objects.CallEnd.ID_TRUNK_LIST;
                             i0[2]= a[i].getIndex();
-                            i0[3]= Sbcc.Data.Objects.CallEnd.TrunkEntry.ID_QOS;
+                            i0[3]= data.objects.CallEnd.TrunkEntry.ID_QOS;
                             Identifier value = callIdentifer.concat(i0);
                             res.Add(value);
                         }
@@ -746,9 +746,9 @@ namespace data.objects
                             int[] i0;
                             i0 = new int[4];
                             i0[0] = isInitiating;
-                            i0[1] = Sbcc.Data.Objects.CallEnd.ID_USER_LIST;
+                            i0[1] = data.objects.CallEnd.ID_USER_LIST;
                             i0[2] = a[i].getIndex();
-                            i0[3] = Sbcc.Data.Objects.CallEnd.UserEntry.ID_QOS;
+                            i0[3] = data.objects.CallEnd.UserEntry.ID_QOS;
                             Identifier value = callIdentifer.concat(i0);
                             res.Add(value);
                         }
@@ -826,9 +826,9 @@ namespace data.objects
                             int[] i0;
                             i0 = new int[4];
                             i0[0]= isInitiating;
-                            i0[1]= Sbcc.Data.Objects.CallEnd.ID_TRUNK_LIST;
+                            i0[1]= data.objects.CallEnd.ID_TRUNK_LIST;
                             i0[2]= a[i].getIndex();
-                            i0[3]= Sbcc.Data.Objects.CallEnd.TrunkEntry.ID_REMOTE_AGENT;
+                            i0[3]= data.objects.CallEnd.TrunkEntry.ID_REMOTE_AGENT;
                             
                             Identifier value = callIdentifer.concat(i0);
                             res.Add(value);
@@ -1293,7 +1293,7 @@ namespace data.objects
                         // CallEnd. The trace is added only while that end is ALERTING or RINGING
                         // and the channel is known.
                         CallEnd ce = (CallEnd)getParent().getParent();
-                        if (sw != null && trunkChannel != null && ce.endState != null && (ce.endState.Equals(Sbcc.Data.Enums.CallPartyStateEnum.ALERTING) || ce.endState.Equals(Sbcc.Data.Enums.CallPartyStateEnum.RINGING)))
+                        if (sw != null && trunkChannel != null && ce.endState != null && (ce.endState.Equals(data.enums.CallPartyStateEnum.ALERTING) || ce.endState.Equals(data.enums.CallPartyStateEnum.RINGING)))
                         {
                             sw.getTraceEvents().addCallAlerting(this);
                         }
@@ -1654,7 +1654,7 @@ namespace data.objects
                         // The grandparent cast requires the entry to sit in a UserList owned by a
                         // CallEnd. Any failure lands in the catch below.
                         CallEnd ce = (CallEnd)getParent().getParent();
-                        if (sw != null && (userNumber != null || userName != null) && ce.endState != null && (ce.endState.Equals(Sbcc.Data.Enums.CallPartyStateEnum.ALERTING) || ce.endState.Equals(Sbcc.Data.Enums.CallPartyStateEnum.RINGING)))
+                        if (sw != null && (userNumber != null || userName != null) && ce.endState != null && (ce.endState.Equals(data.enums.CallPartyStateEnum.ALERTING) || ce.endState.Equals(data.enums.CallPartyStateEnum.RINGING)))
                         {
                             sw.getTraceEvents().addCallAlerting(this);
                         }
@@ -1764,7 +1764,7 @@ namespace data.objects
                 StringBuilder sb = new StringBuilder();
                 if (helperTrunk != null)
                 {
-                    if (virtualExtension != null && virtualExtension.Equals(Sbcc.Data.Enums.VirtualExtensionEnum.TWINNING_HELPER_EXTENSION))
+                    if (virtualExtension != null && virtualExtension.Equals(data.enums.VirtualExtensionEnum.TWINNING_HELPER_EXTENSION))
                     {
                         sb.Append(DataProp.getString("CallEnd.71"));
                     }

@@ -1,1 +1,0 @@
-namespace Galdevia.CCR.CustomReporting.Contracts { class TmpX {} } namespace Galdevia.CCR.CustomReporting.Translations { class TmpY {} }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Galdevia.SBCC.PrinterDiscovery.BusinessLogic.PrinterDiscoveryHost" Language="C#" %>

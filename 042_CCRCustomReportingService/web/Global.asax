@@ -1,0 +1,1 @@
+<%@ Application Inherits="CCRCustomReportingService.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="CCRWallboardMessageBroker.Global" Language="C#" %>

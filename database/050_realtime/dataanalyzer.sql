@@ -1,0 +1,61 @@
+-- 050 DataAccessorDataAnalyzer (the real-time engine's data tier for the DataAnalyser side): the phone-system
+-- configuration the engine starts from (switches, hunt groups, agents and their hunt groups, the views'
+-- thresholds) and what it records (agents joining hunt groups, calls, statistics resets).
+CREATE FUNCTION spRealTimeGetSwitches("includeDestroyed" boolean DEFAULT false)
+RETURNS TABLE("SwitchID" integer, "Name" text, "IP" text, "DAIP" text, "FirmwareVersion" text, "DomainName" text,
+    "SSIUserName" text, "SSIPassword" text, "MacAddressUpper" bigint, "MacAddressLower" bigint, "StatusID" integer,
+    "CreateDate" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT s.SwitchID, s.Name, s.IP, s.DAIP, s.FirmwareVersion, s.DomainName, s.SSIUserName, s.SSIPassword,
+        s.MacAddressUpper, s.MacAddressLower, s.StatusID, s.CreateDate
+    FROM tblSwitch s WHERE s.DestroyDate IS NULL OR coalesce($1, false) ORDER BY s.SwitchID
+$$;
+
+CREATE FUNCTION spRealTimeGetHuntGroups()
+RETURNS TABLE("HGID" integer, "SwitchID" integer, "Name" text, "Extension" text, "CreateDate" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT h.HGID, h.SwitchID, h.Name, h.Extension, h.CreateDate FROM tblHuntGroup h WHERE h.DestroyDate IS NULL
+    ORDER BY h.HGID
+$$;
+
+CREATE FUNCTION spRealTimeGetAgents()
+RETURNS TABLE("AgentID" integer, "SwitchID" integer, "Username" text, "FullName" text, "EmailID" text,
+    "Extension" text, "CreateDate" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT u.UserId, coalesce(u.SwitchID, 0), u.Username, u.FullName, u.EmailID, u.Extension, u.CreateDate
+    FROM tblUser u WHERE (u.Roles & 1) <> 0 AND u.DestroyDate IS NULL ORDER BY u.UserId
+$$;
+
+CREATE FUNCTION spRealTimeGetAgentHGBridge() RETURNS TABLE("AgentID" integer, "HGID" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT b.AgentID, b.HGID FROM tblAgentHGBridge b WHERE b.DestroyDate IS NULL ORDER BY 1, 2
+$$;
+
+CREATE FUNCTION spRealTimeAddAgentToHG("agentID" integer, "HGID" integer) RETURNS void LANGUAGE sql AS $$
+    INSERT INTO tblAgentHGBridge (AgentID, HGID) SELECT $1, $2
+    WHERE NOT EXISTS (SELECT 1 FROM tblAgentHGBridge b WHERE b.AgentID = $1 AND b.HGID = $2 AND b.DestroyDate IS NULL)
+$$;
+
+CREATE FUNCTION spRealTimeAddCall("switchID" integer, "categoryID" integer, "callID" integer, "numberDialled" text,
+    "DDI" text, "CLI" text, "callerName" text, "createDate" timestamp, "isBroken" boolean, OUT "CallListID" bigint)
+LANGUAGE sql AS $$
+    INSERT INTO tblCallList (SwitchID, CategoryID, CallID, NumberDialled, DDI, CLI, CallerName, CreateDate, IsBroken)
+    VALUES ($1, coalesce($2, 0), coalesce($3, 0), $4, $5, $6, $7, coalesce($8, localtimestamp), coalesce($9, false))
+    RETURNING CallListID
+$$;
+
+CREATE FUNCTION spRealTimeSetLastStatsReset("resetDate" timestamp, "userId" integer, "resetType" integer)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO tblLastStatReset (ResetDate, UserId, ResetType) VALUES (coalesce($1, localtimestamp), coalesce($2, 0), $3)
+$$;
+
+-- Each view's thresholds for each of its hunt groups.
+CREATE FUNCTION spRealTimeGetViewThresholds()
+RETURNS TABLE("ViewID" integer, "HGID" integer, "ASAThreshold" integer, "LostcallThreshold" integer,
+    "MinTalkTime" integer, "MaxTalkTime" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT b.ViewID, b.HGID, s.ASAThreshold, s.LostcallThreshold, s.MinTalkTime, s.MaxTalkTime
+    FROM tblHGViewBridge b JOIN tblViewSetting s ON s.ViewID = b.ViewID
+    JOIN tblSupervisorView v ON v.ViewID = b.ViewID AND v.DestroyDate IS NULL
+    WHERE b.DestroyDate IS NULL ORDER BY 1, 2
+$$;

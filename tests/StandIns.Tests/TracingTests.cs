@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.Diagnostics.DataAccess;
+using Xunit;
+
+/// <summary>
+/// The diagnostics trace job: LoggingManager entries go through the logging block to the configured
+/// DBTraceListener (App.config, source "StandInsTracing"), TraceProcessor stores them with dbo.Tracing_AddTraces
+/// and TracingDataAccessObject reads them back.
+/// </summary>
+public class TracingTests
+{
+    [Fact]
+    public void EntryIsStoredWithItsOperationAndPropertiesAndReadBack()
+    {
+        string text = "standins-" + Guid.NewGuid();
+        string operation = "op-" + Guid.NewGuid();
+        LoggingManager logging = LoggingManager.Instance;
+        logging.TraceSourceCategoryKey = "StandInsTracing";
+        logging.EnableTracing = true;
+
+        logging.StartLogicalOperation(operation);
+        logging.AddEntry(TraceEventType.Warning, text, "Queue", 7, "Routing");
+        logging.StopLogicalOperation(operation);
+
+        Traces traces = null;
+        for (int i = 0; i < 50 && (traces == null || traces.TraceCollection.Count == 0); i++)
+        {
+            Thread.Sleep(200);
+            traces = TracingDataAccessObject.GetTraces("", "", "StandIns.Tests", "", DateTime.MinValue, text, 10);
+        }
+
+        Galdevia.SBCC.Diagnostics.Trace trace = Assert.Single(traces.TraceCollection);
+        Assert.Equal(text, trace.Description);
+        Assert.Equal("Warning", trace.Category);
+        Assert.Equal("Routing", trace.TraceAction);
+        Assert.Equal(operation, trace.Correlation.ActivityName);
+        Assert.NotEqual(Guid.Empty.ToString(), trace.Correlation.ActivityId);
+        Assert.Equal("7", trace.ExtendedProperties["Queue"]);
+    }
+
+    [Fact]
+    public void NothingIsStoredWhileTracingIsOff()
+    {
+        string text = "standins-off-" + Guid.NewGuid();
+        LoggingManager logging = LoggingManager.Instance;
+        logging.TraceSourceCategoryKey = "StandInsTracing";
+        logging.EnableTracing = false;
+        try
+        {
+            logging.AddEntry(TraceEventType.Error, text);
+        }
+        finally
+        {
+            logging.EnableTracing = true;
+        }
+
+        Thread.Sleep(1500);
+        Assert.Empty(TracingDataAccessObject.GetTraces("", "", "StandIns.Tests", "", DateTime.MinValue, text, 10).TraceCollection);
+    }
+}
