@@ -11,7 +11,6 @@ using java.util;
 
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.SSILibrary;
 
 namespace Galdevia.Sbcc.Devices
 {

@@ -32,7 +32,7 @@ namespace Galdevia.Sbcc.Encoders
             }
             // The end is cleared from its hunt group on both paths and also when there are three
             // ends, so it never stays counted in the group after returning to a non-group target.
-            this.ClearHuntGroupCall(rend);
+            ClearHuntGroupCall(rend);
 
             if (rend.Queued)
             {
@@ -598,7 +598,7 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     // The clone closes the queue entry as failed, so the live end must no longer
                     // carry queued state into its voicemail leg.
-                    this.ApplyQueueClearedFields(eventTime, State.DestroyState.Failed, cl, ice);
+                    ApplyQueueClearedFields(eventTime, State.DestroyState.Failed, cl, ice);
 
                     rce.Queued = false;
                     rce.QueueCleared = false;

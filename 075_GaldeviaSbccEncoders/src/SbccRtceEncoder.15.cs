@@ -824,7 +824,7 @@ namespace Galdevia.Sbcc.Encoders {
                     // then the agent hunt group data will not provide any records because
                     // none were just logged out from...
                     // So Unavailable is overridden for UserState.LoggedOut cases.
-                    this.EmptyHuntGroupList(ag);
+                    EmptyHuntGroupList(ag);
 
                     return true;
                 #endregion
@@ -949,7 +949,7 @@ namespace Galdevia.Sbcc.Encoders {
                     }
                     // Every other state clears the target hunt groups and always produces a
                     // record.
-                    this.EmptyHuntGroupList(ag);
+                    EmptyHuntGroupList(ag);
 
                     return true;
                 #endregion

@@ -618,7 +618,7 @@ namespace Galdevia.Sbcc.Encoders
 								// OriginalHGID keeps the hunt group rce was queued on before the
 								// history record is relabelled with the transfer-return group.
 								oldClone.OriginalHGID = rce.HGID;
-								this.ApplyQueueClearedFields(eventTime, DestroyState.DestroyWithStateChange, cl, oldClone);
+								ApplyQueueClearedFields(eventTime, DestroyState.DestroyWithStateChange, cl, oldClone);
 								rce.Queued = false;
 								rce.IsManualTransfer = true;
 								rce.TransferFromAgentId = newAgentId;
@@ -722,7 +722,7 @@ namespace Galdevia.Sbcc.Encoders
 				// resolution, so that handling runs with the old end still intact.
 				if (oldClone.StateID == 3)
 				{
-                    SbccRtceEncoder.UpdateEndFromPreviousHeldState(callSource, switchId, cl, ice, rce, newAgentId, oldClone, currentState);
+                    this.UpdateEndFromPreviousHeldState(callSource, switchId, cl, ice, rce, newAgentId, oldClone, currentState);
 				}
 
 				bool foundCorrectDevice = false;
@@ -843,7 +843,7 @@ namespace Galdevia.Sbcc.Encoders
 						{
 							if (oldClone.HGID != 0 && oldClone.HGID != -1)
 							{
-								this.ApplyQueueClearedFields(eventTime, DestroyState.DestroyWithStateChange, cl, oldClone);
+								ApplyQueueClearedFields(eventTime, DestroyState.DestroyWithStateChange, cl, oldClone);
 							}
 						}
 						if (returnHuntGroupId == 0 || returnHuntGroupId == -1)
@@ -856,7 +856,7 @@ namespace Galdevia.Sbcc.Encoders
 								if (oldAgentId != newAgentId)
 								{
 									rce.Queued = false;
-									this.ClearHuntGroupCall(rce);
+									ClearHuntGroupCall(rce);
 									changed = true;
 								}
 							}
@@ -884,7 +884,7 @@ namespace Galdevia.Sbcc.Encoders
 						{
 							if (oldClone.HGID != 0 && oldClone.HGID != -1)
 							{
-								this.ApplyQueueClearedFields(eventTime, DestroyState.DestroyWithStateChange, cl, oldClone);
+								ApplyQueueClearedFields(eventTime, DestroyState.DestroyWithStateChange, cl, oldClone);
 							}
 							rce.Queued = false;
 						}
@@ -925,7 +925,7 @@ namespace Galdevia.Sbcc.Encoders
 						{
 							if (oldAgentId != newAgentId)
 							{
-								this.ClearHuntGroupCall(rce);
+								ClearHuntGroupCall(rce);
 								changed = true;
 							}
 						}
@@ -1136,7 +1136,7 @@ namespace Galdevia.Sbcc.Encoders
 				// them.
 				if (rce2.AgentID != -1 && rce2.AgentID != 0)
 				{
-					this.UpdateAnsweredOtherPending(cl, rce2, AnsweredOtherPendingReasons.ANSWEREDLOST_AgentChange);
+					UpdateAnsweredOtherPending(cl, rce2, AnsweredOtherPendingReasons.ANSWEREDLOST_AgentChange);
 				}
 			}
 		}

@@ -11,10 +11,8 @@ using System.Xml;
 
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
-using Galdevia.Sbcc.WebClient.ServiceAgents.Enums;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.Rtce.Objects;
-using Galdevia.Sbcc.WebClient.ServiceAgents.Providers;
+using RTCEObjectMapper = Galdevia.Sbcc.Rtce.Objects.RTCEObjectMapper;
 
 namespace Galdevia.Sbcc.WebClient.ServiceAgents
 {

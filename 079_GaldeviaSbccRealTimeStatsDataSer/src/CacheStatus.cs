@@ -12,6 +12,9 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
 	        CacheInitiated = 4, //There is a cache available with data
             Ready = CacheInitiated, // the cache is loaded and takes requests
             NoOperationActive = BootStrap, // no engine behind the service
+            NotInitialised = BootStrap,
+            Initialising = DataAvailable,
+            AllCachesInitialised = CacheInitiated,
     }
 
 

@@ -7,6 +7,8 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         Connected = 1,
         [EnumMember]
-        Disconnected = 2
+        Disconnected = 2,
+        SwitchLinkConnected = Connected,
+        SwitchLinkDisconnected = Disconnected
     }
 }

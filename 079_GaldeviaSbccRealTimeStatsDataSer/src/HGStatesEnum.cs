@@ -49,6 +49,10 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         NATerminal = 24,
         NULL = Undefined,
+        DayMode = InService,
+        NightMode = NightService,
+        [EnumMember]
+        ServiceChange = 25,
     }
 
 }

@@ -15,5 +15,6 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
          HardReset = 3,  //Resets all stats including dynamic stats such as LORT
         [EnumMember]
         Switch = 4,
+        ResetStatsLevelSwitch = Switch,
     }
 }

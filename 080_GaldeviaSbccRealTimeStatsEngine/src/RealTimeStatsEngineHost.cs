@@ -228,18 +228,32 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 
         /// <summary>
         /// Adds the call to the cache and runs each call end that is new in this copy (from the
-        /// watermark on) through the call end processing.
+        /// watermark on) through the call end processing. The call's identity does not travel with its
+        /// ends, so each end takes it from the call; the new ends are taken before the cache prunes the
+        /// copy's end list.
         /// </summary>
         private void ProcessCallList(CallList callList, bool isNewCall)
         {
             callList.IsNewCall = isNewCall;
+            List<CallEnd> newEnds = new List<CallEnd>();
+            if (callList.EndList != null)
+            {
+                int first = Math.Max(0, Math.Min(callList.NewCallEndsWaterMark, callList.EndList.Count));
+                for (int i = first; i < callList.EndList.Count; i++)
+                {
+                    CallEnd callEnd = callList.EndList[i];
+                    callEnd.CallListUID = callList.CallListUID;
+                    callEnd.CallID = callList.CallID;
+                    callEnd.CategoryID = callList.CategoryID;
+                    callEnd.CallCreateDate = callList.CreateDate;
+                    newEnds.Add(callEnd);
+                }
+            }
             _statsCache.AddCallListItem(callList);
-            if (callList.EndList == null) return;
-            int first = Math.Max(0, Math.Min(callList.NewCallEndsWaterMark, callList.EndList.Count));
-            for (int i = first; i < callList.EndList.Count; i++)
+            foreach (CallEnd callEnd in newEnds)
             {
                 Interlocked.Increment(ref _callEndsDeQueued);
-                _callEndProcessing.EvaluateCallEndEvent(callList.EndList[i], _statsCache, _asaEngine);
+                _callEndProcessing.EvaluateCallEndEvent(callEnd, _statsCache, _asaEngine);
             }
         }
 
@@ -350,8 +364,29 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             return _statsCache.GetSwitchCache();
         }
 
-        public int AddAgent(Agent agent)
+        /// <summary>
+        /// An agent received over the wire has not run its constructor: the cache keeps a constructed
+        /// agent with the data members the DataAnalyser sent.
+        /// </summary>
+        public int AddAgent(Agent received)
         {
+            Agent agent = new Agent();
+            agent.AgentID = received.AgentID;
+            agent.FullName = received.FullName;
+            agent.Username = received.Username;
+            agent.ShortName = received.ShortName;
+            agent.EmailID = received.EmailID;
+            agent.Extension = received.Extension;
+            agent.SwitchID = received.SwitchID;
+            agent.CreateDate = received.CreateDate;
+            agent.DestroyDate = received.DestroyDate;
+            agent.DDIAnswered = received.DDIAnswered;
+            agent.DDIInternalAnswered = received.DDIInternalAnswered;
+            agent.Missed = received.Missed;
+            agent.Outgoing = received.Outgoing;
+            agent.State = received.State;
+            agent.StateTime = received.StateTime;
+            if (received.MarkerInfo != null) agent.MarkerInfo = received.MarkerInfo;
             _statsCache.AddAgentToCache(agent);
             List<Agent> agents = _statsCache.GetAgentCache(agent.SwitchID);
             return agents == null ? -1 : agents.Count;
@@ -367,8 +402,19 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             return _statsCache.GetAgentCache(switchIdentifier);
         }
 
-        public int AddHuntGroup(HG huntGroup)
+        /// <summary>
+        /// As for agents, the cache keeps a constructed hunt group with the data members sent.
+        /// </summary>
+        public int AddHuntGroup(HG received)
         {
+            HG huntGroup = new HG();
+            huntGroup.HGID = received.HGID;
+            huntGroup.Name = received.Name;
+            huntGroup.Extension = received.Extension;
+            huntGroup.SwitchID = received.SwitchID;
+            huntGroup.AgentHuntGroup = received.AgentHuntGroup;
+            huntGroup.CreateDate = received.CreateDate;
+            huntGroup.DestroyDate = received.DestroyDate;
             _statsCache.AddHuntGroupToCache(huntGroup);
             List<HG> huntGroups = _statsCache.GetHuntGroupCache(huntGroup.SwitchID);
             return huntGroups == null ? -1 : huntGroups.Count;

@@ -72,7 +72,7 @@ BEGIN
     END IF;
 END $$;
 
--- One saved set with its schedule; a userId of 0 (the scheduler tasks) reads any user's set.
+-- One of the user's saved sets, with its schedule.
 CREATE FUNCTION spGetSavedReportParameters("reportParameterId" integer, "userId" integer)
 RETURNS TABLE("ReportParameterId" integer, "UserId" integer, "BaseReportId" smallint, "SavedReportName" text,
     "ReportSchedule" smallint, "FilterId" integer, "TargetId" integer, "GroupId" integer, "StartDate" timestamp,
@@ -90,7 +90,7 @@ LANGUAGE sql STABLE AS $$
         s.PrintNoOfCopies, s.ScheduledReportID, r.GraphReportOptions, r.ASAThreshold, r.LostCallThreshold,
         r.MaxTalkThreshold, r.MinTalkThreshold
     FROM tblReportParameter r LEFT JOIN tblScheduledReport s ON s.ReportParameterId = r.ReportParameterId
-    WHERE r.ReportParameterId = $1 AND (r.UserId = $2 OR coalesce($2, 0) = 0)
+    WHERE r.ReportParameterId = $1 AND r.UserId = $2
 $$;
 
 -- The parameters a standard report offers (merged into 018 ReportParameters): report, targets, groups, filters.

@@ -47,25 +47,16 @@ CREATE FUNCTION spManagementServiceDeleteSwitch("switchId" integer) RETURNS void
     UPDATE tblSwitch SET DestroyDate = localtimestamp WHERE SwitchID = $1 AND DestroyDate IS NULL
 $$;
 
--- Stores the switch's address and SSI log-on (adding the switch when it is new) and marks it pending (StatusID 1)
--- so that the DataAnalyser reconnects with the new settings.
+-- Stores the switch's address and SSI log-on and marks it pending (StatusID 1), so that the DataAnalyser
+-- reconnects with the new settings.
 CREATE FUNCTION spUpdateSwitchWithPendingStatus("switchId" integer, "ip" text, "SSIUsername" text,
     "SSIPassword" text, "locationLatitude" double precision, "locationLongitude" double precision,
-    "locationPublic" boolean, "locationDescription" text) RETURNS void LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    UPDATE tblSwitch s SET IP = coalesce("ip", s.IP), SSIUserName = coalesce("SSIUsername", ''), SSIPassword = "SSIPassword",
-        LocationLatitude = coalesce("locationLatitude", 0), LocationLongitude = coalesce("locationLongitude", 0),
-        LocationPublic = coalesce("locationPublic", false), LocationDescription = "locationDescription",
-        StatusID = 1, IsModified = true, DestroyDate = NULL
-    WHERE s.SwitchID = "switchId";
-    IF NOT FOUND THEN
-        INSERT INTO tblSwitch (IP, SSIUserName, SSIPassword, LocationLatitude, LocationLongitude, LocationPublic,
-            LocationDescription, StatusID)
-        VALUES (coalesce("ip", ''), coalesce("SSIUsername", ''), "SSIPassword", coalesce("locationLatitude", 0),
-            coalesce("locationLongitude", 0), coalesce("locationPublic", false), "locationDescription", 1);
-    END IF;
-END $$;
+    "locationPublic" boolean, "locationDescription" text) RETURNS void LANGUAGE sql AS $$
+    UPDATE tblSwitch SET IP = coalesce($2, IP), SSIUserName = coalesce($3, ''), SSIPassword = $4,
+        LocationLatitude = coalesce($5, 0), LocationLongitude = coalesce($6, 0), LocationPublic = coalesce($7, false),
+        LocationDescription = $8, StatusID = 1, IsModified = true
+    WHERE SwitchID = $1
+$$;
 
 CREATE FUNCTION spUpdateSwitchLocation("switchId" integer, "locationLatitude" double precision,
     "locationLongitude" double precision, "locationPublic" boolean, "locationDescription" text)

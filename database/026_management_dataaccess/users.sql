@@ -78,15 +78,8 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT coalesce((SELECT UserId FROM w), -1)
 $$;
 
--- Removes the supervisor with the rows that hang on it: its sign-ons, views, bridges and dashboard.
 CREATE FUNCTION spManagementServiceDestroySupervisor("userId" integer) RETURNS void LANGUAGE sql AS $$
-    UPDATE tblUser SET DestroyDate = localtimestamp WHERE UserId = $1 AND DestroyDate IS NULL;
-    DELETE FROM tblSignOn WHERE UserId = $1;
-    UPDATE tblSupervisorView SET DestroyDate = localtimestamp WHERE SupervisorID = $1 AND DestroyDate IS NULL;
-    UPDATE tblHGSupervisorBridge SET DestroyDate = localtimestamp WHERE SupervisorID = $1 AND DestroyDate IS NULL;
-    UPDATE tblTrunkSupervisorBridge SET DestroyDate = localtimestamp WHERE SupervisorID = $1 AND DestroyDate IS NULL;
-    DELETE FROM tblDashboardPane WHERE UserId = $1;
-    DELETE FROM tblDashboardGoal WHERE UserId = $1;
+    UPDATE tblUser SET DestroyDate = localtimestamp WHERE UserId = $1 AND DestroyDate IS NULL
 $$;
 
 CREATE FUNCTION spManagementServiceCreateSuperAdmin("username" text, "password" text, "roles" integer,

@@ -9,9 +9,6 @@ CREATE FUNCTION spManagementServiceSetSupervisorView("viewID" integer, "supervis
 #variable_conflict use_variable
 DECLARE id integer;
 BEGIN
-    IF coalesce("isDefault", 0) <> 0 THEN
-        UPDATE tblSupervisorView v SET IsDefault = false WHERE v.SupervisorID = "supervisorID" AND v.ViewID <> "viewID";
-    END IF;
     UPDATE tblSupervisorView v SET SupervisorID = "supervisorID", Name = coalesce("name", ''),
         EnableAlarms = coalesce("enableAlarms", 0) <> 0, IsDefault = coalesce("isDefault", 0) <> 0,
         HasSubTotal = coalesce("hasSubTotal", 0) <> 0, HasTotal = coalesce("hasTotal", 0) <> 0,

@@ -87,8 +87,7 @@ BEGIN
 END $$;
 
 CREATE FUNCTION spManagementServiceDestroyWallboardUser("userId" integer) RETURNS void LANGUAGE sql AS $$
-    UPDATE tblUser SET DestroyDate = localtimestamp WHERE UserId = $1 AND (Roles & 8) <> 0 AND DestroyDate IS NULL;
-    DELETE FROM tblSignOn WHERE UserId = $1;
+    UPDATE tblUser SET DestroyDate = localtimestamp WHERE UserId = $1 AND (Roles & 8) <> 0 AND DestroyDate IS NULL
 $$;
 
 -- The id of the (first) live wallboard user, 0 when there is none.

@@ -5,12 +5,15 @@
 // leading '@' stripped, and square brackets dropped from the name ("[spName]"). Output parameters are not
 // sent; they and a ReturnValue parameter are read back from the first result row (Output by column name,
 // ReturnValue from the first column). Enum values go as their number (as their name for string types), and
-// bool values as 0/1 for integer types, as SQL Server converted them. ExecuteDataSet of a function that
-// returns refcursors (PostgreSQL's form of several result sets) fetches each cursor as one table.
+// bool values as 0/1 for integer types, other values to the
+// parameter's type (text, boolean, integer), as SQL Server converted them. ExecuteDataSet of a function that
+// returns refcursors (PostgreSQL's form of several result sets) fetches each cursor as one table. A SQL
+// text that is only a procedure name runs that procedure, as on SQL Server.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Data
@@ -44,10 +47,16 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             return new NpgsqlCommand { CommandType = CommandType.StoredProcedure, CommandText = storedProcedureName.Replace("[", string.Empty).Replace("]", string.Empty) };
         }
 
+        /// <summary>
+        /// A text that is only a procedure name ("spName", "[dbo].[spName]") runs that procedure, as SQL Server runs
+        /// such a batch.
+        /// </summary>
         public DbCommand GetSqlStringCommand(string query)
         {
             if (string.IsNullOrEmpty(query))
                 throw new ArgumentException("The query must be non-null and non-empty", "query");
+            if (Regex.IsMatch(query, @"^\s*[\w\[\].]+\s*$"))
+                return GetStoredProcCommand(query.Trim());
             return new NpgsqlCommand { CommandType = CommandType.Text, CommandText = query };
         }
 
@@ -277,6 +286,13 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             if (value == DBNull.Value || !(value is IConvertible)) return value;
             switch (dbType)
             {
+                case DbType.String:
+                case DbType.AnsiString:
+                case DbType.StringFixedLength:
+                case DbType.AnsiStringFixedLength:
+                    return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+                case DbType.Boolean:
+                    return Convert.ToBoolean(value, System.Globalization.CultureInfo.InvariantCulture);
                 case DbType.Byte:
                 case DbType.Int16:
                     return Convert.ToInt16(value);

@@ -43,8 +43,6 @@ namespace java.io
 
         public virtual string getParent() { return System.IO.Path.GetDirectoryName(path); }
 
-        public virtual bool exists() { return System.IO.File.Exists(path) || System.IO.Directory.Exists(path); }
-
         public virtual long length() { return System.IO.File.Exists(path) ? new System.IO.FileInfo(path).Length : 0L; }
 
         public virtual bool delete()
@@ -97,7 +95,8 @@ namespace java.io
             catch (System.IO.IOException e)
             {
                 System.Net.Sockets.SocketException se = e.InnerException as System.Net.Sockets.SocketException;
-                if (se != null && se.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut)
+                // A receive timeout: .NET reports TimedOut, Mono WouldBlock.
+                if (se != null && (se.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut || se.SocketErrorCode == System.Net.Sockets.SocketError.WouldBlock))
                 {
                     throw new InterruptedIOException("Read timed out");
                 }

@@ -33,11 +33,6 @@ namespace java.lang
             }
         }
 
-        public static implicit operator global::System.Type(Class c)
-        {
-            return c == null ? null : c.type;
-        }
-
         public virtual bool isAssignableFrom(Class other)
         {
             return type.IsAssignableFrom(other.type);

@@ -113,7 +113,6 @@ namespace java.text
     {
         private readonly bool percent;
         private int maximumFractionDigits = 3;
-        private int minimumFractionDigits;
 
         protected NumberFormat(bool percent)
         {
@@ -139,18 +138,13 @@ namespace java.text
             maximumFractionDigits = digits;
         }
 
-        public virtual void setMinimumFractionDigits(int digits)
-        {
-            minimumFractionDigits = digits;
-        }
-
         public virtual string format(double value)
         {
             if (percent)
             {
                 value *= 100;
             }
-            string f = "#,##0." + new string('0', minimumFractionDigits) + new string('#', System.Math.Max(0, maximumFractionDigits - minimumFractionDigits));
+            string f = "#,##0." + new string('#', maximumFractionDigits);
             return value.ToString(f.TrimEnd('.'), System.Globalization.CultureInfo.InvariantCulture) + (percent ? "%" : "");
         }
 

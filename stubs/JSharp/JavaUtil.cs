@@ -32,8 +32,20 @@ namespace java.util
             millis = (long)(System.DateTime.SpecifyKind(t, System.DateTimeKind.Local).ToUniversalTime() - new System.DateTime(1970, 1, 1)).TotalMilliseconds;
         }
 
+        /// <summary>The year less 1900 (local time).</summary>
+        public virtual int getYear() { return Local().Year - 1900; }
+
+        /// <summary>The month, 0 = January (local time).</summary>
+        public virtual int getMonth() { return Local().Month - 1; }
+
         /// <summary>The day of the month (local time).</summary>
         public virtual int getDate() { return Local().Day; }
+
+        public virtual int getHours() { return Local().Hour; }
+
+        public virtual int getMinutes() { return Local().Minute; }
+
+        public virtual int getSeconds() { return Local().Second; }
 
         /// <summary>Sets the day of the month; days past the month's end roll into the next month.</summary>
         public virtual void setDate(int day) { System.DateTime t = Local(); SetLocal(t.AddDays(day - t.Day)); }
@@ -273,12 +285,8 @@ namespace java.util
     }
 
     [System.Serializable]
-    public class ArrayList : System.Collections.ArrayList, Collection
+    public class Vector : System.Collections.ArrayList, Collection
     {
-        public ArrayList() { }
-
-        public ArrayList(ICollection c) : base(c) { }
-
         public virtual Iterator iterator() { return new ListIterator(this); }
 
         public virtual int size() { return Count; }
@@ -308,11 +316,7 @@ namespace java.util
         public virtual bool contains(object o) { return Contains(o); }
 
         public virtual void clear() { Clear(); }
-    }
 
-    [System.Serializable]
-    public class Vector : ArrayList
-    {
         public Vector() { }
 
         public Vector(ICollection c) : base(c) { }

@@ -60,10 +60,6 @@ namespace com.ms.vjsharp.lang
             System.Threading.Monitor.Pulse(o);
         }
 
-        public static void notifyAll(object o)
-        {
-            System.Threading.Monitor.PulseAll(o);
-        }
     }
 
     public static class StringImpl
@@ -141,8 +137,6 @@ namespace com.ms.vjsharp.lang
         }
 
         public static string toUpperCase(string s) { return s.ToUpperInvariant(); }
-
-        public static string toLowerCase(string s) { return s.ToLowerInvariant(); }
 
         public static int length(string s) { return s.Length; }
 

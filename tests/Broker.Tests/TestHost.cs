@@ -121,11 +121,12 @@ namespace Broker.Tests
         /// <summary>Event log entries written by one source (Mono's file event log: one file per entry).</summary>
         internal static string EventLogText(string sourceName)
         {
-            string dir = Path.Combine(EventLogDir, "Application", sourceName);
+            string dir = Path.Combine(EventLogDir, "Application");
             StringBuilder text = new StringBuilder();
-            if (Directory.Exists(dir))
+            foreach (string file in Directory.GetFiles(dir, "*.log"))
             {
-                foreach (string file in Directory.GetFiles(dir)) text.AppendLine(File.ReadAllText(file));
+                string entry = File.ReadAllText(file);
+                if (entry.Contains("Source: " + sourceName + "\n")) text.AppendLine(entry);
             }
             return text.ToString();
         }

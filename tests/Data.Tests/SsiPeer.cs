@@ -44,6 +44,12 @@ namespace Data.Tests
         public SsiPeer EndOfBlock()
         {
             Message(CommandEndOfBlock);
+            return Pad();
+        }
+
+        /// <summary>Fills the last byte with the stuffing pattern 0..01 (after a message outside a block).</summary>
+        public SsiPeer Pad()
+        {
             int rest = bits.length() % 8;
             if (rest != 0)
             {
@@ -103,6 +109,9 @@ namespace Data.Tests
         private TcpListener listener;
 
         public string LoginUser;
+
+        /// <summary>The client's stream once logged in, for unsolicited updates.</summary>
+        public NetworkStream Client;
         public bool ResponseValid;
         public List<byte[]> Requests = new List<byte[]>();
 
@@ -114,7 +123,7 @@ namespace Data.Tests
         /// </summary>
         public Thread Serve(int basePort, string password, Action<SsiPeer> reply)
         {
-            listener = new TcpListener(IPAddress.Loopback, basePort + 4);
+            listener = new TcpListener(System.Net.IPAddress.Loopback, basePort + 4);
             listener.Start();
             Thread t = new Thread(() =>
             {
@@ -128,6 +137,7 @@ namespace Data.Tests
                         {
                             return;
                         }
+                        Client = s;
                         byte[] buffer = new byte[1500];
                         int n;
                         while ((n = s.Read(buffer, 0, buffer.Length)) > 0)
@@ -165,8 +175,8 @@ namespace Data.Tests
         private static void WriteHeader(BinaryWriter w, byte type, short connectionId, int length)
         {
             w.Write(type);
-            w.Write(IPAddress.HostToNetworkOrder(connectionId));
-            w.Write(IPAddress.HostToNetworkOrder((short)length));
+            w.Write(System.Net.IPAddress.HostToNetworkOrder(connectionId));
+            w.Write(System.Net.IPAddress.HostToNetworkOrder((short)length));
         }
 
         private static byte[] Receive(NetworkStream s)
@@ -195,9 +205,9 @@ namespace Data.Tests
             Send(s, m);
 
             byte[] login = Receive(s);
-            int userLength = login[15];
+            int userLength = login[16];
             // Names and passwords travel in UTF-16 big-endian with a byte-order mark (Java "UnicodeBig").
-            LoginUser = Encoding.BigEndianUnicode.GetString(login, 18, userLength - 2);
+            LoginUser = Encoding.BigEndianUnicode.GetString(login, 19, userLength - 2);
 
             byte[] nonce = { 9, 8, 7, 6, 5, 4, 3, 2 };
             m = new MemoryStream();
@@ -217,7 +227,7 @@ namespace Data.Tests
             key[1] = 0xFF;
             passwordBytes.CopyTo(key, 2);
             key[key.Length - 2] = (byte)(connectionId >> 8);
-            key[key.Length - 1] = (byte)connectionId;
+            key[key.Length - 1] = unchecked((byte)connectionId);
             byte[] expected = new HMACSHA1(key).ComputeHash(nonce);
             ResponseValid = Convert.ToBase64String(expected) == Convert.ToBase64String(digest);
 

@@ -10,6 +10,11 @@ namespace Database.Tests
     /// <summary>026's data-access objects against the database functions of database/026_management_dataaccess.</summary>
     public class ManagementDataAccessTests
     {
+        public ManagementDataAccessTests()
+        {
+            TestData.Prepare();
+        }
+
         [Fact]
         public void CreatedSupervisorIsReadBackListedAndDeleted()
         {

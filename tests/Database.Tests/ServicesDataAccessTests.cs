@@ -10,6 +10,11 @@ namespace Database.Tests
     /// <summary>021's data-access objects against the database functions of database/021_services_dataaccess.</summary>
     public class ServicesDataAccessTests
     {
+        public ServicesDataAccessTests()
+        {
+            TestData.Prepare();
+        }
+
         [Fact]
         public void UserIsAuthenticatedAndChangesAndResetsItsPassword()
         {

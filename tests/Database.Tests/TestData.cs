@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.ManagementService.DataAccess;
@@ -10,6 +12,26 @@ namespace Database.Tests
     /// </summary>
     internal static class TestData
     {
+        /// <summary>
+        /// The data-access objects log to the event log under the product's sources; under Mono that is the file
+        /// event log that scripts/eventlog.sh prepares, here in a folder of the test run.
+        /// </summary>
+        static TestData()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sbcc-database-tests-eventlog");
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "scripts", "eventlog.sh");
+            using (Process process = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + dir);
+        }
+
+        /// <summary>Runs the static set-up above; every test class calls it first.</summary>
+        internal static void Prepare()
+        {
+        }
+
         internal static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);

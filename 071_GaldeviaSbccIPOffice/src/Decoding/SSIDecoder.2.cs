@@ -1,17 +1,13 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Remoting.Messaging;
-using Galdevia.SBCC.Sbcc.Interfaces;
 
-using Galdevia.Sbcc.CallView;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.EventLogging;
-using Galdevia.Sbcc.HuntGroupStateView;
 using Galdevia.Sbcc.IPOffice.Sessions;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.SystemStatusData;
 
 using data;
 using data.enums;

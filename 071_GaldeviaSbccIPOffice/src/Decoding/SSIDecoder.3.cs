@@ -4,31 +4,21 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Galdevia.Sbcc.Devices;
-using Galdevia.Sbcc.Channels;
-using Galdevia.Sbcc.Platform;
-using Galdevia.Sbcc.Dispatch;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.Configuration;
 
 using Galdevia.Sbcc.IPOffice;
 using Galdevia.Sbcc.IPOffice.Sessions;
-using Galdevia.Sbcc.IPOffice.Directory;
-using Galdevia.Sbcc.IPOffice.Login;
 
 using Galdevia.Sbcc.Calls;
-using Galdevia.Sbcc.IPOffice.Calls;
 
 using MaintenanceHandler = Galdevia.Sbcc.IPOffice.Maintenance.MaintenanceHandler;
-using Galdevia.Sbcc.Helpers;
 
 using Galdevia.Sbcc.State;
 
 using Galdevia.Sbcc.Notification;
-using Galdevia.Sbcc.IPOffice.Notification;
 
-using Galdevia.Sbcc.DataAnalyser.Monitoring.SSI;
 
-using Galdevia.Sbcc.IPOffice.Enumerations;
 
 using System.Threading;
 

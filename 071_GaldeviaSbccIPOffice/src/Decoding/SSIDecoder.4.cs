@@ -8,8 +8,6 @@ using Galdevia.Sbcc.Sessions;
 using Galdevia.Sbcc.State;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.IPOffice.Sessions;
-using Galdevia.Sbcc.Common;
-using Galdevia.Sbcc.IPOffice.SwitchMaintenance;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.Devices;
 using IPOSSI = com.galdevia.sme.sbcc;

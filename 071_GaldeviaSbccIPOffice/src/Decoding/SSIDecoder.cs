@@ -2,11 +2,9 @@ using System;
 namespace Galdevia.Sbcc.IPOffice.Decoding
 {
 	using Galdevia.Sbcc.Calls;
-	using Galdevia.Sbcc.Configuration.SAT;
 	using Galdevia.Sbcc.Database;
 	using Galdevia.Sbcc.Devices;
 	using Galdevia.Sbcc.EventLogging;
-	using Galdevia.Sbcc.IPOffice.Core;
 	using Galdevia.Sbcc.IPOffice.Sessions;
 	using Galdevia.Sbcc.Notification;
 	using Galdevia.Sbcc.State;

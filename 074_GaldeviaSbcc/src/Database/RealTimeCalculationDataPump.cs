@@ -12,13 +12,12 @@ using Galdevia.Sbcc.Configuration;
 using Galdevia.Sbcc.Devices;
 using Galdevia.Sbcc.Sessions;
 using Galdevia.Sbcc.Rtce;
-using Galdevia.Sbcc.Rtce.RuntimeEngine;
 
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.Rtce.Objects;
+using HGStatesEnum = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.HGStatesEnum;
 using Galdevia.Sbcc.Encoders;
 using Galdevia.Sbcc.State;
-using Galdevia.Sbcc.Services;
 using Galdevia.Sbcc.Support;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.Notification;
@@ -2766,13 +2765,13 @@ namespace Galdevia.Sbcc.Database
                 Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.HGState aHGState = RTCEObjectMapper.MapHuntGroupState(newHGState);
                 if (prevState == default(HGStatesEnum))
                 {
-                    if (aHGState.State == HGStatesEnum.ServiceChange)
+                    if (aHGState.State == (HGStatesEnum)203/*E-TMP  ServiceChange*/)
                     {
-                        aHGState.PrevState = HGStatesEnum.NightMode;
+                        aHGState.PrevState = (HGStatesEnum)202/*E-TMP  NightMode*/;
                     }
                     else
                     {
-                        aHGState.PrevState = HGStatesEnum.ServiceChange;
+                        aHGState.PrevState = (HGStatesEnum)203/*E-TMP  ServiceChange*/;
                     }
                 }
                 else
@@ -2792,13 +2791,13 @@ namespace Galdevia.Sbcc.Database
                                 {
                                     switch (aHGState.State)
                                     {
-                                        case HGStatesEnum.DayMode:
+                                        case (HGStatesEnum)201/*E-TMP  DayMode*/:
                                             hgEntry.ServiceMode = Galdevia.Sbcc.Notification.HuntgroupServiceMode.InService;
                                             break;
-                                        case HGStatesEnum.NightMode:
+                                        case (HGStatesEnum)202/*E-TMP  NightMode*/:
                                             hgEntry.ServiceMode = Galdevia.Sbcc.Notification.HuntgroupServiceMode.AfterService;
                                             break;
-                                        case HGStatesEnum.ServiceChange:
+                                        case (HGStatesEnum)203/*E-TMP  ServiceChange*/:
                                         default:
                                             hgEntry.ServiceMode = Galdevia.Sbcc.Notification.HuntgroupServiceMode.OutOfService;
                                             break;

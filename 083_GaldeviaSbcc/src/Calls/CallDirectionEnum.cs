@@ -24,16 +24,16 @@ namespace Galdevia.Sbcc.Calls
         /// Unknown call direction.
         /// </summary>
         UnknownCallDirection = 0,
-        Inbound,
-        Outbound,
-        Internal,
-        Unknown,
-        Outgoing,
-        Incoming,
-        Local,
-        UnKnown,
-        AgentToTrunk,
-        Both,
+        Inbound = IncomingCall,
+        Outbound = OutgoingCall,
+        Internal = InternalCall,
+        Unknown = UnknownCallDirection,
+        Outgoing = OutgoingCall,
+        Incoming = IncomingCall,
+        UnKnown = UnknownCallDirection,
+        Local = 4,
+        AgentToTrunk = 5,
+        Both = 6,
     }
 
     /// <summary>

@@ -33,5 +33,7 @@ namespace Galdevia.Sbcc.Connectors
         IPOLicenceFull,
         DisconnectSuccess,
         ModifySwitchRequired,
+        OK,
+        SHUTDOWN = Shutdown,
     }
 }

@@ -29,5 +29,6 @@ namespace Galdevia.Sbcc.Connectors
         Merged,
         Deleted,
         Unmerged,
+        Online,
     }
 }

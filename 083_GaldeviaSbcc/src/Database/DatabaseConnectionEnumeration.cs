@@ -16,5 +16,7 @@ namespace Galdevia.Sbcc.Database
         unknown = 4,
         DATABASE_CONNECTION_RESUMED = reconnectionSucceeded,
         DATABASE_CONNECT = connectionSucceeed,
+        ConnectionError = connectionFailed,
+        Connected = connectionSucceeed,
     }
 }

@@ -38,6 +38,8 @@ namespace Galdevia.Sbcc.Devices
         /// <summary>
         /// The device is a voicemail group.
         /// </summary>
-        Voicemail = 6
+        Voicemail = 6,
+        HuntGroupMember,
+        Trunk,
     }
 }

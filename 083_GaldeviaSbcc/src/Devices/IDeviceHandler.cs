@@ -33,6 +33,7 @@ namespace Galdevia.Sbcc.Devices
         Pending,
         Sending,
         Set,
+        None,
         UNKNOWN = Unknown,
     }
 
@@ -313,8 +314,8 @@ namespace Galdevia.Sbcc.Devices
         RTCE_NONAGENT,
         REGULAR_EXTENSION,
         USER,
-        NOTKNOWN = Unknown,
         LoggedOut,
+        NOTKNOWN = Unknown,
         LoggedOn = LOGGED_ON,
     }
 

@@ -23,6 +23,10 @@ namespace Galdevia.Sbcc.Licences
         /// </summary>
         Designer = 1024,
         Upgrade = 2048,		// RTCE 9.2
+        Aggregation = 16,
+        RealTime = 32,
+        CallFile = 64,
+        CallMerging = 128,
     }
 
     /// <summary>
@@ -51,10 +55,6 @@ namespace Galdevia.Sbcc.Licences
         ClearLicences,
         IncreaseLicences,
         DecreaseLicences,
-        /// <summary>
-        /// Names the data analyser's callers use for the actions above: a licence is checked out
-        /// when it is acquired and checked in when it is released.
-        /// </summary>
         AttemptToAcquire = AcquireLicence,
         ActiveCheckOutLicence = AcquireLicence,
         ManualRelease = ReleaseLicence,
@@ -66,6 +66,10 @@ namespace Galdevia.Sbcc.Licences
         QueryLicenceCountAvailable = AvailableLicences,
         ActiveCheckInLicenceCount = AvailableLicences,
         ActiveCheckOutLicenceCount = UsedLicences,
+        /// <summary>
+        /// Names the data analyser's callers use for the actions above: a licence is checked out
+        /// when it is acquired and checked in when it is released.
+        /// </summary>
     }
 
     /// <summary>

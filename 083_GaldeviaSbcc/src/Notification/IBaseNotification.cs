@@ -31,9 +31,9 @@ namespace Galdevia.Sbcc.Notification
         AGENT,
         NON_HUNTGROUP,
         GALDEVIA_X_QUEUE,
-        UNKNOWN = Unknown,
         AgentAdded,
         AgentAdddedbyRTCE,
+        UNKNOWN = Unknown,
     }
 
     /// <summary>

@@ -36,6 +36,7 @@ namespace Galdevia.Sbcc.Notification
         IN_SERVICE = InService,
         NIGHT_SERVICE = NightService,
         OUT_OF_SERVICE = OutOfService,
+        AfterService = NightService,
     }
 
     /// <summary>

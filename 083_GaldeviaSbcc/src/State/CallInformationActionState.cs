@@ -36,28 +36,28 @@ namespace Galdevia.Sbcc.State
 		/// <summary>
 		/// The call information has been taken apart (see BaseCallInformation).
 		/// </summary>
-		Denitialised,
+		Denitialised = 17,
+		ActiveAnswered = 18,
+		Answered = 19,
+		MakingDivert = 20,
+		ConnectedAnsweringOtherTerminal = 21,
+		Ignored = 22,
+		ActiveRetrieved = 23,
+		Parked = 24,
+		TransferCompleted = 25,
+		DirectDialled = 26,
+		TransferedConnected = 27,
+		Refused = 28,
+		OriginatedCall = 29,
+		AgentRetrievedFromPark = 30,
+		AgentReceivedEndAfterTransfer = 31,
+		MergedFromConsult = 32,
+		LoggedAnsweredOther = 33,
+		MarkSilentlyByClearingCall = 34,
+		LoggedParkedCall = 35,
 		/// <summary>
 		/// -1 keeps "no action" apart from Presented, which has the value zero.
 		/// </summary>
 		None=-1,
-		ActiveAnswered,
-		Answered,
-		MakingDivert,
-		ConnectedAnsweringOtherTerminal,
-		Ignored,
-		ActiveRetrieved,
-		Parked,
-		TransferCompleted,
-		DirectDialled,
-		TransferedConnected,
-		Refused,
-		OriginatedCall,
-		AgentRetrievedFromPark,
-		AgentReceivedEndAfterTransfer,
-		MergedFromConsult,
-		LoggedAnsweredOther,
-		MarkSilentlyByClearingCall,
-		LoggedParkedCall,
 	}
 }

@@ -41,8 +41,6 @@ namespace Galdevia.Sbcc.State
         USER_AVAILABLE,
         AGENT_NOT_READY_RECONCILED,
         AGENT_LOGGED_OFF_LOGOFFSP1CPC,
-        LOGON = LoggedIn,
-        UNKNOWN = Unknown,
         AvailableForWork,
         NotReady,
         Made,
@@ -65,5 +63,13 @@ namespace Galdevia.Sbcc.State
         Originated,
         NoOp,
         Outbound,
+        WAIT_NEXT_CALL,
+        RING,
+        WAIT,
+        None,
+        Active,
+        Trunking,
+        LOGON = LoggedIn,
+        UNKNOWN = Unknown,
     }
 }

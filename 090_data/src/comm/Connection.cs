@@ -41,11 +41,6 @@ namespace comm
 			return interfaceVersion;
 		}
 
-		public virtual sbyte[] getCapabilities()
-		{
-			return capabilities;
-		}
-
 		public virtual void addConnectionListener(ConnectionListener listener)
 		{
 			lock (listeners)
@@ -54,14 +49,6 @@ namespace comm
 				{
 					listeners.Add(listener);
 				}
-			}
-		}
-
-		public virtual void removeConnectionListener(ConnectionListener listener)
-		{
-			lock (listeners)
-			{
-				listeners.Remove(listener);
 			}
 		}
 
@@ -155,10 +142,6 @@ namespace comm
 			this.type = type;
 			this.exception = exception;
 		}
-
-		public virtual Connection getSource() { return source; }
-
-		public virtual int getType() { return type; }
 
 		public virtual SSACommException getSSACommException() { return exception; }
 	}

@@ -820,7 +820,17 @@ public class OnlineConnection : Connection
 	private ByteBuffer receiveMessage()
 	{
 		sbyte[] buffer = new sbyte[IN_BUFFER_SIZE];
-		int count = this.instream.read(buffer);
+		int count;
+		try
+		{
+			count = this.instream.read(buffer);
+		}
+		catch (InterruptedIOException e) when (!(e is SocketTimeoutException))
+		{
+			// The socket reports a read timeout as an interrupted read; the read thread handles a
+			// silent switch through SocketTimeoutException (refused, later resumed).
+			throw new SocketTimeoutException(e.getMessage());
+		}
 		if (OnlineConnection.tsSSIBytesEnabled)
 		{
 			OnlineConnection.tsSSIBytes.TraceInformation(string.Format("OnlineConnection[{0}] - Received {1} bytes of data", this.destination, System.Convert.ToString(count)));

@@ -222,11 +222,6 @@ namespace data
 			this.name = name;
 		}
 
-		public static ByteOrder nativeOrder()
-		{
-			return BitConverter.IsLittleEndian ? LITTLE_ENDIAN : BIG_ENDIAN;
-		}
-
 		public override string ToString() { return name; }
 	}
 

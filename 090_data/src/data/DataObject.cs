@@ -50,8 +50,6 @@ namespace data
 		private bool updated;
 		[NonSerialized]
 		private DataObjectUpdates updates;
-		[NonSerialized]
-		private ArrayList listeners;
 		private Hashtable fieldStates;
 
 		protected DataObject()
@@ -161,42 +159,10 @@ namespace data
 			return GetDefaultListener(getSw());
 		}
 
-		public virtual void addDataObjectListener(DataObjectListener listener)
-		{
-			if (listeners == null)
-			{
-				listeners = new ArrayList();
-			}
-			lock (listeners)
-			{
-				if (!listeners.Contains(listener))
-				{
-					listeners.Add(listener);
-				}
-			}
-		}
-
-		public virtual void removeDataObjectListener(DataObjectListener listener)
-		{
-			if (listeners != null)
-			{
-				lock (listeners)
-				{
-					listeners.Remove(listener);
-				}
-				DataUpdateQueue.removeListener(this, listener);
-			}
-		}
-
 		/// <summary>Marks this object as changed by the message being decoded.</summary>
 		public virtual void setUpdate(bool value)
 		{
 			updated = value;
-		}
-
-		public virtual bool isUpdate()
-		{
-			return updated;
 		}
 
 		/// <summary>Records a field's old and new text for the advanced update of this message.</summary>
@@ -263,8 +229,8 @@ namespace data
 		}
 
 		/// <summary>
-		/// Tells the listeners that this object changed: the advanced update with the field changes
-		/// goes to the switch's listener at once, the data update through the update queue.
+		/// Tells the switch's listener that this object changed: the advanced update with the field
+		/// changes at once, the data update through the update queue.
 		/// </summary>
 		protected virtual void finishUpdate()
 		{
@@ -283,22 +249,12 @@ namespace data
 					sent.SendUpdates(this);
 				}
 			}
-			ArrayList targets = new ArrayList();
-			if (listeners != null)
-			{
-				lock (listeners)
-				{
-					targets.AddRange(listeners);
-				}
-			}
-			if (l != null && !targets.Contains(l))
-			{
-				targets.Add(l);
-			}
-			if (targets.Count == 0)
+			if (l == null)
 			{
 				return;
 			}
+			ArrayList targets = new ArrayList();
+			targets.Add(l);
 			DataUpdateRunnable runnable = new DataUpdateRunnable(targets, this, true);
 			DataUpdateQueue queue = updateQueue;
 			if (queue != null && queue.getQueueSize() >= 0)
@@ -606,15 +562,37 @@ namespace data
 			return value;
 		}
 
-		/// <summary>An embedded object whose change is recorded under the given field number and name.</summary>
-		public virtual DataObject decodeEmbeddedObjectField(BitArray data, SSIMessagesEnum message, DataObject current, string className, int field, string name)
+		/// <summary>
+		/// An embedded object that is created through its constructor taking the given number (an
+		/// entry's index, a module's type), named by the label in the changes recorded.
+		/// </summary>
+		public virtual DataObject decodeEmbeddedObjectField(BitArray data, SSIMessagesEnum message, DataObject current, string className, int argument, string label)
 		{
-			DataObject value = decodeEmbeddedObjectField(data, message, current, className);
-			if (value != current)
+			if (current == null && !(message.isDelete() && takeEnd(data)))
 			{
-				setChangeValue(field, current == null ? null : name, value == null ? null : name);
+				Type type = findType(className);
+				if (type == null)
+				{
+					throw new CreateObjectException("Unknown class " + className);
+				}
+				try
+				{
+					current = (DataObject)Activator.CreateInstance(type, argument);
+				}
+				catch (Exception e)
+				{
+					throw new CreateObjectException(className + "(" + label + " " + argument + "): " + e.Message);
+				}
+				current.setParent(this);
+				updated = true;
+				current.decodeContent(data, message);
+				return current;
 			}
-			return value;
+			else if (current == null)
+			{
+				return null;
+			}
+			return decodeEmbeddedObjectField(data, message, current, className);
 		}
 
 		/// <summary>A trace event: decoded like an embedded object.</summary>

@@ -37,13 +37,13 @@ namespace util
 		public virtual int size() { return items.Count; }
 
 		/// <summary>Iterates a copy, so the set may change while it is iterated.</summary>
-		public virtual java.util.Iterator iterator() { return new Iter(new java.util.ArrayList(items)); }
+		public virtual java.util.Iterator iterator() { return new Iter(new java.util.Vector(items)); }
 
 		private class Iter : java.util.Iterator
 		{
 			private readonly java.util.Iterator inner;
 
-			public Iter(java.util.ArrayList copy)
+			public Iter(java.util.Vector copy)
 			{
 				inner = copy.iterator();
 			}

@@ -11,19 +11,19 @@ using System.ServiceProcess;
 using System.Timers;
 using System.Threading;
 using System.Windows.Forms;
-using Galdevia.Dalnorix.EventLogging;
-using Galdevia.Dalnorix.Connectors;
-using Galdevia.Dalnorix.Licences;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-using Galdevia.Dalnorix.Support;
-using Galdevia.Dalnorix.Sessions;
-using Galdevia.Dalnorix.Notification;
-using Galdevia.Dalnorix.Devices;
-using Galdevia.Dalnorix.Encoders;
+using Galdevia.Sbcc.EventLogging;
+using Galdevia.Sbcc.Connectors;
+using Galdevia.Sbcc.Licences;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.Support;
+using Galdevia.Sbcc.Sessions;
+using Galdevia.Sbcc.Notification;
+using Galdevia.Sbcc.Devices;
+using Galdevia.Sbcc.Encoders;
 using System.Collections.ObjectModel;
 #endregion
 
-namespace Galdevia.Dalnorix.DataAnalyser
+namespace Galdevia.Sbcc.DataAnalyser
 {
     /// <summary>
     /// The main code performing the service functions
@@ -418,6 +418,57 @@ namespace Galdevia.Dalnorix.DataAnalyser
             return _offline;
         }
 
+		#region protected override void OnStart(string[] args)
+		/// <summary>
+		/// Creates the analyser thread for this host, opens the management and licence services
+		/// on the ports of UserOptions.xml (the management port can be given with /port:n) and
+		/// starts the thread, which connects to the real-time service and the switches.
+		/// </summary>
+		protected override void OnStart(string[] args)
+		{
+			RequestAdditionalStartupTime();
+
+			_analyserThread = new DataAnalyserThread(this, DNSHelper.ReturnCurrentIPAddress(), _startupPath);
+
+			int managementPort = _analyserThread.CurrentSettings.ManagementServicePort;
+			if (_requestedPort > 0)
+			{
+				managementPort = _requestedPort;
+			}
+			_webManagementAddress = new Uri(string.Format("http://localhost:{0}/DataAnalyserService/{1}", managementPort, MANAGEMENT_SERVICE_NAME));
+			_webLicenceAddress = new Uri(string.Format("http://localhost:{0}/DataAnalyserService/{1}", _analyserThread.CurrentSettings.LicenceServicePort, LICENCE_SERVICE_NAME));
+			_analyserThread.ManagementServiceAddress = _webManagementAddress.ToString();
+			_analyserThread.LicencingServiceAddress = _webLicenceAddress.ToString();
+			_analyserThread.CurrentSettings.LicenceCallBack = _webLicenceAddress.ToString();
+
+			_webManagementService = new DataAnalyserWebService(_analyserThread);
+			_endpointReference = OpenHost(_webManagementService, typeof(Galdevia.Sbcc.Management.ISbccManagementContract), _webManagementAddress);
+
+			_webLicenceService = new LicencingService(_analyserThread);
+			_endpointLicenceReference = OpenHost(_webLicenceService, typeof(ISbccLicenceContract), _webLicenceAddress);
+
+			if (!doNotInitialise)
+			{
+				_analyserThreadStart = new ThreadStart(_analyserThread.ThreadProc);
+				m_serviceThread = new Thread(_analyserThreadStart);
+				m_serviceThread.IsBackground = true;
+				m_serviceThread.Start();
+			}
+		}
+
+		private ServiceHost OpenHost(object singleton, Type contract, Uri address)
+		{
+			ServiceHost host = new ServiceHost(singleton, address);
+			BasicHttpBinding binding = new BasicHttpBinding();
+			binding.MaxReceivedMessageSize = Int32.MaxValue;
+			host.AddServiceEndpoint(contract, binding, "");
+			host.Faulted += new EventHandler(serviceHost_Faulted);
+			host.UnknownMessageReceived += new EventHandler<UnknownMessageReceivedEventArgs>(serviceHost_UnknownMessageReceived);
+			host.Open();
+			return host;
+		}
+		#endregion
+
 		#region protected override void OnStop()
 		/// <summary>
 		/// This does the work of finishing the data and stopping the service.
@@ -426,10 +477,10 @@ namespace Galdevia.Dalnorix.DataAnalyser
 		{
             bool recoveryFailure = false;
 
-            if (DALNORIXErrorIdentifiers.lastStoppingCategory != StoppingCategory.RequiredRestart)
+            if (SBCCErrorIdentifiers.lastStoppingCategory != StoppingCategory.RequiredRestart)
             {
-                EventLogger.WriteToEventLog(0, String.Format(DALNORIXErrorIdentifiers.DALNORIXErrorStringDataAnalyserStopped, Environment.MachineName), Environment.MachineName, EventLogEntryType.Error, (int)DALNORIXErrorIdentifiers.DALNORIXErrorDataAnalyserStopped, EventLogCategory.RequiredRestart, string.Empty);
-                DALNORIXErrorIdentifiers.lastStoppingCategory = StoppingCategory.RequiredRestart;
+                EventLogger.WriteToEventLog(0, String.Format(SBCCErrorIdentifiers.SBCCErrorStringDataAnalyserStopped, Environment.MachineName), Environment.MachineName, EventLogEntryType.Error, (int)SBCCErrorIdentifiers.SBCCErrorDataAnalyserStopped, EventLogCategory.RequiredRestart, string.Empty);
+                SBCCErrorIdentifiers.lastStoppingCategory = StoppingCategory.RequiredRestart;
             }
 
             if (houseKeepingTimer != null)

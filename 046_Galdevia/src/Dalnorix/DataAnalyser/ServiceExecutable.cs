@@ -5,9 +5,10 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
 
 
-namespace Galdevia.Dalnorix.DataAnalyser
+namespace Galdevia.Sbcc.DataAnalyser
 {
     public class ServiceExecutable : ServiceBase
    {

@@ -158,7 +158,7 @@ namespace Galdevia.Sbcc.DataAnalyser
 
             // Launch the service now, passing in any command-line arguments passed
             // down by the Windows Service Manager to the service itself.
-            DataAnalyserService dataAnalyser = new DataAnalyserService();
+            DataAnalyserService dataAnalyser = new DataAnalyserService(args);
             dataAnalyser.RunService(args);
             return dataAnalyser.ExitCode;
         }
@@ -175,7 +175,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                     Exception ex = (Exception)e.ExceptionObject;
                     TraceLogger.LogException(ex);
 
-                    if (ex is Licences.ReconnectionExceededException)
+                    if (ex is ReconnectionExceededException)
                     {
                         if (SBCCErrorIdentifiers.lastStoppingCategory != StoppingCategory.ConstantReconnects)
                         {
@@ -302,7 +302,7 @@ namespace Galdevia.Sbcc.DataAnalyser
         /// <param name="e">Further details relating to that event via the <see cref="System.Threading.ThreadExceptionEventArgs"/> type.</param>
         static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            if (e.Exception is Galdevia.Sbcc.Licences.ReconnectionExceededException)
+            if (e.Exception is ReconnectionExceededException)
             {
                 // Already logged previously - do nothing.
             }

@@ -68,6 +68,12 @@ namespace data.objects
 			return decodeFields(data, new SSIMessagesEnum(SSIMessagesEnum.MESSAGE_TYPE_GET_REF_OBJECT), index);
 		}
 
+		/// <summary>Continues a reference walk into the entry at the index.</summary>
+		protected DataObjectInterface decodeGetRefObjectMessage(BitArray data, int index)
+		{
+			return decodeGetRefObjectMessage(data, get(index));
+		}
+
 		/// <summary>Decodes the entry at the index, creating it (of the named class) when new.</summary>
 		public virtual DataObjectInterface decodeListField(BitArray data, SSIMessagesEnum message, string className, int index)
 		{
@@ -207,7 +213,7 @@ namespace data.objects
 		{
 			lock (entries)
 			{
-				return new java.util.ArrayList(new List<object>(entries.Values));
+				return new java.util.Vector(new List<object>(entries.Values));
 			}
 		}
 
@@ -266,7 +272,7 @@ namespace data.objects
 		}
 
 		[Serializable]
-		private class KeySet : java.util.ArrayList, java.util.Set
+		private class KeySet : java.util.Vector, java.util.Set
 		{
 			public KeySet(java.lang.Integer[] keys) : base(keys)
 			{

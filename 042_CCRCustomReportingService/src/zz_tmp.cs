@@ -1,1 +1,0 @@
-namespace Microsoft.Web.Services3 { class PolicyAttribute : System.Attribute { public PolicyAttribute(string s){} } }

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Xunit;
+
+namespace RealTime.Tests
+{
+    public class ConfigurationTests : IClassFixture<ConfigurationServiceFixture>
+    {
+        private readonly ServiceProcess _service;
+
+        public ConfigurationTests(ConfigurationServiceFixture fixture)
+        {
+            _service = fixture.Service;
+        }
+
+        [Fact]
+        public void SwitchAgentsAndHuntGroupSentByTheDataAnalyserAreCached()
+        {
+            Scenario scenario = new Scenario(_service.Client, 93010);
+            scenario.Configure();
+
+            Assert.Contains(_service.Client.GetSwitchCache(), unit => unit.SwitchID == scenario.SwitchId);
+            List<int> agents = _service.Client.GetAgentCache(scenario.SwitchId).Select(agent => agent.AgentID).ToList();
+            Assert.Equal(scenario.AgentIds.OrderBy(id => id), agents.OrderBy(id => id));
+            Assert.Contains(_service.Client.GetHuntGroupCache(scenario.SwitchId), hg => hg.HGID == scenario.HuntGroupId && hg.Name == "queue" + scenario.HuntGroupId);
+            AgentToHGSimple members = _service.Client.GetHuntGroupMembershipCache(scenario.SwitchId).Single(m => m.HGID == scenario.HuntGroupId);
+            Assert.Equal(scenario.AgentIds.OrderBy(id => id), members.AgentHGList.Select(m => m.AgentId).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void RemovedAgentLeavesTheSwitchAgentList()
+        {
+            Scenario scenario = new Scenario(_service.Client, 93020);
+            scenario.Configure();
+            Agent agent = new Agent();
+            agent.AgentID = scenario.AgentIds[1];
+            agent.SwitchID = scenario.SwitchId;
+            agent.ShortName = "agent" + agent.AgentID;
+            agent.DestroyDate = System.DateTime.Now;
+
+            Assert.True(_service.Client.RemoveAgent(agent));
+
+            Assert.Equal(new[] { scenario.AgentIds[0] }, _service.Client.GetAgentCache(scenario.SwitchId).Select(a => a.AgentID));
+        }
+
+        [Fact]
+        public void CrossDomainPolicyIsServedAtTheRootOfThePort()
+        {
+            using (WebClient web = new WebClient())
+            {
+                string policy = web.DownloadString(_service.BaseAddress + "clientaccesspolicy.xml");
+                Assert.Contains("<access-policy>", policy);
+            }
+        }
+    }
+}
