@@ -35,7 +35,9 @@ http {
   }
 }
 CONF
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$dir" /socket=tcp:127.0.0.1:$fport \
+# The code logs through 009's EventLogger: Mono's file event log with the product's sources registered.
+bash "$(dirname "$0")/eventlog.sh" "$run/eventlog" >/dev/null
+MONO_IOMAP=all MONO_EVENTLOG_TYPE=local:$run/eventlog nohup fastcgi-mono-server4 /applications=/:"$dir" /socket=tcp:127.0.0.1:$fport \
   > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 nginx -c "$run/nginx.conf"
