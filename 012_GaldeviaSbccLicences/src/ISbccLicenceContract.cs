@@ -214,7 +214,10 @@ namespace Galdevia.Sbcc.Licences
         [EnumMember]
         Remove,
         [EnumMember]
-        Modify
+        Modify,
+        AddSwitch = Add,
+        RemoveSwitch = Remove,
+        ModifySwitch = Modify
     }
 
     /// <summary>

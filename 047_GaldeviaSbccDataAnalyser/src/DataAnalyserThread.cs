@@ -66,7 +66,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                 {
                     try
                     {
-                        _settings = ConfigurationSettings.OpenSettings(_startPath + @"\UserOptions.xml");
+                        _settings = ConfigurationSettings.OpenSettings(Path.Combine(_startPath, "UserOptions.xml"));
                         TraceLogger.DataConnectorManagerTrace("Configuration Settings - open");
                     }
                     catch (Exception ex)

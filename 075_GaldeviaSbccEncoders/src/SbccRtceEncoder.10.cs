@@ -422,7 +422,7 @@ namespace Galdevia.Sbcc.Encoders
             // Keeps the waiting state from before this event, so a switch from waiting to not
             // waiting can be spotted and the agent state applied again.
             bool blnSCNWaiting = cl.SCNInformation.SCNWaiting;
-            ReasonForNetworkInformation rfni = (ReasonForNetworkInformation)106/*E-TMP  CallReleased*/;
+            ReasonForNetworkInformation rfni = ReasonForNetworkInformation.CallReleased;
 
             if (cl.SCNInformation.SCNCallRelinquished)
             {
@@ -884,7 +884,7 @@ namespace Galdevia.Sbcc.Encoders
                             {
                                 // The call counts as connected only when the receiving huntgroup
                                 // is on this switch.
-                                rfni = (ReasonForNetworkInformation)101/*E-TMP  CallConnected*/;
+                                rfni = ReasonForNetworkInformation.CallConnected;
                             }
                         }
 
@@ -1011,7 +1011,7 @@ namespace Galdevia.Sbcc.Encoders
                                     // initiating switch, so success stays false.
                                     if (cl.SwitchID != cl.SCNInformation.InitiatingSCNSwitchIdentifier)
                                     {
-                                        success = SendNetworkUpdateInfo(cl.SwitchID, cl.SCNInformation.InitiatingSCNSwitchIdentifier, (ReasonForNetworkInformation)111/*E-TMP  RevertedToTelephone*/, cl);
+                                        success = SendNetworkUpdateInfo(cl.SwitchID, cl.SCNInformation.InitiatingSCNSwitchIdentifier, ReasonForNetworkInformation.RevertedToTelephone, cl);
                                     }
 
                                     if (success)

@@ -362,7 +362,7 @@ namespace Galdevia.Sbcc.Encoders
                                         // Waiting is cleared and the stored network information is
                                         // removed only when the ends were updated from it, so one
                                         // entry is never applied twice.
-                                        if (UpdateNetworkCallEnds(cl, clNI, (ReasonForNetworkInformation)114/*E-TMP  SCNEventProcessing*/) == true)
+                                        if (UpdateNetworkCallEnds(cl, clNI, ReasonForNetworkInformation.SCNEventProcessing) == true)
                                         {
                                             TraceLogger.CallsTrace(String.Format(" {0} Matching Networked Call Info found and updated", HostIPAddress(switchId)));
                                             cl.SCNInformation.SCNWaiting = false;

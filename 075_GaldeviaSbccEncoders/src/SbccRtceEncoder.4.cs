@@ -247,7 +247,7 @@ namespace Galdevia.Sbcc.Encoders
         {
             bool encodedCall = false;
             List<String> potillHCalls = new List<String>();
-            ReasonForNetworkInformation ReasonType = (ReasonForNetworkInformation)107/*E-TMP  NotApplicable*/;
+            ReasonForNetworkInformation ReasonType = ReasonForNetworkInformation.NotApplicable;
             CallList thisCall = null;
             int networkCalledSwitch = -1;
             // The item is either a call list or network details that wrap one. Any other type
@@ -331,7 +331,7 @@ namespace Galdevia.Sbcc.Encoders
                     switch (ReasonType)
                     {
                         // Networked call
-                        case (ReasonForNetworkInformation)107/*E-TMP Galdevia.Sbcc.RealTimeStatsDataService.DataContracts. NotApplicable*/:
+                        case Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ReasonForNetworkInformation.NotApplicable:
 
                             // Candidates are added in the order the known calls are enumerated.
                             // The last one added is taken as the match.
@@ -341,7 +341,7 @@ namespace Galdevia.Sbcc.Encoders
                             break;
 
                         // SCN call relinquish
-                        case (ReasonForNetworkInformation)113/*E-TMP Galdevia.Sbcc.RealTimeStatsDataService.DataContracts. SCNCallRelinquished*/:
+                        case Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ReasonForNetworkInformation.SCNCallRelinquished:
 
                             networkUpdateCall = RetrieveCallListItem(switchId, potillHCalls[potillHCalls.Count - 1], ref findSingleMatchingCall);
                             // A call that has already been relinquished is not updated again. The
@@ -386,8 +386,8 @@ namespace Galdevia.Sbcc.Encoders
                             break;
 
                         // SCN call inbound / post inbound update
-                        case (ReasonForNetworkInformation)112/*E-TMP Galdevia.Sbcc.RealTimeStatsDataService.DataContracts. SCNCallInbound*/:
-                        case (ReasonForNetworkInformation)115/*E-TMP Galdevia.Sbcc.RealTimeStatsDataService.DataContracts. SCNPostInbound*/:
+                        case Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ReasonForNetworkInformation.SCNCallInbound:
+                        case Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ReasonForNetworkInformation.SCNPostInbound:
 
                             // An inbound or post-inbound update needs a forwarded end at index 1.
                             // With fewer than two ends there is nothing to map, and encodedCall

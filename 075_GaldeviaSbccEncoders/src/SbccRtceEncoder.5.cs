@@ -54,7 +54,7 @@ namespace Galdevia.Sbcc.Encoders
 					#region Call Refused
 					// A call that arrives here already lost was not lost on this switch, so it is
 					// reported as refused instead. Other reasons keep the lost flag as mapped.
-					if (end.IsLost && reason == (ReasonForNetworkInformation)105/*E-TMP  CallReceived*/)
+					if (end.IsLost && reason == ReasonForNetworkInformation.CallReceived)
 					{
 						end.IsLost = false;
 						end.IsMissed = false;
@@ -93,9 +93,9 @@ namespace Galdevia.Sbcc.Encoders
 					{
 						switch (reason)
 						{
-							case (ReasonForNetworkInformation)104/*E-TMP  CallInitiated*/:
-							case (ReasonForNetworkInformation)103/*E-TMP  CallIdUpdate*/:
-							case (ReasonForNetworkInformation)109/*E-TMP  PeerInformationUpdate*/:
+							case ReasonForNetworkInformation.CallInitiated:
+							case ReasonForNetworkInformation.CallIdUpdate:
+							case ReasonForNetworkInformation.PeerInformationUpdate:
 								destinationCallItem.EndList[1].DestroyDate = DateTime.MinValue;
 								break;
 						}

@@ -209,7 +209,7 @@ namespace Galdevia.Sbcc.Encoders
 
 				if ((changedState == true) && (networkUpdate == true))
 				{
-					reason = (ReasonForNetworkInformation)110/*E-TMP  ProbableSCNNetwork*/;
+					reason = ReasonForNetworkInformation.ProbableSCNNetwork;
 					IHuntgroupNotification iHG = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(rce.HGID.ToString());
                     // A null hunt group, or one that belongs to another switch, means the hunt
                     // group is not local to this site. The network handover is then refused rather
@@ -232,10 +232,10 @@ namespace Galdevia.Sbcc.Encoders
                     }
                     else
                     {
-					    reason = (ReasonForNetworkInformation)102/*E-TMP  CallForwardedNetwork*/;
+					    reason = ReasonForNetworkInformation.CallForwardedNetwork;
 					    if (destroying != DestroyState.NotDestroyed)
 					    {
-						    reason = (ReasonForNetworkInformation)108/*E-TMP  PCERAbandoned*/;
+						    reason = ReasonForNetworkInformation.PCERAbandoned;
 					    }
                         // DateTime.MinValue means the caller supplied no destroy time, so the
                         // configured current time is used. The call list's last destroy date then

@@ -42,10 +42,8 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         /// </summary>
         [EnumMember]
         DB4_DEFAULT_UNDEFINED =0,
-        [EnumMember]
-        BNA = 101,
-        [EnumMember]
-        LogOut = 102,
+        BNA = DB4_BUSY_NA,
+        LogOut = DB4_LOGGED_OUT,
         [EnumMember]
         Login = 103,
         [EnumMember]
@@ -68,22 +66,35 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         UserDefNotReday2 = 112,
         [EnumMember]
         UserDefNotReday3 = 113,
-        [EnumMember]
-        Unknown = 114,
+        Unknown = DB4_UNDEFINED,
         [EnumMember]
         DN = 115,
         [EnumMember]
         OneXOnCall = 116,
         [EnumMember]
         ReasonCode = 117,
-        [EnumMember]
-        ACW = 118,
+        ACW = DB4_ACW,
         [EnumMember]
         AuxWork = 119,
+        Busy = DB4_BUSY,
+        Available = DB4_AVAILABLE,
+        Ringing = DB4_RING,
+        Unavailable = DB4_PRESENT,
+        OnACDCall = DB4_BUSY_NA,
+        OnOutCall = DB4_BUSY_NON_Q,
+        Holding = DB4_HOLD,
         [EnumMember]
-        Busy = 120,
+        SplitPending = 120,
         [EnumMember]
-        Available = 121,
+        WorkOnOtherMedia = 121,
+        [EnumMember]
+        HoldNonACD = 122,
+        [EnumMember]
+        HoldOtherMedia = 123,
+        [EnumMember]
+        InterflowPending = 124,
+        [EnumMember]
+        DirectAgentPending = 125,
     }
 
 

@@ -41,5 +41,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         ElapsedHuntGroupStateTime = HuntGroupTimeStateBased,
         TimeInAgentState = AgentTimeStateBased,
         TimeInHuntGroupState = HuntGroupTimeStateBased,
+        EnumHGCaution = HuntGroupTimeStateBased,
+        EnumAgentCaution = AgentTimeStateBased,
     }
 }

@@ -15,6 +15,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
             NotInitialised = BootStrap,
             Initialising = DataAvailable,
             AllCachesInitialised = CacheInitiated,
+            CacheFull = CacheInitiated,
     }
 
 

@@ -19,14 +19,11 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         DB7_IN_SERVICE = 5, 
         [EnumMember]
         DB7_DEFAULT_UNDEFINED = 0,
-        [EnumMember]
-        Busy = 6,
+        Busy = DB7_ALL_AGENTS_BUSY,
         [EnumMember]
         Closed = 7,
-        [EnumMember]
-        Night = 8,
-        [EnumMember]
-        Out_Of_Service = 9,
+        Night = DB7_NIGHT_SERVICE,
+        Out_Of_Service = DB7_OUT_OF_SERVICE,
         [EnumMember]
         Live = 10,
         [EnumMember]
@@ -35,7 +32,13 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         NAManned = 12,
         [EnumMember]
         NATerminal = 13,
+        NULL = DB7_DEFAULT_UNDEFINED,
+        Staffed_And_Available = DB7_IN_SERVICE,
+        Staffed_And_In_Unavailable = DB7_ALL_AGENTS_BUSY,
+        Unstaffed = DB7_NO_AGENTS_LOGGED_ON,
         [EnumMember]
-        NULL = 14,
+        Staffed_And_All_In_Direct_Agent_Call = 14,
+        [EnumMember]
+        Staffed_In_After_Call_Work = 15,
     }
 }

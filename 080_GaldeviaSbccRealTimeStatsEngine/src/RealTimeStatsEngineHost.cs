@@ -83,7 +83,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             _alarmsManager = new AlarmsManager();
             _statsCache = new StatisticsCache(ref _asaEngine, ref _alarmsManager);
             _statsCache.InitializeCache(_dataTierDataAnalyzer, _dataTierClient);
-            _statsCache.InitASAEngineData();
             _statFulfilment = new StatFulfilmentEngineHost(ref _statsCache);
             if (_cacheStatus != CacheStatus.NoDataConnection)
             {

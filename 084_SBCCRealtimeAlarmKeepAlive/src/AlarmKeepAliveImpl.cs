@@ -12,6 +12,10 @@ using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.ManagementService.DataAccess;
+// The real-time service's stat groups and state values; a view setting's StateId holds the latter.
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
+using HuntGroupState = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.HGStateDatabaseEnum;
+using AgentState = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.AgentStateDatabaseEnum;
 
 namespace SBCCRealtimeAlarmKeepAlive
 {
@@ -598,7 +602,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                     if (alarm.alarmBehaviour == AlarmBehaviour.EnumHGCaution)
                     {
                         StatRequest statIdHG = new StatRequest();
-                        statIdHG.StatId = (int)alarm.StatID;
+                        statIdHG.StatId = alarm.StatID;
                         statIdHG.ViewId = alarm.ViewID;
                         statIdHG.StatGroupId = alarm.StatGroupID;
                         statIdHG.TargetId = alarm.TimeInState.huntGroupID;
@@ -610,7 +614,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                     else if (alarm.alarmBehaviour == AlarmBehaviour.EnumAgentCaution)
                     {
                         StatRequest statIdAgent = new StatRequest();
-                        statIdAgent.StatId = (int)alarm.StatID;
+                        statIdAgent.StatId = alarm.StatID;
                         statIdAgent.ViewId = alarm.ViewID;
                         statIdAgent.StatGroupId = alarm.StatGroupID;
                         statIdAgent.TargetId = alarm.TimeInState.agentID;
@@ -630,7 +634,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                             foreach (HuntGroup huntGroup in huntGroups)
                             {
                                 StatRequest statIdHG = new StatRequest();
-                                statIdHG.StatId = (int)alarm.StatID;
+                                statIdHG.StatId = alarm.StatID;
                                 statIdHG.ViewId = alarm.ViewID;
                                 statIdHG.StatGroupId = alarm.StatGroupID;
                                 statIdHG.TargetId = huntGroup.HuntGroupId;
@@ -649,7 +653,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                 foreach (CSR agent in agents)
                                 {
                                     StatRequest statIdAgent = new StatRequest();
-                                    statIdAgent.StatId = (int)alarm.StatID;
+                                    statIdAgent.StatId = alarm.StatID;
                                     statIdAgent.ViewId = alarm.ViewID;
                                     statIdAgent.StatGroupId = alarm.StatGroupID;
                                     statIdAgent.TargetId = agent.UserId;

@@ -74,10 +74,12 @@ RETURNS TABLE("UserID" integer, "Username" text, "Roles" integer, "PasswordHash"
     ORDER BY u.UserId
 $$;
 
+-- Returns the new UserId, or (as 025 WallboardBusinessObject reads it) -1 the licensed number of wallboard users
+-- is reached, -2 the user name is taken.
 CREATE FUNCTION spManagementServiceCreateWallboardUser("maxNumberOf" integer, "username" text, "password" text)
 RETURNS integer LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE result integer := fnUserCheck("username", NULL, 8, "maxNumberOf");
+DECLARE result integer := CASE fnUserCheck("username", NULL, 8, "maxNumberOf") WHEN -1 THEN -2 WHEN -3 THEN -1 ELSE 0 END;
 BEGIN
     IF result = 0 THEN
         INSERT INTO tblUser AS u (Username, Password, Roles) VALUES ("username", "password", 8)
@@ -149,7 +151,7 @@ LANGUAGE sql STABLE AS $$
     FROM tblWallboardMessage m LEFT JOIN tblWallboardDefinition w ON w.WallboardID = m.WallboardDefinitionID
     WHERE m.WallboardDefinitionID = $1 AND m.ExpiryDate >= localtimestamp
       AND CASE WHEN m.StartTime ~ '^\d{1,2}:\d{2}$' AND m.EndTime ~ '^\d{1,2}:\d{2}$'
-               THEN localtime BETWEEN m.StartTime::time AND m.EndTime::time ELSE true END
+               THEN to_char(localtime, 'HH24:MI') BETWEEN lpad(m.StartTime, 5, '0') AND lpad(m.EndTime, 5, '0') ELSE true END
     ORDER BY m.WallboardMessageID
 $$;
 

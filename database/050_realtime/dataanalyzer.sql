@@ -11,11 +11,14 @@ LANGUAGE sql STABLE AS $$
     FROM tblSwitch s WHERE s.DestroyDate IS NULL OR coalesce($1, false) ORDER BY s.SwitchID
 $$;
 
+-- The hunt groups, led by hunt group 0 ("Non Hunt Group") under which the statistics cache keeps its totals.
 CREATE FUNCTION spRealTimeGetHuntGroups()
 RETURNS TABLE("HGID" integer, "SwitchID" integer, "Name" text, "Extension" text, "CreateDate" timestamp)
 LANGUAGE sql STABLE AS $$
-    SELECT h.HGID, h.SwitchID, h.Name, h.Extension, h.CreateDate FROM tblHuntGroup h WHERE h.DestroyDate IS NULL
-    ORDER BY h.HGID
+    SELECT 0, 0, 'Non Hunt Group', '', localtimestamp::timestamp
+    UNION ALL
+    (SELECT h.HGID, h.SwitchID, h.Name, h.Extension, h.CreateDate FROM tblHuntGroup h WHERE h.DestroyDate IS NULL
+     ORDER BY h.HGID)
 $$;
 
 CREATE FUNCTION spRealTimeGetAgents()

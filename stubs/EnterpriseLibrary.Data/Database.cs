@@ -6,7 +6,7 @@
 // sent; they and a ReturnValue parameter are read back from the first result row (Output by column name,
 // ReturnValue from the first column). Enum values go as their number (as their name for string types), and
 // bool values as 0/1 for integer types, other values to the
-// parameter's type (text, boolean, integer), as SQL Server converted them. ExecuteDataSet of a function that
+// parameter's type (text, boolean, integer, double, numeric), as SQL Server converted them. ExecuteDataSet of a function that
 // returns refcursors (PostgreSQL's form of several result sets) fetches each cursor as one table. A SQL
 // text that is only a procedure name runs that procedure, as on SQL Server.
 using System;
@@ -300,6 +300,10 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                     return Convert.ToInt32(value);
                 case DbType.Int64:
                     return Convert.ToInt64(value);
+                case DbType.Double:
+                    return Convert.ToDouble(value);
+                case DbType.Decimal:
+                    return Convert.ToDecimal(value);
                 default:
                     return value;
             }

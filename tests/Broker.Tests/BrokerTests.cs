@@ -215,7 +215,8 @@ namespace Broker.Tests
                 wallboard.Broker.SendToService(new ReConnectMessage { WallboardId = wallboardId });
                 MessageList list = wallboard.Next<MessageList>(DeliveryTimeoutMs);
                 Assert.NotNull(list);
-                Assert.Single(list.WallboardMessages);
+                Assert.Equal(wallboardId, list.WallboardId);
+                Assert.True(list.WallboardMessages.Count == 1, "messages " + list.WallboardMessages.Count + " of wallboard " + wallboardId + " in db " + TestHost.Scalar("SELECT count(*) FROM tblWallboardMessage WHERE WallboardDefinitionID = @p0", wallboardId) + " now " + TestHost.Scalar("SELECT localtimestamp::text"));
 
                 wallboard.Broker.SendToService(new KeepAlive { WallboardId = wallboardId });
                 KeepAlive echo = wallboard.Next<KeepAlive>(DeliveryTimeoutMs);

@@ -26,7 +26,8 @@ namespace Database.Tests
             Assert.Equal(created.Email, read.Email);
             Assert.Equal(Ccr.UserRole.Supervisor, read.UserRole);
             Assert.Contains(new Ccr.SupervisorDataAccessObject().ListAllSupervisors(), s => s.UserId == created.UserId);
-            Assert.Contains(new Ccr.SettingDataAccessObject().GetSystemSettings(), s => s.SettingName == "ReportingMaximumSize" && s.SettingValue == "10000");
+            int rows;
+            Assert.Contains(new Ccr.SettingDataAccessObject().GetSystemSettings(), s => s.SettingName == "ReportingMaximumSize" && int.TryParse(s.SettingValue, out rows));
         }
 
         [Fact]

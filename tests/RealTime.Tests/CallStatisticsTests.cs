@@ -43,6 +43,8 @@ namespace RealTime.Tests
                 Scenario.AgentStat(StatIds.Answered, agent, hg),
                 Scenario.AgentStat(StatIds.Answered, otherAgent, hg),
             };
+            // A wallboard showing the queue's ASA registers the queue with the ASA engine for its view.
+            _service.Client.AddHuntGroupToAsa(hg, 0);
             _service.Client.RequestStats(requests);
 
             CallList answered = scenario.QueueCall();
@@ -53,7 +55,8 @@ namespace RealTime.Tests
             scenario.Answer(answered, agent);
             scenario.Abandon(lost);
             results = scenario.WaitForStats(requests, r => Value(r, StatGroup.Huntgroup, StatIds.CallsWaiting, hg) == 0
-                && Value(r, StatGroup.Huntgroup, StatIds.Lost, hg) == 1 && Value(r, StatGroup.Agent, StatIds.Answered, agent) == 1);
+                && Value(r, StatGroup.Huntgroup, StatIds.Lost, hg) == 1 && Value(r, StatGroup.Agent, StatIds.Answered, agent) == 1
+                && Value(r, StatGroup.Huntgroup, StatIds.AverageAnswerTime, hg) > 0);
 
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Answered, hg));
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Lost, hg));

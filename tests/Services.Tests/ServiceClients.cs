@@ -164,4 +164,23 @@ namespace Services.Tests
         [SoapDocumentMethod(Ns + "/CreateSchedulerTask", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public void CreateSchedulerTask(ScheduleTask scheduleTask) { Invoke("CreateSchedulerTask", new object[] { scheduleTask }); }
     }
+
+    [WebServiceBinding(Name = "CSTAIntegrationService", Namespace = Ns)]
+    public class CSTAIntegrationClient : ServiceClient
+    {
+        public CSTAIntegrationClient(string url, string username, string password)
+            : base(url, username, password, "csta") { }
+
+        [SoapDocumentMethod(Ns + "/Initialize", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public bool Initialize(string hostname, string username, string password) { return Call<bool>("Initialize", hostname, username, password); }
+
+        [SoapDocumentMethod(Ns + "/LoginAgent", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public void LoginAgent(string extensionNumber, bool login) { Invoke("LoginAgent", new object[] { extensionNumber, login }); }
+
+        [SoapDocumentMethod(Ns + "/HuntGroupEnableAgent", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public void HuntGroupEnableAgent(string extensionNumber, string queueName, bool enable) { Invoke("HuntGroupEnableAgent", new object[] { extensionNumber, queueName, enable }); }
+
+        [SoapDocumentMethod(Ns + "/SetDoNotDisturbAgent", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public void SetDoNotDisturbAgent(string extensionNumber, bool doNotDisturb) { Invoke("SetDoNotDisturbAgent", new object[] { extensionNumber, doNotDisturb }); }
+    }
 }

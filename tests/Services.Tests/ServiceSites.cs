@@ -41,7 +41,6 @@ namespace Services.Tests
                 string config = Path.Combine(m_dir, "web.config");
                 File.WriteAllText(config, changeConfig(File.ReadAllText(config)));
             }
-            Run("scripts/eventlog.sh " + Quote(Path.Combine(m_dir, "eventlog")));
             Run("scripts/site.sh " + Quote(m_dir) + " " + port);
         }
 
@@ -89,7 +88,6 @@ namespace Services.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             };
-            start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Path.Combine(m_dir, "eventlog");
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();

@@ -2765,13 +2765,13 @@ namespace Galdevia.Sbcc.Database
                 Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.HGState aHGState = RTCEObjectMapper.MapHuntGroupState(newHGState);
                 if (prevState == default(HGStatesEnum))
                 {
-                    if (aHGState.State == (HGStatesEnum)203/*E-TMP  ServiceChange*/)
+                    if (aHGState.State == HGStatesEnum.ServiceChange)
                     {
-                        aHGState.PrevState = (HGStatesEnum)202/*E-TMP  NightMode*/;
+                        aHGState.PrevState = HGStatesEnum.NightMode;
                     }
                     else
                     {
-                        aHGState.PrevState = (HGStatesEnum)203/*E-TMP  ServiceChange*/;
+                        aHGState.PrevState = HGStatesEnum.ServiceChange;
                     }
                 }
                 else
@@ -2791,13 +2791,13 @@ namespace Galdevia.Sbcc.Database
                                 {
                                     switch (aHGState.State)
                                     {
-                                        case (HGStatesEnum)201/*E-TMP  DayMode*/:
+                                        case HGStatesEnum.DayMode:
                                             hgEntry.ServiceMode = Galdevia.Sbcc.Notification.HuntgroupServiceMode.InService;
                                             break;
-                                        case (HGStatesEnum)202/*E-TMP  NightMode*/:
+                                        case HGStatesEnum.NightMode:
                                             hgEntry.ServiceMode = Galdevia.Sbcc.Notification.HuntgroupServiceMode.AfterService;
                                             break;
-                                        case (HGStatesEnum)203/*E-TMP  ServiceChange*/:
+                                        case HGStatesEnum.ServiceChange:
                                         default:
                                             hgEntry.ServiceMode = Galdevia.Sbcc.Notification.HuntgroupServiceMode.OutOfService;
                                             break;

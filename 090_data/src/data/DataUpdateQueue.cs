@@ -193,15 +193,14 @@ namespace data
 							if (queue.Count == 0)
 							{
 								wait = true;
+								// Reset under the lock that add holds while it queues and sets, so an
+								// add after the emptiness check always wakes the wait below.
+								_queueResetEvent.Reset();
 							}
 						}
 
 						if (wait)
 						{			
-							// Reset happens after the emptiness check and outside the lock, so an
-							// add in between can be missed; the 30 second timeout bounds that
-							// wait.
-							_queueResetEvent.Reset();
 							_queueResetEvent.WaitOne(30000);
 						}
 					

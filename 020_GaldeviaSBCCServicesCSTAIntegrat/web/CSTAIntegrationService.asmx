@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Galdevia.SBCC.Services.CSTAIntegrationService.Implementation.CSTAIntegrationService, Galdevia.SBCC.Services.CSTAIntegrationService" %>

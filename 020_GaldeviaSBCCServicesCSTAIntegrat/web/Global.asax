@@ -1,0 +1,1 @@
+<%@ Application Inherits="Galdevia.SBCC.Services.CSTAIntegrationService.Global" Language="C#" %>

@@ -1,0 +1,53 @@
+using System.IO;
+using Galdevia.CCR.CustomReporting.BusinessLogic;
+using Xunit;
+
+namespace Reporting.Tests
+{
+    /// <summary>Rules of 001 that the rendering and scheduling jobs rest on.</summary>
+    public class BusinessRulesTests
+    {
+        [Fact]
+        public void DataSetNamedOnlyInABodyExpressionCountsAsReferenced()
+        {
+            // RenderReport queries only the data sets a template references; an aggregate such as
+            // CountRows("Queues") in a text box references the Queues data set without a DataSetName.
+            string path = ReportGenerationTests.WriteTemplate();
+            try
+            {
+                string rdl = File.ReadAllText(path).Replace("<Body><Height>",
+                    "<Body><ReportItems><Textbox Name=\"q\"><Value>=Sum(Fields!c11.Value, \"Queues\")</Value></Textbox></ReportItems><Height>");
+                File.WriteAllText(path, rdl);
+                Assert.Equal(new[] { "Queues" }, new ReportParser(path).GetDataSetsReferenced());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void FairSemaphoreQueueServesLowestPriorityFirstAndEqualPrioritiesInArrivalOrder()
+        {
+            var queue = new PriorityQueue();
+            queue.Enqueue(5, "late");
+            queue.Enqueue(1, "first");
+            queue.Enqueue(5, "later");
+            queue.Enqueue(3, "second");
+
+            Assert.Equal(new object[] { "first", "second", "late", "later" },
+                new[] { queue.Dequeue(), queue.Dequeue(), queue.Dequeue(), queue.Dequeue() });
+            Assert.Null(queue.Dequeue());
+        }
+
+        [Fact]
+        public void EmailIsRefusedWithoutAConfiguredServerAndOriginator()
+        {
+            var configuration = new SMTPEmailConfiguration(true) { SmtpServerHostname = "127.0.0.1" };
+            Assert.Throws<System.ArgumentException>(() => new EmailManager(configuration));
+
+            configuration.OriginatorSmtpAddress = "reports@example.com";
+            new EmailManager(configuration);
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Npgsql;
+using Xunit;
+
+namespace Reporting.Tests
+{
+    /// <summary>Starts the 042 site (scripts/site.sh) on this area's port and stops it afterwards.</summary>
+    public sealed class CustomReportingSite : IDisposable
+    {
+        public const int Port = 9620;
+        public readonly string Root;
+
+        public CustomReportingSite()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Galdevia.sln")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            Root = dir;
+            Site(string.Empty);
+        }
+
+        public void Dispose()
+        {
+            Site(" stop");
+        }
+
+        private void Site(string stop)
+        {
+            var start = new ProcessStartInfo("bash", "scripts/site.sh 042_CCRCustomReportingService/web " + Port + stop)
+            {
+                WorkingDirectory = Root,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (Process process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+        }
+    }
+
+    /// <summary>042: the CustomReporting service over SOAP and the rendering page that picks up a registration.</summary>
+    public class CustomReportingServiceTests : IClassFixture<CustomReportingSite>
+    {
+        private const string Ns = "http://Galdevia.CCR.Services.ServiceContracts/2011/02";
+        private static readonly string Url = "http://127.0.0.1:" + CustomReportingSite.Port + "/";
+
+        private static string Soap(string operation, string body)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + "CustomReporting.asmx");
+            request.Method = "POST";
+            request.ContentType = "text/xml; charset=utf-8";
+            request.Headers.Add("SOAPAction", "\"" + Ns + "/" + operation + "\"");
+            request.Timeout = 120000;
+            byte[] envelope = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                "<" + operation + " xmlns=\"" + Ns + "\">" + body + "</" + operation + "></soap:Body></soap:Envelope>");
+            using (Stream stream = request.GetRequestStream())
+            {
+                stream.Write(envelope, 0, envelope.Length);
+            }
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        private static string Get(string path)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + path);
+            request.Timeout = 120000;
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        [Fact]
+        public void DefinitionAndRegistrationAnswerOverSoapAndTheRenderPageTakesTheRegistration()
+        {
+            string agent = Soap("GetAgentDefinition", string.Empty);
+            Assert.Contains("<GetAgentDefinitionResult>", agent);
+            Assert.Contains("<i3>0</i3>", agent);
+
+            string template = ReportGenerationTests.WriteTemplate();
+            ReportGenerationTests.AddAgentTable(template, "Agent Name");
+            string title = "reporting-tests-" + Guid.NewGuid();
+            int supervisor = 800000 + new Random().Next(99999);
+            string registered = Soap("RegisterReportDataForRendering",
+                "<reportData>" + Convert.ToBase64String(File.ReadAllBytes(template)) + "</reportData>" +
+                "<standardParameters><StartDate>2026-01-01T00:00:00</StartDate><EndDate>2026-01-31T00:00:00</EndDate><StartHours>08:00</StartHours><EndHours>18:00</EndHours>" +
+                "<IncludeSaturdays>true</IncludeSaturdays><IncludeSundays>true</IncludeSundays><IncludeInternalCalls>true</IncludeInternalCalls><AnswerThreshold>20</AnswerThreshold>" +
+                "<LostThreshold>10</LostThreshold><MinTalkThreshold>0</MinTalkThreshold><MaxTalkThreshold>0</MaxTalkThreshold><PreviewOnly>true</PreviewOnly></standardParameters>" +
+                "<statisticGroups>AgentBasic</statisticGroups><exportedPath /><supervisorID>" + supervisor + "</supervisorID><reportTitle>" + title + "</reportTitle>" +
+                "<baseReportTitle>Agents</baseReportTitle><autoSizeView>false</autoSizeView>");
+            File.Delete(template);
+            string key = Regex.Match(registered, "<RegisterReportDataForRenderingResult>([0-9a-f-]{36})<").Groups[1].Value;
+            Assert.NotEmpty(key);
+
+            // The page renders the registration; its report data queries need SQL Server (the hard-coded
+            // SqlConnection), so the run ends as a generation failure, recorded as the page records it.
+            string page = Get("RenderReport.aspx?ReportKey=" + key);
+            Assert.Contains(title, page);
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc"))
+            using (var command = new NpgsqlCommand("SELECT SuccessCode FROM tblLatestReport WHERE ReportName = @name AND UserID = @user", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("name", title);
+                command.Parameters.AddWithValue("user", supervisor);
+                Assert.Equal((short)8, command.ExecuteScalar());
+            }
+        }
+    }
+}
