@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 
 using data.enums;
 using data.objects;
-using data.objects.Directory;
+using static data.objects.Directory;
 
 using java.util;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using data.enums;
 using data.objects;
 using Galdevia.Sbcc.Notification;
-using data.exceptions;
 using data;
 using data.basictypes;
 using Galdevia.Sbcc.EventLogging;

@@ -7,7 +7,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Galdevia.IPOffice.SecurityManager.DataServices;
 using Galdevia.IPOffice.WhoIs2.Model;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Configuration;

@@ -179,11 +179,11 @@ namespace Microsoft.Reporting.WebForms
                 case "EXCEL":
                     mimeType = "application/vnd.ms-excel";
                     fileNameExtension = "xls";
-                    return Encoding.UTF8.GetBytes(RenderHtml());
+                    return Encoding.UTF8.GetBytes("<html><body>" + RenderHtml() + "</body></html>");
                 case "WORD":
                     mimeType = "application/msword";
                     fileNameExtension = "doc";
-                    return Encoding.UTF8.GetBytes(RenderHtml());
+                    return Encoding.UTF8.GetBytes("<html><body>" + RenderHtml() + "</body></html>");
                 case "IMAGE":
                 case "TIFF":
                     mimeType = "image/tiff";

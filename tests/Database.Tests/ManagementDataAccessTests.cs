@@ -174,5 +174,86 @@ namespace Database.Tests
             Assert.Equal(PaneType.Ticker, read.Type);
             Assert.Equal(PaneLocation.Left, read.Location);
         }
+        [Fact]
+        public void HuntGroupIsWatchedShownInAViewAndListsItsAgents()
+        {
+            HuntGroupDataAccessObject dao = new HuntGroupDataAccessObject();
+            Supervisor supervisor = TestData.CreateSupervisor("hash-6");
+            string name = TestData.Unique("queue-");
+            int huntGroupId = Convert.ToInt32(TestData.Sql(
+                "INSERT INTO tblHuntGroup (SwitchID, Name, Extension) VALUES (1, @p0, '200') RETURNING HGID", name));
+            int agentId = Convert.ToInt32(TestData.Sql(
+                "INSERT INTO tblUser (SwitchID, Username, Roles, FullName, Extension) VALUES (1, @p0, 1, @p0, '201') RETURNING UserId",
+                TestData.Unique("agent-")));
+            TestData.Sql("INSERT INTO tblAgentHGBridge (HGID, AgentID) VALUES (@p0, @p1)", huntGroupId, agentId);
+
+            dao.SetHuntGroupSupervisor(supervisor.UserId, huntGroupId);
+            dao.SetHuntGroupSupervisor(supervisor.UserId, huntGroupId);
+            Assert.Equal(name, Assert.Single(dao.GetHuntGroupsSupervisor(supervisor.UserId)).Name);
+            dao.RemoveHuntGroupSupervisor(supervisor.UserId, huntGroupId);
+            Assert.Empty(dao.GetHuntGroupsSupervisor(supervisor.UserId));
+
+            SupervisorView view = new SupervisorView();
+            view.SupervisorId = supervisor.UserId;
+            view.Name = "Queues";
+            int viewId = new SupervisorViewDataAccessObject().SetSupervisorView(view);
+            dao.SetHuntGroupView(viewId, huntGroupId, 3);
+            HuntGroup shown = Assert.Single(dao.GetHuntGroupsView(viewId));
+            Assert.Equal(3, shown.SortOrder);
+            Assert.Equal("200", shown.Extension);
+            dao.DeleteHuntGroupView(viewId, huntGroupId);
+            Assert.Empty(dao.GetHuntGroupsView(viewId));
+
+            Assert.Equal(agentId, Assert.Single(dao.GetCSRsInHuntGroup(huntGroupId)).UserId);
+            Assert.Equal(huntGroupId, Assert.Single(dao.GetHuntGroupsForCSR(agentId)).HuntGroupId);
+            CSRDataAccessObject csrs = new CSRDataAccessObject();
+            CSR agent = Assert.Single(csrs.ListAllQueueCSRs(), c => c.UserId == agentId);
+            Assert.Equal(name, agent.HuntgroupName);
+            agent = csrs.GetCSR(agentId);
+            agent.FullName = "Agent Renamed";
+            Assert.Equal(agentId, csrs.UpdateCSR(agent));
+            Assert.Equal("Agent Renamed", csrs.GetCSR(agentId).FullName);
+        }
+
+        [Fact]
+        public void SwitchUpdateMarksItPendingAndDeleteRemovesIt()
+        {
+            SwitchDataAccessObject dao = new SwitchDataAccessObject();
+            int switchId = Convert.ToInt32(TestData.Sql(
+                "INSERT INTO tblSwitch (IP, Name, SSIUserName) VALUES ('10.1.1.1', @p0, 'ssi') RETURNING SwitchID",
+                TestData.Unique("switch-")));
+            Switch phoneSystem = dao.ListAllSwitches().Find(s => s.SwitchId == switchId);
+            phoneSystem.IPAddress = "10.1.1.2";
+            phoneSystem.SSIPassword = "secret";
+            dao.UpdateSwitch(phoneSystem);
+            Assert.Equal("10.1.1.2", dao.ListAllSwitches().Find(s => s.SwitchId == switchId).IPAddress);
+            Assert.Equal(1, Convert.ToInt32(TestData.Sql("SELECT StatusID FROM tblSwitch WHERE SwitchID = @p0", switchId)));
+
+            dao.DeleteSwitch(switchId);
+            Assert.DoesNotContain(dao.ListAllSwitches(), s => s.SwitchId == switchId);
+        }
+
+        [Fact]
+        public void TrunkGroupIsWatchedByASupervisor()
+        {
+            TrunkGroupDataAccessObject dao = new TrunkGroupDataAccessObject();
+            Supervisor supervisor = TestData.CreateSupervisor("hash-7");
+            int trunkGroupId = Convert.ToInt32(TestData.Sql(
+                "INSERT INTO tblTrunkGroup (Name, SwitchID) VALUES (@p0, 1) RETURNING TrunkGroupID", TestData.Unique("trunks-")));
+            dao.SetTrunkGroupSupervisor(supervisor.UserId, trunkGroupId);
+            Assert.Equal(trunkGroupId, Assert.Single(dao.GetTrunkGroupsSupervisor(supervisor.UserId)).TrunkGroupId);
+            Assert.Contains(dao.GetTrunkGroups(), t => t.TrunkGroupId == trunkGroupId);
+            dao.RemoveTrunkGroupSupervisor(supervisor.UserId, trunkGroupId);
+            Assert.Empty(dao.GetTrunkGroupsSupervisor(supervisor.UserId));
+        }
+
+        [Fact]
+        public void MonitoringReportsTheSchemaAndServerVersions()
+        {
+            MonitoringDataAccessObject dao = new MonitoringDataAccessObject();
+            Assert.Equal("4.0.0.0", dao.GetSchemaVersion());
+            Assert.StartsWith("PostgreSQL", dao.GetDatabaseVersion());
+            dao.GetMonitoringAlarms();
+        }
     }
 }

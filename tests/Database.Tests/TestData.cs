@@ -1,6 +1,8 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using Npgsql;
 using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.ManagementService.DataAccess;
@@ -35,6 +37,25 @@ namespace Database.Tests
         internal static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        /// <summary>
+        /// Runs a statement with parameters @p0, @p1 ... on the database and returns the first column of its first
+        /// row: for the rows that only the phone-system side writes (switches, hunt groups, agents, calls).
+        /// </summary>
+        internal static object Sql(string statement, params object[] values)
+        {
+            using (NpgsqlConnection connection = new NpgsqlConnection(
+                ConfigurationManager.ConnectionStrings["CallData ConnectionString"].ConnectionString))
+            using (NpgsqlCommand command = new NpgsqlCommand(statement, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("p" + i, values[i]);
+                }
+                connection.Open();
+                return command.ExecuteScalar();
+            }
         }
 
         /// <summary>Creates a supervisor through 026's data-access object and returns it with its new id.</summary>

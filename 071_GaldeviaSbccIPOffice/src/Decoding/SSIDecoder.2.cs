@@ -12,9 +12,7 @@ using Galdevia.Sbcc.State;
 using data;
 using data.enums;
 using data.objects;
-using data.objects.Directory;
-using data.objects.Events.Ext;
-using data.util;
+using static data.objects.Directory;
 
 using comm;
 using System.Threading;

@@ -12,7 +12,6 @@ using Galdevia.Sbcc.IPOffice.Sessions;
 
 using Galdevia.Sbcc.Calls;
 
-using MaintenanceHandler = Galdevia.Sbcc.IPOffice.Maintenance.MaintenanceHandler;
 
 using Galdevia.Sbcc.State;
 
@@ -26,13 +25,8 @@ using data;
 using data.enums;
 using data.objects;
 
-using Helpers = Galdevia.Sbcc.IPOffice.Sessions.Helpers;
 
-using SwitchAddress = Galdevia.Sbcc.Users.SwitchAddress;
 
-using Register    = Galdevia.Sbcc.Configuration.Register;
-using Default     = Galdevia.Sbcc.Configuration.Default;
-using Preferred   = Galdevia.Sbcc.Configuration.Preferred;
 
 namespace Galdevia.Sbcc.IPOffice.Decoding
 {

@@ -10,12 +10,11 @@ using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.IPOffice.Sessions;
 using Galdevia.Sbcc.Notification;
 using Galdevia.Sbcc.Devices;
-using IPOSSI = com.galdevia.sme.sbcc;
 
 namespace Galdevia.Sbcc.IPOffice.Decoding
 {
     // Class that wraps DataObject Notifıcation callback
-    public partial class SSIDecoder : com.galdevia.sme.sbcc.data.DataObjectListener, com.galdevia.sme.sbcc.comm.ConnectionListener
+    public partial class SSIDecoder : global::data.DataObjectListener, global::comm.ConnectionListener
     {
         /// <summary>
         /// Handles a delete notification for one data object: refreshes the switch times, then
@@ -25,15 +24,15 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         /// decoding happens.
         /// </summary>
         private void UpdateDeleteData(
-            com.galdevia.sme.sbcc.data.DataObjectUpdates updates,
-            com.galdevia.sme.sbcc.data.DataObject updated,
+            global::data.DataObjectUpdates updates,
+            global::data.DataObject updated,
             uint thisTransaction,
             ref bool calculatedTimes,
             ref DateTime SwitchStartTime,
             ref DateTime SwitchCurrentTime,
             ref bool doneUpdate,
             String ipAddress,
-            IPOSSI.data.objects.Switch obtainedSwitch)
+            global::data.objects.Switch obtainedSwitch)
         {
             Type updateType = updated.GetType();
             if (GetSwitchTimes(ref calculatedTimes, ref SwitchStartTime, ref SwitchCurrentTime, ipAddress, obtainedSwitch))
@@ -73,7 +72,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                 case SSIDecoderEnum.ExtensionGroup_ExtensionEntry:
                     // The final true marks this as a delete, so the shared decoder can tell a
                     // removal apart from an add or change of the same entry.
-                    DecodeExtensionEntry(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.ExtensionGroup.ExtensionEntry)updated, thisTransaction, true);
+                    DecodeExtensionEntry(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.ExtensionGroup.ExtensionEntry)updated, thisTransaction, true);
                     // After a decoded extension-entry delete, doneUpdate is cleared rather than
                     // set.
                     doneUpdate = false;
@@ -103,19 +102,19 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                 case SSIDecoderEnum.Directory_DirectoryEntryInfo:
                     // Decoded as a delete (true) even though the update path treats the same
                     // category as not decoded.
-                    DecodeDirectoryEntryInfo(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.Directory.DirectoryEntryInfo)updated, thisTransaction, true);
+                    DecodeDirectoryEntryInfo(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.Directory.DirectoryEntryInfo)updated, thisTransaction, true);
                     doneUpdate = false;
                     TraceLogger.SSIDirTrace("[" + HostIpAddress + ", " + ipAddress + "] - " + thisTransaction+" - Directory_EntryInfo(Delete) - " + updated.GetType().ToString());
                     break;
                 case SSIDecoderEnum.Directory_DirectoryEntry:
                     // deletes of huntgroups will fall into this
-                    DecodeDirectoryEntry(SwitchIdentifier,SwitchCurrentTime, (IPOSSI.data.objects.Directory.DirectoryEntry)updated, thisTransaction, true);
+                    DecodeDirectoryEntry(SwitchIdentifier,SwitchCurrentTime, (global::data.objects.Directory.DirectoryEntry)updated, thisTransaction, true);
                     doneUpdate = false;
                     TraceLogger.SSIDirTrace("[" + HostIpAddress + ", " + ipAddress + "] - " + thisTransaction + " - Directory_DirectoryEntry(Delete) - " + updated.GetType().ToString());
                     break;
                 case SSIDecoderEnum.Directory_GroupMembership:
                     // deletes of users who are now unassociated will fall into this
-                    DecodeGroupMembership(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.Directory.GroupMembership)updated, thisTransaction, true);
+                    DecodeGroupMembership(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.Directory.GroupMembership)updated, thisTransaction, true);
                     doneUpdate = false;
                     TraceLogger.SSIDirTrace("[" + HostIpAddress + ", " + ipAddress + "] - " + thisTransaction + " - Directory_GroupMembership(Delete) - " + updated.GetType().ToString());
                     break;
@@ -139,7 +138,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         /// flags are gathered but do not affect the result. Returns false when updated or updates
         /// is null or there are no updates. The monitoring argument is not read.
         /// </summary>
-        private bool SendReceivedMessageIndication(bool monitoring, IPOSSI.data.DataObjectUpdates updates, IPOSSI.data.DataObject updated)
+        private bool SendReceivedMessageIndication(bool monitoring, global::data.DataObjectUpdates updates, global::data.DataObject updated)
         {
             PresentedSet set = 0;
                 if (updated != null)
@@ -228,8 +227,8 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         /// whatever value it had reached.
         /// </summary>
         private void UpdateStandardData(
-            IPOSSI.data.DataObjectUpdates updates,
-            IPOSSI.data.DataObject updated,
+            global::data.DataObjectUpdates updates,
+            global::data.DataObject updated,
             DateTime SwitchStartTime,
             DateTime SwitchCurrentTime,
             ref bool doneUpdate,
@@ -270,7 +269,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                                 doneUpdate = false;
                                 if (updates.getUpdate(0).field.Equals("ID_DELTA_SERVER_INFO"))
                                 {
-                                    DecodeDeltaServerInfo(SwitchIdentifier, SwitchCurrentTime, updates, (IPOSSI.data.objects.SystemInfo)updated, transactionNumber);
+                                    DecodeDeltaServerInfo(SwitchIdentifier, SwitchCurrentTime, updates, (global::data.objects.SystemInfo)updated, transactionNumber);
                                 }
                             }
                         }
@@ -284,11 +283,11 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                             {
                                 if (updates.getUpdate(i).field.Equals("ID_DELTA_SERVER_INFO"))
                                 {
-                                    DecodeDeltaServerInfo(SwitchIdentifier, SwitchCurrentTime, updates, (IPOSSI.data.objects.SystemInfo)updated, transactionNumber);
+                                    DecodeDeltaServerInfo(SwitchIdentifier, SwitchCurrentTime, updates, (global::data.objects.SystemInfo)updated, transactionNumber);
                                 }
                             }
                         }
-                        IPOSSI.data.objects.SystemInfo sinfo = (IPOSSI.data.objects.SystemInfo)updated;
+                        global::data.objects.SystemInfo sinfo = (global::data.objects.SystemInfo)updated;
                         // if delta server info is null then we are not doing delta server monitoring so check manually to see.
                         if (sinfo.deltaServerLinkInfo==null)
                         {
@@ -327,10 +326,10 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                             }
                         }
                         // find parent
-                        IPOSSI.data.objects.Call routingCall = null;
-                        if (updated.getParent() is IPOSSI.data.objects.Call)
+                        global::data.objects.Call routingCall = null;
+                        if (updated.getParent() is global::data.objects.Call)
                         {
-                            routingCall = (IPOSSI.data.objects.Call)updated.getParent();
+                            routingCall = (global::data.objects.Call)updated.getParent();
                         }
                         if (doit && routingCall != null)
                         {
@@ -359,7 +358,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         {
                             // call has been affected send event
                             doneUpdate = true;
-                            DecodeCall(SwitchIdentifier, SwitchCurrentTime, updates, (IPOSSI.data.objects.Call)updated, transactionNumber);
+                            DecodeCall(SwitchIdentifier, SwitchCurrentTime, updates, (global::data.objects.Call)updated, transactionNumber);
                         }
 
 
@@ -402,19 +401,19 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                             // call has been affected send event
                             if (processCallEnd)
                             {
-                                DecodeCallEnd(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.CallEnd)updated, transactionNumber);
+                                DecodeCallEnd(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.CallEnd)updated, transactionNumber);
                             }
                         }
                         break;
                     case SSIDecoderEnum.CallEnd_UserEntry:
                         // call has been affected send event
                         doneUpdate = true;
-                        DecodeCallEndUserEntry(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.CallEnd.UserEntry)updated, transactionNumber);
+                        DecodeCallEndUserEntry(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.CallEnd.UserEntry)updated, transactionNumber);
                         break;
                     case SSIDecoderEnum.CallEnd_TrunkEntry:
                         // call has been affected send event
                         doneUpdate = true;
-                        DecodeCallEndTrunkEntry(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.CallEnd.TrunkEntry)updated, transactionNumber);
+                        DecodeCallEndTrunkEntry(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.CallEnd.TrunkEntry)updated, transactionNumber);
                         break;
                     case SSIDecoderEnum.Extension:
                         doneUpdate = true;
@@ -439,7 +438,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                             }
                             if (processExtn)
                             {
-                                DecodeExtension(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.Extension)updated, transactionNumber);
+                                DecodeExtension(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.Extension)updated, transactionNumber);
 
                             }
                         }
@@ -468,7 +467,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         break;
                     case SSIDecoderEnum.ExtensionGroup:
                         doneUpdate = true;
-                        DecodeExtensionGroup(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.ExtensionGroup)updated, transactionNumber);
+                        DecodeExtensionGroup(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.ExtensionGroup)updated, transactionNumber);
 
                         break;
                     case SSIDecoderEnum.TrunkGroup:
@@ -477,7 +476,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         // but they count as done either way.
                         if (_monitorCongestion)
                         {
-                            DecodeTrunkGroup(SwitchIdentifier, (IPOSSI.data.objects.TrunkGroup)updated);
+                            DecodeTrunkGroup(SwitchIdentifier, (global::data.objects.TrunkGroup)updated);
                         }
                         break;
                     case SSIDecoderEnum.TrunkGroup_AlarmInfo:
@@ -543,15 +542,15 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         TraceLogger.SSIDirTrace(string.Format("{0} {1} data.objects.Directory.DirectoryEntry  - {2}",ipAddress, transactionNumber, updated.GetType().ToString()));
 
                         // we need to check for instance ID changes - a rename will only come through as one change event - instance id will remain the same.
-                        CheckDirectoryRename(updates, (IPOSSI.data.objects.Directory.DirectoryEntry)updated);
-                        DecodeDirectoryEntry(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.Directory.DirectoryEntry)updated, transactionNumber, false);
+                        CheckDirectoryRename(updates, (global::data.objects.Directory.DirectoryEntry)updated);
+                        DecodeDirectoryEntry(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.Directory.DirectoryEntry)updated, transactionNumber, false);
                         break;
                     case SSIDecoderEnum.LicenceInfo:
-                        IPOSSI.data.objects.LicenceInfo licence = (IPOSSI.data.objects.LicenceInfo)updated;
+                        global::data.objects.LicenceInfo licence = (global::data.objects.LicenceInfo)updated;
                         // Each installed licence is checked, so a licence whose count did not
                         // change produces no event.
                         Object[] things = licence.getInstalledLicences().values().toArray();
-                        foreach (IPOSSI.data.objects.LicenceInfo.InstalledLicence item in things)
+                        foreach (global::data.objects.LicenceInfo.InstalledLicence item in things)
                         {
                             CheckLicenceCountChange(SwitchCurrentTime, ipAddress, transactionNumber, item);
 
@@ -559,14 +558,14 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         doneUpdate = true;
                         break;
                     case SSIDecoderEnum.LicenceInfo_InstalledLicence:
-                        IPOSSI.data.objects.LicenceInfo.InstalledLicence instance = (IPOSSI.data.objects.LicenceInfo.InstalledLicence)(updated);
+                        global::data.objects.LicenceInfo.InstalledLicence instance = (global::data.objects.LicenceInfo.InstalledLicence)(updated);
                         CheckLicenceCountChange(SwitchCurrentTime, ipAddress, transactionNumber, instance);
                         doneUpdate = true;
                         break;
                     case SSIDecoderEnum.LicenceInfo_Instance:
                         // The instance is cast but not otherwise used, so a wrong type throws an
                         // InvalidCastException that the outer handler logs.
-                        IPOSSI.data.objects.LicenceInfo.Instance inst = (IPOSSI.data.objects.LicenceInfo.Instance)(updated);
+                        global::data.objects.LicenceInfo.Instance inst = (global::data.objects.LicenceInfo.Instance)(updated);
 
                         doneUpdate = true;
                         break;
@@ -577,7 +576,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         doneUpdate = false;
                         // Voicemail boxes are decoded as non-deletes (false) while doneUpdate
                         // stays false.
-                        DecodeVoiceMailBox(SwitchIdentifier, SwitchCurrentTime, (IPOSSI.data.objects.VoiceMailInfo.VoiceMailBox)updated, transactionNumber, false);
+                        DecodeVoiceMailBox(SwitchIdentifier, SwitchCurrentTime, (global::data.objects.VoiceMailInfo.VoiceMailBox)updated, transactionNumber, false);
                         break;
                     case SSIDecoderEnum.ManagerAccess_AccessRecord:
                         doneUpdate = false;
@@ -601,7 +600,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         // still monitoring a directory so can ignore
                         doneUpdate = true;
                         TraceLogger.SSIDirTrace(string.Format("{0} {1} data.objects.Directory_Member - {2}",ipAddress, transactionNumber, updated.GetType().ToString()));
-                        DecodeMember(SwitchIdentifier,SwitchCurrentTime, (IPOSSI.data.objects.Directory.Member)updated, transactionNumber,false);
+                        DecodeMember(SwitchIdentifier,SwitchCurrentTime, (global::data.objects.Directory.Member)updated, transactionNumber,false);
                         break;
 
                     case SSIDecoderEnum.Directory_DiscoveredSCNPeer:
@@ -609,7 +608,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         break;
                     case SSIDecoderEnum.SystemInfo_ReasonCode:
                         doneUpdate = true;
-                        DecodeReason(SwitchIdentifier, (IPOSSI.data.objects.SystemInfo.ReasonCode)updated, transactionNumber);
+                        DecodeReason(SwitchIdentifier, (global::data.objects.SystemInfo.ReasonCode)updated, transactionNumber);
                         break;
                     case SSIDecoderEnum.SystemInfo_MusicSource:
                         doneUpdate = false;
@@ -714,14 +713,14 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         /// stored per IP address, not per licence type, so when both types are present they
         /// overwrite each other's stored count.
         /// </summary>
-        private void CheckLicenceCountChange(DateTime SwitchCurrentTime, string ipAddress, uint transactionNumber, IPOSSI.data.objects.LicenceInfo.InstalledLicence anInstalledLicence)
+        private void CheckLicenceCountChange(DateTime SwitchCurrentTime, string ipAddress, uint transactionNumber, global::data.objects.LicenceInfo.InstalledLicence anInstalledLicence)
         {
             if (anInstalledLicence != null)
             {
-                IPOSSI.data.enums.LicenceTypeEnum type = (IPOSSI.data.enums.LicenceTypeEnum)anInstalledLicence.getType();
+                global::data.enums.LicenceTypeEnum type = (global::data.enums.LicenceTypeEnum)anInstalledLicence.getType();
                 if (type != null)
                 {
-                    if ((type.equals(IPOSSI.data.enums.LicenceTypeEnum.ONE_X_PORTAL)) || (type.equals(IPOSSI.data.enums.LicenceTypeEnum.IP_DECT_CORDLESS)))
+                    if ((type.equals(global::data.enums.LicenceTypeEnum.ONE_X_PORTAL)) || (type.equals(global::data.enums.LicenceTypeEnum.IP_DECT_CORDLESS)))
                     {
                         int count = 0;
                         // A null instance list is counted as zero licences.
@@ -783,7 +782,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         /// the decode that follows in the caller adds the new one. Entries that are neither user
         /// nor hunt group are ignored.
         /// </summary>
-        private void CheckDirectoryRename(IPOSSI.data.DataObjectUpdates updates, IPOSSI.data.objects.Directory.DirectoryEntry anEntry)
+        private void CheckDirectoryRename(global::data.DataObjectUpdates updates, global::data.objects.Directory.DirectoryEntry anEntry)
         {
             bool wasRenamed = false;
             String oldName = String.Empty;
@@ -802,11 +801,11 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
             {
                 if (anEntry != null)
                 {
-                    if (anEntry.entryType.equals(IPOSSI.data.enums.DirectoryEntryTypeEnum.USER))
+                    if (anEntry.entryType.equals(global::data.enums.DirectoryEntryTypeEnum.USER))
                     {
                         ProcessUserRename(oldName);
                     }
-                    else if (anEntry.entryType.equals(IPOSSI.data.enums.DirectoryEntryTypeEnum.HUNTGROUP))
+                    else if (anEntry.entryType.equals(global::data.enums.DirectoryEntryTypeEnum.HUNTGROUP))
                     {
                         ProcessHuntgroupRename(oldName);
                     }

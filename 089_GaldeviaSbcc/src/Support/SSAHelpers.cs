@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using data.basictypes;
 using Galdevia.Sbcc.EventLogging;
 using Galdevia.Sbcc.CSTA;
-using data.objects.CallEnd;
+using static data.objects.CallEnd;
 using java.util;
 using System.Globalization;
 
