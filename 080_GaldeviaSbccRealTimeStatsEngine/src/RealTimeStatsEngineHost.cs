@@ -522,9 +522,11 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             return _statsCache.GetTrunkGroupId(trunkGroup);
         }
 
+        /// <summary>
+        /// The cache has no removal for trunk and voicemail groups; the answer says whether it knows the group.
+        /// </summary>
         public bool RemoveTrunkGroup(TrunkGroup trunkGroup)
         {
-            trunkGroup.DestroyDate = DateTime.Now;
             return _statsCache.GetTrunkGroupId(trunkGroup) > 0;
         }
 
@@ -536,7 +538,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 
         public bool RemoveVMGroup(VMGroup vmGroup)
         {
-            vmGroup.DestroyDate = DateTime.Now;
             return _statsCache.GetVMGroupId(vmGroup) > 0;
         }
 

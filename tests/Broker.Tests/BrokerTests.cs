@@ -216,7 +216,7 @@ namespace Broker.Tests
                 MessageList list = wallboard.Next<MessageList>(DeliveryTimeoutMs);
                 Assert.NotNull(list);
                 Assert.Equal(wallboardId, list.WallboardId);
-                Assert.True(list.WallboardMessages.Count == 1, "messages " + list.WallboardMessages.Count + " of wallboard " + wallboardId + " in db " + TestHost.Scalar("SELECT count(*) FROM tblWallboardMessage WHERE WallboardDefinitionID = @p0", wallboardId) + " now " + TestHost.Scalar("SELECT localtimestamp::text"));
+                Assert.Single(list.WallboardMessages);
 
                 wallboard.Broker.SendToService(new KeepAlive { WallboardId = wallboardId });
                 KeepAlive echo = wallboard.Next<KeepAlive>(DeliveryTimeoutMs);

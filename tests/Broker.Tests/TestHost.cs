@@ -36,7 +36,9 @@ namespace Broker.Tests
 
         internal static NpgsqlConnection OpenDatabase()
         {
-            NpgsqlConnection connection = new NpgsqlConnection(ConnectionString);
+            // Not enlisted: Mono's WCF client can leave an ambient transaction on a pool thread that a later
+            // test runs on, and a row written inside it would stay invisible to the programs.
+            NpgsqlConnection connection = new NpgsqlConnection(ConnectionString + ";Enlist=false");
             connection.Open();
             return connection;
         }

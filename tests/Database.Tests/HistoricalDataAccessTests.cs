@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Galdevia.SBCC.Services.BusinessLogic;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.HistoricalReportingService.DataAccess;
 using Xunit;
@@ -149,6 +150,53 @@ namespace Database.Tests
             Assert.Equal("AgentTimecardReport", report.ReportTemplateName);
             Supervisor supervisor = TestData.CreateSupervisor("hash-n");
             Assert.Equal(supervisor.FullName, reporting.GetSupervisorName(supervisor.UserId));
+        }
+        [Fact]
+        public void CallReportsReadTheRecordedCallsOfTheirTarget()
+        {
+            string queue = TestData.Unique("queue-");
+            int huntGroupId = Convert.ToInt32(TestData.Sql(
+                "INSERT INTO tblHuntGroup (SwitchID, Name) VALUES (1, @p0) RETURNING HGID", queue));
+            DateTime callTime = DateTime.Now.AddMinutes(-2);
+            foreach (bool answered in new[] { true, false })
+            {
+                object callId = TestData.Sql(
+                    "INSERT INTO tblCallList (SwitchID, CategoryID, CLI, CreateDate) VALUES (1, 2, '0123', @p0) RETURNING CallListID", callTime);
+                TestData.Sql("INSERT INTO tblCallEnd (CallListID, SwitchID, HGID, IsAnswered, IsLost, QueueStartTime, StateCreateDate, DestroyDate) "
+                    + "VALUES (@p0, 1, @p1, @p2, @p3, @p4, @p5, @p6)", callId, huntGroupId, answered, !answered, callTime,
+                    callTime.AddSeconds(12), callTime.AddSeconds(answered ? 60 : 40));
+            }
+            ReportSavedParameters parameters = new ReportSavedParameters();
+            parameters.Target = ReportTargets.HuntGroup;
+            parameters.TargetValue = queue;
+            parameters.Group = ReportGroups.Ungrouped;
+            parameters.StartDate = DateTime.Today.AddDays(-1);
+            parameters.EndDate = DateTime.Today.AddDays(1);
+            parameters.StartTime = "00:00";
+            parameters.EndTime = "00:00";
+            parameters.IncludeSaturdays = true;
+            parameters.IncludeSundays = true;
+            parameters.ASAThreshold = 15;
+            parameters.LostCallThreshold = 30;
+
+            ReportingDataAccessObject dao = new ReportingDataAccessObject();
+            Guid connectionId = ReportDataConnectionManager.CreateConnection();
+            try
+            {
+                DataTable detail = dao.GetCallDetailReportData(parameters, connectionId, 1).Tables[0];
+                Assert.Equal(2, detail.Rows.Count);
+                Assert.Equal(48, (int)detail.Select("Answered = true")[0]["TalkSeconds"]);
+                DataRow summary = Assert.Single(dao.GetCallSummaryData(parameters, connectionId, 1).Tables[0].Select());
+                Assert.Equal(2, (int)summary["TotalCalls"]);
+                Assert.Equal(1, (int)summary["AnsweredWithinThreshold"]);
+                Assert.Equal(1, (int)summary["LostAfterThreshold"]);
+                parameters.TargetValue = TestData.Unique("other-");
+                Assert.Empty(dao.GetCallDetailReportData(parameters, connectionId, 1).Tables[0].Select());
+            }
+            finally
+            {
+                ReportDataConnectionManager.ReleaseConnection(connectionId, true);
+            }
         }
     }
 }

@@ -253,7 +253,7 @@ namespace Database.Tests
             MonitoringDataAccessObject dao = new MonitoringDataAccessObject();
             Assert.Equal("4.0.0.0", dao.GetSchemaVersion());
             Assert.StartsWith("PostgreSQL", dao.GetDatabaseVersion());
-            dao.GetMonitoringAlarms();
+            Assert.NotNull(dao.GetMonitoringAlarms());
         }
     }
 }

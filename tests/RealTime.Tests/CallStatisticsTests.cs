@@ -58,7 +58,6 @@ namespace RealTime.Tests
                 && Value(r, StatGroup.Huntgroup, StatIds.Lost, hg) == 1 && Value(r, StatGroup.Agent, StatIds.Answered, agent) == 1
                 && Value(r, StatGroup.Huntgroup, StatIds.AverageAnswerTime, hg) > 0);
 
-            System.IO.File.AppendAllText("/tmp/dtrial/calls.txt", string.Join(" ", results.Select(r => r.StatGroupId + "/" + r.StatID + "/" + r.TargetId + "=" + r.StatValue)) + "\n" + _service.Client.GetQueueManagementCounters(true) + "\n");
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Answered, hg));
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Lost, hg));
             Assert.Equal(0, Value(results, StatGroup.Huntgroup, StatIds.CallsWaiting, hg));

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.ServiceModel;
+using Galdevia.Sbcc.RealTimeManagement.DataContract;
+using Galdevia.Sbcc.RealTimeManagement.RealTimeManagementInterface;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Xunit;
 
@@ -53,6 +56,26 @@ namespace RealTime.Tests
             {
                 string policy = web.DownloadString(_service.BaseAddress + "clientaccesspolicy.xml");
                 Assert.Contains("<access-policy>", policy);
+            }
+        }
+    
+        [Fact]
+        public void TheManagementServiceReportsTheCacheStatusOfTheEngine()
+        {
+            ChannelFactory<IRealTimeManagementSvcInterface> factory = new ChannelFactory<IRealTimeManagementSvcInterface>(
+                new BasicHttpBinding(), new EndpointAddress(_service.BaseAddress + "GaldeviaSbccRTSvc/Management"));
+            try
+            {
+                CmdAction action = new CmdAction();
+                action.CmdFunction = "GetCacheStatus";
+                CmdActionResponse response = factory.CreateChannel().InvokeCmdAction(action);
+
+                Assert.True(response.InvokeSuccessFlag);
+                Assert.Equal(CacheStatus.Ready.ToString(), response.ResultData);
+            }
+            finally
+            {
+                factory.Abort();
             }
         }
     }

@@ -27,9 +27,9 @@ namespace RealTime.Tests
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
-            start.EnvironmentVariables["MONO_IOMAP"] = "all"; if (Environment.GetEnvironmentVariable("RT_MONO_OPTS") != null) start.EnvironmentVariables["MONO_ENV_OPTIONS"] = Environment.GetEnvironmentVariable("RT_MONO_OPTS");
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
             _process = Process.Start(start);
-            string log = Environment.GetEnvironmentVariable("RT_SERVICE_LOG"); _process.OutputDataReceived += (sender, e) => { if (log != null && e.Data != null) File.AppendAllText(log, e.Data + "\n"); };
+            _process.OutputDataReceived += (sender, e) => { };
             _process.BeginOutputReadLine();
 
             BasicHttpBinding binding = new BasicHttpBinding();

@@ -29,7 +29,7 @@ namespace Services.Tests
             });
             m_device.StandardOutput.ReadLine();
             string username = TestDatabase.Unique("svt-csta-");
-            TestDatabase.CreateUser(username, "secret", 2);
+            TestDatabase.CreateUser(username, "secret", 4);
             m_client = new CSTAIntegrationClient(m_site.Url("CSTAIntegrationService.asmx"), username, "secret");
         }
 

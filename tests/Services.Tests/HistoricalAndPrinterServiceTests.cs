@@ -18,7 +18,7 @@ namespace Services.Tests
 
         public HistoricalReportingServiceTests()
         {
-            m_userId = TestDatabase.CreateUser(m_username, "secret", 2);
+            m_userId = TestDatabase.CreateUser(m_username, "secret", 4);
             m_client = new HistoricalReportingClient(m_site.Url("HistoricalReportingService.asmx"), m_username, "secret");
         }
 

@@ -57,7 +57,7 @@ namespace Services.Tests
         public void LogOnChecksThePasswordAndAsksTheRealtimeServiceForTheRoleLicences()
         {
             string username = TestDatabase.Unique("svt-");
-            TestDatabase.CreateUser(username, "secret", Supervisor);
+            TestDatabase.CreateUser(username, "secret", SuperAdmin);
 
             SoapHeaderException refused = Assert.Throws<SoapHeaderException>(() => Client(username, "wrong", "s1").GetLoginRoles());
             Assert.Contains("could not be authenticated", refused.Message);
@@ -169,26 +169,26 @@ namespace Services.Tests
         [Fact]
         public void WallboardMessageIsAddedReadUpdatedAndDeleted()
         {
-            int supervisorId;
-            ManagementClient supervisor = SignedOn(Supervisor, out supervisorId);
+            int adminId;
+            ManagementClient admin = SignedOn(SuperAdmin, out adminId);
             WallboardMessage message = new WallboardMessage
             {
                 WallboardDefinitionId = 1, WallboardTaskName = TestDatabase.Unique("svt-msg-"), WallboardMessageText = "Hello",
-                StartTime = "08:00", EndTime = "17:00", ExpiryDate = DateTime.Today.AddDays(7), Frequency = 1, UserId = supervisorId,
+                StartTime = "08:00", EndTime = "17:00", ExpiryDate = DateTime.Today.AddDays(7), Frequency = 1, UserId = adminId,
                 MessageColour = "Red"
             };
 
-            int messageId = supervisor.WallboardMessageAdd(message);
-            WallboardMessage read = supervisor.WallboardMessageGet(messageId);
+            int messageId = admin.WallboardMessageAdd(message);
+            WallboardMessage read = admin.WallboardMessageGet(messageId);
             Assert.Equal("Hello", read.WallboardMessageText);
             Assert.Equal(message.WallboardTaskName, read.WallboardTaskName);
 
             read.WallboardMessageText = "Goodbye";
-            supervisor.WallboardMessageUpdate(read);
-            Assert.Equal("Goodbye", supervisor.WallboardMessageGet(messageId).WallboardMessageText);
+            admin.WallboardMessageUpdate(read);
+            Assert.Equal("Goodbye", admin.WallboardMessageGet(messageId).WallboardMessageText);
 
-            supervisor.WallboardMessageDelete(messageId);
-            Assert.DoesNotContain(supervisor.WallboardMessageGetAll(), m => m.WallboardMessageId == messageId);
+            admin.WallboardMessageDelete(messageId);
+            Assert.DoesNotContain(admin.WallboardMessageGetAll(), m => m.WallboardMessageId == messageId);
         }
     }
 }

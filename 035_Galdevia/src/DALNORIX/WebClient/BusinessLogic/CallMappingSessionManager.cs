@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-using RealtimeViewComponent;
-using Galdevia.DALNORIX.Diagnostics;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
+using Galdevia.SBCC.Diagnostics;
 using System.Diagnostics;
 using System.Configuration;
 using System.Globalization;
 
-namespace Galdevia.DALNORIX.WebClient.BusinessLogic
+namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
 	/// <summary>
 	/// This class provides access to the realtime engine for call monitoring sessions..

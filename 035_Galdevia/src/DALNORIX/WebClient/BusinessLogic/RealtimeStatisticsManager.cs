@@ -6,12 +6,12 @@ using System.Threading;
 
 using Amib.Threading;
 
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.Diagnostics.DataAccess;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.Diagnostics.DataAccess;
+using Galdevia.SBCC.WebClient.ServiceAgents;
 
-namespace Galdevia.DALNORIX.WebClient.BusinessLogic
+namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
 	/// <summary>
 	/// Handles the maintenance of realtime statistics data useful for providing responsiveness

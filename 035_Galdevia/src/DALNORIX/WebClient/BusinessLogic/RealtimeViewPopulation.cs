@@ -6,9 +6,9 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 
-namespace Galdevia.DALNORIX.WebClient.BusinessLogic
+namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
     /// <summary>
     /// Converts each view key object to a small XML string and back, so the key can travel as text

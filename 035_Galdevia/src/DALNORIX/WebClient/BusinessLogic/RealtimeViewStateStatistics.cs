@@ -2,12 +2,12 @@
 using System.Globalization;
 using System.Text;
 
-using Galdevia.DALNORIX.Core;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.SBCC.Core;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 
-namespace Galdevia.DALNORIX.WebClient.BusinessLogic
+namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
     /// <summary>
     /// Formats a single agent or hunt group state, either as the elapsed time in that state or as

@@ -1,10 +1,10 @@
-namespace Galdevia.DALNORIX.WebClient.BusinessLogic
+namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
 	using System;
 	using System.Collections.Generic;
 	using System.Web.UI.WebControls;
-	using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-    using Galdevia.DALNORIX.Core;
+	using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+    using Galdevia.SBCC.Core;
 
 
 	/// <summary>

@@ -1,9 +1,9 @@
-namespace Galdevia.DALNORIX.WebClient.BusinessLogic
+namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
 	using System;
 	using System.Collections.Generic;
-    using Galdevia.DALNORIX.Core;
-	using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
+    using Galdevia.SBCC.Core;
+	using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 	/// <summary>
 	/// Helper class for SupervisorView.

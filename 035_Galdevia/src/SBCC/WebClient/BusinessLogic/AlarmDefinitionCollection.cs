@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 

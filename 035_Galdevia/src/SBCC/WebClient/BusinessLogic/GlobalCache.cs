@@ -8,7 +8,7 @@ using System.Configuration;
 using Galdevia.SBCC.Diagnostics;
 using System.Reflection;
 using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
-using RealtimeViewComponent;
+using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
 using Galdevia.SBCC.WebClient.DashboardHelper;
 namespace Galdevia.SBCC.WebClient.BusinessLogic
 {

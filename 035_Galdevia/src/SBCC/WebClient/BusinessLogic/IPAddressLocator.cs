@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Globalization;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Switch = Galdevia.SBCC.WebClient.ServiceAgents.managementService.Switch;
 
 namespace Galdevia.SBCC.WebClient.BusinessLogic
 {

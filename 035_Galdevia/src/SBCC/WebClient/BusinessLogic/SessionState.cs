@@ -4,7 +4,8 @@ using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-using Galdevia.Sbcc.WallboardMessageBroker.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
+using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
 using System.Security;
 
 namespace Galdevia.SBCC.WebClient.BusinessLogic

@@ -1,4 +1,3 @@
-using Galdevia.SBCC.Wallboard.BusinessLogic;
 using System.Windows;
 using System.Windows.Markup;
 

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using Galdevia.Sbcc.Configuration;
+using Galdevia.Sbcc.Database;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.Rtce.Objects;
+using Xunit;
+
+namespace Engine.Tests
+{
+    public class RulesTests
+    {
+        private static string Root()
+        {
+            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Galdevia.sln"))) dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        [Fact]
+        public void ShippedUserOptionsPointAtThisMachine()
+        {
+            ConfigurationSettings settings = ConfigurationSettings.OpenSettings(Path.Combine(Root(), "046_Galdevia", "UserOptions.xml"));
+            Assert.True(settings.Initialised);
+            Assert.Equal("RTCE3", settings.DataSourceType);
+            Assert.Equal("localhost", settings.DataSource);
+            Assert.Equal(8128, settings.ManagementServicePort);
+            Assert.Equal(8130, settings.LicenceServicePort);
+        }
+
+        [Fact]
+        public void MissingUserOptionsGiveTheDefaults()
+        {
+            ConfigurationSettings settings = ConfigurationSettings.OpenSettings(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "UserOptions.xml"));
+            Assert.True(settings.Initialised);
+            Assert.Equal("RTCE3", settings.DataSourceType);
+            Assert.Equal(8128, settings.ManagementServicePort);
+        }
+
+        [Fact]
+        public void OnlyTheRtce3TypeGivesADataPump()
+        {
+            ConfigurationSettings settings = new ConfigurationSettings();
+            Assert.IsType<RealTimeCalculationDataPump>(BaseDataPump.GenerateDataPump("rtce3", null, "127.0.0.1", settings, null));
+            Assert.Null(BaseDataPump.GenerateDataPump("SqlServer", null, "127.0.0.1", settings, null));
+        }
+
+        [Fact]
+        public void OnlyAnScnPeerIsMappedAsARemoteSwitch()
+        {
+            Switch peer = new Switch();
+            peer.IsSCNPeer = true;
+            Assert.Equal(SwitchConfigurationStatus.Remote_Switch, RTCEObjectMapper.MapSwitchObject(peer).Status);
+            Assert.Equal(SwitchConfigurationStatus.CONFIGURED, RTCEObjectMapper.MapSwitchObject(new Switch()).Status);
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Threading;
+using data;
+using data.enums;
+using data.objects;
+using PbxStandIn;
+using Xunit;
+using Directory = data.objects.Directory;
+
+namespace PbxStandIn.Tests
+{
+    /// <summary>
+    /// The PBX stand-in as the data package's own client sees it: main.Session logs in over TCP,
+    /// requests the switch and decodes what the stand-in serves and plays into data.objects.
+    /// </summary>
+    public class PbxStandInTests
+    {
+        private static PbxServer Start(int basePort, out PbxSystem system)
+        {
+            system = PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
+            PbxServer server = new PbxServer(system, "sbcc", "secret");
+            server.Start(basePort, 0);
+            return server;
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < until)
+            {
+                try
+                {
+                    if (condition()) return true;
+                }
+                catch (NullReferenceException)
+                {
+                }
+                Thread.Sleep(10);
+            }
+            return false;
+        }
+
+        private static Call FindCall(Switch sw, int id)
+        {
+            UniqueCallList calls = sw.getAllCalls();
+            UniqueCallList.CallInfo info = calls == null ? null : (UniqueCallList.CallInfo)calls.getCallList().get(id);
+            return info == null ? null : (Call)info.getCall();
+        }
+
+        [Fact]
+        public void Session_ReceivesTheConfiguredSystemAndAPlayedCall()
+        {
+            PbxSystem system;
+            using (Start(9450, out system))
+            {
+                main.Session session = new main.Session(true, true, false, false);
+                try
+                {
+                    Assert.True(session.startOnline("127.0.0.1", 9450, "sbcc", "secret", false, false, null));
+                    Switch sw = session.getSw();
+                    Assert.Equal("PBX-STANDIN", sw.getSwitchName().ToString());
+
+                    ExtensionGroup extensions = ((PortGroup)sw.getPortGroups().get(PbxSystem.ExtensionPortGroup)).getExtensionsGroup();
+                    Extension bob = ((ExtensionGroup.ExtensionEntry)extensions.getExtensions().get(1)).getExtensionInfo();
+                    Assert.Equal("202", bob.getUserNumber().ToString());
+                    Assert.Equal("Bob", bob.getUserName().ToString());
+
+                    Directory.DirectoryEntry sales = sw.getDirectory().getDirectoryEntries().getElement(PbxSystem.HuntGroupIndexBase).getEntryInfo();
+                    Assert.Equal("Sales", sales.getName().ToString());
+                    Assert.Equal(DirectoryEntryTypeEnum.HUNT_GROUP, sales.getEntryType().getValue().getIntValue());
+                    Directory.Member first = (Directory.Member)sales.getGroupMembers().getMembers().get(0);
+                    Directory.DirectoryEntryInfo alice = (Directory.DirectoryEntryInfo)sw.getReferencedObject(first.getMemberInfo());
+                    Assert.Equal("Alice", alice.getEntryInfo().getName().ToString());
+
+                    // A call arrives on the trunk, queues on the hunt group, is answered by its first member and cleared.
+                    int id = 0;
+                    Thread play = new Thread(() => id = system.PlayCall(400));
+                    play.Start();
+                    Assert.True(WaitFor(() => id != 0 || FindCall(sw, 1) != null), "arrived");
+                    Call call = FindCall(sw, 1);
+                    Assert.Equal("Sales", call.getREnd().getQueueName().ToString());
+                    Assert.Equal("Sales", call.getCallRoutingInfo().getFirstGroupTarget().ToString());
+                    CallEnd.TrunkEntry trunk = (CallEnd.TrunkEntry)call.getIEnd().getTrunks().values().toArray()[0];
+                    Assert.IsType<TrunkChannel>(sw.getReferencedObject(trunk.getTrunkChannel()));
+                    Assert.True(WaitFor(() => FindCall(sw, 1).getREnd().getUsers() != null), "ringing");
+                    CallEnd.UserEntry agent = (CallEnd.UserEntry)FindCall(sw, 1).getREnd().getUsers().values().toArray()[0];
+                    Assert.Equal("201", agent.getUserNumber().ToString());
+                    Assert.True(WaitFor(() => FindCall(sw, 1).getREnd().getEndState().equals(CallPartyStateEnum.CONNECTED)), "answered");
+                    Assert.True(WaitFor(() => FindCall(sw, 1) == null), "cleared");
+                    play.Join();
+                    Assert.Equal(1, id);
+                }
+                finally
+                {
+                    session.end();
+                }
+            }
+        }
+
+        [Fact]
+        public void Session_WithAWrongPasswordIsRefused()
+        {
+            PbxSystem system;
+            using (Start(9460, out system))
+            {
+                main.Session session = new main.Session(true, true, false, false);
+                try
+                {
+                    comm.SSACommException e = Assert.Throws<comm.SSACommException>(
+                        () => session.startOnline("127.0.0.1", 9460, "sbcc", "wrong", false, false, null));
+                    Assert.Equal(comm.SSACommException.INVALID_USER_OR_PASSWORD, e.getCode());
+                }
+                finally
+                {
+                    session.end();
+                }
+            }
+        }
+
+        [Fact]
+        public void Commands_CarryTheirHmacAndLicenceRequestsAreRefused()
+        {
+            PbxSystem system;
+            using (Start(9470, out system))
+            {
+                main.Session session = new main.Session(true, true, false, false);
+                try
+                {
+                    Assert.True(session.startOnline("127.0.0.1", 9470, "sbcc", "secret", false, false, null));
+                    // A command under the switch is executed (its HMAC checks out); a licence acquire is refused.
+                    session.executeCommand(new Identifier(new[] { Switch.ID_TEST_ALARM }), 50);
+                    comm.SSACommException e = Assert.Throws<comm.SSACommException>(() => session.executeCommand(
+                        new Identifier(new[] { Switch.ID_LICENCE_INFO, LicenceInfo.ID_INSTALLED_LICENCES, 0, LicenceInfo.InstalledLicence.ID_ACQUIRE }), 50));
+                    Assert.Equal(comm.SSACommException.INSUFFICIENT_PRIVILEGE, e.getCode());
+                }
+                finally
+                {
+                    session.end();
+                }
+            }
+        }
+    }
+}
