@@ -91,9 +91,8 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
 
         /// <summary>
         /// Turns a failed call into the ServiceException the callers switch on: a refused user name token is
-        /// CallFailedAuthentication, a refused role CallFailedAuthorization, a disabled site
-        /// CallFailedWebsiteDisabled, no answer CommunicationFailure or TimeoutOnOperation. Other failures are
-        /// logged and passed on unchanged.
+        /// CallFailedAuthentication, a session without role licences CallFailedAuthorization, no answer
+        /// CommunicationFailure or TimeoutOnOperation. Other failures are logged and passed on unchanged.
         /// </summary>
         private Exception HandleException(Exception ex)
         {
@@ -104,17 +103,19 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             }
             if (ex is FaultException)
             {
-                if (lowerMsg.Contains("securityfault") || lowerMsg.Contains("authenticat") || lowerMsg.Contains("password") || lowerMsg.Contains("user logon not enabled"))
+                // The fault text of the service: WSE's refusal of the user name token, or the licence check
+                // of the session (025 CustomSOAPExtension).
+                if (lowerMsg.Contains("securityfault") || lowerMsg.Contains("could not be authenticated"))
                 {
                     return new ServiceException(ex.Message, ServiceException.ServiceExceptionType.CallFailedAuthentication);
                 }
-                if (lowerMsg.Contains("authoriz") || lowerMsg.Contains("access denied") || lowerMsg.Contains("no licenses available"))
+                if (lowerMsg.Contains("no licenses available"))
                 {
                     return new ServiceException(ex.Message, ServiceException.ServiceExceptionType.CallFailedAuthorization);
                 }
-                if (lowerMsg.Contains("disabled"))
+                if (lowerMsg.Contains("user logon not enabled"))
                 {
-                    return new ServiceException(ex.Message, ServiceException.ServiceExceptionType.CallFailedWebsiteDisabled);
+                    return new ServiceException(ex.Message, ServiceException.ServiceExceptionType.LogonNotEnabled);
                 }
             }
             else if (ex is CommunicationException)

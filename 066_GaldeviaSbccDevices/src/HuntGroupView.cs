@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
+using data;
 using data.enums;
 using data.objects;
 using static data.objects.Directory;

@@ -114,10 +114,12 @@ namespace Broker.Tests
                 service.Kill();
                 service.WaitForExit();
                 service = StartRealTimeService();
+                // New alarm ids show the re-creation (the service also reloads the old alarms from the database).
                 Assert.True(TestHost.WaitFor(() =>
                 {
-                    List<AddAlarmRequest> after = AlarmsOfView(viewId);
-                    return after.Count == 2 && !after.Any(a => before.Any(b => b.alarmId == a.alarmId));
+                    List<AddAlarmRequest> created = AlarmsOfView(viewId).Where(a => !before.Any(b => b.alarmId == a.alarmId)).ToList();
+                    return created.Any(a => a.StatGroupID == StatGroup.HuntGroup && a.TimeInState.huntGroupID == huntGroupId)
+                        && created.Any(a => a.StatGroupID == StatGroup.Agent && a.TimeInState.agentID == agentId);
                 }, 60000), "the alarms were not re-created after the restart");
             }
             finally

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.ObjectModel;
 using System.ServiceModel;
+using Galdevia.Sbcc.Configuration;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.Licences;
 using Galdevia.Sbcc.Management;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
@@ -28,6 +31,32 @@ namespace Engine.Tests
             // The service knows the registration: only a registered analyser can be unregistered.
             Assert.True(realTime.UnRegisterDataAnalyzerInstance(registration));
             Assert.False(realTime.UnRegisterDataAnalyzerInstance(registration));
+        }
+
+        [Fact]
+        public void StartReceivesItsSwitchFromTheRealTimeService()
+        {
+            Assert.True(EngineFixture.WaitUntil(() => _engine.AnalyserThread.CurrentDataConnectorManager.CurrentRegistrationId != Guid.Empty, 60));
+            IRealTimeStatServiceInterface realTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(new BasicHttpBinding(),
+                new EndpointAddress("http://localhost:" + EngineFixture.RealTimePort + "/GaldeviaSbccRTSvc/Service"));
+            SwitchUnit unit = new SwitchUnit();
+            unit.SwitchID = 94010;
+            unit.Name = "engine" + unit.SwitchID;
+            unit.IP = "127.0.0.1";
+            unit.Status = SwitchConfigurationStatus.Active;
+            unit.CreateDate = DateTime.Now;
+            realTime.AddSwitchUnit(unit);
+            try
+            {
+                // The analyser asks for its switches; the service answers on the analyser's licence service.
+                Collection<ConnectionSettings> switches = _engine.AnalyserThread.UpdateSwitchesToCurrentSettings();
+                Assert.NotNull(switches);
+                Assert.Contains(switches, s => s.SwitchId == unit.SwitchID && s.Switch == "127.0.0.1");
+            }
+            finally
+            {
+                realTime.RemoveSwitch(unit);
+            }
         }
 
         [Fact]

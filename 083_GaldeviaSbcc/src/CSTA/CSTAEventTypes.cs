@@ -1291,7 +1291,13 @@ namespace Galdevia.Sbcc.CSTA
         /// <summary>
         /// CSTA A VoiceErrorOccurredEvent
         /// </summary>
-        VoiceErrorOccurredEvent
+        VoiceErrorOccurredEvent,
+        CSTA_CALL_ESTABLISHED = EstablishedEvent,
+        CSTA_DELIVERED = DeliveredEvent,
+        CSTA_ROUTE_USED = RouteUsed,
+        CSTA_CALL_CLEARED = CallClearedEvent,
+        CSTA_CONFERENCED = ConferencedEvent,
+        CSTA_FAILED = FailedEvent,
     }
 
 
@@ -1863,7 +1869,9 @@ namespace Galdevia.Sbcc.CSTA
         /// <summary>
         /// EventCause UnknownOverflow.
         /// </summary>
-        unknownOverflow
+        unknownOverflow,
+        UF_UNKNOWN = unknownOverflow,
+        UF_DESTINATION_NOT_OBTAINABLE = destNotObtainable,
     }
 
     /// <summary>
@@ -1930,7 +1938,11 @@ namespace Galdevia.Sbcc.CSTA
         /// <summary>
         /// Local state Fail.
         /// </summary>
-        fail
+        fail,
+        LCS_CONNECT = connected,
+        LCS_INITIATE = initiated,
+        LCS_DELIVER = alerting,
+        LCS_IDLE = @null,
     }
 
 

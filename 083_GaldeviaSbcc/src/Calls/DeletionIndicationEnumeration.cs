@@ -23,6 +23,9 @@ namespace Galdevia.Sbcc.Calls
         /// <summary>
         /// Deleting the whole call.
         /// </summary>
-        DeletingCall = 3
+        DeletingCall = 3,
+        NotSet,
+        RemoteControl,
+        LocalControl,
     }
 }

@@ -18,5 +18,6 @@ namespace Galdevia.Sbcc.Connectors
         False,
         Switch,
         ConnectorRealTimeObjectEncoder,
+        IPOffice,
     }
 }

@@ -34,6 +34,17 @@ namespace Galdevia.Sbcc.Connectors
         DisconnectSuccess,
         ModifySwitchRequired,
         OK,
+        Disconnect,
+        Connect,
+        ModificationUnchanged,
+        NotConnected,
+        SnapShotComplete,
+        RetrySleep,
+        IncompatibleSwitch,
+        CouldNotConnectOnAsynTCPStream,
+        CouldNotFindSCN,
+        Initialise,
+        ReplayingFile,
         SHUTDOWN = Shutdown,
     }
 }

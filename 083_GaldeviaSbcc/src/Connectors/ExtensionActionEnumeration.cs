@@ -63,6 +63,12 @@ namespace Galdevia.Sbcc.Connectors
         /// <summary>
         /// This enumeration will trigger a AFTERCALLWORK OFF operation
         /// </summary>
-        AfterCallWorkOff
+        AfterCallWorkOff,
+        Record,
+        ClearEm,
+        SendMessageToExtension,
+        ForceLogOut,
+        Viewon,
+        Vtrack,
     }
 }

@@ -13,6 +13,7 @@ namespace Galdevia.Sbcc.Connectors
         /// <summary>
         /// This enumeration will trigger a HUNT GROUP TOGGLEMEMBERSHIP operation
         /// </summary>
-        ToggleMembership
+        ToggleMembership,
+        LeaveQueue,
     }
 }

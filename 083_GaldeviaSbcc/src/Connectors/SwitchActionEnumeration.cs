@@ -13,6 +13,7 @@ namespace Galdevia.Sbcc.Connectors
         /// <summary>
         /// This enumeration will initiate an action to print the correct table sizes for Core services to use.
         /// </summary>
-        DatabaseSize
+        DatabaseSize,
+        EndCurrentInquiry,
     }
 }

@@ -30,5 +30,6 @@ namespace Galdevia.Sbcc.Connectors
         Deleted,
         Unmerged,
         Online,
+        Ok,
     }
 }

@@ -18,6 +18,7 @@ namespace Galdevia.Sbcc.Devices
         /// <summary>
         /// The agent is not active in after call work mode.
         /// </summary>
-        AgentNotWorkingAfterCall = 2
+        AgentNotWorkingAfterCall = 2,
+        ACW_OFF,
     }
 }

@@ -18,6 +18,9 @@ namespace Galdevia.Sbcc.Devices
         /// <summary>
         /// The agent has turned do not disturb off.
         /// </summary>
-        DoNotDisturbOff = 2
+        DoNotDisturbOff = 2,
+        ON,
+        DO_NOT_DISTURB_ON = DoNotDisturbOn,
+        DO_NOT_DISTURB_OFF = DoNotDisturbOff,
     }
 }

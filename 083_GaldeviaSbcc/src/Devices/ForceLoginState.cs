@@ -18,6 +18,8 @@ namespace Galdevia.Sbcc.Devices
         /// <summary>
         /// The agent has not forced their login.
         /// </summary>
-        DonotForceLogin = 2
+        DonotForceLogin = 2,
+        USE_AUTH_ID,
+        BLANK,
     }
 }

@@ -65,6 +65,10 @@ namespace Galdevia.Sbcc.Devices
         /// </summary>
         Extension,
         USER,
+        Deleted,
+        Removed,
+        AgentRename,
+        ExtensionRename,
         AGENT = Agent,
     }
 
@@ -123,6 +127,8 @@ namespace Galdevia.Sbcc.Devices
         EXTENSION_UNASSIGN,
         NETWORK_DESTROYED,
         BACKUP_COMPLETE,
+        Directory,
+        DirectoryNameChange,
     }
 
     /// <summary>
@@ -170,6 +176,11 @@ namespace Galdevia.Sbcc.Devices
         /// </summary>
         RenamedHuntGroup,
         NON_HUNT_GROUP,
+        ExplicitDelete,
+        LogOff,
+        Removed,
+        AgentRename,
+        ExtensionRename,
         AGENT_HUNT_GROUP = AgentHuntGroup,
     }
 
@@ -279,6 +290,12 @@ namespace Galdevia.Sbcc.Devices
         EXTENSION_UNASSIGN,
         NETWORK_DESTROYED,
         BACKUP_COMPLETE,
+        LogOn,
+        LogOff,
+        LinkDown,
+        Directory,
+        DirectoryNameChange,
+        UserDirectoryNameChange,
     }
 
     /// <summary>
@@ -315,8 +332,23 @@ namespace Galdevia.Sbcc.Devices
         REGULAR_EXTENSION,
         USER,
         LoggedOut,
+        CONSOLE,
+        BLANK,
+        EXTENSION_CONSOLE,
+        EXTENSION_USER,
+        Csr,
+        NonAgentUser,
+        CSR,
+        AGENT_UNAVAILABLE,
+        CSR_AVAILABLE,
+        AGENT_AVAILABLE,
+        LOGGING_OUT,
+        NOT_AGENT,
+        AGENT_NONE,
         NOTKNOWN = Unknown,
         LoggedOn = LOGGED_ON,
+        unknown = Unknown,
+        AGENT = Agent,
     }
 
     /// <summary>
@@ -378,6 +410,27 @@ namespace Galdevia.Sbcc.Devices
         ///   Directory notification.
         /// </summary>
         Directory,
+        LinkMemberToHuntGroup,
+        Delete,
+        AddDistributionHG,
+        AddHG,
+        DeleteCsrUser,
+        AddCsrUser,
+        AddUser,
+        DISCOVERY_START,
+        HUNTGROUP_ADDED,
+        HUNTGROUP_UPDATED,
+        HUNTGROUP_REMOVED,
+        USER_ADDED,
+        USER_UPDATED,
+        AGENT_REMOVED,
+        USER_REMOVED,
+        NIGHTSERVICE,
+        HELP,
+        DIRECTORYENTRYUPDATE,
+        DIRECTORYMERGE,
+        SINGLE_MEMBERSHIP = SingleMembership,
+        HUNTGROUP_MEMBERSHIP = HuntgroupMembership,
     }
 
     /// <summary>
@@ -393,6 +446,12 @@ namespace Galdevia.Sbcc.Devices
         LoggedOn,
         LoggedOff,
         NOT_FOUND,
+        LOGON_IN,
+        LOGON_OUT,
+        LOGGEDIN,
+        LOGGEDOUT,
+        OFF,
+        NONE,
         LOGON = LoggedOn,
         UNKNOWN = Unknown,
         LOGGED_ON = LoggedOn,
@@ -437,6 +496,18 @@ namespace Galdevia.Sbcc.Devices
         UserReleasedAfterCallWork,
         UserInvokedDoNotDisturbReasonChange,
         UserBusy,
+        LOGON,
+        ChangeToLoggedOff,
+        ChangeToSwitched,
+        ChangeToLoggedOn,
+        ChangeToACWHasOverride,
+        ChangeToACWHasNoOverride,
+        ChangeToBusy,
+        ChangeToDoNotDisturbHasOverride,
+        ChangeToDoNotDisturbOverride,
+        ChangeToAvailable,
+        None,
+        AccountStateChange,
     }
 
     // Enumeration indicating the state of receiving wrapup events from the
@@ -454,6 +525,7 @@ namespace Galdevia.Sbcc.Devices
         AgentEnteringBusyWrapup,
         AgentExitingBusyWrapup,
         AgentExitedBusyWrapup,
+        Active,
     }
 
     /// <summary>

@@ -33,7 +33,17 @@ namespace Galdevia.Sbcc.Notification
         GALDEVIA_X_QUEUE,
         AgentAdded,
         AgentAdddedbyRTCE,
+        AGENT_ONLY,
+        CSR_ONLY,
+        EMPTY,
+        MANUAL_IN,
+        DISABLED,
+        TABLE_LOADED,
+        AGENT_HUNT_GROUP,
+        DIRECT_CALL_AGENT,
+        None,
         UNKNOWN = Unknown,
+        unknown = UNKNOWN,
     }
 
     /// <summary>

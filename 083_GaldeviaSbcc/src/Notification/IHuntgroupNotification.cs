@@ -33,10 +33,15 @@ namespace Galdevia.Sbcc.Notification
         InService,
         OutOfService,
         NightService,
+        NIGHT,
+        INVALID,
         IN_SERVICE = InService,
         NIGHT_SERVICE = NightService,
         OUT_OF_SERVICE = OutOfService,
         AfterService = NightService,
+        unknown = Unknown,
+        INSERVICE = InService,
+        OUTOFSERVICE = OUT_OF_SERVICE,
     }
 
     /// <summary>

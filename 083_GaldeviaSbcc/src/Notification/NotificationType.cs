@@ -57,11 +57,16 @@ namespace Galdevia.Sbcc.Notification
         ParkSlot,
         ReceivingEndIsUnknown,
         HuntGroup,
+        OXTrunk,
+        IXTrunk,
+        Proceeding,
+        voip,
         Trunk = trunk,
         Agent = agent,
         User = user,
         Voicemail = voicemail,
         VoiceMail = voicemail,
         UnknownTrunk = unknownTrunk,
+        huntgroup = HuntGroup,
     }
 }

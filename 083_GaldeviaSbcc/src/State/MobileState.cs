@@ -20,5 +20,7 @@ namespace Galdevia.Sbcc.State
         MobileIdle,
         LTC,
         Idle,
+        MobileCall,
+        PendingMerge,
     }
 }

@@ -20,5 +20,9 @@ namespace Galdevia.Sbcc.State
 		/// Each value is a single bit, so a field is tested with a bitwise AND.
 		/// </summary>
 		extensionNumber=16,
+		SystemInfo = 32,
+		SystemName = 64,
+		TotalTrunks = 128,
+		ExtensionsAndDevices = 256,
 	}
 }

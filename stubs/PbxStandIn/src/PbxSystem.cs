@@ -73,7 +73,9 @@ namespace PbxStandIn
                 extensions.Child(i).Child(ExtensionGroup.ExtensionEntry.ID_EXTENSION_INFO)
                     .Keypad(Extension.ID_USER_NUMBER, Extensions[i][0])
                     .Text(Extension.ID_USER_NAME, Extensions[i][1])
-                    .Number(Extension.ID_IDLE_EXTENSION_STATE, IdleExtensionStateEnum.NORMAL);
+                    .Number(Extension.ID_IDLE_EXTENSION_STATE, IdleExtensionStateEnum.NORMAL)
+                    .Number(Extension.ID_DND_STATUS, OffOnEnum.OFF)
+                    .Number(Extension.ID_CONNECTED_DEVICE, SetTypeEnum._4610);
                 entries.Child(i).Child(Directory.DirectoryEntryInfo.ID_ENTRY_INFO)
                     .Keypad(Directory.DirectoryEntry.ID_NUMBER, Extensions[i][0])
                     .Text(Directory.DirectoryEntry.ID_NAME, Extensions[i][1])
@@ -129,7 +131,8 @@ namespace PbxStandIn
                 Action<int, int[], Node> changed = Changed;
                 if (changed != null)
                 {
-                    changed(change.Value == null && change.Children.Count == 0 ? Messages.FieldDeleted : Messages.StructuredFieldValues, path, change);
+                    changed(change.Value != null ? Messages.SingleFieldValue
+                        : change.Children.Count == 0 ? Messages.FieldDeleted : Messages.StructuredFieldValues, path, change);
                 }
             }
         }

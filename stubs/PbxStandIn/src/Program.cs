@@ -63,6 +63,9 @@ namespace PbxStandIn
         /// <summary>Seconds after each login at which a call is played; negative: none.</summary>
         public int PlayCallAfterLogin = -1;
         public int StepMillis = 2000;
+        /// <summary>How often the switch's up time is sent, so a client never sees the switch silent.</summary>
+        public int HeartbeatMillis = 5000;
+        private volatile bool stopped;
 
         public PbxServer(PbxSystem system, string user, string password)
         {
@@ -95,6 +98,16 @@ namespace PbxStandIn
                     Background(() => Serve(c));
                 }
             });
+            Background(() =>
+            {
+                while (!stopped)
+                {
+                    Thread.Sleep(HeartbeatMillis);
+                    Node tick = new Node();
+                    tick.Value = b => new SwitchTime(system.UpTime()).encode(b);
+                    system.Update(new[] { Switch.ID_SWITCH_UP_TIME }, tick);
+                }
+            });
             if (whoisPort > 0)
             {
                 discovery = new UdpClient(new IPEndPoint(IPAddress.Loopback, whoisPort));
@@ -104,6 +117,7 @@ namespace PbxStandIn
 
         public void Dispose()
         {
+            stopped = true;
             system.Changed -= Broadcast;
             if (listener != null) listener.Stop();
             if (discovery != null) discovery.Close();
@@ -183,12 +197,12 @@ namespace PbxStandIn
                         PlayCallLater(PlayCallAfterLogin);
                     }
                     byte[] buffer = new byte[4096];
+                    List<byte> pending = new List<byte>();
                     int n;
                     while ((n = c.Stream.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        byte[] received = new byte[n];
-                        Array.Copy(buffer, received, n);
-                        Requests(c, received);
+                        for (int i = 0; i < n; i++) pending.Add(buffer[i]);
+                        pending.RemoveRange(0, Requests(c, pending.ToArray()));
                     }
                 }
             }
@@ -219,8 +233,11 @@ namespace PbxStandIn
             if (rest != 0) r.deleteFirstBits(8 - rest);
         }
 
-        /// <summary>Answers the requests in what was received; each is padded to a whole byte.</summary>
-        private void Requests(Client c, byte[] received)
+        /// <summary>
+        /// Answers the requests in what was received; each is padded to a whole byte. Returns the
+        /// bytes used: a request not yet received in full waits for the rest.
+        /// </summary>
+        private int Requests(Client c, byte[] received)
         {
             BitArray r = new BitArray();
             r.setDontWait(true);
@@ -229,51 +246,59 @@ namespace PbxStandIn
             while (r.length() >= 8)
             {
                 int consumedBytes = (total - r.length()) / 8;
-                int type = r.getIntValue(0, 5);
-                r.deleteFirstBits(6);
-                int sequence = new Cardinal(r).getIntValue();
                 BitArray answer = new BitArray();
-                switch (type)
+                try
                 {
-                    case 32: // retrieve
-                    case 33: // monitor
-                    case 34: // monitor until delete
-                    case 35: // stop monitoring
-                        int count = new Cardinal(r).getIntValue();
-                        List<int[]> paths = new List<int[]>();
-                        for (int i = 0; i < count; i++) paths.Add(ReadIdentifier(r));
-                        lock (c)
-                        {
-                            if (type == 33 || type == 34) c.Monitored.AddRange(paths);
-                            if (type == 35) c.Monitored.RemoveAll(m => paths.Exists(p => Same(p, m)));
-                        }
-                        if (type != 35) Block(answer, sequence, paths);
-                        break;
-                    case 36: // monitor full structure
-                    case 42: // log with config
-                        lock (c) c.Monitored.Add(new int[0]);
-                        Block(answer, sequence, new List<int[]> { new int[0] });
-                        break;
-                    case 38: // full snapshot
-                    case 44: // snapshot with config
-                        Block(answer, sequence, new List<int[]> { new int[0] });
-                        break;
-                    case 37: // stop full structure
-                        lock (c) c.Monitored.RemoveAll(m => m.Length == 0);
-                        break;
-                    case 41: // execute command
-                        Command(c, received, consumedBytes, total / 8 - consumedBytes, ReadIdentifier(ReRead(received, consumedBytes)), sequence, answer);
-                        Send(c, answer);
-                        return;
-                    case 45: // timestamps on
-                    case 46: // timestamps off
-                        break;
-                    default:
-                        return;
+                    int type = r.getIntValue(0, 5);
+                    r.deleteFirstBits(6);
+                    int sequence = new Cardinal(r).getIntValue();
+                    switch (type)
+                    {
+                        case 32: // retrieve
+                        case 33: // monitor
+                        case 34: // monitor until delete
+                        case 35: // stop monitoring
+                            int count = new Cardinal(r).getIntValue();
+                            List<int[]> paths = new List<int[]>();
+                            for (int i = 0; i < count; i++) paths.Add(ReadIdentifier(r));
+                            lock (c)
+                            {
+                                if (type == 33 || type == 34) c.Monitored.AddRange(paths);
+                                if (type == 35) c.Monitored.RemoveAll(m => paths.Exists(p => Same(p, m)));
+                            }
+                            if (type != 35) Block(answer, sequence, paths);
+                            break;
+                        case 36: // monitor full structure
+                        case 42: // log with config
+                            lock (c) c.Monitored.Add(new int[0]);
+                            Block(answer, sequence, new List<int[]> { new int[0] });
+                            break;
+                        case 38: // full snapshot
+                        case 44: // snapshot with config
+                            Block(answer, sequence, new List<int[]> { new int[0] });
+                            break;
+                        case 37: // stop full structure
+                            lock (c) c.Monitored.RemoveAll(m => m.Length == 0);
+                            break;
+                        case 41: // execute command
+                            Command(c, received, consumedBytes, total / 8 - consumedBytes, ReadIdentifier(ReRead(received, consumedBytes)), sequence, answer);
+                            Send(c, answer);
+                            return received.Length;
+                        case 45: // timestamps on
+                        case 46: // timestamps off
+                            break;
+                        default:
+                            return received.Length;
+                    }
+                    Unstuff(r, total);
                 }
-                Unstuff(r, total);
+                catch (ArrayIndexOutOfBoundsException)
+                {
+                    return consumedBytes;
+                }
                 if (answer.length() > 0) Send(c, answer);
             }
+            return received.Length;
         }
 
         private static bool Same(int[] a, int[] b)

@@ -11,17 +11,17 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.Diagnostics;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.Diagnostics;
 
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 using Flan.Controls;
 
 using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
 	///
 	/// Provides a control to render the list of active alarms according to the view and target criteria

@@ -6,13 +6,13 @@ using System.Configuration;
 using System.Security;
 using System.Security.Principal;
 using System.Web.UI;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
-using Galdevia.DALNORIX.Core;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.Security;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.Core;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.Security;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     /// <summary>
     /// Interaction logic for EnterWallboard.aspx.

@@ -3,9 +3,9 @@ using System.IO;
 using System.Collections.Generic;
 using System.Web.Services;
 using Telerik.Windows;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.BusinessLogic;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     /// <summary>
     /// Handles the upload of wallboard images.

@@ -9,11 +9,11 @@ using System.IO;
 using System.Globalization;
 
 using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     public partial class MultiPlot : UserControl, IDashboardPane
     {

@@ -1,4 +1,4 @@
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     public partial class MultiPlot
     {

@@ -5,12 +5,12 @@ using System.Web.UI.DataVisualization.Charting;
 using System.Drawing;
 using System.IO;
 using System.Web.UI.WebControls;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     public partial class RealtimePie : System.Web.UI.UserControl, IDashboardPane
     {

@@ -2,14 +2,14 @@ using System;
 using System.Diagnostics;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
-using Galdevia.DALNORIX.Core;
-using Galdevia.DALNORIX.Diagnostics;
-using managementService = Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.Core;
+using Galdevia.SBCC.Diagnostics;
+using managementService = Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using System.Configuration;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     /// <summary>
     /// Interaction logic for RealtimeWallboard.aspx.

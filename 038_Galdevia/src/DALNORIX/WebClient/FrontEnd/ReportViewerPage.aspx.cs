@@ -3,11 +3,11 @@ using System.Diagnostics;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.historicalReportingService;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
+using Galdevia.SBCC.WebClient.BusinessLogic;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     /// <summary>
     /// Page to host the ReportViewer control when the control is displayed within a new window

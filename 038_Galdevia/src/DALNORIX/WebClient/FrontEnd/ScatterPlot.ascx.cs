@@ -2,16 +2,16 @@ using System;
 using System.Web.UI;
 using System.Diagnostics;
 using System.Collections.Generic;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
-using Galdevia.DALNORIX.WebClient.DashboardHelper;
-using Galdevia.DALNORIX.WebClient.RichPresentation.Common;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.WebClient.DashboardHelper;
+using Galdevia.SBCC.WebClient.RichPresentation.Common;
 using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
 using RealTimeStatsDataService.DataContracts;
 
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     public partial class ScatterPlot : System.Web.UI.UserControl, IDashboardPane
     {

@@ -9,15 +9,15 @@ using System.Web.UI.WebControls;
 
 using AjaxControlToolkit;
 
-using Galdevia.DALNORIX.Core;
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.Controls;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.printerDiscoveryService;
-using Galdevia.DALNORIX.Security;
+using Galdevia.SBCC.Core;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.Controls;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService;
+using Galdevia.SBCC.Security;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     /// <remarks>
     /// The System Summary Page class.
@@ -445,7 +445,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -534,7 +534,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -552,7 +552,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -567,7 +567,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -727,7 +727,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -810,7 +810,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -829,7 +829,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -867,7 +867,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -901,7 +901,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -938,7 +938,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -957,7 +957,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1074,7 +1074,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1092,7 +1092,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1127,7 +1127,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1157,7 +1157,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1199,7 +1199,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1241,7 +1241,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1469,7 +1469,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                 }
 
                 this.UpdateAdministrator();
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "SystemSummary update succeeded");
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "SystemSummary update succeeded");
                 this.PopulatePreferences();
 
                 this.PopulateSwitchesGrid();
@@ -1481,7 +1481,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                 {
                     // Restart web client to re-start CSTA when connection settings updated
                     WebController.RestartWebService(SystemServiceType.WebClient);
-                    Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Restart web client succeeded");
+                    Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Restart web client succeeded");
                     this.SystemSettingsChanged(true);
                 }
             }
@@ -1491,7 +1491,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                 // a redirect during the restart, so it is not logged as an error.
                 if (!(ex is System.Threading.ThreadAbortException))
                 {
-                    Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                    Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                     WebController.ReportError(ex);
                 }
             }
@@ -1512,7 +1512,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             {
                 if (!(ex is System.Threading.ThreadAbortException))
                 {
-                    Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                    Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                     WebController.ReportError(ex);
                 }
             }
@@ -1550,7 +1550,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                             }
                             catch (System.Exception ex)
                             {
-                                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                                 LabelRestartFailure.Text = LocalizationHelper.GetStringResource("RESTART_FAILED") + ": " + restartServiceName;
                                 ScriptManager script = ScriptManager.GetCurrent(this.Page);
                                 if (null != script)
@@ -1567,14 +1567,14 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                             // changed.
                             if (serviceStatus.Service.Equals(SystemServiceType.WebClient))
                             {
-                                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Restart web client succeeded");
+                                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Restart web client succeeded");
                                 this.SystemSettingsChanged(true);
                             }
                         }
                     }
                     else
                     {
-                        Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Restart service could not find service", "Service Name", restartServiceName);
+                        Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Restart service could not find service", "Service Name", restartServiceName);
                         LabelRestartFailure.Text = LocalizationHelper.GetStringResource("RESTART_FAILED") + ": " + restartServiceName;
                         ScriptManager script = ScriptManager.GetCurrent(this.Page);
                         if (null != script)
@@ -1625,7 +1625,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                             }
                             catch (System.Exception ex)
                             {
-                                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                                 LabelRestartFailure.Text = LocalizationHelper.GetStringResource("RESTART_FAILED")
                                     + ": " + LocalizationHelper.GetStringResource("SERVICE_DA")
                                     + " " + LocalizationHelper.GetStringResource("AT")
@@ -1640,7 +1640,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                         }
                         else
                         {
-                            Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Restart service could not find switch", "Switch IP", ipAddressToFind);
+                            Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Restart service could not find switch", "Switch IP", ipAddressToFind);
                             LabelRestartFailure.Text = LocalizationHelper.GetStringResource("RESTART_FAILED") + ": " + LocalizationHelper.GetStringResource("SERVICE_DA");
                             ScriptManager script = ScriptManager.GetCurrent(this.Page);
                             if (null != script)
@@ -1665,7 +1665,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             {
                 if (!(ex is System.Threading.ThreadAbortException))
                 {
-                    Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                    Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                     WebController.ReportError(ex);
                 }
             }
@@ -1688,7 +1688,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -1704,7 +1704,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (System.Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
         }
@@ -2145,7 +2145,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                 }
                 catch (Exception ex)
                 {
-                    Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                    Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                     return 0;
                 }
             });
@@ -2268,7 +2268,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                 }
                 catch (Exception ex)
                 {
-                    Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                    Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                     return 0;
                 }
             });
@@ -2556,7 +2556,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
                     if (!this.ConfirmPassword.Text.Equals(this.NewPassword.Text))
                     {
                         LabelFailure.Text = LocalizationHelper.GetStringResource("VALIDATION_MESSAGE_16");
-                        Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "SystemSummary failed", "Reason", "Confirm new password does not match new password");
+                        Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "SystemSummary failed", "Reason", "Confirm new password does not match new password");
                         // A password mismatch returns before the password change. The other
                         // administrator details have already been saved by this point.
                         return;
@@ -2613,7 +2613,7 @@ namespace Galdevia.DALNORIX.WebClient.FrontEnd
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 WebController.ReportError(ex);
             }
 

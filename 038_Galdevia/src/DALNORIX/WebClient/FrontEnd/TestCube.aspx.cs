@@ -6,16 +6,16 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Diagnostics;
 
-using Galdevia.DALNORIX.Diagnostics;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.historicalReportingService;
-using Galdevia.DALNORIX.WebClient.RichPresentation;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
+using Galdevia.SBCC.WebClient.RichPresentation;
 using System.IO;
 using System.Threading;
 using System.Drawing;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
 	public partial class TestCube : Page
 	{

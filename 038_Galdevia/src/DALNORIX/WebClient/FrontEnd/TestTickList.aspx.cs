@@ -1,8 +1,8 @@
 using System;
 using System.Web.UI;
-using Galdevia.DALNORIX.WebClient.Controls;
+using Galdevia.SBCC.WebClient.Controls;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     public partial class TestTickList : Page 
     {

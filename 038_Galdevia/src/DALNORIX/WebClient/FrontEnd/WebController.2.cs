@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Services;
-using managementService = Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
+using managementService = Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.WebClient.ServiceAgents;
 using System.Security.Cryptography;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.Diagnostics;
 using System.Diagnostics;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     /// <summary>
     /// The web controller provides the methods used to interface with the proxy service.

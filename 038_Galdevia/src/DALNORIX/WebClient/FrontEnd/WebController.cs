@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using Galdevia.DALNORIX.WebClient.BusinessLogic;
-using Galdevia.DALNORIX.WebClient.ServiceAgents;
-using Galdevia.DALNORIX.WebClient.ServiceAgents.managementService;
-using Galdevia.DALNORIX.Diagnostics;
+using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Galdevia.SBCC.Diagnostics;
 
-namespace Galdevia.DALNORIX.WebClient.FrontEnd
+namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     internal static partial class WebController
     {

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="Galdevia.SBCC.WebClient.FrontEnd.EnterMap" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title></title></head>
+<body>
+<form id="form2" runat="server">
+<ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server"></ajaxToolkit:ToolkitScriptManager>
+<asp:Label ID="LabelFailure" runat="server"></asp:Label>
+<asp:Silverlight ID="Xaml1" runat="server"></asp:Silverlight>
+<asp:UpdatePanel ID="UpdatePanelCLI" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Timer ID="TimerCLI" runat="server" OnTick="TimerCLI_Tick" Interval="60000" Enabled="false"></asp:Timer>
+</form>
+</body>
+</html>

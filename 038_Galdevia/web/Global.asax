@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="Galdevia.SBCC.WebClient.FrontEnd.Global" %>

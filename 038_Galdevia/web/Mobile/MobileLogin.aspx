@@ -1,0 +1,63 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="Galdevia.SBCC.WebClient.FrontEnd.MobileLogon" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server"></ajaxToolkit:ToolkitScriptManager>
+<asp:UpdatePanel ID="UpdatePanelPageContainer" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="ProductName" runat="server"></asp:Label>
+<asp:Image ID="ImageStatus" runat="server"></asp:Image>
+<asp:Label ID="LabelStatus" runat="server"></asp:Label>
+<asp:Label ID="LabelSeparator" runat="server"></asp:Label>
+<asp:LinkButton ID="LinkForgotPassword" runat="server"></asp:LinkButton>
+<asp:Image ID="ImageForgotPassword" runat="server"></asp:Image>
+<asp:Label ID="LabelForgotPassword" runat="server"></asp:Label>
+<asp:LoginView ID="LoginViewControl" runat="server"><AnonymousTemplate>
+<asp:Login ID="userLogonControl" runat="server" OnAuthenticate="LoginUser_Authenticate" OnLoggedIn="LoginUser_LoggedIn"><LayoutTemplate>
+<asp:HyperLink ID="HyperLinkGaldevia" runat="server"></asp:HyperLink>
+<asp:Label ID="LabelUserName" runat="server" AssociatedControlID="UserName"></asp:Label>
+<asp:TextBox ID="UserName" runat="server"></asp:TextBox>
+<ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkUserName" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
+<galdevia:MandatoryFieldValidator ID="UserNameRequiredValidator" runat="server" ControlToValidate="UserName" ValidationGroup="userLogonControl"></galdevia:MandatoryFieldValidator>
+<asp:Label ID="LabelPassword" runat="server" AssociatedControlID="Password"></asp:Label>
+<asp:TextBox ID="Password" runat="server" TextMode="Password"></asp:TextBox>
+<asp:TextBox ID="PasswordHash" runat="server" style="display:none"></asp:TextBox>
+<asp:CheckBox ID="CheckBoxRemember" runat="server"></asp:CheckBox>
+<asp:Label ID="LabelLanguage" runat="server"></asp:Label>
+<asp:DropDownList ID="DropDownLanguage" runat="server" AutoPostBack="true" OnSelectedIndexChanged="DropDownLanguage_SelectedIndexChanged"></asp:DropDownList>
+<asp:LinkButton ID="LinkChangeLanguage" runat="server"></asp:LinkButton>
+<asp:Button ID="LoginButton" runat="server" CommandName="Login" ValidationGroup="userLogonControl" OnClientClick="return hashPassword(this);"></asp:Button>
+<asp:ValidationSummary ID="SummaryValidation" runat="server" ValidationGroup="userLogonControl"></asp:ValidationSummary>
+<asp:TextBox ID="FailureText" runat="server" ReadOnly="true"></asp:TextBox>
+<asp:TextBox ID="LogoffReason" runat="server" ReadOnly="true"></asp:TextBox>
+<asp:TextBox ID="LabelMonitorAlarms" runat="server" ReadOnly="true"></asp:TextBox>
+</LayoutTemplate></asp:Login>
+</AnonymousTemplate></asp:LoginView>
+<script type="text/javascript">
+// The service compares Base64(SHA-256(UTF-8 password)); the page posts the hex digest in PasswordHash.
+function hashPassword(button) {
+  var form = button.form, pw = null, hash = null;
+  for (var i = 0; i < form.elements.length; i++) {
+    var n = form.elements[i].name || '';
+    if (/\$Password$/.test(n)) pw = form.elements[i];
+    if (/\$PasswordHash$/.test(n)) hash = form.elements[i];
+  }
+  if (!pw || !hash || hash.value) return true;
+  crypto.subtle.digest('SHA-256', new TextEncoder().encode(pw.value)).then(function (d) {
+    hash.value = Array.prototype.map.call(new Uint8Array(d), function (b) { return ('0' + b.toString(16)).slice(-2); }).join('');
+    button.click();
+  });
+  return false;
+}
+</script>
+<asp:Label ID="LabelCopyRight" runat="server"></asp:Label>
+<flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
+<asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
+<asp:Panel ID="PanelDynamic" runat="server"></asp:Panel>
+<asp:Label ID="LabelBackToTop" runat="server"></asp:Label>
+<asp:LinkButton ID="LinkFullSite" runat="server" OnClick="LinkFullSite_Click"></asp:LinkButton>
+<asp:Label ID="LabelFullSite" runat="server"></asp:Label>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="Galdevia.SBCC.WebClient.FrontEnd.ImageUpload" %>
