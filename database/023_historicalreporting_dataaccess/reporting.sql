@@ -30,7 +30,8 @@ $$;
 
 -- The call legs a report covers. Target is a 018 ReportTargets name and TargetValue a comma-separated list of
 -- the target's names (empty: all); Filter a 018 ReportFilters name; Calls whether internal calls count; the
--- days and the daily StartTime-EndTime window ('HH:MM') limit FromDate..ToDate. Times are in seconds.
+-- days and the daily StartTime-EndTime window ('HH:MM') limit FromDate..ToDate. Times are in seconds: a leg queues
+-- from QueueStartTime until it is answered (StateCreateDate) or ends (DestroyDate), and talks from answer to end.
 CREATE FUNCTION fnReportCalls(p_target text, p_targetValue text, p_filter text, p_calls boolean, p_saturdays boolean,
     p_sundays boolean, p_fromDate timestamp, p_toDate timestamp, p_startTime text, p_endTime text, p_supervisorId integer)
 RETURNS TABLE(CallListID bigint, CallDateTime timestamp, CategoryID smallint, CLI text, DDI text, NumberDialled text,
@@ -41,7 +42,8 @@ LANGUAGE sql STABLE AS $$
     SELECT c.CallListID, c.CreateDate, c.CategoryID, c.CLI, c.DDI, c.NumberDialled, c.ConnectedID, e.HGID, h.Name,
         e.AgentID, u.FullName, e.AccountCode, e.StateCreateDate, e.StateId, e.IsAnswered, e.IsLost, e.IsRefused,
         e.IsManualTransfer, e.IsVoicemail OR e.IsRoutingToVoicemail, e.IsOverflowed,
-        coalesce(extract(epoch FROM coalesce(e.StateCreateDate, e.DestroyDate) - e.QueueStartTime), 0)::integer,
+        coalesce(extract(epoch FROM CASE WHEN e.IsAnswered THEN e.StateCreateDate ELSE e.DestroyDate END - e.QueueStartTime),
+            0)::integer,
         CASE WHEN e.IsAnswered THEN coalesce(extract(epoch FROM e.DestroyDate - e.StateCreateDate), 0)::integer ELSE 0 END
     FROM tblCallList c JOIN tblCallEnd e ON e.CallListID = c.CallListID
     LEFT JOIN tblHuntGroup h ON h.HGID = e.HGID LEFT JOIN tblUser u ON u.UserId = e.AgentID

@@ -114,12 +114,12 @@ namespace Broker.Tests
                 service.Kill();
                 service.WaitForExit();
                 service = StartRealTimeService();
-                // New alarm ids show the re-creation (the service also reloads the old alarms from the database).
+                // The restarted service starts with no alarms; the program puts the view's alarms back.
                 Assert.True(TestHost.WaitFor(() =>
                 {
-                    List<AddAlarmRequest> created = AlarmsOfView(viewId).Where(a => !before.Any(b => b.alarmId == a.alarmId)).ToList();
-                    return created.Any(a => a.StatGroupID == StatGroup.HuntGroup && a.TimeInState.huntGroupID == huntGroupId)
-                        && created.Any(a => a.StatGroupID == StatGroup.Agent && a.TimeInState.agentID == agentId);
+                    List<AddAlarmRequest> after = AlarmsOfView(viewId);
+                    return after.Any(a => a.StatGroupID == StatGroup.HuntGroup && a.TimeInState.huntGroupID == huntGroupId && a.cautionLevel == 30)
+                        && after.Any(a => a.StatGroupID == StatGroup.Agent && a.TimeInState.agentID == agentId && a.cautionLevel == 20);
                 }, 60000), "the alarms were not re-created after the restart");
             }
             finally

@@ -179,23 +179,28 @@ namespace Database.Tests
             parameters.ASAThreshold = 15;
             parameters.LostCallThreshold = 30;
 
-            ReportingDataAccessObject dao = new ReportingDataAccessObject();
+            DataTable detail = RunReport(id => new ReportingDataAccessObject().GetCallDetailReportData(parameters, id, 1));
+            Assert.Equal(2, detail.Rows.Count);
+            Assert.Equal(48, (int)detail.Select("Answered = true")[0]["TalkSeconds"]);
+            DataRow summary = Assert.Single(RunReport(id => new ReportingDataAccessObject().GetCallSummaryData(parameters, id, 1)).Select());
+            Assert.Equal(2, (int)summary["TotalCalls"]);
+            Assert.Equal(1, (int)summary["AnsweredWithinThreshold"]);
+            Assert.Equal(1, (int)summary["LostAfterThreshold"]);
+            parameters.TargetValue = TestData.Unique("other-");
+            Assert.Empty(RunReport(id => new ReportingDataAccessObject().GetCallDetailReportData(parameters, id, 1)).Select());
+        }
+
+        /// <summary>Runs one report's data query on its own report connection, as the report processor does.</summary>
+        private static DataTable RunReport(Func<Guid, DataSet> query)
+        {
             Guid connectionId = ReportDataConnectionManager.CreateConnection();
             try
             {
-                DataTable detail = dao.GetCallDetailReportData(parameters, connectionId, 1).Tables[0];
-                Assert.Equal(2, detail.Rows.Count);
-                Assert.Equal(48, (int)detail.Select("Answered = true")[0]["TalkSeconds"]);
-                DataRow summary = Assert.Single(dao.GetCallSummaryData(parameters, connectionId, 1).Tables[0].Select());
-                Assert.Equal(2, (int)summary["TotalCalls"]);
-                Assert.Equal(1, (int)summary["AnsweredWithinThreshold"]);
-                Assert.Equal(1, (int)summary["LostAfterThreshold"]);
-                parameters.TargetValue = TestData.Unique("other-");
-                Assert.Empty(dao.GetCallDetailReportData(parameters, connectionId, 1).Tables[0].Select());
+                return query(connectionId).Tables[0];
             }
             finally
             {
-                ReportDataConnectionManager.ReleaseConnection(connectionId, true);
+                ReportDataConnectionManager.ReleaseConnection(connectionId, false);
             }
         }
     }

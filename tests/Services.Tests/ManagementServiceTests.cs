@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Web.Services.Protocols;
 using Galdevia.SBCC.Services;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
@@ -9,24 +10,43 @@ using Xunit;
 namespace Services.Tests
 {
     /// <summary>
-    /// Starts the management service site once for the tests of this class; its real-time service address
-    /// (where role licences are asked for) points at a port where nothing listens.
+    /// Starts, once for the tests of this class, the real-time statistics service (078, where the management
+    /// service asks for role licences; no switch is registered with it) and the management service site
+    /// pointed at it.
     /// </summary>
     public sealed class ManagementSiteFixture : IDisposable
     {
-        internal readonly ServiceSite Site = new ServiceSite("024_GaldeviaSBCCServicesManagementSe/web", 9510,
-            config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/Service", "http://127.0.0.1:9599/GaldeviaSbccRTSvc/Service"));
+        private const string RealtimeAddress = "http://localhost:9530/GaldeviaSbccRTSvc/";
+        private readonly Process m_realtime;
+        internal readonly ServiceSite Site;
+
+        public ManagementSiteFixture()
+        {
+            m_realtime = Process.Start(new ProcessStartInfo("mono", "078_GaldeviaSbccRealTimeStatsDataSer/bin/Galdevia.Sbcc.RealTimeStatsDataService.exe /address:"
+                + RealtimeAddress + "Service /management:" + RealtimeAddress + "Management")
+            {
+                WorkingDirectory = ServiceSite.Root, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+            });
+            while (!m_realtime.StandardOutput.ReadLine().Contains("Press Enter"))
+            {
+            }
+            Site = new ServiceSite("024_GaldeviaSBCCServicesManagementSe/web", 9510,
+                config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/Service", RealtimeAddress + "Service"));
+        }
 
         public void Dispose()
         {
             Site.Dispose();
+            m_realtime.Kill();
+            m_realtime.Dispose();
             TestDatabase.DestroyUsers();
         }
     }
 
     /// <summary>
-    /// The management service's jobs over SOAP. Log-on stops at the licence check (no real-time service
-    /// here); the other jobs begin behind it, from the sign-on rows a licensed log-on leaves.
+    /// The management service's jobs over SOAP. The administrator logs on for real (the real-time service grants
+    /// the administrator licence without a switch); supervisor sessions, whose licences only a switch grants,
+    /// begin behind that check, from the sign-on rows a licensed log-on leaves.
     /// </summary>
     public class ManagementServiceTests : IClassFixture<ManagementSiteFixture>
     {
@@ -43,6 +63,16 @@ namespace Services.Tests
             return new ManagementClient(m_site.Url("ManagementService.asmx"), username, password, sessionId);
         }
 
+        /// <summary>An administrator logged on through GetLoginRoles; returns the client of that session.</summary>
+        private ManagementClient LoggedOnAdministrator(out int userId)
+        {
+            string username = TestDatabase.Unique("svt-");
+            userId = TestDatabase.CreateUser(username, "pw-" + username, SuperAdmin);
+            ManagementClient client = Client(username, "pw-" + username, TestDatabase.Unique("s"));
+            Assert.Equal(UserRole.SuperAdmin, client.GetLoginRoles().LicensedUserRole);
+            return client;
+        }
+
         /// <summary>A user with a licensed session for its roles; returns the client of that session.</summary>
         private ManagementClient SignedOn(int roles, out int userId)
         {
@@ -54,33 +84,30 @@ namespace Services.Tests
         }
 
         [Fact]
-        public void LogOnChecksThePasswordAndAsksTheRealtimeServiceForTheRoleLicences()
+        public void LogOnChecksThePasswordAndLicensesTheRolesTheRealtimeServiceGrants()
         {
             string username = TestDatabase.Unique("svt-");
-            TestDatabase.CreateUser(username, "secret", SuperAdmin);
+            TestDatabase.CreateUser(username, "secret", Supervisor);
 
             SoapHeaderException refused = Assert.Throws<SoapHeaderException>(() => Client(username, "wrong", "s1").GetLoginRoles());
             Assert.Contains("could not be authenticated", refused.Message);
 
-            Assert.NotNull(Client(username, "secret", "s1").IsSuperAdminCreated());
-            SoapException unlicensed = Assert.Throws<SoapException>(() => Client(username, "secret", "s1").GetLoginRoles());
-            Assert.Contains("ConsumeLicence", unlicensed.Message);
-        }
+            UserBase user = Client(username, "secret", "s1").GetLoginRoles();
+            Assert.Equal(username, user.Username);
+            Assert.Equal(UserRole.Supervisor, user.DeniedRole);
+            Assert.Equal(UserRole.None, user.LicensedUserRole);
+            SoapException unlicensed = Assert.Throws<SoapException>(() => Client(username, "secret", "s1").GetHuntGroups());
+            Assert.Contains("No Licenses Available For Your Roles", unlicensed.Message);
 
-        [Fact]
-        public void CallOfASessionWithoutLicencesIsRefused()
-        {
-            string username = TestDatabase.Unique("svt-");
-            TestDatabase.CreateUser(username, "secret", SuperAdmin);
-            SoapException refused = Assert.Throws<SoapException>(() => Client(username, "secret", "no-sign-on").GetHuntGroups());
-            Assert.Contains("No Licenses Available For Your Roles", refused.Message);
+            int adminId;
+            Assert.NotNull(LoggedOnAdministrator(out adminId).GetHuntGroups());
         }
 
         [Fact]
         public void SupervisorIsCreatedReadUpdatedAndDeleted()
         {
             int adminId;
-            ManagementClient admin = SignedOn(SuperAdmin, out adminId);
+            ManagementClient admin = LoggedOnAdministrator(out adminId);
             Supervisor supervisor = new Supervisor { Username = TestDatabase.Unique("svt-sup-"), Password = "hash", FullName = "New Supervisor", Enabled = true };
             supervisor.Email = supervisor.Username + "@example.test";
 
@@ -136,8 +163,8 @@ namespace Services.Tests
         public void HuntGroupIsAssignedToASupervisorAndRemoved()
         {
             int adminId, supervisorId;
-            ManagementClient admin = SignedOn(SuperAdmin, out adminId);
-            SignedOn(Supervisor, out supervisorId);
+            ManagementClient admin = LoggedOnAdministrator(out adminId);
+            supervisorId = TestDatabase.CreateUser(TestDatabase.Unique("svt-"), null, Supervisor);
             string name = TestDatabase.Unique("svt-hg-");
             int huntGroupId = (int)TestDatabase.Scalar("INSERT INTO tblHuntGroup (SwitchID, Name, Extension) VALUES (1, @p0, '200') RETURNING HGID", name);
 
@@ -152,7 +179,7 @@ namespace Services.Tests
         public void WallboardUserIsCreatedListedAndDeleted()
         {
             int adminId;
-            ManagementClient admin = SignedOn(SuperAdmin, out adminId);
+            ManagementClient admin = LoggedOnAdministrator(out adminId);
             WallboardUser user = new WallboardUser { Username = TestDatabase.Unique("svt-wb-"), Password = "hash" };
 
             WallboardUserResponse created = admin.CreateWallboardUser(user);
@@ -170,7 +197,7 @@ namespace Services.Tests
         public void WallboardMessageIsAddedReadUpdatedAndDeleted()
         {
             int adminId;
-            ManagementClient admin = SignedOn(SuperAdmin, out adminId);
+            ManagementClient admin = LoggedOnAdministrator(out adminId);
             WallboardMessage message = new WallboardMessage
             {
                 WallboardDefinitionId = 1, WallboardTaskName = TestDatabase.Unique("svt-msg-"), WallboardMessageText = "Hello",

@@ -22,7 +22,7 @@ namespace data.basictypes
 		private const int MARK_NONE = -1, MARK_END = 0, MARK_ALL = 1, MARK_ESCAPE = 2, MARK_NO_SUCH_FIELD = 3,
 			MARK_CONFLICTING_MONITOR = 4, MARK_INVALID_HMAC = 5;
 
-		private long value;
+		public long value;
 		private int marker = MARK_NONE;
 
 		public Cardinal()

@@ -45,6 +45,8 @@ namespace data.basictypes
 
 		public override int GetHashCode() { return value.GetHashCode(); }
 
+		public string keys { get { return value; } }
+
 		public virtual string getValue() { return value; }
 
 		public virtual void setValue(string value)

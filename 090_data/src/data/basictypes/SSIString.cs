@@ -44,6 +44,8 @@ namespace data.basictypes
 
 		public override int GetHashCode() { return value.GetHashCode(); }
 
+		public string text { get { return value; } }
+
 		public virtual string getValue() { return value; }
 
 		public virtual void setValue(string value) { this.value = value ?? ""; }

@@ -18,6 +18,33 @@ namespace data.enums
 		public const int V_NO_ANSWER = 41;
 		public const int V_NO_VALID_TRUNKS = 42;
 		public const int V_SENT_TO_AGENT_QUEUE = 43;
+		public const int ABANDONED = 44;
+		public const int ACDALERT = 45;
+		public const int ACTIVE = 46;
+		public const int ANNOUNCEMENT = 47;
+		public const int ARS_ACD_VDN_VIEW = 48;
+		public const int ATTENDANT = 49;
+		public const int AWAY_GENERIC = 50;
+		public const int AWAY_MEETING = 51;
+		public const int BACK_IN_FIVE = 52;
+		public const int BOTHER = 53;
+		public const int BUSY = 54;
+		public const int CALL_NODE_VIEW = 55;
+		public const int CONFERENCE = 56;
+		public const int DELIVERED = 57;
+		public const int DIALING = 58;
+		public const int DND = 59;
+		public const int LUNCH = 60;
+		public const int MONITORING = 61;
+		public const int MUSIC = 62;
+		public const int OFFERED = 63;
+		public const int ORIGINATED = 64;
+		public const int QUEUED = 65;
+		public const int SERIAL_CALL = 66;
+		public const int UNKNOWN = 67;
+		public const int VDN_CONFIRM = 68;
+		public const int VECTOR_VDN_VIEW = 69;
+		public const int VOICEMAIL = 70;
 
 		/// <summary>
 		/// Constants are not in numeric order; the codes run from 0 to 34.

@@ -14,6 +14,15 @@ namespace data.enums
 		// the highest one above, or the value of the constant of the same name without prefix).
 		public const int A_INITIATOR = 19;
 		public const int NO_ASSISTANCE = 20;
+		public const int AA = 21;
+		public const int ARS = 22;
+		public const int COURTESY = 23;
+		public const int MOBILE = 24;
+		public const int PARK = 25;
+		public const int PICK = 26;
+		public const int TARGET = 27;
+		public const int UNKNOWN = 28;
+		public const int VOICEMAIL = 29;
 
 		
 		private const long serialVersionUID = 1L;

@@ -13,6 +13,7 @@ namespace data.enums
         public const int TYPE_INVALID = 0;
         public const int USER = 1;
         public const int HUNT_GROUP = 2;
+        public const int HUNTGROUP = HUNT_GROUP;
         public const int LDAP = 3;
         public const int LOCAL_DIRECTORY = 4;
 

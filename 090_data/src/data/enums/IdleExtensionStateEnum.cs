@@ -28,6 +28,7 @@ namespace data.enums
         public const int INVALID = 13;
         public const int IDLE_UNKNOWN = 14;
         public const int AFTER_CALL_WORK = 15;
+        public const int ACW = AFTER_CALL_WORK;
         public const int DO_NOT_DISTURB = 16;
 
         public IdleExtensionStateEnum() : base() {}

@@ -123,6 +123,10 @@ namespace data.enums
 			WEBLM						= 109,//R9.0
 			LAST_LIC					= 110;
 
+		// Names the plug-in uses: ONE_X_PORTAL is ONEX_PORTAL; IP_DECT_CORDLESS has no code below LAST_LIC.
+		public const int ONE_X_PORTAL = ONEX_PORTAL;
+		public const int IP_DECT_CORDLESS = 111;
+
 		/// <summary>
 		/// Declared after the constants here, unlike the sibling classes. Field order has no effect
 		/// on the values.

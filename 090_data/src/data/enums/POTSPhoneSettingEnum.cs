@@ -18,6 +18,9 @@ namespace data.enums
 			MOBILE_TWIN					= 5,
 			ETR_POT						= 6;
 
+		// Named by the plug-in beside those above.
+		public const int DND = 7;
+
 		/// <summary>
 		/// Position equals constant value. For example, MOBILE_TWIN (5) shows "MobileTwin".
 		/// </summary>

@@ -16,6 +16,10 @@ namespace data.enums
         /// ToString indexes past the end.
         /// </summary>
         public abstract int getLastValue();
+
+        /// <summary>Directory entry kinds the plug-in compares entries with (DirectoryEntryTypeEnum values).</summary>
+        public const int USER = DirectoryEntryTypeEnum.USER;
+        public const int HUNT_GRP = DirectoryEntryTypeEnum.HUNT_GROUP;
         /// <summary>
         /// Entry 0 is the "Invalid" text, and entry n is the text for value n.
         /// </summary>

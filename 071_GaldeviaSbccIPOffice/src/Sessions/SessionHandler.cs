@@ -1,0 +1,6 @@
+namespace Galdevia.Sbcc.IPOffice.Sessions
+{
+    public class SessionHandler
+    {
+    }
+}
