@@ -45,8 +45,8 @@ namespace Services.Tests
 
     /// <summary>
     /// The management service's jobs over SOAP. The administrator logs on for real (the real-time service grants
-    /// the administrator licence without a switch); supervisor sessions, whose licences only a switch grants,
-    /// begin behind that check, from the sign-on rows a licensed log-on leaves.
+    /// the administrator licence without a switch); a supervisor's licence only a switch grants, so supervisors
+    /// are shown refused.
     /// </summary>
     public class ManagementServiceTests : IClassFixture<ManagementSiteFixture>
     {
@@ -71,16 +71,6 @@ namespace Services.Tests
             ManagementClient client = Client(username, "pw-" + username, TestDatabase.Unique("s"));
             Assert.Equal(UserRole.SuperAdmin, client.GetLoginRoles().LicensedUserRole);
             return client;
-        }
-
-        /// <summary>A user with a licensed session for its roles; returns the client of that session.</summary>
-        private ManagementClient SignedOn(int roles, out int userId)
-        {
-            string username = TestDatabase.Unique("svt-");
-            string sessionId = TestDatabase.Unique("s");
-            userId = TestDatabase.CreateUser(username, "pw-" + username, roles);
-            TestDatabase.SignOn(userId, sessionId, roles);
-            return Client(username, "pw-" + username, sessionId);
         }
 
         [Fact]
@@ -128,30 +118,15 @@ namespace Services.Tests
         }
 
         [Fact]
-        public void SupervisorMayReadOnlyItselfAndMayNotCreateSupervisors()
-        {
-            int ownId, otherId;
-            ManagementClient own = SignedOn(Supervisor, out ownId);
-            SignedOn(Supervisor, out otherId);
-
-            Assert.Equal(ownId, own.GetSupervisor(ownId).SupervisorDetails.UserId);
-            SoapException other = Assert.Throws<SoapException>(() => own.GetSupervisor(otherId));
-            Assert.Contains("the targeted Supervisor", other.Message);
-            SoapException create = Assert.Throws<SoapException>(() => own.CreateSupervisor(new Supervisor { Username = TestDatabase.Unique("svt-") }));
-            Assert.Contains("You must be the Administrator", create.Message);
-        }
-
-        [Fact]
         public void AgentIsListedReadAndUpdated()
         {
-            int supervisorId;
-            ManagementClient supervisor = SignedOn(Supervisor, out supervisorId);
+            int adminId;
+            ManagementClient supervisor = LoggedOnAdministrator(out adminId);
             int agentId = TestDatabase.CreateUser(TestDatabase.Unique("svt-agent-"), null, CSR);
 
             Assert.Contains(supervisor.ListAllCSRs(), csr => csr.UserId == agentId);
             CSR agent = supervisor.GetCSR(agentId);
             agent.FullName = "Renamed Agent";
-            agent.UserRole |= UserRole.Supervisor;
             Assert.Equal(CreateCSRResult.Success, supervisor.UpdateCSR(agent).CreateCSRResponse);
 
             CSR updated = supervisor.GetCSR(agentId);

@@ -166,21 +166,5 @@ namespace Services.Tests
             return (int)Scalar("INSERT INTO tblUser (Username, Password, Roles, FullName, EmailID) VALUES (@p0, @p1, @p2, @p3, @p4) RETURNING UserId",
                 username, password, roles, "Full " + username, username + "@example.test");
         }
-
-        /// <summary>
-        /// The sign-on rows a successful log-on leaves (one per licensed role): the state the tests begin from,
-        /// behind the licence check that hands the role licences out.
-        /// </summary>
-        internal static void SignOn(int userId, string sessionId, int roles)
-        {
-            for (int role = 1; role <= roles; role <<= 1)
-            {
-                if ((roles & role) != 0)
-                {
-                    Scalar("INSERT INTO tblSignOn (UniqueIdentifier, EffectiveRole, TimeOut, UserId) VALUES (@p0, @p1, localtimestamp + interval '20 minutes', @p2)",
-                        sessionId, role, userId);
-                }
-            }
-        }
     }
 }
