@@ -7,6 +7,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Galdevia.IPOffice.SecurityManager.DataServices;
 using Galdevia.IPOffice.WhoIs2.Model;
 using Galdevia.Sbcc.Calls;
 using Galdevia.Sbcc.Configuration;
@@ -2067,6 +2068,15 @@ namespace Galdevia.Sbcc.IPOffice
         /// Reconnections the attempts exceeded results.
         /// </summary>
         /// <param name="result">The result.</param>
+        private void NotifyReconnectCountExceeded()
+        {
+            if (CurrentConnectionManager != null)
+            {
+                ReconnectCountExceededDelegate notify = new ReconnectCountExceededDelegate(CurrentConnectionManager.ReconnectCountExceeded);
+                notify.BeginInvoke(IpAddress, new AsyncCallback(ReconnectionAttemptsExceededResults), null);
+            }
+        }
+
         private void ReconnectionAttemptsExceededResults(IAsyncResult result)
         {
             if (result != null)

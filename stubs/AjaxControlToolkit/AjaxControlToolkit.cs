@@ -9,13 +9,15 @@ namespace AjaxControlToolkit
     {
     }
 
-    public class ModalPopupExtender : Control
+    public class ModalPopupExtender : ExtenderControlBase
     {
         private bool m_show;
 
-        public string TargetControlID { get; set; }
         public string PopupControlID { get; set; }
         public string BackgroundCssClass { get; set; }
+        public string PopupDragHandleControlID { get; set; }
+        public int X { get; set; }
+        public int Y { get; set; }
 
         /// <summary>Shows the popup panel when the page renders.</summary>
         public void Show()

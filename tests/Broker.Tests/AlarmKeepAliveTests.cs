@@ -16,35 +16,14 @@ namespace Broker.Tests
         private const int Port = 9721;
         private static readonly string ServiceUrl = "http://127.0.0.1:" + Port + "/GaldeviaSbccRTSvc/Service";
 
-        /// <summary>The real-time statistics service (078), started from its exe on this test's port.</summary>
         private static Process StartRealTimeService()
         {
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(TestHost.Root, "078_GaldeviaSbccRealTimeStatsDataSer/bin/Galdevia.Sbcc.RealTimeStatsDataService.exe")
-                + "\" /address:" + ServiceUrl + " /management:http://127.0.0.1:" + Port + "/GaldeviaSbccRTSvc/Management");
-            info.UseShellExecute = false;
-            info.RedirectStandardInput = true;
-            info.RedirectStandardOutput = true;
-            info.RedirectStandardError = true;
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + TestHost.EventLogDir;
-            Process service = Process.Start(info);
-            service.OutputDataReceived += delegate { };
-            service.ErrorDataReceived += delegate { };
-            service.BeginOutputReadLine();
-            service.BeginErrorReadLine();
-            Assert.True(TestHost.WaitFor(() => Uptime() != null, 60000), "the real-time service did not answer");
-            return service;
+            return RealTimeService.Start(Port);
         }
 
         private static IRealTimeStatServiceInterface Service()
         {
-            return new ChannelFactory<IRealTimeStatServiceInterface>(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(ServiceUrl)).CreateChannel();
-        }
-
-        private static string Uptime()
-        {
-            try { return Service().DiagnosticsGetUpTime(); }
-            catch (CommunicationException) { return null; }
+            return RealTimeService.Client(Port);
         }
 
         private static List<AddAlarmRequest> AlarmsOfView(int viewId)
@@ -85,11 +64,7 @@ namespace Broker.Tests
                 string config = TestHost.ConfigXml(TestHost.Setting("RealtimeWebServiceHostedAddress", ServiceUrl)
                     + TestHost.Setting("IntervalSecs", "1") + TestHost.Setting("ShowUI", "false"));
                 ProcessStartInfo info = TestHost.Program("084_SBCCRealtimeAlarmKeepAlive/bin/SBCCRealtimeAlarmKeepAlive.exe", config, "/app");
-                // WinForms needs a display: the program runs under a virtual one, in a shell whose process
-                // becomes the program, so the test can end it by its id.
-                info.Arguments = "-a bash -c 'echo $$ > \"" + pidFile + "\"; exec mono " + info.Arguments.Replace("'", "") + "'";
-                info.FileName = "xvfb-run";
-                keepAlive = Process.Start(info);
+                keepAlive = Process.Start(RealTimeService.UnderVirtualDisplay(info, pidFile));
                 keepAlive.OutputDataReceived += delegate { };
                 keepAlive.ErrorDataReceived += delegate { };
                 keepAlive.BeginOutputReadLine();

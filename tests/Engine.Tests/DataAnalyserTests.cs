@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Engine.Tests
 {
-    public class DataAnalyserTests : IClassFixture<EngineFixture>
+    public partial class DataAnalyserTests : IClassFixture<EngineFixture>
     {
         private readonly EngineFixture _engine;
 

@@ -211,6 +211,7 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
         /// Zero is not a status, so an uninitialised value reads as neither success nor failure.
         /// </summary>
         Succeeded   = 0x01,
-        Failed      = 0x02
+        Failed      = 0x02,
+        SecurityStatusOK = Succeeded
     }
 }

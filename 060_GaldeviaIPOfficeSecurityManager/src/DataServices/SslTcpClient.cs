@@ -10,7 +10,7 @@ using System.IO;
 
 namespace Galdevia.IPOffice.SecurityManager.DataServices
 {
-    public class SslTcpClient : IDisposable
+    public partial class SslTcpClient : IDisposable
     {
         static public int GetPortForService(eServiceID id, bool bSecure)
         {

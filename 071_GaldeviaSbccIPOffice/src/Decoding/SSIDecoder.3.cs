@@ -1,6 +1,7 @@
 #define DEBUG
 
 using System;
+using DNDStatusEnum = data.enums.OffOnEnum;
 using System.Collections.Generic;
 using System.Text;
 using Galdevia.Sbcc.Devices;
@@ -50,7 +51,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
 
                 long EventIndex = asyncState.EventIndex;
 
-                int extensions = CurrentSwitch.getTotalExtensions();
+                int extensions = CurrentSwitch.getTotalExtensions().getIntValue();
 
                 UserAgentState aqState = UserAgentState.AGENT_NONE;
 

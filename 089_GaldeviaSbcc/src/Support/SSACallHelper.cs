@@ -3,6 +3,7 @@ namespace Galdevia.Sbcc.Support
     using data;
     using data.basictypes;
     using data.enums;
+    using RtpConnectionTypeEnum = data.enums.RTPConnectionTypeEnum;
     using data.objects;
     using Galdevia;
     using Galdevia.Sbcc;

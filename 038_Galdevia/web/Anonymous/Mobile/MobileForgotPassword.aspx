@@ -11,7 +11,7 @@
 <asp:Image ID="ImageStatus" runat="server"></asp:Image>
 <asp:Label ID="LabelStatus" runat="server"></asp:Label>
 <asp:Label ID="LabelSeparator" runat="server"></asp:Label>
-<asp:PasswordRecovery ID="PasswordRecovery1" runat="server"></asp:PasswordRecovery>
+<asp:PasswordRecovery ID="PasswordRecovery1" runat="server" OnVerifyingUser="PasswordRecovery1_OnVerifyingUser"></asp:PasswordRecovery>
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
 <asp:Panel ID="PanelDynamic" runat="server"></asp:Panel>

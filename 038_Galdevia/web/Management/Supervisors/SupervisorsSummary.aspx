@@ -4,7 +4,7 @@
 <asp:Label ID="LabelFilter" runat="server"></asp:Label>
 <asp:DropDownList ID="DDLFilterTasks" runat="server" OnSelectedIndexChanged="DDLFilterTasks_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Panel ID="PanelSupervisors" runat="server"></asp:Panel>
-<asp:GridView ID="SupervisorsGridView" runat="server"></asp:GridView>
+<asp:GridView ID="SupervisorsGridView" runat="server" AutoGenerateColumns="false" DataKeyNames="UserId" AllowPaging="true" PageSize="15" AllowSorting="true" OnRowDataBound="SupervisorsGridView_RowDataBound" OnPageIndexChanging="SupervisorsGridView_PageIndexChanging" OnSorting="SupervisorsGridView_Sorting" OnRowCreated="SupervisorsGridView_RowCreated" OnRowDeleting="SupervisorsGridView_RowDeleting" OnRowCommand="SupervisorsGridView_RowCommand"></asp:GridView>
 <asp:Panel ID="PanelDeleteConfirm" runat="server"></asp:Panel>
 <asp:Panel ID="PanelDeleteConfirmHeader" runat="server"></asp:Panel>
 <asp:Label ID="LabelConfirmDelete" runat="server"></asp:Label>

@@ -169,7 +169,7 @@
 <asp:Panel ID="PanelCopyOKContents" runat="server"></asp:Panel>
 <asp:Image ID="Image5" runat="server"></asp:Image>
 <asp:Label ID="LblCopyOk" runat="server"></asp:Label>
-<asp:Button ID="ButtonCopyOk" runat="server"></asp:Button>
+<asp:Button ID="ButtonCopyOk" runat="server" OnClick="ButtonCopyOk_OnClick"></asp:Button>
 <asp:Label ID="LabelHidden" runat="server"></asp:Label>
 <asp:Label ID="LabelHidden2" runat="server"></asp:Label>
 <asp:Label ID="LabelHidden3" runat="server"></asp:Label>

@@ -10,13 +10,13 @@
 <asp:Panel ID="PanelSideBar" runat="server"></asp:Panel>
 <ajaxToolkit:Accordion ID="AccordionMenu" runat="server"><Panes><ajaxToolkit:AccordionPane ID="AccordionPane2" runat="server"><Header></Header><Content><asp:Label ID="LabelAccordionQueues" runat="server"></asp:Label>
 <asp:Panel ID="PanelHuntGroups" runat="server"></asp:Panel>
-<asp:DataList ID="DataListHuntGroups" runat="server"></asp:DataList>
+<asp:DataList ID="DataListHuntGroups" runat="server"><ItemTemplate><asp:Label ID="LabelHuntGroup" runat="server" Text='<%# Eval("Name") %>' /></ItemTemplate></asp:DataList>
 <asp:Label ID="LabelSubTotal" runat="server"></asp:Label>
 <asp:Label ID="LabelTotal" runat="server"></asp:Label></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPane3" runat="server"><Header></Header><Content><asp:Label ID="LabelAccordionQueueStatistics" runat="server"></asp:Label>
 <asp:Panel ID="PanelHuntGroupStatistics" runat="server"></asp:Panel>
-<asp:DataList ID="DataListHuntGroupStatistics" runat="server"></asp:DataList></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPane6" runat="server"><Header></Header><Content><asp:Label ID="LabelAgentStatistics" runat="server"></asp:Label>
+<asp:DataList ID="DataListHuntGroupStatistics" runat="server"><ItemTemplate><asp:Label ID="LabelStatisticName" runat="server" Text='<%# Eval("Name") %>' /><asp:Label ID="LabelStatisticId" runat="server" Visible="false" Text='<%# Eval("Id") %>' /></ItemTemplate></asp:DataList></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPane6" runat="server"><Header></Header><Content><asp:Label ID="LabelAgentStatistics" runat="server"></asp:Label>
 <asp:Panel ID="PanelAgentStatistics" runat="server"></asp:Panel>
-<asp:DataList ID="DataListAgentStatistics" runat="server"></asp:DataList></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPaneAlarms" runat="server"><Header></Header><Content><asp:Label ID="LabelAlarms" runat="server"></asp:Label>
+<asp:DataList ID="DataListAgentStatistics" runat="server"><ItemTemplate><asp:Label ID="LabelStatisticName" runat="server" Text='<%# Eval("Name") %>' /><asp:Label ID="LabelStatisticId" runat="server" Visible="false" Text='<%# Eval("Id") %>' /></ItemTemplate></asp:DataList></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPaneAlarms" runat="server"><Header></Header><Content><asp:Label ID="LabelAlarms" runat="server"></asp:Label>
 <asp:Label ID="LabelAlarm0" runat="server"></asp:Label>
 <asp:Label ID="LabelAlarm1" runat="server"></asp:Label>
 <asp:Label ID="LabelAlarm2" runat="server"></asp:Label>

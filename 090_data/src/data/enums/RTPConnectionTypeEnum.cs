@@ -14,6 +14,9 @@ namespace data.enums
 			DIRECT_MEDIA				= 1, 
 			RTP_RELAY					= 2, 
 			VCMS						= 3;
+
+		// Named by the plug-in beside those above (media path kinds).
+		public const int INHOUSE = 4, OFFHOUSE = 5, UNKNOWN = 6;
 						
 		/// <summary>
 		/// VCMS (3) is shown as "VCM". Positions must match the constants.

@@ -19,7 +19,8 @@ using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 using Flan.Controls;
 
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

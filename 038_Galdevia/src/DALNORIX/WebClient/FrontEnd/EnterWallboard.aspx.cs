@@ -26,7 +26,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         private const bool DEFAULT_BROWSER                      = false;
         private const bool DEFAULT_REALTIME_DEBUG_RESPONSE      = false;
         private const WallboardInitialization.GarbageCollectionMode DEFAULT_GARBAGE_MODE = 
-            WallboardInitialization.GarbageCollectionMode.Automatic;
+            WallboardInitialization.GarbageCollectionMode.GC_Collection;
 
         // Special pages to display within the wallboard
         private const string SESSION_END_PAGE = @"sessionend.aspx";
@@ -284,7 +284,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 realtimeScheme = "http";
                 realtimeHostname = m_localHostname;
-                realtimePath = "/GaldeviaDalnorixRTSvc/Service";
+                realtimePath = "/GaldeviaSbccRTSvc/Service";
                 realtimePort = 8135;
             }
 

@@ -7,8 +7,9 @@ using System.IO;
 using System.Web.UI.WebControls;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

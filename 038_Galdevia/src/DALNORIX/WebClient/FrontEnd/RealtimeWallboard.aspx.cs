@@ -21,7 +21,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         /// <summary>
         /// Default type of alarms viewer.
         /// </summary>
-        private const managementService.AlarmViewerType m_defaultAlarmsViewerType = managementService.AlarmViewerType.AllAlarms;
+        private const managementService.AlarmViewerType m_defaultAlarmsViewerType = managementService.AlarmViewerType.ListAllViews;
       
         #endregion Private constants
 
@@ -34,7 +34,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         #region Private static fields
 
-        private static readonly managementService.AlarmViewerType m_alarmsViewerType = managementService.AlarmViewerType.AllAlarms;
+        private static readonly managementService.AlarmViewerType m_alarmsViewerType = managementService.AlarmViewerType.ListAllViews;
         #endregion Private static fields
         #region Initialisation
 

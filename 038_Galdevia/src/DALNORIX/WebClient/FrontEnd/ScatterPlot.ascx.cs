@@ -6,9 +6,8 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.SBCC.WebClient.DashboardHelper;
-using Galdevia.SBCC.WebClient.RichPresentation.Common;
-using Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts;
-using RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

@@ -12,6 +12,7 @@ using AjaxControlToolkit;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using ViewStateCompressor = Galdevia.CCR.CustomReporting.BusinessLogic.ViewStateCompressor;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

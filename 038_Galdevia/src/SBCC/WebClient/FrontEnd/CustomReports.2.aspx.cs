@@ -22,6 +22,10 @@ using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using AjaxControlToolkit;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
+using CustomReportsCollection = Galdevia.SBCC.WebClient.BusinessLogic.CustomReportsCollection;
+using CustomReportFile = Galdevia.SBCC.WebClient.BusinessLogic.CustomReportFile;
+using RecentReportsCollection = Galdevia.SBCC.WebClient.BusinessLogic.RecentReportsCollection;
 
 #endregion
 

@@ -14,6 +14,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 	using Galdevia.SBCC.WebClient.BusinessLogic;
 	using Galdevia.SBCC.WebClient.ServiceAgents.customReportingService;
 	using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
+	using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
+	using RecentReportFile = Galdevia.SBCC.WebClient.BusinessLogic.RecentReportFile;
+	using RecentReportsCollection = Galdevia.SBCC.WebClient.BusinessLogic.RecentReportsCollection;
+	using StandardParameters = Galdevia.SBCC.WebClient.ServiceAgents.customReportingService.StandardParameters;
 
 	/// <summary>
 	/// Web page to support all the Custom Report functions
@@ -22,14 +26,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 	{
 		#region Enumerations
 
-		/// <summary>
-		/// Connection types indicates where underlying data resides
-		/// </summary>
-		protected enum ConnectionType
-		{
-			Saved,
-			Recent
-		};
 
 		#endregion
 

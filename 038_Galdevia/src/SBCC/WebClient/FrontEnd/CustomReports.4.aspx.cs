@@ -13,7 +13,6 @@ using Galdevia.SBCC.WebClient.Controls;
 using ReportSavedParameters = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ReportSavedParameters;
 using ReportParameters = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ReportParameters;
 using ReportList = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ReportList;
-using DynamicParameterNameType = Galdevia.SBCC.WebClient.ServiceAgents.dynamicReportingService.DynamicParameterNameType;
 using BrowserType = Galdevia.SBCC.WebClient.BusinessLogic.BrowserSupportChecker.BrowserType;
 using System.Threading;
 using System.Collections.Generic;
@@ -26,10 +25,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd {
 	/// Class implementing the Web Control
 	/// </summary>
 	public partial class CustomReports : BasePage {
-        /// <summary>
-        /// Distinguishes the two accordion panes of saved and recent reports.
-        /// </summary>
-        public enum ConnectionType { Saved, Recent };
 
         #region page methods
 

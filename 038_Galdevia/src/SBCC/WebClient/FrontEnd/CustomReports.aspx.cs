@@ -18,6 +18,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using CrystalDecisions.Shared;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
+using ParseEnum = Galdevia.SBCC.Core.ParseEnum;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
@@ -42,7 +44,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 			Copy,
 			Edit,
 			New,
-			Saved
+			Saved,
+			Recent
 		}
 
 		const char m_listItemDelimiter = '_';

@@ -14,13 +14,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 	using System.Web;
 	using System.Web.UI.WebControls;
     
-    using Galdevia.CCR.Common.BusinessLogic;
     using Galdevia.CCR.CustomReporting.BusinessLogic;
 	using Galdevia.SBCC.WebClient.BusinessLogic;
     using Galdevia.SBCC.WebClient.Controls;
     using Galdevia.SBCC.WebClient.ServiceAgents;
     using Galdevia.SBCC.Diagnostics;
-    using Galdevia.SBCC.WebClient.ProductAbstractionLayer;
+    using CustomReportsCollection = Galdevia.SBCC.WebClient.BusinessLogic.CustomReportsCollection;
+    using ExceptionParser = Galdevia.SBCC.Diagnostics.ExceptionParser;
+    using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
 
 	#endregion
 

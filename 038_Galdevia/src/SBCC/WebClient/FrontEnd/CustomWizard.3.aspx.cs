@@ -11,6 +11,9 @@ using System.Web.Services.Protocols;
 using System.Collections.Generic;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
+using CustomReportsCollection = Galdevia.SBCC.WebClient.BusinessLogic.CustomReportsCollection;
+using ExceptionParser = Galdevia.SBCC.Diagnostics.ExceptionParser;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

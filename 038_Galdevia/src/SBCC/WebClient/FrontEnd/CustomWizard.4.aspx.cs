@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 
 using Galdevia.SBCC.WebClient.BusinessLogic;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

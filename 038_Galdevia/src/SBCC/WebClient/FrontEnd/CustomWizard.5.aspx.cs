@@ -14,6 +14,10 @@ using System.Web;
 using System.Web.Security;
 using System.Xml.Linq;
 using System.ServiceModel;
+using CustomReportsCollection = Galdevia.SBCC.WebClient.BusinessLogic.CustomReportsCollection;
+using ExceptionParser = Galdevia.SBCC.Diagnostics.ExceptionParser;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
+using Utility = AjaxControlToolkit.Utility;
 
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

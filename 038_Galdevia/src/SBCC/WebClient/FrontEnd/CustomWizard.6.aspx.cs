@@ -8,13 +8,13 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Galdevia.CCR.CustomReporting.BusinessLogic.ReportGenerator;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.Controls;
 using System.Drawing;
 using Galdevia.SBCC.Core;
 using AjaxControlToolkit;
+using static Galdevia.CCR.CustomReporting.BusinessLogic.ReportGenerator;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

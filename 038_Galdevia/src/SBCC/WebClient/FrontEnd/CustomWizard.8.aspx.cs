@@ -6,6 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using Galdevia.SBCC.WebClient.BusinessLogic;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

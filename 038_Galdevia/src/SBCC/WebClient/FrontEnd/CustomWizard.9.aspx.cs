@@ -13,30 +13,20 @@ using System.ServiceModel;
 
 using MattBerseth.WebControls.AJAX;
 using AjaxControlToolkit;
-using Telerik.Web.UI;
 
 using Microsoft.Practices.EnterpriseLibrary.Caching.CacheStore;
 using Microsoft.Practices.EnterpriseLibrary.Caching;
 
-using MBS;
 
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Security;
-using Galdevia.SBCC.Security.AttributeExtensions;
-using Galdevia.SBCC.Security.Authorization;
-using Galdevia.SBCC.BusinessLogic.Web;
 using Galdevia.SBCC.WallboardMessageBroker;
 using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
-using Galdevia.SBCC.WebClient.ServiceChannels;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.DashboardHelper;
 using Galdevia.SBCC.WebClient.ServiceAgents;
-using Galdevia.SBCC.WebClient.ServiceAgents.DataContracts;
-using Galdevia.SBCC.WebClient.ControlHelpers;
 
-using Galdevia.SBCC.WebClient.FrontEnd.ReportHelpers;
-using Galdevia.SBCC.WebClient.FrontEnd.Controls.Dashboard;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -18,6 +18,7 @@ using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using System.Diagnostics;
 using System.Net;
+using Galdevia.CCR.CustomReporting.BusinessLogic;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -11,6 +11,7 @@ using System.Xml;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
+using Galdevia.CCR.CustomReporting.BusinessLogic;
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     [CLSCompliant(false)]

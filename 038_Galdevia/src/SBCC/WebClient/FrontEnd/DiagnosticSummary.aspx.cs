@@ -8,7 +8,6 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Core;
 
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.BusinessLogic.PresentationMHandlers;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

@@ -18,6 +18,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     using Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService;
     using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
     using Galdevia.SBCC.Diagnostics;
+    using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
     /// <summary>
     /// Web page class for supporting client script callback AJAX updates on a page 

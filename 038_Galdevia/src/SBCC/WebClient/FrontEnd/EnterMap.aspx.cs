@@ -14,7 +14,6 @@ using System.Web.Services;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.ServiceAgents.realTimeDataService;
 using Galdevia.SBCC.WebClient.DashboardHelper;
 
 using Galdevia.SBCC.Security;

@@ -11,8 +11,8 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Security;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents;
-using Galdevia.SBCC.Security.PasswordGenerator;
 using Galdevia.SBCC.WebClient.Controls;
+using static Galdevia.SBCC.Security.PasswordGenerator;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

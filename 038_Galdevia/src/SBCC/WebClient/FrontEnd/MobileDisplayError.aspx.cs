@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.Diagnostics;
-using Galdevia.SBCC.WebClient.ServiceAgents.analysisService;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -20,12 +20,11 @@ using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.WebClient.ServiceAgents;
-using Galdevia.SBCC.WebClient.ServiceAgents.reportingService;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.ServiceAgents.accessService;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.Controls;
 using Galdevia.SBCC.WebClient.RichPresentation;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -15,6 +15,7 @@ using Galdevia.SBCC.Diagnostics;
 using AjaxControlToolkit;
 using FlanCtrl = Flan.Controls;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Threading;
 using System.IO;
 
-using Galdevia.Sbcc.RealTimeStatsDataService.ServiceAgent;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.SBCC.WebClient.DashboardHelper;
 using Galdevia.SBCC.WebClient.BusinessLogic;

@@ -5,6 +5,7 @@ using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -1,5 +1,4 @@
 using System;
-using Galdevia.SBCC.WebClient.ServiceAgents.ReportingService;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -15,7 +14,6 @@ using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.Services;
 using System.ServiceModel;
-using Galdevia.SBCC.WebClient.ServiceChannels;
 
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

@@ -12,7 +12,6 @@ using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.Controls;
 using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.ServiceAgents.realTimeStatsService;
 using AjaxControlToolkit;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;

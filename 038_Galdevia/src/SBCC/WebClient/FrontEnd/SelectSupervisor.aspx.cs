@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Security.Principal;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.Diagnostics;
-using Galdevia.SBCC.Diagnostics.HelperClasses;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService ;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

@@ -15,7 +15,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     using Galdevia.SBCC.WebClient.BusinessLogic;
     using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
     using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
-    using Galdevia.Sbcc.RealTimeStatsDataService.ServiceContracts;
     using Galdevia.SBCC.Diagnostics;
 
     /// <summary>

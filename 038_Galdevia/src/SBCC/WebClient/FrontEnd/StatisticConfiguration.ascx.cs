@@ -9,10 +9,10 @@ using System.Security.Principal;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.BusinessLogic.StatisticValueFormatter;
-using Galdevia.SBCC.WebClient.ServiceAgents.loggingService;
 using Galdevia.SBCC.Diagnostics;
 using ViewComponent = Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent.ViewComponent;
+using HuntGroupState = Galdevia.SBCC.WebClient.ServiceAgents.managementService.HuntGroupState;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

@@ -17,7 +17,8 @@ using Galdevia.SBCC.WebClient.Controls;
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.SBCC.WebClient.BusinessLogic;
-using Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
+using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -16,19 +16,16 @@ using CrystalDecisions.Shared;
 
 using Microsoft.Win32;
 using AjaxControlToolkit;
-using Galdevia.Sbcc.RealTimeStatsDataService.Common;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using System.Data.SqlClient;
 using Galdevia.SBCC.WebClient.DashboardHelper;
 using System.ServiceModel;
 using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
-using System.Web.DataVisualization;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 using System.Drawing;
-using System.Web.DataVisualization.Charting;
 using MattBerseth.WebControls.AJAX;
-using Galdevia.SBCC.WebClient.BusinessLogic.RealtimeReports;
+using Table = System.Web.UI.WebControls.Table;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -13,7 +13,6 @@ using AjaxControlToolkit;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.Controls;
 using managementService = Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.FrontEnd.Properties;
 using System.Data.SqlClient;
 using System.Web.Configuration;
 using MattBerseth.WebControls.AJAX;

@@ -5,11 +5,10 @@ using System.Web.UI.WebControls;
 using System.Diagnostics;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
-using Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.SBCC.WebClient.Controls;
+using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
 
-using DataSource = Flan.Controls.DataSource;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

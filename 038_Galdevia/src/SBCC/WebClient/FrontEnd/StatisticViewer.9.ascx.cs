@@ -6,14 +6,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
-using Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
-using Galdevia.SBCC.WebClient.BusinessLogic.ThresholdHighlighter;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.SBCC.WebClient.Controls;
 using SortColumnInfo = Galdevia.SBCC.WebClient.Controls.RealtimeViewerPopups.SortColumnInfo;
 
 using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
-using StatisticMetaData = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatisticMetaData;
+using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
@@ -33,7 +31,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         #region events
 
-        public delegate void StatisticConfigurationUpdatedEventHandler(object sender, StatisticConfiguration.StatisticConfigurationUpdatedEventArgs e);
 
         #endregion
 

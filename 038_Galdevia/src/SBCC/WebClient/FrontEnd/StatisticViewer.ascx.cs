@@ -12,11 +12,9 @@ using System.Web.UI.WebControls.WebParts;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.Controls;
-using Galdevia.SBCC.WebClient.Helpers;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using AjaxControlToolkit;
-using Galdevia.SBCC.WebClient.Speedometer;
-using Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewPopulation;
+using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewPopulation;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
@@ -25,49 +23,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     /// </summary>
     public partial class StatisticViewer : System.Web.UI.UserControl
     {
-        #region Delegates
-
-        /// <summary>
-        /// An event handler called when the statistic configuration has been updated
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void StatisticConfigurationUpdatedEventHandler(object sender, StatisticConfigurationUpdatedEventArgs e);
-
-        #endregion
-
-        #region Events
-
-        /// <summary>
-        /// The event to be raised when the statistics are updated
-        /// </summary>
-        public event StatisticConfigurationUpdatedEventHandler StatisticConfigurationUpdated
-        {
-            // Only one subscriber is allowed. A second add throws NotSupportedException instead of
-            // being combined into a multicast delegate.
-            add
-            {
-                // limit the number of subscriptions
-                if (null == m_statisticConfigurationUpdated)
-                {
-                    m_statisticConfigurationUpdated = new StatisticConfigurationUpdatedEventHandler(value);
-                }
-                else
-                {
-                    throw new NotSupportedException(Properties.Resources.SBCC_API_RealTimeStatsMultipleEventSubscribers_Message);
-                }
-            }
-            // Removal ignores which handler is passed and always clears the single stored
-            // subscriber.
-            remove
-            {
-                // clear the only event subscriber
-                m_statisticConfigurationUpdated = null;
-            }
-        }
-
-        #endregion
-
         #region Constants
 
         // context keys
@@ -153,8 +108,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         #region Private Members
 
-        // the single subscriber to the statistic configuration updated event
-        private StatisticConfigurationUpdatedEventHandler m_statisticConfigurationUpdated;
+        // the subscribers of the statistic configuration updated event (StatisticViewer.2)
+        private StatisticConfigurationUpdatedEventHandler al;
 
         // identifier for the user
         private int m_userId = -1;

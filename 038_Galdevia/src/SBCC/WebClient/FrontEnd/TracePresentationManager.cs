@@ -7,6 +7,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     using Galdevia.SBCC.WebClient.BusinessLogic;
     using Galdevia.SBCC.WebClient.ServiceAgents;
     using Galdevia.SBCC.Diagnostics;
+    using Trace = Galdevia.SBCC.Diagnostics.Trace;
 
     /// <summary>
     /// Manage the presentation logic for traces.

@@ -7,6 +7,7 @@ using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using SBCCManagementService = Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

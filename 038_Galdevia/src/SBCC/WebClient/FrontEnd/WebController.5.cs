@@ -6,7 +6,6 @@ using System.Diagnostics;
 
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.ServiceAgents.statisticsService;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.Diagnostics;
 

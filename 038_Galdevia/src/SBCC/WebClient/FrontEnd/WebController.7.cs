@@ -7,6 +7,7 @@ using Galdevia.SBCC.Security;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Switch = Galdevia.SBCC.WebClient.ServiceAgents.managementService.Switch;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -14,6 +14,7 @@ using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Security;
 using SystemServiceType = Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService.SystemServiceType;
+using Trace = Galdevia.SBCC.Diagnostics.Trace;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

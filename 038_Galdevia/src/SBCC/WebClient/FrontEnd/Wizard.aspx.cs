@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using AjaxControlToolkit;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
+using LocalizationHelper = Galdevia.SBCC.WebClient.BusinessLogic.LocalizationHelper;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -193,15 +193,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             return true;
         }
 
-        /// <summary>
-        /// Tells whether the open report came from the saved list or the recent list. A recent
-        /// report is identified by its file name.
-        /// </summary>
-        enum ConnectionType
-        {
-            Saved,
-            Recent
-        }
 
         #endregion
 

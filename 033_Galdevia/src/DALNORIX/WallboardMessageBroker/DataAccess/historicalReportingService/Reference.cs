@@ -11,9 +11,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingSer
         /// <remarks/>
         Automatic,
         
-        // Names the broker uses; they travel as the names above.
+        // Names the broker and the maintenance tasks use; they travel as the names above.
         Instant = Manual,
         Scheduled = Automatic,
+        MaintenanceTask = Automatic,
     }
     
     /// <remarks/>
@@ -66,8 +67,9 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingSer
         /// <remarks/>
         ScheduledMessageFailed = 512,
         
-        // Names the broker uses; they travel as the names above.
+        // Names the broker and the maintenance tasks use; they travel as the names above.
         TaskSuccess = Success,
+        Failure = ProcessingFailed,
         JobFailureNoWBInstance = InstantMessageFailed,
         TaskFailureNoWBInstance = ScheduledMessageFailed,
     }
@@ -280,8 +282,14 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingSer
         /// <remarks/>
         WallboardMessage,
         
-        // Name the broker uses; it travels as WallboardMessage.
+        // Names the broker and the maintenance tasks use; they travel as the names above. Unknown (no
+        // task run yet) is never sent.
         Wallboard = WallboardMessage,
+        ResetStats = ResetRealtimeStatistics,
+        ResetIIS = ResetWebServices,
+        RebuildIndexes = ReindexDatabase,
+        UpdateDatabaseStatistics = UpdateStatisticsDatabase,
+        Unknown = -1,
     }
     
     /// <remarks/>
