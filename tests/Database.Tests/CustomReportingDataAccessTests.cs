@@ -10,17 +10,12 @@ namespace Database.Tests
     /// 002's data-access objects (custom reporting) against the same functions the services use: supervisors,
     /// settings, saved report parameters and report runs.
     /// </summary>
-    public class CustomReportingDataAccessTests
+    public class CustomReportingDataAccessTests : DatabaseTest
     {
-        public CustomReportingDataAccessTests()
-        {
-            TestData.Prepare();
-        }
-
         [Fact]
         public void SupervisorAndSettingsAreRead()
         {
-            Supervisor created = TestData.CreateSupervisor("hash-c");
+            Supervisor created = CreateSupervisor("hash-c");
             Ccr.Supervisor read = new Ccr.SupervisorDataAccessObject().GetSupervisor(created.UserId);
             Assert.Equal(created.Username, read.Username);
             Assert.Equal(created.Email, read.Email);
@@ -33,7 +28,7 @@ namespace Database.Tests
         [Fact]
         public void SavedReportIsLoadedUpdatedAndItsRunRecorded()
         {
-            int userId = TestData.CreateSupervisor("hash-d").UserId;
+            int userId = CreateSupervisor("hash-d").UserId;
             ReportSavedParameters saved = new ReportSavedParameters();
             saved.ReportId = (int)StandardReports.CustomReport;
             saved.SavedReportName = TestData.Unique("custom-");

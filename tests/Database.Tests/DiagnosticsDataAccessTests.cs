@@ -11,13 +11,8 @@ using Trace = Galdevia.SBCC.Diagnostics.Trace;
 namespace Database.Tests
 {
     /// <summary>058's trace processor and tracing data-access object against database/058_diagnostics_dataaccess.</summary>
-    public class DiagnosticsDataAccessTests
+    public class DiagnosticsDataAccessTests : DatabaseTest
     {
-        public DiagnosticsDataAccessTests()
-        {
-            TestData.Prepare();
-        }
-
         [Fact]
         public void WrittenTraceIsReadBackWithItsDetailsAndRemoved()
         {

@@ -8,13 +8,8 @@ using Xunit;
 namespace Database.Tests
 {
     /// <summary>023's data-access objects against the functions of database/023_historicalreporting_dataaccess.</summary>
-    public class HistoricalDataAccessTests
+    public class HistoricalDataAccessTests : DatabaseTest
     {
-        public HistoricalDataAccessTests()
-        {
-            TestData.Prepare();
-        }
-
         private static ReportSavedParameters NewScheduledSummary(int userId)
         {
             ReportSavedParameters parameters = new ReportSavedParameters();
@@ -48,7 +43,7 @@ namespace Database.Tests
         {
             ParameterDataAccessObject dao = new ParameterDataAccessObject();
             SchedulerDataAccessObject scheduler = new SchedulerDataAccessObject();
-            int userId = TestData.CreateSupervisor("hash-h").UserId;
+            int userId = CreateSupervisor("hash-h").UserId;
             ReportSavedParameters saved = NewScheduledSummary(userId);
             int id = dao.SaveReportParameters(saved);
             Assert.True(id > 0);
@@ -93,7 +88,7 @@ namespace Database.Tests
         [Fact]
         public void ReportRunIsRecordedForItsUser()
         {
-            int userId = TestData.CreateSupervisor("hash-r").UserId;
+            int userId = CreateSupervisor("hash-r").UserId;
             LastRunReport run = new LastRunReport();
             run.ReportName = TestData.Unique("run-");
             run.LastRunDate = DateTime.Now;
@@ -148,7 +143,7 @@ namespace Database.Tests
             ReportingDataAccessObject reporting = new ReportingDataAccessObject();
             Report report = reporting.GetReportDetails((int)StandardReports.AgentTimecardReport);
             Assert.Equal("AgentTimecardReport", report.ReportTemplateName);
-            Supervisor supervisor = TestData.CreateSupervisor("hash-n");
+            Supervisor supervisor = CreateSupervisor("hash-n");
             Assert.Equal(supervisor.FullName, reporting.GetSupervisorName(supervisor.UserId));
         }
         [Fact]
@@ -157,11 +152,14 @@ namespace Database.Tests
             string queue = TestData.Unique("queue-");
             int huntGroupId = Convert.ToInt32(TestData.Sql(
                 "INSERT INTO tblHuntGroup (SwitchID, Name) VALUES (1, @p0) RETURNING HGID", queue));
+            Later("UPDATE tblHuntGroup SET DestroyDate = localtimestamp WHERE HGID = @p0", huntGroupId);
             DateTime callTime = DateTime.Now.AddMinutes(-2);
             foreach (bool answered in new[] { true, false })
             {
                 object callId = TestData.Sql(
                     "INSERT INTO tblCallList (SwitchID, CategoryID, CLI, CreateDate) VALUES (1, 2, '0123', @p0) RETURNING CallListID", callTime);
+                Later("DELETE FROM tblCallEnd WHERE CallListID = @p0", callId);
+                Later("DELETE FROM tblCallList WHERE CallListID = @p0", callId);
                 TestData.Sql("INSERT INTO tblCallEnd (CallListID, SwitchID, HGID, IsAnswered, IsLost, QueueStartTime, StateCreateDate, DestroyDate) "
                     + "VALUES (@p0, 1, @p1, @p2, @p3, @p4, @p5, @p6)", callId, huntGroupId, answered, !answered, callTime,
                     callTime.AddSeconds(12), callTime.AddSeconds(answered ? 60 : 40));

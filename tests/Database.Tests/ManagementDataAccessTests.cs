@@ -8,18 +8,13 @@ using Xunit;
 namespace Database.Tests
 {
     /// <summary>026's data-access objects against the database functions of database/026_management_dataaccess.</summary>
-    public class ManagementDataAccessTests
+    public class ManagementDataAccessTests : DatabaseTest
     {
-        public ManagementDataAccessTests()
-        {
-            TestData.Prepare();
-        }
-
         [Fact]
         public void CreatedSupervisorIsReadBackListedAndDeleted()
         {
             SupervisorDataAccessObject dao = new SupervisorDataAccessObject();
-            Supervisor created = TestData.CreateSupervisor("hash-1");
+            Supervisor created = CreateSupervisor("hash-1");
             Assert.True(created.UserId > 0);
 
             Supervisor read = dao.GetSupervisor(created.UserId);
@@ -48,7 +43,7 @@ namespace Database.Tests
         public void CreateSupervisorRefusesATakenUserNameAndAFullLicence()
         {
             SupervisorDataAccessObject dao = new SupervisorDataAccessObject();
-            Supervisor created = TestData.CreateSupervisor("hash-2");
+            Supervisor created = CreateSupervisor("hash-2");
 
             created.Email = TestData.Unique("other-") + "@example.test";
             Assert.Equal(-1, dao.CreateSupervisor(created, int.MaxValue));
@@ -61,7 +56,7 @@ namespace Database.Tests
         public void SupervisorViewKeepsItsSettingsAndStatistics()
         {
             SupervisorViewDataAccessObject dao = new SupervisorViewDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-3");
+            Supervisor supervisor = CreateSupervisor("hash-3");
             SupervisorView view = new SupervisorView();
             view.SupervisorId = supervisor.UserId;
             view.Name = "Queues";
@@ -111,12 +106,13 @@ namespace Database.Tests
         public void WallboardIsCreatedLockedAndShowsItsCurrentMessages()
         {
             WallboardDataAccessObject dao = new WallboardDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-4");
+            Supervisor supervisor = CreateSupervisor("hash-4");
             WallboardDefinition definition = new WallboardDefinition();
             definition.WallboardName = TestData.Unique("board-");
             definition.UserId = supervisor.UserId;
             definition.Definition = "<wallboard/>";
             int wallboardId = dao.CreateWallboardDefinition(definition).WallboardId;
+            Later("DELETE FROM tblWallboardDefinition WHERE WallboardID = @p0", wallboardId);
 
             WallboardDefinition read = dao.GetWallboardDefinition(wallboardId);
             Assert.Equal(definition.WallboardName, read.WallboardName);
@@ -161,7 +157,7 @@ namespace Database.Tests
         public void DashboardPaneIsReplacedPerLocation()
         {
             DashboardDataAccessObject dao = new DashboardDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-5");
+            Supervisor supervisor = CreateSupervisor("hash-5");
             DashboardPane pane = new DashboardPane();
             pane.SupervisorId = supervisor.UserId;
             pane.Location = PaneLocation.Left;
@@ -178,13 +174,14 @@ namespace Database.Tests
         public void HuntGroupIsWatchedShownInAViewAndListsItsAgents()
         {
             HuntGroupDataAccessObject dao = new HuntGroupDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-6");
+            Supervisor supervisor = CreateSupervisor("hash-6");
             string name = TestData.Unique("queue-");
             int huntGroupId = Convert.ToInt32(TestData.Sql(
                 "INSERT INTO tblHuntGroup (SwitchID, Name, Extension) VALUES (1, @p0, '200') RETURNING HGID", name));
-            int agentId = Convert.ToInt32(TestData.Sql(
+            Later("UPDATE tblHuntGroup SET DestroyDate = localtimestamp WHERE HGID = @p0", huntGroupId);
+            int agentId = Keep(Convert.ToInt32(TestData.Sql(
                 "INSERT INTO tblUser (SwitchID, Username, Roles, FullName, Extension) VALUES (1, @p0, 1, @p0, '201') RETURNING UserId",
-                TestData.Unique("agent-")));
+                TestData.Unique("dbt-agent-"))));
             TestData.Sql("INSERT INTO tblAgentHGBridge (HGID, AgentID) VALUES (@p0, @p1)", huntGroupId, agentId);
 
             dao.SetHuntGroupSupervisor(supervisor.UserId, huntGroupId);
@@ -237,9 +234,10 @@ namespace Database.Tests
         public void TrunkGroupIsWatchedByASupervisor()
         {
             TrunkGroupDataAccessObject dao = new TrunkGroupDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-7");
+            Supervisor supervisor = CreateSupervisor("hash-7");
             int trunkGroupId = Convert.ToInt32(TestData.Sql(
                 "INSERT INTO tblTrunkGroup (Name, SwitchID) VALUES (@p0, 1) RETURNING TrunkGroupID", TestData.Unique("trunks-")));
+            Later("UPDATE tblTrunkGroup SET DestroyDate = localtimestamp WHERE TrunkGroupID = @p0", (short)trunkGroupId);
             dao.SetTrunkGroupSupervisor(supervisor.UserId, trunkGroupId);
             Assert.Equal(trunkGroupId, Assert.Single(dao.GetTrunkGroupsSupervisor(supervisor.UserId)).TrunkGroupId);
             Assert.Contains(dao.GetTrunkGroups(), t => t.TrunkGroupId == trunkGroupId);

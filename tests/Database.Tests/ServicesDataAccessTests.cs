@@ -8,18 +8,13 @@ using Xunit;
 namespace Database.Tests
 {
     /// <summary>021's data-access objects against the database functions of database/021_services_dataaccess.</summary>
-    public class ServicesDataAccessTests
+    public class ServicesDataAccessTests : DatabaseTest
     {
-        public ServicesDataAccessTests()
-        {
-            TestData.Prepare();
-        }
-
         [Fact]
         public void UserIsAuthenticatedAndChangesAndResetsItsPassword()
         {
             AuthenticationDataAccessObject dao = new AuthenticationDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-a");
+            Supervisor supervisor = CreateSupervisor("hash-a");
 
             Assert.Equal("hash-a", dao.Authenticate(supervisor.Username));
             Assert.Equal("hash-a", dao.Authenticate(supervisor.Username.ToUpperInvariant()));
@@ -41,7 +36,7 @@ namespace Database.Tests
         public void SignOnIsLicensedUntilItTimesOut()
         {
             SignOnDataAccessObject dao = new SignOnDataAccessObject();
-            Supervisor supervisor = TestData.CreateSupervisor("hash-s");
+            Supervisor supervisor = CreateSupervisor("hash-s");
             UserBase user = new UserBase();
             user.Username = supervisor.Username;
             user.SessionId = TestData.Unique("session");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -75,6 +76,56 @@ namespace Database.Tests
             supervisor.ShowLoggedOffAgents = true;
             supervisor.UserId = new SupervisorDataAccessObject().CreateSupervisor(supervisor, int.MaxValue);
             return supervisor;
+        }
+    }
+
+    /// <summary>
+    /// Base of the test classes: prepares the environment and, when a test ends, destroys the users and other rows
+    /// it made (the product refuses supervisors beyond its licensed number, and other areas' tests share the database).
+    /// </summary>
+    public abstract class DatabaseTest : IDisposable
+    {
+        private readonly List<int> m_users = new List<int>();
+        private readonly List<KeyValuePair<string, object>> m_cleanUps = new List<KeyValuePair<string, object>>();
+
+        protected DatabaseTest()
+        {
+            TestData.Prepare();
+        }
+
+        protected Supervisor CreateSupervisor(string password)
+        {
+            return Keep(TestData.CreateSupervisor(password));
+        }
+
+        protected Supervisor Keep(Supervisor supervisor)
+        {
+            Keep(supervisor.UserId);
+            return supervisor;
+        }
+
+        protected int Keep(int userId)
+        {
+            m_users.Add(userId);
+            return userId;
+        }
+
+        /// <summary>Runs the statement, with the given value as @p0, when the test ends.</summary>
+        protected void Later(string statement, object value)
+        {
+            m_cleanUps.Add(new KeyValuePair<string, object>(statement, value));
+        }
+
+        public void Dispose()
+        {
+            foreach (KeyValuePair<string, object> cleanUp in m_cleanUps)
+            {
+                TestData.Sql(cleanUp.Key, cleanUp.Value);
+            }
+            foreach (int userId in m_users)
+            {
+                TestData.Sql("UPDATE tblUser SET DestroyDate = localtimestamp WHERE UserId = @p0 AND DestroyDate IS NULL", userId);
+            }
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
-using Galdevia.DALNORIX.Foundation;
+using Galdevia.SBCC.Foundation;
 using System.Windows.Browser;
 
-namespace Galdevia.DALNORIX.CallMapping.BusinessLogic
+namespace Galdevia.SBCC.CallMapping.BusinessLogic
 {
     public class BSNDecoder : ISpecialDecoder
     {

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using Telerik.Windows.Controls.Map;
 
-namespace Galdevia.DALNORIX.CallMapping.BusinessLogic
+namespace Galdevia.SBCC.CallMapping.BusinessLogic
 {
     public class CLI
     {

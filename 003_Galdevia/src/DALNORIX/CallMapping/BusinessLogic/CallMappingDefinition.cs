@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Telerik.Windows.Controls.Map;
 
-namespace Galdevia.DALNORIX.CallMapping.BusinessLogic
+namespace Galdevia.SBCC.CallMapping.BusinessLogic
 {
     /// <summary>
     /// Saved map layout; it round-trips as XML through CallMappingDefinitionManager, so properties

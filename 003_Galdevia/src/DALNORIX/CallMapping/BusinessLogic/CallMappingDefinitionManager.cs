@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Telerik.Windows.Controls.Map;
 
-namespace Galdevia.DALNORIX.CallMapping.BusinessLogic
+namespace Galdevia.SBCC.CallMapping.BusinessLogic
 {
     public class CallMappingDefinitionManager
     {

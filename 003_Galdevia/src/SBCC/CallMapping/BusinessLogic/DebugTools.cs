@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Galdevia.SBCC.Foundation;
-using Galdevia.SBCC.Foundation.Faults;
 
 namespace Galdevia.SBCC.CallMapping.BusinessLogic {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
-using Telerik.Windows.Media.Imaging;
 
 namespace Galdevia.SBCC.CallMapping.BusinessLogic
 {

@@ -473,7 +473,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     m_administerSwitchesServices = true;
                     m_administerPreferences = true;
                 }
-                else if (SessionState.SelectedRole == UserRole.Admin)
+                else if (SessionState.SelectedRole == UserRole.SuperAdmin)
                 {
                     this.SetMenuItem(LocalizationHelper.GetStringResource("SYSTEM_SETTINGS"), null, false);
                     // The switch map link is offered only to admins, and only when location mode
@@ -782,8 +782,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                             // Only these service types get an enabled Restart link.
                             if (m_administerSwitchesServices
-                                && (serviceStatus.Service.Equals(SystemServiceType.WebClient)
-                                || serviceStatus.Service.Equals(SystemServiceType.RealtimeStatsService)
+                                && (serviceStatus.Service.Equals(SystemServiceType.Client)
+                                || serviceStatus.Service.Equals(SystemServiceType.RTCE)
                                 || serviceStatus.Service.Equals(SystemServiceType.WallboardMessageBroker)
                                 || serviceStatus.Service.Equals(SystemServiceType.DMAService)
                                 || serviceStatus.Service.Equals(SystemServiceType.DataPreProcessor)
@@ -1480,7 +1480,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 if (csta)
                 {
                     // Restart web client to re-start CSTA when connection settings updated
-                    WebController.RestartWebService(SystemServiceType.WebClient);
+                    WebController.RestartWebService(SystemServiceType.Client);
                     Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Restart web client succeeded");
                     this.SystemSettingsChanged(true);
                 }
@@ -1533,7 +1533,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         // The web client, data manager and pre-processor are restarted through
                         // RestartWebService and show no result popup. Every other service goes
                         // through RestartService with its instance.
-                        if (!serviceStatus.Service.Equals(SystemServiceType.WebClient)
+                        if (!serviceStatus.Service.Equals(SystemServiceType.Client)
                             && !serviceStatus.Service.Equals(SystemServiceType.DataManager)
                             && !serviceStatus.Service.Equals(SystemServiceType.DataPreProcessor))
                         {
@@ -1565,7 +1565,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             WebController.RestartWebService(serviceStatus.Service);
                             // Only a web client restart also flags that the system settings
                             // changed.
-                            if (serviceStatus.Service.Equals(SystemServiceType.WebClient))
+                            if (serviceStatus.Service.Equals(SystemServiceType.Client))
                             {
                                 Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Restart web client succeeded");
                                 this.SystemSettingsChanged(true);
@@ -1604,12 +1604,12 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 // unchanged.
                                 if (ServiceStatusManager.HostnameIPMap.ContainsKey(switchDevice.DAIP))
                                 {
-                                    WebController.RestartService(ServiceStatusManager.RealtimeHostname, SystemServiceType.RealtimeStatsService, ServiceStatusManager.HostnameIPMap[switchDevice.DAIP]);
+                                    WebController.RestartService(ServiceStatusManager.RealtimeHostname, SystemServiceType.RTCE, ServiceStatusManager.HostnameIPMap[switchDevice.DAIP]);
                                 }
                                 else
                                 {
                                     // Still try to restart the service passing in the IP Address
-                                    WebController.RestartService(ServiceStatusManager.RealtimeHostname, SystemServiceType.RealtimeStatsService, switchDevice.DAIP);
+                                    WebController.RestartService(ServiceStatusManager.RealtimeHostname, SystemServiceType.RTCE, switchDevice.DAIP);
                                 }
 
                                 LabelRestartInfo.Text = LocalizationHelper.GetStringResource("RESTART_SUCCEEDED")
@@ -2277,7 +2277,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 // The real-time stats and DMA services are left out of this grid. Their status
                 // shows in the switches grid instead.
-                if (serviceStatus.Service != SystemServiceType.RealtimeStatsService
+                if (serviceStatus.Service != SystemServiceType.RTCE
                     && serviceStatus.Service != SystemServiceType.DMAService)
                 {
                     DataRow row = services.NewRow();

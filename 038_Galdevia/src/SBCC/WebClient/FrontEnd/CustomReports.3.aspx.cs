@@ -214,7 +214,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             int nScheduleId = WebController.DeleteSavedReport(report.ReportParameterId);
                             if (0 != nScheduleId)
                             {
-                                ScheduledTaskController.DeleteTask(ScheduledTaskController.TaskType.CUSTOM_REPORT, nScheduleId);
+                                ScheduledTaskController.DeleteTask(ScheduledTaskController.TaskType.CustomReport, nScheduleId);
                             }
 
                             // If the currently selected report matches the selected report index clear the 

@@ -450,7 +450,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 if (GlobalCache.WizardFieldTooltips == null || !GlobalCache.WizardFieldTooltips.ContainsKey(LocalizationHelper.SelectPreferredLanguage(Request)))
                 {
                     // load the statistics help file
-                    string helpPageHtml = ContextHelpManager.LoadHelpFile(webBasePath, "available_statistics2_2.htm");
+                    string helpPageHtml = ContextHelpManager.LoadHelpFile(webBasePath, "available_statistics2_2.htm", null);
                     if (!string.IsNullOrEmpty(helpPageHtml))
                     {
                         // Parsing starts at the table header, so rows before the statistics table
@@ -550,7 +550,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     }
 
                     // load the wizard statistics help file
-                    helpPageHtml = ContextHelpManager.LoadHelpFile(webBasePath, "wizard_statistics.htm");
+                    helpPageHtml = ContextHelpManager.LoadHelpFile(webBasePath, "wizard_statistics.htm", null);
                     if (!string.IsNullOrEmpty(helpPageHtml))
                     {
                         int headerPos = helpPageHtml.IndexOf("<span class=\"f_TableHeader\">");
@@ -673,7 +673,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 if (GlobalCache.WizardFilterTooltips == null || !GlobalCache.WizardFilterTooltips.ContainsKey(LocalizationHelper.SelectPreferredLanguage(Request)))
                 {
-                    string helpPageHtml = ContextHelpManager.LoadHelpFile(webBasePath, "table_filter_definitions_custo.htm");
+                    string helpPageHtml = ContextHelpManager.LoadHelpFile(webBasePath, "table_filter_definitions_custo.htm", null);
                     if (!string.IsNullOrEmpty(helpPageHtml))
                     {
                         int headerPos = helpPageHtml.IndexOf("<span class=\"f_TableHeader\">");

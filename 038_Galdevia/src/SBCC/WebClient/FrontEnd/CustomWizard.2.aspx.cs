@@ -178,7 +178,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     // The data set indexes must be ready before the loop below reads
                     // m_autoSelectIndexes.
-                    this.EnsureDataSetIndexes();
+                    EnsureDataSetIndexes();
 
                     int objectIndex;
                     // The bound is inclusive, so m_lengthPlaceholders + 1 object slots are
@@ -186,8 +186,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // 3.
                     for (objectIndex = 0; objectIndex <= m_lengthPlaceholders; objectIndex++)
 			        {
-				        this.SetObject(objectIndex, this.CreateWizardResultItem());
-                        this.SetGridItems(objectIndex, new List<GridItem>());
+				        SetObject(objectIndex, this.CreateWizardResultItem());
+                        SetGridItems(objectIndex, new List<GridItem>());
 
                         // m_tableFields is guarded by m_syncTableFieldsObj, so it is shared beyond
                         // this request; every access should take the same lock.
@@ -374,7 +374,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 m_fullGridPager = new FullGridPager(this.GridSummary, 5, LocalizationHelper.GetStringResource("CUSTOM_REPORT_PAGE"), LocalizationHelper.GetStringResource("CUSTOM_REPORT_OF"), LocalizationHelper.GetStringResource("WIZARD_LABEL_51")); 
                 this.GridSummary.PageSize = int.Parse(this.DropDownPageSize.SelectedValue);
                 
-                this.GridSummary.DataSource = this.GetGridItems(this.CurrentObjectIndex);
+                this.GridSummary.DataSource = GetGridItems(this.CurrentObjectIndex);
                 this.GridSummary.DataBind();
 
                 // The header texts are set after DataBind, on every request, so that they follow
@@ -461,16 +461,16 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     /// in all cases except step zero and the finish step change the title
                  
                     int finalStep = 0
-                        + (this.m_lengthFirstSteps)
-                        + (this.m_lengthPlaceholders)
-                        + (this.m_lengthObjectSteps)
-                        + (this.m_lengthPlaceholders);
-                    if (this.WizardCtrl.ActiveStepIndex >= this.m_lengthFirstSteps && this.WizardCtrl.ActiveStepIndex < finalStep - 1)
+                        + (m_lengthFirstSteps)
+                        + (m_lengthPlaceholders)
+                        + (m_lengthObjectSteps)
+                        + (m_lengthPlaceholders);
+                    if (this.WizardCtrl.ActiveStepIndex >= m_lengthFirstSteps && this.WizardCtrl.ActiveStepIndex < finalStep - 1)
                     {
                         #region Update the header prefix
 
                         /// End report object steps (prior to the last action step the CurrentObjectIndex is incremented)
-                        if (this.WizardCtrl.ActiveStepIndex > this.m_lengthFirstSteps + m_lengthPlaceholders)
+                        if (this.WizardCtrl.ActiveStepIndex > m_lengthFirstSteps + m_lengthPlaceholders)
                         {
                             // Header wording: 65 for updating with an editable title, 66 for
                             // updating with a locked title, and 67 for a new report.
@@ -515,7 +515,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         // Drag-and-drop content and table scripts are only built for the object
                         // steps in this range, offsets +2 to +4 past the placeholders. That is
                         // where the field lists are used.
-                        if (this.WizardCtrl.ActiveStepIndex > this.m_lengthFirstSteps + m_lengthPlaceholders + 1 && this.WizardCtrl.ActiveStepIndex < this.m_lengthFirstSteps + m_lengthPlaceholders + 5)
+                        if (this.WizardCtrl.ActiveStepIndex > m_lengthFirstSteps + m_lengthPlaceholders + 1 && this.WizardCtrl.ActiveStepIndex < m_lengthFirstSteps + m_lengthPlaceholders + 5)
                         {
                             #region Initial page content setup
 
@@ -640,7 +640,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             // Reading the item and storing it again takes in the drop-down
                             // selections just restored above.
                             WizardResultItem current = this.GetWizardResultItem(this.CurrentObjectIndex);
-                            this.SetObject(this.CurrentObjectIndex, current);
+                            SetObject(this.CurrentObjectIndex, current);
                         }
 
                         #region Final page title header
@@ -711,7 +711,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         // have no type or subtitle yet.
                         if (this.MaxObjectsCompleted >= objectIndex)
                         {
-				            WizardResultItem item = this.GetObject(objectIndex);
+				            WizardResultItem item = GetObject(objectIndex);
                             if (item == null)
                             {
                                 throw new ApplicationException("Invalid report object");
@@ -734,16 +734,16 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             {
                                 // The subtitle is user input and is HTML-encoded, as the header
                                 // title and subtitle are.
-                                this.WizardCtrl.WizardSteps[this.m_lengthFirstSteps + objectIndex].Title = type + " - " + HttpUtility.HtmlEncode(item.SubTitle);
+                                this.WizardCtrl.WizardSteps[m_lengthFirstSteps + objectIndex].Title = type + " - " + HttpUtility.HtmlEncode(item.SubTitle);
                             }
                             else/// later
                             {
-                                this.WizardCtrl.WizardSteps[this.m_lengthFirstSteps + this.m_lengthPlaceholders + this.m_lengthObjectSteps + objectIndex - 1].Title = type + " - " + HttpUtility.HtmlEncode(item.SubTitle);
+                                this.WizardCtrl.WizardSteps[m_lengthFirstSteps + m_lengthPlaceholders + m_lengthObjectSteps + objectIndex - 1].Title = type + " - " + HttpUtility.HtmlEncode(item.SubTitle);
                             }
                         }
                         else
                         {
-                            this.WizardCtrl.WizardSteps[this.m_lengthFirstSteps + this.m_lengthPlaceholders + this.m_lengthObjectSteps + objectIndex - 1].Title = LocalizationHelper.GetStringResource("WIZARD_LABEL_68") + " (" + (objectIndex + 1).ToString() + " " + LocalizationHelper.GetStringResource("OF") + " " + objectCount.ToString() + ")";
+                            this.WizardCtrl.WizardSteps[m_lengthFirstSteps + m_lengthPlaceholders + m_lengthObjectSteps + objectIndex - 1].Title = LocalizationHelper.GetStringResource("WIZARD_LABEL_68") + " (" + (objectIndex + 1).ToString() + " " + LocalizationHelper.GetStringResource("OF") + " " + objectCount.ToString() + ")";
                         }
 
                         #endregion
@@ -838,17 +838,17 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 // The help page depends on the step's offset past the placeholders: +2, +5 and +6
                 // each have their own page, and every other step uses the general one.
-                if (this.WizardCtrl.ActiveStepIndex == this.m_lengthFirstSteps + m_lengthPlaceholders + 2)
+                if (this.WizardCtrl.ActiveStepIndex == m_lengthFirstSteps + m_lengthPlaceholders + 2)
                 {
                     return 2016;
                 }
 
-                if (this.WizardCtrl.ActiveStepIndex == this.m_lengthFirstSteps + m_lengthPlaceholders + 5)
+                if (this.WizardCtrl.ActiveStepIndex == m_lengthFirstSteps + m_lengthPlaceholders + 5)
                 {
                     return 2017;
                 }
 
-                if (this.WizardCtrl.ActiveStepIndex == this.m_lengthFirstSteps + m_lengthPlaceholders + 6)
+                if (this.WizardCtrl.ActiveStepIndex == m_lengthFirstSteps + m_lengthPlaceholders + 6)
                 {
                     return 2018;
                 }

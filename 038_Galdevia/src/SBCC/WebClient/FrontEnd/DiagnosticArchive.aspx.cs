@@ -49,7 +49,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 // Names are compared case-insensitively by lowering both sides.
                 if (!this.Page.User.Identity.Name.ToLower().Equals(permissionGrantedAccount.ToLower()))
                 {
-                    if (SessionState.SelectedRole != UserRole.Administrator ||
+                    if (SessionState.SelectedRole != UserRole.SuperAdmin ||
                        !string.IsNullOrEmpty(permissionGrantedAccount))
                     {
                         WebController.Home();

@@ -50,7 +50,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // configured. Every other user is sent home.
                     if ((SessionState.SelectedRole ==
                          Galdevia.SBCC.WebClient.ServiceAgents.managementService.UserRole.
-                             DiagnosticAdministrator) &&
+                             SuperAdmin) &&
                         (string.IsNullOrEmpty(diagnosticUserName)))
                     {
                         // The user is a diagnostic administrator but diagnostics

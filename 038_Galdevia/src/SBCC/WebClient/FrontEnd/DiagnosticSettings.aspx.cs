@@ -45,7 +45,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 {
                     // Once a diagnostic account exists, administrators are sent home too, so the
                     // page belongs to that account alone.
-                    if ((SessionState.SelectedRole != UserRole.Administrator) ||
+                    if ((SessionState.SelectedRole != UserRole.SuperAdmin) ||
                         (!String.IsNullOrEmpty(account))) // If is admin and diagnostic account doesn't exist - can be accessed
                     {
                         WebController.Home(); // Go back to home page
@@ -181,7 +181,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     config.Save(ConfigurationSaveMode.Minimal);
                     // The restart comes after the save so that the service starts up reading the
                     // new file.
-                    WebController.RestartWebService(SystemServiceType.SBCCRealtimeCallEventsService); // Restart the web service to update the settings
+                    WebController.RestartWebService(SystemServiceType.RTCE); // Restart the web service to update the settings
                     LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Information, "Diagnostic settings update succeeded");
 
                     // Refreshes the shown settings table whether or not the user logs in again.

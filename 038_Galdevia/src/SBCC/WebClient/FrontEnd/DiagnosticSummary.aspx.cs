@@ -44,7 +44,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 {
                     // An administrator gets in only when no diagnostic account is set. Once the
                     // account exists, only that user passes.
-                    if (!(SessionState.SelectedRole == UserRole.Administration && String.IsNullOrEmpty(diagnosticUser)))
+                    if (!(SessionState.SelectedRole == UserRole.SuperAdmin && String.IsNullOrEmpty(diagnosticUser)))
                     {
                         // Page_Load goes on after this call. Only a redirect that ends the request
                         // keeps the rest of the page from being built.

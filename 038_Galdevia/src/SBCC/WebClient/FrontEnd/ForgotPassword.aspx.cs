@@ -218,7 +218,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 if (messageSent)
                 {
                     SecureString pwd = SecurityCommon.CreateSecureString(VerifyDataManager.HashData(password));
-                    WebController.ResetPassword(emailAddress, pwd, managementService.ResetPasswordOption.UserReset);
+                    WebController.ResetPassword(emailAddress, pwd, managementService.ResetPasswordOption.ResetByEmail);
 
                     // display message
                     Label successMsg = PasswordRecovery1.UserNameTemplateContainer.FindControl("LabelSuccess") as Label;

@@ -337,7 +337,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     // determine if the user should be forced to change their password
                     Boolean specialLogon = false;
-                    if (SessionState.SelectedRole == UserRole.Agent)
+                    if (SessionState.SelectedRole == UserRole.CSR)
                     {
                         // clone the password since we will remove the wrapped value below
                         string passwordStr = SecurityCommon.RecoverSecureString(SessionState.PasswordHash);
@@ -770,7 +770,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 WebController.RenderSupervisorDashboard();
             }
-            else if (SessionState.SelectedRole == UserRole.Agent)
+            else if (SessionState.SelectedRole == UserRole.CSR)
             {
                 // determine if forced to change username or supervisor preference
                 // clone the password since we will remove the wrapped value below

@@ -219,7 +219,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 if (sent)
                 {
                     var secureNewPassword = SecurityCommon.CreateSecureString(VerifyDataManager.HashData(newPassword));
-                    WebController.ResetPassword(emailAddress, secureNewPassword, ResetPasswordOption.UpdateOnly);
+                    WebController.ResetPassword(emailAddress, secureNewPassword, ResetPasswordOption.ResetByEmail);
 
                     var labelSuccess = PasswordRecovery1.UserNameTemplateContainer.FindControl("LabelSuccess") as System.Web.UI.WebControls.Label;
                     if (labelSuccess != null)

@@ -225,14 +225,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 m_roleNames.Clear();
 
                                 if ((ServiceAgents.managementService.UserRole.None != user.LicensedUserRole)
-                                    || ((ServiceAgents.managementService.UserRole.Administrator & user.UserRole) != 0))
+                                    || ((ServiceAgents.managementService.UserRole.SuperAdmin & user.UserRole) != 0))
                                 {
                                     e.Authenticated = true;
 
-                                    if ((ServiceAgents.managementService.UserRole.Administrator & user.UserRole) != 0)
+                                    if ((ServiceAgents.managementService.UserRole.SuperAdmin & user.UserRole) != 0)
                                     {
                                         user.LicensedUserRole &= ~ServiceAgents.managementService.UserRole.None;
-                                        user.LicensedUserRole |= ServiceAgents.managementService.UserRole.Administrator;
+                                        user.LicensedUserRole |= ServiceAgents.managementService.UserRole.SuperAdmin;
                                     }
 
                                     // enumerate the roles
@@ -376,7 +376,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     }
 
                     bool roleChangeOnly = false;
-                    if (ServiceAgents.managementService.UserRole.Agent == SessionState.SelectedRole)
+                    if (ServiceAgents.managementService.UserRole.CSR == SessionState.SelectedRole)
                     {
                         String password = SecurityCommon.RecoverSecureString((SecureString)SessionState.PasswordHash);
                         if (!SessionState.ForcePasswordChange && VerifyDataManager.VerifyHash(string.Empty, password))
@@ -645,12 +645,12 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         m_roleNames.Clear();
 
                         if ((ServiceAgents.managementService.UserRole.None != user.LicensedUserRole)
-                            || ((ServiceAgents.managementService.UserRole.Administrator & user.UserRole) != 0))
+                            || ((ServiceAgents.managementService.UserRole.SuperAdmin & user.UserRole) != 0))
                         {
-                            if ((ServiceAgents.managementService.UserRole.Administrator & user.UserRole) != 0)
+                            if ((ServiceAgents.managementService.UserRole.SuperAdmin & user.UserRole) != 0)
                             {
                                 user.LicensedUserRole &= ~ServiceAgents.managementService.UserRole.None;
-                                user.LicensedUserRole |= ServiceAgents.managementService.UserRole.Administrator;
+                                user.LicensedUserRole |= ServiceAgents.managementService.UserRole.SuperAdmin;
                             }
 
                             // enumerate the roles
@@ -749,7 +749,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         private void RedirectAuthenticatedSession()
         {
-            if (ServiceAgents.managementService.UserRole.Administrator == SessionState.SelectedRole)
+            if (ServiceAgents.managementService.UserRole.SuperAdmin == SessionState.SelectedRole)
             {
                 Global.Logoff(LocalizationHelper.GetStringResource("ERROR_MESSAGE_89"), Request, Response);
             }
@@ -792,7 +792,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 WebController.RenderSupervisorDashboard();
             }
-            else if (ServiceAgents.managementService.UserRole.Agent == SessionState.SelectedRole)
+            else if (ServiceAgents.managementService.UserRole.CSR == SessionState.SelectedRole)
             {
                 Global.Logoff(LocalizationHelper.GetStringResource("ERROR_MESSAGE_90"), Request, Response);
             }

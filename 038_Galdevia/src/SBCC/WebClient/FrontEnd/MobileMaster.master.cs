@@ -408,7 +408,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 // request is authenticated.
                 switch (SessionState.SelectedRole)
                 {
-                    case UserRole.Administrator:
+                    case UserRole.SuperAdmin:
                         break;
                     case UserRole.Supervisor:
                         Supervisor supervisor = WebController.GetSupervisor();

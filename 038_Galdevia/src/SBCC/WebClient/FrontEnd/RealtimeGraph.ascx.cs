@@ -297,7 +297,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         {
             bool isIndirectAssociationsAllowed = false;
             // Only administrators may see hunt groups the supervisor is linked to indirectly.
-            if (SessionState.SelectedRole == UserRole.Administrator)
+            if (SessionState.SelectedRole == UserRole.SuperAdmin)
             {
                 isIndirectAssociationsAllowed = true;
             }

@@ -87,7 +87,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 bool setUsers = true;
                 if (Request.QueryString["userId"] != null &&
-                    SessionState.SelectedRole == ServiceAgents.managementService.UserRole.Administrator)
+                    SessionState.SelectedRole == ServiceAgents.managementService.UserRole.SuperAdmin)
                 {
                     m_userId = Int32.Parse(Request.QueryString["userId"]);
                     m_permitAdminister = true;
@@ -95,7 +95,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     m_systemQueueEnabled = true;
                 }
                 else
-                    if (SessionState.SelectedRole == ServiceAgents.managementService.UserRole.Csr)
+                    if (SessionState.SelectedRole == ServiceAgents.managementService.UserRole.CSR)
                     {
                         PanelToolbar.Visible = false;
                         this.Page.Title = LocalizationHelper.GetStringResource("PAGE_TITLE_22");
@@ -162,7 +162,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     {
                         m_selectedHuntGroupId = Int32.Parse(Request.QueryString["huntGroupId"]);
                     }
-                    else if (SessionState.SelectedRole != ServiceAgents.managementService.UserRole.Administrator)
+                    else if (SessionState.SelectedRole != ServiceAgents.managementService.UserRole.SuperAdmin)
                     {
                         int itemId = SessionState.GetSelectedQueueId(m_viewIndex);
                         if (InvalidSelectedHuntGroup != itemId)
@@ -767,7 +767,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 m_bottomAlarmsViewer = viewer;
                 PanelViewerContent.Controls.Add(viewer);
 
-                if (SessionState.SelectedRole == ServiceAgents.managementService.UserRole.Administrator)
+                if (SessionState.SelectedRole == ServiceAgents.managementService.UserRole.SuperAdmin)
                 {
                     PanelToolbar.Visible = true;
 

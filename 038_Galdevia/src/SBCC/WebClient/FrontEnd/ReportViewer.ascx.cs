@@ -803,11 +803,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     }
                     else if (timeout)
                     {
-                        code = ScheduledReportSuccessCode.ReportTimedOut;
+                        code = ScheduledReportSuccessCode.ViewingTimeout;
                     }
                     else
                     {
-                        code = ScheduledReportSuccessCode.ClientDisconnected;
+                        code = ScheduledReportSuccessCode.ViewingCancelled;
                     }
                 }
                 else
@@ -852,7 +852,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 LoggingManager.Instance.AddEntry(TraceEventType.Error, ex.ToString());
                 ReportError(ex);
-                code = ScheduledReportSuccessCode.UncaughtException;
+                code = ScheduledReportSuccessCode.ViewingFailed;
             }
             finally
             {

@@ -330,14 +330,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 resetTask.Frequency = 1; // Daily
                 resetTask.StartTime = m_defaultResetWebTime;
-                resetTask.TaskType = MaintenanceType.ResetMMFile;
+                resetTask.TaskType = MaintenanceType.ResetWebServices;
                 resetTask.LastModifiedUserId = m_invalidUserId;
                 resetTask.LastModifiedTime = DateTime.Now;
 
                 int taskId = WebController.SetMaintenanceProperties(resetTask, true); // Force to unscheduled, it will get rescheduled after the task is created.
                 resetTask.TaskID = taskId;
 
-                CreateWindowsMaintenanceSchedulerTask(ScheduledTaskController.TaskType.RawDataClean, resetTask);
+                CreateWindowsMaintenanceSchedulerTask(ScheduledTaskController.TaskType.ResetWebServices, resetTask);
             }
             catch (Exception ex)
             {
@@ -355,14 +355,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 rebuildIndexesTask.Frequency = 1; // Daily
                 rebuildIndexesTask.StartTime = m_defaultRebuildIndexesTime;
-                rebuildIndexesTask.TaskType = MaintenanceType.RebuildHistoricalIndexes;
+                rebuildIndexesTask.TaskType = MaintenanceType.ReindexDatabase;
                 rebuildIndexesTask.LastModifiedUserId = m_invalidUserId;
                 rebuildIndexesTask.LastModifiedTime = DateTime.Now;
 
                 int taskId = WebController.SetMaintenanceProperties(rebuildIndexesTask, true); // Force to unscheduled, it will get rescheduled after the task is created.
                 rebuildIndexesTask.TaskID = taskId;
 
-                CreateWindowsMaintenanceSchedulerTask(ScheduledTaskController.TaskType.UpdateHistoricalIndexes, rebuildIndexesTask);
+                CreateWindowsMaintenanceSchedulerTask(ScheduledTaskController.TaskType.ReindexDatabase, rebuildIndexesTask);
             }
             catch (Exception ex)
             {
@@ -535,7 +535,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     if (taskType == LocalizationHelper.GetStringResource("SCHEDULER_TASK_REPORT"))
                     {
                         CurrentTaskView = TaskType.Report;
-                        SelectReport(ScheduledTaskController.TaskType.ReportClean);
+                        SelectReport(ScheduledTaskController.TaskType.HistoricalReport);
                     }
                     else if (taskType == LocalizationHelper.GetStringResource("SCHEDULER_TASK_HOUSEKEEPING"))
                     {
@@ -550,7 +550,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     else if (taskType == LocalizationHelper.GetStringResource("SCHEDULER_TASK_CUSTOMREPORT"))
                     {
                         CurrentTaskView = TaskType.CustomReport;
-                        SelectReport(ScheduledTaskController.TaskType.CustomReportClean);
+                        SelectReport(ScheduledTaskController.TaskType.CustomReport);
                     }
                     else
                     {
@@ -1227,9 +1227,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         {
                             if ((wallboardMessage.Frequency >= 1) && (wallboardMessage.Frequency <= 3))
                             {
-                                if (!VerifyWindowsSchedulerTask(ScheduledTaskController.TaskType.Message, SelectedTaskId))
+                                if (!VerifyWindowsSchedulerTask(ScheduledTaskController.TaskType.WallboardMessage, SelectedTaskId))
                                 {
-                                    CreateWindowsWallboardMessageSchedulerTask(ScheduledTaskController.TaskType.Message, wallboardMessage);
+                                    CreateWindowsWallboardMessageSchedulerTask(ScheduledTaskController.TaskType.WallboardMessage, wallboardMessage);
                                 }
                             }
                         }
@@ -1787,7 +1787,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     if (CurrentTaskView == TaskType.Message)
                     {
                         WebController.WallboardMessageDelete(id);
-                        DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.Message, id);
+                        DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.WallboardMessage, id);
 
                         PopulateScheduledTasksGridView(true);
 
@@ -2296,7 +2296,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 row["TaskName"] = list[i].ReportName;
                             }
                         }
-                        else if (list[i].TaskType == MaintenanceType.CustomReport)
+                        else if (list[i].TaskType == MaintenanceType.CustomReports)
                         {
                             // Only display manually run reports within the last run tasks for the current supervisor
                             if (list[i].UserID != SessionState.UserId)
@@ -2699,7 +2699,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             int messageId = WebController.WallboardMessageAdd(wallboardMessage);
             wallboardMessage.WallboardMessageId = messageId;
 
-            CreateWindowsWallboardMessageSchedulerTask(ScheduledTaskController.TaskType.Message, wallboardMessage);
+            CreateWindowsWallboardMessageSchedulerTask(ScheduledTaskController.TaskType.WallboardMessage, wallboardMessage);
         }
 
         private void UpdateMaintenanceScheduledTask(int selectedScheduledTaskID)
@@ -2830,8 +2830,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 }
 
                 WebController.WallboardMessageUpdate(message);
-                DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.Message, message.WallboardMessageId);
-                CreateWindowsWallboardMessageSchedulerTask(ScheduledTaskController.TaskType.Message, message);
+                DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.WallboardMessage, message.WallboardMessageId);
+                CreateWindowsWallboardMessageSchedulerTask(ScheduledTaskController.TaskType.WallboardMessage, message);
 
                 PageReset();
             }
@@ -2893,13 +2893,13 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 if (CurrentTaskView == TaskType.CustomReport)
                 {
-                    DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.CustomReportClean, scheduledReport.ScheduledReportID);
-                    CreateWindowsReportSchedulerTask(ScheduledTaskController.TaskType.CustomReportClean, scheduledReport);
+                    DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.CustomReport, scheduledReport.ScheduledReportID);
+                    CreateWindowsReportSchedulerTask(ScheduledTaskController.TaskType.CustomReport, scheduledReport);
                 }
                 else
                 {
-                    DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.ReportClean, scheduledReport.ScheduledReportID);
-                    CreateWindowsReportSchedulerTask(ScheduledTaskController.TaskType.ReportClean, scheduledReport);
+                    DeleteWindowsSchedulerTask(ScheduledTaskController.TaskType.HistoricalReport, scheduledReport.ScheduledReportID);
+                    CreateWindowsReportSchedulerTask(ScheduledTaskController.TaskType.HistoricalReport, scheduledReport);
                 }
                 
 

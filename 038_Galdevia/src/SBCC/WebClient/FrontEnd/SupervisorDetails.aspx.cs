@@ -57,7 +57,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 // Only supervisors can view their own details
                 Supervisor supervisor = null;
                 bool authorised = false;
-                if (SessionState.SelectedRole == UserRole.Administrator && Request.QueryString["userId"] != null)
+                if (SessionState.SelectedRole == UserRole.SuperAdmin && Request.QueryString["userId"] != null)
                 {
                     // Administrators choose the supervisor through the query string. int.Parse
                     // throws on a value that is not a whole number, and the catch below reports
@@ -242,7 +242,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     if (lastStatsReset != null)
                     {
-                        if (Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ResetStatsEnum.Manual == lastStatsReset.ResetType)
+                        if (Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ResetStatsEnum.User == lastStatsReset.ResetType)
                         {
                             // This is the supervisor who made the reset, not the one being edited.
                             // If that account has been deleted, the label stays empty.
@@ -256,7 +256,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "Last reset user not available", "Reason", "Account has been deleted");
                             }
                         }
-                        else if (Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ResetStatsEnum.Automatic == lastStatsReset.ResetType)
+                        else if (Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ResetStatsEnum.System == lastStatsReset.ResetType)
                         {
                             LabelLastReset.Text = LocalizationHelper.GetStringResource("RESET_TYPE_AUTOMATIC") + " " + LocalizationHelper.GetStringResource("AT") + " " + lastStatsReset.ResetDate.ToShortDateString() + " " + lastStatsReset.ResetDate.ToShortTimeString();
                         }
@@ -520,7 +520,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             }
             catch (Exception ex)
             {
-                resetSuccessStatus = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ScheduledReportSuccessCode.Failed;
+                resetSuccessStatus = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ScheduledReportSuccessCode.ProcessingFailed;
 
                 LoggingManager.Instance.AddEntry(TraceEventType.Critical, ex.ToString());
                 WebController.ReportError(ex);
@@ -536,8 +536,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             LastRunDate = DateTime.Now,
                             UserID = SessionState.UserId,
                             ReportName = string.Empty,
-                            TaskType = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.MaintenanceType.Reset,
-                            ReportScheduleType = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ScheduledReportType.None,
+                            TaskType = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.MaintenanceType.ResetRealtimeStatistics,
+                            ReportScheduleType = Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService.ScheduledReportType.Manual,
                             SuccessCode = resetSuccessStatus
                         });
                 }
@@ -801,11 +801,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             successText = string.Empty;
             try
             {
-                if (SessionState.SelectedRole == UserRole.Administrator)
+                if (SessionState.SelectedRole == UserRole.SuperAdmin)
                 {   // Administrators may reset any password without needing to provide the current one
                     // An administrator's change is stored as a temporary password for the account
                     // with that e-mail address.
-                    WebController.ResetPassword(emailAddress, SessionState.TemporaryPasswordHash, ResetPasswordOption.TemporaryPassword);
+                    WebController.ResetPassword(emailAddress, SessionState.TemporaryPasswordHash, ResetPasswordOption.ResetByEmail);
                     resetSuccess = true;
                 }
                 else if (SessionState.SelectedRole == UserRole.Supervisor)
@@ -817,7 +817,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 if (resetSuccess)
                 {
                     // We know the password was changed
-                    if (SessionState.SelectedRole == UserRole.Administrator)
+                    if (SessionState.SelectedRole == UserRole.SuperAdmin)
                     {
                         successText = LocalizationHelper.GetStringResource("INFO_MESSAGE_39"); // The user's password has been reset. Click OK to continue
                     }

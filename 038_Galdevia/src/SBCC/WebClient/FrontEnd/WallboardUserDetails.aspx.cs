@@ -282,9 +282,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
             try
             {
-                if (SessionState.SelectedRole == UserRole.Administrator)
+                if (SessionState.SelectedRole == UserRole.SuperAdmin)
                 {
-                    WebController.ResetPassword(username, passwordHash, ResetPasswordOption.SetToTemporary);
+                    WebController.ResetPassword(username, passwordHash, ResetPasswordOption.ResetByUsername);
                     ok = true;
                 }
                 else

@@ -404,7 +404,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         public static Supervisor GetSupervisor()
         {
             // Any role other than SUPERVISOR returns null without calling the service.
-            if (SessionState.SelectedRole == UserRole.SUPERVISOR)
+            if (SessionState.SelectedRole == UserRole.Supervisor)
                 return GetSupervisor(SessionState.UserId);
             else
                 return null;

@@ -392,11 +392,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             // A supervisor sees their own views. An agent sees the views of the supervisor they
             // act for. Any other role, or an agent not acting for anyone, gets null, and callers
             // must handle that.
-            if (SessionState.SelectedRole == UserRole.SUPERVISOR_ROLE)
+            if (SessionState.SelectedRole == UserRole.Supervisor)
             {
                 supervisorViews = GetViewsForSupervisor(SessionState.UserId);
             }
-            else if (SessionState.SelectedRole == UserRole.AGENT_ROLE && SessionState.AgentSupervisorId != 0)
+            else if (SessionState.SelectedRole == UserRole.CSR && SessionState.AgentSupervisorId != 0)
             {
                 supervisorViews = GetViewsForSupervisor(SessionState.AgentSupervisorId);
             }

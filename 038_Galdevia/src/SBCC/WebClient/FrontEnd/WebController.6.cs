@@ -180,7 +180,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         {
             // Only a user in the Agent role has a CSR of their own; every other role gets null
             // without a service call.
-            return SessionState.SelectedRole == UserRole.Agent ? GetCSR(SessionState.UserId) : null;
+            return SessionState.SelectedRole == UserRole.CSR ? GetCSR(SessionState.UserId) : null;
         }
 
         /// <summary>

@@ -56,9 +56,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             // A statistic qualifies only when its StatGroup flags include all
                             // three of HuntGroup, Agent and System, and it has alarms. A statistic
                             // flagged HuntGroup | Agent without System is skipped.
-                            if ((Galdevia.SBCC.CSRC.DataContracts.StatGroup.HuntGroup == (stat.StatGroup & Galdevia.SBCC.CSRC.DataContracts.StatGroup.HuntGroup))
-                                && (Galdevia.SBCC.CSRC.DataContracts.StatGroup.Agent == (stat.StatGroup & Galdevia.SBCC.CSRC.DataContracts.StatGroup.Agent))
-                                && (Galdevia.SBCC.CSRC.DataContracts.StatGroup.System == (stat.StatGroup & Galdevia.SBCC.CSRC.DataContracts.StatGroup.System))
+                            if ((StatGroup.HuntGroup == (stat.StatGroup & StatGroup.HuntGroup))
+                                && (StatGroup.CSR == (stat.StatGroup & StatGroup.CSR))
+                                && (StatGroup.System == (stat.StatGroup & StatGroup.System))
                                 && stat.HasAlarms == true)
                             {
                                 hgAgentSysAlarmStats.Add(stat);

@@ -755,7 +755,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
       {
         // Unloading the AppDomain restarts the whole web application, so all in-process state,
         // including the static cache, is lost.
-        case SystemServiceType.FrontEnd:
+        case SystemServiceType.Client:
           {
             // Restart the web site...
             HttpRuntime.UnloadAppDomain();

@@ -190,7 +190,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // The tab appears for the configured diagnostic account, compared
                     // case-insensitively. When no such account is configured, it appears instead
                     // for a live super-administrator session.
-                    if (Page.User.Identity.Name.ToLower().Equals(diagnosticAccount.ToLower()) || ((!SessionState.IsExpired) && (ServiceAgents.managementService.UserRole.SuperAdministrator == SessionState.SelectedRole) && (string.IsNullOrEmpty(diagnosticAccount))))
+                    if (Page.User.Identity.Name.ToLower().Equals(diagnosticAccount.ToLower()) || ((!SessionState.IsExpired) && (ServiceAgents.managementService.UserRole.SuperAdmin == SessionState.SelectedRole) && (string.IsNullOrEmpty(diagnosticAccount))))
                     {
                         RenderDiagnosticTab(ref tabPanelIndex, ref selectedtabPanelIndexIndex);
                     }
@@ -1395,7 +1395,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 // Every UserRole name is checked against the DeniedRole flags.
                 ServiceAgents.managementService.UserRole role = ParseEnum.Parse<Galdevia.SBCC.WebClient.ServiceAgents.managementService.UserRole>(roleStr);
                 // Super-administrator is never listed as denied.
-                if (ServiceAgents.managementService.UserRole.SuperAdministrator != role)
+                if (ServiceAgents.managementService.UserRole.SuperAdmin != role)
                 {
                     // This is a flag test: it passes only when all bits of this role are set in
                     // DeniedRole.
@@ -1607,7 +1607,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 switch (BusinessLogic.SessionState.SelectedRole)
                 {
                     // Each role looks up its own display name.
-                    case ServiceAgents.managementService.UserRole.SuperAdministrator:
+                    case ServiceAgents.managementService.UserRole.SuperAdmin:
                         ServiceAgents.managementService.SuperAdmin superAdmin = WebController.GetSuperAdmin();
                         if (null != superAdmin)
                         {
@@ -1722,7 +1722,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             // Statistic IDs must fit in a short.
             request.StatId = (short)goal.StatId;
             request.ViewId = this.ViewId;
-            request.CallType = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallStatType.InAndOut;
+            request.CallType = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallStatType.Both;
             statGroup.Add(request);
 
             // Create a statistic for the goal statistic

@@ -263,7 +263,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             else if (-1 != DeleteScheduleID)
             {
                 // remove the old scheduled task if it exists
-                ScheduledTaskController.DeleteTask(ScheduledTaskController.TaskType.ReportTask,
+                ScheduledTaskController.DeleteTask(ScheduledTaskController.TaskType.CustomReport,
                     DeleteScheduleID);
 
                 // Reset so the old scheduled task is deleted only once, even if this runs again.
