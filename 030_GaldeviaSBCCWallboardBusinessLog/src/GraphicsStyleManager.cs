@@ -138,7 +138,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
         {
             if (!string.IsNullOrEmpty(xml))
             {
-                object loaded = XamlReader.Load(xml);
+                object loaded = XamlReader.Parse(xml);
                 return loaded as DataTemplate;
             }
             else
@@ -153,7 +153,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
         {
             if (!string.IsNullOrEmpty(xml))
             {
-                object loaded = XamlReader.Load(xml);
+                object loaded = XamlReader.Parse(xml);
                 return loaded as Style;
             }
             else
@@ -247,54 +247,54 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             // Mapping the ordinal enum to their decimal equivalent.
             switch(aspectRatio)
             {
-                case AspectRatio.SQUARE:
+                case AspectRatio.Ratio1to1:
                 {
                     return 1.0;
                 }
-                case AspectRatio.POINTZEROONE:
+                case AspectRatio.Ratio1to11:
                 {
                     return 1.1;
                 }
-                case AspectRatio.POINTZEROTWO:
+                case AspectRatio.Ratio1to12:
                 {
                     return 1.2;
                 }
-                case AspectRatio.POINTZEROTHREE:
+                case AspectRatio.Ratio1to13:
                 {
                     return 1.3;
                 }
-                case AspectRatio.POINTZEROFOUR:
+                case AspectRatio.Ratio1to14:
                 {
                     return 1.4;
                 }
-                case AspectRatio.POINTFIVE:
+                case AspectRatio.Ratio1to15:
                 {
                     return 1.5;
                 }
-                case AspectRatio.POINTSIX:
+                case AspectRatio.Ratio1to16:
                 {
                     return 1.6;
                 }
-                case AspectRatio.POINTSEVEN:
+                case AspectRatio.Ratio1to17:
                 {
                     return 1.7;
                 }
-                case AspectRatio.POINTEIGHT:
+                case AspectRatio.Ratio1to18:
                 {
                     return 1.8;
                 }
-                case AspectRatio.POINTNINE:
+                case AspectRatio.Ratio1to19:
                 {
                     return 1.9;
                 }
-                case AspectRatio.ONEZEROZERO:
+                case AspectRatio.Ratio1to2:
                 {
                     return 2.0;
                 }
-                case AspectRatio.RECTANGLE:
+                case AspectRatio.Ratio1to1618:
                 default:
                 {
-                    // RECTANGLE and any enum value not listed fall back to 1.618.
+                    // Ratio1to1618 and any enum value not listed fall back to 1.618.
                     return 1.618; // Approximation of the Golden Ratio
                 }
             }

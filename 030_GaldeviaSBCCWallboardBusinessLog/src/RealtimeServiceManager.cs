@@ -8,7 +8,6 @@ using System.ServiceModel;
 using System.Collections.ObjectModel;
 
 using Galdevia.SBCC.Foundation.ServiceAgents.realtimeService;
-using Galdevia.SBCC.Wallboard.Foundation;
 
 
 namespace Galdevia.SBCC.Wallboard.BusinessLogic

@@ -48,9 +48,9 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             GC.SuppressFinalize(this);
         }
 
-        public bool Initialize(string hostname, string username, string password)
+        public bool Initialize(string hostname, string username, System.Security.SecureString password)
         {
-            return serviceProxy.Initialize(new InitializeRequest(new InitializeRequestBody(hostname, username, password))).Body.InitializeResult;
+            return serviceProxy.Initialize(new InitializeRequest(new InitializeRequestBody(hostname, username, SecurityCommon.RecoverSecureString(password)))).Body.InitializeResult;
         }
 
         public void LoginAgent(string extensionNumber, bool login)

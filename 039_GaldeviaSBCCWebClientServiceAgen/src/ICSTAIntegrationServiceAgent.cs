@@ -8,7 +8,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
     /// </summary>
     public interface ICSTAIntegrationServiceAgent : IDisposable
     {
-        bool Initialize(string hostname, string username, string password);
+        bool Initialize(string hostname, string username, System.Security.SecureString password);
 
         void LoginAgent(string extensionNumber, bool login);
 

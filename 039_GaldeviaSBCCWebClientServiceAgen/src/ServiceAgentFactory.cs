@@ -54,6 +54,14 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         }
 
         /// <summary>
+        /// Client of the real-time statistics service (077) at appSettings RealtimeWebServiceHostedAddress.
+        /// </summary>
+        public Galdevia.Sbcc.WebClient.ServiceAgents.RealtimeCalculationServiceAgent RealtimeCalculationServiceAgent
+        {
+            get { return new Galdevia.Sbcc.WebClient.ServiceAgents.RealtimeCalculationServiceAgent(System.Configuration.ConfigurationManager.AppSettings["RealtimeWebServiceHostedAddress"]); }
+        }
+
+        /// <summary>
         /// Agent of the wallboard message broker.
         /// </summary>
         public MessageBrokerServiceAgent MessageBrokerServiceAgent

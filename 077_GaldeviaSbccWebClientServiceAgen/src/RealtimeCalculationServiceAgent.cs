@@ -19,7 +19,7 @@ namespace Galdevia.Sbcc.WebClient.ServiceAgents
     /// <summary>
     /// Agent for proxying Real Time Stat service
     /// </summary>
-    public sealed class RealtimeCalculationServiceAgent
+    public sealed class RealtimeCalculationServiceAgent : IDisposable
     {
         private IRealTimeStatServiceInterface serviceProxy = null;
         /// <summary>
@@ -484,6 +484,99 @@ namespace Galdevia.Sbcc.WebClient.ServiceAgents
 
         #region Provider Interface
 
+        /// <summary>
+        /// Shuts the client down (IDisposable, for the web client's managers).
+        /// </summary>
+        public void Dispose()
+        {
+            Shutdown();
+            GC.SuppressFinalize(this);
+        }
+
+        public LastStatsReset GetLastResetTime()
+        {
+            try
+            {
+                return this.serviceProxy.GetLastResetTime();
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.GetLastResetTime failed", ce);
+            }
+        }
+
+        public List<int> GetLineCongestionStatus()
+        {
+            try
+            {
+                return this.serviceProxy.GetLineCongestionStatus();
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.GetLineCongestionStatus failed", ce);
+            }
+        }
+
+        public List<AddAlarmRequest> GetAlarms()
+        {
+            try
+            {
+                return this.serviceProxy.GetAlarms();
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.GetAlarms failed", ce);
+            }
+        }
+
+        public bool ManageSwitchRegistration(ModifySwitchManagementRequest switchManagementRequest)
+        {
+            try
+            {
+                return this.serviceProxy.ManageSwitchRegistration(switchManagementRequest);
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.ManageSwitchRegistration failed", ce);
+            }
+        }
+
+        public void AddHuntGroupToASA(int huntGroupId, int viewId)
+        {
+            try
+            {
+                this.serviceProxy.AddHuntGroupToAsa(huntGroupId, viewId);
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.AddHuntGroupToASA failed", ce);
+            }
+        }
+
+        public bool SetASAThreshold(ThresholdSecondsValue secondsValue)
+        {
+            try
+            {
+                return this.serviceProxy.SetASAThreshold(secondsValue);
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.SetASAThreshold failed", ce);
+            }
+        }
+
+        public ServiceTimeReference GetServerTimeReference()
+        {
+            try
+            {
+                return this.serviceProxy.GetServerTimeReference();
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.GetServerTimeReference failed", ce);
+            }
+        }
+
         public List<StatResult> RequestStats(List<StatRequest> request)
         {
             try
@@ -521,6 +614,21 @@ namespace Galdevia.Sbcc.WebClient.ServiceAgents
             }
         }
         /// DELETE /Statistics/Alarm...
+        /// <summary>
+        /// Deletes the alarms of a list (the service's DeleteAlarmEx).
+        /// </summary>
+        public void DeleteAlarm(RemoveAlarmRequestEx request)
+        {
+            try
+            {
+                this.serviceProxy.DeleteAlarmEx(request);
+            }
+            catch (CommunicationException ce)
+            {
+                throw HandleException("RealtimeCalculationService.DeleteAlarmEx failed", ce);
+            }
+        }
+
         public void DeleteAlarm(DeleteAlarmRequest request)
         {
             try

@@ -95,6 +95,28 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         InterflowPending = 124,
         [EnumMember]
         DirectAgentPending = 125,
+        // names the web client (035) uses
+        AGENTSTATE_WORK = DB4_ACW,
+        AGENTSTATE_TALK = DB4_BUSY_NA,
+        AGENTSTATE_NULL = DB4_UNDEFINED,
+        AGENT_STATE_HOLD = DB4_HOLD,
+        AVAILABLE = DB4_AVAILABLE,
+        NOT_AVAILABLE = DB4_PRESENT,
+        RINGING = DB4_RING,
+        TALKING = DB4_BUSY,
+        [EnumMember]
+        WORK_READY = 126,
+        WORK_NOT_READY = DB4_ACW,
+        [EnumMember]
+        AVAILABLE_ON_OTHER_SKILLSET = 127,
+        [EnumMember]
+        WORK_READY_OTHER_SKILLSET = 128,
+        [EnumMember]
+        WORK_NOT_READY_OTHER_SKILLSET = 129,
+        TALKING_OTHER_SKILLSET = DB4_BUSY_ALT_Q,
+        RINGING_OTHER_SKILLSET = DB4_RING_ALT_Q,
+        [EnumMember]
+        OVERRIDDEN_BY_SUPERVISOR = 130,
     }
 
 

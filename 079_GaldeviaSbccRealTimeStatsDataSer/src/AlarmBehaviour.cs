@@ -43,5 +43,12 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         TimeInHuntGroupState = HuntGroupTimeStateBased,
         EnumHGCaution = HuntGroupTimeStateBased,
         EnumAgentCaution = AgentTimeStateBased,
+        // names the web client (035) uses
+        [EnumMember]
+        ABEHAVIOUR_AGENT_CALLTIME_GREATER = 20,
+        [EnumMember]
+        ABEHAVIOUR_HUNTGROUP_CALLTIME_GREATER = 21,
+        [EnumMember]
+        ABEHAVIOUR_SKILL_CALLSINQ_GREATER = 22,
     }
 }

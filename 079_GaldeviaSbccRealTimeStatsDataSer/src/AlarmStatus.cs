@@ -39,5 +39,28 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         AlarmStatusEnabled = 17,
         [EnumMember]
         AlarmStatusDisabled = 18,
+        // names the web client (035) uses
+        ALARM_ALARM = Critical,
+        ALARM_WARNING = Caution,
+        ALARM_CLEAR = Normal,
+        None = NullStatus,
+        Ok = Normal,
+        Warning = Caution,
+        Raised = Critical,
+        Cleared = Normal,
+        Disabled = AlarmStatusDisabled,
+        Deactivated = AlarmStatusDisabled,
+        [EnumMember]
+        WARNING_LOW = 20,
+        [EnumMember]
+        CRITICAL_LOW = 21,
+        [EnumMember]
+        CRITICAL_HIGH = 22,
+        [EnumMember]
+        CRITICAL_NODELTA = 23,
+        [EnumMember]
+        OverrideCritical = 24,
+        [EnumMember]
+        OverrideCriticalDownpath = 25,
     }
 }

@@ -19,5 +19,11 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         Unknown = 0,
         Incomming = 2,
         External = 2,
+        // names the web client (035) uses
+        [EnumMember]
+        Recording = 4,
+        OUTBOUND = OutBound,
+        INBOUND = InBound,
+        INTERNAL = Internal,
     }
 }

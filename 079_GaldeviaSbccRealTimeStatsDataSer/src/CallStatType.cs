@@ -19,6 +19,9 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         CallType2 = 2,
         CallType4 = 3,
         External = 1,
+        // names the web client (035) uses
+        [EnumMember]
+        LockedTotal = 4,
     }
 
 

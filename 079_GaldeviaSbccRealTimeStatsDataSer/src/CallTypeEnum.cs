@@ -13,5 +13,8 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         Incoming = External,
         [EnumMember]
         Outgoing = 4,
+        // names the web client (035) uses
+        INTERNAL = Internal,
+        EXTERNAL = External,
     }
 }

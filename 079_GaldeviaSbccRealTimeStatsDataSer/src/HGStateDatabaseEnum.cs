@@ -40,5 +40,21 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         Staffed_And_All_In_Direct_Agent_Call = 14,
         [EnumMember]
         Staffed_In_After_Call_Work = 15,
+        // names the web client (035) uses
+        Available = DB7_IN_SERVICE,
+        [EnumMember]
+        HGSTATE_AGENT = 16,
+        [EnumMember]
+        HGSTATE_QUEUETIME = 17,
+        [EnumMember]
+        CALL_QUEUED_NO_AGENTS = 18,
+        [EnumMember]
+        CALL_QUEUED_BUSY_STALLED = 19,
+        [EnumMember]
+        CALL_OFFERED_RINGING_STALLED = 20,
+        [EnumMember]
+        CALL_CONNECTED = 21,
+        [EnumMember]
+        AGENT_ANSWERED = 22,
     }
 }

@@ -47,6 +47,27 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         CallsWaitingPeakExternal = 22,
         CallsWaitingAvgWaitExternal = IncomingAverageWaitTime,
         LongestWaitExternal = IncomingLongestWaitTime,
+        // names the web client (035) uses
+        [EnumMember]
+        MI_ME_CALLID = 40,
+        [EnumMember]
+        MI_ME_ORIG_CALLID = 41,
+        [EnumMember]
+        MI_ME_CALL_CRM_ID = 42,
+        [EnumMember]
+        MI_ME_CALL_SOURCE = 43,
+        [EnumMember]
+        MI_ME_CALL_IS_CRM = 44,
+        [EnumMember]
+        GUID = 45,
+        [EnumMember]
+        CallSource = 46,
+        [EnumMember]
+        CallNumber = 47,
+        [EnumMember]
+        HoldInfo = 48,
+        [EnumMember]
+        FORCED_AVAILABILITY_REASON = 49,
     }
 
 

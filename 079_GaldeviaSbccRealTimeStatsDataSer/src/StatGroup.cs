@@ -23,5 +23,15 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         AgentStatContainer = Agent,
         HuntGroupStatContainer = Huntgroup,
         Queue = Huntgroup,
+        // names the web client (035) uses
+        STGROUP_HUNT_GRP = Huntgroup,
+        STGROUP_AGENT = Agent,
+        HUNTGROUP = Huntgroup,
+        AGENT = Agent,
+        HuntGroups = Huntgroup,
+        [EnumMember]
+        AgentTotal = 8,
+        [EnumMember]
+        HuntGroupTotal = 16,
     }
 }

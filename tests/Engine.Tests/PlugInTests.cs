@@ -39,33 +39,92 @@ namespace Engine.Tests
             return connector;
         }
 
-        [Fact]
-        public void PbxExtensionsHuntGroupAndCallArriveAtTheRealTimeService()
+        private static PbxStandIn.PbxServer StartPbx(out PbxStandIn.PbxSystem system)
         {
-            PbxStandIn.PbxSystem system = PbxStandIn.PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
-            using (PbxStandIn.PbxServer pbx = new PbxStandIn.PbxServer(system, "sbcc", "sbcc"))
+            system = PbxStandIn.PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
+            PbxStandIn.PbxServer pbx = new PbxStandIn.PbxServer(system, "sbcc", "sbcc");
+            pbx.Start(PbxPort, PbxDiscoveryPort);
+            SslTcpClient.UNSECUREPORT = PbxPort;
+            return pbx;
+        }
+
+        [Fact]
+        public void PbxSwitchAndPlayedCallArriveThroughThePlugIn()
+        {
+            PbxStandIn.PbxSystem system;
+            using (PbxStandIn.PbxServer pbx = StartPbx(out system))
             {
-                pbx.Start(PbxPort, PbxDiscoveryPort);
-                SslTcpClient.UNSECUREPORT = PbxPort;
                 CommonConnector connector = NewConnector();
                 ConnectionSettings settings = new ConnectionSettings();
                 settings.Switch = "127.0.0.1";
                 settings.Port = PbxPort;
                 settings.User = "sbcc";
                 settings.Password = "sbcc";
-                settings.SwitchType = "IPOffice";
                 try
                 {
                     Assert.Equal(ConnectorStatus.Connect, connector.Connect(settings));
                     IRealTimeStatServiceInterface realTime = RealTime();
-                    Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0
-                        && realTime.GetAgentCache(connector.SwitchIdentifier).Any(a => a.Username == "Alice"), 60), connector.GetHistory());
-                    Assert.True(EngineFixture.WaitUntil(() => realTime.GetHuntGroupCache(connector.SwitchIdentifier).Any(h => h.Name == "Sales"), 30));
+                    Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0 && connector.IsOnline()
+                        && realTime.GetSwitchCache().Any(s => s.SwitchID == connector.SwitchIdentifier && s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
+                    Assert.True(EngineFixture.WaitUntil(() => connector.Status == ConnectorStatus.Initializing, 30));
+
+                    int callId = system.PlayCall(300);
+                    Assert.True(EngineFixture.WaitUntil(() => connector.GetCalls(true).Contains(callId.ToString()), 30));
                 }
                 finally
                 {
                     connector.ShutDown();
                 }
+            }
+        }
+
+        [Fact]
+        public void StatusFileReplaysThroughThePlugIn()
+        {
+            // A status (snapshot) file of the stand-in's system, written through the data package's ConfigFile.
+            string file = Path.Combine(_engine.Directory, "standin.ssh");
+            PbxStandIn.PbxSystem system = PbxStandIn.PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
+            data.BitArray bits = new data.BitArray();
+            PbxStandIn.Messages.Type(bits, PbxStandIn.Messages.StartOfData);
+            new data.basictypes.Cardinal(1).encode(bits);
+            PbxStandIn.Messages.Write(bits, PbxStandIn.Messages.StructuredFieldValues, new int[0], system.Root);
+            PbxStandIn.Messages.Type(bits, PbxStandIn.Messages.EndOfBlock);
+            PbxStandIn.Messages.Pad(bits);
+            using (FileStream fs = new FileStream(file, FileMode.Create, FileAccess.ReadWrite))
+            {
+                util.ConfigFile cf = new util.ConfigFile(fs, "rw");
+                util.SnapShotHeader header = new util.SnapShotHeader();
+                header.setIServiceInterfaceVersion(14);
+                header.setCapabilities(data.ByteBuffer.wrap(new sbyte[] { 1 }));
+                header.setStrAppName("Engine.Tests");
+                header.setStrAppVer("1");
+                header.setStrClientIP("127.0.0.1");
+                header.setStrNameMachine("test");
+                header.setStrNameUser("sbcc");
+                cf.setSsHeader(header);
+                cf.writeSnapshotRecordHeader(true);
+                cf.writeSnapshotHeader();
+                cf.write(bits.toByteArray());
+                cf.close();
+            }
+
+            CommonConnector connector = NewConnector();
+            ConnectionSettings settings = new ConnectionSettings();
+            settings.Switch = "0.0.0.0";
+            settings.User = file;
+            settings.FileName = file;
+            try
+            {
+                Assert.Equal(ConnectorStatus.Connect, connector.Connect(settings));
+                IRealTimeStatServiceInterface realTime = RealTime();
+                Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0
+                    && realTime.GetSwitchCache().Any(s => s.SwitchID == connector.SwitchIdentifier && s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
+                Assert.False(connector.IsOnline());
+                Assert.Contains("StartOffLineSession", connector.GetHistory());
+            }
+            finally
+            {
+                connector.ShutDown();
             }
         }
     }

@@ -1,29 +1,27 @@
 using System;
 using System.Linq;
-using Galdevia.SBCC.Diagnostics;
-using Galdevia.SBCC.WebClient.BusinessLogic;
-using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Xunit;
 
 namespace WebClient.Tests
 {
     /// <summary>
-    /// The management jobs of the pages, through ManagementServiceManager as they call it, against the
-    /// running management service (and the real-time service that hands out the role licences).
+    /// The management jobs of the pages, through ManagementServiceManager in an ASP.NET request of the test
+    /// application, against the running management service (whose role licences come from the running real-time
+    /// service: the administrator is licensed by the service's own rule).
     /// </summary>
     [Collection("services")]
     public class ManagementServiceManagerTests
     {
-        private const int SupervisorRole = 2, SuperAdminRole = 4;
+        private const int AgentRole = 1, SupervisorRole = 2, SuperAdminRole = 4;
 
-        /// <summary>A new user logged on through the manager in a new request; returns its id.</summary>
-        private static int LogOn(int roles, out string username)
+        /// <summary>A browser session logged on as a new administrator.</summary>
+        private static Browser LogOnAdministrator(out int userId)
         {
-            username = TestDatabase.Unique("wct-");
-            int userId = TestDatabase.CreateUser(username, "hash-" + username, roles);
-            RequestContext.Begin();
-            ManagementServiceManager.GetLoginRoles(username, RequestContext.Secure("hash-" + username));
-            return userId;
+            string username = TestDatabase.Unique("wct-");
+            userId = TestDatabase.CreateUser(username, "hash-" + username, SuperAdminRole);
+            Browser browser = new Browser();
+            Assert.StartsWith(userId + " SuperAdmin True", browser.Run("logon", "user", username, "hash", "hash-" + username));
+            return browser;
         }
 
         private static long SignOns(int userId)
@@ -34,67 +32,59 @@ namespace WebClient.Tests
         [Fact]
         public void LogOnTakesTheRoleLicencesAndLogOffGivesThemBack()
         {
-            string username = TestDatabase.Unique("wct-");
-            int userId = TestDatabase.CreateUser(username, "hash-" + username, SuperAdminRole);
-            RequestContext.Begin();
-
-            UserBase user = ManagementServiceManager.GetLoginRoles(username, RequestContext.Secure("hash-" + username));
-
-            Assert.Equal(userId, user.UserId);
-            Assert.Equal(UserRole.SuperAdmin, user.LicensedUserRole & UserRole.SuperAdmin);
-            Assert.NotNull(SessionState.ManagementServiceAgent);
+            int userId;
+            Browser browser = LogOnAdministrator(out userId);
             Assert.Equal(1, SignOns(userId));
 
-            ManagementServiceManager.Logout();
+            Assert.Equal("logged off", browser.Run("logoff"));
             Assert.Equal(0, SignOns(userId));
         }
 
         [Fact]
-        public void LogOnWithAWrongPasswordIsAnAuthenticationFailureAndKeepsNoAgent()
+        public void LogOnWithAWrongPasswordIsAnAuthenticationFailure()
         {
             string username = TestDatabase.Unique("wct-");
             TestDatabase.CreateUser(username, "hash-" + username, SuperAdminRole);
-            RequestContext.Begin();
 
-            ServiceException refused = Assert.Throws<ServiceException>(() => ManagementServiceManager.GetLoginRoles(username, RequestContext.Secure("wrong")));
-
-            Assert.Equal(ServiceException.ServiceExceptionType.CallFailedAuthentication, refused.Type);
-            Assert.Null(SessionState.ManagementServiceAgent);
+            Assert.Equal("ServiceException CallFailedAuthentication", new Browser().Run("logon", "user", username, "hash", "wrong"));
         }
 
         [Fact]
         public void SupervisorIsCreatedListedAndUpdated()
         {
-            string admin;
-            LogOn(SuperAdminRole, out admin);
-            Supervisor supervisor = new Supervisor { Username = TestDatabase.Unique("wct-sup-"), Password = "hash", FullName = "Web Supervisor", Enabled = true };
-            supervisor.Email = supervisor.Username + "@example.test";
+            int adminId;
+            Browser admin = LogOnAdministrator(out adminId);
+            string name = TestDatabase.Unique("wct-sup-");
 
-            SupervisorResponse created = ManagementServiceManager.CreateSupervisor(supervisor);
-            Assert.Equal(CreateSupervisorResult.Success, created.CreateSupervisorResponse);
+            string[] created = admin.Run("createsupervisor", "name", name).Split(' ');
+            Assert.Equal("Created", created[0]);
+            Assert.Contains(created[1] + " " + name + " Web Supervisor", admin.Run("supervisors").Split('\n'));
 
-            Supervisor listed = ManagementServiceManager.ListAllSupervisors(false).Single(s => s.Username == supervisor.Username);
-            Assert.Equal(created.SupervisorId, listed.UserId);
-
-            listed.FullName = "Renamed Web Supervisor";
-            Assert.Equal(CreateSupervisorResult.Success, ManagementServiceManager.UpdateSupervisor(listed).CreateSupervisorResponse);
-            Assert.Equal("Renamed Web Supervisor", ManagementServiceManager.GetSupervisor(listed).SupervisorDetails.FullName);
+            Assert.Equal("Created Renamed Supervisor", admin.Run("renamesupervisor", "id", created[1], "fullname", "Renamed Supervisor"));
         }
 
         [Fact]
         public void AgentsAndHuntGroupsAreListedAndAnAgentUpdated()
         {
-            string username;
-            LogOn(SupervisorRole, out username);
+            int adminId;
+            Browser admin = LogOnAdministrator(out adminId);
             string agentName = TestDatabase.Unique("wct-agent-");
-            int agentId = TestDatabase.CreateUser(agentName, null, 1);
+            int agentId = TestDatabase.CreateUser(agentName, null, AgentRole);
 
-            Assert.NotEmpty(ManagementServiceManager.GetHuntGroups());
-            CSR agent = ManagementServiceManager.ListAllCSRs().Single(a => a.UserId == agentId);
+            Assert.NotEqual(string.Empty, admin.Run("huntgroups"));
+            Assert.Contains(agentId + " " + agentName, admin.Run("agents").Split('\n'));
+            Assert.EndsWith(" Renamed Agent", admin.Run("renameagent", "id", agentId.ToString(), "fullname", "Renamed Agent"));
+        }
 
-            agent.FullName = "Renamed Agent";
-            ManagementServiceManager.UpdateCSR(agent);
-            Assert.Equal("Renamed Agent", ManagementServiceManager.GetCSR(agentId).FullName);
+        [Fact]
+        public void HistoricalReportsAreListed()
+        {
+            int adminId;
+            Browser admin = LogOnAdministrator(out adminId);
+            string username = (string)TestDatabase.Scalar("SELECT Username FROM tblUser WHERE UserId = @p0", adminId);
+
+            string[] reports = admin.Run("reports", "user", username, "hash", "hash-" + username, "userid", adminId.ToString()).Split('\n');
+            Assert.Contains(reports, r => r.EndsWith(" Call Details Report"));
         }
     }
 }

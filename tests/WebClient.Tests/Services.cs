@@ -16,7 +16,7 @@ namespace WebClient.Tests
     /// </summary>
     public sealed class Services : IDisposable
     {
-        internal const int RealtimePort = 9820, ManagementPort = 9811, HistoricalPort = 9812;
+        internal const int RealtimePort = 9820, ManagementPort = 9811, HistoricalPort = 9812, ApplicationPort = 9830;
         internal static readonly string Root = FindRoot();
         private readonly Process m_realtime;
 
@@ -37,12 +37,22 @@ namespace WebClient.Tests
             StartSite("024_GaldeviaSBCCServicesManagementSe/web", ManagementPort,
                 config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/Service", address + "Service"));
             StartSite("062_GaldeviaSBCCServicesHistoricalRe/web", HistoricalPort, config => config);
-            // the web client logs through 009's EventLogger: Mono's file event log prepared by the site script
-            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:/tmp/sbcc-site-" + ManagementPort + "/eventlog");
+            // the test application: Jobs.ashx over the web client's libraries (this test's bin)
+            string application = Path.Combine(Path.GetTempPath(), "webclient-tests-site-" + ApplicationPort);
+            if (Directory.Exists(application)) Directory.Delete(application, true);
+            Directory.CreateDirectory(Path.Combine(application, "bin"));
+            string site = Path.Combine(Root, "tests", "WebClient.Tests", "site");
+            foreach (string file in Directory.GetFiles(site)) File.Copy(file, Path.Combine(application, Path.GetFileName(file)));
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                if (file.EndsWith(".dll") || file.EndsWith(".dll.config")) File.Copy(file, Path.Combine(application, "bin", Path.GetFileName(file)));
+            }
+            Run("scripts/site.sh '" + application + "' " + ApplicationPort);
         }
 
         public void Dispose()
         {
+            StopSite(ApplicationPort);
             StopSite(HistoricalPort);
             StopSite(ManagementPort);
             try
@@ -66,7 +76,7 @@ namespace WebClient.Tests
             {
                 try
                 {
-                    using (new WebClient().OpenRead(url))
+                    using (new System.Net.WebClient().OpenRead(url))
                     {
                         return;
                     }
@@ -135,6 +145,42 @@ namespace WebClient.Tests
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
             return dir;
+        }
+    }
+
+    /// <summary>
+    /// A browser session of the test application: each call runs one job of Jobs.ashx in the session.
+    /// </summary>
+    internal sealed class Browser
+    {
+        private readonly CookieContainer m_cookies = new CookieContainer();
+
+        internal string Run(string job, params string[] parameters)
+        {
+            string url = "http://127.0.0.1:" + Services.ApplicationPort + "/Jobs.ashx?job=" + job;
+            for (int i = 0; i + 1 < parameters.Length; i += 2)
+            {
+                url += "&" + parameters[i] + "=" + Uri.EscapeDataString(parameters[i + 1]);
+            }
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.CookieContainer = m_cookies;
+            request.Timeout = 120000;
+            try
+            {
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (WebException e)
+            {
+                if (e.Response == null) throw;
+                using (StreamReader reader = new StreamReader(e.Response.GetResponseStream()))
+                {
+                    throw new InvalidOperationException(reader.ReadToEnd());
+                }
+            }
         }
     }
 

@@ -7,184 +7,112 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the GetViewDefinitions async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<GetViewDefinitionsCompletedEventArgs> GetViewDefinitionsCompleted {
-            // Every completion event routes add and remove through the same two helpers, each with
-            // its own backing field. Pairing a new event with a field that another event already
-            // uses would make both events share one handler list.
-            add { CombineCompletedHandler(ref gc, value); }
-            remove { RemoveCompletedHandler(ref gc, value); }
-        }
+        public event global::System.EventHandler<GetViewDefinitionsCompletedEventArgs> GetViewDefinitionsCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the GetStatsROT async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<GetStatsROTCompletedEventArgs> GetStatsROTCompleted {
-            add { CombineCompletedHandler(ref gd, value); }
-            remove { RemoveCompletedHandler(ref gd, value); }
-        }
+        public event global::System.EventHandler<GetStatsROTCompletedEventArgs> GetStatsROTCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the SetASAThreshold async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<SetASAThresholdCompletedEventArgs> SetASAThresholdCompleted {
-            add { CombineCompletedHandler(ref ge, value); }
-            remove { RemoveCompletedHandler(ref ge, value); }
-        }
+        public event global::System.EventHandler<SetASAThresholdCompletedEventArgs> SetASAThresholdCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the GetASAThreshold async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<GetASAThresholdCompletedEventArgs> GetASAThresholdCompleted {
-            add { CombineCompletedHandler(ref gf, value); }
-            remove { RemoveCompletedHandler(ref gf, value); }
-        }
+        public event global::System.EventHandler<GetASAThresholdCompletedEventArgs> GetASAThresholdCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the GetAgentActivityStatus async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<GetAgentActivityStatusCompletedEventArgs> GetAgentActivityStatusCompleted {
-            add { CombineCompletedHandler(ref gg, value); }
-            remove { RemoveCompletedHandler(ref gg, value); }
-        }
+        public event global::System.EventHandler<GetAgentActivityStatusCompletedEventArgs> GetAgentActivityStatusCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the ManageSwitchRegistration async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<ManageSwitchRegistrationCompletedEventArgs> ManageSwitchRegistrationCompleted {
-            add { CombineCompletedHandler(ref gh, value); }
-            remove { RemoveCompletedHandler(ref gh, value); }
-        }
+        public event global::System.EventHandler<ManageSwitchRegistrationCompletedEventArgs> ManageSwitchRegistrationCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the RequestSwitchEndPointList async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> RequestSwitchEndPointListCompleted {
-            // This event and the other calls that return no result use the plain
-            // AsyncCompletedEventArgs. The helpers accept it because their only constraint is that
-            // the argument type derives from EventArgs.
-            add { CombineCompletedHandler(ref gi, value); }
-            remove { RemoveCompletedHandler(ref gi, value); }
-        }
+        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> RequestSwitchEndPointListCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the GetServerTimeReference async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<GetServerTimeReferenceCompletedEventArgs> GetServerTimeReferenceCompleted {
-            add { CombineCompletedHandler(ref gj, value); }
-            remove { RemoveCompletedHandler(ref gj, value); }
-        }
+        public event global::System.EventHandler<GetServerTimeReferenceCompletedEventArgs> GetServerTimeReferenceCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the SetDASwitchLinkStatus async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> SetDASwitchLinkStatusCompleted {
-            add { CombineCompletedHandler(ref gk, value); }
-            remove { RemoveCompletedHandler(ref gk, value); }
-        }
+        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> SetDASwitchLinkStatusCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddSwitchUnit async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<AddSwitchUnitCompletedEventArgs> AddSwitchUnitCompleted {
-            add { CombineCompletedHandler(ref gl, value); }
-            remove { RemoveCompletedHandler(ref gl, value); }
-        }
+        public event global::System.EventHandler<AddSwitchUnitCompletedEventArgs> AddSwitchUnitCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the UpdateSwitchInfo async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> UpdateSwitchInfoCompleted {
-            add { CombineCompletedHandler(ref gm, value); }
-            remove { RemoveCompletedHandler(ref gm, value); }
-        }
+        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> UpdateSwitchInfoCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddAgent async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<AddAgentCompletedEventArgs> AddAgentCompleted {
-            add { CombineCompletedHandler(ref gn, value); }
-            remove { RemoveCompletedHandler(ref gn, value); }
-        }
+        public event global::System.EventHandler<AddAgentCompletedEventArgs> AddAgentCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the RemoveAgent async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<RemoveAgentCompletedEventArgs> RemoveAgentCompleted {
-            add { CombineCompletedHandler(ref go, value); }
-            remove { RemoveCompletedHandler(ref go, value); }
-        }
+        public event global::System.EventHandler<RemoveAgentCompletedEventArgs> RemoveAgentCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddHuntGroupToAsa async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> AddHuntGroupToAsaCompleted {
-            add { CombineCompletedHandler(ref gp, value); }
-            remove { RemoveCompletedHandler(ref gp, value); }
-        }
+        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> AddHuntGroupToAsaCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddHGState async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<AddHGStateCompletedEventArgs> AddHGStateCompleted {
-            add { CombineCompletedHandler(ref gq, value); }
-            remove { RemoveCompletedHandler(ref gq, value); }
-        }
+        public event global::System.EventHandler<AddHGStateCompletedEventArgs> AddHGStateCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddAgentActivity async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> AddAgentActivityCompleted {
-            add { CombineCompletedHandler(ref gr, value); }
-            remove { RemoveCompletedHandler(ref gr, value); }
-        }
+        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> AddAgentActivityCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the EndAgentActivity async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> EndAgentActivityCompleted {
-            add { CombineCompletedHandler(ref gs, value); }
-            remove { RemoveCompletedHandler(ref gs, value); }
-        }
+        public event global::System.EventHandler<global::System.ComponentModel.AsyncCompletedEventArgs> EndAgentActivityCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddHG async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<AddHGCompletedEventArgs> AddHGCompleted {
-            add { CombineCompletedHandler(ref gt, value); }
-            remove { RemoveCompletedHandler(ref gt, value); }
-        }
+        public event global::System.EventHandler<AddHGCompletedEventArgs> AddHGCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the RemoveHG async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<RemoveHGCompletedEventArgs> RemoveHGCompleted {
-            add { CombineCompletedHandler(ref gu, value); }
-            remove { RemoveCompletedHandler(ref gu, value); }
-        }
+        public event global::System.EventHandler<RemoveHGCompletedEventArgs> RemoveHGCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddAgentsToHG async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<AddAgentsToHGCompletedEventArgs> AddAgentsToHGCompleted {
-            add { CombineCompletedHandler(ref gv, value); }
-            remove { RemoveCompletedHandler(ref gv, value); }
-        }
+        public event global::System.EventHandler<AddAgentsToHGCompletedEventArgs> AddAgentsToHGCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the RemoveAgentsFromHG async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<RemoveAgentsFromHGCompletedEventArgs> RemoveAgentsFromHGCompleted {
-            add { CombineCompletedHandler(ref gw, value); }
-            remove { RemoveCompletedHandler(ref gw, value); }
-        }
+        public event global::System.EventHandler<RemoveAgentsFromHGCompletedEventArgs> RemoveAgentsFromHGCompleted;
         
         /// <summary>
         ///     <para xml:lang="en-US">Occurs when the AddExtension async method completes.</para>
         /// </summary>
-        public event global::System.EventHandler<AddExtensionCompletedEventArgs> AddExtensionCompleted {
-            add { CombineCompletedHandler(ref gx, value); }
-            remove { RemoveCompletedHandler(ref gx, value); }
-        }
+        public event global::System.EventHandler<AddExtensionCompletedEventArgs> AddExtensionCompleted;
         
         /// <summary>
         /// Adds a handler without taking a lock, so subscriptions from several threads never lose

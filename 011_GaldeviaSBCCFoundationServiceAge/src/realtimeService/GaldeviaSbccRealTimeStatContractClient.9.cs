@@ -2,8 +2,6 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
     using System.ServiceModel;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class GaldeviaSbccRealTimeStatContractClient : System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>, GaldeviaSbccRealTimeStatContract {
         
         private partial class GaldeviaSbccRealTimeStatContractClientChannel : System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.ChannelBase<GaldeviaSbccRealTimeStatContract>, GaldeviaSbccRealTimeStatContract {

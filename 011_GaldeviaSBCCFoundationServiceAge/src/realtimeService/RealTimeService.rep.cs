@@ -1,8 +1,6 @@
 #pragma warning disable 1591
 
 namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class GaldeviaSbccRealTimeStatContractClient : System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>, GaldeviaSbccRealTimeStatContract {
         private void OnAddVMGroupCompleted(object state) {
             if ((this.AddVMGroupCompleted != null)) {

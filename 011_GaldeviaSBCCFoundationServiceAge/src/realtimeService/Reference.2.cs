@@ -48,6 +48,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Both = 3,
+        // names the wallboard (031) uses
+        none = None,
+        externalcalls = Incoming,
+        internalcalls = Internal,
+        both = Both,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -212,6 +217,8 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         System = 7,
+        // the wallboard's (031) name for agent figures within a queue (parent = queue, target = agent)
+        queuegroup = Agent,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -49,6 +49,25 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService {
         DBMonitor = 9,
         
         Null = 10,
+        
+        // names of the web client's event log parser (035 EventLogParser): the service's values under its
+        // event-source names, and the sources that have no service value here
+        DataAnalyserService = DA,
+        RealtimeCalculationService = RTCE,
+        CCRManagementService = Management,
+        HistoricalReportingService = Historical,
+        CCRClient = Client,
+        ReportSchedulerTask = ReportScheduler,
+        ReportSchedulerService = ReportScheduler,
+        Unknown = Null,
+        EG2Service = 11,
+        WebTimerService = 12,
+        WebRealTimeAdminService = 13,
+        WebManagementService = 14,
+        WebHistoricalReportingService = 15,
+        CallPilotPrinterDiscoveryService = 16,
+        CSTAIntegrationService = 17,
+        WebRealTimeStatsService = 18,
     }
     
     ///<remarks/>

@@ -1,7 +1,8 @@
 // Stand-in for Telerik RadControls for Silverlight: the geocode request/response types of
 // Telerik.Windows.Controls.Map (the map's geocoding service data; only the members the call-mapping code calls).
-using System.Collections.Generic;
+using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 
 namespace Telerik.Windows.Controls.Map
 {
@@ -22,33 +23,51 @@ namespace Telerik.Windows.Controls.Map
         public string Copyright { get; set; }
     }
 
+    public enum Confidence
+    {
+        High,
+        Medium,
+        Low
+    }
+
+    public class GeocodeOptions
+    {
+        /// <summary>Most results wanted.</summary>
+        public int Count { get; set; }
+    }
+
     public class GeocodeRequest
     {
         public GeocodeRequest()
         {
-            Options = new List<object>();
+            Options = new GeocodeOptions();
         }
 
         public string Query { get; set; }
-        public string Culture { get; set; }
-        public List<object> Options { get; set; }
+        public CultureInfo Culture { get; set; }
+        public GeocodeOptions Options { get; set; }
         public object UserData { get; set; }
     }
 
-    public class GeocodeResult
+    /// <summary>The locations and match codes of a geocode result.</summary>
+    public class LocationData
     {
-        public GeocodeResult()
+        public LocationData()
         {
             Locations = new ObservableCollection<Location>();
             MatchCodes = new ObservableCollection<string>();
         }
 
-        public LocationRect BestView { get; set; }
-        public string Confidence { get; set; }
-        public string DisplayName { get; set; }
-        public string EntityType { get; set; }
         public ObservableCollection<Location> Locations { get; set; }
         public ObservableCollection<string> MatchCodes { get; set; }
+    }
+
+    public class GeocodeResult : LocationData
+    {
+        public LocationRect BestView { get; set; }
+        public Confidence Confidence { get; set; }
+        public string DisplayName { get; set; }
+        public string EntityType { get; set; }
     }
 
     public class GeocodeResponse
@@ -61,5 +80,19 @@ namespace Telerik.Windows.Controls.Map
 
         public ResponseSummary ResponseSummary { get; set; }
         public ObservableCollection<GeocodeResult> Results { get; set; }
+        /// <summary>The UserData of the request answered.</summary>
+        public object RequestUserData { get; set; }
+        /// <summary>Set when the request failed.</summary>
+        public Exception Error { get; set; }
+    }
+
+    public class GeocodeCompletedEventArgs : EventArgs
+    {
+        public GeocodeCompletedEventArgs(GeocodeResponse response)
+        {
+            Response = response;
+        }
+
+        public GeocodeResponse Response { get; private set; }
     }
 }

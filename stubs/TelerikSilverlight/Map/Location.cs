@@ -14,6 +14,8 @@ namespace Telerik.Windows.Controls.Map
 
         public double Latitude { get; set; }
         public double Longitude { get; set; }
+        /// <summary>How a geocoder arrived at the location.</summary>
+        public string CalculationMethod { get; set; }
 
         public override string ToString()
         {

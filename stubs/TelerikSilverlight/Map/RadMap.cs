@@ -1,10 +1,9 @@
-// Stand-in for Telerik RadControls for Silverlight: Telerik.Windows.Controls.RadMap
-// (the map control; a plain WPF control holding the members the call-mapping code sets and reads).
-using System.Windows.Controls;
-
+// Stand-in for Telerik RadControls for Silverlight: Telerik.Windows.Controls.RadMap (the map control).
+// A plain class, not a WPF control: Mono has no PresentationFramework, and the map's data types
+// (LocationRect.MapControl) must load without it.
 namespace Telerik.Windows.Controls
 {
-    public class RadMap : Control
+    public class RadMap
     {
     }
 }

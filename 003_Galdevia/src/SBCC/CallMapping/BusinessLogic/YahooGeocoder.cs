@@ -11,7 +11,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
 using System.Globalization;
 
-using Galdevia.SBCC.Common.Code;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 
 namespace Galdevia.SBCC.CallMapping.BusinessLogic

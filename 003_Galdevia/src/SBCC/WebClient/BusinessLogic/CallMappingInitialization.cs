@@ -4,7 +4,6 @@ using System.Windows;
 using System.Net;
 using System.Windows.Browser;
 
-using Galdevia.SBCC.Common.Code;
 #endregion // Using
 
 namespace Galdevia.SBCC.WebClient.BusinessLogic

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
 using static Galdevia.SBCC.WebClient.BusinessLogic.RealtimeViewComponent;
 using Galdevia.SBCC.Diagnostics;
 using System.Diagnostics;

@@ -64,7 +64,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             {
                 // Every failure is logged in full here and then rethrown unchanged, so callers
                 // still see the original exception type and stack trace.
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -120,7 +120,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -166,7 +166,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -226,7 +226,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -278,7 +278,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -345,7 +345,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -447,7 +447,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -567,7 +567,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -613,7 +613,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;
@@ -673,7 +673,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return retVal;

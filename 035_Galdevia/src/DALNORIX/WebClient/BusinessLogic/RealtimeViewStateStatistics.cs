@@ -80,14 +80,14 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     }
                     else if ((m_agentState.ActivityId > 0) && (m_agentActivities != null))
                     {
-                        Galdevia.DALNORIX.WebClient.ServiceAgents.managementService.Activity activity = m_agentActivities.Find(m_agentState.ActivityId);
+                        Galdevia.SBCC.WebClient.ServiceAgents.managementService.Activity activity = m_agentActivities.Find(m_agentState.ActivityId);
                         if (null != activity)
                         {
                             sb.Append(activity.ActivityName);
                         }
                         else
                         {
-                            Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Activity was not found in collection for realtime state statistics");
+                            Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Activity was not found in collection for realtime state statistics");
                         }
                     }
                 }
@@ -106,14 +106,14 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     {
                         // The hunt group's ActivityId is used as the key to look up its state
                         // name.
-                        Galdevia.DALNORIX.WebClient.ServiceAgents.managementService.HuntGroupState state = m_huntGroupStates.Find(m_huntGroupState.ActivityId);
+                        Galdevia.SBCC.WebClient.ServiceAgents.managementService.HuntGroupState state = m_huntGroupStates.Find(m_huntGroupState.ActivityId);
                         if (null != state)
                         {
                             sb.Append(state.StateName);
                         }
                         else
                         {
-                            Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Hunt group state was not found in collection for realtime state statistics");
+                            Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Warning, "Hunt group state was not found in collection for realtime state statistics");
                         }
                     }
                 }
@@ -126,7 +126,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             }
             catch (Exception ex)
             {
-                Galdevia.DALNORIX.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
+                Galdevia.SBCC.Diagnostics.LoggingManager.Instance.AddEntry(System.Diagnostics.TraceEventType.Error, ex.ToString());
                 throw;
             }
             return sb.ToString();

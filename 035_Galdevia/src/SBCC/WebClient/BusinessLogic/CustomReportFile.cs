@@ -2,6 +2,7 @@ using System.IO;
 
 using Galdevia.SBCC.Core;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
+using StreamNotFoundException = Galdevia.CCR.CustomReporting.BusinessLogic.StreamNotFoundException;
 
 namespace Galdevia.SBCC.WebClient.BusinessLogic 
 {

@@ -494,7 +494,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                 catch (ServiceException e)
                                 {
                                     // SupervisorErrorMessageAvailable error may be treated in a speceific way
-                                    Exceptions.ServiceFaultType faultType = e.Type;
+                                    ServiceException.ServiceExceptionType faultType = e.Type;
                                     // Rethrown to the catch below, so a failed update is never
                                     // counted or timed in the average.
                                     throw;

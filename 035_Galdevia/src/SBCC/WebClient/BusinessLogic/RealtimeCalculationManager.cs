@@ -4,6 +4,7 @@ using System;
 using System.Configuration;
 using System.Collections.Generic;
 using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.Sbcc.WebClient.ServiceAgents;
 using System.Diagnostics;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;

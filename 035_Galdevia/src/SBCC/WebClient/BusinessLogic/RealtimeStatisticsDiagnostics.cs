@@ -180,5 +180,29 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
             return outputFilePath;
         }
+
+        /// <summary>
+        /// Writes one registration's statistics as they stand to a text file in the tracing folder (relative
+        /// paths under the web root): one line per statistic value.
+        /// </summary>
+        private static void OutputFile(RealtimeStatisticsManager.RealtimeViewerStatistics realtimeStatistics, Guid registrationId,
+            long updateCount, System.DateTime updateStarted, String webRoot)
+        {
+            string folder = Path.IsPathRooted(m_diagnosticTracingFolderPath) ? m_diagnosticTracingFolderPath : Path.Combine(webRoot ?? string.Empty, m_diagnosticTracingFolderPath);
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, registrationId.ToString("N") + "_" + updateCount + ".txt");
+            using (StreamWriter writer = new StreamWriter(path))
+            {
+                writer.WriteLine("View {0} {1} user {2} update {3} started {4:o}", realtimeStatistics.ViewId, realtimeStatistics.ViewComponent,
+                    realtimeStatistics.UserId, updateCount, updateStarted);
+                if (realtimeStatistics.StatisticsResult != null)
+                {
+                    foreach (StatResult result in realtimeStatistics.StatisticsResult)
+                    {
+                        writer.WriteLine("{0}\t{1}\t{2}\t{3}", result.StatID, result.TargetId, result.ParentId, result.StatValue);
+                    }
+                }
+            }
+        }
     }
 }

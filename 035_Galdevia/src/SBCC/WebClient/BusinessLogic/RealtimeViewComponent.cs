@@ -26,7 +26,37 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             /// <summary>
             /// Agents
             /// </summary>
-            Agents
+            Agents,
+
+            /// <summary>
+            /// Any component (statistics not bound to a grid)
+            /// </summary>
+            Generic,
+
+            /// <summary>
+            /// The main grid of a view
+            /// </summary>
+            Main,
+
+            /// <summary>
+            /// The hunt group grid of the dashboard
+            /// </summary>
+            DPTHuntGroup,
+
+            /// <summary>
+            /// Agent states
+            /// </summary>
+            AgentState,
+
+            /// <summary>
+            /// Agents as resources of a hunt group
+            /// </summary>
+            ResourceCSR,
+
+            /// <summary>
+            /// A statistics grid
+            /// </summary>
+            Grid
         }
 
         //

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Text;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
+using HuntGroupState = Galdevia.SBCC.WebClient.ServiceAgents.managementService.HuntGroupState;
 
 namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
@@ -85,7 +87,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                 // is already present.
                 if (statistics.Count < m_maximumStatisticsInView)
                 {
-                    StatisticsCollection.Statistic statistic = statistics.Find(statisticId);
+                    StatLookup statistic = statistics.Find(statisticId);
 
                     // A statistic already in the view leaves the result at AlreadyExistsIndex.
                     if (statistic == null)

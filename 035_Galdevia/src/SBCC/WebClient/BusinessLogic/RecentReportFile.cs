@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 
+using NTFSFile = Galdevia.CCR.CustomReporting.BusinessLogic.NTFSFile;
+
 namespace Galdevia.SBCC.WebClient.BusinessLogic
 {
     using Galdevia.SBCC.Core;

@@ -12,6 +12,7 @@ using Amib.Threading;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using Switch = Galdevia.SBCC.WebClient.ServiceAgents.managementService.Switch;
 
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService;

@@ -390,7 +390,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                             throw new ApplicationException("Invalid update type in supervisor view manager");
                                     }
                                 }
-                                catch (ServiceAgents.ServiceException e)
+                                catch (Diagnostics.ServiceException e)
                                 {
                                     // Ignore service exceptions because the user is probably logged out
                                     switch (e.Type)
@@ -398,13 +398,13 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                         // These types end only this update: it is dropped, logged
                                         // at Information level, and still counted in the timing
                                         // average. Other service exception types are rethrown.
-                                        case ServiceAgents.ServiceException.ServiceExceptionType.PasswordChanged:
-                                        case ServiceAgents.ServiceException.ServiceExceptionType.UserNotLoggedIn:
+                                        case Diagnostics.ServiceException.ServiceExceptionType.PasswordChanged:
+                                        case Diagnostics.ServiceException.ServiceExceptionType.UserNotLoggedIn:
                                             LoggingManager.Instance.AddEntry(
                                                 TraceEventType.Information, "Supervisor view update failed",
                                                 "Reason", "Your account password has been changed. Please login again.");
                                             break;
-                                        case ServiceAgents.ServiceException.ServiceExceptionType.MaxSeatsReached:
+                                        case Diagnostics.ServiceException.ServiceExceptionType.MaxSeatsReached:
                                             LoggingManager.Instance.AddEntry(
                                                 TraceEventType.Information, "Supervisor view update failed",
                                                 "Reason", "No licenses are available for your user role");

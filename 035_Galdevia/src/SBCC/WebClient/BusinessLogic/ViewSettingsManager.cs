@@ -333,7 +333,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                             throw new ApplicationException("Invalid update type in supervisor view settings manager");
                                     }
                                 }
-                                catch (ServiceAgents.ServiceException e)
+                                catch (Diagnostics.ServiceException e)
                                 {
                                     // Ignore service exceptions because the user is probably logged out
                                     switch (e.Type)
@@ -341,13 +341,13 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                         // The update is dropped and logged at Information level,
                                         // and its timing is still recorded. Other service
                                         // exception types are rethrown.
-                                        case ServiceAgents.ServiceException.ServiceExceptionType.PasswordChanged:
-                                        case ServiceAgents.ServiceException.ServiceExceptionType.UserNotLoggedIn:
+                                        case Diagnostics.ServiceException.ServiceExceptionType.PasswordChanged:
+                                        case Diagnostics.ServiceException.ServiceExceptionType.UserNotLoggedIn:
                                             LoggingManager.Instance.AddEntry(
                                                 TraceEventType.Information, "View settings update failed",
                                                     "Reason", "Your account password has been changed. Please login again.");
                                             break;
-                                        case ServiceAgents.ServiceException.ServiceExceptionType.MaxSeatsReached:
+                                        case Diagnostics.ServiceException.ServiceExceptionType.MaxSeatsReached:
                                             LoggingManager.Instance.AddEntry(
                                                 TraceEventType.Information, "View settings update failed",
                                                     "Reason", "No licenses are available for your user role");

@@ -57,20 +57,20 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 }
 
             }
-            catch (ServiceAgents.ServiceException se)
+            catch (Diagnostics.ServiceException se)
             {
                 // Authentication and permission failures end the session; other service errors are
                 // logged and reported, and the empty collection is returned.
                 switch (se.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.NotAuthenticated:
-                    case ServiceAgents.ServiceException.ServiceExceptionType.NoPermissions:
+                    case Diagnostics.ServiceException.ServiceExceptionType.NotAuthenticated:
+                    case Diagnostics.ServiceException.ServiceExceptionType.NoPermissions:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "GetStatisticsInView failed",
                             "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"),
                             System.Web.HttpContext.Current.Request, System.Web.HttpContext.Current.Response);
                         break;
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PasswordExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PasswordExpired:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "GetStatisticsInView failed",
                            "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"),
@@ -409,12 +409,12 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                          "ViewId", viewSettings.ViewId);
                 }
             }
-            catch (ServiceAgents.ServiceException se)
+            catch (Diagnostics.ServiceException se)
             {
                 switch (se.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.NotAuthenticated:
-                    case ServiceAgents.ServiceException.ServiceExceptionType.NoPermissions:
+                    case Diagnostics.ServiceException.ServiceExceptionType.NotAuthenticated:
+                    case Diagnostics.ServiceException.ServiceExceptionType.NoPermissions:
                         // These log messages use the text "UpdateSupervisorView failed" even
                         // though this method reads the settings.
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "UpdateSupervisorView failed",
@@ -422,7 +422,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"),
                             System.Web.HttpContext.Current.Request, System.Web.HttpContext.Current.Response);
                         break;
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PasswordExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PasswordExpired:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "UpdateSupervisorView failed",
                            "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"),
@@ -511,18 +511,18 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     }
                 }
             }
-            catch (ServiceAgents.ServiceException se)
+            catch (Diagnostics.ServiceException se)
             {
                 switch (se.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.NotAuthenticated:
-                    case ServiceAgents.ServiceException.ServiceExceptionType.NoPermissions:
+                    case Diagnostics.ServiceException.ServiceExceptionType.NotAuthenticated:
+                    case Diagnostics.ServiceException.ServiceExceptionType.NoPermissions:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "ListAllCSRs failed",
                             "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"),
                             System.Web.HttpContext.Current.Request, System.Web.HttpContext.Current.Response);
                         break;
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PasswordExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PasswordExpired:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "ListAllCSRs failed",
                            "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"),

@@ -96,7 +96,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         /// </summary>
         public override int HelpPageID
         {
-            get { return (int)HelpTopic.CustomReportViewer; }
+            get { return (int)HelpPages.CustomReportViewer; }
         }
 
         #endregion properties

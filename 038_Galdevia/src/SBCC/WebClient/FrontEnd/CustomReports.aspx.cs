@@ -764,9 +764,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 			{
 				if (PanelCustom.Visible)
 				{
-					return (int)Help.CustomReporting;
+					return (int)HelpPages.CustomReporting;
 				}
-			    return (int)Help.HistoricalReporting;
+			    return (int)HelpPages.HistoricalReporting;
 			}
 		}
 

@@ -13,6 +13,7 @@ using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.Controls;
 using static Galdevia.SBCC.Security.PasswordGenerator;
+using managementService = Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
@@ -200,7 +201,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 try
                 {
-                    smtp.Send(subject, body, EmailManager.EmailFormat.Html, emailAddress);
+                    smtp.Send(subject, body, EmailManager.EmailFormat.Html, new string[] { emailAddress });
                     messageSent = true;
                 }
                 catch (Exception ex)

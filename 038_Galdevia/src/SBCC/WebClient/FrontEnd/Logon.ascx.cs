@@ -379,7 +379,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         #endregion Events Handlers
 
         #region Properties
-        public override Int32 HelpPageID { get { return ((Int32)Galdevia.SBCC.WebClient.BusinessLogic.HelpManager.PageId.Anonymous_LogOn); } }
+        public override Int32 HelpPageID { get { return ((Int32)HelpPages.Anonymous_LogOn); } }
         public override Boolean MobileVariantExists { get { return true; } }
         #endregion Properties
 

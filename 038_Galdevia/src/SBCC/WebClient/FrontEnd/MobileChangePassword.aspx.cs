@@ -18,7 +18,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     public class MobileChangePassword : BasePage
     {
         protected UpdatePanel UpdatePanel1;
-        protected ChangePassword ChangePassword1;
+        protected System.Web.UI.WebControls.ChangePassword ChangePassword1;
         protected Flan.Controls.UpdateProgressOverlayExtender UpdateProgressOverlayExtender1;
         protected UpdateProgress UpdateProgress1;
 

@@ -14,6 +14,7 @@ using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.Services;
 using System.ServiceModel;
+using ThreadPrioritySetter = Galdevia.CCR.CustomReporting.BusinessLogic.ThreadPrioritySetter;
 
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

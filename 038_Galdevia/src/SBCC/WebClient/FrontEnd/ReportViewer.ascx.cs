@@ -868,7 +868,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             LastRunDate = DateTime.Now,
                             UserID = this.ReportSavedParameters.UserId,
                             ReportName = this.ReportSavedParameters.SavedReportName,
-                            ReportScheduleType = this.ReportSavedParameters.ReportSchedule,
+                            ReportScheduleType = (ScheduledReportType)this.ReportSavedParameters.ReportSchedule,
                             SuccessCode = code,
                             TaskType = MaintenanceType.Generate
                         });

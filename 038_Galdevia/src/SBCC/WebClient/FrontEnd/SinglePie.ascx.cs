@@ -66,7 +66,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 if (IsPostBack)
                 {
-                    HuntGroupStatistics statistics = WebController.ListAllHuntGroupStatistics(true, StatisticId);
+                    StatisticsCollection statistics = WebController.ListAllHuntGroupStatistics(true, StatisticId);
                     StatLookup statLookup = statistics.Find(StatisticId);
                     if (null != statLookup)
                     {
@@ -125,7 +125,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     //  because some stats (other than duration or wait time) can be configured
                     //  to be displayed in seconds.
                     //
-                    HuntGroupStatistics statistics = WebController.ListAllHuntGroupStatistics(true, StatisticId);
+                    StatisticsCollection statistics = WebController.ListAllHuntGroupStatistics(true, StatisticId);
                     StatLookup statLookup = statistics.Find(StatisticId);
                     if (null != statLookup)
                     {

@@ -24,7 +24,7 @@ using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 using System.Drawing;
-using MattBerseth.WebControls.AJAX;
+using ModalPopupAnimationExtender = MattBerseth.WebControls.AJAX.ModalPopupAnimationExtender;
 using Table = System.Web.UI.WebControls.Table;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd

@@ -8,6 +8,7 @@ using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using SBCCManagementService = Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
+using ServiceException = Galdevia.SBCC.Diagnostics.ServiceException;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -45,19 +45,19 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     LoggingManager.Instance.AddEntry(TraceEventType.Verbose, "GetDashboardPanes successful", "UserId", SessionState.UserId, "Count", result.Count);
                 }
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
                     // An expired session and a missing authorisation are treated alike: the user
                     // is logged off with the same message.
-                    case ServiceAgents.ServiceException.ServiceExceptionType.SessionExpired:
-                    case ServiceAgents.ServiceException.ServiceExceptionType.UserNotAuthorised:
+                    case Diagnostics.ServiceException.ServiceExceptionType.SessionExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.UserNotAuthorised:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "GetDashboardPanes failed", "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"), HttpContext.Current.Request, HttpContext.Current.Response);
                         break;
 
-                    case ServiceAgents.ServiceException.ServiceExceptionType.UserPasswordExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.UserPasswordExpired:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "GetDashboardPanes failed", "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"), HttpContext.Current.Request, HttpContext.Current.Response);
                         break;
@@ -148,17 +148,17 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     LoggingManager.Instance.AddEntry(TraceEventType.Verbose, "GetDashboardGoal successful", "UserId", SessionState.UserId);
                 }
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.SessionExpired:
-                    case ServiceAgents.ServiceException.ServiceExceptionType.UserNotAuthorised:
+                    case Diagnostics.ServiceException.ServiceExceptionType.SessionExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.UserNotAuthorised:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "GetDashboardGoal failed", "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_1"), HttpContext.Current.Request, HttpContext.Current.Response);
                         break;
 
-                    case ServiceAgents.ServiceException.ServiceExceptionType.UserPasswordExpired:
+                    case Diagnostics.ServiceException.ServiceExceptionType.UserPasswordExpired:
                         LoggingManager.Instance.AddEntry(TraceEventType.Information, "GetDashboardGoal failed", "Reason", LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"));
                         Global.Logoff(LocalizationHelper.GetStringResource("CONTROLLER_ERROR_2"), HttpContext.Current.Request, HttpContext.Current.Response);
                         break;
@@ -434,11 +434,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     result = GlobalCache.PrinterNames;
                 }
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
                         LoggingManager.Instance.AddEntry(TraceEventType.Error, "ListAllPrinters failed", "Reason", PRINTER_SERVICE_ERROR);
                         ReportError(PRINTER_SERVICE_ERROR);
                         break;
@@ -465,11 +465,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 PrinterServiceManager.RestartService(serviceType, machineName);
                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "RestartService successful", "ServiceType", serviceType.ToString());
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
                         LoggingManager.Instance.AddEntry(TraceEventType.Error, "RestartService failed", "Reason", PRINTER_SERVICE_ERROR);
                         ReportError(PRINTER_SERVICE_ERROR);
                         break;
@@ -492,11 +492,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 PrinterServiceManager.RestartService(hostname, serviceType, machineName);
                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "RestartService successful", "ServiceType", serviceType.ToString());
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
                         LoggingManager.Instance.AddEntry(TraceEventType.Error, "RestartService failed", "Reason", PRINTER_SERVICE_ERROR);
                         ReportError(PRINTER_SERVICE_ERROR);
                         break;
@@ -526,7 +526,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 registrationIdResponse = RealtimeStatisticsManager.Instance.AddViewerStatistics(viewerStatistics, viewId, viewComponent, SessionState.UserId, updateIntervalTargetMs);
                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "AddViewerStatistics successful", "RegistrationId", registrationIdResponse.RegistrationId, "Count", viewerStatistics.Count);
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
@@ -561,7 +561,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     LoggingManager.Instance.AddEntry(TraceEventType.Verbose, "GetStatisticValues successful", properties);
                 }
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
@@ -582,7 +582,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 RealtimeStatisticsManager.Instance.RemoveViewerStatistics(registrationId);
                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "RemoveViewerStatistics successful", "RegistrationId", registrationId);
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
@@ -601,7 +601,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 RealtimeStatisticsManager.Instance.RemoveAllViewerStatistics();
                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "RemoveAllViewerStatistics successful");
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
@@ -639,7 +639,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     LoggingManager.Instance.AddEntry(TraceEventType.Information, "RenewViewerStatistics successful", "RegistrationId", registrationIdResponse.RegistrationId);
                 }
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
@@ -663,13 +663,13 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 RealtimeCalculationManager.ResetStats(SessionState.UserId);
                 LoggingManager.Instance.AddEntry(TraceEventType.Information, "ResetStatistics successful");
             }
-            catch (ServiceAgents.ServiceException ex)
+            catch (Diagnostics.ServiceException ex)
             {
                 switch (ex.Type)
                 {
                     // Real-time service faults arrive as the PrinterDiscoveryService exception
                     // type and are reported with the real-time error message.
-                    case ServiceAgents.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
+                    case Diagnostics.ServiceException.ServiceExceptionType.PrinterDiscoveryService:
                         LoggingManager.Instance.AddEntry(TraceEventType.Error, "GetLastResetDetails failed", "Reason", m_realtimeServiceError);
                         ReportError(m_realtimeServiceError);
                         break;

@@ -15,6 +15,7 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Security;
 using SystemServiceType = Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService.SystemServiceType;
 using Trace = Galdevia.SBCC.Diagnostics.Trace;
+using TracingBusinessObject = Galdevia.SBCC.Diagnostics.DataAccess.TracingDataAccessObject;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
@@ -786,7 +787,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         default:
           {
-            Debug.Assert( false, "Invalid Service" );
+            System.Diagnostics.Debug.Assert( false, "Invalid Service" );
             throw new ApplicationException( "Invalid service type to restart" );
           }
       }

@@ -1,4 +1,4 @@
-namespace Galdevia.DALNORIX.Foundation.ServiceAgents.realtimeService
+namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService
 {
     [System.Runtime.Serialization.DataContractAttribute(Name = "AgentStateDatabaseEnum", Namespace = "http://schemas.datacontract.org/2004/07/Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -76,6 +76,10 @@ namespace Galdevia.DALNORIX.Foundation.ServiceAgents.realtimeService
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         HuntGroupTimeStateBased = 7,
+        // the wallboard's (030) names: higher values are worse, lower values are worse, per-state thresholds
+        Asc = AboveValuesBased,
+        Desc = BelowValuesBased,
+        State = HuntGroupTimeStateBased,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Name = "AlarmRefreshLevelEnum", Namespace = "http://schemas.datacontract.org/2004/07/Galdevia.Dalnorix.RealTimeStatsDataService.DataContracts")]
@@ -118,5 +122,7 @@ namespace Galdevia.DALNORIX.Foundation.ServiceAgents.realtimeService
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         NotSignalled = 6,
+        // the wallboard's (030) name
+        Warning = Caution,
     }
 }
