@@ -6,7 +6,7 @@ using System.Windows;
 using Galdevia.SBCC.Foundation;
 using Galdevia.SBCC.Foundation.ServiceAgents;
 using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
-using Galdevia.SBCC.WebClient.BusinessLogic.WallboardInitialization;
+using static Galdevia.SBCC.WebClient.BusinessLogic.WallboardInitialization;
 
 namespace Galdevia.SBCC.Wallboard.BusinessLogic
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Threading;
 using Galdevia.SBCC.Foundation;
 using Galdevia.SBCC.Foundation.ServiceAgents;
-using Galdevia.SBCC.Foundation.Security;
 
 using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
 using Galdevia.SBCC.Foundation.ServiceAgents.realtimeService;
-using Galdevia.SBCC.Foundation.ServiceAgents.historicalService;
 
 namespace Galdevia.SBCC.Wallboard.BusinessLogic
 {

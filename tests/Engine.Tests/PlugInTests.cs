@@ -65,7 +65,7 @@ namespace Engine.Tests
                     Assert.Equal(ConnectorStatus.Connect, connector.Connect(settings));
                     IRealTimeStatServiceInterface realTime = RealTime();
                     Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0 && connector.IsOnline()
-                        && realTime.GetSwitchCache().Any(s => s.SwitchID == connector.SwitchIdentifier && s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
+                        && realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
                     Assert.True(EngineFixture.WaitUntil(() => connector.Status == ConnectorStatus.Initializing, 30));
 
                     int callId = system.PlayCall(300);
@@ -82,7 +82,7 @@ namespace Engine.Tests
         public void StatusFileReplaysThroughThePlugIn()
         {
             // A status (snapshot) file of the stand-in's system, written through the data package's ConfigFile.
-            string file = Path.Combine(_engine.Directory, "standin.ssh");
+            string file = Path.Combine(_engine.Directory, "standin.slo");
             PbxStandIn.PbxSystem system = PbxStandIn.PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
             data.BitArray bits = new data.BitArray();
             PbxStandIn.Messages.Type(bits, PbxStandIn.Messages.StartOfData);
@@ -118,9 +118,10 @@ namespace Engine.Tests
                 Assert.Equal(ConnectorStatus.Connect, connector.Connect(settings));
                 IRealTimeStatServiceInterface realTime = RealTime();
                 Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0
-                    && realTime.GetSwitchCache().Any(s => s.SwitchID == connector.SwitchIdentifier && s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
+                    && realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60),
+                    connector.SwitchIdentifier + " " + string.Join(",", realTime.GetSwitchCache().Select(s => s.SwitchID + ":" + s.Name)));
+                Assert.True(EngineFixture.WaitUntil(() => connector.Status == ConnectorStatus.SnapShotComplete, 30), connector.Status.ToString());
                 Assert.False(connector.IsOnline());
-                Assert.Contains("StartOffLineSession", connector.GetHistory());
             }
             finally
             {

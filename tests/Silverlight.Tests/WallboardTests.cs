@@ -50,7 +50,6 @@ namespace Silverlight.Tests
         [Fact]
         public void WallboardPollsStatisticsFromTheRealtimeService()
         {
-            ManualResetEvent done = new ManualResetEvent(false);
             RequestStatsCompletedEventArgs completed = null;
             using (RealtimeServiceManager manager = new RealtimeServiceManager(RealtimeServiceFixture.ServiceAddress))
             {
@@ -58,8 +57,18 @@ namespace Silverlight.Tests
                 {
                     new StatRequest { statid = 2, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, targetID = 95101 }
                 };
-                manager.RequestStats(requests, (sender, e) => { completed = e; done.Set(); });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "no answer to RequestStats");
+                // The wallboard polls on a timer; a poll made while the channel is still opening fails under Mono's
+                // WCF and the next poll is answered.
+                DateTime deadline = DateTime.Now.AddSeconds(30);
+                do
+                {
+                    ManualResetEvent done = new ManualResetEvent(false);
+                    manager.RequestStats(requests, (sender, e) => { completed = e; done.Set(); });
+                    Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "no answer to RequestStats");
+                    if (completed.Error == null || !completed.Error.Message.Contains("Opening")) break;
+                    Thread.Sleep(200);
+                }
+                while (DateTime.Now < deadline);
             }
 
             Assert.Null(completed.Error);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -47,6 +48,8 @@ namespace WebClient.Tests
             {
                 if (file.EndsWith(".dll") || file.EndsWith(".dll.config")) File.Copy(file, Path.Combine(application, "bin", Path.GetFileName(file)));
             }
+            // the libraries built against netstandard need its facade beside them for the page compiler
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(object).Assembly.Location), "Facades", "netstandard.dll"), Path.Combine(application, "bin", "netstandard.dll"), true);
             Run("scripts/site.sh '" + application + "' " + ApplicationPort);
         }
 
@@ -178,7 +181,9 @@ namespace WebClient.Tests
                 if (e.Response == null) throw;
                 using (StreamReader reader = new StreamReader(e.Response.GetResponseStream()))
                 {
-                    throw new InvalidOperationException(reader.ReadToEnd());
+                    // the error page: its exception lines
+                    string text = System.Text.RegularExpressions.Regex.Replace(reader.ReadToEnd(), "<[^>]*>", string.Empty);
+                    throw new InvalidOperationException(string.Join("\n", text.Split(new[] { (char)10 }).Where(l => l.Contains("Exception") || l.Contains("element") || l.Contains(" at Galdevia")).Take(12)));
                 }
             }
         }

@@ -80,13 +80,13 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         private void OnDeleteStatLookupViewCompleted(object state) {
             // With no subscriber the outcome is dropped without notice, including any error.
-            if ((this.DeleteStatLookupViewCompleted != null)) {
+            if ((this.deleteStatLookupViewCompleted != null)) {
                 // state is always the InvokeAsyncCompletedEventArgs that ClientBase builds for
                 // this callback.
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // Error and Cancelled are passed on unchanged, so handlers need to check Error
                 // before using the result.
-                this.DeleteStatLookupViewCompleted(this, new DeleteStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteStatLookupViewCompleted(this, new DeleteStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -161,9 +161,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetStatLookupCompleted(object state) {
-            if ((this.GetStatLookupCompleted != null)) {
+            if ((this.getStatLookupCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetStatLookupCompleted(this, new GetStatLookupCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getStatLookupCompletedHandler(this, new GetStatLookupCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -223,9 +223,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCreateStatParameterCompleted(object state) {
-            if ((this.CreateStatParameterCompleted != null)) {
+            if ((this.createStatParameterCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateStatParameterCompleted(this, new CreateStatParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createStatParameterCompletedHandler(this, new CreateStatParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -286,9 +286,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateStatParameterCompleted(object state) {
-            if ((this.UpdateStatParameterCompleted != null)) {
+            if ((this.updateStatParameterCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateStatParameterCompleted(this, new UpdateStatParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateStatParameterCompletedHandler(this, new UpdateStatParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -352,9 +352,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetStatParametersCompleted(object state) {
-            if ((this.GetStatParametersCompleted != null)) {
+            if ((this.getStatParametersCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetStatParametersCompleted(this, new GetStatParametersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getStatParametersCompletedHandler(this, new GetStatParametersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -416,9 +416,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllCSRsCompleted(object state) {
-            if ((this.ListAllCSRsCompleted != null)) {
+            if ((this.listAllCSRsCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllCSRsCompleted(this, new ListAllCSRsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllCSRsCompletedHandler(this, new ListAllCSRsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -475,9 +475,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllQueueCSRsCompleted(object state) {
-            if ((this.ListAllQueueCSRsCompleted != null)) {
+            if ((this.listAllQueueCSRsCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllQueueCSRsCompleted(this, new ListAllQueueCSRsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllQueueCSRsCompletedHandler(this, new ListAllQueueCSRsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -536,9 +536,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetCSRsInHuntGroupCompleted(object state) {
-            if ((this.GetCSRsInHuntGroupCompleted != null)) {
+            if ((this.getCSRsInHuntGroupCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetCSRsInHuntGroupCompleted(this, new GetCSRsInHuntGroupCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCSRsInHuntGroupCompletedHandler(this, new GetCSRsInHuntGroupCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

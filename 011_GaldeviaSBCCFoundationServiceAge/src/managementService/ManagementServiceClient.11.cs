@@ -65,13 +65,13 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// normally the UI thread. With no subscriber, the result is dropped without notice.
         /// </summary>
         private void OnGetHuntGroupsForCSRCompleted(object state) {
-            if ((this.GetHuntGroupsForCSRCompleted != null)) {
+            if ((this.getHuntGroupsForCSRCompletedHandler != null)) {
                 // The state argument is always the InvokeAsyncCompletedEventArgs that InvokeAsync
                 // built for this operation.
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                 // Results, Error, Cancelled and UserState are forwarded unchanged, so a subscriber
                 // has to check Error and Cancelled before it uses the result.
-                this.GetHuntGroupsForCSRCompleted(this, new GetHuntGroupsForCSRCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getHuntGroupsForCSRCompletedHandler(this, new GetHuntGroupsForCSRCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -139,9 +139,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllCSRActivitiesCompleted(object state) {
-            if ((this.ListAllCSRActivitiesCompleted != null)) {
+            if ((this.listAllCSRActivitiesCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllCSRActivitiesCompleted(this, new ListAllCSRActivitiesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllCSRActivitiesCompletedHandler(this, new ListAllCSRActivitiesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -202,9 +202,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetCSRCompleted(object state) {
-            if ((this.GetCSRCompleted != null)) {
+            if ((this.getCSRCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetCSRCompleted(this, new GetCSRCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getCSRCompletedHandler(this, new GetCSRCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -270,9 +270,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateCSRCompleted(object state) {
-            if ((this.UpdateCSRCompleted != null)) {
+            if ((this.updateCSRCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateCSRCompleted(this, new UpdateCSRCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateCSRCompletedHandler(this, new UpdateCSRCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -332,9 +332,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetMonitoringAlarmsCompleted(object state) {
-            if ((this.GetMonitoringAlarmsCompleted != null)) {
+            if ((this.getMonitoringAlarmsCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetMonitoringAlarmsCompleted(this, new GetMonitoringAlarmsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getMonitoringAlarmsCompletedHandler(this, new GetMonitoringAlarmsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -390,9 +390,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetSchemaVersionCompleted(object state) {
-            if ((this.GetSchemaVersionCompleted != null)) {
+            if ((this.getSchemaVersionCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetSchemaVersionCompleted(this, new GetSchemaVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSchemaVersionCompletedHandler(this, new GetSchemaVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -449,9 +449,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetDatabaseVersionCompleted(object state) {
-            if ((this.GetDatabaseVersionCompleted != null)) {
+            if ((this.getDatabaseVersionCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetDatabaseVersionCompleted(this, new GetDatabaseVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getDatabaseVersionCompletedHandler(this, new GetDatabaseVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -515,9 +515,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetSystemSettingCompleted(object state) {
-            if ((this.GetSystemSettingCompleted != null)) {
+            if ((this.getSystemSettingCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetSystemSettingCompleted(this, new GetSystemSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSystemSettingCompletedHandler(this, new GetSystemSettingCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

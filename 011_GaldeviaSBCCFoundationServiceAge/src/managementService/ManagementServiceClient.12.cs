@@ -12,9 +12,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// value.
         /// </summary>
         private void OnSetSystemSettingCompleted(object state) {
-            if ((this.SetSystemSettingCompleted != null)) {
+            if ((this.setSystemSettingCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.SetSystemSettingCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.setSystemSettingCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -101,9 +101,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetSystemSettingsCompleted(object state) {
-            if ((this.GetSystemSettingsCompleted != null)) {
+            if ((this.getSystemSettingsCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetSystemSettingsCompleted(this, new GetSystemSettingsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSystemSettingsCompletedHandler(this, new GetSystemSettingsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -166,11 +166,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllWallboardsCompleted(object state) {
-            if ((this.ListAllWallboardsCompleted != null)) {
+            if ((this.listAllWallboardsCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // The completed args receive the whole results array. When Error is set, the end
                 // delegate did not return, and Results carries no collection.
-                this.ListAllWallboardsCompleted(this, new ListAllWallboardsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllWallboardsCompletedHandler(this, new ListAllWallboardsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -236,9 +236,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetWallboardsForSupervisorCompleted(object state) {
-            if ((this.GetWallboardsForSupervisorCompleted != null)) {
+            if ((this.getWallboardsForSupervisorCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetWallboardsForSupervisorCompleted(this, new GetWallboardsForSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getWallboardsForSupervisorCompletedHandler(this, new GetWallboardsForSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -304,9 +304,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetWallboardDefinitionCompleted(object state) {
-            if ((this.GetWallboardDefinitionCompleted != null)) {
+            if ((this.getWallboardDefinitionCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetWallboardDefinitionCompleted(this, new GetWallboardDefinitionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getWallboardDefinitionCompletedHandler(this, new GetWallboardDefinitionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -374,9 +374,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateWallboardDefinitionCompleted(object state) {
-            if ((this.UpdateWallboardDefinitionCompleted != null)) {
+            if ((this.updateWallboardDefinitionCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateWallboardDefinitionCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.updateWallboardDefinitionCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -444,9 +444,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCreateWallboardDefinitionCompleted(object state) {
-            if ((this.CreateWallboardDefinitionCompleted != null)) {
+            if ((this.createWallboardDefinitionCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateWallboardDefinitionCompleted(this, new CreateWallboardDefinitionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createWallboardDefinitionCompletedHandler(this, new CreateWallboardDefinitionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -499,11 +499,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnIsWallboardLockedCompleted(object state) {
-            if ((this.IsWallboardLockedCompleted != null)) {
+            if ((this.isWallboardLockedCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // Fired on the captured context. When Error is set, no locked/unlocked answer is
                 // available in Results.
-                this.IsWallboardLockedCompleted(this, new IsWallboardLockedCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.isWallboardLockedCompletedHandler(this, new IsWallboardLockedCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -560,9 +560,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// Without a subscriber, a failed keep-alive raises nothing that any code can observe.
         /// </summary>
         private void OnWallboardKeepAliveCompleted(object state) {
-            if ((this.WallboardKeepAliveCompleted != null)) {
+            if ((this.wallboardKeepAliveCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.WallboardKeepAliveCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.wallboardKeepAliveCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

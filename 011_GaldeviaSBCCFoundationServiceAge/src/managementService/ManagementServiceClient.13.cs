@@ -53,9 +53,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCreateWallboardUserCompleted(object state) {
-            if ((this.CreateWallboardUserCompleted != null)) {
+            if ((this.createWallboardUserCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CreateWallboardUserCompleted(this, new CreateWallboardUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createWallboardUserCompletedHandler(this, new CreateWallboardUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -111,9 +111,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnIsWallboardUserCreatedCompleted(object state) {
-            if ((this.IsWallboardUserCreatedCompleted != null)) {
+            if ((this.isWallboardUserCreatedCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.IsWallboardUserCreatedCompleted(this, new IsWallboardUserCreatedCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.isWallboardUserCreatedCompletedHandler(this, new IsWallboardUserCreatedCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -170,9 +170,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnDeleteWallboardUserCompleted(object state) {
-            if ((this.DeleteWallboardUserCompleted != null)) {
+            if ((this.deleteWallboardUserCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteWallboardUserCompleted(this, new DeleteWallboardUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteWallboardUserCompletedHandler(this, new DeleteWallboardUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -228,9 +228,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllWallboardUsersCompleted(object state) {
-            if ((this.ListAllWallboardUsersCompleted != null)) {
+            if ((this.listAllWallboardUsersCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllWallboardUsersCompleted(this, new ListAllWallboardUsersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllWallboardUsersCompletedHandler(this, new ListAllWallboardUsersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -287,9 +287,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetWallboardUserByUniqueIDCompleted(object state) {
-            if ((this.GetWallboardUserByUniqueIDCompleted != null)) {
+            if ((this.getWallboardUserByUniqueIDCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetWallboardUserByUniqueIDCompleted(this, new GetWallboardUserByUniqueIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getWallboardUserByUniqueIDCompletedHandler(this, new GetWallboardUserByUniqueIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -347,9 +347,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnWallboardMessageAddCompleted(object state) {
-            if ((this.WallboardMessageAddCompleted != null)) {
+            if ((this.wallboardMessageAddCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.WallboardMessageAddCompleted(this, new WallboardMessageAddCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.wallboardMessageAddCompletedHandler(this, new WallboardMessageAddCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -405,9 +405,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnWallboardMessageUpdateCompleted(object state) {
-            if ((this.WallboardMessageUpdateCompleted != null)) {
+            if ((this.wallboardMessageUpdateCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.WallboardMessageUpdateCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.wallboardMessageUpdateCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -465,9 +465,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnWallboardMessageGetCompleted(object state) {
-            if ((this.WallboardMessageGetCompleted != null)) {
+            if ((this.wallboardMessageGetCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.WallboardMessageGetCompleted(this, new WallboardMessageGetCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.wallboardMessageGetCompletedHandler(this, new WallboardMessageGetCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -79,13 +79,13 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         private void OnWallboardMessageGetAllCompleted(object state) {
             // With no subscriber the outcome is dropped, including any e.Error, so a failed call
             // leaves nothing for the caller to see.
-            if ((this.WallboardMessageGetAllCompleted != null)) {
+            if ((this.wallboardMessageGetAllCompletedHandler != null)) {
                 // ClientBase posts this callback through the synchronization context captured when
                 // InvokeAsync was called. When a call starts on the Silverlight UI thread, the
                 // event is raised back on that thread and handlers may touch controls. The state
                 // is always the InvokeAsyncCompletedEventArgs built by ClientBase.
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.WallboardMessageGetAllCompleted(this, new WallboardMessageGetAllCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.wallboardMessageGetAllCompletedHandler(this, new WallboardMessageGetAllCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -140,11 +140,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnWallboardMessageDeleteCompleted(object state) {
-            if ((this.WallboardMessageDeleteCompleted != null)) {
+            if ((this.wallboardMessageDeleteCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // Delete yields no value, so the handler receives plain AsyncCompletedEventArgs
                 // carrying only error, cancellation and user state.
-                this.WallboardMessageDeleteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.wallboardMessageDeleteCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -217,9 +217,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetDashboardPanesCompleted(object state) {
-            if ((this.GetDashboardPanesCompleted != null)) {
+            if ((this.getDashboardPanesCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetDashboardPanesCompleted(this, new GetDashboardPanesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getDashboardPanesCompletedHandler(this, new GetDashboardPanesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -287,11 +287,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateDashboardPaneCompleted(object state) {
-            if ((this.UpdateDashboardPaneCompleted != null)) {
+            if ((this.updateDashboardPaneCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // Update yields no value, so only error, cancellation and user state reach the
                 // handler.
-                this.UpdateDashboardPaneCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.updateDashboardPaneCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -358,9 +358,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetDashboardGoalCompleted(object state) {
-            if ((this.GetDashboardGoalCompleted != null)) {
+            if ((this.getDashboardGoalCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetDashboardGoalCompleted(this, new GetDashboardGoalCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getDashboardGoalCompletedHandler(this, new GetDashboardGoalCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -425,9 +425,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateDashboardGoalCompleted(object state) {
-            if ((this.UpdateDashboardGoalCompleted != null)) {
+            if ((this.updateDashboardGoalCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateDashboardGoalCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.updateDashboardGoalCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -491,9 +491,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetLastExceptionCompleted(object state) {
-            if ((this.GetLastExceptionCompleted != null)) {
+            if ((this.getLastExceptionCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetLastExceptionCompleted(this, new GetLastExceptionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getLastExceptionCompletedHandler(this, new GetLastExceptionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -543,9 +543,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnRestartCompleted(object state) {
-            if ((this.RestartCompleted != null)) {
+            if ((this.restartCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Galdevia.SBCC.Foundation.ServiceAgents.managementService.ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RestartCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.restartCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -586,9 +586,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnOpenCompleted(object state) {
-            if ((this.OpenCompleted != null)) {
+            if ((this.openCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.OpenCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.openCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -628,11 +628,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCloseCompleted(object state) {
-            if ((this.CloseCompleted != null)) {
+            if ((this.closeCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // Close yields no value, so only error, cancellation and user state reach the
                 // handler.
-                this.CloseCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.closeCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

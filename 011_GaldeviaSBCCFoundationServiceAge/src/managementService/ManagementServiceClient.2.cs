@@ -72,7 +72,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             add {
                 // The field is read once before the loop, and all later work is based on this
                 // snapshot. That lets the exchange detect whether the field changed in between.
-                System.EventHandler<GetLoginRolesCompletedEventArgs> h0 = this.s;
+                System.EventHandler<GetLoginRolesCompletedEventArgs> h0 = this.getLoginRolesCompletedHandler;
                 System.EventHandler<GetLoginRolesCompletedEventArgs> h1;
                 do {
                     // h1 is reset to the latest value on each pass. After a failed exchange, that
@@ -89,12 +89,12 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                     // what the field held. If another thread added or removed a handler after the
                     // snapshot was taken, the write is skipped and the loop retries from that
                     // newer list. This way no subscription is lost and no lock is needed.
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.s, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getLoginRolesCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             // This mirrors add, with Remove in place of Combine, and the same retry rule applies.
             remove {
-                System.EventHandler<GetLoginRolesCompletedEventArgs> h0 = this.s;
+                System.EventHandler<GetLoginRolesCompletedEventArgs> h0 = this.getLoginRolesCompletedHandler;
                 System.EventHandler<GetLoginRolesCompletedEventArgs> h1;
                 do {
                     h1 = h0;
@@ -106,7 +106,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                     System.EventHandler<GetLoginRolesCompletedEventArgs> h2 = (System.EventHandler<GetLoginRolesCompletedEventArgs>) System.Delegate.Remove(h1, value);
                     // Same exchange rule as in add. A removal that races an add retries until it
                     // applies to the current list, so neither change overwrites the other.
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.s, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getLoginRolesCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -116,23 +116,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // RecoverSessionCompleted keeps its own handler list. It uses the same lock-free add
             // as GetLoginRolesCompleted above.
             add {
-                System.EventHandler<RecoverSessionCompletedEventArgs> h0 = this.t;
+                System.EventHandler<RecoverSessionCompletedEventArgs> h0 = this.recoverSessionCompletedHandler;
                 System.EventHandler<RecoverSessionCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<RecoverSessionCompletedEventArgs> h2 = (System.EventHandler<RecoverSessionCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.t, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.recoverSessionCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<RecoverSessionCompletedEventArgs> h0 = this.t;
+                System.EventHandler<RecoverSessionCompletedEventArgs> h0 = this.recoverSessionCompletedHandler;
                 System.EventHandler<RecoverSessionCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<RecoverSessionCompletedEventArgs> h2 = (System.EventHandler<RecoverSessionCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.t, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.recoverSessionCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -142,23 +142,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // The logout result is plain AsyncCompletedEventArgs. Handlers get only Error,
             // Cancelled and UserState, with no returned value to read.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.u;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.logoutCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.u, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.logoutCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.u;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.logoutCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.u, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.logoutCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -169,23 +169,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // list. A handler must be attached to each event it should hear, and detached from
             // each one separately.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.v;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.forceLogoutCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.v, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.forceLogoutCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.v;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.forceLogoutCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.v, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.forceLogoutCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -193,23 +193,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<CreateSuperAdminCompletedEventArgs> CreateSuperAdminCompleted {
             add {
-                System.EventHandler<CreateSuperAdminCompletedEventArgs> h0 = this.w;
+                System.EventHandler<CreateSuperAdminCompletedEventArgs> h0 = this.createSuperAdminCompletedHandler;
                 System.EventHandler<CreateSuperAdminCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<CreateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<CreateSuperAdminCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.w, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSuperAdminCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<CreateSuperAdminCompletedEventArgs> h0 = this.w;
+                System.EventHandler<CreateSuperAdminCompletedEventArgs> h0 = this.createSuperAdminCompletedHandler;
                 System.EventHandler<CreateSuperAdminCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<CreateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<CreateSuperAdminCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.w, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSuperAdminCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -217,23 +217,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<UpdateSuperAdminCompletedEventArgs> UpdateSuperAdminCompleted {
             add {
-                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h0 = this.x;
+                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h0 = this.updateSuperAdminCompletedHandler;
                 System.EventHandler<UpdateSuperAdminCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<UpdateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<UpdateSuperAdminCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.x, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSuperAdminCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h0 = this.x;
+                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h0 = this.updateSuperAdminCompletedHandler;
                 System.EventHandler<UpdateSuperAdminCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<UpdateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<UpdateSuperAdminCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.x, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSuperAdminCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -241,23 +241,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<GetSuperAdminCompletedEventArgs> GetSuperAdminCompleted {
             add {
-                System.EventHandler<GetSuperAdminCompletedEventArgs> h0 = this.y;
+                System.EventHandler<GetSuperAdminCompletedEventArgs> h0 = this.getSuperAdminCompletedHandler;
                 System.EventHandler<GetSuperAdminCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<GetSuperAdminCompletedEventArgs> h2 = (System.EventHandler<GetSuperAdminCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.y, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSuperAdminCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<GetSuperAdminCompletedEventArgs> h0 = this.y;
+                System.EventHandler<GetSuperAdminCompletedEventArgs> h0 = this.getSuperAdminCompletedHandler;
                 System.EventHandler<GetSuperAdminCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<GetSuperAdminCompletedEventArgs> h2 = (System.EventHandler<GetSuperAdminCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.y, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSuperAdminCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -265,23 +265,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> IsSuperAdminCreatedCompleted {
             add {
-                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h0 = this.z;
+                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h0 = this.isSuperAdminCreatedCompletedHandler;
                 System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h2 = (System.EventHandler<IsSuperAdminCreatedCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.z, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.isSuperAdminCreatedCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h0 = this.z;
+                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h0 = this.isSuperAdminCreatedCompletedHandler;
                 System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h2 = (System.EventHandler<IsSuperAdminCreatedCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.z, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.isSuperAdminCreatedCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -289,23 +289,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<ListAllSupervisorsCompletedEventArgs> ListAllSupervisorsCompleted {
             add {
-                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h0 = this.ab;
+                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h0 = this.listAllSupervisorsCompletedHandler;
                 System.EventHandler<ListAllSupervisorsCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ListAllSupervisorsCompletedEventArgs> h2 = (System.EventHandler<ListAllSupervisorsCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ab, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSupervisorsCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h0 = this.ab;
+                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h0 = this.listAllSupervisorsCompletedHandler;
                 System.EventHandler<ListAllSupervisorsCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ListAllSupervisorsCompletedEventArgs> h2 = (System.EventHandler<ListAllSupervisorsCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ab, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSupervisorsCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -313,23 +313,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<CreateSupervisorCompletedEventArgs> CreateSupervisorCompleted {
             add {
-                System.EventHandler<CreateSupervisorCompletedEventArgs> h0 = this.ac;
+                System.EventHandler<CreateSupervisorCompletedEventArgs> h0 = this.createSupervisorCompletedHandler;
                 System.EventHandler<CreateSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<CreateSupervisorCompletedEventArgs> h2 = (System.EventHandler<CreateSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ac, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<CreateSupervisorCompletedEventArgs> h0 = this.ac;
+                System.EventHandler<CreateSupervisorCompletedEventArgs> h0 = this.createSupervisorCompletedHandler;
                 System.EventHandler<CreateSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<CreateSupervisorCompletedEventArgs> h2 = (System.EventHandler<CreateSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ac, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -337,23 +337,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<UpdateSupervisorCompletedEventArgs> UpdateSupervisorCompleted {
             add {
-                System.EventHandler<UpdateSupervisorCompletedEventArgs> h0 = this.ad;
+                System.EventHandler<UpdateSupervisorCompletedEventArgs> h0 = this.updateSupervisorCompletedHandler;
                 System.EventHandler<UpdateSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<UpdateSupervisorCompletedEventArgs> h2 = (System.EventHandler<UpdateSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ad, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<UpdateSupervisorCompletedEventArgs> h0 = this.ad;
+                System.EventHandler<UpdateSupervisorCompletedEventArgs> h0 = this.updateSupervisorCompletedHandler;
                 System.EventHandler<UpdateSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<UpdateSupervisorCompletedEventArgs> h2 = (System.EventHandler<UpdateSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ad, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -361,23 +361,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<DeleteSupervisorCompletedEventArgs> DeleteSupervisorCompleted {
             add {
-                System.EventHandler<DeleteSupervisorCompletedEventArgs> h0 = this.ae;
+                System.EventHandler<DeleteSupervisorCompletedEventArgs> h0 = this.deleteSupervisorCompletedHandler;
                 System.EventHandler<DeleteSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<DeleteSupervisorCompletedEventArgs> h2 = (System.EventHandler<DeleteSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ae, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<DeleteSupervisorCompletedEventArgs> h0 = this.ae;
+                System.EventHandler<DeleteSupervisorCompletedEventArgs> h0 = this.deleteSupervisorCompletedHandler;
                 System.EventHandler<DeleteSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<DeleteSupervisorCompletedEventArgs> h2 = (System.EventHandler<DeleteSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ae, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -385,23 +385,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<GetSupervisorCompletedEventArgs> GetSupervisorCompleted {
             add {
-                System.EventHandler<GetSupervisorCompletedEventArgs> h0 = this.af;
+                System.EventHandler<GetSupervisorCompletedEventArgs> h0 = this.getSupervisorCompletedHandler;
                 System.EventHandler<GetSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<GetSupervisorCompletedEventArgs> h2 = (System.EventHandler<GetSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.af, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<GetSupervisorCompletedEventArgs> h0 = this.af;
+                System.EventHandler<GetSupervisorCompletedEventArgs> h0 = this.getSupervisorCompletedHandler;
                 System.EventHandler<GetSupervisorCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<GetSupervisorCompletedEventArgs> h2 = (System.EventHandler<GetSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.af, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -411,23 +411,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // The keep-alive completion also carries no result. Only Error, Cancelled and
             // UserState are available to handlers.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.ag;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.supervisorKeepAliveCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ag, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.supervisorKeepAliveCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.ag;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.supervisorKeepAliveCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ag, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.supervisorKeepAliveCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -435,23 +435,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<ChangePasswordCompletedEventArgs> ChangePasswordCompleted {
             add {
-                System.EventHandler<ChangePasswordCompletedEventArgs> h0 = this.ah;
+                System.EventHandler<ChangePasswordCompletedEventArgs> h0 = this.changePasswordCompletedHandler;
                 System.EventHandler<ChangePasswordCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ChangePasswordCompletedEventArgs> h2 = (System.EventHandler<ChangePasswordCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ah, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.changePasswordCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<ChangePasswordCompletedEventArgs> h0 = this.ah;
+                System.EventHandler<ChangePasswordCompletedEventArgs> h0 = this.changePasswordCompletedHandler;
                 System.EventHandler<ChangePasswordCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ChangePasswordCompletedEventArgs> h2 = (System.EventHandler<ChangePasswordCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ah, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.changePasswordCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -459,23 +459,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<ResetPasswordCompletedEventArgs> ResetPasswordCompleted {
             add {
-                System.EventHandler<ResetPasswordCompletedEventArgs> h0 = this.ai;
+                System.EventHandler<ResetPasswordCompletedEventArgs> h0 = this.resetPasswordCompletedHandler;
                 System.EventHandler<ResetPasswordCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ResetPasswordCompletedEventArgs> h2 = (System.EventHandler<ResetPasswordCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ai, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.resetPasswordCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<ResetPasswordCompletedEventArgs> h0 = this.ai;
+                System.EventHandler<ResetPasswordCompletedEventArgs> h0 = this.resetPasswordCompletedHandler;
                 System.EventHandler<ResetPasswordCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ResetPasswordCompletedEventArgs> h2 = (System.EventHandler<ResetPasswordCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ai, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.resetPasswordCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -483,23 +483,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<ListAllSwitchesCompletedEventArgs> ListAllSwitchesCompleted {
             add {
-                System.EventHandler<ListAllSwitchesCompletedEventArgs> h0 = this.aj;
+                System.EventHandler<ListAllSwitchesCompletedEventArgs> h0 = this.listAllSwitchesCompletedHandler;
                 System.EventHandler<ListAllSwitchesCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ListAllSwitchesCompletedEventArgs> h2 = (System.EventHandler<ListAllSwitchesCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.aj, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSwitchesCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<ListAllSwitchesCompletedEventArgs> h0 = this.aj;
+                System.EventHandler<ListAllSwitchesCompletedEventArgs> h0 = this.listAllSwitchesCompletedHandler;
                 System.EventHandler<ListAllSwitchesCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<ListAllSwitchesCompletedEventArgs> h2 = (System.EventHandler<ListAllSwitchesCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.aj, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSwitchesCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -510,23 +510,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // use AsyncCompletedEventArgs but keep three separate lists. One handler can be
             // attached to all three, and it must then be removed from each one.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.ak;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.deleteSwitchCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ak, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSwitchCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.ak;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.deleteSwitchCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.ak, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSwitchCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -534,23 +534,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateSwitchCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.al;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.al, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.al;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.al, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -558,23 +558,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateSwitchLocationCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.am;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchLocationCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.am, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchLocationCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.am;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchLocationCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.am, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchLocationCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }
@@ -582,23 +582,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// <remarks/>
         public event System.EventHandler<GetHuntGroupsCompletedEventArgs> GetHuntGroupsCompleted {
             add {
-                System.EventHandler<GetHuntGroupsCompletedEventArgs> h0 = this.an;
+                System.EventHandler<GetHuntGroupsCompletedEventArgs> h0 = this.getHuntGroupsCompletedHandler;
                 System.EventHandler<GetHuntGroupsCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<GetHuntGroupsCompletedEventArgs> h2 = (System.EventHandler<GetHuntGroupsCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.an, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
             remove {
-                System.EventHandler<GetHuntGroupsCompletedEventArgs> h0 = this.an;
+                System.EventHandler<GetHuntGroupsCompletedEventArgs> h0 = this.getHuntGroupsCompletedHandler;
                 System.EventHandler<GetHuntGroupsCompletedEventArgs> h1;
                 do {
                     h1 = h0;
 
                     System.EventHandler<GetHuntGroupsCompletedEventArgs> h2 = (System.EventHandler<GetHuntGroupsCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.an, h2, h1);
+                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsCompletedHandler, h2, h1);
                 } while (h0 != h1);
             }
         }

@@ -39,103 +39,103 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// each other's handlers.
         /// </summary>
         public event System.EventHandler<IsWallboardLockedCompletedEventArgs> IsWallboardLockedCompleted {
-            add { AddCompletedHandler(ref this.ch, value); }
-            remove { RemoveCompletedHandler(ref this.ch, value); }
+            add { AddCompletedHandler(ref this.isWallboardLockedCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.isWallboardLockedCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> WallboardKeepAliveCompleted {
-            add { AddCompletedHandler(ref this.ci, value); }
-            remove { RemoveCompletedHandler(ref this.ci, value); }
+            add { AddCompletedHandler(ref this.wallboardKeepAliveCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.wallboardKeepAliveCompletedHandler, value); }
         }
 
         public event System.EventHandler<CreateWallboardUserCompletedEventArgs> CreateWallboardUserCompleted {
-            add { AddCompletedHandler(ref this.cj, value); }
-            remove { RemoveCompletedHandler(ref this.cj, value); }
+            add { AddCompletedHandler(ref this.createWallboardUserCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.createWallboardUserCompletedHandler, value); }
         }
 
         public event System.EventHandler<IsWallboardUserCreatedCompletedEventArgs> IsWallboardUserCreatedCompleted {
-            add { AddCompletedHandler(ref this.ck, value); }
-            remove { RemoveCompletedHandler(ref this.ck, value); }
+            add { AddCompletedHandler(ref this.isWallboardUserCreatedCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.isWallboardUserCreatedCompletedHandler, value); }
         }
 
         public event System.EventHandler<DeleteWallboardUserCompletedEventArgs> DeleteWallboardUserCompleted {
-            add { AddCompletedHandler(ref this.cm, value); }
-            remove { RemoveCompletedHandler(ref this.cm, value); }
+            add { AddCompletedHandler(ref this.deleteWallboardUserCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.deleteWallboardUserCompletedHandler, value); }
         }
 
         public event System.EventHandler<ListAllWallboardUsersCompletedEventArgs> ListAllWallboardUsersCompleted {
-            add { AddCompletedHandler(ref this.cn, value); }
-            remove { RemoveCompletedHandler(ref this.cn, value); }
+            add { AddCompletedHandler(ref this.listAllWallboardUsersCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.listAllWallboardUsersCompletedHandler, value); }
         }
 
         public event System.EventHandler<GetWallboardUserByUniqueIDCompletedEventArgs> GetWallboardUserByUniqueIDCompleted {
-            add { AddCompletedHandler(ref this.co, value); }
-            remove { RemoveCompletedHandler(ref this.co, value); }
+            add { AddCompletedHandler(ref this.getWallboardUserByUniqueIDCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.getWallboardUserByUniqueIDCompletedHandler, value); }
         }
 
         public event System.EventHandler<WallboardMessageAddCompletedEventArgs> WallboardMessageAddCompleted {
-            add { AddCompletedHandler(ref this.cp, value); }
-            remove { RemoveCompletedHandler(ref this.cp, value); }
+            add { AddCompletedHandler(ref this.wallboardMessageAddCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.wallboardMessageAddCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> WallboardMessageUpdateCompleted {
-            add { AddCompletedHandler(ref this.cq, value); }
-            remove { RemoveCompletedHandler(ref this.cq, value); }
+            add { AddCompletedHandler(ref this.wallboardMessageUpdateCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.wallboardMessageUpdateCompletedHandler, value); }
         }
 
         public event System.EventHandler<WallboardMessageGetCompletedEventArgs> WallboardMessageGetCompleted {
-            add { AddCompletedHandler(ref this.cr, value); }
-            remove { RemoveCompletedHandler(ref this.cr, value); }
+            add { AddCompletedHandler(ref this.wallboardMessageGetCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.wallboardMessageGetCompletedHandler, value); }
         }
 
         public event System.EventHandler<WallboardMessageGetAllCompletedEventArgs> WallboardMessageGetAllCompleted {
-            add { AddCompletedHandler(ref this.cs, value); }
-            remove { RemoveCompletedHandler(ref this.cs, value); }
+            add { AddCompletedHandler(ref this.wallboardMessageGetAllCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.wallboardMessageGetAllCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> WallboardMessageDeleteCompleted {
-            add { AddCompletedHandler(ref this.ct, value); }
-            remove { RemoveCompletedHandler(ref this.ct, value); }
+            add { AddCompletedHandler(ref this.wallboardMessageDeleteCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.wallboardMessageDeleteCompletedHandler, value); }
         }
 
         public event System.EventHandler<GetDashboardPanesCompletedEventArgs> GetDashboardPanesCompleted {
-            add { AddCompletedHandler(ref this.cu, value); }
-            remove { RemoveCompletedHandler(ref this.cu, value); }
+            add { AddCompletedHandler(ref this.getDashboardPanesCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.getDashboardPanesCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateDashboardPaneCompleted {
-            add { AddCompletedHandler(ref this.cv, value); }
-            remove { RemoveCompletedHandler(ref this.cv, value); }
+            add { AddCompletedHandler(ref this.updateDashboardPaneCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.updateDashboardPaneCompletedHandler, value); }
         }
 
         public event System.EventHandler<GetDashboardGoalCompletedEventArgs> GetDashboardGoalCompleted {
-            add { AddCompletedHandler(ref this.cw, value); }
-            remove { RemoveCompletedHandler(ref this.cw, value); }
+            add { AddCompletedHandler(ref this.getDashboardGoalCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.getDashboardGoalCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateDashboardGoalCompleted {
-            add { AddCompletedHandler(ref this.cx, value); }
-            remove { RemoveCompletedHandler(ref this.cx, value); }
+            add { AddCompletedHandler(ref this.updateDashboardGoalCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.updateDashboardGoalCompletedHandler, value); }
         }
 
         public event System.EventHandler<GetLastExceptionCompletedEventArgs> GetLastExceptionCompleted {
-            add { AddCompletedHandler(ref this.cy, value); }
-            remove { RemoveCompletedHandler(ref this.cy, value); }
+            add { AddCompletedHandler(ref this.getLastExceptionCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.getLastExceptionCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RestartCompleted {
-            add { AddCompletedHandler(ref this.cz, value); }
-            remove { RemoveCompletedHandler(ref this.cz, value); }
+            add { AddCompletedHandler(ref this.restartCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.restartCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OpenCompleted {
-            add { AddCompletedHandler(ref this.da, value); }
-            remove { RemoveCompletedHandler(ref this.da, value); }
+            add { AddCompletedHandler(ref this.openCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.openCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CloseCompleted {
-            add { AddCompletedHandler(ref this.db, value); }
-            remove { RemoveCompletedHandler(ref this.db, value); }
+            add { AddCompletedHandler(ref this.closeCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref this.closeCompletedHandler, value); }
         }
 
         /// <summary>
@@ -187,9 +187,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private void OnGetLoginRolesCompleted(object state) {
             // With no subscriber, the result is dropped and nothing is raised.
-            if ((this.s != null)) {
+            if ((this.getLoginRolesCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.s(this, new GetLoginRolesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getLoginRolesCompletedHandler(this, new GetLoginRolesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -3,17 +3,12 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     using System.Diagnostics;
     using System.ComponentModel;
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Media.Animation;
     using System.ServiceModel;
     using System.Collections.ObjectModel;
 
     /// <summary>
     /// Galdevia SBCC Management Service
     /// </summary>
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class ManagementServiceClient : System.ServiceModel.ClientBase<ManagementService>, ManagementService {
         /// <summary>
         /// Retrieves all roles associated with the user &lt;username&gt; in the
@@ -61,7 +56,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private Galdevia.SBCC.Foundation.ServiceAgents.DTO.UserBase EndRecoverSession(System.IAsyncResult result) {
+        private Galdevia.SBCC.Foundation.ServiceAgents.managementService.UserBase EndRecoverSession(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.RecoverSessionResponse retVal = ((ManagementService)(this)).EndRecoverSession(result);
             return retVal.Body.RecoverSessionResult;
         }
@@ -72,15 +67,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private object[] OnEndRecoverSession(System.IAsyncResult result) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.UserBase retVal = this.EndRecoverSession(result);
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.UserBase retVal = this.EndRecoverSession(result);
             return new object[] {
                     retVal};
         }
         
         private void OnRecoverSessionCompleted(object state) {
-            if ((this.RecoverSessionCompleted != null)) {
+            if ((this.recoverSessionCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.RecoverSessionCompleted(this, new RecoverSessionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.recoverSessionCompletedHandler(this, new RecoverSessionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -142,9 +137,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnLogoutCompleted(object state) {
-            if ((this.LogoutCompleted != null)) {
+            if ((this.logoutCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.LogoutCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logoutCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -206,9 +201,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnForceLogoutCompleted(object state) {
-            if ((this.ForceLogoutCompleted != null)) {
+            if ((this.forceLogoutCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ForceLogoutCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.forceLogoutCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -256,7 +251,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private System.IAsyncResult BeginCreateSuperAdmin(Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeCreated, System.AsyncCallback callback, object asyncState) {
+        private System.IAsyncResult BeginCreateSuperAdmin(Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeCreated, System.AsyncCallback callback, object asyncState) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSuperAdminRequest inValue = new Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSuperAdminRequest();
             inValue.Body = new Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSuperAdminRequestBody();
             inValue.Body.adminToBeCreated = adminToBeCreated;
@@ -269,26 +264,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdminResponse EndCreateSuperAdmin(System.IAsyncResult result) {
+        private Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdminResponse EndCreateSuperAdmin(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSuperAdminResponse retVal = ((ManagementService)(this)).EndCreateSuperAdmin(result);
             return retVal.Body.CreateSuperAdminResult;
         }
         
         private System.IAsyncResult OnBeginCreateSuperAdmin(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeCreated = ((Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin)(inValues[0]));
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeCreated = ((Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin)(inValues[0]));
             return this.BeginCreateSuperAdmin(adminToBeCreated, callback, asyncState);
         }
         
         private object[] OnEndCreateSuperAdmin(System.IAsyncResult result) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdminResponse retVal = this.EndCreateSuperAdmin(result);
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdminResponse retVal = this.EndCreateSuperAdmin(result);
             return new object[] {
                     retVal};
         }
         
         private void OnCreateSuperAdminCompleted(object state) {
-            if ((this.CreateSuperAdminCompleted != null)) {
+            if ((this.createSuperAdminCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateSuperAdminCompleted(this, new CreateSuperAdminCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createSuperAdminCompletedHandler(this, new CreateSuperAdminCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -312,11 +307,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         /// <param name="adminToBeCreated">The SuperAdmin marked as superadmin</param>
         /// <param name="userState">A userState is utilized to provide additional parameters, for example when a long running task is finished, it is safer to provide the reference to the calling object.</param>
-        public void CreateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeCreated) {
+        public void CreateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeCreated) {
             this.CreateSuperAdminAsync(adminToBeCreated, null);
         }
         
-        public void CreateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeCreated, object userState) {
+        public void CreateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeCreated, object userState) {
             if ((this.onBeginCreateSuperAdminDelegate == null)) {
                 this.onBeginCreateSuperAdminDelegate = new System.ServiceModel.ClientBase<ManagementService>.BeginOperationDelegate(this.OnBeginCreateSuperAdmin);
             }
@@ -336,7 +331,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private System.IAsyncResult BeginUpdateSuperAdmin(Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeUpdated, System.AsyncCallback callback, object asyncState) {
+        private System.IAsyncResult BeginUpdateSuperAdmin(Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeUpdated, System.AsyncCallback callback, object asyncState) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.UpdateSuperAdminRequest inValue = new Galdevia.SBCC.Foundation.ServiceAgents.managementService.UpdateSuperAdminRequest();
             inValue.Body = new Galdevia.SBCC.Foundation.ServiceAgents.managementService.UpdateSuperAdminRequestBody();
             inValue.Body.adminToBeUpdated = adminToBeUpdated;
@@ -349,26 +344,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdminResponse EndUpdateSuperAdmin(System.IAsyncResult result) {
+        private Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdminResponse EndUpdateSuperAdmin(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.UpdateSuperAdminResponse retVal = ((ManagementService)(this)).EndUpdateSuperAdmin(result);
             return retVal.Body.UpdateSuperAdminResult;
         }
         
         private System.IAsyncResult OnBeginUpdateSuperAdmin(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeUpdated = ((Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin)(inValues[0]));
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeUpdated = ((Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin)(inValues[0]));
             return this.BeginUpdateSuperAdmin(adminToBeUpdated, callback, asyncState);
         }
         
         private object[] OnEndUpdateSuperAdmin(System.IAsyncResult result) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdminResponse retVal = this.EndUpdateSuperAdmin(result);
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdminResponse retVal = this.EndUpdateSuperAdmin(result);
             return new object[] {
                     retVal};
         }
         
         private void OnUpdateSuperAdminCompleted(object state) {
-            if ((this.UpdateSuperAdminCompleted != null)) {
+            if ((this.updateSuperAdminCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateSuperAdminCompleted(this, new UpdateSuperAdminCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateSuperAdminCompletedHandler(this, new UpdateSuperAdminCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -393,11 +388,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         /// <param name="adminToBeUpdated">The SuperAdmin requiring update</param>
         /// <param name="userState">A userState is utilized to provide additional parameters, for example when a long running task is finished, it is safer to provide the reference to the calling object.</param>
-        public void UpdateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeUpdated) {
+        public void UpdateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeUpdated) {
             this.UpdateSuperAdminAsync(adminToBeUpdated, null);
         }
         
-        public void UpdateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.DTO.SuperAdmin adminToBeUpdated, object userState) {
+        public void UpdateSuperAdminAsync(Galdevia.SBCC.Foundation.ServiceAgents.managementService.SuperAdmin adminToBeUpdated, object userState) {
             if ((this.onBeginUpdateSuperAdminDelegate == null)) {
                 this.onBeginUpdateSuperAdminDelegate = new System.ServiceModel.ClientBase<ManagementService>.BeginOperationDelegate(this.OnBeginUpdateSuperAdmin);
             }
@@ -429,7 +424,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private Galdevia.SBCC.Foundation.ServiceAgents.DTO.GetSuperAdminServiceResponse EndGetSuperAdmin(System.IAsyncResult result) {
+        private Galdevia.SBCC.Foundation.ServiceAgents.managementService.GetSuperAdminServiceResponse EndGetSuperAdmin(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.GetSuperAdminResponse retVal = ((ManagementService)(this)).EndGetSuperAdmin(result);
             return retVal.Body.GetSuperAdminResult;
         }
@@ -439,15 +434,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private object[] OnEndGetSuperAdmin(System.IAsyncResult result) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.GetSuperAdminServiceResponse retVal = this.EndGetSuperAdmin(result);
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.GetSuperAdminServiceResponse retVal = this.EndGetSuperAdmin(result);
             return new object[] {
                     retVal};
         }
         
         private void OnGetSuperAdminCompleted(object state) {
-            if ((this.GetSuperAdminCompleted != null)) {
+            if ((this.getSuperAdminCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetSuperAdminCompleted(this, new GetSuperAdminCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSuperAdminCompletedHandler(this, new GetSuperAdminCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -505,7 +500,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private Galdevia.SBCC.Foundation.ServiceAgents.DTO.IsSuperAdminCreatedServiceResponse EndIsSuperAdminCreated(System.IAsyncResult result) {
+        private Galdevia.SBCC.Foundation.ServiceAgents.managementService.IsSuperAdminCreatedServiceResponse EndIsSuperAdminCreated(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.IsSuperAdminCreatedResponse retVal = ((ManagementService)(this)).EndIsSuperAdminCreated(result);
             return retVal.Body.IsSuperAdminCreatedResult;
         }
@@ -515,15 +510,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private object[] OnEndIsSuperAdminCreated(System.IAsyncResult result) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.IsSuperAdminCreatedServiceResponse retVal = this.EndIsSuperAdminCreated(result);
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.IsSuperAdminCreatedServiceResponse retVal = this.EndIsSuperAdminCreated(result);
             return new object[] {
                     retVal};
         }
         
         private void OnIsSuperAdminCreatedCompleted(object state) {
-            if ((this.IsSuperAdminCreatedCompleted != null)) {
+            if ((this.isSuperAdminCreatedCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.IsSuperAdminCreatedCompleted(this, new IsSuperAdminCreatedCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.isSuperAdminCreatedCompletedHandler(this, new IsSuperAdminCreatedCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -576,7 +571,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private System.Collections.ObjectModel.ObservableCollection<Galdevia.SBCC.Foundation.ServiceAgents.DTO.Supervisor> EndListAllSupervisors(System.IAsyncResult result) {
+        private System.Collections.ObjectModel.ObservableCollection<Galdevia.SBCC.Foundation.ServiceAgents.managementService.Supervisor> EndListAllSupervisors(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.ListAllSupervisorsResponse retVal = ((ManagementService)(this)).EndListAllSupervisors(result);
             return retVal.Body.ListAllSupervisorsResult;
         }
@@ -587,15 +582,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private object[] OnEndListAllSupervisors(System.IAsyncResult result) {
-            System.Collections.ObjectModel.ObservableCollection<Galdevia.SBCC.Foundation.ServiceAgents.DTO.Supervisor> retVal = this.EndListAllSupervisors(result);
+            System.Collections.ObjectModel.ObservableCollection<Galdevia.SBCC.Foundation.ServiceAgents.managementService.Supervisor> retVal = this.EndListAllSupervisors(result);
             return new object[] {
                     retVal};
         }
         
         private void OnListAllSupervisorsCompleted(object state) {
-            if ((this.ListAllSupervisorsCompleted != null)) {
+            if ((this.listAllSupervisorsCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllSupervisorsCompleted(this, new ListAllSupervisorsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllSupervisorsCompletedHandler(this, new ListAllSupervisorsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -644,7 +639,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private System.IAsyncResult BeginCreateSupervisor(Galdevia.SBCC.Foundation.ServiceAgents.DTO.Supervisor supervisorToBeCreated, System.AsyncCallback callback, object asyncState) {
+        private System.IAsyncResult BeginCreateSupervisor(Galdevia.SBCC.Foundation.ServiceAgents.managementService.Supervisor supervisorToBeCreated, System.AsyncCallback callback, object asyncState) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSupervisorRequest inValue = new Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSupervisorRequest();
             inValue.Body = new Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSupervisorRequestBody();
             inValue.Body.supervisorToBeCreated = supervisorToBeCreated;
@@ -657,18 +652,18 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        private Galdevia.SBCC.Foundation.ServiceAgents.DTO.SupervisorResponse EndCreateSupervisor(System.IAsyncResult result) {
+        private Galdevia.SBCC.Foundation.ServiceAgents.managementService.SupervisorResponse EndCreateSupervisor(System.IAsyncResult result) {
             Galdevia.SBCC.Foundation.ServiceAgents.managementService.CreateSupervisorResponse retVal = ((ManagementService)(this)).EndCreateSupervisor(result);
             return retVal.Body.CreateSupervisorResult;
         }
         
         private System.IAsyncResult OnBeginCreateSupervisor(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.Supervisor supervisorToBeCreated = ((Galdevia.SBCC.Foundation.ServiceAgents.DTO.Supervisor)(inValues[0]));
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.Supervisor supervisorToBeCreated = ((Galdevia.SBCC.Foundation.ServiceAgents.managementService.Supervisor)(inValues[0]));
             return this.BeginCreateSupervisor(supervisorToBeCreated, callback, asyncState);
         }
         
         private object[] OnEndCreateSupervisor(System.IAsyncResult result) {
-            Galdevia.SBCC.Foundation.ServiceAgents.DTO.SupervisorResponse retVal = this.EndCreateSupervisor(result);
+            Galdevia.SBCC.Foundation.ServiceAgents.managementService.SupervisorResponse retVal = this.EndCreateSupervisor(result);
             return new object[] {
                     retVal};
         }

@@ -1,8 +1,6 @@
 namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     
     
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class ManagementServiceClient : System.ServiceModel.ClientBase<ManagementService>, ManagementService {
         /// <summary>
         /// Every operation follows one chain. XxxAsync hands OnBeginXxx to ClientBase.InvokeAsync,
@@ -12,13 +10,13 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         private void OnCreateSupervisorCompleted(object state) {
             // With no subscriber the result, and any error, is dropped without notice.
-            if ((this.CreateSupervisorCompleted != null)) {
+            if ((this.createSupervisorCompletedHandler != null)) {
                 // The state is the InvokeAsyncCompletedEventArgs that InvokeAsync passes to the
                 // SendOrPostCallback, so this cast holds for every completion it posts. An
                 // exception thrown while ending the call arrives here in e.Error rather than being
                 // thrown.
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateSupervisorCompleted(this, new CreateSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createSupervisorCompletedHandler(this, new CreateSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -106,9 +104,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateSupervisorCompleted(object state) {
-            if ((this.UpdateSupervisorCompleted != null)) {
+            if ((this.updateSupervisorCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateSupervisorCompleted(this, new UpdateSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateSupervisorCompletedHandler(this, new UpdateSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -178,9 +176,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnDeleteSupervisorCompleted(object state) {
-            if ((this.DeleteSupervisorCompleted != null)) {
+            if ((this.deleteSupervisorCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteSupervisorCompleted(this, new DeleteSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteSupervisorCompletedHandler(this, new DeleteSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -248,9 +246,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetSupervisorCompleted(object state) {
-            if ((this.GetSupervisorCompleted != null)) {
+            if ((this.getSupervisorCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetSupervisorCompleted(this, new GetSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getSupervisorCompletedHandler(this, new GetSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -304,11 +302,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnSupervisorKeepAliveCompleted(object state) {
-            if ((this.SupervisorKeepAliveCompleted != null)) {
+            if ((this.supervisorKeepAliveCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // Only error, cancellation and user state are reported. Success means e.Error is
                 // null.
-                this.SupervisorKeepAliveCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.supervisorKeepAliveCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -368,9 +366,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnChangePasswordCompleted(object state) {
-            if ((this.ChangePasswordCompleted != null)) {
+            if ((this.changePasswordCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ChangePasswordCompleted(this, new ChangePasswordCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.changePasswordCompletedHandler(this, new ChangePasswordCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -440,9 +438,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnResetPasswordCompleted(object state) {
-            if ((this.ResetPasswordCompleted != null)) {
+            if ((this.resetPasswordCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ResetPasswordCompleted(this, new ResetPasswordCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.resetPasswordCompletedHandler(this, new ResetPasswordCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -508,9 +506,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllSwitchesCompleted(object state) {
-            if ((this.ListAllSwitchesCompleted != null)) {
+            if ((this.listAllSwitchesCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllSwitchesCompleted(this, new ListAllSwitchesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllSwitchesCompletedHandler(this, new ListAllSwitchesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -563,10 +561,10 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnDeleteSwitchCompleted(object state) {
-            if ((this.DeleteSwitchCompleted != null)) {
+            if ((this.deleteSwitchCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
                 // As with keep-alive, success is signalled only by e.Error being null.
-                this.DeleteSwitchCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteSwitchCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

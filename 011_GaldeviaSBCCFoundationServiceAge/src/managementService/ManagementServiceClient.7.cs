@@ -14,11 +14,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
 		    // If no handler is subscribed, the outcome is dropped, including any error from the
 		    // End call. A caller that needs to see failures must subscribe before starting the
 		    // call.
-		    if ((this.UpdateSwitchCompleted != null)) {
+		    if ((this.updateSwitchCompletedHandler != null)) {
 		        // The posted state is the InvokeAsyncCompletedEventArgs for this call. Error,
 		        // Cancelled and the caller's userState are copied across unchanged.
 		        InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-		        this.UpdateSwitchCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+		        this.updateSwitchCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
 		    }
 		}
 
@@ -98,9 +98,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateSwitchLocationCompleted(object state) {
-            if ((this.UpdateSwitchLocationCompleted != null)) {
+            if ((this.updateSwitchLocationCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateSwitchLocationCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.updateSwitchLocationCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -166,11 +166,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetHuntGroupsCompleted(object state) {
-            if ((this.GetHuntGroupsCompleted != null)) {
+            if ((this.getHuntGroupsCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                 // Unlike the void operations, the result array is passed on. e.Results must
                 // therefore be the single-element array produced by OnEndGetHuntGroups.
-                this.GetHuntGroupsCompleted(this, new GetHuntGroupsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getHuntGroupsCompletedHandler(this, new GetHuntGroupsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -231,9 +231,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnListAllHuntGroupStatesCompleted(object state) {
-            if ((this.ListAllHuntGroupStatesCompleted != null)) {
+            if ((this.listAllHuntGroupStatesCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ListAllHuntGroupStatesCompleted(this, new ListAllHuntGroupStatesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.listAllHuntGroupStatesCompleted(this, new ListAllHuntGroupStatesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -294,9 +294,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetTrunkGroupsCompleted(object state) {
-            if ((this.GetTrunkGroupsCompleted != null)) {
+            if ((this.getTrunkGroupsCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetTrunkGroupsCompleted(this, new GetTrunkGroupsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getTrunkGroupsCompleted(this, new GetTrunkGroupsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -361,9 +361,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetTrunkGroupsSupervisorCompleted(object state) {
-            if ((this.GetTrunkGroupsSupervisorCompleted != null)) {
+            if ((this.getTrunkGroupsSupervisorCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetTrunkGroupsSupervisorCompleted(this, new GetTrunkGroupsSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getTrunkGroupsSupervisorCompleted(this, new GetTrunkGroupsSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -435,9 +435,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCreateTrunkGroupSupervisorCompleted(object state) {
-            if ((this.CreateTrunkGroupSupervisorCompleted != null)) {
+            if ((this.createTrunkGroupSupervisorCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.CreateTrunkGroupSupervisorCompleted(this, new CreateTrunkGroupSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createTrunkGroupSupervisorCompleted(this, new CreateTrunkGroupSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -508,9 +508,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnDeleteTrunkGroupSupervisorCompleted(object state) {
-            if ((this.DeleteTrunkGroupSupervisorCompleted != null)) {
+            if ((this.deleteTrunkGroupSupervisorCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteTrunkGroupSupervisorCompleted(this, new DeleteTrunkGroupSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteTrunkGroupSupervisorCompleted(this, new DeleteTrunkGroupSupervisorCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -8,8 +8,6 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     /// ServiceModel Metadata Utility.
     /// Version 4.0.0.0
     /// </summary>
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class ManagementServiceClient : System.ServiceModel.ClientBase<ManagementService>, ManagementService {
         
         public void GetSupervisorViewSettingsAsync(int viewId, object userState) {
@@ -62,9 +60,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateSupervisorViewSettingsCompleted(object state) {
-            if ((this.UpdateSupervisorViewSettingsCompleted != null)) {
+            if ((this.updateSupervisorViewSettingsCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateSupervisorViewSettingsCompleted(this, new UpdateSupervisorViewSettingsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateSupervisorViewSettingsCompleted(this, new UpdateSupervisorViewSettingsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -126,9 +124,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCreateHuntGroupViewCompleted(object state) {
-            if ((this.CreateHuntGroupViewCompleted != null)) {
+            if ((this.createHuntGroupViewCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateHuntGroupViewCompleted(this, new CreateHuntGroupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createHuntGroupViewCompleted(this, new CreateHuntGroupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -192,9 +190,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateHuntGroupViewCompleted(object state) {
-            if ((this.UpdateHuntGroupViewCompleted != null)) {
+            if ((this.updateHuntGroupViewCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateHuntGroupViewCompleted(this, new UpdateHuntGroupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateHuntGroupViewCompleted(this, new UpdateHuntGroupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -256,9 +254,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnDeleteHuntGroupViewCompleted(object state) {
-            if ((this.DeleteHuntGroupViewCompleted != null)) {
+            if ((this.deleteHuntGroupViewCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.DeleteHuntGroupViewCompleted(this, new DeleteHuntGroupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.deleteHuntGroupViewCompleted(this, new DeleteHuntGroupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -319,9 +317,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnGetStatLookupViewCompleted(object state) {
-            if ((this.GetStatLookupViewCompleted != null)) {
+            if ((this.getStatLookupViewCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetStatLookupViewCompleted(this, new GetStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getStatLookupViewCompleted(this, new GetStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -386,9 +384,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnCreateStatLookupViewCompleted(object state) {
-            if ((this.CreateStatLookupViewCompleted != null)) {
+            if ((this.createStatLookupViewCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CreateStatLookupViewCompleted(this, new CreateStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.createStatLookupViewCompleted(this, new CreateStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -455,9 +453,9 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         }
         
         private void OnUpdateStatLookupViewCompleted(object state) {
-            if ((this.UpdateStatLookupViewCompleted != null)) {
+            if ((this.updateStatLookupViewCompleted != null)) {
                 System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ManagementService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateStatLookupViewCompleted(this, new UpdateStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.updateStatLookupViewCompleted(this, new UpdateStatLookupViewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

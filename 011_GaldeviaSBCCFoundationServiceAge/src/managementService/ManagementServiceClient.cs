@@ -1,8 +1,6 @@
 namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     using System;
 
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class ManagementServiceClient : System.ServiceModel.ClientBase<ManagementService>, ManagementService {
         private System.ServiceModel.ClientBase<ManagementService>.BeginOperationDelegate onBeginGetLoginRolesDelegate;
         

@@ -13,7 +13,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             add {
                 // Take one snapshot of the field. The loop below only ever works from this local
                 // copy, so a write by another thread mid-way cannot tear the combine.
-                System.EventHandler<GetStatLookupCompletedEventArgs> current = this.bk;
+                System.EventHandler<GetStatLookupCompletedEventArgs> current = this.getStatLookupCompletedHandler;
                 System.EventHandler<GetStatLookupCompletedEventArgs> expected;
                 do {
                     // Record the snapshot this attempt is based on. The exchange below succeeds
@@ -29,14 +29,14 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                     // snapshot, and in every case returns what the field held. If another thread
                     // swapped in a different list first, that newer list comes back and becomes
                     // the next snapshot.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bk, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getStatLookupCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             // Removal uses the same retry loop as add, so an unsubscribe racing with a subscribe
             // keeps both changes.
             remove {
-                System.EventHandler<GetStatLookupCompletedEventArgs> current = this.bk;
+                System.EventHandler<GetStatLookupCompletedEventArgs> current = this.getStatLookupCompletedHandler;
                 System.EventHandler<GetStatLookupCompletedEventArgs> expected;
                 do {
                     expected = current;
@@ -48,7 +48,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                     System.EventHandler<GetStatLookupCompletedEventArgs> updated = ((System.EventHandler<GetStatLookupCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
                     // Same conditional swap as the add path. A lost race re-reads the field and
                     // repeats the Remove on the newer list.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bk, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getStatLookupCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -60,26 +60,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateStatParameterCompletedEventArgs> CreateStatParameterCompleted {
             add {
-                System.EventHandler<CreateStatParameterCompletedEventArgs> current = this.bl;
+                System.EventHandler<CreateStatParameterCompletedEventArgs> current = this.createStatParameterCompletedHandler;
                 System.EventHandler<CreateStatParameterCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // Combine returns a new list and leaves the snapshot untouched, so a failed
                     // exchange can simply retry from the newer value.
                     System.EventHandler<CreateStatParameterCompletedEventArgs> updated = ((System.EventHandler<CreateStatParameterCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bl, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createStatParameterCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<CreateStatParameterCompletedEventArgs> current = this.bl;
+                System.EventHandler<CreateStatParameterCompletedEventArgs> current = this.createStatParameterCompletedHandler;
                 System.EventHandler<CreateStatParameterCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // Remove drops only the last matching handler. A handler subscribed twice
                     // needs two removes.
                     System.EventHandler<CreateStatParameterCompletedEventArgs> updated = ((System.EventHandler<CreateStatParameterCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bl, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createStatParameterCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -90,24 +90,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<UpdateStatParameterCompletedEventArgs> UpdateStatParameterCompleted {
             add {
-                System.EventHandler<UpdateStatParameterCompletedEventArgs> current = this.bm;
+                System.EventHandler<UpdateStatParameterCompletedEventArgs> current = this.updateStatParameterCompletedHandler;
                 System.EventHandler<UpdateStatParameterCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // If the exchange below returns a value other than the snapshot, this combine
                     // is thrown away and redone against the newer list.
                     System.EventHandler<UpdateStatParameterCompletedEventArgs> updated = ((System.EventHandler<UpdateStatParameterCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bm, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateStatParameterCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<UpdateStatParameterCompletedEventArgs> current = this.bm;
+                System.EventHandler<UpdateStatParameterCompletedEventArgs> current = this.updateStatParameterCompletedHandler;
                 System.EventHandler<UpdateStatParameterCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<UpdateStatParameterCompletedEventArgs> updated = ((System.EventHandler<UpdateStatParameterCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bm, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateStatParameterCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -118,24 +118,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetStatParametersCompletedEventArgs> GetStatParametersCompleted {
             add {
-                System.EventHandler<GetStatParametersCompletedEventArgs> current = this.bn;
+                System.EventHandler<GetStatParametersCompletedEventArgs> current = this.getStatParametersCompletedHandler;
                 System.EventHandler<GetStatParametersCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // Adding null leaves the list as it is, so the first exchange succeeds at
                     // once.
                     System.EventHandler<GetStatParametersCompletedEventArgs> updated = ((System.EventHandler<GetStatParametersCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bn, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getStatParametersCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetStatParametersCompletedEventArgs> current = this.bn;
+                System.EventHandler<GetStatParametersCompletedEventArgs> current = this.getStatParametersCompletedHandler;
                 System.EventHandler<GetStatParametersCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetStatParametersCompletedEventArgs> updated = ((System.EventHandler<GetStatParametersCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bn, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getStatParametersCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -146,24 +146,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<ListAllCSRsCompletedEventArgs> ListAllCSRsCompleted {
             add {
-                System.EventHandler<ListAllCSRsCompletedEventArgs> current = this.bo;
+                System.EventHandler<ListAllCSRsCompletedEventArgs> current = this.listAllCSRsCompletedHandler;
                 System.EventHandler<ListAllCSRsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // New list built from the snapshot. The field itself changes only through the
                     // exchange on the next line.
                     System.EventHandler<ListAllCSRsCompletedEventArgs> updated = ((System.EventHandler<ListAllCSRsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bo, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllCSRsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<ListAllCSRsCompletedEventArgs> current = this.bo;
+                System.EventHandler<ListAllCSRsCompletedEventArgs> current = this.listAllCSRsCompletedHandler;
                 System.EventHandler<ListAllCSRsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<ListAllCSRsCompletedEventArgs> updated = ((System.EventHandler<ListAllCSRsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bo, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllCSRsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -174,24 +174,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<ListAllQueueCSRsCompletedEventArgs> ListAllQueueCSRsCompleted {
             add {
-                System.EventHandler<ListAllQueueCSRsCompletedEventArgs> current = this.bp;
+                System.EventHandler<ListAllQueueCSRsCompletedEventArgs> current = this.listAllQueueCSRsCompletedHandler;
                 System.EventHandler<ListAllQueueCSRsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<ListAllQueueCSRsCompletedEventArgs> updated = ((System.EventHandler<ListAllQueueCSRsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bp, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllQueueCSRsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<ListAllQueueCSRsCompletedEventArgs> current = this.bp;
+                System.EventHandler<ListAllQueueCSRsCompletedEventArgs> current = this.listAllQueueCSRsCompletedHandler;
                 System.EventHandler<ListAllQueueCSRsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // Removing the last handler leaves null, the same state as before any
                     // subscription.
                     System.EventHandler<ListAllQueueCSRsCompletedEventArgs> updated = ((System.EventHandler<ListAllQueueCSRsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bp, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllQueueCSRsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -202,24 +202,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> GetCSRsInHuntGroupCompleted {
             add {
-                System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> current = this.bq;
+                System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> current = this.getCSRsInHuntGroupCompletedHandler;
                 System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // Combine keeps handlers in the order they were added, and they are invoked in
                     // that order.
                     System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> updated = ((System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bq, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getCSRsInHuntGroupCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> current = this.bq;
+                System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> current = this.getCSRsInHuntGroupCompletedHandler;
                 System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs> updated = ((System.EventHandler<GetCSRsInHuntGroupCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bq, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getCSRsInHuntGroupCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -231,22 +231,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> GetHuntGroupsForCSRCompleted {
             add {
-                System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> current = this.br;
+                System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> current = this.getHuntGroupsForCSRCompletedHandler;
                 System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> updated = ((System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.br, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsForCSRCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> current = this.br;
+                System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> current = this.getHuntGroupsForCSRCompletedHandler;
                 System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs> updated = ((System.EventHandler<GetHuntGroupsForCSRCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.br, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsForCSRCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -257,24 +257,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> ListAllCSRActivitiesCompleted {
             add {
-                System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> current = this.bs;
+                System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> current = this.listAllCSRActivitiesCompletedHandler;
                 System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> updated = ((System.EventHandler<ListAllCSRActivitiesCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bs, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllCSRActivitiesCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> current = this.bs;
+                System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> current = this.listAllCSRActivitiesCompletedHandler;
                 System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<ListAllCSRActivitiesCompletedEventArgs> updated = ((System.EventHandler<ListAllCSRActivitiesCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
                     // A failed exchange hands back the current list, and the next pass retries the
                     // Remove against it.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bs, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllCSRActivitiesCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -286,22 +286,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetCSRCompletedEventArgs> GetCSRCompleted {
             add {
-                System.EventHandler<GetCSRCompletedEventArgs> current = this.bt;
+                System.EventHandler<GetCSRCompletedEventArgs> current = this.getCSRCompletedHandler;
                 System.EventHandler<GetCSRCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetCSRCompletedEventArgs> updated = ((System.EventHandler<GetCSRCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bt, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getCSRCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetCSRCompletedEventArgs> current = this.bt;
+                System.EventHandler<GetCSRCompletedEventArgs> current = this.getCSRCompletedHandler;
                 System.EventHandler<GetCSRCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetCSRCompletedEventArgs> updated = ((System.EventHandler<GetCSRCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bt, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getCSRCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -312,22 +312,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<UpdateCSRCompletedEventArgs> UpdateCSRCompleted {
             add {
-                System.EventHandler<UpdateCSRCompletedEventArgs> current = this.bu;
+                System.EventHandler<UpdateCSRCompletedEventArgs> current = this.updateCSRCompletedHandler;
                 System.EventHandler<UpdateCSRCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<UpdateCSRCompletedEventArgs> updated = ((System.EventHandler<UpdateCSRCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bu, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateCSRCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<UpdateCSRCompletedEventArgs> current = this.bu;
+                System.EventHandler<UpdateCSRCompletedEventArgs> current = this.updateCSRCompletedHandler;
                 System.EventHandler<UpdateCSRCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<UpdateCSRCompletedEventArgs> updated = ((System.EventHandler<UpdateCSRCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bu, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateCSRCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -338,22 +338,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> GetMonitoringAlarmsCompleted {
             add {
-                System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> current = this.bv;
+                System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> current = this.getMonitoringAlarmsCompletedHandler;
                 System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> updated = ((System.EventHandler<GetMonitoringAlarmsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bv, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getMonitoringAlarmsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> current = this.bv;
+                System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> current = this.getMonitoringAlarmsCompletedHandler;
                 System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetMonitoringAlarmsCompletedEventArgs> updated = ((System.EventHandler<GetMonitoringAlarmsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bv, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getMonitoringAlarmsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -364,22 +364,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetSchemaVersionCompletedEventArgs> GetSchemaVersionCompleted {
             add {
-                System.EventHandler<GetSchemaVersionCompletedEventArgs> current = this.bw;
+                System.EventHandler<GetSchemaVersionCompletedEventArgs> current = this.getSchemaVersionCompletedHandler;
                 System.EventHandler<GetSchemaVersionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetSchemaVersionCompletedEventArgs> updated = ((System.EventHandler<GetSchemaVersionCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bw, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSchemaVersionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetSchemaVersionCompletedEventArgs> current = this.bw;
+                System.EventHandler<GetSchemaVersionCompletedEventArgs> current = this.getSchemaVersionCompletedHandler;
                 System.EventHandler<GetSchemaVersionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetSchemaVersionCompletedEventArgs> updated = ((System.EventHandler<GetSchemaVersionCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bw, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSchemaVersionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -390,22 +390,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetDatabaseVersionCompletedEventArgs> GetDatabaseVersionCompleted {
             add {
-                System.EventHandler<GetDatabaseVersionCompletedEventArgs> current = this.bx;
+                System.EventHandler<GetDatabaseVersionCompletedEventArgs> current = this.getDatabaseVersionCompletedHandler;
                 System.EventHandler<GetDatabaseVersionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetDatabaseVersionCompletedEventArgs> updated = ((System.EventHandler<GetDatabaseVersionCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bx, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getDatabaseVersionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetDatabaseVersionCompletedEventArgs> current = this.bx;
+                System.EventHandler<GetDatabaseVersionCompletedEventArgs> current = this.getDatabaseVersionCompletedHandler;
                 System.EventHandler<GetDatabaseVersionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetDatabaseVersionCompletedEventArgs> updated = ((System.EventHandler<GetDatabaseVersionCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bx, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getDatabaseVersionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -416,22 +416,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetSystemSettingCompletedEventArgs> GetSystemSettingCompleted {
             add {
-                System.EventHandler<GetSystemSettingCompletedEventArgs> current = this.bz;
+                System.EventHandler<GetSystemSettingCompletedEventArgs> current = this.getSystemSettingCompletedHandler;
                 System.EventHandler<GetSystemSettingCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetSystemSettingCompletedEventArgs> updated = ((System.EventHandler<GetSystemSettingCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bz, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSystemSettingCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetSystemSettingCompletedEventArgs> current = this.bz;
+                System.EventHandler<GetSystemSettingCompletedEventArgs> current = this.getSystemSettingCompletedHandler;
                 System.EventHandler<GetSystemSettingCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetSystemSettingCompletedEventArgs> updated = ((System.EventHandler<GetSystemSettingCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.bz, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSystemSettingCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -444,24 +444,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SetSystemSettingCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.ca;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.setSystemSettingCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
                     expected = current;
                     // The cast back to the typed handler is needed because Combine returns a
                     // Delegate. Both operands share one type, so the result has that type too.
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ca, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setSystemSettingCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.ca;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.setSystemSettingCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ca, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setSystemSettingCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -472,22 +472,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetSystemSettingsCompletedEventArgs> GetSystemSettingsCompleted {
             add {
-                System.EventHandler<GetSystemSettingsCompletedEventArgs> current = this.cb;
+                System.EventHandler<GetSystemSettingsCompletedEventArgs> current = this.getSystemSettingsCompletedHandler;
                 System.EventHandler<GetSystemSettingsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetSystemSettingsCompletedEventArgs> updated = ((System.EventHandler<GetSystemSettingsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cb, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSystemSettingsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetSystemSettingsCompletedEventArgs> current = this.cb;
+                System.EventHandler<GetSystemSettingsCompletedEventArgs> current = this.getSystemSettingsCompletedHandler;
                 System.EventHandler<GetSystemSettingsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetSystemSettingsCompletedEventArgs> updated = ((System.EventHandler<GetSystemSettingsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cb, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSystemSettingsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -498,22 +498,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<ListAllWallboardsCompletedEventArgs> ListAllWallboardsCompleted {
             add {
-                System.EventHandler<ListAllWallboardsCompletedEventArgs> current = this.cc;
+                System.EventHandler<ListAllWallboardsCompletedEventArgs> current = this.listAllWallboardsCompletedHandler;
                 System.EventHandler<ListAllWallboardsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<ListAllWallboardsCompletedEventArgs> updated = ((System.EventHandler<ListAllWallboardsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cc, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllWallboardsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<ListAllWallboardsCompletedEventArgs> current = this.cc;
+                System.EventHandler<ListAllWallboardsCompletedEventArgs> current = this.listAllWallboardsCompletedHandler;
                 System.EventHandler<ListAllWallboardsCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<ListAllWallboardsCompletedEventArgs> updated = ((System.EventHandler<ListAllWallboardsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cc, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllWallboardsCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -524,22 +524,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> GetWallboardsForSupervisorCompleted {
             add {
-                System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> current = this.cd;
+                System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> current = this.getWallboardsForSupervisorCompletedHandler;
                 System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> updated = ((System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cd, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getWallboardsForSupervisorCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> current = this.cd;
+                System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> current = this.getWallboardsForSupervisorCompletedHandler;
                 System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs> updated = ((System.EventHandler<GetWallboardsForSupervisorCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cd, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getWallboardsForSupervisorCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -550,22 +550,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetWallboardDefinitionCompletedEventArgs> GetWallboardDefinitionCompleted {
             add {
-                System.EventHandler<GetWallboardDefinitionCompletedEventArgs> current = this.ce;
+                System.EventHandler<GetWallboardDefinitionCompletedEventArgs> current = this.getWallboardDefinitionCompletedHandler;
                 System.EventHandler<GetWallboardDefinitionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetWallboardDefinitionCompletedEventArgs> updated = ((System.EventHandler<GetWallboardDefinitionCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ce, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getWallboardDefinitionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<GetWallboardDefinitionCompletedEventArgs> current = this.ce;
+                System.EventHandler<GetWallboardDefinitionCompletedEventArgs> current = this.getWallboardDefinitionCompletedHandler;
                 System.EventHandler<GetWallboardDefinitionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<GetWallboardDefinitionCompletedEventArgs> updated = ((System.EventHandler<GetWallboardDefinitionCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ce, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getWallboardDefinitionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -577,22 +577,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateWallboardDefinitionCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.cf;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.updateWallboardDefinitionCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cf, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateWallboardDefinitionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.cf;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.updateWallboardDefinitionCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cf, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateWallboardDefinitionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
@@ -604,24 +604,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> CreateWallboardDefinitionCompleted {
             add {
-                System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> current = this.cg;
+                System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> current = this.createWallboardDefinitionCompletedHandler;
                 System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> updated = ((System.EventHandler<CreateWallboardDefinitionCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cg, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createWallboardDefinitionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }
             // Removal retries until it works from the current list, so it cannot undo a handler
             // added at the same moment.
             remove {
-                System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> current = this.cg;
+                System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> current = this.createWallboardDefinitionCompletedHandler;
                 System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> expected;
                 do {
                     expected = current;
                     System.EventHandler<CreateWallboardDefinitionCompletedEventArgs> updated = ((System.EventHandler<CreateWallboardDefinitionCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cg, updated, expected);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createWallboardDefinitionCompletedHandler, updated, expected);
                 }
                     while ((object.ReferenceEquals(current, expected) == false));
             }

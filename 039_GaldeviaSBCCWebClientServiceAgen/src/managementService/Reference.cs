@@ -271,9 +271,6 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Wallboard = 16,
-        
-        // the system administrator of the web client (the super administrator role)
-        SysAdmin = SuperAdmin,
     }
     
     /// <remarks/>
@@ -335,11 +332,6 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Ticker = 3,
-        
-        // the names the web client's dashboard code uses for the two right-hand panes
-        Right = RightTop,
-        
-        Bottom = RightBottom,
     }
     
     /// <remarks/>

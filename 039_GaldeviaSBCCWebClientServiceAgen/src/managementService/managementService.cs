@@ -20,6 +20,24 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         TooManyWallboardUsers = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Success = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UsernameInUse = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TooManySupervisors = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SupervisorLessThanFive = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TooManyLicenses = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AssignmentsInvalid = 11,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10", Name="AlarmViewerType")]
@@ -60,6 +78,27 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ExistingAccountPasswordModified = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Success = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateLogin = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateEmail = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateEmployeeId = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateAdmin = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        KnownError = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Failure = 11,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10", Name="CreateSupervisorResult")]
@@ -83,6 +122,27 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ExistingAccountPasswordModified = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Success = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateLogin = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateEmail = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicateEmployeeId = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        KnownError = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LockDataBaseFailed = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Failure = 12,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10", Name="CreateCSRResult")]
@@ -94,5 +154,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         EmailAlreadyExists = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Success = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Failure = 3,
     }
 }

@@ -323,8 +323,10 @@ namespace Galdevia.Sbcc.IPOffice.Sessions
             }
             if (_session.isOffline())
             {
+                // A status file holds what the switch sent: there is no link to ask for monitoring
+                // (the connector then extracts the replayed switch as it stands).
                 _receivedConfiguration = _session.getSw() != null;
-                return _receivedConfiguration;
+                return false;
             }
             try
             {

@@ -7,9 +7,15 @@
 <asp:UpdatePanel ID="UpdatePanelAccordion" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <ajaxToolkit:Accordion ID="AccordionMenu" runat="server"><Panes><ajaxToolkit:AccordionPane ID="AccordionPaneSavedReports" runat="server"><Header></Header><Content><galdevia:RolloverImage ID="ImageSavedReports" runat="server"></galdevia:RolloverImage>
 <asp:Label ID="LabelAccordionHeaderSavedReports" runat="server"></asp:Label>
-<asp:DataList ID="DataListSavedReports" runat="server"></asp:DataList></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPaneRecentReports" runat="server"><Header></Header><Content><galdevia:RolloverImage ID="ImageRecentReports" runat="server"></galdevia:RolloverImage>
+<asp:DataList ID="DataListSavedReports" runat="server" OnItemCommand="DataListReports_ItemCommand"><ItemTemplate>
+<asp:LinkButton ID="SelectButtonSaved" runat="server" CommandName="Select"></asp:LinkButton>
+<asp:Panel ID="PanelSavedReport" runat="server"><asp:Label ID="LabelSavedReports" runat="server" Text='<%# Eval("SavedReportName") %>'></asp:Label></asp:Panel>
+</ItemTemplate></asp:DataList></Content></ajaxToolkit:AccordionPane><ajaxToolkit:AccordionPane ID="AccordionPaneRecentReports" runat="server"><Header></Header><Content><galdevia:RolloverImage ID="ImageRecentReports" runat="server"></galdevia:RolloverImage>
 <asp:Label ID="LabelAccordionHeaderRecentReports" runat="server"></asp:Label>
-<asp:DataList ID="DataListRecentReports" runat="server"></asp:DataList>
+<asp:DataList ID="DataListRecentReports" runat="server" OnItemCommand="DataListReports_ItemCommand"><ItemTemplate>
+<asp:LinkButton ID="SelectButtonRecent" runat="server" CommandName="Select"></asp:LinkButton>
+<asp:Panel ID="PanelRecentReport" runat="server"><asp:Label ID="LabelRecentReports" runat="server" Text='<%# Eval("Title") %>'></asp:Label></asp:Panel>
+</ItemTemplate></asp:DataList>
 <galdevia:RolloverImageButton ID="ButtonNewTemplate" runat="server" OnClick="ButtonNewTemplate_Click"></galdevia:RolloverImageButton>
 <galdevia:RolloverImageButton ID="ButtonDeleteSelected" runat="server" OnClick="ButtonDeleteSelected_Click"></galdevia:RolloverImageButton>
 <galdevia:RolloverImageButton ID="ButtonCopySelected" runat="server" OnClick="ButtonCopySelected_Click"></galdevia:RolloverImageButton>
@@ -23,7 +29,17 @@
 <asp:HyperLink ID="LinkBaseReport" runat="server"></asp:HyperLink>
 <asp:HyperLink ID="LinkAssembly" runat="server"></asp:HyperLink>
 <asp:Label ID="LabelCustomPanelDragText" runat="server"></asp:Label>
-<asp:DataList ID="DataListCustomReports" runat="server"></asp:DataList>
+<asp:DataList ID="DataListCustomReports" runat="server" OnItemCommand="DataListCustomReports_ItemCommand"><ItemTemplate>
+<asp:LinkButton ID="SelectButtonCustom" runat="server" CommandName="Select"></asp:LinkButton><asp:LinkButton ID="ManageButtonCustom" runat="server" CommandName="Manage"></asp:LinkButton><asp:LinkButton ID="WizardButtonCustom" runat="server" CommandName="Wizard"></asp:LinkButton><asp:LinkButton ID="DeleteButtonCustom" runat="server" CommandName="Delete"></asp:LinkButton><asp:LinkButton ID="DownloadButtonCustom" runat="server" CommandName="Download"></asp:LinkButton>
+<asp:Panel ID="PanelCustomReport" runat="server">
+<galdevia:RolloverImage ID="ImageDeleteCustom" runat="server"></galdevia:RolloverImage>
+<galdevia:RolloverImage ID="ImageDownloadCustom" runat="server"></galdevia:RolloverImage>
+<galdevia:RolloverImage ID="ImageWizardCustom" runat="server"></galdevia:RolloverImage>
+<asp:Image ID="ImageCustom" runat="server"></asp:Image>
+<asp:Label ID="LabelCustomReports" runat="server" Text='<%# Eval("Title") %>'></asp:Label>
+<galdevia:RolloverImage ID="ImageManageCustom" runat="server"></galdevia:RolloverImage>
+</asp:Panel>
+</ItemTemplate></asp:DataList>
 <asp:Button ID="ButtonUpload" runat="server" OnClick="ButtonUpload_Click"></asp:Button>
 <asp:Button ID="ButtonWizard" runat="server" OnClick="ButtonWizard_Click"></asp:Button>
 <div ID="IFrameDownload" runat="server"></div>
@@ -185,7 +201,7 @@
 <ajaxToolkit:ModalPopupExtender ID="PopUpReportNameAlreadyExists" runat="server" TargetControlID="PanelCopyOKContents" PopupControlID="PanelCopyOKContents"></ajaxToolkit:ModalPopupExtender>
 <ajaxToolkit:ModalPopupExtender ID="PopUpReportSavedOk" runat="server" TargetControlID="PanelCopyOKContents" PopupControlID="PanelCopyOKContents"></ajaxToolkit:ModalPopupExtender>
 <asp:TextBox ID="TextBoxDropItem" runat="server"></asp:TextBox>
-<asp:LinkButton ID="LinkDragDrop" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="LinkDragDrop" runat="server" OnClick="LinkDragDrop_Click"></asp:LinkButton>
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress></Content></ajaxToolkit:AccordionPane></Panes></ajaxToolkit:Accordion>
 </asp:Content>

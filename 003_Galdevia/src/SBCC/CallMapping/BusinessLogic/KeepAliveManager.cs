@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Threading;
 using System.Diagnostics;
-using Galdevia.SBCC.Foundation.Faults;
 using Galdevia.SBCC.Foundation;
 using System.ComponentModel;
 

@@ -86,11 +86,11 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
           intervalMs = minimumUpdateIntervalMs;
           break;
 
-        case PaneLocation.Right:
+        case PaneLocation.RightTop:
           intervalMs = (int)(1.5 * (minimumUpdateIntervalMs - 500));
           break;
 
-        case PaneLocation.Bottom:
+        case PaneLocation.RightBottom:
           intervalMs = ((2 * minimumUpdateIntervalMs) - 1000);
           break;
       }

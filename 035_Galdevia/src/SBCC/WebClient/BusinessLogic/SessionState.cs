@@ -415,10 +415,10 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
                 if (null == value)
                 {
-                    // With nothing stored, the selected role defaults to SysAdmin, and that
+                    // With nothing stored, the selected role defaults to SuperAdmin, and that
                     // default is persisted on first read.
-                    SessionStateManager.Set(selectedRoleKey, UserRole.SysAdmin);
-                    return UserRole.SysAdmin;
+                    SessionStateManager.Set(selectedRoleKey, UserRole.SuperAdmin);
+                    return UserRole.SuperAdmin;
                 }
                 else
                 {

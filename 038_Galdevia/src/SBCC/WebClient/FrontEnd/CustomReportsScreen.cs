@@ -58,7 +58,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
             RecentCount = recentReports.Count;
             IsRecentUpdatePending = false;
-            UpdatePanelAccordion.Update();
         }
 
         /// <summary>
@@ -231,6 +230,47 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         private void ExpandSetPane()
         {
             AccordionMenu.SelectedIndex = SessionState.HistoricalReportsSidebarIndex;
+        }
+
+        /// <summary>
+        /// A report dropped on the viewer (the drag-drop script fills TextBoxDropItem, then posts LinkDragDrop).
+        /// </summary>
+        protected void LinkDragDrop_Click(object sender, EventArgs e)
+        {
+            HandleDragDrop();
+        }
+
+        /// <summary>
+        /// A click on a saved or recent report opens it as a drop on the viewer does.
+        /// </summary>
+        protected void DataListReports_ItemCommand(object source, DataListCommandEventArgs e)
+        {
+            TextBoxDropItem.Text = ((Control)source).ID + m_listItemDelimiter + e.Item.ItemIndex.ToString();
+            HandleDragDrop();
+        }
+
+        /// <summary>
+        /// The buttons of a custom report: select it, manage (generate and schedule) it, edit it in the wizard,
+        /// delete or download it.
+        /// </summary>
+        protected void DataListCustomReports_ItemCommand(object source, DataListCommandEventArgs e)
+        {
+            DataListCustomReports.SelectedIndex = e.Item.ItemIndex;
+            switch (e.CommandName)
+            {
+                case "Manage":
+                    ManageCustomReport();
+                    break;
+                case "Wizard":
+                    WebController.RenderCustomWizard(e.Item.ItemIndex);
+                    break;
+                case "Delete":
+                    DeleteCustomReport();
+                    break;
+                case "Download":
+                    DownloadCustomReport();
+                    break;
+            }
         }
 
         private void SetUpLocalisedStrings()

@@ -73,4 +73,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         Singleton = SelectFirst,
         AllQueues = 3
     }
+
+    /// <summary>Real-time statistic ids (the engine's StatID, 069) that panes start with.</summary>
+    public enum RtsStatistics
+    {
+        CurrentCallsWaiting = 13
+    }
 }

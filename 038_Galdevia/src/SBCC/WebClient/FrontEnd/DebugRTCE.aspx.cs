@@ -12,6 +12,9 @@ using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
+using DataAnalyzerRegistration = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.DataAnalyzerRegistration;
+using LastStatsReset = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.LastStatsReset;
+using ServiceTimeReference = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ServiceTimeReference;
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {
     [CLSCompliant(false)]
@@ -82,6 +85,69 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             base.OnPreInit(e);
             PreRender += Page_PreRender;
             Unload += Page_Unload;
+        }
+
+        /// <summary>
+        /// Reports the real-time service's state (status, last reset, its clock against this machine's, its
+        /// stack dumps, the data analysers registered with it) to a local request, or to any when remote use is
+        /// allowed, as the reset button does. A failure is shown in the error panel.
+        /// </summary>
+        protected void Page_PreRender(object sender, EventArgs e)
+        {
+            m_threadPriority = new ThreadPrioritySetter(System.Threading.ThreadPriority.Highest);
+            if (!m_enabled || (!m_allowRemote && !Request.IsLocal))
+            {
+                PanelDebug.Visible = false;
+                return;
+            }
+
+            try
+            {
+                IRealTimeStatServiceInterface proxy = CreateRealtimeProxy();
+                try
+                {
+                    StatusPanel.Controls.Add(new LiteralControl(
+                        "<b>Configuration Initialized</b> = " + proxy.ConfigurationInitialized() +
+                        "<br/><b>Up Time</b> = " + proxy.DiagnosticsGetUpTime() +
+                        "<br/><b>Cache Status</b> = " + proxy.GetCacheStatus().currentCacheStatus + "<br/>"));
+
+                    LastStatsReset reset = proxy.GetLastResetTime();
+                    LastResetPanel.Controls.Add(new LiteralControl(
+                        "<b>Last Reset</b> = " + reset.ResetDate + " (" + reset.ResetType + ", user " + reset.UserId + ")<br/>"));
+
+                    ServiceTimeReference serverTime = proxy.GetServerTimeReference();
+                    TimeOffsetPanel.Controls.Add(new LiteralControl(
+                        "<b>Server Time (UTC)</b> = " + serverTime.ServerUTCTime +
+                        "<br/><b>Offset from this machine</b> = " + (serverTime.ServerUTCTime - DateTime.UtcNow) + "<br/>"));
+
+                    int stackDumps = proxy.GetStackDumpCount();
+                    StackPanel.Controls.Add(new LiteralControl("<b>Stack Dumps</b> = " + stackDumps + "<br/>"));
+                    for (int i = 0; i < stackDumps; i++)
+                    {
+                        StackPanel.Controls.Add(new LiteralControl("<pre>" + System.Web.HttpUtility.HtmlEncode(proxy.GetStackDumpItem(i)) + "</pre>"));
+                    }
+
+                    foreach (DataAnalyzerRegistration registration in proxy.GetDataAnalyzerRegistrations())
+                    {
+                        DAPanel.Controls.Add(new LiteralControl(
+                            "<b>" + System.Web.HttpUtility.HtmlEncode(registration.daInstanceName) + "</b> = " + registration.ipAdresss +
+                            ", switch " + registration.switchIdentifier + " (" + registration.switchIpAdresss + "), registered " +
+                            registration.registrationTime + "<br/>"));
+                    }
+                }
+                finally
+                {
+                    var disposable = proxy as IClientChannel;
+                    if (disposable != null)
+                    {
+                        DestroyRealtimeProxy(disposable);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LabelFailure.Text = "Internal Failure: " + ex.ToString();
+            }
         }
 
         /// <summary>

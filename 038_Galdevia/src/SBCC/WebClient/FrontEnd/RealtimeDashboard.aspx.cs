@@ -1251,7 +1251,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                             var element = m_populateBeh_" + uniqueTag + @";
                                             if (element)
                                             { 
-                                                var rand = Math.floor(" + RealtimeViewer.Pseudorandom.ToString() + @"*Math.random()); 
+                                                var rand = Math.floor(" + DynamicPopulate.KeyRandomMax.ToString() + @"*Math.random()); 
                                                 if (null == m_alarmRenderFn_" + uniqueTag + @")
                                                 {
                                                     m_alarmRenderFn_" + uniqueTag + @" = handleAlarms_" + uniqueTag + @";

@@ -6,6 +6,7 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 using StatGroup = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.StatGroup;
+using HuntGroupState = Galdevia.SBCC.WebClient.ServiceAgents.managementService.HuntGroupState;
 
 namespace Galdevia.SBCC.WebClient.FrontEnd
 {

@@ -1,4 +1,4 @@
-namespace Galdevia.DALNORIX.Foundation.ServiceAgents.managementService
+namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService
 {
     [System.Runtime.Serialization.DataContractAttribute(Name="PaneLocation", Namespace="http://Galdevia.DALNORIX.Services.ServiceContracts/2007/10")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
