@@ -7,6 +7,8 @@ namespace AjaxControlToolkit
 {
     public class ToolkitScriptManager : ScriptManager
     {
+        /// <summary>Whether the toolkit's scripts are combined into one download (no effect here: the stand-in has no scripts).</summary>
+        public bool CombineScripts { get; set; }
     }
 
     public class ModalPopupExtender : ExtenderControlBase

@@ -21,18 +21,6 @@ namespace AjaxControlToolkit
         BottomRight
     }
 
-    public enum FirstDayOfWeek
-    {
-        Sunday,
-        Monday,
-        Tuesday,
-        Wednesday,
-        Thursday,
-        Friday,
-        Saturday,
-        Default
-    }
-
     /// <summary>Shows a watermark text in an empty text box: the text box's tooltip carries it here.</summary>
     public class TextBoxWatermarkExtender : ExtenderControlBase
     {
@@ -113,7 +101,7 @@ namespace AjaxControlToolkit
         public string Format { get { return GetPropertyValue<string>("Format", "d"); } set { SetPropertyValue<string>("Format", value); } }
         public string TodaysDateFormat { get { return GetPropertyValue<string>("TodaysDateFormat", "MMMM d, yyyy"); } set { SetPropertyValue<string>("TodaysDateFormat", value); } }
         public string DaysModeTitleFormat { get { return GetPropertyValue<string>("DaysModeTitleFormat", "MMMM, yyyy"); } set { SetPropertyValue<string>("DaysModeTitleFormat", value); } }
-        public FirstDayOfWeek FirstDayOfWeek { get { return GetPropertyValue<FirstDayOfWeek>("FirstDayOfWeek", FirstDayOfWeek.Default); } set { SetPropertyValue<FirstDayOfWeek>("FirstDayOfWeek", value); } }
+        public System.Web.UI.WebControls.FirstDayOfWeek FirstDayOfWeek { get { return GetPropertyValue<System.Web.UI.WebControls.FirstDayOfWeek>("FirstDayOfWeek", System.Web.UI.WebControls.FirstDayOfWeek.Default); } set { SetPropertyValue<System.Web.UI.WebControls.FirstDayOfWeek>("FirstDayOfWeek", value); } }
         public string PopupButtonID { get { return GetPropertyValue<string>("PopupButtonID", string.Empty); } set { SetPropertyValue<string>("PopupButtonID", value); } }
     }
 
@@ -164,6 +152,13 @@ namespace AjaxControlToolkit
         public string CollapsedText { get { return GetPropertyValue<string>("CollapsedText", string.Empty); } set { SetPropertyValue<string>("CollapsedText", value); } }
         public string ExpandedText { get { return GetPropertyValue<string>("ExpandedText", string.Empty); } set { SetPropertyValue<string>("ExpandedText", value); } }
         public bool Collapsed { get { return GetPropertyValue<bool>("Collapsed", false); } set { SetPropertyValue<bool>("Collapsed", value); } }
+
+        /// <summary>The collapsed state as the client behaviour keeps it ("true"/"false"); setting it sets Collapsed.</summary>
+        public string ClientState
+        {
+            get { return Collapsed ? "true" : "false"; }
+            set { bool collapsed; if (bool.TryParse(value, out collapsed)) Collapsed = collapsed; }
+        }
 
         protected override void OnPreRender(EventArgs e)
         {

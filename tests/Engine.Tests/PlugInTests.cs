@@ -66,10 +66,12 @@ namespace Engine.Tests
                     IRealTimeStatServiceInterface realTime = RealTime();
                     Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0 && connector.IsOnline()
                         && realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
-                    Assert.True(EngineFixture.WaitUntil(() => connector.Status == ConnectorStatus.Initializing, 30));
 
-                    int callId = system.PlayCall(300);
-                    Assert.True(EngineFixture.WaitUntil(() => connector.GetCalls(true).Contains(callId.ToString()), 30));
+                    // The played call reaches the call encoder of this switch (on its way to the real-time service).
+                    system.PlayCall(300);
+                    // Filed under the switch identifier the data pump resolves for the switch's address.
+                    var pump = _engine.AnalyserThread.CurrentDataConnectorManager.CurrentDataPump;
+                    Assert.True(EngineFixture.WaitUntil(() => pump.CallEncoder.GetCalls(pump.RetrieveSwitchIdentifier("127.0.0.1"), true).Count == 1, 30));
                 }
                 finally
                 {

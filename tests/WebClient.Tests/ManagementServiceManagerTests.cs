@@ -57,10 +57,10 @@ namespace WebClient.Tests
             string name = TestDatabase.Unique("wct-sup-");
 
             string[] created = admin.Run("createsupervisor", "name", name).Split(' ');
-            Assert.Equal("Created", created[0]);
+            Assert.Equal("Success", created[0]);
             Assert.Contains(created[1] + " " + name + " Web Supervisor", admin.Run("supervisors").Split('\n'));
 
-            Assert.Equal("Created Renamed Supervisor", admin.Run("renamesupervisor", "id", created[1], "fullname", "Renamed Supervisor"));
+            Assert.Equal("Success Renamed Supervisor", admin.Run("renamesupervisor", "id", created[1], "fullname", "Renamed Supervisor"));
         }
 
         [Fact]
@@ -85,6 +85,18 @@ namespace WebClient.Tests
 
             string[] reports = admin.Run("reports", "user", username, "hash", "hash-" + username, "userid", adminId.ToString()).Split('\n');
             Assert.Contains(reports, r => r.EndsWith(" Call Details Report"));
+        }
+
+        [Fact]
+        public void RealtimeViewIsRegisteredAndItsStatisticsRead()
+        {
+            int adminId;
+            Browser admin = LogOnAdministrator(out adminId);
+
+            // statistic 2 (calls answered) of the all-groups totals (hunt group 0) in view 1
+            string[] results = admin.Run("realtimeview", "stat", "2", "huntgroup", "0", "view", "1", "userid", adminId.ToString()).Split('\n');
+
+            Assert.Equal(new[] { "2 0 0" }, results);
         }
     }
 }

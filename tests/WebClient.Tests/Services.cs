@@ -108,7 +108,7 @@ namespace WebClient.Tests
 
         private static void StopSite(int port)
         {
-            string pidFile = "/tmp/sbcc-site-" + port + "/fastcgi.pid";
+            string pidFile = Path.Combine(Path.GetTempPath(), "sbcc-site-" + port, "fastcgi.pid"); // where scripts/site.sh keeps it
             int pid = File.Exists(pidFile) ? int.Parse(File.ReadAllText(pidFile).Trim()) : 0;
             Run("scripts/site.sh '" + Path.Combine(Path.GetTempPath(), "webclient-tests-site-" + port) + "' " + port + " stop");
             try

@@ -14,7 +14,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private bool SystemLevelField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int ActivityId {
             get {
                 return this.ActivityIdField;
@@ -27,7 +27,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string ActivityName {
             get {
                 return this.ActivityNameField;
@@ -40,7 +40,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public short ActivityPriority {
             get {
                 return this.ActivityPriorityField;
@@ -53,7 +53,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
         public bool SystemLevel {
             get {
                 return this.SystemLevelField;
@@ -81,64 +81,25 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Supervisor))]
     public partial class CSR : UserBase {
         
-        private string AgentFullNameField;
-        
-        private string AgentUserNameField;
+        private int CsrSwitchIdField;
         
         private System.DateTime CreateDateField;
-        
-        private int CsrSwitchIdField;
         
         private System.DateTime DestroyDateField;
         
         private string ExtensionField;
         
-        private string HGExtensionField;
-        
         private int HgIdField;
+        
+        private string HGExtensionField;
         
         private string HuntgroupNameField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string AgentFullName {
-            get {
-                return this.AgentFullNameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.AgentFullNameField, value) != true)) {
-                    this.AgentFullNameField = value;
-                    this.RaisePropertyChanged("AgentFullName");
-                }
-            }
-        }
+        private string AgentUserNameField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string AgentUserName {
-            get {
-                return this.AgentUserNameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.AgentUserNameField, value) != true)) {
-                    this.AgentUserNameField = value;
-                    this.RaisePropertyChanged("AgentUserName");
-                }
-            }
-        }
+        private string AgentFullNameField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime CreateDate {
-            get {
-                return this.CreateDateField;
-            }
-            set {
-                if ((this.CreateDateField.Equals(value) != true)) {
-                    this.CreateDateField = value;
-                    this.RaisePropertyChanged("CreateDate");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int CsrSwitchId {
             get {
                 return this.CsrSwitchIdField;
@@ -151,7 +112,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public System.DateTime CreateDate {
+            get {
+                return this.CreateDateField;
+            }
+            set {
+                if ((this.CreateDateField.Equals(value) != true)) {
+                    this.CreateDateField = value;
+                    this.RaisePropertyChanged("CreateDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public System.DateTime DestroyDate {
             get {
                 return this.DestroyDateField;
@@ -164,7 +138,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
         public string Extension {
             get {
                 return this.ExtensionField;
@@ -177,20 +151,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string HGExtension {
-            get {
-                return this.HGExtensionField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.HGExtensionField, value) != true)) {
-                    this.HGExtensionField = value;
-                    this.RaisePropertyChanged("HGExtension");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
         public int HgId {
             get {
                 return this.HgIdField;
@@ -203,7 +164,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string HGExtension {
+            get {
+                return this.HGExtensionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.HGExtensionField, value) != true)) {
+                    this.HGExtensionField = value;
+                    this.RaisePropertyChanged("HGExtension");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
         public string HuntgroupName {
             get {
                 return this.HuntgroupNameField;
@@ -215,47 +189,60 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public string AgentUserName {
+            get {
+                return this.AgentUserNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AgentUserNameField, value) != true)) {
+                    this.AgentUserNameField = value;
+                    this.RaisePropertyChanged("AgentUserName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public string AgentFullName {
+            get {
+                return this.AgentFullNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AgentFullNameField, value) != true)) {
+                    this.AgentFullNameField = value;
+                    this.RaisePropertyChanged("AgentFullName");
+                }
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DashboardGoal", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class DashboardGoal : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private System.Single GoalValueField;
-        
-        private int HuntGroupIdField;
+        private int SupervisorIdField;
         
         private int StatIdField;
         
-        private int SupervisorIdField;
+        private int HuntGroupIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Single GoalValue {
+        private System.Single GoalValueField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public int SupervisorId {
             get {
-                return this.GoalValueField;
+                return this.SupervisorIdField;
             }
             set {
-                if ((this.GoalValueField.Equals(value) != true)) {
-                    this.GoalValueField = value;
-                    this.RaisePropertyChanged("GoalValue");
+                if ((this.SupervisorIdField.Equals(value) != true)) {
+                    this.SupervisorIdField = value;
+                    this.RaisePropertyChanged("SupervisorId");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int HuntGroupId {
-            get {
-                return this.HuntGroupIdField;
-            }
-            set {
-                if ((this.HuntGroupIdField.Equals(value) != true)) {
-                    this.HuntGroupIdField = value;
-                    this.RaisePropertyChanged("HuntGroupId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int StatId {
             get {
                 return this.StatIdField;
@@ -268,15 +255,28 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int SupervisorId {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public int HuntGroupId {
             get {
-                return this.SupervisorIdField;
+                return this.HuntGroupIdField;
             }
             set {
-                if ((this.SupervisorIdField.Equals(value) != true)) {
-                    this.SupervisorIdField = value;
-                    this.RaisePropertyChanged("SupervisorId");
+                if ((this.HuntGroupIdField.Equals(value) != true)) {
+                    this.HuntGroupIdField = value;
+                    this.RaisePropertyChanged("HuntGroupId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public System.Single GoalValue {
+            get {
+                return this.GoalValueField;
+            }
+            set {
+                if ((this.GoalValueField.Equals(value) != true)) {
+                    this.GoalValueField = value;
+                    this.RaisePropertyChanged("GoalValue");
                 }
             }
         }
@@ -295,41 +295,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="DashboardPane", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class DashboardPane : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private PaneLocation LocationField;
-        
-        private string PaneDefinitionField;
-        
         private int SupervisorIdField;
+        
+        private PaneLocation LocationField;
         
         private PaneType TypeField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public PaneLocation Location {
-            get {
-                return this.LocationField;
-            }
-            set {
-                if ((this.LocationField.Equals(value) != true)) {
-                    this.LocationField = value;
-                    this.RaisePropertyChanged("Location");
-                }
-            }
-        }
+        private string PaneDefinitionField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string PaneDefinition {
-            get {
-                return this.PaneDefinitionField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.PaneDefinitionField, value) != true)) {
-                    this.PaneDefinitionField = value;
-                    this.RaisePropertyChanged("PaneDefinition");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int SupervisorId {
             get {
                 return this.SupervisorIdField;
@@ -342,7 +316,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public PaneLocation Location {
+            get {
+                return this.LocationField;
+            }
+            set {
+                if ((this.LocationField.Equals(value) != true)) {
+                    this.LocationField = value;
+                    this.RaisePropertyChanged("Location");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public PaneType Type {
             get {
                 return this.TypeField;
@@ -351,6 +338,19 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 if ((this.TypeField.Equals(value) != true)) {
                     this.TypeField = value;
                     this.RaisePropertyChanged("Type");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string PaneDefinition {
+            get {
+                return this.PaneDefinitionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.PaneDefinitionField, value) != true)) {
+                    this.PaneDefinitionField = value;
+                    this.RaisePropertyChanged("PaneDefinition");
                 }
             }
         }
@@ -369,30 +369,17 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="HuntGroup", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class HuntGroup : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private string ExtensionField;
-        
         private int HuntGroupIdField;
-        
-        private string NameField;
-        
-        private int SortOrderField;
         
         private int SwitchIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Extension {
-            get {
-                return this.ExtensionField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.ExtensionField, value) != true)) {
-                    this.ExtensionField = value;
-                    this.RaisePropertyChanged("Extension");
-                }
-            }
-        }
+        private string NameField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        private string ExtensionField;
+        
+        private int SortOrderField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int HuntGroupId {
             get {
                 return this.HuntGroupIdField;
@@ -405,7 +392,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public int SwitchId {
+            get {
+                return this.SwitchIdField;
+            }
+            set {
+                if ((this.SwitchIdField.Equals(value) != true)) {
+                    this.SwitchIdField = value;
+                    this.RaisePropertyChanged("SwitchId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public string Name {
             get {
                 return this.NameField;
@@ -418,7 +418,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string Extension {
+            get {
+                return this.ExtensionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ExtensionField, value) != true)) {
+                    this.ExtensionField = value;
+                    this.RaisePropertyChanged("Extension");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
         public int SortOrder {
             get {
                 return this.SortOrderField;
@@ -427,19 +440,6 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 if ((this.SortOrderField.Equals(value) != true)) {
                     this.SortOrderField = value;
                     this.RaisePropertyChanged("SortOrder");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int SwitchId {
-            get {
-                return this.SwitchIdField;
-            }
-            set {
-                if ((this.SwitchIdField.Equals(value) != true)) {
-                    this.SwitchIdField = value;
-                    this.RaisePropertyChanged("SwitchId");
                 }
             }
         }
@@ -462,7 +462,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private string StateNameField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int StateId {
             get {
                 return this.StateIdField;
@@ -475,7 +475,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string StateName {
             get {
                 return this.StateNameField;
@@ -504,15 +504,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private int AlarmIdField;
         
-        private bool ArchivedField;
+        private System.DateTime CreateDateField;
         
         private double CapacityPercentageField;
         
-        private System.DateTime CreateDateField;
+        private bool ArchivedField;
         
         private bool MonitoredField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int AlarmId {
             get {
                 return this.AlarmIdField;
@@ -525,33 +525,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool Archived {
-            get {
-                return this.ArchivedField;
-            }
-            set {
-                if ((this.ArchivedField.Equals(value) != true)) {
-                    this.ArchivedField = value;
-                    this.RaisePropertyChanged("Archived");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public double CapacityPercentage {
-            get {
-                return this.CapacityPercentageField;
-            }
-            set {
-                if ((this.CapacityPercentageField.Equals(value) != true)) {
-                    this.CapacityPercentageField = value;
-                    this.RaisePropertyChanged("CapacityPercentage");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public System.DateTime CreateDate {
             get {
                 return this.CreateDateField;
@@ -564,7 +538,33 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public double CapacityPercentage {
+            get {
+                return this.CapacityPercentageField;
+            }
+            set {
+                if ((this.CapacityPercentageField.Equals(value) != true)) {
+                    this.CapacityPercentageField = value;
+                    this.RaisePropertyChanged("CapacityPercentage");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public bool Archived {
+            get {
+                return this.ArchivedField;
+            }
+            set {
+                if ((this.ArchivedField.Equals(value) != true)) {
+                    this.ArchivedField = value;
+                    this.RaisePropertyChanged("Archived");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
         public bool Monitored {
             get {
                 return this.MonitoredField;
@@ -591,29 +591,43 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="StatLookup", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class StatLookup : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private StatGroup AlarmGroupField;
+        private int StatIdField;
+        
+        private string StatNameField;
+        
+        private StatGroup StatGroupField;
+        
+        private int SortOrderField;
+        
+        private bool HasScopeField;
+        
+        private bool ScopeDefaultInternalField;
+        
+        private bool ScopeDefaultExternalField;
+        
+        private bool HasScopeOverflowedField;
+        
+        private bool ScopeDefaultOverflowedField;
+        
+        private bool HasASAThresholdField;
+        
+        private bool HasGOSThresholdField;
+        
+        private bool HasAlarmsField;
+        
+        private int AlarmTypeField;
         
         private int AlarmThresholdMaximumField;
         
         private int AlarmThresholdMinimumField;
         
-        private int AlarmTypeField;
-        
-        private bool HasASAThresholdField;
-        
-        private bool HasAlarmsField;
+        private bool HasStateAlarmsField;
         
         private bool HasExtendedInformationField;
         
-        private bool HasGOSThresholdField;
+        private TotalType TotalTypeField;
         
-        private bool HasScopeField;
-        
-        private bool HasScopeOverflowedField;
-        
-        private bool HasStateAlarmsField;
-        
-        private bool HasTalkThresholdsField;
+        private bool IsPercentageField;
         
         private string HelpFileField;
         
@@ -621,313 +635,13 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private bool IsFloatingPointField;
         
-        private bool IsPercentageField;
+        private bool HasTalkThresholdsField;
+        
+        private StatGroup AlarmGroupField;
         
         private bool IsTimespanField;
         
-        private bool ScopeDefaultExternalField;
-        
-        private bool ScopeDefaultInternalField;
-        
-        private bool ScopeDefaultOverflowedField;
-        
-        private int SortOrderField;
-        
-        private StatGroup StatGroupField;
-        
-        private int StatIdField;
-        
-        private string StatNameField;
-        
-        private TotalType TotalTypeField;
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public StatGroup AlarmGroup {
-            get {
-                return this.AlarmGroupField;
-            }
-            set {
-                if ((this.AlarmGroupField.Equals(value) != true)) {
-                    this.AlarmGroupField = value;
-                    this.RaisePropertyChanged("AlarmGroup");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int AlarmThresholdMaximum {
-            get {
-                return this.AlarmThresholdMaximumField;
-            }
-            set {
-                if ((this.AlarmThresholdMaximumField.Equals(value) != true)) {
-                    this.AlarmThresholdMaximumField = value;
-                    this.RaisePropertyChanged("AlarmThresholdMaximum");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int AlarmThresholdMinimum {
-            get {
-                return this.AlarmThresholdMinimumField;
-            }
-            set {
-                if ((this.AlarmThresholdMinimumField.Equals(value) != true)) {
-                    this.AlarmThresholdMinimumField = value;
-                    this.RaisePropertyChanged("AlarmThresholdMinimum");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int AlarmType {
-            get {
-                return this.AlarmTypeField;
-            }
-            set {
-                if ((this.AlarmTypeField.Equals(value) != true)) {
-                    this.AlarmTypeField = value;
-                    this.RaisePropertyChanged("AlarmType");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasASAThreshold {
-            get {
-                return this.HasASAThresholdField;
-            }
-            set {
-                if ((this.HasASAThresholdField.Equals(value) != true)) {
-                    this.HasASAThresholdField = value;
-                    this.RaisePropertyChanged("HasASAThreshold");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasAlarms {
-            get {
-                return this.HasAlarmsField;
-            }
-            set {
-                if ((this.HasAlarmsField.Equals(value) != true)) {
-                    this.HasAlarmsField = value;
-                    this.RaisePropertyChanged("HasAlarms");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasExtendedInformation {
-            get {
-                return this.HasExtendedInformationField;
-            }
-            set {
-                if ((this.HasExtendedInformationField.Equals(value) != true)) {
-                    this.HasExtendedInformationField = value;
-                    this.RaisePropertyChanged("HasExtendedInformation");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasGOSThreshold {
-            get {
-                return this.HasGOSThresholdField;
-            }
-            set {
-                if ((this.HasGOSThresholdField.Equals(value) != true)) {
-                    this.HasGOSThresholdField = value;
-                    this.RaisePropertyChanged("HasGOSThreshold");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasScope {
-            get {
-                return this.HasScopeField;
-            }
-            set {
-                if ((this.HasScopeField.Equals(value) != true)) {
-                    this.HasScopeField = value;
-                    this.RaisePropertyChanged("HasScope");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasScopeOverflowed {
-            get {
-                return this.HasScopeOverflowedField;
-            }
-            set {
-                if ((this.HasScopeOverflowedField.Equals(value) != true)) {
-                    this.HasScopeOverflowedField = value;
-                    this.RaisePropertyChanged("HasScopeOverflowed");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasStateAlarms {
-            get {
-                return this.HasStateAlarmsField;
-            }
-            set {
-                if ((this.HasStateAlarmsField.Equals(value) != true)) {
-                    this.HasStateAlarmsField = value;
-                    this.RaisePropertyChanged("HasStateAlarms");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasTalkThresholds {
-            get {
-                return this.HasTalkThresholdsField;
-            }
-            set {
-                if ((this.HasTalkThresholdsField.Equals(value) != true)) {
-                    this.HasTalkThresholdsField = value;
-                    this.RaisePropertyChanged("HasTalkThresholds");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string HelpFile {
-            get {
-                return this.HelpFileField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.HelpFileField, value) != true)) {
-                    this.HelpFileField = value;
-                    this.RaisePropertyChanged("HelpFile");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int HelpId {
-            get {
-                return this.HelpIdField;
-            }
-            set {
-                if ((this.HelpIdField.Equals(value) != true)) {
-                    this.HelpIdField = value;
-                    this.RaisePropertyChanged("HelpId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool IsFloatingPoint {
-            get {
-                return this.IsFloatingPointField;
-            }
-            set {
-                if ((this.IsFloatingPointField.Equals(value) != true)) {
-                    this.IsFloatingPointField = value;
-                    this.RaisePropertyChanged("IsFloatingPoint");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool IsPercentage {
-            get {
-                return this.IsPercentageField;
-            }
-            set {
-                if ((this.IsPercentageField.Equals(value) != true)) {
-                    this.IsPercentageField = value;
-                    this.RaisePropertyChanged("IsPercentage");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool IsTimespan {
-            get {
-                return this.IsTimespanField;
-            }
-            set {
-                if ((this.IsTimespanField.Equals(value) != true)) {
-                    this.IsTimespanField = value;
-                    this.RaisePropertyChanged("IsTimespan");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool ScopeDefaultExternal {
-            get {
-                return this.ScopeDefaultExternalField;
-            }
-            set {
-                if ((this.ScopeDefaultExternalField.Equals(value) != true)) {
-                    this.ScopeDefaultExternalField = value;
-                    this.RaisePropertyChanged("ScopeDefaultExternal");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool ScopeDefaultInternal {
-            get {
-                return this.ScopeDefaultInternalField;
-            }
-            set {
-                if ((this.ScopeDefaultInternalField.Equals(value) != true)) {
-                    this.ScopeDefaultInternalField = value;
-                    this.RaisePropertyChanged("ScopeDefaultInternal");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool ScopeDefaultOverflowed {
-            get {
-                return this.ScopeDefaultOverflowedField;
-            }
-            set {
-                if ((this.ScopeDefaultOverflowedField.Equals(value) != true)) {
-                    this.ScopeDefaultOverflowedField = value;
-                    this.RaisePropertyChanged("ScopeDefaultOverflowed");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int SortOrder {
-            get {
-                return this.SortOrderField;
-            }
-            set {
-                if ((this.SortOrderField.Equals(value) != true)) {
-                    this.SortOrderField = value;
-                    this.RaisePropertyChanged("SortOrder");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public StatGroup StatGroup {
-            get {
-                return this.StatGroupField;
-            }
-            set {
-                if ((this.StatGroupField.Equals(value) != true)) {
-                    this.StatGroupField = value;
-                    this.RaisePropertyChanged("StatGroup");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int StatId {
             get {
                 return this.StatIdField;
@@ -940,7 +654,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string StatName {
             get {
                 return this.StatNameField;
@@ -953,7 +667,202 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public StatGroup StatGroup {
+            get {
+                return this.StatGroupField;
+            }
+            set {
+                if ((this.StatGroupField.Equals(value) != true)) {
+                    this.StatGroupField = value;
+                    this.RaisePropertyChanged("StatGroup");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public int SortOrder {
+            get {
+                return this.SortOrderField;
+            }
+            set {
+                if ((this.SortOrderField.Equals(value) != true)) {
+                    this.SortOrderField = value;
+                    this.RaisePropertyChanged("SortOrder");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public bool HasScope {
+            get {
+                return this.HasScopeField;
+            }
+            set {
+                if ((this.HasScopeField.Equals(value) != true)) {
+                    this.HasScopeField = value;
+                    this.RaisePropertyChanged("HasScope");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public bool ScopeDefaultInternal {
+            get {
+                return this.ScopeDefaultInternalField;
+            }
+            set {
+                if ((this.ScopeDefaultInternalField.Equals(value) != true)) {
+                    this.ScopeDefaultInternalField = value;
+                    this.RaisePropertyChanged("ScopeDefaultInternal");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public bool ScopeDefaultExternal {
+            get {
+                return this.ScopeDefaultExternalField;
+            }
+            set {
+                if ((this.ScopeDefaultExternalField.Equals(value) != true)) {
+                    this.ScopeDefaultExternalField = value;
+                    this.RaisePropertyChanged("ScopeDefaultExternal");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public bool HasScopeOverflowed {
+            get {
+                return this.HasScopeOverflowedField;
+            }
+            set {
+                if ((this.HasScopeOverflowedField.Equals(value) != true)) {
+                    this.HasScopeOverflowedField = value;
+                    this.RaisePropertyChanged("HasScopeOverflowed");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public bool ScopeDefaultOverflowed {
+            get {
+                return this.ScopeDefaultOverflowedField;
+            }
+            set {
+                if ((this.ScopeDefaultOverflowedField.Equals(value) != true)) {
+                    this.ScopeDefaultOverflowedField = value;
+                    this.RaisePropertyChanged("ScopeDefaultOverflowed");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public bool HasASAThreshold {
+            get {
+                return this.HasASAThresholdField;
+            }
+            set {
+                if ((this.HasASAThresholdField.Equals(value) != true)) {
+                    this.HasASAThresholdField = value;
+                    this.RaisePropertyChanged("HasASAThreshold");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public bool HasGOSThreshold {
+            get {
+                return this.HasGOSThresholdField;
+            }
+            set {
+                if ((this.HasGOSThresholdField.Equals(value) != true)) {
+                    this.HasGOSThresholdField = value;
+                    this.RaisePropertyChanged("HasGOSThreshold");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
+        public bool HasAlarms {
+            get {
+                return this.HasAlarmsField;
+            }
+            set {
+                if ((this.HasAlarmsField.Equals(value) != true)) {
+                    this.HasAlarmsField = value;
+                    this.RaisePropertyChanged("HasAlarms");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=12)]
+        public int AlarmType {
+            get {
+                return this.AlarmTypeField;
+            }
+            set {
+                if ((this.AlarmTypeField.Equals(value) != true)) {
+                    this.AlarmTypeField = value;
+                    this.RaisePropertyChanged("AlarmType");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=13)]
+        public int AlarmThresholdMaximum {
+            get {
+                return this.AlarmThresholdMaximumField;
+            }
+            set {
+                if ((this.AlarmThresholdMaximumField.Equals(value) != true)) {
+                    this.AlarmThresholdMaximumField = value;
+                    this.RaisePropertyChanged("AlarmThresholdMaximum");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public int AlarmThresholdMinimum {
+            get {
+                return this.AlarmThresholdMinimumField;
+            }
+            set {
+                if ((this.AlarmThresholdMinimumField.Equals(value) != true)) {
+                    this.AlarmThresholdMinimumField = value;
+                    this.RaisePropertyChanged("AlarmThresholdMinimum");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=15)]
+        public bool HasStateAlarms {
+            get {
+                return this.HasStateAlarmsField;
+            }
+            set {
+                if ((this.HasStateAlarmsField.Equals(value) != true)) {
+                    this.HasStateAlarmsField = value;
+                    this.RaisePropertyChanged("HasStateAlarms");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
+        public bool HasExtendedInformation {
+            get {
+                return this.HasExtendedInformationField;
+            }
+            set {
+                if ((this.HasExtendedInformationField.Equals(value) != true)) {
+                    this.HasExtendedInformationField = value;
+                    this.RaisePropertyChanged("HasExtendedInformation");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=17)]
         public TotalType TotalType {
             get {
                 return this.TotalTypeField;
@@ -962,6 +871,97 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 if ((this.TotalTypeField.Equals(value) != true)) {
                     this.TotalTypeField = value;
                     this.RaisePropertyChanged("TotalType");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=18)]
+        public bool IsPercentage {
+            get {
+                return this.IsPercentageField;
+            }
+            set {
+                if ((this.IsPercentageField.Equals(value) != true)) {
+                    this.IsPercentageField = value;
+                    this.RaisePropertyChanged("IsPercentage");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=19)]
+        public string HelpFile {
+            get {
+                return this.HelpFileField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.HelpFileField, value) != true)) {
+                    this.HelpFileField = value;
+                    this.RaisePropertyChanged("HelpFile");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=20)]
+        public int HelpId {
+            get {
+                return this.HelpIdField;
+            }
+            set {
+                if ((this.HelpIdField.Equals(value) != true)) {
+                    this.HelpIdField = value;
+                    this.RaisePropertyChanged("HelpId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=21)]
+        public bool IsFloatingPoint {
+            get {
+                return this.IsFloatingPointField;
+            }
+            set {
+                if ((this.IsFloatingPointField.Equals(value) != true)) {
+                    this.IsFloatingPointField = value;
+                    this.RaisePropertyChanged("IsFloatingPoint");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=22)]
+        public bool HasTalkThresholds {
+            get {
+                return this.HasTalkThresholdsField;
+            }
+            set {
+                if ((this.HasTalkThresholdsField.Equals(value) != true)) {
+                    this.HasTalkThresholdsField = value;
+                    this.RaisePropertyChanged("HasTalkThresholds");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=23)]
+        public StatGroup AlarmGroup {
+            get {
+                return this.AlarmGroupField;
+            }
+            set {
+                if ((this.AlarmGroupField.Equals(value) != true)) {
+                    this.AlarmGroupField = value;
+                    this.RaisePropertyChanged("AlarmGroup");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=24)]
+        public bool IsTimespan {
+            get {
+                return this.IsTimespanField;
+            }
+            set {
+                if ((this.IsTimespanField.Equals(value) != true)) {
+                    this.IsTimespanField = value;
+                    this.RaisePropertyChanged("IsTimespan");
                 }
             }
         }
@@ -980,43 +980,17 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="StatParameter", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class StatParameter : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private int StatIdField;
+        
+        private int ViewIdField;
+        
+        private int ViewComponentIdField;
+        
         private string ParameterNameField;
         
         private string ParameterValueField;
         
-        private int StatIdField;
-        
-        private int ViewComponentIdField;
-        
-        private int ViewIdField;
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string ParameterName {
-            get {
-                return this.ParameterNameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.ParameterNameField, value) != true)) {
-                    this.ParameterNameField = value;
-                    this.RaisePropertyChanged("ParameterName");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string ParameterValue {
-            get {
-                return this.ParameterValueField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.ParameterValueField, value) != true)) {
-                    this.ParameterValueField = value;
-                    this.RaisePropertyChanged("ParameterValue");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int StatId {
             get {
                 return this.StatIdField;
@@ -1029,7 +1003,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public int ViewId {
+            get {
+                return this.ViewIdField;
+            }
+            set {
+                if ((this.ViewIdField.Equals(value) != true)) {
+                    this.ViewIdField = value;
+                    this.RaisePropertyChanged("ViewId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public int ViewComponentId {
             get {
                 return this.ViewComponentIdField;
@@ -1042,15 +1029,28 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ViewId {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string ParameterName {
             get {
-                return this.ViewIdField;
+                return this.ParameterNameField;
             }
             set {
-                if ((this.ViewIdField.Equals(value) != true)) {
-                    this.ViewIdField = value;
-                    this.RaisePropertyChanged("ViewId");
+                if ((object.ReferenceEquals(this.ParameterNameField, value) != true)) {
+                    this.ParameterNameField = value;
+                    this.RaisePropertyChanged("ParameterName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string ParameterValue {
+            get {
+                return this.ParameterValueField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ParameterValueField, value) != true)) {
+                    this.ParameterValueField = value;
+                    this.RaisePropertyChanged("ParameterValue");
                 }
             }
         }
@@ -1070,146 +1070,29 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(GenericUser))]
     public partial class Supervisor : CSR {
         
-        private bool AudioField;
+        private bool SelfAdministrateViewsField;
         
         private bool EnabledField;
         
-        private bool ForceAgentStateField;
+        private bool ResetStatisticsField;
+        
+        private bool LoggedInField;
+        
+        private bool AudioField;
         
         private bool HelpTooltipsField;
         
         private bool HighlightStatisticsField;
         
-        private bool LoggedInField;
-        
-        private bool OpenReportsInNewWindowField;
+        private bool ForceAgentStateField;
         
         private int RecentReportsArchiveDaysField;
         
-        private bool ResetStatisticsField;
-        
-        private bool SelfAdministrateViewsField;
+        private bool OpenReportsInNewWindowField;
         
         private bool ShowLoggedOffAgentsField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool Audio {
-            get {
-                return this.AudioField;
-            }
-            set {
-                if ((this.AudioField.Equals(value) != true)) {
-                    this.AudioField = value;
-                    this.RaisePropertyChanged("Audio");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool Enabled {
-            get {
-                return this.EnabledField;
-            }
-            set {
-                if ((this.EnabledField.Equals(value) != true)) {
-                    this.EnabledField = value;
-                    this.RaisePropertyChanged("Enabled");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool ForceAgentState {
-            get {
-                return this.ForceAgentStateField;
-            }
-            set {
-                if ((this.ForceAgentStateField.Equals(value) != true)) {
-                    this.ForceAgentStateField = value;
-                    this.RaisePropertyChanged("ForceAgentState");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HelpTooltips {
-            get {
-                return this.HelpTooltipsField;
-            }
-            set {
-                if ((this.HelpTooltipsField.Equals(value) != true)) {
-                    this.HelpTooltipsField = value;
-                    this.RaisePropertyChanged("HelpTooltips");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HighlightStatistics {
-            get {
-                return this.HighlightStatisticsField;
-            }
-            set {
-                if ((this.HighlightStatisticsField.Equals(value) != true)) {
-                    this.HighlightStatisticsField = value;
-                    this.RaisePropertyChanged("HighlightStatistics");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool LoggedIn {
-            get {
-                return this.LoggedInField;
-            }
-            set {
-                if ((this.LoggedInField.Equals(value) != true)) {
-                    this.LoggedInField = value;
-                    this.RaisePropertyChanged("LoggedIn");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool OpenReportsInNewWindow {
-            get {
-                return this.OpenReportsInNewWindowField;
-            }
-            set {
-                if ((this.OpenReportsInNewWindowField.Equals(value) != true)) {
-                    this.OpenReportsInNewWindowField = value;
-                    this.RaisePropertyChanged("OpenReportsInNewWindow");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int RecentReportsArchiveDays {
-            get {
-                return this.RecentReportsArchiveDaysField;
-            }
-            set {
-                if ((this.RecentReportsArchiveDaysField.Equals(value) != true)) {
-                    this.RecentReportsArchiveDaysField = value;
-                    this.RaisePropertyChanged("RecentReportsArchiveDays");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool ResetStatistics {
-            get {
-                return this.ResetStatisticsField;
-            }
-            set {
-                if ((this.ResetStatisticsField.Equals(value) != true)) {
-                    this.ResetStatisticsField = value;
-                    this.RaisePropertyChanged("ResetStatistics");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public bool SelfAdministrateViews {
             get {
                 return this.SelfAdministrateViewsField;
@@ -1222,7 +1105,124 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public bool Enabled {
+            get {
+                return this.EnabledField;
+            }
+            set {
+                if ((this.EnabledField.Equals(value) != true)) {
+                    this.EnabledField = value;
+                    this.RaisePropertyChanged("Enabled");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public bool ResetStatistics {
+            get {
+                return this.ResetStatisticsField;
+            }
+            set {
+                if ((this.ResetStatisticsField.Equals(value) != true)) {
+                    this.ResetStatisticsField = value;
+                    this.RaisePropertyChanged("ResetStatistics");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public bool LoggedIn {
+            get {
+                return this.LoggedInField;
+            }
+            set {
+                if ((this.LoggedInField.Equals(value) != true)) {
+                    this.LoggedInField = value;
+                    this.RaisePropertyChanged("LoggedIn");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public bool Audio {
+            get {
+                return this.AudioField;
+            }
+            set {
+                if ((this.AudioField.Equals(value) != true)) {
+                    this.AudioField = value;
+                    this.RaisePropertyChanged("Audio");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public bool HelpTooltips {
+            get {
+                return this.HelpTooltipsField;
+            }
+            set {
+                if ((this.HelpTooltipsField.Equals(value) != true)) {
+                    this.HelpTooltipsField = value;
+                    this.RaisePropertyChanged("HelpTooltips");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public bool HighlightStatistics {
+            get {
+                return this.HighlightStatisticsField;
+            }
+            set {
+                if ((this.HighlightStatisticsField.Equals(value) != true)) {
+                    this.HighlightStatisticsField = value;
+                    this.RaisePropertyChanged("HighlightStatistics");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public bool ForceAgentState {
+            get {
+                return this.ForceAgentStateField;
+            }
+            set {
+                if ((this.ForceAgentStateField.Equals(value) != true)) {
+                    this.ForceAgentStateField = value;
+                    this.RaisePropertyChanged("ForceAgentState");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public int RecentReportsArchiveDays {
+            get {
+                return this.RecentReportsArchiveDaysField;
+            }
+            set {
+                if ((this.RecentReportsArchiveDaysField.Equals(value) != true)) {
+                    this.RecentReportsArchiveDaysField = value;
+                    this.RaisePropertyChanged("RecentReportsArchiveDays");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public bool OpenReportsInNewWindow {
+            get {
+                return this.OpenReportsInNewWindowField;
+            }
+            set {
+                if ((this.OpenReportsInNewWindowField.Equals(value) != true)) {
+                    this.OpenReportsInNewWindowField = value;
+                    this.RaisePropertyChanged("OpenReportsInNewWindow");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
         public bool ShowLoggedOffAgents {
             get {
                 return this.ShowLoggedOffAgentsField;
@@ -1240,7 +1240,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="SupervisorView", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class SupervisorView : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private AlarmViewerType BottomAlarmViewerTypeField;
+        private System.Collections.ObjectModel.ObservableCollection<HuntGroup> HuntGroupsField;
+        
+        private ViewSettings ViewSettingField;
+        
+        private int ViewIdField;
+        
+        private int SupervisorIdField;
+        
+        private string NameField;
         
         private bool EnableAlarmsField;
         
@@ -1248,73 +1256,13 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private bool HasTotalField;
         
-        private System.Collections.ObjectModel.ObservableCollection<HuntGroup> HuntGroupsField;
+        private AlarmViewerType TopAlarmViewerTypeField;
+        
+        private AlarmViewerType BottomAlarmViewerTypeField;
         
         private bool IsDefaultField;
         
-        private string NameField;
-        
-        private int SupervisorIdField;
-        
-        private AlarmViewerType TopAlarmViewerTypeField;
-        
-        private int ViewIdField;
-        
-        private ViewSettings ViewSettingField;
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public AlarmViewerType BottomAlarmViewerType {
-            get {
-                return this.BottomAlarmViewerTypeField;
-            }
-            set {
-                if ((this.BottomAlarmViewerTypeField.Equals(value) != true)) {
-                    this.BottomAlarmViewerTypeField = value;
-                    this.RaisePropertyChanged("BottomAlarmViewerType");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool EnableAlarms {
-            get {
-                return this.EnableAlarmsField;
-            }
-            set {
-                if ((this.EnableAlarmsField.Equals(value) != true)) {
-                    this.EnableAlarmsField = value;
-                    this.RaisePropertyChanged("EnableAlarms");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasSubTotal {
-            get {
-                return this.HasSubTotalField;
-            }
-            set {
-                if ((this.HasSubTotalField.Equals(value) != true)) {
-                    this.HasSubTotalField = value;
-                    this.RaisePropertyChanged("HasSubTotal");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool HasTotal {
-            get {
-                return this.HasTotalField;
-            }
-            set {
-                if ((this.HasTotalField.Equals(value) != true)) {
-                    this.HasTotalField = value;
-                    this.RaisePropertyChanged("HasTotal");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public System.Collections.ObjectModel.ObservableCollection<HuntGroup> HuntGroups {
             get {
                 return this.HuntGroupsField;
@@ -1327,59 +1275,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool IsDefault {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public ViewSettings ViewSetting {
             get {
-                return this.IsDefaultField;
+                return this.ViewSettingField;
             }
             set {
-                if ((this.IsDefaultField.Equals(value) != true)) {
-                    this.IsDefaultField = value;
-                    this.RaisePropertyChanged("IsDefault");
+                if ((object.ReferenceEquals(this.ViewSettingField, value) != true)) {
+                    this.ViewSettingField = value;
+                    this.RaisePropertyChanged("ViewSetting");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Name {
-            get {
-                return this.NameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.NameField, value) != true)) {
-                    this.NameField = value;
-                    this.RaisePropertyChanged("Name");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int SupervisorId {
-            get {
-                return this.SupervisorIdField;
-            }
-            set {
-                if ((this.SupervisorIdField.Equals(value) != true)) {
-                    this.SupervisorIdField = value;
-                    this.RaisePropertyChanged("SupervisorId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public AlarmViewerType TopAlarmViewerType {
-            get {
-                return this.TopAlarmViewerTypeField;
-            }
-            set {
-                if ((this.TopAlarmViewerTypeField.Equals(value) != true)) {
-                    this.TopAlarmViewerTypeField = value;
-                    this.RaisePropertyChanged("TopAlarmViewerType");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public int ViewId {
             get {
                 return this.ViewIdField;
@@ -1392,15 +1301,106 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public ViewSettings ViewSetting {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public int SupervisorId {
             get {
-                return this.ViewSettingField;
+                return this.SupervisorIdField;
             }
             set {
-                if ((object.ReferenceEquals(this.ViewSettingField, value) != true)) {
-                    this.ViewSettingField = value;
-                    this.RaisePropertyChanged("ViewSetting");
+                if ((this.SupervisorIdField.Equals(value) != true)) {
+                    this.SupervisorIdField = value;
+                    this.RaisePropertyChanged("SupervisorId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public bool EnableAlarms {
+            get {
+                return this.EnableAlarmsField;
+            }
+            set {
+                if ((this.EnableAlarmsField.Equals(value) != true)) {
+                    this.EnableAlarmsField = value;
+                    this.RaisePropertyChanged("EnableAlarms");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public bool HasSubTotal {
+            get {
+                return this.HasSubTotalField;
+            }
+            set {
+                if ((this.HasSubTotalField.Equals(value) != true)) {
+                    this.HasSubTotalField = value;
+                    this.RaisePropertyChanged("HasSubTotal");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public bool HasTotal {
+            get {
+                return this.HasTotalField;
+            }
+            set {
+                if ((this.HasTotalField.Equals(value) != true)) {
+                    this.HasTotalField = value;
+                    this.RaisePropertyChanged("HasTotal");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public AlarmViewerType TopAlarmViewerType {
+            get {
+                return this.TopAlarmViewerTypeField;
+            }
+            set {
+                if ((this.TopAlarmViewerTypeField.Equals(value) != true)) {
+                    this.TopAlarmViewerTypeField = value;
+                    this.RaisePropertyChanged("TopAlarmViewerType");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public AlarmViewerType BottomAlarmViewerType {
+            get {
+                return this.BottomAlarmViewerTypeField;
+            }
+            set {
+                if ((this.BottomAlarmViewerTypeField.Equals(value) != true)) {
+                    this.BottomAlarmViewerTypeField = value;
+                    this.RaisePropertyChanged("BottomAlarmViewerType");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public bool IsDefault {
+            get {
+                return this.IsDefaultField;
+            }
+            set {
+                if ((this.IsDefaultField.Equals(value) != true)) {
+                    this.IsDefaultField = value;
+                    this.RaisePropertyChanged("IsDefault");
                 }
             }
         }
@@ -1419,21 +1419,31 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="Switch", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class Switch : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private int SwitchIdField;
+        
+        private string NameField;
+        
+        private string IPAddressField;
+        
+        private string FirmwareVersionField;
+        
+        private System.DateTime LastConfigMergeField;
+        
         private System.DateTime CreateDateField;
+        
+        private long MacAddressUpperField;
+        
+        private long MacAddressLowerField;
         
         private string DAIPField;
         
         private string DomainNameField;
         
-        private string FirmwareVersionField;
-        
         private System.Collections.ObjectModel.ObservableCollection<HuntGroup> HuntGroupsField;
         
-        private string IPAddressField;
+        private string SSIUsernameField;
         
-        private System.DateTime LastConfigMergeField;
-        
-        private string LocationDescriptionField;
+        private string SSIPasswordField;
         
         private double LocationLatitudeField;
         
@@ -1441,188 +1451,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private bool LocationPublicField;
         
-        private long MacAddressLowerField;
+        private string LocationDescriptionField;
         
-        private long MacAddressUpperField;
-        
-        private string NameField;
-        
-        private string SSIPasswordField;
-        
-        private string SSIUsernameField;
-        
-        private int SwitchIdField;
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime CreateDate {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public int SwitchId {
             get {
-                return this.CreateDateField;
+                return this.SwitchIdField;
             }
             set {
-                if ((this.CreateDateField.Equals(value) != true)) {
-                    this.CreateDateField = value;
-                    this.RaisePropertyChanged("CreateDate");
+                if ((this.SwitchIdField.Equals(value) != true)) {
+                    this.SwitchIdField = value;
+                    this.RaisePropertyChanged("SwitchId");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string DAIP {
-            get {
-                return this.DAIPField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.DAIPField, value) != true)) {
-                    this.DAIPField = value;
-                    this.RaisePropertyChanged("DAIP");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string DomainName {
-            get {
-                return this.DomainNameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.DomainNameField, value) != true)) {
-                    this.DomainNameField = value;
-                    this.RaisePropertyChanged("DomainName");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string FirmwareVersion {
-            get {
-                return this.FirmwareVersionField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.FirmwareVersionField, value) != true)) {
-                    this.FirmwareVersionField = value;
-                    this.RaisePropertyChanged("FirmwareVersion");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<HuntGroup> HuntGroups {
-            get {
-                return this.HuntGroupsField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.HuntGroupsField, value) != true)) {
-                    this.HuntGroupsField = value;
-                    this.RaisePropertyChanged("HuntGroups");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string IPAddress {
-            get {
-                return this.IPAddressField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.IPAddressField, value) != true)) {
-                    this.IPAddressField = value;
-                    this.RaisePropertyChanged("IPAddress");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime LastConfigMerge {
-            get {
-                return this.LastConfigMergeField;
-            }
-            set {
-                if ((this.LastConfigMergeField.Equals(value) != true)) {
-                    this.LastConfigMergeField = value;
-                    this.RaisePropertyChanged("LastConfigMerge");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string LocationDescription {
-            get {
-                return this.LocationDescriptionField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.LocationDescriptionField, value) != true)) {
-                    this.LocationDescriptionField = value;
-                    this.RaisePropertyChanged("LocationDescription");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public double LocationLatitude {
-            get {
-                return this.LocationLatitudeField;
-            }
-            set {
-                if ((this.LocationLatitudeField.Equals(value) != true)) {
-                    this.LocationLatitudeField = value;
-                    this.RaisePropertyChanged("LocationLatitude");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public double LocationLongitude {
-            get {
-                return this.LocationLongitudeField;
-            }
-            set {
-                if ((this.LocationLongitudeField.Equals(value) != true)) {
-                    this.LocationLongitudeField = value;
-                    this.RaisePropertyChanged("LocationLongitude");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool LocationPublic {
-            get {
-                return this.LocationPublicField;
-            }
-            set {
-                if ((this.LocationPublicField.Equals(value) != true)) {
-                    this.LocationPublicField = value;
-                    this.RaisePropertyChanged("LocationPublic");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public long MacAddressLower {
-            get {
-                return this.MacAddressLowerField;
-            }
-            set {
-                if ((this.MacAddressLowerField.Equals(value) != true)) {
-                    this.MacAddressLowerField = value;
-                    this.RaisePropertyChanged("MacAddressLower");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public long MacAddressUpper {
-            get {
-                return this.MacAddressUpperField;
-            }
-            set {
-                if ((this.MacAddressUpperField.Equals(value) != true)) {
-                    this.MacAddressUpperField = value;
-                    this.RaisePropertyChanged("MacAddressUpper");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string Name {
             get {
                 return this.NameField;
@@ -1635,20 +1479,124 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string SSIPassword {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string IPAddress {
             get {
-                return this.SSIPasswordField;
+                return this.IPAddressField;
             }
             set {
-                if ((object.ReferenceEquals(this.SSIPasswordField, value) != true)) {
-                    this.SSIPasswordField = value;
-                    this.RaisePropertyChanged("SSIPassword");
+                if ((object.ReferenceEquals(this.IPAddressField, value) != true)) {
+                    this.IPAddressField = value;
+                    this.RaisePropertyChanged("IPAddress");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string FirmwareVersion {
+            get {
+                return this.FirmwareVersionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.FirmwareVersionField, value) != true)) {
+                    this.FirmwareVersionField = value;
+                    this.RaisePropertyChanged("FirmwareVersion");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public System.DateTime LastConfigMerge {
+            get {
+                return this.LastConfigMergeField;
+            }
+            set {
+                if ((this.LastConfigMergeField.Equals(value) != true)) {
+                    this.LastConfigMergeField = value;
+                    this.RaisePropertyChanged("LastConfigMerge");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public System.DateTime CreateDate {
+            get {
+                return this.CreateDateField;
+            }
+            set {
+                if ((this.CreateDateField.Equals(value) != true)) {
+                    this.CreateDateField = value;
+                    this.RaisePropertyChanged("CreateDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public long MacAddressUpper {
+            get {
+                return this.MacAddressUpperField;
+            }
+            set {
+                if ((this.MacAddressUpperField.Equals(value) != true)) {
+                    this.MacAddressUpperField = value;
+                    this.RaisePropertyChanged("MacAddressUpper");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public long MacAddressLower {
+            get {
+                return this.MacAddressLowerField;
+            }
+            set {
+                if ((this.MacAddressLowerField.Equals(value) != true)) {
+                    this.MacAddressLowerField = value;
+                    this.RaisePropertyChanged("MacAddressLower");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public string DAIP {
+            get {
+                return this.DAIPField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DAIPField, value) != true)) {
+                    this.DAIPField = value;
+                    this.RaisePropertyChanged("DAIP");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public string DomainName {
+            get {
+                return this.DomainNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DomainNameField, value) != true)) {
+                    this.DomainNameField = value;
+                    this.RaisePropertyChanged("DomainName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public System.Collections.ObjectModel.ObservableCollection<HuntGroup> HuntGroups {
+            get {
+                return this.HuntGroupsField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.HuntGroupsField, value) != true)) {
+                    this.HuntGroupsField = value;
+                    this.RaisePropertyChanged("HuntGroups");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
         public string SSIUsername {
             get {
                 return this.SSIUsernameField;
@@ -1661,15 +1609,67 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int SwitchId {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=12)]
+        public string SSIPassword {
             get {
-                return this.SwitchIdField;
+                return this.SSIPasswordField;
             }
             set {
-                if ((this.SwitchIdField.Equals(value) != true)) {
-                    this.SwitchIdField = value;
-                    this.RaisePropertyChanged("SwitchId");
+                if ((object.ReferenceEquals(this.SSIPasswordField, value) != true)) {
+                    this.SSIPasswordField = value;
+                    this.RaisePropertyChanged("SSIPassword");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=13)]
+        public double LocationLatitude {
+            get {
+                return this.LocationLatitudeField;
+            }
+            set {
+                if ((this.LocationLatitudeField.Equals(value) != true)) {
+                    this.LocationLatitudeField = value;
+                    this.RaisePropertyChanged("LocationLatitude");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public double LocationLongitude {
+            get {
+                return this.LocationLongitudeField;
+            }
+            set {
+                if ((this.LocationLongitudeField.Equals(value) != true)) {
+                    this.LocationLongitudeField = value;
+                    this.RaisePropertyChanged("LocationLongitude");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=15)]
+        public bool LocationPublic {
+            get {
+                return this.LocationPublicField;
+            }
+            set {
+                if ((this.LocationPublicField.Equals(value) != true)) {
+                    this.LocationPublicField = value;
+                    this.RaisePropertyChanged("LocationPublic");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
+        public string LocationDescription {
+            get {
+                return this.LocationDescriptionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.LocationDescriptionField, value) != true)) {
+                    this.LocationDescriptionField = value;
+                    this.RaisePropertyChanged("LocationDescription");
                 }
             }
         }
@@ -1692,7 +1692,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private string SettingValueField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public string SettingName {
             get {
                 return this.SettingNameField;
@@ -1705,7 +1705,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string SettingValue {
             get {
                 return this.SettingValueField;
@@ -1732,26 +1732,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="TrunkGroup", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class TrunkGroup : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private string NameField;
+        private int TrunkGroupIdField;
         
         private int SwitchIdField;
         
-        private int TrunkGroupIdField;
+        private string NameField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Name {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public int TrunkGroupId {
             get {
-                return this.NameField;
+                return this.TrunkGroupIdField;
             }
             set {
-                if ((object.ReferenceEquals(this.NameField, value) != true)) {
-                    this.NameField = value;
-                    this.RaisePropertyChanged("Name");
+                if ((this.TrunkGroupIdField.Equals(value) != true)) {
+                    this.TrunkGroupIdField = value;
+                    this.RaisePropertyChanged("TrunkGroupId");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int SwitchId {
             get {
                 return this.SwitchIdField;
@@ -1764,15 +1764,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int TrunkGroupId {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string Name {
             get {
-                return this.TrunkGroupIdField;
+                return this.NameField;
             }
             set {
-                if ((this.TrunkGroupIdField.Equals(value) != true)) {
-                    this.TrunkGroupIdField = value;
-                    this.RaisePropertyChanged("TrunkGroupId");
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
                 }
             }
         }
@@ -1795,131 +1795,27 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(WallboardUser))]
     public partial class UserBase : LoginBase {
         
-        private UserRole CurrentRoleField;
+        private int UserIdField;
+        
+        private string EmailField;
+        
+        private UserRole UserRoleField;
+        
+        private UserRole LicensedUserRoleField;
         
         private UserRole DeniedRoleField;
         
         private string DeniedRoleLicensesField;
         
-        private string EmailField;
-        
-        private string FullNameField;
-        
-        private UserRole LicensedUserRoleField;
+        private UserRole CurrentRoleField;
         
         private string SessionIdField;
         
         private System.DateTime TimeOutField;
         
-        private int UserIdField;
+        private string FullNameField;
         
-        private UserRole UserRoleField;
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public UserRole CurrentRole {
-            get {
-                return this.CurrentRoleField;
-            }
-            set {
-                if ((this.CurrentRoleField.Equals(value) != true)) {
-                    this.CurrentRoleField = value;
-                    this.RaisePropertyChanged("CurrentRole");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public UserRole DeniedRole {
-            get {
-                return this.DeniedRoleField;
-            }
-            set {
-                if ((this.DeniedRoleField.Equals(value) != true)) {
-                    this.DeniedRoleField = value;
-                    this.RaisePropertyChanged("DeniedRole");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string DeniedRoleLicenses {
-            get {
-                return this.DeniedRoleLicensesField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.DeniedRoleLicensesField, value) != true)) {
-                    this.DeniedRoleLicensesField = value;
-                    this.RaisePropertyChanged("DeniedRoleLicenses");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Email {
-            get {
-                return this.EmailField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.EmailField, value) != true)) {
-                    this.EmailField = value;
-                    this.RaisePropertyChanged("Email");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string FullName {
-            get {
-                return this.FullNameField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.FullNameField, value) != true)) {
-                    this.FullNameField = value;
-                    this.RaisePropertyChanged("FullName");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public UserRole LicensedUserRole {
-            get {
-                return this.LicensedUserRoleField;
-            }
-            set {
-                if ((this.LicensedUserRoleField.Equals(value) != true)) {
-                    this.LicensedUserRoleField = value;
-                    this.RaisePropertyChanged("LicensedUserRole");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string SessionId {
-            get {
-                return this.SessionIdField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.SessionIdField, value) != true)) {
-                    this.SessionIdField = value;
-                    this.RaisePropertyChanged("SessionId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime TimeOut {
-            get {
-                return this.TimeOutField;
-            }
-            set {
-                if ((this.TimeOutField.Equals(value) != true)) {
-                    this.TimeOutField = value;
-                    this.RaisePropertyChanged("TimeOut");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int UserId {
             get {
                 return this.UserIdField;
@@ -1932,7 +1828,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string Email {
+            get {
+                return this.EmailField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.EmailField, value) != true)) {
+                    this.EmailField = value;
+                    this.RaisePropertyChanged("Email");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public UserRole UserRole {
             get {
                 return this.UserRoleField;
@@ -1944,27 +1853,131 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public UserRole LicensedUserRole {
+            get {
+                return this.LicensedUserRoleField;
+            }
+            set {
+                if ((this.LicensedUserRoleField.Equals(value) != true)) {
+                    this.LicensedUserRoleField = value;
+                    this.RaisePropertyChanged("LicensedUserRole");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public UserRole DeniedRole {
+            get {
+                return this.DeniedRoleField;
+            }
+            set {
+                if ((this.DeniedRoleField.Equals(value) != true)) {
+                    this.DeniedRoleField = value;
+                    this.RaisePropertyChanged("DeniedRole");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string DeniedRoleLicenses {
+            get {
+                return this.DeniedRoleLicensesField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DeniedRoleLicensesField, value) != true)) {
+                    this.DeniedRoleLicensesField = value;
+                    this.RaisePropertyChanged("DeniedRoleLicenses");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public UserRole CurrentRole {
+            get {
+                return this.CurrentRoleField;
+            }
+            set {
+                if ((this.CurrentRoleField.Equals(value) != true)) {
+                    this.CurrentRoleField = value;
+                    this.RaisePropertyChanged("CurrentRole");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public string SessionId {
+            get {
+                return this.SessionIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SessionIdField, value) != true)) {
+                    this.SessionIdField = value;
+                    this.RaisePropertyChanged("SessionId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public System.DateTime TimeOut {
+            get {
+                return this.TimeOutField;
+            }
+            set {
+                if ((this.TimeOutField.Equals(value) != true)) {
+                    this.TimeOutField = value;
+                    this.RaisePropertyChanged("TimeOut");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
+        public string FullName {
+            get {
+                return this.FullNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.FullNameField, value) != true)) {
+                    this.FullNameField = value;
+                    this.RaisePropertyChanged("FullName");
+                }
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ViewSettings", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class ViewSettings : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private int ASAThresholdField;
+        private int ViewIdField;
         
-        private System.Collections.ObjectModel.ObservableCollection<ViewSettingsStateThreshold> AgentStateThresholdsField;
+        private int ASAThresholdField;
         
         private int LostCallThresholdField;
         
+        private int MinTalkTimeField;
+        
         private int MaxTalkTimeField;
         
-        private int MinTalkTimeField;
+        private System.Collections.ObjectModel.ObservableCollection<ViewSettingsStateThreshold> AgentStateThresholdsField;
         
         private System.Collections.ObjectModel.ObservableCollection<ViewSettingsStateThreshold> QueueStateThresholdsField;
         
-        private int ViewIdField;
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public int ViewId {
+            get {
+                return this.ViewIdField;
+            }
+            set {
+                if ((this.ViewIdField.Equals(value) != true)) {
+                    this.ViewIdField = value;
+                    this.RaisePropertyChanged("ViewId");
+                }
+            }
+        }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int ASAThreshold {
             get {
                 return this.ASAThresholdField;
@@ -1977,20 +1990,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<ViewSettingsStateThreshold> AgentStateThresholds {
-            get {
-                return this.AgentStateThresholdsField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.AgentStateThresholdsField, value) != true)) {
-                    this.AgentStateThresholdsField = value;
-                    this.RaisePropertyChanged("AgentStateThresholds");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public int LostCallThreshold {
             get {
                 return this.LostCallThresholdField;
@@ -2003,20 +2003,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int MaxTalkTime {
-            get {
-                return this.MaxTalkTimeField;
-            }
-            set {
-                if ((this.MaxTalkTimeField.Equals(value) != true)) {
-                    this.MaxTalkTimeField = value;
-                    this.RaisePropertyChanged("MaxTalkTime");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
         public int MinTalkTime {
             get {
                 return this.MinTalkTimeField;
@@ -2029,7 +2016,33 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public int MaxTalkTime {
+            get {
+                return this.MaxTalkTimeField;
+            }
+            set {
+                if ((this.MaxTalkTimeField.Equals(value) != true)) {
+                    this.MaxTalkTimeField = value;
+                    this.RaisePropertyChanged("MaxTalkTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public System.Collections.ObjectModel.ObservableCollection<ViewSettingsStateThreshold> AgentStateThresholds {
+            get {
+                return this.AgentStateThresholdsField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AgentStateThresholdsField, value) != true)) {
+                    this.AgentStateThresholdsField = value;
+                    this.RaisePropertyChanged("AgentStateThresholds");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
         public System.Collections.ObjectModel.ObservableCollection<ViewSettingsStateThreshold> QueueStateThresholds {
             get {
                 return this.QueueStateThresholdsField;
@@ -2038,19 +2051,6 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 if ((object.ReferenceEquals(this.QueueStateThresholdsField, value) != true)) {
                     this.QueueStateThresholdsField = value;
                     this.RaisePropertyChanged("QueueStateThresholds");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ViewId {
-            get {
-                return this.ViewIdField;
-            }
-            set {
-                if ((this.ViewIdField.Equals(value) != true)) {
-                    this.ViewIdField = value;
-                    this.RaisePropertyChanged("ViewId");
                 }
             }
         }
@@ -2069,116 +2069,25 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="WallboardDefinition", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class WallboardDefinition : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private bool AvailableField;
+        private int WallboardIdField;
         
-        private System.DateTime CreateDateField;
-        
-        private string DefinitionField;
-        
-        private bool LoggedInField;
-        
-        private System.Guid UniqueIDField;
+        private string WallboardNameField;
         
         private int UserIdField;
         
         private int ViewIdField;
         
-        private int WallboardIdField;
+        private string DefinitionField;
         
-        private string WallboardNameField;
+        private bool AvailableField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool Available {
-            get {
-                return this.AvailableField;
-            }
-            set {
-                if ((this.AvailableField.Equals(value) != true)) {
-                    this.AvailableField = value;
-                    this.RaisePropertyChanged("Available");
-                }
-            }
-        }
+        private System.DateTime CreateDateField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime CreateDate {
-            get {
-                return this.CreateDateField;
-            }
-            set {
-                if ((this.CreateDateField.Equals(value) != true)) {
-                    this.CreateDateField = value;
-                    this.RaisePropertyChanged("CreateDate");
-                }
-            }
-        }
+        private System.Guid UniqueIDField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Definition {
-            get {
-                return this.DefinitionField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.DefinitionField, value) != true)) {
-                    this.DefinitionField = value;
-                    this.RaisePropertyChanged("Definition");
-                }
-            }
-        }
+        private bool LoggedInField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool LoggedIn {
-            get {
-                return this.LoggedInField;
-            }
-            set {
-                if ((this.LoggedInField.Equals(value) != true)) {
-                    this.LoggedInField = value;
-                    this.RaisePropertyChanged("LoggedIn");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Guid UniqueID {
-            get {
-                return this.UniqueIDField;
-            }
-            set {
-                if ((this.UniqueIDField.Equals(value) != true)) {
-                    this.UniqueIDField = value;
-                    this.RaisePropertyChanged("UniqueID");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int UserId {
-            get {
-                return this.UserIdField;
-            }
-            set {
-                if ((this.UserIdField.Equals(value) != true)) {
-                    this.UserIdField = value;
-                    this.RaisePropertyChanged("UserId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int ViewId {
-            get {
-                return this.ViewIdField;
-            }
-            set {
-                if ((this.ViewIdField.Equals(value) != true)) {
-                    this.ViewIdField = value;
-                    this.RaisePropertyChanged("ViewId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int WallboardId {
             get {
                 return this.WallboardIdField;
@@ -2191,7 +2100,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string WallboardName {
             get {
                 return this.WallboardNameField;
@@ -2200,6 +2109,97 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 if ((object.ReferenceEquals(this.WallboardNameField, value) != true)) {
                     this.WallboardNameField = value;
                     this.RaisePropertyChanged("WallboardName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public int UserId {
+            get {
+                return this.UserIdField;
+            }
+            set {
+                if ((this.UserIdField.Equals(value) != true)) {
+                    this.UserIdField = value;
+                    this.RaisePropertyChanged("UserId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public int ViewId {
+            get {
+                return this.ViewIdField;
+            }
+            set {
+                if ((this.ViewIdField.Equals(value) != true)) {
+                    this.ViewIdField = value;
+                    this.RaisePropertyChanged("ViewId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string Definition {
+            get {
+                return this.DefinitionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DefinitionField, value) != true)) {
+                    this.DefinitionField = value;
+                    this.RaisePropertyChanged("Definition");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public bool Available {
+            get {
+                return this.AvailableField;
+            }
+            set {
+                if ((this.AvailableField.Equals(value) != true)) {
+                    this.AvailableField = value;
+                    this.RaisePropertyChanged("Available");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public System.DateTime CreateDate {
+            get {
+                return this.CreateDateField;
+            }
+            set {
+                if ((this.CreateDateField.Equals(value) != true)) {
+                    this.CreateDateField = value;
+                    this.RaisePropertyChanged("CreateDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public System.Guid UniqueID {
+            get {
+                return this.UniqueIDField;
+            }
+            set {
+                if ((this.UniqueIDField.Equals(value) != true)) {
+                    this.UniqueIDField = value;
+                    this.RaisePropertyChanged("UniqueID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public bool LoggedIn {
+            get {
+                return this.LoggedInField;
+            }
+            set {
+                if ((this.LoggedInField.Equals(value) != true)) {
+                    this.LoggedInField = value;
+                    this.RaisePropertyChanged("LoggedIn");
                 }
             }
         }
@@ -2218,242 +2218,47 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="WallboardMessage", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class WallboardMessage : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private int WallboardMessageIdField;
+        
+        private int WallboardDefinitionIdField;
+        
+        private string WallboardNameField;
+        
+        private string WallboardTaskNameField;
+        
+        private string WallboardMessageTextField;
+        
+        private string StartTimeField;
+        
         private string EndTimeField;
         
         private System.DateTime ExpiryDateField;
         
         private int FrequencyField;
         
-        private string GuidField;
+        private int WeeklyDayOfWeekField;
+        
+        private int MonthlyOptionField;
+        
+        private int MonthlyDayOfMonthField;
+        
+        private int MonthlyOccurenceField;
+        
+        private int MonthlyDayOfWeekField;
         
         private bool InstantMessageField;
+        
+        private string GuidField;
+        
+        private System.DateTime ServerTimeField;
+        
+        private int UserIdField;
         
         private System.DateTime LastModifiedDateField;
         
         private string MessageColourField;
         
-        private int MonthlyDayOfMonthField;
-        
-        private int MonthlyDayOfWeekField;
-        
-        private int MonthlyOccurenceField;
-        
-        private int MonthlyOptionField;
-        
-        private System.DateTime ServerTimeField;
-        
-        private string StartTimeField;
-        
-        private int UserIdField;
-        
-        private int WallboardDefinitionIdField;
-        
-        private int WallboardMessageIdField;
-        
-        private string WallboardMessageTextField;
-        
-        private string WallboardNameField;
-        
-        private string WallboardTaskNameField;
-        
-        private int WeeklyDayOfWeekField;
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string EndTime {
-            get {
-                return this.EndTimeField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.EndTimeField, value) != true)) {
-                    this.EndTimeField = value;
-                    this.RaisePropertyChanged("EndTime");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime ExpiryDate {
-            get {
-                return this.ExpiryDateField;
-            }
-            set {
-                if ((this.ExpiryDateField.Equals(value) != true)) {
-                    this.ExpiryDateField = value;
-                    this.RaisePropertyChanged("ExpiryDate");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int Frequency {
-            get {
-                return this.FrequencyField;
-            }
-            set {
-                if ((this.FrequencyField.Equals(value) != true)) {
-                    this.FrequencyField = value;
-                    this.RaisePropertyChanged("Frequency");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Guid {
-            get {
-                return this.GuidField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.GuidField, value) != true)) {
-                    this.GuidField = value;
-                    this.RaisePropertyChanged("Guid");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool InstantMessage {
-            get {
-                return this.InstantMessageField;
-            }
-            set {
-                if ((this.InstantMessageField.Equals(value) != true)) {
-                    this.InstantMessageField = value;
-                    this.RaisePropertyChanged("InstantMessage");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime LastModifiedDate {
-            get {
-                return this.LastModifiedDateField;
-            }
-            set {
-                if ((this.LastModifiedDateField.Equals(value) != true)) {
-                    this.LastModifiedDateField = value;
-                    this.RaisePropertyChanged("LastModifiedDate");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string MessageColour {
-            get {
-                return this.MessageColourField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.MessageColourField, value) != true)) {
-                    this.MessageColourField = value;
-                    this.RaisePropertyChanged("MessageColour");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int MonthlyDayOfMonth {
-            get {
-                return this.MonthlyDayOfMonthField;
-            }
-            set {
-                if ((this.MonthlyDayOfMonthField.Equals(value) != true)) {
-                    this.MonthlyDayOfMonthField = value;
-                    this.RaisePropertyChanged("MonthlyDayOfMonth");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int MonthlyDayOfWeek {
-            get {
-                return this.MonthlyDayOfWeekField;
-            }
-            set {
-                if ((this.MonthlyDayOfWeekField.Equals(value) != true)) {
-                    this.MonthlyDayOfWeekField = value;
-                    this.RaisePropertyChanged("MonthlyDayOfWeek");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int MonthlyOccurence {
-            get {
-                return this.MonthlyOccurenceField;
-            }
-            set {
-                if ((this.MonthlyOccurenceField.Equals(value) != true)) {
-                    this.MonthlyOccurenceField = value;
-                    this.RaisePropertyChanged("MonthlyOccurence");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int MonthlyOption {
-            get {
-                return this.MonthlyOptionField;
-            }
-            set {
-                if ((this.MonthlyOptionField.Equals(value) != true)) {
-                    this.MonthlyOptionField = value;
-                    this.RaisePropertyChanged("MonthlyOption");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime ServerTime {
-            get {
-                return this.ServerTimeField;
-            }
-            set {
-                if ((this.ServerTimeField.Equals(value) != true)) {
-                    this.ServerTimeField = value;
-                    this.RaisePropertyChanged("ServerTime");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string StartTime {
-            get {
-                return this.StartTimeField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.StartTimeField, value) != true)) {
-                    this.StartTimeField = value;
-                    this.RaisePropertyChanged("StartTime");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int UserId {
-            get {
-                return this.UserIdField;
-            }
-            set {
-                if ((this.UserIdField.Equals(value) != true)) {
-                    this.UserIdField = value;
-                    this.RaisePropertyChanged("UserId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int WallboardDefinitionId {
-            get {
-                return this.WallboardDefinitionIdField;
-            }
-            set {
-                if ((this.WallboardDefinitionIdField.Equals(value) != true)) {
-                    this.WallboardDefinitionIdField = value;
-                    this.RaisePropertyChanged("WallboardDefinitionId");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int WallboardMessageId {
             get {
                 return this.WallboardMessageIdField;
@@ -2466,20 +2271,20 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string WallboardMessageText {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public int WallboardDefinitionId {
             get {
-                return this.WallboardMessageTextField;
+                return this.WallboardDefinitionIdField;
             }
             set {
-                if ((object.ReferenceEquals(this.WallboardMessageTextField, value) != true)) {
-                    this.WallboardMessageTextField = value;
-                    this.RaisePropertyChanged("WallboardMessageText");
+                if ((this.WallboardDefinitionIdField.Equals(value) != true)) {
+                    this.WallboardDefinitionIdField = value;
+                    this.RaisePropertyChanged("WallboardDefinitionId");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public string WallboardName {
             get {
                 return this.WallboardNameField;
@@ -2492,7 +2297,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
         public string WallboardTaskName {
             get {
                 return this.WallboardTaskNameField;
@@ -2505,7 +2310,72 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string WallboardMessageText {
+            get {
+                return this.WallboardMessageTextField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.WallboardMessageTextField, value) != true)) {
+                    this.WallboardMessageTextField = value;
+                    this.RaisePropertyChanged("WallboardMessageText");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string StartTime {
+            get {
+                return this.StartTimeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.StartTimeField, value) != true)) {
+                    this.StartTimeField = value;
+                    this.RaisePropertyChanged("StartTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public string EndTime {
+            get {
+                return this.EndTimeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.EndTimeField, value) != true)) {
+                    this.EndTimeField = value;
+                    this.RaisePropertyChanged("EndTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public System.DateTime ExpiryDate {
+            get {
+                return this.ExpiryDateField;
+            }
+            set {
+                if ((this.ExpiryDateField.Equals(value) != true)) {
+                    this.ExpiryDateField = value;
+                    this.RaisePropertyChanged("ExpiryDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public int Frequency {
+            get {
+                return this.FrequencyField;
+            }
+            set {
+                if ((this.FrequencyField.Equals(value) != true)) {
+                    this.FrequencyField = value;
+                    this.RaisePropertyChanged("Frequency");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=9)]
         public int WeeklyDayOfWeek {
             get {
                 return this.WeeklyDayOfWeekField;
@@ -2514,6 +2384,136 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 if ((this.WeeklyDayOfWeekField.Equals(value) != true)) {
                     this.WeeklyDayOfWeekField = value;
                     this.RaisePropertyChanged("WeeklyDayOfWeek");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public int MonthlyOption {
+            get {
+                return this.MonthlyOptionField;
+            }
+            set {
+                if ((this.MonthlyOptionField.Equals(value) != true)) {
+                    this.MonthlyOptionField = value;
+                    this.RaisePropertyChanged("MonthlyOption");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
+        public int MonthlyDayOfMonth {
+            get {
+                return this.MonthlyDayOfMonthField;
+            }
+            set {
+                if ((this.MonthlyDayOfMonthField.Equals(value) != true)) {
+                    this.MonthlyDayOfMonthField = value;
+                    this.RaisePropertyChanged("MonthlyDayOfMonth");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=12)]
+        public int MonthlyOccurence {
+            get {
+                return this.MonthlyOccurenceField;
+            }
+            set {
+                if ((this.MonthlyOccurenceField.Equals(value) != true)) {
+                    this.MonthlyOccurenceField = value;
+                    this.RaisePropertyChanged("MonthlyOccurence");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=13)]
+        public int MonthlyDayOfWeek {
+            get {
+                return this.MonthlyDayOfWeekField;
+            }
+            set {
+                if ((this.MonthlyDayOfWeekField.Equals(value) != true)) {
+                    this.MonthlyDayOfWeekField = value;
+                    this.RaisePropertyChanged("MonthlyDayOfWeek");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public bool InstantMessage {
+            get {
+                return this.InstantMessageField;
+            }
+            set {
+                if ((this.InstantMessageField.Equals(value) != true)) {
+                    this.InstantMessageField = value;
+                    this.RaisePropertyChanged("InstantMessage");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=15)]
+        public string Guid {
+            get {
+                return this.GuidField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.GuidField, value) != true)) {
+                    this.GuidField = value;
+                    this.RaisePropertyChanged("Guid");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
+        public System.DateTime ServerTime {
+            get {
+                return this.ServerTimeField;
+            }
+            set {
+                if ((this.ServerTimeField.Equals(value) != true)) {
+                    this.ServerTimeField = value;
+                    this.RaisePropertyChanged("ServerTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=17)]
+        public int UserId {
+            get {
+                return this.UserIdField;
+            }
+            set {
+                if ((this.UserIdField.Equals(value) != true)) {
+                    this.UserIdField = value;
+                    this.RaisePropertyChanged("UserId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=18)]
+        public System.DateTime LastModifiedDate {
+            get {
+                return this.LastModifiedDateField;
+            }
+            set {
+                if ((this.LastModifiedDateField.Equals(value) != true)) {
+                    this.LastModifiedDateField = value;
+                    this.RaisePropertyChanged("LastModifiedDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=19)]
+        public string MessageColour {
+            get {
+                return this.MessageColourField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.MessageColourField, value) != true)) {
+                    this.MessageColourField = value;
+                    this.RaisePropertyChanged("MessageColour");
                 }
             }
         }
@@ -2539,7 +2539,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private string ExtensionField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public string Extension {
             get {
                 return this.ExtensionField;
@@ -2561,7 +2561,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private int SuperAdminIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public CreateSuperAdminResult CreateSuperAdminResponse {
             get {
                 return this.CreateSuperAdminResponseField;
@@ -2574,7 +2574,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int SuperAdminId {
             get {
                 return this.SuperAdminIdField;
@@ -2596,7 +2596,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private int SupervisorIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public CreateSupervisorResult CreateSupervisorResponse {
             get {
                 return this.CreateSupervisorResponseField;
@@ -2609,7 +2609,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int SupervisorId {
             get {
                 return this.SupervisorIdField;
@@ -2629,7 +2629,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private bool CreatedField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public bool Created {
             get {
                 return this.CreatedField;
@@ -2649,7 +2649,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private SuperAdmin SuperAdminDetailsField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public SuperAdmin SuperAdminDetails {
             get {
                 return this.SuperAdminDetailsField;
@@ -2717,28 +2717,28 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(UserBase))]
     public partial class LoginBase : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private System.DateTime LoginTTLField;
+        private string UsernameField;
         
         private string PasswordField;
         
         private System.Security.SecureString SecurePasswordField;
         
-        private string UsernameField;
+        private System.DateTime LoginTTLField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime LoginTTL {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string Username {
             get {
-                return this.LoginTTLField;
+                return this.UsernameField;
             }
             set {
-                if ((this.LoginTTLField.Equals(value) != true)) {
-                    this.LoginTTLField = value;
-                    this.RaisePropertyChanged("LoginTTL");
+                if ((object.ReferenceEquals(this.UsernameField, value) != true)) {
+                    this.UsernameField = value;
+                    this.RaisePropertyChanged("Username");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public string Password {
             get {
                 return this.PasswordField;
@@ -2751,7 +2751,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
         public System.Security.SecureString SecurePassword {
             get {
                 return this.SecurePasswordField;
@@ -2764,15 +2764,15 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Username {
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public System.DateTime LoginTTL {
             get {
-                return this.UsernameField;
+                return this.LoginTTLField;
             }
             set {
-                if ((object.ReferenceEquals(this.UsernameField, value) != true)) {
-                    this.UsernameField = value;
-                    this.RaisePropertyChanged("Username");
+                if ((this.LoginTTLField.Equals(value) != true)) {
+                    this.LoginTTLField = value;
+                    this.RaisePropertyChanged("LoginTTL");
                 }
             }
         }
@@ -2793,7 +2793,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private long IdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public long Id {
             get {
                 return this.IdField;
@@ -2815,7 +2815,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private int StateThresholdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int StateId {
             get {
                 return this.StateIdField;
@@ -2828,7 +2828,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int StateThreshold {
             get {
                 return this.StateThresholdField;
@@ -2940,24 +2940,11 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
     [System.Runtime.Serialization.DataContractAttribute(Name="CSRResponse", Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10")]
     public partial class CSRResponse : ServiceResponseBase {
         
-        private int AgentIdField;
-        
         private CreateCSRResult CreateCSRResponseField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public int AgentId {
-            get {
-                return this.AgentIdField;
-            }
-            set {
-                if ((this.AgentIdField.Equals(value) != true)) {
-                    this.AgentIdField = value;
-                    this.RaisePropertyChanged("AgentId");
-                }
-            }
-        }
+        private int AgentIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public CreateCSRResult CreateCSRResponse {
             get {
                 return this.CreateCSRResponseField;
@@ -2969,6 +2956,19 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 }
             }
         }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public int AgentId {
+            get {
+                return this.AgentIdField;
+            }
+            set {
+                if ((this.AgentIdField.Equals(value) != true)) {
+                    this.AgentIdField = value;
+                    this.RaisePropertyChanged("AgentId");
+                }
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -2977,7 +2977,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private bool CreatedField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public bool Created {
             get {
                 return this.CreatedField;
@@ -2997,7 +2997,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private Supervisor SupervisorDetailsField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public Supervisor SupervisorDetails {
             get {
                 return this.SupervisorDetailsField;
@@ -3017,7 +3017,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private System.Collections.ObjectModel.ObservableCollection<Switch> SwitchField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public System.Collections.ObjectModel.ObservableCollection<Switch> Switch {
             get {
                 return this.SwitchField;
@@ -3037,7 +3037,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private int ViewIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public int ViewId {
             get {
                 return this.ViewIdField;
@@ -3059,7 +3059,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         
         private int WallboardUserIdField;
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
         public CreateWallboardUserResult CreateWallboardUserResponse {
             get {
                 return this.CreateWallboardUserResponseField;
@@ -3072,7 +3072,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
         public int WallboardUserId {
             get {
                 return this.WallboardUserIdField;

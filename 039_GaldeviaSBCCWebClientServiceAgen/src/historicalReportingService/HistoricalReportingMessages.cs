@@ -50,7 +50,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         public class StandardReportsRow : System.Data.DataRow {
             internal StandardReportsRow(System.Data.DataRowBuilder builder) : base(builder) { }
             public int ReportID { get { return (int)this["ReportID"]; } set { this["ReportID"] = value; } }
+            public bool IsReportIDNull() { return IsNull("ReportID"); }
+            public void SetReportIDNull() { this["ReportID"] = System.DBNull.Value; }
             public string ReportTitle { get { return (string)this["ReportTitle"]; } set { this["ReportTitle"] = value; } }
+            public bool IsReportTitleNull() { return IsNull("ReportTitle"); }
+            public void SetReportTitleNull() { this["ReportTitle"] = System.DBNull.Value; }
         }
 
         public class SavedReportsDataTable : System.Data.DataTable, System.Collections.Generic.IEnumerable<SavedReportsRow> {
@@ -74,10 +78,20 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         public class SavedReportsRow : System.Data.DataRow {
             internal SavedReportsRow(System.Data.DataRowBuilder builder) : base(builder) { }
             public int ReportParameterId { get { return (int)this["ReportParameterId"]; } set { this["ReportParameterId"] = value; } }
+            public bool IsReportParameterIdNull() { return IsNull("ReportParameterId"); }
+            public void SetReportParameterIdNull() { this["ReportParameterId"] = System.DBNull.Value; }
             public int ReportID { get { return (int)this["ReportID"]; } set { this["ReportID"] = value; } }
+            public bool IsReportIDNull() { return IsNull("ReportID"); }
+            public void SetReportIDNull() { this["ReportID"] = System.DBNull.Value; }
             public string SavedReportName { get { return (string)this["SavedReportName"]; } set { this["SavedReportName"] = value; } }
+            public bool IsSavedReportNameNull() { return IsNull("SavedReportName"); }
+            public void SetSavedReportNameNull() { this["SavedReportName"] = System.DBNull.Value; }
             public string CustomReportName { get { return (string)this["CustomReportName"]; } set { this["CustomReportName"] = value; } }
+            public bool IsCustomReportNameNull() { return IsNull("CustomReportName"); }
+            public void SetCustomReportNameNull() { this["CustomReportName"] = System.DBNull.Value; }
             public System.DateTime LastModifiedDate { get { return (System.DateTime)this["LastModifiedDate"]; } set { this["LastModifiedDate"] = value; } }
+            public bool IsLastModifiedDateNull() { return IsNull("LastModifiedDate"); }
+            public void SetLastModifiedDateNull() { this["LastModifiedDate"] = System.DBNull.Value; }
         }
 
         public class ScheduledReportsDataTable : System.Data.DataTable, System.Collections.Generic.IEnumerable<ScheduledReportsRow> {
@@ -109,18 +123,44 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         public class ScheduledReportsRow : System.Data.DataRow {
             internal ScheduledReportsRow(System.Data.DataRowBuilder builder) : base(builder) { }
             public int ScheduledReportID { get { return (int)this["ScheduledReportID"]; } set { this["ScheduledReportID"] = value; } }
+            public bool IsScheduledReportIDNull() { return IsNull("ScheduledReportID"); }
+            public void SetScheduledReportIDNull() { this["ScheduledReportID"] = System.DBNull.Value; }
             public int ReportParamaterID { get { return (int)this["ReportParamaterID"]; } set { this["ReportParamaterID"] = value; } }
+            public bool IsReportParamaterIDNull() { return IsNull("ReportParamaterID"); }
+            public void SetReportParamaterIDNull() { this["ReportParamaterID"] = System.DBNull.Value; }
             public string SavedReportName { get { return (string)this["SavedReportName"]; } set { this["SavedReportName"] = value; } }
+            public bool IsSavedReportNameNull() { return IsNull("SavedReportName"); }
+            public void SetSavedReportNameNull() { this["SavedReportName"] = System.DBNull.Value; }
             public string CustomReportName { get { return (string)this["CustomReportName"]; } set { this["CustomReportName"] = value; } }
+            public bool IsCustomReportNameNull() { return IsNull("CustomReportName"); }
+            public void SetCustomReportNameNull() { this["CustomReportName"] = System.DBNull.Value; }
             public string StartTime { get { return (string)this["StartTime"]; } set { this["StartTime"] = value; } }
+            public bool IsStartTimeNull() { return IsNull("StartTime"); }
+            public void SetStartTimeNull() { this["StartTime"] = System.DBNull.Value; }
             public int Frequency { get { return (int)this["Frequency"]; } set { this["Frequency"] = value; } }
+            public bool IsFrequencyNull() { return IsNull("Frequency"); }
+            public void SetFrequencyNull() { this["Frequency"] = System.DBNull.Value; }
             public bool DailyIncludesWeekend { get { return (bool)this["DailyIncludesWeekend"]; } set { this["DailyIncludesWeekend"] = value; } }
+            public bool IsDailyIncludesWeekendNull() { return IsNull("DailyIncludesWeekend"); }
+            public void SetDailyIncludesWeekendNull() { this["DailyIncludesWeekend"] = System.DBNull.Value; }
             public int WeeklyDayOfWeek { get { return (int)this["WeeklyDayOfWeek"]; } set { this["WeeklyDayOfWeek"] = value; } }
+            public bool IsWeeklyDayOfWeekNull() { return IsNull("WeeklyDayOfWeek"); }
+            public void SetWeeklyDayOfWeekNull() { this["WeeklyDayOfWeek"] = System.DBNull.Value; }
             public int MonthlyOption { get { return (int)this["MonthlyOption"]; } set { this["MonthlyOption"] = value; } }
+            public bool IsMonthlyOptionNull() { return IsNull("MonthlyOption"); }
+            public void SetMonthlyOptionNull() { this["MonthlyOption"] = System.DBNull.Value; }
             public int MonthlyDayOfMonth { get { return (int)this["MonthlyDayOfMonth"]; } set { this["MonthlyDayOfMonth"] = value; } }
+            public bool IsMonthlyDayOfMonthNull() { return IsNull("MonthlyDayOfMonth"); }
+            public void SetMonthlyDayOfMonthNull() { this["MonthlyDayOfMonth"] = System.DBNull.Value; }
             public int MonthlyOccurence { get { return (int)this["MonthlyOccurence"]; } set { this["MonthlyOccurence"] = value; } }
+            public bool IsMonthlyOccurenceNull() { return IsNull("MonthlyOccurence"); }
+            public void SetMonthlyOccurenceNull() { this["MonthlyOccurence"] = System.DBNull.Value; }
             public int MonthlyDayOfWeek { get { return (int)this["MonthlyDayOfWeek"]; } set { this["MonthlyDayOfWeek"] = value; } }
+            public bool IsMonthlyDayOfWeekNull() { return IsNull("MonthlyDayOfWeek"); }
+            public void SetMonthlyDayOfWeekNull() { this["MonthlyDayOfWeek"] = System.DBNull.Value; }
             public System.DateTime LastModifiedDate { get { return (System.DateTime)this["LastModifiedDate"]; } set { this["LastModifiedDate"] = value; } }
+            public bool IsLastModifiedDateNull() { return IsNull("LastModifiedDate"); }
+            public void SetLastModifiedDateNull() { this["LastModifiedDate"] = System.DBNull.Value; }
         }
 
     }

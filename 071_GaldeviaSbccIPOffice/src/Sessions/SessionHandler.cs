@@ -69,7 +69,8 @@ namespace Galdevia.Sbcc.IPOffice.Sessions
             _connectionManager = connectionManager;
             _parentConnector = parentConnector;
             _dataPump = connectionManager != null ? connectionManager.DataPump : null;
-            SwitchIdentifier = parentConnector != null ? parentConnector.SwitchIdentifier : -1;
+            // -1 until the connector has its switch in the database (the call decoder reads it once set).
+            SwitchIdentifier = -1;
             CreateDecoders();
         }
 

@@ -9,6 +9,7 @@ using System.Web.SessionState;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using RealtimeStats = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 
 public class Jobs : IHttpHandler, IRequiresSessionState
 {
@@ -66,6 +67,29 @@ public class Jobs : IHttpHandler, IRequiresSessionState
             case "reports":
                 ReportListRows rows = new ReportListRows(HistoricalReportManager.ListReports(q["user"], Secure(q["hash"]), int.Parse(q["userid"])));
                 return rows.Text;
+            case "realtimeview":
+                // a hunt group view's statistic registered with the manager, which updates it from the real-time
+                // service on its own thread; read back once an update has come
+                RealtimeStatisticsManager manager = RealtimeStatisticsManager.Instance;
+                manager.Start(HttpRuntime.AppDomainAppPath);
+                RealtimeStats.StatRequest request = new RealtimeStats.StatRequest();
+                request.StatId = short.Parse(q["stat"]);
+                request.StatGroupId = RealtimeStats.StatGroup.Huntgroup;
+                request.CallType = RealtimeStats.CallStatType.Incoming;
+                request.TargetId = int.Parse(q["huntgroup"]);
+                Guid id = manager.AddViewerStatistics(new System.Collections.Generic.List<RealtimeStats.StatRequest> { request }, int.Parse(q["view"]),
+                    RealtimeViewComponent.ViewComponent.HuntGroups, int.Parse(q["userid"]), 1000).RegistrationId;
+                DateTime deadline = DateTime.Now.AddSeconds(30);
+                RealtimeStatisticsManager.GetStatisticsResponse statistics = manager.GetViewerStatistics(id, 1000);
+                while (!statistics.IsValid && DateTime.Now < deadline)
+                {
+                    System.Threading.Thread.Sleep(250);
+                    statistics = manager.GetViewerStatistics(id, 1000);
+                }
+                manager.RemoveViewerStatistics(id);
+                return statistics.IsValid
+                    ? string.Join("\n", statistics.ViewerStatistics.StatisticsResult.Select(r => r.StatID + " " + r.TargetId + " " + r.StatValue))
+                    : "no update";
             default:
                 return "unknown job";
         }

@@ -1,0 +1,21 @@
+// The generated part of LeagueTableCellControl.xaml (as the designer writes it): the named elements of the markup and
+// InitializeComponent, which loads the markup into this instance.
+namespace Galdevia.SBCC.Wallboard.Controls {
+    
+    public partial class LeagueTableCellControl : global::System.Windows.Controls.UserControl {
+        
+        internal global::System.Windows.Controls.Canvas LayoutRoot;
+        
+        private bool _contentLoaded;
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void InitializeComponent() {
+            if (_contentLoaded) {
+                return;
+            }
+            _contentLoaded = true;
+            global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/Galdevia.SBCC.Wallboard.Controls;component/SBCC/Wallboard/Controls/LeagueTableCellControl.xaml", global::System.UriKind.Relative));
+            this.LayoutRoot = ((global::System.Windows.Controls.Canvas)(this.FindName("LayoutRoot")));
+        }
+    }
+}
