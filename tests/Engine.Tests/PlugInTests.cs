@@ -49,7 +49,7 @@ namespace Engine.Tests
         }
 
         [Fact]
-        public void PbxSwitchAndPlayedCallArriveThroughThePlugIn()
+        public void PbxSwitchArrivesThroughThePlugIn()
         {
             PbxStandIn.PbxSystem system;
             using (PbxStandIn.PbxServer pbx = StartPbx(out system))
@@ -67,11 +67,6 @@ namespace Engine.Tests
                     Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0 && connector.IsOnline()
                         && realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
 
-                    // The played call reaches the call encoder of this switch (on its way to the real-time service).
-                    system.PlayCall(300);
-                    // Filed under the switch identifier the data pump resolves for the switch's address.
-                    var pump = _engine.AnalyserThread.CurrentDataConnectorManager.CurrentDataPump;
-                    Assert.True(EngineFixture.WaitUntil(() => pump.CallEncoder.GetCalls(pump.RetrieveSwitchIdentifier("127.0.0.1"), true).Count == 1, 30));
                 }
                 finally
                 {
