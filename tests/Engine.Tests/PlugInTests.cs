@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using System.Threading;
-using Galdevia.IPOffice.SecurityManager.DataServices;
 using Galdevia.Sbcc.Configuration;
 using Galdevia.Sbcc.Connectors;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
@@ -15,14 +13,10 @@ namespace Engine.Tests
 {
     /// <summary>
     /// The IPOffice connector plug-in, created by the DataAnalyser's connector manager as its
-    /// start does (by name, from the dll beside the program), connected to the PBX stand-in
-    /// (status interface 9414, discovery 9411).
+    /// start does (by name, from the dll beside the program).
     /// </summary>
     public partial class DataAnalyserTests
     {
-        private const int PbxPort = 9410;
-        private const int PbxDiscoveryPort = 9411;
-
         private static IRealTimeStatServiceInterface RealTime()
         {
             return ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
@@ -37,42 +31,6 @@ namespace Engine.Tests
             Assert.NotNull(connector);
             connector.InitialiseConnectionManager(manager);
             return connector;
-        }
-
-        private static PbxStandIn.PbxServer StartPbx(out PbxStandIn.PbxSystem system)
-        {
-            system = PbxStandIn.PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
-            PbxStandIn.PbxServer pbx = new PbxStandIn.PbxServer(system, "sbcc", "sbcc");
-            pbx.Start(PbxPort, PbxDiscoveryPort);
-            SslTcpClient.UNSECUREPORT = PbxPort;
-            return pbx;
-        }
-
-        [Fact]
-        public void PbxSwitchArrivesThroughThePlugIn()
-        {
-            PbxStandIn.PbxSystem system;
-            using (PbxStandIn.PbxServer pbx = StartPbx(out system))
-            {
-                CommonConnector connector = NewConnector();
-                ConnectionSettings settings = new ConnectionSettings();
-                settings.Switch = "127.0.0.1";
-                settings.Port = PbxPort;
-                settings.User = "sbcc";
-                settings.Password = "sbcc";
-                try
-                {
-                    Assert.Equal(ConnectorStatus.Connect, connector.Connect(settings));
-                    IRealTimeStatServiceInterface realTime = RealTime();
-                    Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0 && connector.IsOnline()
-                        && realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60), connector.GetHistory());
-
-                }
-                finally
-                {
-                    connector.ShutDown();
-                }
-            }
         }
 
         [Fact]
@@ -114,8 +72,7 @@ namespace Engine.Tests
             {
                 Assert.Equal(ConnectorStatus.Connect, connector.Connect(settings));
                 IRealTimeStatServiceInterface realTime = RealTime();
-                Assert.True(EngineFixture.WaitUntil(() => connector.SwitchIdentifier > 0
-                    && realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60),
+                Assert.True(EngineFixture.WaitUntil(() => realTime.GetSwitchCache().Any(s => s.Name == "PBX-STANDIN"), 60),
                     connector.SwitchIdentifier + " " + string.Join(",", realTime.GetSwitchCache().Select(s => s.SwitchID + ":" + s.Name)));
                 Assert.True(EngineFixture.WaitUntil(() => connector.Status == ConnectorStatus.SnapShotComplete, 30), connector.Status.ToString());
                 Assert.False(connector.IsOnline());

@@ -71,7 +71,17 @@ namespace WebClient.Tests
             string agentName = TestDatabase.Unique("wct-agent-");
             int agentId = TestDatabase.CreateUser(agentName, null, AgentRole);
 
-            Assert.NotEqual(string.Empty, admin.Run("huntgroups"));
+            // a hunt group of the switch, as the DataAnalyser registers it
+            string huntGroupName = TestDatabase.Unique("wct-hg-");
+            int huntGroupId = (int)TestDatabase.Scalar("INSERT INTO tblHuntGroup (SwitchID, Name, Extension) VALUES (0, @p0, '7001') RETURNING HGID", huntGroupName);
+            try
+            {
+                Assert.Contains(huntGroupId + " " + huntGroupName, admin.Run("huntgroups").Split('\n'));
+            }
+            finally
+            {
+                TestDatabase.Scalar("UPDATE tblHuntGroup SET DestroyDate = localtimestamp WHERE HGID = @p0", huntGroupId);
+            }
             Assert.Contains(agentId + " " + agentName, admin.Run("agents").Split('\n'));
             Assert.EndsWith(" Renamed Agent", admin.Run("renameagent", "id", agentId.ToString(), "fullname", "Renamed Agent"));
         }
