@@ -256,6 +256,11 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         AgentOutgoing = 0x00800000,
         SystemOutgoing = 0x01000000,
         SystemInformation = 0x02000000,
+        ThresholdAdvisor = 0x04000000,
+        ThresholdService = 0x08000000,
+        ThresholdSkillProfile = 0x10000000,
+        ExceptionalThresholdsExternalCall = 0x20000000,
+        ExceptionalThresholdsInternalCall = 0x40000000,
 
         All              = QueueBasic + AgentBasic + SystemBasic + QueueTimes + AgentTimes + SystemTimes + Voicemail + CallQueueTime + CallHeldTime + CallDuration + CallOverflow + CallTransfer + QueueThresholdDependent + AgentThresholdDependent + SystemThresholdDependent + CallAnsweredDuration + CallDerived + AgentTimecard + SystemTimecard + QueueIntervals + AgentIntervals + SystemIntervals + AgentOutgoing + SystemOutgoing + SystemInformation
     }
@@ -298,6 +303,24 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         SystemDowntimes = 6,
         Voicemail = 7,
         VoicemailTags = 8,
+        ABANDONED_CALL = 9,
+        ACW = 10,
+        AgentLoginExternal = 11,
+        AgentLoginInternal = 12,
+        AgentSkillSummary = 13,
+        AgentStatistics = 14,
+        AllAgentsStatistics = 15,
+        AllDevicesStatistics = 16,
+        CALL = 17,
+        CallCenterDataSet = 18,
+        HistoricalRunLengths = 19,
+        InboundExternal = 20,
+        InboundInternal = 21,
+        QueueRealTime = 22,
+        RECORDINGS_REPORT = 23,
+        ServiceLoginExternal = 24,
+        ServiceLoginInternal = 25,
+        WorkLoadSummary = 26,
 
         // The names that the service (DataSet suffix) and the scheduler task (singular) use.
         AgentsDataSet = Agents, StatesDataSet = AgentStates, AlarmsDataSet = Alarms, CallsDataSet = Calls,

@@ -9,5 +9,13 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         {
             return (groups & group) == group;
         }
+
+        /// <summary>
+        /// The groups with every flag of group set as well.
+        /// </summary>
+        public static StatisticGroups Set(this StatisticGroups groups, StatisticGroups group)
+        {
+            return groups | group;
+        }
     }
 }

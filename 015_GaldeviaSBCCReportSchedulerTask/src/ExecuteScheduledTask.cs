@@ -14,10 +14,12 @@ using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.WebClient.BusinessLogic;
-using Galdevia.SBCC.WebClient.Common;
+using CCRCustomReportSchedulerTask;
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using ReportPeriods = Galdevia.SBCC.Services.BusinessLogic.Entities.ReportPeriods;
+using ScheduleFrequency = Galdevia.SBCC.Services.BusinessLogic.Entities.ScheduleFrequency;
 
 namespace Galdevia.SBCC.ReportSchedulerTask
 {
@@ -321,7 +323,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                         // weekend. If the current day is included, Saturday and Sunday runs are
                         // skipped. Otherwise the report covers yesterday, so Sunday and Monday
                         // runs, which would report on Saturday and Sunday, are skipped.
-                        if (m_schedule.Frequency == (int)ScheduledReportType.Daily && !m_schedule.DailyIncludesWeekend)
+                        if (m_schedule.Frequency == (int)ScheduleFrequency.Daily && !m_schedule.DailyIncludesWeekend)
                         {
                             if (reportSavedParamaters.scheduledReportProperties.IncludeCurrentDay)
                             {
@@ -479,34 +481,34 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                 {
                     switch ((ReportExportFormats)m_schedule.ExportFormat)
                     {
-                        case ReportExportFormats.PortableDocFormat:
+                        case ReportExportFormats.PDF:
                             fileExtension = ".pdf";
                             break;
-                        case ReportExportFormats.WordForWindows:
+                        case ReportExportFormats.Doc:
                             fileExtension = ".doc";
                             break;
-                        case ReportExportFormats.Excel:
+                        case ReportExportFormats.XLS:
                             fileExtension = ".xls";
                             break;
-                        case ReportExportFormats.RichText:
+                        case ReportExportFormats.RTF:
                             fileExtension = ".rtf";
                             break;
-                        case ReportExportFormats.EditableRTF:
+                        case ReportExportFormats.RTF_with_Editable_Text:
                             fileExtension = ".rtf";
                             break;
-                        case ReportExportFormats.ExcelRecordOnly:
+                        case ReportExportFormats.XLS_Data_Only:
                             fileExtension = ".xls";
                             break;
-                        case ReportExportFormats.Xml:
+                        case ReportExportFormats.XML:
                             fileExtension = ".xml";
                             break;
-                        case ReportExportFormats.CharacterSeparatedValues:
+                        case ReportExportFormats.CSV:
                             fileExtension = ".csv";
                             break;
                         case ReportExportFormats.HTML:
                             fileExtension = ".htm";
                             break;
-                        case ReportExportFormats.Text:
+                        case ReportExportFormats.TXT:
                             fileExtension = ".txt";
                             break;
                         default:
@@ -535,7 +537,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
             {
                 switch (reportSavedParamaters.scheduledReportProperties.ReportPeriod)
                 {
-                    case (int)CrystalReportPeriod.ReportPeriodCategory.Days:
+                    case (int)ReportPeriods.Daily:
                         // A count of 0 or less is treated as 1, meaning a single day.
                         if (reportSavedParamaters.scheduledReportProperties.ReportPeriodCount <= 1)
                         {
@@ -566,7 +568,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                             }
                         }
                         break;
-                    case (int)CrystalReportPeriod.ReportPeriodCategory.Weeks:
+                    case (int)ReportPeriods.Weekly:
                         if (reportSavedParamaters.scheduledReportProperties.IncludeCurrentDay)
                         {
                             // Example: 2 weeks including today on the 15th gives the 2nd to the
@@ -580,7 +582,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                             reportSavedParamaters.EndDate = m_today.AddDays(-1);
                         }
                         break;
-                    case (int)CrystalReportPeriod.ReportPeriodCategory.Months:
+                    case (int)ReportPeriods.Monthly:
                         // monthStart is the first day of the current month. Example: on the 17th,
                         // go back 16 days.
                         int index = m_today.Day;
@@ -629,13 +631,13 @@ namespace Galdevia.SBCC.ReportSchedulerTask
             {
                 switch (m_schedule.Frequency)
                 {
-                    case (int)ScheduledReportType.Daily:
+                    case (int)ScheduleFrequency.Daily:
                         nextRunDate = nextRunDate.AddDays(1);
                         break;
-                    case (int)ScheduledReportType.Weekly:
+                    case (int)ScheduleFrequency.Weekly:
                         nextRunDate = nextRunDate.AddDays(7);
                         break;
-                    case (int)ScheduledReportType.Monthly:
+                    case (int)ScheduleFrequency.Monthly:
                         nextRunDate = nextRunDate.AddMonths(1);
                         break;
                 }
@@ -667,44 +669,44 @@ namespace Galdevia.SBCC.ReportSchedulerTask
 
                     switch ((ReportExportFormats)m_schedule.ExportFormat)
                     {
-                        case ReportExportFormats.PortableDocFormat:
+                        case ReportExportFormats.PDF:
                             exportOptions.ExportFormatType = ExportFormatType.PortableDocFormat;
                             PdfFormatOptions pdfFormatOptions = new PdfFormatOptions();
                             exportOptions.FormatOptions = pdfFormatOptions;
                             break;
-                        case ReportExportFormats.WordForWindows:
+                        case ReportExportFormats.Doc:
                             exportOptions.ExportFormatType = ExportFormatType.WordForWindows;
                             PdfRtfWordFormatOptions wordOptions = new PdfRtfWordFormatOptions();
                             exportOptions.FormatOptions = wordOptions;
                             break;
-                        case ReportExportFormats.Excel:
+                        case ReportExportFormats.XLS:
                             ExcelFormatOptions excelFormatOptions = new ExcelFormatOptions();
                             excelFormatOptions.ExcelUseConstantColumnWidth = false;
                             exportOptions.ExportFormatType = ExportFormatType.Excel;
                             exportOptions.FormatOptions = excelFormatOptions;
                             break;
-                        case ReportExportFormats.RichText:
+                        case ReportExportFormats.RTF:
                             exportOptions.ExportFormatType = ExportFormatType.RichText;
                             PdfRtfWordFormatOptions rtfOptions = new PdfRtfWordFormatOptions();
                             exportOptions.FormatOptions = rtfOptions;
                             break;
-                        case ReportExportFormats.EditableRTF:
+                        case ReportExportFormats.RTF_with_Editable_Text:
                             exportOptions.ExportFormatType = ExportFormatType.EditableRTF;
                             EditableRTFExportFormatOptions editRTFOptions = new EditableRTFExportFormatOptions();
                             exportOptions.FormatOptions = editRTFOptions;
                             break;
-                        case ReportExportFormats.ExcelRecordOnly:
+                        case ReportExportFormats.XLS_Data_Only:
                             ExcelDataOnlyFormatOptions excelDataOnlyFormatOptions = new ExcelDataOnlyFormatOptions();
                             excelDataOnlyFormatOptions.ExcelUseConstantColumnWidth = false;
                             exportOptions.ExportFormatType = ExportFormatType.ExcelRecord;
                             exportOptions.FormatOptions = excelDataOnlyFormatOptions;
                             break;
-                        case ReportExportFormats.Xml:
+                        case ReportExportFormats.XML:
                             exportOptions.ExportFormatType = ExportFormatType.Xml;
                             XmlExportFormatOptions xmlFormatOptions = new XmlExportFormatOptions();
                             exportOptions.FormatOptions = xmlFormatOptions;
                             break;
-                        case ReportExportFormats.CharacterSeparatedValues:
+                        case ReportExportFormats.CSV:
                             exportOptions.ExportFormatType = ExportFormatType.CharacterSeparatedValues;
                             CharacterSeparatedValuesFormatOptions separatedValuesFormatOptions = new CharacterSeparatedValuesFormatOptions();
                             separatedValuesFormatOptions.ExportMode = CsvExportMode.Standard;
@@ -721,7 +723,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                             htmlFormatOptions.HTMLBaseFolderName = Path.GetDirectoryName(tempFilePath);
                             exportOptions.FormatOptions = htmlFormatOptions;
                             break;
-                        case ReportExportFormats.Text:
+                        case ReportExportFormats.TXT:
                             exportOptions.ExportFormatType = ExportFormatType.Text;
                             TextFormatOptions textFormatOptions = new TextFormatOptions();
                             textFormatOptions.CharactersPerInch = 16;
@@ -768,7 +770,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                     // When printing through the external reader and the main export is not already
                     // a PDF, a second PDF export is made for printing. Otherwise the main export
                     // path is used for that, which is already a PDF when the format is PDF.
-                    if (!string.IsNullOrEmpty(m_schedule.PrinterName) && !string.IsNullOrEmpty(ConfigurationManager.AppSettings["UseAdobeForPrinting"]) && bool.Parse(ConfigurationManager.AppSettings["UseAdobeForPrinting"]) && m_schedule.ExportFormat != (int)ReportExportFormats.PortableDocFormat)
+                    if (!string.IsNullOrEmpty(m_schedule.PrinterName) && !string.IsNullOrEmpty(ConfigurationManager.AppSettings["UseAdobeForPrinting"]) && bool.Parse(ConfigurationManager.AppSettings["UseAdobeForPrinting"]) && m_schedule.ExportFormat != (int)ReportExportFormats.PDF)
                     {
                         tempFilePath = Path.ChangeExtension(tempFilePath, ".pdf");
 
@@ -994,7 +996,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                 }
 
                 emailManager.Send(emailSubject, emailBody, EmailManager.EmailFormat.Html, m_schedule.EmailList.Split(','), m_exportedReportFileName,
-                    m_reportName + Path.GetExtension(m_exportedReportFileName));
+                    m_reportName + Path.GetExtension(m_exportedReportFileName), null, null);
 
                 email = true;
             }
@@ -1031,10 +1033,10 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                     lastRunReport.LastRunDate = currDate;
                     lastRunReport.UserID = m_schedule.UserID;
                     lastRunReport.ReportName = reportSavedParamaters.SavedReportName;
-                    lastRunReport.ReportScheduleType = ScheduledReportType.Common;
-                    lastRunReport.TaskType = MaintenanceType.Common;
+                    lastRunReport.ReportScheduleType = ScheduledReportType.Automatic;
+                    lastRunReport.TaskType = MaintenanceType.HistoricalReport;
 
-                    ScheduledReportSuccessCode successCode = ScheduledReportSuccessCode.Common;
+                    ScheduledReportSuccessCode successCode = ScheduledReportSuccessCode.Success;
                     if (!processingSuccess)
                     {
                         if (processingTimeout)

@@ -117,6 +117,8 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         RINGING_OTHER_SKILLSET = DB4_RING_ALT_Q,
         [EnumMember]
         OVERRIDDEN_BY_SUPERVISOR = 130,
+        // the name the web client (038) uses
+        Null = DB4_DEFAULT_UNDEFINED,
     }
 
 

@@ -50,5 +50,30 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         ABEHAVIOUR_HUNTGROUP_CALLTIME_GREATER = 21,
         [EnumMember]
         ABEHAVIOUR_SKILL_CALLSINQ_GREATER = 22,
+        Above = AboveValuesBased,
+        Below = BelowValuesBased,
+        AgentState = AgentTimeStateBased,
+        HuntGroupState = HuntGroupTimeStateBased,
+        GaldeviaAgentTime = AgentTimeStateBased,
+        [EnumMember]
+        GaldeviaAuxTime = 23,
+        [EnumMember]
+        AlarmLevelDecrease = 24,
+        [EnumMember]
+        AlarmLevelIncrease = 25,
+        [EnumMember]
+        Alert = 26,
+        [EnumMember]
+        Default = 27,
+        [EnumMember]
+        Idle = 28,
+        [EnumMember]
+        MaxMessage = 29,
+        [EnumMember]
+        MinMessage = 30,
+        [EnumMember]
+        PercentageGreenIncrease = 31,
+        [EnumMember]
+        Range = 32,
     }
 }

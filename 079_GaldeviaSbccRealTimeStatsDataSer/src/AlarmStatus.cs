@@ -62,5 +62,20 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         OverrideCritical = 24,
         [EnumMember]
         OverrideCriticalDownpath = 25,
+        OK = Normal,
+        MinCritical = CRITICAL_LOW,
+        MaxCritical = CRITICAL_HIGH,
+        [EnumMember]
+        Acw = 26,
+        [EnumMember]
+        Available = 27,
+        [EnumMember]
+        AvailableAux = 28,
+        [EnumMember]
+        Busy = 29,
+        [EnumMember]
+        Held = 30,
+        [EnumMember]
+        Logout = 31,
     }
 }

@@ -22,6 +22,21 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         // names the web client (035) uses
         [EnumMember]
         LockedTotal = 4,
+        AllCalls = Both,
+        [EnumMember]
+        InternalOutbound = 5,
+        [EnumMember]
+        CallsPlusQueue = 6,
+        [EnumMember]
+        Error = 7,
+        [EnumMember]
+        CurrentStat = 8,
+        [EnumMember]
+        System = 9,
+        [EnumMember]
+        Total = 10,
+        [EnumMember]
+        TotalCallStats = 11,
     }
 
 

@@ -56,5 +56,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         CALL_CONNECTED = 21,
         [EnumMember]
         AGENT_ANSWERED = 22,
+        // the name the web client (038) uses
+        Null = NULL,
     }
 }

@@ -33,5 +33,29 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         AgentTotal = 8,
         [EnumMember]
         HuntGroupTotal = 16,
+        // names the web client (038) uses
+        HUNT_GROUP = Huntgroup,
+        HG = Huntgroup,
+        HgroupId = Huntgroup,
+        HUNT_GROUP_STATISTICS = Huntgroup,
+        SBC_HUNTGROUP_STATS = Huntgroup,
+        Pooled_Hunt_Group = Huntgroup,
+        HuntGroupStatus = Huntgroup,
+        AGENT_STATISTICS = Agent,
+        CSR_AGENT_STATS = Agent,
+        Pooled_CSR = Agent,
+        AgentState = Agent,
+        [EnumMember]
+        Target = 32,
+        [EnumMember]
+        Group = 64,
+        [EnumMember]
+        MAS = 128,
+        [EnumMember]
+        VDN = 256,
+        [EnumMember]
+        UsersAndHuntGroups = 512,
+        [EnumMember]
+        CONTACT_STATISTICS = 1024,
     }
 }

@@ -14,7 +14,9 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
         [EnumMember]
         ModifySwitch = 2,
         [EnumMember]
-        DeleteSwitch = 3
+        DeleteSwitch = 3,
+        // the name the web client (038) uses
+        SWITCH_MANAGEMENT_OPERATION_UPDATE = ModifySwitch
 
     }
 }

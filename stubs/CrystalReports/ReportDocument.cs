@@ -8,6 +8,7 @@
 // Load reads one; export as CrystalReport writes it back with its data and parameter values; the other export
 // formats render the title, the parameters and the tables' rows (PDF: text pages; Word/RTF: RTF; Excel: an HTML
 // table; HTML40: a page in a folder named after the report file; Xml; CSV; Text).
+// PrintToPrinter prints the Text rendering on the named printer (System.Drawing.Printing); no printer, no print.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -224,6 +225,48 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             CheckLoaded();
             return new MemoryStream(Render(formatType, null));
+        }
+
+        public PrintOptions PrintOptions { get; } = new PrintOptions();
+
+        public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
+        {
+            System.Drawing.Printing.PrinterSettings printerSettings = new System.Drawing.Printing.PrinterSettings();
+            printerSettings.PrinterName = PrintOptions.PrinterName;
+            printerSettings.Copies = (short)nCopies;
+            PrintToPrinter(printerSettings, new System.Drawing.Printing.PageSettings(printerSettings), false, null);
+        }
+
+        /// <summary>
+        /// Prints the report's text rendering (the Text export) on the printer, one line of text per line.
+        /// </summary>
+        public void PrintToPrinter(System.Drawing.Printing.PrinterSettings printerSettings, System.Drawing.Printing.PageSettings pageSettings,
+            bool reformatReportPageSettings, PrintLayoutSettings layoutSettings)
+        {
+            CheckLoaded();
+            if (!printerSettings.IsValid)
+            {
+                throw new System.Drawing.Printing.InvalidPrinterException(printerSettings);
+            }
+            string[] lines = Encoding.UTF8.GetString(Render(ExportFormatType.Text, null)).Split('\n');
+            int next = 0;
+            using (System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument())
+            using (System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9))
+            {
+                document.PrinterSettings = printerSettings;
+                document.DefaultPageSettings = pageSettings;
+                document.PrintPage += (sender, e) =>
+                {
+                    float y = e.MarginBounds.Top;
+                    while (next < lines.Length && y + font.Height <= e.MarginBounds.Bottom)
+                    {
+                        e.Graphics.DrawString(lines[next++].TrimEnd('\r'), font, System.Drawing.Brushes.Black, e.MarginBounds.Left, y);
+                        y += font.Height;
+                    }
+                    e.HasMorePages = next < lines.Length;
+                };
+                document.Print();
+            }
         }
 
         public void Close()

@@ -103,4 +103,17 @@ namespace CrystalDecisions.Shared
     public class ParameterValues : List<ParameterValue>
     {
     }
+
+    public class PrintOptions
+    {
+        public string PrinterName { get; set; }
+        public bool DissociatePageSizeAndPrinterPaperSize { get; set; }
+    }
+
+    public class PrintLayoutSettings
+    {
+        public enum PrintScaling { DoNotScale, Scale, FitToPrintableArea }
+
+        public PrintScaling Scaling { get; set; }
+    }
 }

@@ -9,6 +9,8 @@ namespace Microsoft.Office.Interop.Excel
 
     public enum XlCorruptLoad { xlNormalLoad = 0, xlRepairFile = 1, xlExtractData = 2 }
 
+    [System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("000208D5-0000-0000-C000-000000000046")]
+    [System.Runtime.InteropServices.CoClass(typeof(ApplicationClass))]
     public interface Application
     {
         bool Visible { get; set; }
@@ -48,5 +50,16 @@ namespace Microsoft.Office.Interop.Excel
         int Count { get; }
         object this[object RowIndex, object ColumnIndex] { get; }
         object Value2 { get; set; }
+    }
+
+    /// <summary>
+    /// The Excel application COM class: it is created from its class id, which is not registered here.
+    /// </summary>
+    public class ApplicationClass
+    {
+        public ApplicationClass()
+        {
+            throw new System.Runtime.InteropServices.COMException("Excel.Application is not registered", unchecked((int)0x80040154));
+        }
     }
 }

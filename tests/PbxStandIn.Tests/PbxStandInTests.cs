@@ -70,8 +70,8 @@ namespace PbxStandIn.Tests
                     Assert.Equal("Sales", sales.getName().ToString());
                     Assert.Equal(DirectoryEntryTypeEnum.HUNT_GROUP, sales.getEntryType().getValue().getIntValue());
                     Directory.Member first = (Directory.Member)sales.getGroupMembers().getMembers().get(0);
-                    Directory.DirectoryEntryInfo alice = (Directory.DirectoryEntryInfo)sw.getReferencedObject(first.getMemberInfo());
-                    Assert.Equal("Alice", alice.getEntryInfo().getName().ToString());
+                    Directory.DirectoryEntry alice = (Directory.DirectoryEntry)sw.getReferencedObject(first.getMemberInfo());
+                    Assert.Equal("Alice", alice.getName().ToString());
 
                     // A call arrives on the trunk, queues on the hunt group, is answered by its first member and cleared.
                     int id = 0;

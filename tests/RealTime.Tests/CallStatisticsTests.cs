@@ -47,12 +47,15 @@ namespace RealTime.Tests
             _service.Client.AddHuntGroupToAsa(hg, 0);
             _service.Client.RequestStats(requests);
 
+            DateTime queuedAt = DateTime.Now;
             CallList answered = scenario.QueueCall();
             CallList lost = scenario.QueueCall();
             List<StatResult> results = scenario.WaitForStats(requests, r => Value(r, StatGroup.Huntgroup, StatIds.CallsWaiting, hg) == 2);
             Assert.Equal(2, Value(results, StatGroup.Huntgroup, StatIds.CallsWaiting, hg));
 
             scenario.Answer(answered, agent);
+            // The call waited QueuedSeconds before it was added, and then until it was answered here.
+            double waitedHere = (DateTime.Now - queuedAt).TotalSeconds;
             scenario.Abandon(lost);
             results = scenario.WaitForStats(requests, r => Value(r, StatGroup.Huntgroup, StatIds.CallsWaiting, hg) == 0
                 && Value(r, StatGroup.Huntgroup, StatIds.Lost, hg) == 1 && Value(r, StatGroup.Agent, StatIds.Answered, agent) == 1
@@ -64,7 +67,7 @@ namespace RealTime.Tests
             Assert.Equal(1, Value(results, StatGroup.Agent, StatIds.Answered, agent));
             Assert.Equal(0, Value(results, StatGroup.Agent, StatIds.Answered, otherAgent));
             float asa = Value(results, StatGroup.Huntgroup, StatIds.AverageAnswerTime, hg);
-            Assert.InRange(asa, Scenario.QueuedSeconds - 1, Scenario.QueuedSeconds + 3);
+            Assert.InRange(asa, Scenario.QueuedSeconds - 1, Scenario.QueuedSeconds + waitedHere + 1);
         }
 
         [Fact]

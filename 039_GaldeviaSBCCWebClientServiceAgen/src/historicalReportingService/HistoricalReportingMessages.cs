@@ -40,6 +40,8 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
             public int Count { get { return Rows.Count; } }
             public StandardReportsRow this[int index] { get { return (StandardReportsRow)Rows[index]; } }
             public StandardReportsRow NewStandardReportsRow() { return (StandardReportsRow)NewRow(); }
+            public StandardReportsRow FindByReportID(int reportID) { return (StandardReportsRow)Rows.Find(reportID); }
+            public void RemoveStandardReportsRow(StandardReportsRow row) { Rows.Remove(row); }
             protected override System.Type GetRowType() { return typeof(StandardReportsRow); }
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) { return new StandardReportsRow(builder); }
             protected override System.Data.DataTable CreateInstance() { return new StandardReportsDataTable(); }

@@ -14,6 +14,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         CLI,
         DDI,
         AccountCode,
+        Callers = CLI,
     }
     
     [System.SerializableAttribute()]
@@ -39,6 +40,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         EnquiryAnswered,
         NotAnswered,
         Connected,
+        None = All,
     }
     
     [System.SerializableAttribute()]
@@ -53,6 +55,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         AccountCode,
         CallReference,
         Voicemail,
+        Network,
     }
     
     [System.SerializableAttribute()]
@@ -100,6 +103,9 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         UpdateStatisticsDatabase,
         WallboardMessage,
         CustomReports,
+        Generate,
+        EmailReport,
+        SaveReport = Generate,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -314,6 +314,12 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         System = 128,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Gateway = 256,
+        
+        // the name the web client (038) tests a statistic's group with
+        Any_CSR = CSR,
     }
     
     /// <remarks/>
@@ -332,6 +338,30 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Ticker = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Bottom = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BottomLeft = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Large = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        N = 7,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SmallBottom = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SmallTop = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Tall = 10,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TopRight = 11,
     }
     
     /// <remarks/>
@@ -365,6 +395,63 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Ticker = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BarGraph = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ClusterBarGraph = 10,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CurrentState = 11,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CurrentStatePie = 12,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FillGaugeHorizontal = 13,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Grid = 14,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HistoricalMultiple = 15,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HistoricalScatter = 16,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HistoricalSingle = 17,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HistoricalSinglePie = 18,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LineGraph = 19,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultiLineGraph = 20,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultiPlot = 21,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RealtimePie = 22,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RealtimeScatter = 23,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RealtimeTable = 24,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RestRooms = 25,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ScatterCube = 26,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SinglePlot = 27,
     }
     
     /// <remarks/>
@@ -389,5 +476,12 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Minimum = 5,
+        
+        // the names the web client (038) totals a column with
+        Average = Mean,
+        WeightedAverage = WeightedMean,
+        Largest = Maximum,
+        Smallest = Minimum,
+        Total = Sum,
     }
 }

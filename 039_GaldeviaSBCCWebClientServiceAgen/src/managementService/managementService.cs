@@ -58,6 +58,33 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         TickerAllViews = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ActiveAlarms = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AlarmOnly = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AllAlarms = 7,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AllTeams = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AllTeamsAlarmOnly = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ClearedAlarms = 10,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CurrentView = 11,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Hidden = 12,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NewAlarms = 13,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10", Name="CreateSuperAdminResult")]

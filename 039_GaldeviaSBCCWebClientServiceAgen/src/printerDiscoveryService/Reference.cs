@@ -68,6 +68,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.printerDiscoveryService {
         CallPilotPrinterDiscoveryService = 16,
         CSTAIntegrationService = 17,
         WebRealTimeStatsService = 18,
+        WallboardMessageBroker = 19,
+        DMAService = 20,
+        DataPreProcessor = 21,
+        DataManager = 22,
+        Communication = 23,
     }
     
     ///<remarks/>

@@ -81,6 +81,16 @@ namespace PbxStandIn
                     .Text(Directory.DirectoryEntry.ID_NAME, Extensions[i][1])
                     .Number(Directory.DirectoryEntry.ID_ENTRY_TYPE, DirectoryEntryTypeEnum.USER);
             }
+            // Hunt group members are agents (CSR) on their extension and directory entry.
+            foreach (string[] group in HuntGroups)
+            {
+                for (int m = 2; m < group.Length; m++)
+                {
+                    int index = ExtensionIndex(group[m]);
+                    extensions.Child(index).Child(ExtensionGroup.ExtensionEntry.ID_EXTENSION_INFO).Flag(Extension.ID_CSR, true);
+                    entries.Child(index).Child(Directory.DirectoryEntryInfo.ID_ENTRY_INFO).Flag(Directory.DirectoryEntry.ID_CSR, true);
+                }
+            }
             for (int h = 0; h < HuntGroups.Count; h++)
             {
                 Node group = entries.Child(HuntGroupIndexBase + h).Child(Directory.DirectoryEntryInfo.ID_ENTRY_INFO)
@@ -92,7 +102,7 @@ namespace PbxStandIn
                 for (int m = 2; m < HuntGroups[h].Length; m++)
                 {
                     members.Child(m - 2)
-                        .Reference(Directory.Member.ID_MEMBER_INFO, Switch.ID_DIRECTORY_INFO, Directory.ID_DIRECTORY_ENTRIES, ExtensionIndex(HuntGroups[h][m]))
+                        .Reference(Directory.Member.ID_MEMBER_INFO, Switch.ID_DIRECTORY_INFO, Directory.ID_DIRECTORY_ENTRIES, ExtensionIndex(HuntGroups[h][m]), Directory.DirectoryEntryInfo.ID_ENTRY_INFO)
                         .Flag(Directory.Member.ID_ACTIVE, true);
                 }
             }

@@ -87,6 +87,10 @@ namespace data.enums
 			// A bare Cardinal is compared with the stored value directly.
 			if (obj is Cardinal)
 				return this.value.Equals(obj);
+
+			// A plain number (the enum classes' int constants) is compared with the value, as equals(int) does.
+			if (obj is int)
+				return equals((int)obj);
 			
 			// obj must be of this enum's class or a subclass of it.
 			return ObjectImpl.getClass(this).isAssignableFrom(ObjectImpl.getClass(obj)) && value.Equals(((SSIEnum) obj).getValue());

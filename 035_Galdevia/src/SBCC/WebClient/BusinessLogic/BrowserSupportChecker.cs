@@ -16,7 +16,9 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             InternetExplorer8,
             InternetExplorer9,
             MozillaFirefox,
-            Chrome
+            Chrome,
+            IE_Desktop,
+            Netscape_Desktop
         }
 
         public enum MobileType

@@ -56,7 +56,57 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             /// <summary>
             /// A statistics grid
             /// </summary>
-            Grid
+            Grid,
+
+            /// <summary>
+            /// No grid (the statistics of a dashboard as a whole)
+            /// </summary>
+            None,
+
+            /// <summary>
+            /// The panes of a dashboard
+            /// </summary>
+            Dashboard,
+
+            /// <summary>
+            /// A wallboard
+            /// </summary>
+            Wallboard,
+
+            /// <summary>
+            /// A pane of a wallboard
+            /// </summary>
+            WallboardPane,
+
+            /// <summary>
+            /// The queue summary of the master page
+            /// </summary>
+            QueueSummary,
+
+            /// <summary>
+            /// The agent summary of the master page
+            /// </summary>
+            AgentSummary,
+
+            /// <summary>
+            /// Names the views use for the agent and hunt group grids
+            /// </summary>
+            Agent = Agents,
+            AGENT = Agents,
+            HUNTGROUP = HuntGroups,
+            HuntGroup = HuntGroups,
+            ViewComponentHGroups = HuntGroups,
+            AGENT_GRID = Agents,
+            AGENT_STATISTICS = Agents,
+            MAIN_GRID = Main,
+            ViewComponentMain = Main,
+            Statistics = Main,
+
+            /// <summary>
+            /// Names the pie charts use for their statistics, bound to no grid
+            /// </summary>
+            RealtimeViewer = Generic,
+            RealtimeStatisticsManager = Generic
         }
 
         //

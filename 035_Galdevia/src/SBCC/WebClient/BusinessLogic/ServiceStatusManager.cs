@@ -1489,7 +1489,10 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             None,
             StoppedFaulted,
             Initializing,
-            Running
+            Running,
+            Paused,
+            running = Running,
+            paused = Paused
         };
 
         /// <summary>
@@ -1499,7 +1502,9 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         {
             Open,
             Faulted,
-            Incompatibility
+            Incompatibility,
+            Unknown,
+            Unitialized
         };
         #endregion
     }

@@ -616,7 +616,11 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             UpdateStatistic,
             RemoveStatistic,
             UpdateDashboardPane,
-            UpdateDashboardGoal
+            UpdateDashboardGoal,
+            AddHuntGroup = CreateHuntGroup,
+            AddStatistic = CreateStatistic,
+            DashboardPaneUpdate = UpdateDashboardPane,
+            DashboardGoalUpdate = UpdateDashboardGoal
         }
     }
 }

@@ -18,7 +18,9 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
     {
       One_Item, 
       Two_Items_Horizontal, Two_Items_Vertical, 
-      Four_Items
+      Four_Items,
+      Single = One_Item,
+      Quad = Four_Items
     }
     public WizardLayout Layout;
 

@@ -10,7 +10,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
   {
     public enum WizardType
     {
-      Table, Chart, Matrix
+      Table, Chart, Matrix,
+      PivotTable = Matrix
     }
     public WizardType Type;
 

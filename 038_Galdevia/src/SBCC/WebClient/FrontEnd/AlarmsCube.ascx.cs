@@ -738,7 +738,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     // The returned path is the PNG written into the session folder. Null here
                     // leads to the no-cube label.
-                    cubeImageFilename = RichPresentation.RenderedImageExporter.EncodeRenderedToPNGImage(cube, temporaryFilesFolder);
+                    cubeImageFilename = RichPresentation.RenderedImageExporter.EncodeToPNGImage(cube, temporaryFilesFolder);
                 }
                 catch (Exception ex)
                 {
@@ -936,7 +936,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                             // The alarm colouring applies only to statistics whose
                                             // alarm group includes agent information. For any
                                             // other statistic the cell keeps the default colour.
-                                            if ((m_statistic.AlarmGroup & StatisticGroups.AgentInformation) != StatisticGroups.AgentInformation)
+                                            if ((m_statistic.AlarmGroup & StatGroup.CSR) != StatGroup.CSR)
                                             {
                                                 break;
                                             }

@@ -204,7 +204,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
             // Sort directions are picked by their localized label, so the dropdown values have to
             // use the same resource strings.
-            if (wizardResultItem.TableSortDirection1 == WizardResultItem.WizardColumnSortDirection.Ascending)
+            if (wizardResultItem.TableSortDirection1 == SortDirection.Ascending)
             {
                 DropDownSortDirection1.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_69");
             }
@@ -213,7 +213,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 DropDownSortDirection1.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_70");
             }
 
-            if (wizardResultItem.TableSortDirection2 == WizardResultItem.WizardColumnSortDirection.Ascending)
+            if (wizardResultItem.TableSortDirection2 == SortDirection.Ascending)
             {
                 DropDownSortDirection2.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_69");
             }
@@ -302,7 +302,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 DropDownChartFilterField.SelectedIndex = 0;
             }
 
-            if (wizardResultItem.ChartSortDirection == WizardResultItem.WizardColumnSortDirection.Ascending)
+            if (wizardResultItem.ChartSortDirection == SortDirection.Ascending)
             {
                 DropDownChartSortDirection.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_69");
             }
@@ -404,7 +404,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 DropDownMatrixFilterField2.SelectedIndex = 0;
             }
 
-            if (wizardResultItem.MatrixSortDirection1 == WizardResultItem.WizardColumnSortDirection.Ascending)
+            if (wizardResultItem.MatrixSortDirection1 == SortDirection.Ascending)
             {
                 DropDownMatrixSortDirection1.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_69");
             }
@@ -413,7 +413,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 DropDownMatrixSortDirection1.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_70");
             }
 
-            if (wizardResultItem.MatrixSortDirection2 == WizardResultItem.WizardColumnSortDirection.Ascending)
+            if (wizardResultItem.MatrixSortDirection2 == SortDirection.Ascending)
             {
                 DropDownMatrixSortDirection2.SelectedValue = LocalizationHelper.GetStringResource("WIZARD_LABEL_69");
             }

@@ -679,6 +679,19 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         }
 
         /// <summary>
+        /// Gets the number of report data connections the historical reporting service runs at once
+        /// (its MaximumReportDataConnections setting; 1 when not set here)
+        /// </summary>
+        public static int HistoricalMaxReportConnections
+        {
+            get
+            {
+                int connections;
+                return int.TryParse(ConfigurationManager.AppSettings["MaximumReportDataConnections"], out connections) ? connections : 1;
+            }
+        }
+
+        /// <summary>
         /// Gets configured CSTA integration status
         /// </summary>
         public static bool CSTAInitialized

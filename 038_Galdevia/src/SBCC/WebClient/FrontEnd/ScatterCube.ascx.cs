@@ -788,7 +788,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     cube.UpdateLayout();
                     cube.ForceRender();
 
-                    cubeImageFilename = RenderedImageExporter.EncodeRenderedToPNGImage(cube, outputImageFolderPath);
+                    cubeImageFilename = RenderedImageExporter.EncodeToPNGImage(cube, outputImageFolderPath);
                 }
                 catch (Exception ex)
                 {

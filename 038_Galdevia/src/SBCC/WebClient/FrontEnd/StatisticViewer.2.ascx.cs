@@ -596,7 +596,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             // Per-statistic info timers exist only when a queue is expanded, or
                             // when the statistic belongs to Any_CSR in the all-agents view. In
                             // every other case there is no timer to remove.
-                            if (SelectedHuntGroupId != 0 || ((statistics[colIndex - 1].StatGroup & StatGroup.Any_CSR) == StatGroup.Any_CSR))
+                            if (SelectedHuntGroupId != 0 || ((statistics[colIndex - 1].StatGroup & ServiceAgents.managementService.StatGroup.Any_CSR) == ServiceAgents.managementService.StatGroup.Any_CSR))
                             {
                                 String clientId = ID;
                                 String jsActionInfoTimer = "removeClientTimer('populateagentinfo" + sortedStatId.ToString() + "_" + clientId + "');";
@@ -831,7 +831,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             {
                                 if (stat.HasExtendedInformation)
                                 {
-                                    if (SelectedHuntGroupId != 0 || ((stat.StatGroup & StatGroup.Any_CSR) == StatGroup.Any_CSR))
+                                    if (SelectedHuntGroupId != 0 || ((stat.StatGroup & ServiceAgents.managementService.StatGroup.Any_CSR) == ServiceAgents.managementService.StatGroup.Any_CSR))
                                     {
                                         jsActionInfoTimer += "removeClientTimer('populateagentinfo" + stat.StatId.ToString() + "_" + clientId + "'); "; 
                                     }

@@ -326,7 +326,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             // with every row
                             bool hasExtendedInformation = (statisticsInViewList[i - 1].HasExtendedInformation &&
                                                            ((0 != SelectedHuntGroupId) ||
-                                                           (StatGroup.Gateway == (statisticsInViewList[i - 1].StatGroup & StatGroup.Gateway))));
+                                                           (ServiceAgents.managementService.StatGroup.Gateway == (statisticsInViewList[i - 1].StatGroup & ServiceAgents.managementService.StatGroup.Gateway))));
 
                             if (hasExtendedInformation)
                             {

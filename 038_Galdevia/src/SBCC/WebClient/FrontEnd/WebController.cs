@@ -1110,7 +1110,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             GlobalCache.SetStandardReportParameters(reportId, reportParameters);
             if (null != reportParameters && null != reportParameters.Reports)
             {
-              LoggingManager.Instance.AddEntry(TraceEventType.Information, "LoadStandardReportParameterDataset successful", "ReportId", reportId, "Report Count", reportParameters.Reports.Count);
+              LoggingManager.Instance.AddEntry(TraceEventType.Information, "LoadStandardReportParameterDataset successful", "ReportId", reportId, "Report Count", reportParameters.Reports.Rows.Count);
             }
           }
         }
