@@ -122,9 +122,14 @@ namespace Silverlight.Tests
             using (ManagementServiceManager manager = new ManagementServiceManager(RealtimeServiceFixture.ManagementAddress,
                 m_fixture.Username, "pw-" + m_fixture.Username, session))
             {
-                ManualResetEvent done = new ManualResetEvent(false);
-                manager.GetAllStatistics((sender, e) => { statistics = e; done.Set(); });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer to GetStatLookup");
+                // A call made while Mono's channel is still opening fails with InvalidOperationException: ask again,
+                // as for the real-time polls below.
+                for (int attempt = 0; attempt < 3 && (statistics == null || statistics.Error is InvalidOperationException); attempt++)
+                {
+                    ManualResetEvent done = new ManualResetEvent(false);
+                    manager.GetAllStatistics((sender, e) => { statistics = e; done.Set(); });
+                    Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer to GetStatLookup");
+                }
             }
 
             Assert.Null(statistics.Error);
