@@ -5,6 +5,8 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using Galdevia.Sbcc.DataAnalyser;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 
 namespace Engine.Tests
 {
@@ -36,6 +38,10 @@ namespace Engine.Tests
             _realTime = Process.Start(start);
             _realTime.BeginOutputReadLine();
             WaitForPort(RealTimePort);
+            // The port opens before the service has loaded its cache: the DataAnalyser starts once it has.
+            IRealTimeStatServiceInterface realTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(new BasicHttpBinding(),
+                new EndpointAddress(rtBase + "Service"));
+            WaitUntil(() => realTime.GetCacheStatus().currentCacheStatus == CacheStatus.CacheInitiated, 60);
 
             Directory = Path.Combine(Path.GetTempPath(), "engine-tests-" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(Directory);

@@ -46,6 +46,8 @@ namespace RealTime.Tests
             };
             // A wallboard showing the queue's ASA registers the queue with the ASA engine for its view.
             _service.Client.AddHuntGroupToAsa(hg, 0);
+            // AddHuntGroupToAsa is one-way: give the service a moment to take it before the calls arrive.
+            System.Threading.Thread.Sleep(1000);
             _service.Client.RequestStats(requests);
 
             DateTime queuedAt = DateTime.Now;
