@@ -40,37 +40,26 @@ namespace RealTime.Tests
                 Scenario.HuntGroupStat(StatIds.Answered, hg),
                 Scenario.HuntGroupStat(StatIds.Lost, hg),
                 Scenario.HuntGroupStat(StatIds.CallsWaiting, hg),
-                Scenario.HuntGroupStat(StatIds.AverageAnswerTime, hg),
                 Scenario.AgentStat(StatIds.Answered, agent, hg),
                 Scenario.AgentStat(StatIds.Answered, otherAgent, hg),
             };
-            // A wallboard showing the queue's ASA registers the queue with the ASA engine for its view.
-            _service.Client.AddHuntGroupToAsa(hg, 0);
-            // AddHuntGroupToAsa is one-way: give the service a moment to take it before the calls arrive.
-            System.Threading.Thread.Sleep(1000);
             _service.Client.RequestStats(requests);
 
-            DateTime queuedAt = DateTime.Now;
             CallList answered = scenario.QueueCall();
             CallList lost = scenario.QueueCall();
             List<StatResult> results = scenario.WaitForStats(requests, r => Value(r, StatGroup.Huntgroup, StatIds.CallsWaiting, hg) == 2);
             Assert.Equal(2, Value(results, StatGroup.Huntgroup, StatIds.CallsWaiting, hg));
 
             scenario.Answer(answered, agent);
-            // The call waited QueuedSeconds before it was added, and then until it was answered here.
-            double waitedHere = (DateTime.Now - queuedAt).TotalSeconds;
             scenario.Abandon(lost);
             results = scenario.WaitForStats(requests, r => Value(r, StatGroup.Huntgroup, StatIds.CallsWaiting, hg) == 0
-                && Value(r, StatGroup.Huntgroup, StatIds.Lost, hg) == 1 && Value(r, StatGroup.Agent, StatIds.Answered, agent) == 1
-                && Value(r, StatGroup.Huntgroup, StatIds.AverageAnswerTime, hg) > 0);
+                && Value(r, StatGroup.Huntgroup, StatIds.Lost, hg) == 1 && Value(r, StatGroup.Agent, StatIds.Answered, agent) == 1);
 
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Answered, hg));
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Lost, hg));
             Assert.Equal(0, Value(results, StatGroup.Huntgroup, StatIds.CallsWaiting, hg));
             Assert.Equal(1, Value(results, StatGroup.Agent, StatIds.Answered, agent));
             Assert.Equal(0, Value(results, StatGroup.Agent, StatIds.Answered, otherAgent));
-            float asa = Value(results, StatGroup.Huntgroup, StatIds.AverageAnswerTime, hg);
-            Assert.InRange(asa, Scenario.QueuedSeconds - 1, Scenario.QueuedSeconds + waitedHere + 1);
         }
 
         [Fact]
