@@ -325,6 +325,10 @@ namespace System.ServiceModel.Channels
         protected override void OnOpen(TimeSpan timeout)
         {
             m_inner.Open(timeout);
+            // Every held poll also holds the site's request thread: let the pool grow at once rather than by starvation.
+            int workers, ports;
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, 64), Math.Max(ports, 64));
             Thread acceptor = new Thread(AcceptLoop);
             acceptor.IsBackground = true;
             acceptor.Name = "PollingDuplexAcceptor";
@@ -402,7 +406,12 @@ namespace System.ServiceModel.Channels
                     continue;
                 }
                 if (context == null) continue;
-                ThreadPool.QueueUserWorkItem(delegate { Handle(context); });
+                // A poll holds its request for up to the hold time: each request gets its own thread so that
+                // held polls don't starve the pool that the site's other requests run on.
+                Thread handler = new Thread(() => Handle(context));
+                handler.IsBackground = true;
+                handler.Name = "PollingDuplexRequest";
+                handler.Start();
             }
         }
 
