@@ -1,4 +1,6 @@
 // The web client's twin of 017's PrinterDiscoveryServiceAgent, over this assembly's printerDiscoveryService proxy (the types the web client's callers pass).
+// It stays apart from 017's: 035 passes this proxy's ScheduleTask/SystemServiceType/ProcessPriorityClass and reads GetEventLog's queryApi,
+// which 017's older proxy of the same service lacks.
 using System;
 using System.Configuration;
 using System.Diagnostics;

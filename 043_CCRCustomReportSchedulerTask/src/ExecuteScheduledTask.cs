@@ -22,7 +22,7 @@ using Galdevia.CCR.CustomReporting.DataAccess;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using CCRCustomReportSchedulerTask.customReportingService;
 using StatisticGroups = CCRCustomReportSchedulerTask.customReportingService.StatisticGroups;
-using StandardParameters = CCRCustomReportSchedulerTask.customReportingService.StandardParameters;
+using StandardParameters = Galdevia.SBCC.WebClient.ServiceAgents.customReportingService.StandardParameters;
 
 
 namespace CCRCustomReportSchedulerTask

@@ -82,7 +82,7 @@ namespace Services.Tests
         }
 
         [Fact]
-        public void PrintersAreListedAndTaskCreationReachesTheWindowsTaskScheduler()
+        public void PrintersAreListedAndTaskCreationIsRefusedByTheSchedulersPlatformCheck()
         {
             Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count, Client("SERVICE_PASSWORD_PLACEHOLDER").FindPrinters().Count);
             Assert.Throws<SoapHeaderException>(() => Client("wrong").FindPrinters());

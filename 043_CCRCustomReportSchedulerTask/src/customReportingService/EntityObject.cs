@@ -1,3 +1,4 @@
+using Galdevia.SBCC.WebClient.ServiceAgents.customReportingService;
 namespace CCRCustomReportSchedulerTask.customReportingService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
     [System.SerializableAttribute()]

@@ -1,3 +1,4 @@
+using Galdevia.SBCC.WebClient.ServiceAgents.customReportingService;
 namespace CCRCustomReportSchedulerTask.customReportingService {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
