@@ -27,9 +27,16 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
       public WizardAggregateFunction Function;
 
+      /// <summary>
+      /// Group summaries sit beside each group, report summaries below the table. The pages name
+      /// the two places (and their third choice, both) in their own words.
+      /// </summary>
       public enum WizardSummaryLocation
       {
-        Group, Report, Both
+        Group, Report, Both,
+        Right = Group, Header = Group, AboveTable = Group,
+        Bottom = Report, Footer = Report, BelowTable = Report,
+        Hidden = Both
       }
       public WizardSummaryLocation Location;
 
