@@ -20,11 +20,13 @@ namespace Galdevia.SBCC.Diagnostics
             DuplicateUser, EmailSendFailure, GroupNotFound, InstantiateSupervisorViewFailed, InvalidCredentials,
             InvalidPasswordFormat, InvalidPasswordLength, InvalidSessionId, InvalidUser, InvalidUsernameOrPassword,
             LastSuperAdminCreated, LogonNotEnabled, MaxSeatsReached, NoPermissions, NoResponse, NotAuthenticated,
-            NotAuthorized, NotAvailable, OUT_OF_SERVICE, OutOfMemory, PasswordChanged, PasswordExpired,
+            OUT_OF_SERVICE, OutOfMemory, PasswordChanged, PasswordExpired,
             PermissionDenied, PrinterDiscoveryService, RANGE_CONSTRAINT, RealTimeStatsBlockNoAgent, ReportOutOfMemory,
             ServerExceptionCommunicationFailure, ServiceExceededLicenseLimits, ServiceUnavailable, SessionExpired,
             SessionLimitReached, Timeout, TimeoutOnOperation, UserCancelledOperation, UserMaxAccountsOverride,
-            UserNameNonUnique, UserNotAuthorised, UserNotLoggedIn, UserPasswordExpired, UsernameOrEmailAlreadyExists
+            UserNameNonUnique, UserNotAuthorised, UserNotLoggedIn, UserPasswordExpired, UsernameOrEmailAlreadyExists,
+            // The SBCC half of the web client reads the same two refusals under these names.
+            NotAuthorized = CallFailedAuthentication, NotAvailable = CallFailedAuthorization
         }
 
         private readonly ServiceExceptionType m_type;

@@ -46,11 +46,12 @@ namespace Flan.Controls
         protected override void OnPreRender(System.EventArgs e)
         {
             base.OnPreRender(e);
-            UpdateProgress progress = TargetControl as UpdateProgress;
-            if (progress != null && Enabled)
+            // Mono's UpdateProgress takes no attributes: there the overlay's class and style are left off.
+            IAttributeAccessor progress = TargetControl as IAttributeAccessor;
+            if (TargetControl is UpdateProgress && progress != null && Enabled)
             {
-                progress.Attributes["class"] = CssClass;
-                progress.Attributes["style"] = "position:absolute;z-index:" + TargetCssZIndex;
+                progress.SetAttribute("class", CssClass);
+                progress.SetAttribute("style", "position:absolute;z-index:" + TargetCssZIndex);
             }
         }
     }

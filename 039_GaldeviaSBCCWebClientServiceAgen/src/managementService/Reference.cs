@@ -271,6 +271,14 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Wallboard = 16,
+        
+        // Names the web client's pages test that the service never sends (no user holds them).
+        NoneDefined = None,
+        FullyLicensed = 32,
+        AllowRelogin = 64,
+        UserPermission = 128,
+        Reporting = 256,
+        QUEUE_ANALYST = 512,
     }
     
     /// <remarks/>
