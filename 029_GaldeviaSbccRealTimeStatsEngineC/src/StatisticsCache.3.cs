@@ -494,6 +494,23 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// <param name="realAlarmId">Real AlarmId as in Alarm Instance Table</param>
         private void ReleaseAlarmTracking(int realAlarmId)
         {
+            #region StatisticsCache._alarmMasters Remove/Cleanup Collections
+            //remove in StatisticsCache class collection = AlarmMasters
+            try
+            {
+                lock (_alarmMasterLockObj)
+                {
+                    // The masters go whether or not a statistic carries an instance of the
+                    // alarm, so that a deleted alarm leaves the list GetAlarms returns.
+                    _alarmMasters.RemoveAll(alRequestMasterToRefresh => alRequestMasterToRefresh.alarmId == realAlarmId);
+                }
+            }
+            catch (Exception ex)
+            {
+                RealtimeUtilities.AlarmsTraceSource.TraceEvent(TraceEventType.Error, 48892, "ReleaseAlarmTracking - AlarmMaster removeAll Alarm Ex = " + ex.Message);
+            }
+            #endregion
+
             if (_realAlarmIdToStatAutoLookup != null)
             {
                 List<int> alarmIds = null;
@@ -519,24 +536,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         }
                         #endregion
                       
-                        #region StatisticsCache._alarmMasters Remove/Cleanup Collections
-                        //remove in StatisticsCache class collection = AlarmMasters
-                        try
-                        {
-                            lock (_alarmMasterLockObj)
-                            {
-                                // This removes every master with the real alarm id on each pass of
-                                // the instance loop, so after the first pass the call finds
-                                // nothing to remove.
-                                _alarmMasters.RemoveAll(alRequestMasterToRefresh => alRequestMasterToRefresh.alarmId == realAlarmId);
-                            }
-                        }
-                        catch (Exception ex)
-                        {
-                            RealtimeUtilities.AlarmsTraceSource.TraceEvent(TraceEventType.Error, 48892, "ReleaseAlarmTracking - AlarmMaster removeAll Alarm Ex = " + ex.Message);
-                        }
-                        #endregion
-
                         #region StatisticsCache._statistics, _statisticAlarmsLookup Remove/Cleanup Collections
                         //remove in StatisticsCache class collection = statistics, statisticsAlarmsLookup
                         try
@@ -622,9 +621,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 }
                 else
                 {
-                    // An id that is not tracked is only traced. Nothing is removed and no
-                    // exception is thrown, so deleting an unknown or already released alarm does
-                    // nothing.
+                    // An id that no statistic carries is only traced here; its master went above.
                     RealtimeUtilities.AlarmsTraceSource.TraceEvent(TraceEventType.Verbose, 48894,
                         "ReleaseAlarmTracking - AlarmID" + realAlarmId.ToString() + " not in tracking container!!");
                 }

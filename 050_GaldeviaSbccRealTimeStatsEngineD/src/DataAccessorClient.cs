@@ -338,9 +338,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                 parameters.Add(new DatabaseSPParameter("@Result", DbType.Int32, ParameterDirection.Output, 9));
                 DatabaseSPParameter[] parametersArray = parameters.ToArray();
                 daMgr.ExecuteNonQuery("spAddAlarm", parametersArray);
-                // Index 9 is @Result, not @AlarmID. Every branch above adds exactly three
-                // parameters, so the six fixed inputs plus three branch ones put @AlarmID at 8 and
-                // @Result at 9. The returned value is whatever the procedure writes to @Result.
+                // Every branch above adds exactly three parameters, so the six fixed inputs plus
+                // three branch ones put @AlarmID at 9 and @Result at 10: the new (or updated) alarm's id.
                 int result = (int)parametersArray[9].Value;
                 return result;
             }

@@ -11,8 +11,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
 {
     /// <summary>
     /// Data tier of the statistics cache for what the DataAnalyser sends: it reads the persisted switch,
-    /// hunt group, agent and view configuration when the cache starts, and writes new calls, hunt group
-    /// memberships and the last statistics reset. Same connection as DataAccessorClient.
+    /// hunt group, agent and view configuration when the cache starts, and writes the switches, agents and hunt
+    /// groups new to it, new calls, hunt group memberships and the last statistics reset. Same connection as
+    /// DataAccessorClient.
     /// Trunk groups, voicemail groups and extensions are not persisted: the DataAnalyser sends them again
     /// when it registers, so their collections start empty.
     /// </summary>
@@ -104,6 +105,70 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                 }
             }
             return switches;
+        }
+
+        /// <summary>
+        /// Stores a switch new to the service; its SwitchID from the database, or -1.
+        /// </summary>
+        public int AddSwitch(SwitchUnit unit)
+        {
+            if (!isConnected()) return -1;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@name", DbType.String, ParameterDirection.Input, (object)unit.Name ?? DBNull.Value),
+                    new DatabaseSPParameter("@IP", DbType.String, ParameterDirection.Input, (object)unit.IP ?? DBNull.Value),
+                    new DatabaseSPParameter("@DAIP", DbType.String, ParameterDirection.Input, (object)unit.DAIP ?? DBNull.Value),
+                    new DatabaseSPParameter("@firmwareVersion", DbType.String, ParameterDirection.Input, (object)unit.FirmwareVersion ?? DBNull.Value),
+                    new DatabaseSPParameter("@domainName", DbType.String, ParameterDirection.Input, (object)unit.DomainName ?? DBNull.Value),
+                    new DatabaseSPParameter("@macAddressUpper", DbType.Int64, ParameterDirection.Input, unit.MacAddressUpper),
+                    new DatabaseSPParameter("@macAddressLower", DbType.Int64, ParameterDirection.Input, unit.MacAddressLower),
+                    new DatabaseSPParameter("@statusID", DbType.Int32, ParameterDirection.Input, (int)unit.Status),
+                    new DatabaseSPParameter("@SwitchID", DbType.Int32, ParameterDirection.Output, -1) };
+                daMgr.ExecuteNonQuery("spRealTimeAddSwitch", parameters);
+                return Convert.ToInt32(parameters[8].Value);
+            }
+            catch (Exception ex) { _lastException = ex.Message; return -1; }
+        }
+
+        /// <summary>
+        /// Stores an agent new to the service as a user with the CSR role; its id (UserId), or -1.
+        /// </summary>
+        public int AddAgent(Agent agent)
+        {
+            if (!isConnected()) return -1;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@switchID", DbType.Int32, ParameterDirection.Input, agent.SwitchID),
+                    new DatabaseSPParameter("@username", DbType.String, ParameterDirection.Input, (object)agent.ShortName ?? DBNull.Value),
+                    new DatabaseSPParameter("@fullName", DbType.String, ParameterDirection.Input, (object)agent.FullName ?? DBNull.Value),
+                    new DatabaseSPParameter("@emailID", DbType.String, ParameterDirection.Input, (object)agent.EmailID ?? DBNull.Value),
+                    new DatabaseSPParameter("@extension", DbType.String, ParameterDirection.Input, (object)agent.Extension ?? DBNull.Value),
+                    new DatabaseSPParameter("@AgentID", DbType.Int32, ParameterDirection.Output, -1) };
+                daMgr.ExecuteNonQuery("spRealTimeAddAgent", parameters);
+                return Convert.ToInt32(parameters[5].Value);
+            }
+            catch (Exception ex) { _lastException = ex.Message; return -1; }
+        }
+
+        /// <summary>
+        /// Stores a hunt group new to the service; its HGID, or -1.
+        /// </summary>
+        public int AddHuntGroup(HG huntGroup)
+        {
+            if (!isConnected()) return -1;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@switchID", DbType.Int32, ParameterDirection.Input, huntGroup.SwitchID),
+                    new DatabaseSPParameter("@name", DbType.String, ParameterDirection.Input, (object)huntGroup.Name ?? DBNull.Value),
+                    new DatabaseSPParameter("@extension", DbType.String, ParameterDirection.Input, (object)huntGroup.Extension ?? DBNull.Value),
+                    new DatabaseSPParameter("@HGID", DbType.Int32, ParameterDirection.Output, -1) };
+                daMgr.ExecuteNonQuery("spRealTimeAddHuntGroup", parameters);
+                return Convert.ToInt32(parameters[3].Value);
+            }
+            catch (Exception ex) { _lastException = ex.Message; return -1; }
         }
 
         public Dictionary<int, Agent> FillAgents()

@@ -310,7 +310,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         }
 
         /// <summary>
-        /// Persists new and completed calls and purges the completed ones from the cache.
+        /// Persists new and completed calls and purges the completed ones from the cache, and ties the
+        /// stored alarms to the statistics the clients have asked for since.
         /// </summary>
         private void BackgroundLoop()
         {
@@ -318,6 +319,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             {
                 try
                 {
+                    _statsCache.AssociateReHydratedAlarms();
                     _callRecordPersistence.WriteNewCallRecords(_statsCache.GetNewCallListItems(), _dataTierDataAnalyzer);
                     List<CallList> completed = _statsCache.GetCompletedCallListItems();
                     foreach (CallList call in completed)
@@ -339,10 +341,16 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 
         #region configuration from the DataAnalyser
 
+        /// <summary>
+        /// A switch the DataAnalyser found sends no id yet (-1, its AddSwitchToDatabase): it takes the id of
+        /// the cached switch with its name and address, or is stored to get one. Answers the switch's id.
+        /// </summary>
         public int AddSwitchUnit(SwitchUnit switchUnit)
         {
-            _statsCache.AddSwitchUnitToCache(switchUnit);
-            return _statsCache.GetSwitchCache().Count;
+            if (switchUnit.SwitchID <= 0) switchUnit.SwitchID = _statsCache.GetSwitchUnitId(switchUnit);
+            if (switchUnit.SwitchID <= 0) switchUnit.SwitchID = _dataTierDataAnalyzer.AddSwitch(switchUnit);
+            if (switchUnit.SwitchID > 0) _statsCache.AddSwitchUnitToCache(switchUnit);
+            return switchUnit.SwitchID;
         }
 
         public bool RemoveSwitch(SwitchUnit switchUnit)
@@ -365,7 +373,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 
         /// <summary>
         /// An agent received over the wire has not run its constructor: the cache keeps a constructed
-        /// agent with the data members the DataAnalyser sent.
+        /// agent with the data members the DataAnalyser sent. An agent new to the DataAnalyser comes with
+        /// no id (0): it takes the id of the live agent of its switch with its name, or is stored as a CSR
+        /// user to get one. Answers the agent's id, as the DataAnalyser's data pump reads it.
         /// </summary>
         public int AddAgent(Agent received)
         {
@@ -386,9 +396,14 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             agent.State = received.State;
             agent.StateTime = received.StateTime;
             if (received.MarkerInfo != null) agent.MarkerInfo = received.MarkerInfo;
+            if (agent.AgentID <= 0)
+            {
+                Agent known = (_statsCache.GetAgentCache(agent.SwitchID) ?? new List<Agent>()).Find(a => a.Username == agent.ShortName);
+                agent.AgentID = known != null ? known.AgentID : _dataTierDataAnalyzer.AddAgent(agent);
+            }
+            if (agent.AgentID <= 0) return -1;
             _statsCache.AddAgentToCache(agent);
-            List<Agent> agents = _statsCache.GetAgentCache(agent.SwitchID);
-            return agents == null ? -1 : agents.Count;
+            return agent.AgentID;
         }
 
         public bool RemoveAgent(Agent agent)
@@ -402,7 +417,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         }
 
         /// <summary>
-        /// As for agents, the cache keeps a constructed hunt group with the data members sent.
+        /// As for agents, the cache keeps a constructed hunt group with the data members sent; a hunt
+        /// group with no id (0) takes the id of the live one of its switch with its name, or is stored to
+        /// get one. Answers the hunt group's id.
         /// </summary>
         public int AddHuntGroup(HG received)
         {
@@ -414,9 +431,14 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             huntGroup.AgentHuntGroup = received.AgentHuntGroup;
             huntGroup.CreateDate = received.CreateDate;
             huntGroup.DestroyDate = received.DestroyDate;
+            if (huntGroup.HGID <= 0)
+            {
+                HG known = (_statsCache.GetHuntGroupCache(huntGroup.SwitchID) ?? new List<HG>()).Find(h => h.Name == huntGroup.Name);
+                huntGroup.HGID = known != null ? known.HGID : _dataTierDataAnalyzer.AddHuntGroup(huntGroup);
+            }
+            if (huntGroup.HGID <= 0) return -1;
             _statsCache.AddHuntGroupToCache(huntGroup);
-            List<HG> huntGroups = _statsCache.GetHuntGroupCache(huntGroup.SwitchID);
-            return huntGroups == null ? -1 : huntGroups.Count;
+            return huntGroup.HGID;
         }
 
         public bool RemoveHuntGroup(HG huntGroup)

@@ -1,6 +1,7 @@
 -- 050 DataAccessorDataAnalyzer (the real-time engine's data tier for the DataAnalyser side): the phone-system
 -- configuration the engine starts from (switches, hunt groups, agents and their hunt groups, the views'
--- thresholds) and what it records (agents joining hunt groups, calls, statistics resets).
+-- thresholds) and what it records (switches, agents and hunt groups new to it, agents joining hunt groups, calls,
+-- statistics resets).
 CREATE FUNCTION spRealTimeGetSwitches("includeDestroyed" boolean DEFAULT false)
 RETURNS TABLE("SwitchID" integer, "Name" text, "IP" text, "DAIP" text, "FirmwareVersion" text, "DomainName" text,
     "SSIUserName" text, "SSIPassword" text, "MacAddressUpper" bigint, "MacAddressLower" bigint, "StatusID" integer,
@@ -9,6 +10,13 @@ LANGUAGE sql STABLE AS $$
     SELECT s.SwitchID, s.Name, s.IP, s.DAIP, s.FirmwareVersion, s.DomainName, s.SSIUserName, s.SSIPassword,
         s.MacAddressUpper, s.MacAddressLower, s.StatusID, s.CreateDate
     FROM tblSwitch s WHERE s.DestroyDate IS NULL OR coalesce($1, false) ORDER BY s.SwitchID
+$$;
+
+-- Stores a switch a DataAnalyser found and the service did not know (its AddSwitchToDatabase); returns its SwitchID.
+CREATE FUNCTION spRealTimeAddSwitch("name" text, "IP" text, "DAIP" text, "firmwareVersion" text, "domainName" text,
+    "macAddressUpper" bigint, "macAddressLower" bigint, "statusID" integer, OUT "SwitchID" integer) LANGUAGE sql AS $$
+    INSERT INTO tblSwitch (Name, IP, DAIP, FirmwareVersion, DomainName, MacAddressUpper, MacAddressLower, StatusID)
+    VALUES ($1, $2, $3, $4, $5, coalesce($6, 0), coalesce($7, 0), coalesce($8, 0)) RETURNING SwitchID
 $$;
 
 -- The hunt groups, led by hunt group 0 ("Non Hunt Group") under which the statistics cache keeps its totals.
@@ -27,6 +35,19 @@ RETURNS TABLE("AgentID" integer, "SwitchID" integer, "Username" text, "FullName"
 LANGUAGE sql STABLE AS $$
     SELECT u.UserId, coalesce(u.SwitchID, 0), u.Username, u.FullName, u.EmailID, u.Extension, u.CreateDate
     FROM tblUser u WHERE (u.Roles & 1) <> 0 AND u.DestroyDate IS NULL ORDER BY u.UserId
+$$;
+
+-- Store an agent (as a user with the CSR role, UserRole bit 1) and a hunt group a DataAnalyser found and the service
+-- did not know; each returns the new id.
+CREATE FUNCTION spRealTimeAddAgent("switchID" integer, "username" text, "fullName" text, "emailID" text,
+    "extension" text, OUT "AgentID" integer) LANGUAGE sql AS $$
+    INSERT INTO tblUser (SwitchID, Username, Roles, FullName, EmailID, Extension)
+    VALUES ($1, $2, 1, coalesce($3, ''), coalesce($4, ''), coalesce($5, '')) RETURNING UserId
+$$;
+
+CREATE FUNCTION spRealTimeAddHuntGroup("switchID" integer, "name" text, "extension" text, OUT "HGID" integer)
+LANGUAGE sql AS $$
+    INSERT INTO tblHuntGroup (SwitchID, Name, Extension) VALUES ($1, $2, coalesce($3, '')) RETURNING HGID
 $$;
 
 CREATE FUNCTION spRealTimeGetAgentHGBridge() RETURNS TABLE("AgentID" integer, "HGID" integer)

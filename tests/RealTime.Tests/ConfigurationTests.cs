@@ -34,6 +34,46 @@ namespace RealTime.Tests
         }
 
         [Fact]
+        public void ASwitchItsAgentAndHuntGroupSentWithoutIdsAreGivenIdsThatTheCacheKeeps()
+        {
+            // As the DataAnalyser sends what it has just found on a switch: no ids yet (switch -1, agent and
+            // hunt group 0); it takes the answers as their ids.
+            string name = "ConfigurationTests-" + System.Guid.NewGuid().ToString("N");
+            SwitchUnit unit = new SwitchUnit();
+            unit.SwitchID = -1;
+            unit.Name = name;
+            unit.IP = "127.0.0.1";
+            unit.CreateDate = System.DateTime.Now;
+            int switchId = _service.Client.AddSwitchUnit(unit);
+            Agent agent = new Agent();
+            agent.SwitchID = switchId;
+            agent.ShortName = name;
+            agent.Extension = "201";
+            HG huntGroup = new HG();
+            huntGroup.SwitchID = switchId;
+            huntGroup.Name = name;
+            huntGroup.Extension = "300";
+            int agentId = _service.Client.AddAgent(agent);
+            int huntGroupId = _service.Client.AddHG(huntGroup);
+            try
+            {
+                Assert.True(switchId > 0 && agentId > 0 && huntGroupId > 0);
+                Assert.Contains(_service.Client.GetSwitchCache(), s => s.SwitchID == switchId && s.Name == name);
+                Assert.Equal(new[] { agentId }, _service.Client.GetAgentCache(switchId).Select(a => a.AgentID));
+                Assert.Equal(new[] { huntGroupId }, _service.Client.GetHuntGroupCache(switchId).Select(h => h.HGID));
+                // Sent again (a DataAnalyser restarted), each keeps its id.
+                Assert.Equal(switchId, _service.Client.AddSwitchUnit(unit));
+                Assert.Equal(agentId, _service.Client.AddAgent(agent));
+                Assert.Equal(huntGroupId, _service.Client.AddHG(huntGroup));
+            }
+            finally
+            {
+                TestDatabase.Scalar("DELETE FROM tblSwitch WHERE SwitchID = @p0; DELETE FROM tblUser WHERE UserId = @p1; "
+                    + "DELETE FROM tblHuntGroup WHERE HGID = @p2", switchId, agentId, huntGroupId);
+            }
+        }
+
+        [Fact]
         public void RemovedAgentLeavesTheSwitchAgentList()
         {
             Scenario scenario = new Scenario(_service.Client, 93020);

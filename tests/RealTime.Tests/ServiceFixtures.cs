@@ -23,4 +23,5 @@ namespace RealTime.Tests
     public sealed class AlarmServiceFixture : ServiceFixture { public AlarmServiceFixture() : base(9303) { } }
     public sealed class ResetServiceFixture : ServiceFixture { public ResetServiceFixture() : base(9304) { } }
     public sealed class LicenceServiceFixture : ServiceFixture { public LicenceServiceFixture() : base(9305) { } }
+    public sealed class AsaServiceFixture : ServiceFixture { public AsaServiceFixture() : base(9306) { } }
 }
