@@ -50,6 +50,17 @@ namespace Broker.Tests
                 viewId, (short)AgentStateDatabaseEnum.Available);
         }
 
+        private static void DeleteView(int viewId, int huntGroupId, int agentId)
+        {
+            TestHost.Scalar("DELETE FROM tblAlarmDetail WHERE AlarmID IN (SELECT AlarmID FROM tblAlarm WHERE ViewID = @p0)", viewId);
+            foreach (string table in new[] { "tblAlarm", "tblStatViewBridge", "tblViewSettingsHGStateThreshold", "tblViewSettingsStateThreshold", "tblHGViewBridge" })
+                TestHost.Scalar("DELETE FROM " + table + " WHERE ViewID = @p0", viewId);
+            TestHost.Scalar("DELETE FROM tblAgentHGBridge WHERE HGID = @p0", huntGroupId);
+            TestHost.Scalar("DELETE FROM tblHuntGroup WHERE HGID = @p0", huntGroupId);
+            TestHost.Scalar("DELETE FROM tblUser WHERE UserId = @p0 OR UserId IN (SELECT SupervisorID FROM tblSupervisorView WHERE ViewID = @p1)", agentId, viewId);
+            TestHost.Scalar("DELETE FROM tblSupervisorView WHERE ViewID = @p0", viewId);
+        }
+
         [Fact]
         public void ConsoleModeRecreatesTheViewsAlarmsAfterTheRealTimeServiceRestarts()
         {
@@ -106,6 +117,7 @@ namespace Broker.Tests
                 }
                 if (keepAlive != null) keepAlive.WaitForExit(10000);
                 if (!service.HasExited) service.Kill();
+                DeleteView(viewId, huntGroupId, agentId);
             }
         }
     }
