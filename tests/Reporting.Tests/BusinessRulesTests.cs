@@ -8,6 +8,34 @@ namespace Reporting.Tests
     public class BusinessRulesTests
     {
         [Fact]
+        public void ReportPropertiesAreRewrittenWholeAndOneNeverWrittenIsStreamNotFound()
+        {
+            // A custom report's properties are streams of its file (NTFSFile): a write replaces the whole value, they are
+            // not files of the folder (the collections take every file for a report and read its title), and one never
+            // written throws StreamNotFoundException, which IsWizardCreated reads as false.
+            string folder = Path.Combine(Path.GetTempPath(), "rpt-" + System.Guid.NewGuid());
+            try
+            {
+                var reports = new CustomReportsCollection(new DirectoryInfo(folder));
+                string path = Path.Combine(folder, "a.rdl");
+                File.WriteAllText(path, "<Report />");
+                var report = new CustomReportFile(new FileInfo(path)) { Title = "A longer first title" };
+                report.Title = "Agents ü";
+
+                int index;
+                Assert.Equal("Agents ü", reports.GetByTitle("Agents ü", out index).Title);
+                Assert.Single(reports.ReportFiles);
+                Assert.Equal("<Report />", File.ReadAllText(path));
+                Assert.False(report.IsWizardCreated);
+                Assert.Equal("IPOCCR_DataSetsUsed", Assert.Throws<StreamNotFoundException>(() => report.DataSetsUsed).Stream);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void DataSetNamedOnlyInABodyExpressionCountsAsReferenced()
         {
             // RenderReport queries only the data sets a template references; an aggregate such as

@@ -47,8 +47,15 @@ namespace Reporting.Tests
         }
     }
 
+    /// <summary>The test classes that call the 042 site share one start of it.</summary>
+    [CollectionDefinition("042 site")]
+    public class CustomReportingSiteCollection : ICollectionFixture<CustomReportingSite>
+    {
+    }
+
     /// <summary>042: the CustomReporting service over SOAP and the rendering page that picks up a registration.</summary>
-    public class CustomReportingServiceTests : IClassFixture<CustomReportingSite>
+    [Collection("042 site")]
+    public class CustomReportingServiceTests
     {
         private const string Ns = "http://Galdevia.CCR.Services.ServiceContracts/2011/02";
         private static readonly string Url = "http://127.0.0.1:" + CustomReportingSite.Port + "/";
