@@ -33,7 +33,6 @@ namespace Galdevia.Sbcc.Connectors
         IPOLicenceFull,
         DisconnectSuccess,
         ModifySwitchRequired,
-        OK,
         Disconnect,
         Connect,
         ModificationUnchanged,
@@ -46,5 +45,7 @@ namespace Galdevia.Sbcc.Connectors
         Initialise,
         ReplayingFile,
         SHUTDOWN = Shutdown,
+        // a connector answers Connect when it has connected (047 DataAnalyserThread asks for OK)
+        OK = Connect,
     }
 }

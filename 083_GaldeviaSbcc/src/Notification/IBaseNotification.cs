@@ -33,16 +33,17 @@ namespace Galdevia.Sbcc.Notification
         GALDEVIA_X_QUEUE,
         AgentAdded,
         AgentAdddedbyRTCE,
-        AGENT_ONLY,
-        CSR_ONLY,
-        EMPTY,
-        MANUAL_IN,
-        DISABLED,
-        TABLE_LOADED,
         AGENT_HUNT_GROUP,
         DIRECT_CALL_AGENT,
         None,
         UNKNOWN = Unknown,
+        // the switch's own agent flag on the group (directory) and the mix of its members (membership)
+        AGENT_ONLY = AgentHuntGroupSetByDirectory,
+        CSR_ONLY = NonAgentGroupSetByDirectory,
+        MANUAL_IN = AgentHuntGroupSetByMembership,
+        DISABLED = PartialAgentHuntGroupSetByMembership,
+        TABLE_LOADED = NonAgentGroupSetByMembership,
+        EMPTY = EmptyHuntGroup,
         unknown = UNKNOWN,
     }
 

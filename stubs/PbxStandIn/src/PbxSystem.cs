@@ -81,7 +81,7 @@ namespace PbxStandIn
                     .Text(Directory.DirectoryEntry.ID_NAME, Extensions[i][1])
                     .Number(Directory.DirectoryEntry.ID_ENTRY_TYPE, DirectoryEntryTypeEnum.USER);
             }
-            // Hunt group members are agents (CSR) on their extension and directory entry.
+            // Hunt group members are agents (CSR) on their extension and directory entry; the groups are agent groups (CSR).
             foreach (string[] group in HuntGroups)
             {
                 for (int m = 2; m < group.Length; m++)
@@ -97,7 +97,8 @@ namespace PbxStandIn
                     .Keypad(Directory.DirectoryEntry.ID_NUMBER, HuntGroups[h][0])
                     .Text(Directory.DirectoryEntry.ID_NAME, HuntGroups[h][1])
                     .Number(Directory.DirectoryEntry.ID_ENTRY_TYPE, DirectoryEntryTypeEnum.HUNT_GROUP)
-                    .Number(Directory.DirectoryEntry.ID_SERVICE_MODE, DirectoryEntryServiceModeEnum.IN_SERVICE);
+                    .Number(Directory.DirectoryEntry.ID_SERVICE_MODE, DirectoryEntryServiceModeEnum.IN_SERVICE)
+                    .Flag(Directory.DirectoryEntry.ID_CSR, true);
                 Node members = group.Child(Directory.DirectoryEntry.ID_GROUP_MEMBERS).Child(Directory.GroupMembership.ID_MEMBERS);
                 for (int m = 2; m < HuntGroups[h].Length; m++)
                 {

@@ -1,0 +1,157 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.ServiceModel;
+using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
+using Xunit;
+
+namespace Engine.Tests
+{
+    /// <summary>
+    /// The live path, each program from its own start: the real-time service (9420), a switch added to it
+    /// as the management site adds one, the PBX stand-in, and the DataAnalyser program (/app, management
+    /// 9421, licence 9422) run from a copy of its folder with its own UserOptions.xml. The DataAnalyser
+    /// reaches every switch on port 50804 (068 SwitchMaintenanceHandler sets it, no setting changes it), so
+    /// the stand-in's status interface is 127.0.0.1:50808; its discovery answers on 9423 (WhoIs2Port).
+    /// </summary>
+    public sealed class LiveFixture : IDisposable
+    {
+        public const int RealTimePort = 9420, ManagementPort = 9421, LicencePort = 9422, WhoIsPort = 9423;
+        public const int SwitchId = 94200;
+        private const int StatusInterfacePort = 50808;
+
+        private readonly Process _realTime, _pbx;
+        private readonly string _directory, _analyserPid;
+        public readonly IRealTimeStatServiceInterface RealTime;
+
+        public LiveFixture()
+        {
+            using (TcpClient probe = new TcpClient())
+            {
+                // A PBX stand-in started by hand would take the DataAnalyser's connection.
+                bool busy = true;
+                try { probe.Connect("127.0.0.1", StatusInterfacePort); } catch (SocketException) { busy = false; }
+                if (busy) throw new InvalidOperationException("port " + StatusInterfacePort + " is in use: stop the PBX stand-in running there");
+            }
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Galdevia.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            DeleteRows();
+            _directory = Path.Combine(Path.GetTempPath(), "engine-live-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_directory);
+            string eventLog = Run("bash", "\"" + Path.Combine(root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(_directory, "eventlog") + "\"").Trim();
+
+            string rtBase = "http://localhost:" + RealTimePort + "/GaldeviaSbccRTSvc/";
+            _realTime = Start("mono", "\"" + Path.Combine(root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
+                "\" /address:" + rtBase + "Service /management:" + rtBase + "Management", eventLog);
+            RealTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
+                new EndpointAddress(rtBase + "Service"));
+            if (!EngineFixture.WaitUntil(() => RealTime.GetCacheStatus().currentCacheStatus == CacheStatus.CacheInitiated, 90))
+                throw new InvalidOperationException("the real-time service did not start on " + RealTimePort);
+            SwitchUnit unit = new SwitchUnit();
+            unit.SwitchID = SwitchId;
+            unit.Name = "live" + SwitchId;
+            unit.IP = "127.0.0.1";
+            unit.Status = SwitchConfigurationStatus.Active;
+            unit.CreateDate = DateTime.Now;
+            unit.SSIUserName = "sbcc";
+            unit.SSIPassword = "sbcc";
+            RealTime.AddSwitchUnit(unit);
+
+            _pbx = Start("mono", "\"" + Path.Combine(root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort, null);
+
+            string bin = Path.Combine(_directory, "DataAnalyser");
+            Directory.CreateDirectory(bin);
+            foreach (string file in Directory.GetFiles(Path.Combine(root, "046_Galdevia", "bin")))
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(bin, "UserOptions.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><ConfigurationSettings>" +
+                "<DataSourceType>RTCE3</DataSourceType><DataSource>localhost</DataSource><Catalogue>" + RealTimePort + "</Catalogue>" +
+                "<ServiceName>GaldeviaSbccRTSvc/Service</ServiceName><LicenceServicePort>" + LicencePort + "</LicenceServicePort>" +
+                "<ManagementServicePort>" + ManagementPort + "</ManagementServicePort><AllowWhoIs2>true</AllowWhoIs2></ConfigurationSettings>");
+            string config = Path.Combine(bin, "Galdevia.Sbcc.DataAnalyser.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("\"WhoIs2Port\" value=\"50794\"", "\"WhoIs2Port\" value=\"" + WhoIsPort + "\""));
+            _analyserPid = Path.Combine(_directory, "analyser.pid");
+            Start("xvfb-run", "-a bash -c 'echo $$ > \"" + _analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog);
+        }
+
+        /// <summary>The agents and hunt group the real-time service stored for the test's switch.</summary>
+        private static void DeleteRows()
+        {
+            ProcessStartInfo info = new ProcessStartInfo("psql", "-h 127.0.0.1 -U sbcc sbcc -q -v sw=" + SwitchId) { UseShellExecute = false, RedirectStandardInput = true };
+            info.EnvironmentVariables["PGPASSWORD"] = "sbcc";
+            using (Process psql = Process.Start(info))
+            {
+                psql.StandardInput.WriteLine("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = :sw);");
+                psql.StandardInput.WriteLine("DELETE FROM tblHuntGroup WHERE SwitchID = :sw; DELETE FROM tblUser WHERE SwitchID = :sw;");
+                psql.StandardInput.Close();
+                psql.WaitForExit(30000);
+            }
+        }
+
+        private static Process Start(string program, string arguments, string eventLog)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(program, arguments);
+            info.UseShellExecute = false;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardOutput = true;
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (eventLog != null) info.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = eventLog.Substring(eventLog.IndexOf('=') + 1);
+            Process process = Process.Start(info);
+            process.OutputDataReceived += delegate { };
+            process.BeginOutputReadLine();
+            return process;
+        }
+
+        private static string Run(string program, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        public void Dispose()
+        {
+            try { Process.GetProcessById(int.Parse(File.ReadAllText(_analyserPid).Trim())).Kill(); } catch (Exception) { }
+            foreach (Process process in new[] { _pbx, _realTime })
+                try { if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); } } catch (Exception) { }
+            try { Directory.Delete(_directory, true); } catch (Exception) { }
+            DeleteRows();
+        }
+    }
+
+    public class LiveTests : IClassFixture<LiveFixture>
+    {
+        private readonly LiveFixture _live;
+
+        public LiveTests(LiveFixture live)
+        {
+            _live = live;
+        }
+
+        private SwitchUnit Switch()
+        {
+            return _live.RealTime.GetSwitchCache().FirstOrDefault(s => s.SwitchID == LiveFixture.SwitchId);
+        }
+
+        [Fact]
+        public void TheStandInsSwitchExtensionsAndHuntGroupArriveAtTheRealTimeService()
+        {
+            // The DataAnalyser connects to the stand-in and names the switch as the PBX does.
+            Assert.True(EngineFixture.WaitUntil(() => Switch().Name == "PBX-STANDIN", 120), "switch: " + Switch()?.Name);
+            // Hunt-group members are agents (AddAgent), the group is an agent group (AddHG).
+            Assert.True(EngineFixture.WaitUntil(() => _live.RealTime.GetAgentCache(LiveFixture.SwitchId).Count(a => a.ShortName == "Alice" || a.ShortName == "Bob") == 2, 60),
+                "agents: " + string.Join(",", _live.RealTime.GetAgentCache(LiveFixture.SwitchId).Select(a => a.AgentID + ":" + a.ShortName)));
+            Assert.True(EngineFixture.WaitUntil(() => _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).Any(h => h.Name == "Sales"), 60),
+                "hunt groups: " + string.Join(",", _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).Select(h => h.HGID + ":" + h.Name)));
+            // Carol is no agent on the stand-in.
+            Assert.DoesNotContain(_live.RealTime.GetAgentCache(LiveFixture.SwitchId), a => a.ShortName == "Carol");
+        }
+    }
+}
