@@ -7,8 +7,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Security;
-using Galdevia.SBCC.WallboardMessageBroker.DataAccess;
-using Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingService;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 
 namespace SBCCMaintTasks

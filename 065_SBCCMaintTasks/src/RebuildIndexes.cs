@@ -5,8 +5,8 @@ using System.Diagnostics;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.DataAccess;
 using Galdevia.SBCC.Diagnostics;
-using Galdevia.SBCC.WallboardMessageBroker.DataAccess;
-using Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingService;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService;
 
 
 namespace SBCCMaintTasks

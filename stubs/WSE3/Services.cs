@@ -3,7 +3,9 @@
 // Service side: PolicyExtension, a SoapExtension the site registers in <webServices><soapExtensionTypes>, reads
 // the wsse:Security UsernameToken header of each request, checks it through the configured UsernameTokenManager
 // and puts it in RequestSoapContext.Current.IdentityToken; a service class whose [Policy] is
-// "usernameTokenPolicy" refuses a request without a valid token (SoapHeaderException "...SecurityFault...").
+// "usernameTokenPolicy" refuses a request without a valid token (SoapHeaderException "...SecurityFault..."), unless
+// the site's config says <microsoft.web.services3><policy tokenOptional="true" />: then a request without a token goes
+// on with no identity (the service's own code decides) and only a token that is sent must be valid.
 // "anonymousPolicy" and other names require nothing. Client side: the token set with SetClientCredential
 // goes into the request's SOAP header; soap.tcp://host:port/path is called as http://host:port/path.
 using System;
@@ -75,6 +77,18 @@ namespace Microsoft.Web.Services3
 
         public override void Initialize(object initializer) { }
 
+        /// <summary>The site's &lt;microsoft.web.services3&gt;&lt;policy tokenOptional="true" /&gt;: a request without a token
+        /// goes on with no identity and the service's own code decides (a token that is sent must still authenticate).</summary>
+        private static bool TokenOptional
+        {
+            get
+            {
+                XmlNode section = ConfigurationManager.GetSection("microsoft.web.services3") as XmlNode;
+                XmlAttribute optional = section == null ? null : section.SelectSingleNode("policy/@tokenOptional") as XmlAttribute;
+                return optional != null && bool.Parse(optional.Value);
+            }
+        }
+
         public override void ProcessMessage(SoapMessage message)
         {
             SoapServerMessage server = message as SoapServerMessage;
@@ -92,7 +106,8 @@ namespace Microsoft.Web.Services3
             }
 
             PolicyAttribute policy = (PolicyAttribute)Attribute.GetCustomAttribute(message.MethodInfo.DeclaringType, typeof(PolicyAttribute), true);
-            bool required = policy != null && string.Equals(policy.PolicyName, UsernameTokenPolicy, StringComparison.OrdinalIgnoreCase);
+            bool required = policy != null && string.Equals(policy.PolicyName, UsernameTokenPolicy, StringComparison.OrdinalIgnoreCase)
+                && !TokenOptional;
             if (token != null || required)
             {
                 if (token == null || !UsernameTokenManager.Configured.Verify(token))

@@ -50,6 +50,16 @@ namespace WebClient.Tests
         }
 
         [Fact]
+        public void AskedBeforeLogOnTheServiceAnswersWithoutAUser()
+        {
+            // an administrator exists; the log-on page asks through the manager's anonymous agent (no user's token)
+            string username = TestDatabase.Unique("wct-");
+            TestDatabase.CreateUser(username, "hash-" + username, SuperAdminRole);
+
+            Assert.Equal("True", new Browser().Run("superadmincreated"));
+        }
+
+        [Fact]
         public void SupervisorIsCreatedListedAndUpdated()
         {
             int adminId;

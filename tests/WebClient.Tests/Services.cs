@@ -93,7 +93,7 @@ namespace WebClient.Tests
         }
 
         /// <summary>Serves a copy of a site folder (with its web.config changed) through scripts/site.sh.</summary>
-        private static void StartSite(string webFolder, int port, Func<string, string> changeConfig)
+        internal static void StartSite(string webFolder, int port, Func<string, string> changeConfig)
         {
             string dir = Path.Combine(Path.GetTempPath(), "webclient-tests-site-" + port);
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -106,7 +106,7 @@ namespace WebClient.Tests
             Run("scripts/site.sh '" + dir + "' " + port);
         }
 
-        private static void StopSite(int port)
+        internal static void StopSite(int port)
         {
             string pidFile = Path.Combine(Path.GetTempPath(), "sbcc-site-" + port, "fastcgi.pid"); // where scripts/site.sh keeps it
             int pid = File.Exists(pidFile) ? int.Parse(File.ReadAllText(pidFile).Trim()) : 0;

@@ -72,6 +72,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
     public enum ScheduledReportType {
         Manual,
         Automatic,
+        MaintenanceTask = Automatic,
     }
     
     [System.SerializableAttribute()]
@@ -89,6 +90,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         ViewingTimeout = 128,
         InstantMessageFailed = 256,
         ScheduledMessageFailed = 512,
+        Failure = ProcessingFailed,
     }
     
     [System.SerializableAttribute()]
@@ -106,6 +108,12 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         Generate,
         EmailReport,
         SaveReport = Generate,
+        // the maintenance tasks' (065) names; they travel as the names above. Unknown (no task run) is never sent.
+        ResetStats = ResetRealtimeStatistics,
+        ResetIIS = ResetWebServices,
+        RebuildIndexes = ReindexDatabase,
+        UpdateDatabaseStatistics = UpdateStatisticsDatabase,
+        Unknown = -1,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

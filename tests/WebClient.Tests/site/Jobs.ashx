@@ -43,6 +43,9 @@ public class Jobs : IHttpHandler, IRequiresSessionState
             case "logon":
                 UserBase user = ManagementServiceManager.GetLoginRoles(q["user"], Secure(q["hash"]));
                 return user.UserId + " " + user.LicensedUserRole + " " + (SessionState.ManagementServiceAgent != null);
+            case "superadmincreated":
+                // asked by the log-on page before anyone is logged on (the manager's anonymous agent)
+                return ManagementServiceManager.IsSuperAdminCreated().Created.ToString();
             case "logoff":
                 ManagementServiceManager.Logout();
                 return "logged off";
@@ -90,6 +93,20 @@ public class Jobs : IHttpHandler, IRequiresSessionState
                 return statistics.IsValid
                     ? string.Join("\n", statistics.ViewerStatistics.StatisticsResult.Select(r => r.StatID + " " + r.TargetId + " " + r.StatValue))
                     : "no update";
+            case "cstainitialize":
+                // as WebController.InitializeCSTA: the manager connects the service to the device on its own thread
+                CSTAIntegrationServiceManager.Initialize(q["host"], q["user"], Secure(q["password"]));
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (CSTAIntegrationServiceManager.InitializeDuration == TimeSpan.Zero && CSTAIntegrationServiceManager.InitializeException == null && DateTime.Now < until)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                return CSTAIntegrationServiceManager.InitializeException != null ? CSTAIntegrationServiceManager.InitializeException.Message
+                    : CSTAIntegrationServiceManager.InitializeDuration != TimeSpan.Zero ? "initialized" : "not initialized";
+            case "cstaagent":
+                CSTAIntegrationServiceManager.LoginAgent(q["extension"], bool.Parse(q["on"]));
+                CSTAIntegrationServiceManager.SetDoNotDisturbAgent(q["extension"], bool.Parse(q["on"]));
+                return "done";
             default:
                 return "unknown job";
         }

@@ -11,10 +11,9 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingSer
         /// <remarks/>
         Automatic,
         
-        // Names the broker and the maintenance tasks use; they travel as the names above.
+        // Names the broker uses; they travel as the names above.
         Instant = Manual,
         Scheduled = Automatic,
-        MaintenanceTask = Automatic,
     }
     
     /// <remarks/>
@@ -67,9 +66,8 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingSer
         /// <remarks/>
         ScheduledMessageFailed = 512,
         
-        // Names the broker and the maintenance tasks use; they travel as the names above.
+        // Names the broker uses; they travel as the names above.
         TaskSuccess = Success,
-        Failure = ProcessingFailed,
         JobFailureNoWBInstance = InstantMessageFailed,
         TaskFailureNoWBInstance = ScheduledMessageFailed,
     }
@@ -282,14 +280,8 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingSer
         /// <remarks/>
         WallboardMessage,
         
-        // Names the broker and the maintenance tasks use; they travel as the names above. Unknown (no
-        // task run yet) is never sent.
+        // The name the broker uses; it travels as the name above.
         Wallboard = WallboardMessage,
-        ResetStats = ResetRealtimeStatistics,
-        ResetIIS = ResetWebServices,
-        RebuildIndexes = ReindexDatabase,
-        UpdateDatabaseStatistics = UpdateStatisticsDatabase,
-        Unknown = -1,
     }
     
     /// <remarks/>
