@@ -16,7 +16,10 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic {
         /// <summary>
         /// The cell was closed because the application was shutting down
         /// </summary>
-        ApplicationClosed
+        ApplicationClosed,
+        // the names the cells (032) and the page (091) use
+        DragClose = CellClosed, FourWayRefresh = CellClosed, Settings = CellClosed, UserClose = CellClosed,
+        UserInvoked = CellClosed, ApplicationClosing = ApplicationClosed
     }
 
     /// <summary>

@@ -296,7 +296,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
                 {
                     // Reload only runs for a mode other than none or plain collection, and only
                     // outside demo mode, once the tick count reaches the reload limit.
-                    if (m_garbageMode != GarbageCollectionMode.GC_NONE && m_garbageMode != GarbageCollectionMode.GC_Collection && 
+                    if (m_garbageMode != GarbageCollectionMode.None && m_garbageMode != GarbageCollectionMode.GC_Collection && 
                         !m_demoMode && restartIntervals <= updateDefinitionRestartInterval)
                     {
                         try
@@ -352,7 +352,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
 
                             // Collection runs alongside each keep-alive unless the mode is none or
                             // recycle-only.
-                            if (m_garbageMode != GarbageCollectionMode.GC_NONE && m_garbageMode != GarbageCollectionMode.App_Recycle)
+                            if (m_garbageMode != GarbageCollectionMode.None && m_garbageMode != GarbageCollectionMode.App_Recycle)
                             {
                                 GarbageCollect();
                             }

@@ -115,8 +115,8 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
         /// <returns>default scope, no scope when the statistic has none</returns>
         public static CallScope GetDefaultScope(int statisticId)
         {
-            // stays NoScope when the statistic has no scope or is unknown in demo mode
-            CallScope scope = CallScope.NoScope;
+            // stays None when the statistic has no scope or is unknown in demo mode
+            CallScope scope = CallScope.None;
 
             StatLookup result = StatisticUpdateManager.GetStatistic(statisticId);
 
@@ -124,8 +124,8 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             {
                 if(result.HasScope)
                 {
-                    // both default flags set combine to All, internal alone gives Internal,
-                    // external alone gives External, and neither leaves NoScope
+                    // both default flags set combine to Both, internal alone gives Internal,
+                    // external alone gives External, and neither leaves None
                     if(result.ScopeDefaultInternal)
                     {
                         scope = CallScope.Internal;
@@ -137,7 +137,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
                         // detected here
                         if(CallScope.Internal == scope)
                         {
-                            scope = CallScope.All;
+                            scope = CallScope.Both;
                         }
                         else
                         {
@@ -265,7 +265,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             }
 
             // unknown statistics in demo mode are treated as not totaled
-            return TotalType.NotTotaled;
+            return TotalType.None;
         }
 
 

@@ -130,6 +130,15 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
 
         #region public methods
 
+        /// <summary>
+        /// The definition a new wallboard starts with (no users, no tiles), serialized as stored in
+        /// the wallboard's Definition.
+        /// </summary>
+        public static string CreateDefaultDefinition()
+        {
+            return Serialize(new WallboardDefinition());
+        }
+
         public static string Serialize(WallboardDefinition definition)
         {
             if (definition == null)

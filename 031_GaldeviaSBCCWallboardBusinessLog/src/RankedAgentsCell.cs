@@ -11,7 +11,10 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic.Entities
         {
             TopBased = 0,
             BottomBased,
-            TopBasedWithBottom
+            TopBasedWithBottom,
+            // the names the cells (032, 091) use
+            Greatest = TopBased, Time = TopBased, Best = TopBased, TopAgents = TopBased, BestCallsWaiting = TopBased,
+            Least = BottomBased, BestAndWorstAgents = TopBasedWithBottom
         }
         #endregion
 

@@ -46,7 +46,9 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic.Entities
         None = 0,
         Internal,
         External,
-        Both
+        Both,
+        // the names the graph settings (032) use
+        UNKNOWN = None, INTERNAL = Internal, EXTERNAL = External, ALL = Both
     }
 
     /// <summary>

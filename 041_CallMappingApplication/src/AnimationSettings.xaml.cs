@@ -29,7 +29,7 @@ namespace CallMappingApplication
         public AnimationSettings()
         {
             InitializeComponent();
-            this.Animation.Style = System.Windows.Application.Current.Resources["ConfigurationItem"] as System.Windows.Style; 
+            this.Animation.Style = Application.Current.Resources["ConfigurationItem"] as System.Windows.Style; 
         }
 
 
@@ -47,7 +47,7 @@ namespace CallMappingApplication
             // left as it is.
             if (framerates != null && framerates.ContainsKey("FrameRate_" + WallboardID))
             {
-                System.Windows.Application.Current.Host.Settings.MaxFrameRate = framerates["FrameRate_" + WallboardID];
+                Application.Current.Host.Settings.MaxFrameRate = framerates["FrameRate_" + WallboardID];
             }
 
             SerializableDictionary<string, bool> acceleration = persister.LoadXML("AccelerationSettings.xml", typeof(SerializableDictionary<string, bool>)) as SerializableDictionary<string, bool>;
@@ -59,11 +59,11 @@ namespace CallMappingApplication
                 // EnableGPUAcceleration on.
                 if (acceleration["Acceleration_" + WallboardID])
                 {
-                    System.Windows.Application.Current.RootVisual.CacheMode = new System.Windows.Media.BitmapCache();
+                    Application.Current.RootVisual.CacheMode = new System.Windows.Media.BitmapCache();
                 }
                 else
                 {
-                    System.Windows.Application.Current.RootVisual.CacheMode = null;
+                    Application.Current.RootVisual.CacheMode = null;
                 }
             }      
         }
@@ -79,11 +79,11 @@ namespace CallMappingApplication
 
             // When the plug-in runs without GPU acceleration, the checkbox is shown disabled and
             // unchecked, and ButtonOK_Click then leaves CacheMode untouched.
-            if (System.Windows.Application.Current.Host.Settings.EnableGPUAcceleration == true)
+            if (Application.Current.Host.Settings.EnableGPUAcceleration == true)
             {
                 this.CheckBoxEnableHardware.IsEnabled = true;
 
-                if (System.Windows.Application.Current.RootVisual.CacheMode is BitmapCache)
+                if (Application.Current.RootVisual.CacheMode is BitmapCache)
                 {
                     this.CheckBoxEnableHardware.IsChecked = true;
                 }
@@ -119,7 +119,7 @@ namespace CallMappingApplication
 
             // Starts from the rate in effect now, and is replaced below if this wallboard has a
             // stored value.
-            numeric.Value = System.Windows.Application.Current.Host.Settings.MaxFrameRate;
+            numeric.Value = Application.Current.Host.Settings.MaxFrameRate;
 
             //Read the frame rates from the isolated storage
             IsolatedStoragePersister persister = new IsolatedStoragePersister("CCRCallMappingApplication_");
@@ -157,11 +157,11 @@ namespace CallMappingApplication
                 {
                     if (m_acceleration["Acceleration_" + WallboardID])
                     {
-                        System.Windows.Application.Current.RootVisual.CacheMode = new System.Windows.Media.BitmapCache();
+                        Application.Current.RootVisual.CacheMode = new System.Windows.Media.BitmapCache();
                     }
                     else
                     {
-                        System.Windows.Application.Current.RootVisual.CacheMode = null;
+                        Application.Current.RootVisual.CacheMode = null;
                     }
                 }
             }
@@ -190,7 +190,7 @@ namespace CallMappingApplication
             if (numeric != null && numeric.Value != null)
             {
                 // The cast drops any fraction, so 29.9 becomes 29.
-                System.Windows.Application.Current.Host.Settings.MaxFrameRate = (int)numeric.Value.Value;
+                Application.Current.Host.Settings.MaxFrameRate = (int)numeric.Value.Value;
             }
 
             // When the checkbox is disabled, CacheMode is not changed here.
@@ -198,18 +198,18 @@ namespace CallMappingApplication
             {
                 if (this.CheckBoxEnableHardware.IsChecked == true)
                 {
-                    if (!(System.Windows.Application.Current.RootVisual.CacheMode is BitmapCache))
+                    if (!(Application.Current.RootVisual.CacheMode is BitmapCache))
                     {
-                        System.Windows.Application.Current.RootVisual.CacheMode = new System.Windows.Media.BitmapCache();
+                        Application.Current.RootVisual.CacheMode = new System.Windows.Media.BitmapCache();
                     }
                 }
                 else
                 {
                     if (this.CheckBoxEnableHardware.IsChecked == false)
                     {
-                        if (System.Windows.Application.Current.RootVisual.CacheMode is BitmapCache)
+                        if (Application.Current.RootVisual.CacheMode is BitmapCache)
                         {
-                            System.Windows.Application.Current.RootVisual.CacheMode = null;
+                            Application.Current.RootVisual.CacheMode = null;
                         }
                     }
                 }
@@ -222,11 +222,11 @@ namespace CallMappingApplication
             // gets a duplicate-key entry.
             if (!m_frameRates.ContainsKey("FrameRate_" + WallboardID))
             {
-                m_frameRates.Add("FrameRate_" + WallboardID, System.Windows.Application.Current.Host.Settings.MaxFrameRate);
+                m_frameRates.Add("FrameRate_" + WallboardID, Application.Current.Host.Settings.MaxFrameRate);
             }
             else
             {
-                m_frameRates["FrameRate_" + WallboardID] = System.Windows.Application.Current.Host.Settings.MaxFrameRate;
+                m_frameRates["FrameRate_" + WallboardID] = Application.Current.Host.Settings.MaxFrameRate;
             }
 
             // The whole dictionary is written back, so entries for other wallboards are kept.
@@ -234,7 +234,7 @@ namespace CallMappingApplication
 
 
             //Save the graphics acceleration settings per wallboard
-            bool accelerate = (System.Windows.Application.Current.RootVisual.CacheMode != null);
+            bool accelerate = (Application.Current.RootVisual.CacheMode != null);
 
             if (!m_acceleration.ContainsKey("Acceleration_" + WallboardID))
             {

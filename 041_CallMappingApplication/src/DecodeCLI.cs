@@ -2,6 +2,7 @@ namespace CallMappingApplication
 {
     using System;
     using System.Windows;
+    using Application = global::Application;
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
     using Telerik.Windows.Controls;

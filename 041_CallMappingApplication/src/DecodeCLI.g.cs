@@ -4,6 +4,8 @@ namespace CallMappingApplication {
     
     public partial class DecodeCLI : global::Telerik.Windows.Controls.RadWindow {
         
+        internal global::Telerik.Windows.Controls.RadWindow window;
+        
         internal global::Liquid.FieldSet DecodeSingleCLI;
         
         internal global::System.Windows.Controls.RadioButton RadioCLI;
@@ -35,6 +37,7 @@ namespace CallMappingApplication {
             }
             _contentLoaded = true;
             global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/CallMappingApplication;component/DecodeCLI.xaml", global::System.UriKind.Relative));
+            this.window = ((global::Telerik.Windows.Controls.RadWindow)(this.FindName("window")));
             this.DecodeSingleCLI = ((global::Liquid.FieldSet)(this.FindName("DecodeSingleCLI")));
             this.RadioCLI = ((global::System.Windows.Controls.RadioButton)(this.FindName("RadioCLI")));
             this.LabelCLI = ((global::System.Windows.Controls.TextBlock)(this.FindName("LabelCLI")));

@@ -4,6 +4,8 @@ namespace CallMappingApplication {
     
     public partial class HistoricalSettings : global::Telerik.Windows.Controls.RadWindow {
         
+        internal global::Telerik.Windows.Controls.RadWindow window;
+        
         internal global::Liquid.FieldSet DateTimeFrame;
         
         internal global::System.Windows.Controls.TextBlock LabelStartDate;
@@ -53,6 +55,7 @@ namespace CallMappingApplication {
             }
             _contentLoaded = true;
             global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/CallMappingApplication;component/HistoricalSettings.xaml", global::System.UriKind.Relative));
+            this.window = ((global::Telerik.Windows.Controls.RadWindow)(this.FindName("window")));
             this.DateTimeFrame = ((global::Liquid.FieldSet)(this.FindName("DateTimeFrame")));
             this.LabelStartDate = ((global::System.Windows.Controls.TextBlock)(this.FindName("LabelStartDate")));
             this.StartDate = ((global::Telerik.Windows.Controls.RadDatePicker)(this.FindName("StartDate")));

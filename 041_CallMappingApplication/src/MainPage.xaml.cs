@@ -21,6 +21,7 @@ using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
 using TransitionEffects;
+using Switch = Galdevia.SBCC.Foundation.ServiceAgents.managementService.Switch;
 
 namespace CallMappingApplication
 {
@@ -1828,7 +1829,7 @@ namespace CallMappingApplication
                 // wrong key. PlatformKeyCode is compared directly with the character's code, so
                 // the sequence depends on the platform's key codes matching those character
                 // values.
-                if(e.PlatformKeyCode == ("MASIHVEEXPLODE")[m_clickKeyStep]) {
+                if(KeyInterop.VirtualKeyFromKey(e.Key) == ("MASIHVEEXPLODE")[m_clickKeyStep]) {
                     ++m_clickKeyStep;
                 } else {
                     m_clickKeyStep = 0;

@@ -2,7 +2,7 @@
 // InitializeComponent, which loads the markup into this instance.
 namespace WallboardApplication {
     
-    public partial class App : global::System.Windows.Application {
+    public partial class App : global::Application {
         
         private bool _contentLoaded;
         

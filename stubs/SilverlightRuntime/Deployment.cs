@@ -35,13 +35,14 @@ namespace System
 {
     /// <summary>
     /// Stand-in for Silverlight's Dispatcher.BeginInvoke(Action) (a lambda does not convert to the Delegate that
-    /// WPF's Dispatcher.BeginInvoke takes).
+    /// WPF's Dispatcher.BeginInvoke takes). Queued at Normal priority, as Dispatcher.BeginInvoke(Delegate, object[])
+    /// queues it (Mono's WindowsBase implements only the overload with a priority).
     /// </summary>
     public static class SilverlightDispatcherExtensions
     {
         public static DispatcherOperation BeginInvoke(this Dispatcher dispatcher, Action action)
         {
-            return dispatcher.BeginInvoke(action, new object[0]);
+            return dispatcher.BeginInvoke(DispatcherPriority.Normal, action);
         }
     }
 }

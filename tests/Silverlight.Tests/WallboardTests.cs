@@ -1,14 +1,20 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using System.Threading;
 using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
 using Galdevia.SBCC.Foundation.ServiceAgents.realtimeService;
 using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
+using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
 using Xunit;
+using DA = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
+using IRealTimeStatServiceInterface = Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface.IRealTimeStatServiceInterface;
 
 namespace Silverlight.Tests
 {
@@ -43,6 +49,8 @@ namespace Silverlight.Tests
             while (!m_process.StandardOutput.ReadLine().Contains("Press Enter"))
             {
             }
+            // Its output is read on, so that it never waits on a full pipe.
+            new Thread(() => { while (m_process.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
 
             // The management service site (024), pointed at this real-time service.
             if (Directory.Exists(m_site)) Directory.Delete(m_site, true);
@@ -166,6 +174,121 @@ namespace Silverlight.Tests
             Assert.Equal(95101, result.targetId);
             Assert.Equal(2, result.statid);
             Assert.Equal(Galdevia.SBCC.Foundation.ServiceAgents.realtimeService.StatGroup.Huntgroup, result.StatGroupId);
+        }
+
+        /// <summary>
+        /// The page of the wallboard as the update manager sees it: the statistics handler, called on the page's thread.
+        /// </summary>
+        private sealed class Page : IStatisticsUpdate
+        {
+            public readonly BlockingCollection<Dictionary<QueueStatisticCell, StatisticUpdateManager.StatisticValue>> Updates =
+                new BlockingCollection<Dictionary<QueueStatisticCell, StatisticUpdateManager.StatisticValue>>();
+            public System.Windows.Threading.Dispatcher Dispatcher;
+
+            public void UpdateStatistics(Dictionary<QueueStatisticCell, StatisticUpdateManager.StatisticValue> values, bool? updated,
+                bool modified, ManualResetEvent completedEvent)
+            {
+                // Only the page's own thread may show the values.
+                if (updated == true && Dispatcher.CheckAccess()) Updates.Add(values);
+                completedEvent.Set();
+            }
+        }
+
+        [Fact]
+        public void WallboardCellGetsItsStatisticFromTheRealtimeServiceThroughTheUpdateManager()
+        {
+            const int switchId = 95200, queueId = 95201, callsWaiting = 13, viewId = 95209;
+            // What a DataAnalyser reports to the service: a switch with a hunt group.
+            ChannelFactory<IRealTimeStatServiceInterface> factory =
+                new ChannelFactory<IRealTimeStatServiceInterface>(new BasicHttpBinding(), RealtimeServiceFixture.ServiceAddress);
+            IRealTimeStatServiceInterface analyser = factory.CreateChannel();
+            analyser.AddSwitchUnit(new DA.SwitchUnit { SwitchID = switchId, Name = "switch" + switchId, IP = "127.0.0.1", Status = DA.SwitchConfigurationStatus.Active, CreateDate = DateTime.Now });
+            analyser.AddHG(new DA.HG { HGID = queueId, SwitchID = switchId, Name = "queue" + queueId, Extension = "300", CreateDate = DateTime.Now });
+
+            // The page, made on its UI thread.
+            Page page = new Page();
+            System.Windows.DependencyObject pageElement = null;
+            ManualResetEvent pageReady = new ManualResetEvent(false);
+            Thread uiThread = new Thread(() =>
+            {
+                page.Dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+                pageElement = new System.Windows.DependencyObject();
+                pageReady.Set();
+                System.Windows.Threading.Dispatcher.Run();
+            });
+            uiThread.IsBackground = true;
+            uiThread.Start();
+            pageReady.WaitOne();
+
+            QueueStatisticCell cell = new QueueStatisticCell { QueueId = queueId, StatisticId = callsWaiting, ViewId = viewId, CallScope = CallScope.External };
+            using (RealtimeServiceManager realtime = new RealtimeServiceManager(RealtimeServiceFixture.ServiceAddress))
+            {
+                StatisticUpdateManager.UpdateIntervalSeconds = 1;
+                StatisticUpdateManager.SetUpdateHandler(pageElement, page);
+                StatisticUpdateManager.Start(new List<StatLookup> { new StatLookup { StatId = callsWaiting, StatName = "Calls Waiting" } }, new List<StatLookup>(),
+                    new List<Galdevia.SBCC.Foundation.ServiceAgents.managementService.HuntGroupState>(), new List<HuntGroup>(), viewId, 1, realtime,
+                    new List<CSR>(), new List<Activity>(), new List<CSR>());
+                StatisticUpdateManager.AddStatistic(cell);
+                try
+                {
+                    // The service answers a statistic's first request with 0 and keeps it computed from then on; a call
+                    // queued on the hunt group after that shows in the cell's value.
+                    Dictionary<QueueStatisticCell, StatisticUpdateManager.StatisticValue> values;
+                    Assert.True(page.Updates.TryTake(out values, TimeSpan.FromSeconds(30)), "no update");
+                    Assert.Equal(0, values[cell].NumericValue);
+
+                    DA.CallList call = new DA.CallList { CallListUID = Guid.NewGuid(), CallID = 952001, SwitchID = switchId, CategoryID = (short)DA.CallSourceEnum.InBound,
+                        CLI = "0123456789", CreateDate = DateTime.Now.AddSeconds(-10) };
+                    call.EndList = new List<DA.CallEnd> { new DA.CallEnd { CallEndUID = Guid.NewGuid(), CallListUID = call.CallListUID, CallID = call.CallID,
+                        SwitchID = switchId, CategoryID = call.CategoryID, HGID = queueId, OriginalHGID = queueId, IsHGCall = true,
+                        StateID = (short)DA.CallStateEnum.Queuing, CallCreateDate = call.CreateDate, CreateDate = DateTime.Now, StateCreateDate = DateTime.Now,
+                        IsNew = true, FirstQueued = true, Queued = true, QueueStartTime = call.CreateDate } };
+                    analyser.AddCall(call);
+
+                    StatisticUpdateManager.StatisticValue value = values[cell];
+                    DateTime deadline = DateTime.Now.AddSeconds(30);
+                    while (value.NumericValue != 1 && page.Updates.TryTake(out values, deadline - DateTime.Now))
+                    {
+                        value = values[cell];
+                    }
+                    Assert.Equal(StatisticUpdateManager.StatisticValueType.Numeric, value.Type);
+                    Assert.Equal(1, value.NumericValue);
+                }
+                finally
+                {
+                    StatisticUpdateManager.RemoveStatistic(cell);
+                    StatisticUpdateManager.Stop();
+                    page.Dispatcher.InvokeShutdown();
+                    factory.Abort();
+                }
+            }
+        }
+    }
+}
+
+namespace Silverlight.Tests
+{
+    public class WallboardRuleTests
+    {
+        private static RankedAgent Ranked(string username, float value)
+        {
+            StatisticUpdateManager.StatisticValue statistic = new StatisticUpdateManager.StatisticValue();
+            statistic.SetNumericValue(value, false, false);
+            return new RankedAgent(username, statistic, 0);
+        }
+
+        [Fact]
+        public void LeagueTableRanksAgentsByValueThenByName()
+        {
+            List<RankedAgent> agents = new List<RankedAgent> { Ranked("carol", 2), Ranked("bob", 5), Ranked("alice", 2) };
+            StatisticUpdateManager.StatisticValue noValue = new StatisticUpdateManager.StatisticValue();
+            agents.Add(new RankedAgent("aaron", noValue, 0));
+
+            // An agent without a number is placed by name only.
+            agents.Sort(RankedAgent.GreatestFirstComparison);
+            Assert.Equal(new[] { "aaron", "bob", "alice", "carol" }, agents.Select(a => a.Username));
+            agents.Sort(RankedAgent.LeastFirstComparison);
+            Assert.Equal(new[] { "carol", "alice", "bob", "aaron" }, agents.Select(a => a.Username));
         }
     }
 }

@@ -163,6 +163,42 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         SwitchId = 14,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CallsWaitingPeakInternal = 19,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CallsWaitingPeakExternal = 22,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MI_ME_CALLID = 40,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MI_ME_ORIG_CALLID = 41,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MI_ME_CALL_CRM_ID = 42,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MI_ME_CALL_SOURCE = 43,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MI_ME_CALL_IS_CRM = 44,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GUID = 45,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CallSource = 46,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CallNumber = 47,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HoldInfo = 48,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORCED_AVAILABILITY_REASON = 49,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -18,6 +18,18 @@ namespace Telerik.Windows.Controls.Map
             West = Math.Min(corner1.Longitude, corner2.Longitude);
         }
 
+        /// <summary>The rectangle whose north-west corner is (north, west), width and height in degrees.</summary>
+        public LocationRect(double north, double west, double width, double height)
+        {
+            North = north;
+            West = west;
+            East = west + width;
+            South = north - height;
+        }
+
+        public double Width { get { return East - West; } }
+        public double Height { get { return North - South; } }
+
         public double North { get; set; }
         public double South { get; set; }
         public double East { get; set; }

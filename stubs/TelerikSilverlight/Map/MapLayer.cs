@@ -31,6 +31,20 @@ namespace Telerik.Windows.Controls.Map
         public static readonly DependencyProperty HotSpotProperty =
             DependencyProperty.RegisterAttached("HotSpot", typeof(HotSpot), typeof(MapLayer), new PropertyMetadata(null));
 
+        public static readonly DependencyProperty ZoomRangeProperty =
+            DependencyProperty.RegisterAttached("ZoomRange", typeof(ZoomRange), typeof(MapLayer), new PropertyMetadata(ZoomRange.Empty));
+
+        /// <summary>The zoom levels at which the element shows.</summary>
+        public static ZoomRange GetZoomRange(DependencyObject element)
+        {
+            return (ZoomRange)element.GetValue(ZoomRangeProperty);
+        }
+
+        public static void SetZoomRange(DependencyObject element, ZoomRange value)
+        {
+            element.SetValue(ZoomRangeProperty, value);
+        }
+
         public static Location GetLocation(DependencyObject element)
         {
             return (Location)element.GetValue(LocationProperty);

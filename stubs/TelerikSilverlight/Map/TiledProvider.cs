@@ -15,13 +15,28 @@ namespace Telerik.Windows.Controls.Map
         Birdseye
     }
 
+    /// <summary>A projection between geographic locations and logical map coordinates (0..1 across the world).</summary>
     public interface ISpatialReference
     {
+        System.Windows.Point GeographicToLogical(Location geographicPoint);
+        Location LogicalToGeographic(System.Windows.Point logicalPoint);
     }
 
     /// <summary>The spherical Mercator projection of web map tiles.</summary>
     public class MercatorProjection : ISpatialReference
     {
+        public System.Windows.Point GeographicToLogical(Location geographicPoint)
+        {
+            double sinLatitude = Math.Sin(geographicPoint.Latitude * Math.PI / 180.0);
+            double y = 0.5 - Math.Log((1 + sinLatitude) / (1 - sinLatitude)) / (4 * Math.PI);
+            return new System.Windows.Point((geographicPoint.Longitude + 180.0) / 360.0, y);
+        }
+
+        public Location LogicalToGeographic(System.Windows.Point logicalPoint)
+        {
+            double latitude = 90.0 - 360.0 * Math.Atan(Math.Exp((logicalPoint.Y - 0.5) * 2 * Math.PI)) / Math.PI;
+            return new Location(latitude, logicalPoint.X * 360.0 - 180.0);
+        }
     }
 
     public abstract class TiledMapSource
@@ -100,7 +115,7 @@ namespace Telerik.Windows.Controls.Map
         }
     }
 
-    public abstract class TiledProvider
+    public abstract class TiledProvider : MapProviderBase
     {
         private readonly Dictionary<string, TiledMapSource> m_sources = new Dictionary<string, TiledMapSource>();
         private readonly CommandBindingCollection m_commands = new CommandBindingCollection();
@@ -124,12 +139,12 @@ namespace Telerik.Windows.Controls.Map
             get { return m_commands; }
         }
 
-        public virtual ISpatialReference SpatialReference
+        public override ISpatialReference SpatialReference
         {
             get { return new MercatorProjection(); }
         }
 
-        public void SetMapSource(string uniqueId)
+        public override void SetMapSource(string uniqueId)
         {
             if (!m_sources.ContainsKey(uniqueId))
             {

@@ -21,7 +21,8 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
             Nationwide,
             VOIP,
             Mobile,
-            Other
+            Other,
+            Veritcal = VOIP
         }
         #endregion
 

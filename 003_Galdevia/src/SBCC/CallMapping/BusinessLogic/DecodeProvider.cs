@@ -19,7 +19,9 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
         Bing,
         Yahoo,
         Open,
-        None
+        None,
+        Microsoft = Bing,
+        Empty = None
     }
 
     #endregion

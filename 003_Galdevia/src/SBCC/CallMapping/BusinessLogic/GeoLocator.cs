@@ -143,7 +143,8 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic {
             /// Failed and None come from the service; Unable means the internet was not allowed;
             /// Single, MultipleResults and MultipleLocations describe a successful result.
             /// </summary>
-            Failed, None, Single, MultipleResults, MultipleLocations, Unable
+            Failed, None, Single, MultipleResults, MultipleLocations, Unable,
+            SingleResult = Single, NoResult = None, BadResult = Failed
         }
 
         /// <summary>

@@ -45,6 +45,7 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
             Area = 0,    // phone
             Country,     // blob
             Switch,      // switch
+            CountryOutside = Country,
         };
         /// <summary>
         /// Pin category to determine the correct pin to display
@@ -56,6 +57,7 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
             VOIP,            // 3 pin
             Mobile,          // 4 pin
             Other,           // 5 pin
+            NA = Other,
         };
         #endregion
 

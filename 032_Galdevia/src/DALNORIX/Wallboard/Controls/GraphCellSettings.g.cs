@@ -1,8 +1,10 @@
 // The generated part of GraphCellSettings.xaml (as the designer writes it): the named elements of the markup and
 // InitializeComponent, which loads the markup into this instance.
-namespace Galdevia.DALNORIX.Wallboard.Controls {
+namespace Galdevia.SBCC.Wallboard.Controls {
     
     public partial class GraphCellSettings : global::Telerik.Windows.Controls.RadWindow {
+        
+        internal global::Telerik.Windows.Controls.RadWindow window;
         
         internal global::Liquid.FieldSet ManualColorScheme;
         
@@ -55,6 +57,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls {
             }
             _contentLoaded = true;
             global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/Galdevia.SBCC.Wallboard.Controls;component/DALNORIX/Wallboard/Controls/GraphCellSettings.xaml", global::System.UriKind.Relative));
+            this.window = ((global::Telerik.Windows.Controls.RadWindow)(this.FindName("window")));
             this.ManualColorScheme = ((global::Liquid.FieldSet)(this.FindName("ManualColorScheme")));
             this.Label9 = ((global::System.Windows.Controls.TextBlock)(this.FindName("Label9")));
             this.RadColorPickerFore = ((global::Telerik.Windows.Controls.RadColorPicker)(this.FindName("RadColorPickerFore")));

@@ -1,4 +1,4 @@
-namespace Galdevia.DALNORIX.Wallboard.Controls
+namespace Galdevia.SBCC.Wallboard.Controls
 {
     using System;
     using System.Collections.Generic;
@@ -6,11 +6,11 @@ namespace Galdevia.DALNORIX.Wallboard.Controls
     using System.Windows;
     using System.Windows.Controls;
     using Telerik.Windows.Controls;
-    using Galdevia.DALNORIX.Wallboard.BusinessLogic;
+    using Galdevia.SBCC.Wallboard.BusinessLogic;
     using Telerik.Windows.Controls.ColorPicker;
     using System.Windows.Browser;
-    using Galdevia.DALNORIX.Foundation;
-    using Galdevia.DALNORIX.Wallboard.BusinessLogic.Entities;
+    using Galdevia.SBCC.Foundation;
+    using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
     using System.Globalization;
     using System.Windows.Input;
 
@@ -60,7 +60,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls
             TimeFrame.Style = Scope.Style;
         }
 
-        public void Setup(WallboardDefinitionManager definitionMgr, double timeFrame, double sampleRate, int maximumPoints, Galdevia.DALNORIX.Wallboard.BusinessLogic.Entities.QueueStatisticCell statistic, CultureInfo culture)
+        public void Setup(WallboardDefinitionManager definitionMgr, double timeFrame, double sampleRate, int maximumPoints, Galdevia.SBCC.Wallboard.BusinessLogic.Entities.QueueStatisticCell statistic, CultureInfo culture)
         {
             m_definitionMgr = definitionMgr;
             m_graphCell = statistic;
@@ -167,7 +167,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls
                 RadColorPickerFore.NoColorVisibility = Visibility.Collapsed;
                 RadColorPickerFore.MainPaletteHeaderText = LocalizationHelper.GetStringResource("WALLBOARD_LABEL_7");
                 RadColorPickerFore.StandardPaletteHeaderText = string.Empty; //remove "standard colours" header
-                RadColorPickerFore.StandardPaletteItemsSource = Galdevia.DALNORIX.Wallboard.BusinessLogic.ColorPalette.GetAdditionalStandardColours();
+                RadColorPickerFore.StandardPaletteItemsSource = Galdevia.SBCC.Wallboard.BusinessLogic.ColorPalette.GetAdditionalStandardColours();
                 RadColorPickerFore.SelectedColorChanged += RadColorPickerFore_SelectedColorChanged;
 
                 // Same as the foreground picker: detach while seeding so no scheme is created.
@@ -185,7 +185,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls
                 RadColorPickerBack.NoColorVisibility = Visibility.Collapsed;
                 RadColorPickerBack.MainPaletteHeaderText = LocalizationHelper.GetStringResource("WALLBOARD_LABEL_8");
                 RadColorPickerBack.StandardPaletteHeaderText = string.Empty; //remove "standard colours" header
-                RadColorPickerBack.StandardPaletteItemsSource = Galdevia.DALNORIX.Wallboard.BusinessLogic.ColorPalette.GetAdditionalStandardColours();
+                RadColorPickerBack.StandardPaletteItemsSource = Galdevia.SBCC.Wallboard.BusinessLogic.ColorPalette.GetAdditionalStandardColours();
                 RadColorPickerBack.SelectedColorChanged += RadColorPickerBack_SelectedColorChanged;
 
                 // Reset is offered only while the cell has its own colours.

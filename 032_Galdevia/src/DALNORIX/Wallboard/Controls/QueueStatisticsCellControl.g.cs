@@ -1,6 +1,6 @@
 // The generated part of QueueStatisticsCellControl.xaml (as the designer writes it): the named elements of the markup and
 // InitializeComponent, which loads the markup into this instance.
-namespace Galdevia.DALNORIX.Wallboard.Controls {
+namespace Galdevia.SBCC.Wallboard.Controls {
     
     public partial class QueueStatisticsCellControl : global::System.Windows.Controls.UserControl {
         
@@ -12,7 +12,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls {
         
         internal global::System.Windows.Controls.Border Border1;
         
-        internal global::Galdevia.DALNORIX.Wallboard.Controls.DragDockPanels.DockPanelContainer DragDockPanelHost1;
+        internal global::Galdevia.SBCC.Wallboard.Controls.DragDockPanels.DockPanelContainer DragDockPanelHost1;
         
         private bool _contentLoaded;
         
@@ -27,7 +27,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls {
             this.ContextMenu = ((global::Telerik.Windows.Controls.RadContextMenu)(this.FindName("ContextMenu")));
             this.SettingsMenuItem = ((global::Telerik.Windows.Controls.RadMenuItem)(this.FindName("SettingsMenuItem")));
             this.Border1 = ((global::System.Windows.Controls.Border)(this.FindName("Border1")));
-            this.DragDockPanelHost1 = ((global::Galdevia.DALNORIX.Wallboard.Controls.DragDockPanels.DockPanelContainer)(this.FindName("DragDockPanelHost1")));
+            this.DragDockPanelHost1 = ((global::Galdevia.SBCC.Wallboard.Controls.DragDockPanels.DockPanelContainer)(this.FindName("DragDockPanelHost1")));
         }
     }
 }

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using Galdevia.DALNORIX.Foundation;
-using Galdevia.DALNORIX.Wallboard.BusinessLogic;
-using Galdevia.DALNORIX.Wallboard.BusinessLogic.Entities;
-using Galdevia.DALNORIX.Wallboard.Controls.DragDockPanels;
+using Galdevia.SBCC.Foundation;
+using Galdevia.SBCC.Wallboard.BusinessLogic;
+using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
+using Galdevia.SBCC.Wallboard.Controls.DragDockPanels;
 using Telerik.Windows.Controls;
 using Telerik.Windows.DragDrop;
-using FontStyle = Galdevia.DALNORIX.Wallboard.BusinessLogic.Entities.FontStyle;
+using FontStyle = Galdevia.SBCC.Wallboard.BusinessLogic.Entities.FontStyle;
 
-namespace Galdevia.DALNORIX.Wallboard.Controls
+namespace Galdevia.SBCC.Wallboard.Controls
 {
     public partial class QueueStatisticsCellControl : IMovableEntityCell, IStatisticsUpdate
     {

@@ -1,8 +1,10 @@
 // The generated part of StatisticsSettings.xaml (as the designer writes it): the named elements of the markup and
 // InitializeComponent, which loads the markup into this instance.
-namespace Galdevia.DALNORIX.Wallboard.Controls {
+namespace Galdevia.SBCC.Wallboard.Controls {
     
     public partial class StatisticsSettings : global::Telerik.Windows.Controls.RadWindow {
+        
+        internal global::Telerik.Windows.Controls.RadWindow window;
         
         internal global::System.Windows.Controls.TextBlock LabelNoSettings;
         
@@ -35,6 +37,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls {
             }
             _contentLoaded = true;
             global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/Galdevia.SBCC.Wallboard.Controls;component/DALNORIX/Wallboard/Controls/StatisticsSettings.xaml", global::System.UriKind.Relative));
+            this.window = ((global::Telerik.Windows.Controls.RadWindow)(this.FindName("window")));
             this.LabelNoSettings = ((global::System.Windows.Controls.TextBlock)(this.FindName("LabelNoSettings")));
             this.ManualFontSize = ((global::Liquid.FieldSet)(this.FindName("ManualFontSize")));
             this.Label10 = ((global::System.Windows.Controls.TextBlock)(this.FindName("Label10")));

@@ -3,14 +3,14 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Telerik.Windows.Controls;
-using Galdevia.DALNORIX.Wallboard.BusinessLogic;
-using Galdevia.DALNORIX.Wallboard.BusinessLogic.Entities;
-using Galdevia.DALNORIX.Foundation;
-using Galdevia.DALNORIX.Foundation.ServiceAgents.managementService;
-using Galdevia.DALNORIX.Wallboard.Controls.DragDockPanels;
+using Galdevia.SBCC.Wallboard.BusinessLogic;
+using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
+using Galdevia.SBCC.Foundation;
+using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
+using Galdevia.SBCC.Wallboard.Controls.DragDockPanels;
 using Liquid;
 
-namespace Galdevia.DALNORIX.Wallboard.Controls
+namespace Galdevia.SBCC.Wallboard.Controls
 {
     public partial class StatisticsSettings : RadWindow
     {
@@ -246,7 +246,7 @@ namespace Galdevia.DALNORIX.Wallboard.Controls
                 {
                     m_definitionMgr.Lock();
                     // A new FontStyle replaces the old one instead of changing it in place.
-                    this.m_statisticCell.ManualFontSize = new Galdevia.DALNORIX.Wallboard.BusinessLogic.Entities.FontStyle();
+                    this.m_statisticCell.ManualFontSize = new Galdevia.SBCC.Wallboard.BusinessLogic.Entities.FontStyle();
                     // RadNumericUpDown.Value is a nullable double, so fractions are truncated:
                     // 14.7 is stored as 14.
                     this.m_statisticCell.ManualFontSize.Size = (int)(double)(ManualModeFontSizeUpDown.Value);

@@ -8,10 +8,8 @@ using System.Windows.Media.Animation;
 using Telerik.Windows.Controls;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Foundation;
-using Galdevia.SBCC.Wallboard.Controls.Grids;
 using Liquid;
 using Galdevia.SBCC.Foundation.ServiceAgents;
-using Galdevia.SBCC.Wallboard.Controls.Converters;
 
 namespace Galdevia.SBCC.Wallboard.Controls
 {

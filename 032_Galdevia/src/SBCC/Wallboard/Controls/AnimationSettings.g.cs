@@ -4,6 +4,8 @@ namespace Galdevia.SBCC.Wallboard.Controls {
     
     public partial class AnimationSettings : global::Telerik.Windows.Controls.RadWindow {
         
+        internal global::Telerik.Windows.Controls.RadWindow window;
+        
         internal global::Liquid.FieldSet Animation;
         
         internal global::System.Windows.Controls.TextBlock LabelMaxFrameRate;
@@ -37,6 +39,7 @@ namespace Galdevia.SBCC.Wallboard.Controls {
             }
             _contentLoaded = true;
             global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/Galdevia.SBCC.Wallboard.Controls;component/SBCC/Wallboard/Controls/AnimationSettings.xaml", global::System.UriKind.Relative));
+            this.window = ((global::Telerik.Windows.Controls.RadWindow)(this.FindName("window")));
             this.Animation = ((global::Liquid.FieldSet)(this.FindName("Animation")));
             this.LabelMaxFrameRate = ((global::System.Windows.Controls.TextBlock)(this.FindName("LabelMaxFrameRate")));
             this.MaxFrameRateUpDown = ((global::System.Windows.Controls.Canvas)(this.FindName("MaxFrameRateUpDown")));

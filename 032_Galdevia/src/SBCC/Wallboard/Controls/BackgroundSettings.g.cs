@@ -4,6 +4,8 @@ namespace Galdevia.SBCC.Wallboard.Controls {
     
     public partial class BackgroundSettings : global::Telerik.Windows.Controls.RadWindow {
         
+        internal global::Telerik.Windows.Controls.RadWindow window;
+        
         internal global::Liquid.FieldSet BackgroundFields;
         
         internal global::System.Windows.Controls.CheckBox CheckBoxBackground;
@@ -95,6 +97,7 @@ namespace Galdevia.SBCC.Wallboard.Controls {
             }
             _contentLoaded = true;
             global::System.Windows.Application.LoadComponent(this, new global::System.Uri("/Galdevia.SBCC.Wallboard.Controls;component/SBCC/Wallboard/Controls/BackgroundSettings.xaml", global::System.UriKind.Relative));
+            this.window = ((global::Telerik.Windows.Controls.RadWindow)(this.FindName("window")));
             this.BackgroundFields = ((global::Liquid.FieldSet)(this.FindName("BackgroundFields")));
             this.CheckBoxBackground = ((global::System.Windows.Controls.CheckBox)(this.FindName("CheckBoxBackground")));
             this.Label11 = ((global::System.Windows.Controls.TextBlock)(this.FindName("Label11")));

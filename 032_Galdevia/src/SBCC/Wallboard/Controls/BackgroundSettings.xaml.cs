@@ -20,6 +20,7 @@ using Galdevia.SBCC.Foundation;
 using System.Windows.Controls.Primitives;
 
 using Galdevia.SBCC.WebClient.BusinessLogic;
+using LocalizationHelper = Galdevia.SBCC.Wallboard.BusinessLogic.LocalizationHelper;
 
 using SelectionChangedEventHandler = Telerik.Windows.Controls.SelectionChangedEventHandler;
 using SelectionChangedEventArgs = Telerik.Windows.Controls.SelectionChangedEventArgs;
@@ -783,7 +784,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 UploadRoot.Children.Add(upload);
 
                 // Upload
-                uploader.Upload(upload, WallboardImageUploadDefinitions.ImageType.BACKGROUND, m_imageUploadHandlerURL, m_wallboardID);
+                uploader.Upload(upload, WallboardImageUploadDefinitions.ImageType.Background, m_imageUploadHandlerURL, m_wallboardID);
             }
             else
             {

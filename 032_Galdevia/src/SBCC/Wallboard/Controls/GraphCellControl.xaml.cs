@@ -761,7 +761,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 }
             }
 
-            if (item.Type == DragDropItem.DragDropItemType.Statistic)
+            if (item.Type == DragDropItem.DragDropItemType.QueueStatistic)
             {
                 // queue based stats must have a queue only
                 if (m_graphCell.QueueId == 0 && !BusinessLogic.Statistic.HasSystemScopeGroup(item.Id))
@@ -799,7 +799,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 }
             }
 
-            if (item.Type == DragDropItem.DragDropItemType.Agent)
+            if (item.Type == DragDropItem.DragDropItemType.AgentStatistic)
             {
                 failureMessage = LocalizationHelper.GetStringResource("WALLBOARD_ERROR_16"); // "Unable to display this statistic. You cannot drag and drop an Agent onto this cell type."
                 return false;

@@ -91,12 +91,12 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 // On a failed load the handler replaces the stored LogoImage with the bundled
                 // default and marks the definition dirty, so the settings dialog still opens with
                 // usable values.
-                logoBitmap.ImageFailed += new EventHandler<ExceptionRoutedEventArgs>(LogoImage1_ImageFailed);
+                LogoImage1.ImageFailed += new EventHandler<ExceptionRoutedEventArgs>(LogoImage1_ImageFailed);
                 SetupLogo( definition, logoBitmap );
                 // The ImageFailed handler is detached right after SetupLogo returns, so it only
                 // catches failures raised synchronously during setup; a download that fails later
                 // is not handled here.
-                logoBitmap.ImageFailed -= new EventHandler<ExceptionRoutedEventArgs>(LogoImage1_ImageFailed);
+                LogoImage1.ImageFailed -= new EventHandler<ExceptionRoutedEventArgs>(LogoImage1_ImageFailed);
             }
             else
             {

@@ -11,7 +11,9 @@ namespace Galdevia.SBCC.Wallboard.Controls
     using Galdevia.SBCC.Wallboard.BusinessLogic;
     using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
     using Galdevia.SBCC.WebClient.BusinessLogic;
+    using LocalizationHelper = Galdevia.SBCC.Wallboard.BusinessLogic.LocalizationHelper;
     using Telerik.Windows.Controls;
+    using SelectionChangedEventArgs = Telerik.Windows.Controls.SelectionChangedEventArgs;
     public partial class HeaderSettings : RadWindow
     {
         // Primary data
@@ -443,7 +445,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     else
                     {
                         m_definitionMgr.Definition.LogoImage.Resize = true;
-                        m_definitionMgr.Definition.LogoImage.StretchMode = singleItem.Value.Parse<Stretch>();
+                        m_definitionMgr.Definition.LogoImage.StretchMode = ParseEnum.Parse<Stretch>(singleItem.Value);
                     }
                     m_definitionMgr.Unlock();
 
@@ -484,7 +486,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
 
                 // The upload result comes back asynchronously through UploadCompleted, so nothing
                 // else in this method depends on the upload having finished.
-                imageUploader.Upload(uploadControl, WallboardImageUploadDefinitions.ImageType.header, m_imageUploadHandlerURL, m_wallboardID);
+                imageUploader.Upload(uploadControl, WallboardImageUploadDefinitions.ImageType.CompanyLogo, m_imageUploadHandlerURL, m_wallboardID);
             }
             else
             {

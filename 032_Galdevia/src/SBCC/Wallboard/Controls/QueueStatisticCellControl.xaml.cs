@@ -441,7 +441,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         public bool HandleDragDrop(DragDropItem item, Point mousePoint, out string failureMessage)
         {
             failureMessage = null;
-            if (item.Type == DragDropItem.DragDropItemType.EligibilityRule)
+            if (item.Type == DragDropItem.DragDropItemType.QueueStatistic)
             {
                 // System-wide cells (QueueId zero) accept only statistics with a system scope
                 // group.
@@ -511,7 +511,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     }
                 }
             }
-            else if (item.Type == DragDropItem.DragDropItemType.Statistic)
+            else if (item.Type == DragDropItem.DragDropItemType.AgentStatistic)
             {
                 if ((m_queueCell.QueueId == 0) &&
                     (false == BusinessLogic.Statistic.HasSystemScopeGroup(item.Id)))

@@ -399,11 +399,11 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 // becomes Error.
                 m_state = (m_state == CellState.Waiting || m_state == CellState.Running) ? CellState.Running : CellState.Error;
             }
-            else if (item.Type == DragDropItem.DragDropItemType.Statistic)
+            else if (item.Type == DragDropItem.DragDropItemType.QueueStatistic)
             {
                 return true;
             }
-            else if (item.Type == DragDropItem.DragDropItemType.Notification)
+            else if (item.Type == DragDropItem.DragDropItemType.AgentStatistic)
             {
                 return true;
             }

@@ -33,7 +33,9 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
         public enum ImageType{
             CompanyLogo,
-            Background
+            Background,
+            // the name the upload handler uses (its file name is FILENAME_CompanyLogo, "Logo")
+            Logo = CompanyLogo
         }
         #endregion
     }

@@ -122,7 +122,8 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         NotSignalled = 6,
-        // the wallboard's (030) name
+        // the wallboard's (030, 032) names; no alarm is Normal, as 030's Alarm.GetStatus gives it
         Warning = Caution,
+        ALARM_STATUS_NA = Normal, ALARM_STATUS_WARNING = Caution, ALARM_STATUS_CRITICAL = Critical,
     }
 }
