@@ -319,6 +319,15 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         }
 
         /// <summary>
+        /// The table summary a dataset gets when the user skips the summary step: the summary grid's
+        /// starting content for a newly chosen dataset, which is empty.
+        /// </summary>
+        private static List<WizardResultItem.WizardSummaryField> GetStandardTableSummary(string dataset)
+        {
+            return new List<WizardResultItem.WizardSummaryField>();
+        }
+
+        /// <summary>
         /// Gets cached grid items
         /// </summary>
         /// <param name="objectIndex">Index of item</param>

@@ -8,6 +8,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     using Galdevia.SBCC.WebClient.BusinessLogic;
     using Galdevia.SBCC.WebClient.ServiceAgents;
     using Galdevia.SBCC.WebClient.ServiceAgents.managementService; 
+    using WallboardDefinitionManager = Galdevia.SBCC.Wallboard.BusinessLogic.WallboardDefinitionManager;
 
     internal static partial class WebController
     {
