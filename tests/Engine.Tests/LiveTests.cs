@@ -77,18 +77,35 @@ namespace Engine.Tests
             Start("xvfb-run", "-a bash -c 'echo $$ > \"" + _analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog);
         }
 
-        /// <summary>The agents and hunt group the real-time service stored for the test's switch.</summary>
+        /// <summary>The calls, agents and hunt group the real-time service stored for the test's switch.</summary>
         private static void DeleteRows()
         {
-            ProcessStartInfo info = new ProcessStartInfo("psql", "-h 127.0.0.1 -U sbcc sbcc -q -v sw=" + SwitchId) { UseShellExecute = false, RedirectStandardInput = true };
+            Sql("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = :sw);" +
+                "DELETE FROM tblHuntGroup WHERE SwitchID = :sw; DELETE FROM tblUser WHERE SwitchID = :sw;" +
+                "DELETE FROM tblCallEnd WHERE SwitchID = :sw; DELETE FROM tblCallList WHERE SwitchID = :sw;");
+        }
+
+        /// <summary>Runs SQL with :sw set to the test's switch and answers what psql prints (unaligned, tuples only).</summary>
+        public static string Sql(string sql)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("psql", "-h 127.0.0.1 -U sbcc sbcc -q -tA -v sw=" + SwitchId)
+                { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             info.EnvironmentVariables["PGPASSWORD"] = "sbcc";
             using (Process psql = Process.Start(info))
             {
-                psql.StandardInput.WriteLine("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = :sw);");
-                psql.StandardInput.WriteLine("DELETE FROM tblHuntGroup WHERE SwitchID = :sw; DELETE FROM tblUser WHERE SwitchID = :sw;");
+                psql.StandardInput.WriteLine(sql);
                 psql.StandardInput.Close();
+                string output = psql.StandardOutput.ReadToEnd();
                 psql.WaitForExit(30000);
+                return output.Trim();
             }
+        }
+
+        /// <summary>Plays a call on the stand-in (a line "call" on its input).</summary>
+        public void PlayCall()
+        {
+            _pbx.StandardInput.WriteLine("call");
+            _pbx.StandardInput.Flush();
         }
 
         private static Process Start(string program, string arguments, string eventLog)
@@ -152,6 +169,26 @@ namespace Engine.Tests
                 "hunt groups: " + string.Join(",", _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).Select(h => h.HGID + ":" + h.Name)));
             // Carol is no agent on the stand-in.
             Assert.DoesNotContain(_live.RealTime.GetAgentCache(LiveFixture.SwitchId), a => a.ShortName == "Carol");
+        }
+
+        private long CallListsQueued()
+        {
+            // The service's own queue counters: "CallList EnQueued = n ..." counts AddCall and UpdateCall.
+            string counters = _live.RealTime.GetQueueManagementCounters(false);
+            return long.Parse(System.Text.RegularExpressions.Regex.Match(counters, @"CallList EnQueued = (\d+)").Groups[1].Value);
+        }
+
+        [Fact]
+        public void APlayedCallArrivesAtTheRealTimeServiceAsAddCallAndUpdateCall()
+        {
+            Assert.True(EngineFixture.WaitUntil(() => _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).Any(h => h.Name == "Sales")
+                && _live.RealTime.GetAgentCache(LiveFixture.SwitchId).Any(a => a.Username == "Alice"), 180), "the stand-in's system did not arrive");
+            long queued = CallListsQueued();
+            _live.PlayCall();
+            // The trunk call queued on Sales and ringing Alice is added (the service stores it), its clearing updates it.
+            Assert.True(EngineFixture.WaitUntil(() => LiveFixture.Sql("SELECT count(*) FROM tblCallList WHERE SwitchID = :sw AND CLI = '01234567890' AND NumberDialled = '300';") == "1", 60),
+                "no call stored; counters: " + _live.RealTime.GetQueueManagementCounters(true));
+            Assert.True(EngineFixture.WaitUntil(() => CallListsQueued() >= queued + 2, 60), _live.RealTime.GetQueueManagementCounters(true));
         }
     }
 }

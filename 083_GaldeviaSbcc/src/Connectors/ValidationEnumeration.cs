@@ -57,15 +57,17 @@ namespace Galdevia.Sbcc.Connectors
         Valid = 9,
         MetaSCNWaitingPartyAddLegResult,
         MetaSCNDuplicateCallsAddLeg,
-        NewCallsResult,
         MetaSCNScreenPopAddLegResult,
-        UpdateCallsResult,
-        MetaFailedResult,
         MetaSCNRelinquishedPartyAttachSource,
         Finished,
         GoodScnCall,
         GoodScnCallLost,
         CountDownScnCallLost,
         SuppressCallUpdate,
+        // The call encoder's (075) results for a call that is not networked (SCN): a new call, an update,
+        // and no call data.
+        NewCallsResult = New,
+        UpdateCallsResult = Valid,
+        MetaFailedResult = Invalid,
     }
 }
