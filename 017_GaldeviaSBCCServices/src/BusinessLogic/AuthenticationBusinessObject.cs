@@ -25,7 +25,10 @@ namespace Galdevia.SBCC.Services.BusinessLogic
         private static readonly string[] m_serviceMethods =
             {
                 "GetLoginRoles", "RecoverSession", "IsSuperAdminCreated", "CreateSuperAdmin",
-                "IsWallboardUserCreated", "GetWallboardUserByUniqueID", "GetSchemaVersion", "GetDatabaseVersion"
+                "IsWallboardUserCreated", "GetWallboardUserByUniqueID", "GetSchemaVersion", "GetDatabaseVersion",
+                // the web client's anonymous agent: "calls that must work before login or without a user session"
+                "ForceLogout", "ResetPassword", "ListAllSwitches", "UpdateSwitchLocation", "GetMonitoringAlarms",
+                "GetSystemSetting", "GetSystemSettings"
             };
 
         private readonly AuthenticationDataAccessObject m_authenticationDAO;
