@@ -11,7 +11,7 @@ INSERT INTO tblRole VALUES (1, 'CSR'), (2, 'Supervisor'), (4, 'SuperAdmin'), (8,
 INSERT INTO tblSystemSetting (SettingName, SettingValue) VALUES
     ('SessionTimeoutMins', '30'), ('MaximumDatabaseSizeMB', '4096'), ('ReportingMaximumSize', '10000'),
     ('SMTPHost', ''), ('SMTPPort', '25'), ('SMTPOriginatorName', ''), ('SMTPOriginatorEmail', ''),
-    ('DiagnosticAccount', ''), ('DiagnosticEnabled_RTCE', '0'), ('DiagnosticEnabled_DA', '0'),
+    ('DiagnosticAccount', ''), ('DiagnosticEnabled_RTCE', ''), ('DiagnosticEnabled_DA', ''),
     ('AgentDDIPrivacyFirst', '0'), ('AgentDDIPrivacyLast', '0'), ('CSTAHostName', ''), ('CSTAPort', '8080'),
     ('CSTAUserName', '');
 

@@ -327,6 +327,13 @@ namespace AjaxControlToolkit
         [TemplateInstance(TemplateInstance.Single)]
         public ITemplate Content { get; set; }
 
+        /// <summary>The templates' controls exist from Init on, as the pages set them in Page_Load.</summary>
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            EnsureChildControls();
+        }
+
         protected override void CreateChildControls()
         {
             Controls.Clear();
@@ -357,6 +364,12 @@ namespace AjaxControlToolkit
         }
 
         public int SelectedIndex { get; set; }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            EnsureChildControls();
+        }
 
         protected override void CreateChildControls()
         {

@@ -101,6 +101,8 @@ namespace Galdevia.SBCC.Services.BusinessLogic
                 }
             }
             user.CurrentRole = user.LicensedUserRole;
+            // The licence totals are the switch's; none is known here.
+            user.DeniedRoleLicenses = string.Empty;
             user.SecurePassword = null;
             SimpleCacheManager<string, UserBase>.Instance.RemoveItem(sessionId);
             SimpleCacheManager<string, UserBase>.Instance.AddItem(sessionId, user);

@@ -63,28 +63,20 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.managementService {
         ActiveAlarms = 5,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        AlarmOnly = 6,
-
-        [System.Runtime.Serialization.EnumMemberAttribute()]
         AllAlarms = 7,
-
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        AllTeams = 8,
-
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        AllTeamsAlarmOnly = 9,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ClearedAlarms = 10,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CurrentView = 11,
-
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Hidden = 12,
-
-        [System.Runtime.Serialization.EnumMemberAttribute()]
         NewAlarms = 13,
+
+        // The web client's names for the service's viewer types (its sidebar's alarm items 0..3, and no viewer).
+        CurrentView = ListCurrentView,
+        AlarmOnly = TicketCurrentView,
+        AllTeams = ListAllViews,
+        AllTeamsAlarmOnly = TickerAllViews,
+        Hidden = None,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Galdevia.SBCC.Services.ServiceContracts/2007/10", Name="CreateSuperAdminResult")]
