@@ -53,6 +53,40 @@ namespace WebSite.Tests
             }
         }
 
+        /// <summary>Newest first (sorting by creation date twice), then the row's command.</summary>
+        private static void SupervisorCommand(Browser admin, string username, string command)
+        {
+            const string grid = "ctl00$mainContent$SupervisorsGridView";
+            for (int i = 0; i < 2 && !admin.Html.Contains(">" + username + "<"); i++)
+                admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", "Sort$CreateDate");
+            string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(r => r.Value.Contains(">" + username + "<")).Value;
+            admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", Regex.Match(row, command + "\\$\\d+").Value);
+        }
+
+        [Fact]
+        public void SupervisorIsCreatedAndItsFirstViewOpensInTheRealtimeViewer()
+        {
+            Browser admin = LogOnAdministrator();
+            string supervisor = TestDatabase.UniqueName("wst-new-");
+            AssertOpens(admin, "/Management/Supervisors/CreateSupervisor.aspx");
+
+            // the wizard's steps (account, queues, views with their default names, historical), then Finish
+            const string wizard = "ctl00$mainContent$WizardCtrl$";
+            admin.Post(wizard + "UserName", supervisor, wizard + "Password", "pw1", wizard + "ConfirmPassword", "pw1",
+                wizard + "FullName", "New Supervisor", wizard + "Extension", "5555", wizard + "Email", supervisor + "@example.test",
+                wizard + "StartNavigationTemplateContainerID$StartNextButton", "Next");
+            admin.Post(wizard + "StepNavigationTemplateContainerID$StepNextButton", "Next");
+            admin.Post(wizard + "StepNavigationTemplateContainerID$StepNextButton", "Next");
+            admin.Post(wizard + "FinishNavigationTemplateContainerID$FinishButton", "Finish");
+            int supervisorId = (int)TestDatabase.Scalar("SELECT UserId FROM tblUser WHERE Username = @p0 AND Roles = 2", supervisor);
+            string firstView = (string)TestDatabase.Scalar("SELECT Name FROM tblSupervisorView WHERE SupervisorId = @p0 ORDER BY ViewId LIMIT 1", supervisorId);
+
+            SupervisorCommand(admin, supervisor, "Views");
+
+            Assert.EndsWith("/Supervisor/RealtimeReports/RealtimeViewer.aspx?userId=" + supervisorId, admin.Url);
+            Assert.Contains(firstView, admin.Html);
+        }
+
         [Fact]
         public void SupervisorIsEditedFromTheSupervisorsPage()
         {
@@ -61,12 +95,7 @@ namespace WebSite.Tests
             Browser admin = LogOnAdministrator();
             AssertOpens(admin, "/Management/Supervisors/SupervisorsSummary.aspx");
 
-            // newest first: sorting by creation date twice
-            const string grid = "ctl00$mainContent$SupervisorsGridView";
-            for (int i = 0; i < 2 && !admin.Html.Contains(">" + supervisor + "<"); i++)
-                admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", "Sort$CreateDate");
-            string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(r => r.Value.Contains(">" + supervisor + "<")).Value;
-            admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", Regex.Match(row, "Modify\\$\\d+").Value);
+            SupervisorCommand(admin, supervisor, "Modify");
             Assert.Contains("/Supervisor/Account/SupervisorDetails.aspx?userId=" + supervisorId, admin.Url);
 
             // the wizard's steps (account, queues, views, historical), then Finish

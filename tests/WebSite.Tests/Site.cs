@@ -42,6 +42,10 @@ namespace WebSite.Tests
             StartSite("024_GaldeviaSBCCServicesManagementSe/web", ManagementPort,
                 config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/", realtime));
             StartSite("062_GaldeviaSBCCServicesHistoricalRe/web", HistoricalPort, config => config);
+            // the site sends every request to Anonymous/CreateAdmin.aspx while no administrator exists (the state after
+            // installation); the tests' administrators come later, so one is made before the site starts
+            int administratorId;
+            TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out administratorId);
             StartSite("038_Galdevia/web", SitePort, config => config
                 .Replace("http://127.0.0.1:8110/", "http://127.0.0.1:" + ManagementPort + "/")
                 .Replace("http://127.0.0.1:8111/", "http://127.0.0.1:" + HistoricalPort + "/")
@@ -267,7 +271,7 @@ namespace WebSite.Tests
     }
 
     /// <summary>
-    /// Users the tests make under unique names (the database is shared); they are destroyed at the end. Passwords are
+    /// Users the tests make under unique names (the database is shared); they and their views are destroyed at the end. Passwords are
     /// stored as the management service compares them: Base64(SHA-256(UTF-8 password)).
     /// </summary>
     internal static class TestDatabase
@@ -276,10 +280,17 @@ namespace WebSite.Tests
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc";
         private static readonly List<string> m_users = new List<string>();
 
-        internal static string CreateUser(string prefix, string password, int roles, out int userId)
+        /// <summary>A unique user name, destroyed at the end whoever creates the user.</summary>
+        internal static string UniqueName(string prefix)
         {
             string name = prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
             lock (m_users) m_users.Add(name);
+            return name;
+        }
+
+        internal static string CreateUser(string prefix, string password, int roles, out int userId)
+        {
+            string name = UniqueName(prefix);
             string stored;
             using (var sha = System.Security.Cryptography.SHA256.Create())
                 stored = Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(password)));
@@ -292,6 +303,7 @@ namespace WebSite.Tests
         {
             lock (m_users)
             {
+                Scalar("UPDATE tblSupervisorView SET DestroyDate = localtimestamp WHERE DestroyDate IS NULL AND SupervisorId IN (SELECT UserId FROM tblUser WHERE Username = ANY(@p0))", (object)m_users.ToArray());
                 Scalar("UPDATE tblUser SET DestroyDate = localtimestamp WHERE Username = ANY(@p0) AND DestroyDate IS NULL", (object)m_users.ToArray());
                 m_users.Clear();
             }
