@@ -27,8 +27,8 @@ namespace Galdevia.SBCC.Services.BusinessLogic
                 "GetLoginRoles", "RecoverSession", "IsSuperAdminCreated", "CreateSuperAdmin",
                 "IsWallboardUserCreated", "GetWallboardUserByUniqueID", "GetSchemaVersion", "GetDatabaseVersion",
                 // the web client's anonymous agent: "calls that must work before login or without a user session"
-                "ForceLogout", "ResetPassword", "ListAllSwitches", "UpdateSwitchLocation", "GetMonitoringAlarms",
-                "GetSystemSetting", "GetSystemSettings"
+                // (its ForceLogout, ListAllSwitches, UpdateSwitchLocation and GetMonitoringAlarms need the caller's roles)
+                "ResetPassword", "GetSystemSetting", "GetSystemSettings"
             };
 
         private readonly AuthenticationDataAccessObject m_authenticationDAO;
