@@ -7,8 +7,10 @@ set -euo pipefail
 dir=$(readlink -f "$1"); port=$2; fport=$((port + 20000))
 run=/tmp/sbcc-site-$port
 if [ "${3:-}" = stop ]; then
-  [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
-  [ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
+  for f in nginx fastcgi; do
+    pid=$(cat "$run/$f.pid" 2>/dev/null || true)
+    [ -n "$pid" ] && kill "$pid" 2>/dev/null && tail --pid="$pid" -f /dev/null 2>/dev/null || true
+  done
   exit 0
 fi
 mkdir -p "$run"
@@ -41,9 +43,10 @@ MONO_IOMAP=all MONO_EVENTLOG_TYPE=local:$run/eventlog nohup fastcgi-mono-server4
   > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 nginx -c "$run/nginx.conf"
-for i in $(seq 1 60); do
+for i in $(seq 1 120); do
   code=$(curl -s -o /dev/null -w "%{http_code}" "http://127.0.0.1:$port/" || true)
   [ "$code" != 502 ] && [ "$code" != 000 ] && break
   sleep 1
 done
+if [ "$code" = 502 ] || [ "$code" = 000 ]; then echo "site $dir did not answer on port $port" >&2; exit 1; fi
 echo "site $dir at http://127.0.0.1:$port/"
