@@ -74,15 +74,23 @@ namespace Broker.Tests
         }
     }
 
-    public class BrokerTests : IClassFixture<BrokerSite>
+    public class BrokerTests : IClassFixture<BrokerSite>, IDisposable
     {
         private const int DeliveryTimeoutMs = 40000;
+        private readonly System.Collections.Generic.List<int> m_wallboards = new System.Collections.Generic.List<int>();
 
-        private static int NewWallboard()
+        private int NewWallboard()
         {
-            return Convert.ToInt32(TestHost.Scalar(
+            m_wallboards.Add(Convert.ToInt32(TestHost.Scalar(
                 "INSERT INTO tblWallboardDefinition (WallboardName, UserID, ViewID, WallboardDefinition) VALUES (@p0, 0, 0, '') RETURNING WallboardID",
-                "BrokerTests-" + Guid.NewGuid().ToString("N")));
+                "BrokerTests-" + Guid.NewGuid().ToString("N"))));
+            return m_wallboards[m_wallboards.Count - 1];
+        }
+
+        public void Dispose()
+        {
+            TestHost.Scalar("DELETE FROM tblWallboardMessage WHERE WallboardDefinitionID = ANY(@p0)", m_wallboards.ToArray());
+            TestHost.Scalar("DELETE FROM tblWallboardDefinition WHERE WallboardID = ANY(@p0)", m_wallboards.ToArray());
         }
 
         private static int NewMessage(int wallboardId, string text, DateTime expiry)
@@ -224,17 +232,18 @@ namespace Broker.Tests
                 Assert.Equal(wallboardId, echo.WallboardId);
 
                 wallboard.Broker.SendToService(new DisconnectMessage { WallboardId = wallboardId });
-                Thread.Sleep(2000);
-                try
+                // The broker handles the disconnect on its own time. With no wallboard left it reports a failed run to the
+                // historical reporting service; that service is not running here, so the sender gets the reporting error.
+                Assert.True(TestHost.WaitFor(() =>
                 {
-                    Sender().SendInstantMessage(new WallboardMessage { WallboardDefinitionId = wallboardId, WallboardMessageText = "after disconnect" });
-                }
-                catch (FaultException)
-                {
-                    // With no wallboard left the broker reports a failed run to the historical reporting
-                    // service; that service is not running here, so the sender gets the reporting error.
-                }
-                Assert.Null(wallboard.Next<InstantMessage>(3000));
+                    try { Sender().SendInstantMessage(new WallboardMessage { WallboardDefinitionId = wallboardId, WallboardMessageText = "probe" }); }
+                    catch (FaultException) { return true; }
+                    return false;
+                }, DeliveryTimeoutMs), "the wallboard still had a channel after its disconnect");
+                Assert.ThrowsAny<FaultException>(() => Sender().SendInstantMessage(new WallboardMessage { WallboardDefinitionId = wallboardId, WallboardMessageText = "after disconnect" }));
+                // Probes sent before the broker handled the disconnect may still arrive; nothing sent after it does.
+                InstantMessage late;
+                while ((late = wallboard.Next<InstantMessage>(3000)) != null) Assert.Equal("probe", late.Message.WallboardMessageText);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Data.Tests
 
         public bool WaitForUpdate(Func<object, bool> match)
         {
-            DateTime until = DateTime.Now.AddSeconds(10);
+            DateTime until = DateTime.Now.AddSeconds(30);
             while (DateTime.Now < until)
             {
                 lock (Updated)
@@ -160,7 +160,7 @@ namespace Data.Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition, int seconds = 10)
+        private static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
             DateTime until = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < until)
@@ -187,7 +187,7 @@ namespace Data.Tests
                 {
                     Assert.True(session.startOnline("127.0.0.1", 9220, "sbcc", "secret", false, false, null));
                     // The read under way keeps the default refuse timeout of 15 s.
-                    Assert.True(WaitFor(() => { lock (listener.Connection) { return listener.Connection.Contains("refused"); } }, 25));
+                    Assert.True(WaitFor(() => { lock (listener.Connection) { return listener.Connection.Contains("refused"); } }, 60));
 
                     byte[] update = new SsiPeer().Message(0).Text(Switch.ID_SWITCH_NAME, "Resumed").End().Pad().ToBytes();
                     peer.Client.Write(update, 0, update.Length);

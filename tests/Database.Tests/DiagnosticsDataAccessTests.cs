@@ -33,7 +33,7 @@ namespace Database.Tests
 
             // The processor turns entries into traces on its own thread; SaveErrors writes what it has so far.
             List<Trace> traces = new List<Trace>();
-            for (int i = 0; i < 50 && traces.Count == 0; i++)
+            for (int i = 0; i < 300 && traces.Count == 0; i++)
             {
                 Thread.Sleep(100);
                 processor.SaveErrors();

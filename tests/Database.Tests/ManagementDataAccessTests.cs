@@ -219,6 +219,8 @@ namespace Database.Tests
             int switchId = Convert.ToInt32(TestData.Sql(
                 "INSERT INTO tblSwitch (IP, Name, SSIUserName) VALUES ('10.1.1.1', @p0, 'ssi') RETURNING SwitchID",
                 TestData.Unique("switch-")));
+            // DeleteSwitch only marks the row destroyed; the real-time service would still offer it to DataAnalysers.
+            Later("DELETE FROM tblSwitch WHERE SwitchID = @p0", switchId);
             Switch phoneSystem = dao.ListAllSwitches().Find(s => s.SwitchId == switchId);
             phoneSystem.IPAddress = "10.1.1.2";
             phoneSystem.SSIPassword = "secret";

@@ -8,6 +8,9 @@ using Galdevia.Sbcc.DataAnalyser;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 
+// The fixtures start the real-time service and DataAnalysers on one database: one test class at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Engine.Tests
 {
     /// <summary>

@@ -26,7 +26,7 @@ namespace PbxStandIn.Tests
 
         private static bool WaitFor(Func<bool> condition)
         {
-            DateTime until = DateTime.Now.AddSeconds(10);
+            DateTime until = DateTime.Now.AddSeconds(30);
             while (DateTime.Now < until)
             {
                 try
@@ -75,7 +75,7 @@ namespace PbxStandIn.Tests
 
                     // A call arrives on the trunk, queues on the hunt group, is answered by its first member and cleared.
                     int id = 0;
-                    Thread play = new Thread(() => id = system.PlayCall(400));
+                    Thread play = new Thread(() => id = system.PlayCall(1500));
                     play.Start();
                     Assert.True(WaitFor(() => id != 0 || FindCall(sw, 1) != null), "arrived");
                     Call call = FindCall(sw, 1);

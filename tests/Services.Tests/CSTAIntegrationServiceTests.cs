@@ -37,6 +37,7 @@ namespace Services.Tests
         {
             m_site.Dispose();
             m_device.Kill();
+            m_device.WaitForExit(); // the next test's device takes the same port
             m_device.Dispose();
             TestDatabase.DestroyUsers();
         }

@@ -143,11 +143,18 @@ namespace Services.Tests
             string name = TestDatabase.Unique("svt-hg-");
             int huntGroupId = (int)TestDatabase.Scalar("INSERT INTO tblHuntGroup (SwitchID, Name, Extension) VALUES (1, @p0, '200') RETURNING HGID", name);
 
-            Assert.Contains(admin.GetHuntGroups(), hg => hg.HuntGroupId == huntGroupId && hg.Name == name);
-            admin.CreateHuntGroupSupervisor(supervisorId, huntGroupId);
-            Assert.Contains(admin.GetHuntGroupsSupervisor(supervisorId), hg => hg.HuntGroupId == huntGroupId);
-            admin.DeleteHuntGroupSupervisor(supervisorId, huntGroupId);
-            Assert.DoesNotContain(admin.GetHuntGroupsSupervisor(supervisorId), hg => hg.HuntGroupId == huntGroupId);
+            try
+            {
+                Assert.Contains(admin.GetHuntGroups(), hg => hg.HuntGroupId == huntGroupId && hg.Name == name);
+                admin.CreateHuntGroupSupervisor(supervisorId, huntGroupId);
+                Assert.Contains(admin.GetHuntGroupsSupervisor(supervisorId), hg => hg.HuntGroupId == huntGroupId);
+                admin.DeleteHuntGroupSupervisor(supervisorId, huntGroupId);
+                Assert.DoesNotContain(admin.GetHuntGroupsSupervisor(supervisorId), hg => hg.HuntGroupId == huntGroupId);
+            }
+            finally
+            {
+                TestDatabase.Scalar("DELETE FROM tblHuntGroup WHERE HGID = @p0", huntGroupId);
+            }
         }
 
         [Fact]

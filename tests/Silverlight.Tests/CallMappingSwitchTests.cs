@@ -36,8 +36,9 @@ namespace Silverlight.Tests
             data.BrowserSessionId = m_session;
             ManagementServiceClient webClient = ProxyFactory.CreateProxy<ManagementServiceClient, ManagementService>(RealtimeServiceFixture.ManagementAddress, data);
             GetLoginRolesCompletedEventArgs roles = null;
-            for (int attempt = 0; attempt < 3 && (roles == null || roles.Error is InvalidOperationException); attempt++)
+            for (int attempt = 0; attempt < 10 && (roles == null || roles.Error is InvalidOperationException); attempt++)
             {
+                if (attempt > 0) Thread.Sleep(1000);
                 ManualResetEvent signedOn = new ManualResetEvent(false);
                 webClient.GetLoginRolesCompleted += (sender, e) => { roles = e; signedOn.Set(); };
                 webClient.GetLoginRolesAsync();
@@ -47,7 +48,8 @@ namespace Silverlight.Tests
 
         public void Dispose()
         {
-            Scalar("UPDATE tblSwitch SET DestroyDate = localtimestamp WHERE SwitchID = @p0", m_switchId);
+            // Deleted, not marked destroyed: the real-time service would offer a kept row to DataAnalysers.
+            Scalar("DELETE FROM tblSwitch WHERE SwitchID = @p0", m_switchId);
         }
 
         private static object Scalar(string sql, params object[] values)
@@ -69,8 +71,9 @@ namespace Silverlight.Tests
             ManagementServiceManager manager = new ManagementServiceManager(RealtimeServiceFixture.ManagementAddress,
                 m_fixture.Username, "pw-" + m_fixture.Username, m_session);
             // A call made while Mono's channel is still opening fails with InvalidOperationException: ask again.
-            for (int attempt = 0; attempt < 3 && (result == null || result.Error is InvalidOperationException); attempt++)
+            for (int attempt = 0; attempt < 10 && (result == null || result.Error is InvalidOperationException); attempt++)
             {
+                if (attempt > 0) Thread.Sleep(1000);
                 ManualResetEvent done = new ManualResetEvent(false);
                 call(manager, (sender, e) => { result = e; done.Set(); });
                 Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer from the management service");

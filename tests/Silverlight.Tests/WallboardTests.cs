@@ -93,6 +93,7 @@ namespace Silverlight.Tests
             Sql("UPDATE tblUser SET DestroyDate = localtimestamp WHERE Username = @p0 AND DestroyDate IS NULL", Username);
             Site(" stop");
             m_process.Kill();
+            m_process.WaitForExit(); // the next class's fixture starts the service again on the same port
             m_process.Dispose();
         }
     }
@@ -118,11 +119,15 @@ namespace Silverlight.Tests
             data.Identity = new UserIdentity(m_fixture.Username, "pw-" + m_fixture.Username);
             data.BrowserSessionId = session;
             ManagementServiceClient webClient = ProxyFactory.CreateProxy<ManagementServiceClient, ManagementService>(RealtimeServiceFixture.ManagementAddress, data);
-            ManualResetEvent signedOn = new ManualResetEvent(false);
             GetLoginRolesCompletedEventArgs roles = null;
-            webClient.GetLoginRolesCompleted += (sender, e) => { roles = e; signedOn.Set(); };
-            webClient.GetLoginRolesAsync();
-            Assert.True(signedOn.WaitOne(TimeSpan.FromSeconds(60)), "no answer to GetLoginRoles");
+            for (int attempt = 0; attempt < 10 && (roles == null || roles.Error is InvalidOperationException); attempt++)
+            {
+                if (attempt > 0) Thread.Sleep(1000);
+                ManualResetEvent signedOn = new ManualResetEvent(false);
+                webClient.GetLoginRolesCompleted += (sender, e) => { roles = e; signedOn.Set(); };
+                webClient.GetLoginRolesAsync();
+                Assert.True(signedOn.WaitOne(TimeSpan.FromSeconds(60)), "no answer to GetLoginRoles");
+            }
             Assert.Null(roles.Error);
             Assert.Equal(UserRole.SuperAdmin, roles.Result.LicensedUserRole);
 
@@ -132,8 +137,9 @@ namespace Silverlight.Tests
             {
                 // A call made while Mono's channel is still opening fails with InvalidOperationException: ask again,
                 // as for the real-time polls below.
-                for (int attempt = 0; attempt < 3 && (statistics == null || statistics.Error is InvalidOperationException); attempt++)
+                for (int attempt = 0; attempt < 10 && (statistics == null || statistics.Error is InvalidOperationException); attempt++)
                 {
+                    if (attempt > 0) Thread.Sleep(1000);
                     ManualResetEvent done = new ManualResetEvent(false);
                     manager.GetAllStatistics((sender, e) => { statistics = e; done.Set(); });
                     Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no answer to GetStatLookup");

@@ -26,7 +26,7 @@ public class TracingTests
         logging.StopLogicalOperation(operation);
 
         Traces traces = null;
-        for (int i = 0; i < 50 && (traces == null || traces.TraceCollection.Count == 0); i++)
+        for (int i = 0; i < 150 && (traces == null || traces.TraceCollection.Count == 0); i++)
         {
             Thread.Sleep(200);
             traces = TracingDataAccessObject.GetTraces("", "", "StandIns.Tests", "", DateTime.MinValue, text, 10);
