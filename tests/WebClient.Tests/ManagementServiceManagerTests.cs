@@ -90,7 +90,7 @@ namespace WebClient.Tests
             }
             finally
             {
-                TestDatabase.Scalar("UPDATE tblHuntGroup SET DestroyDate = localtimestamp WHERE HGID = @p0", huntGroupId);
+                TestDatabase.Scalar("DELETE FROM tblHuntGroup WHERE HGID = @p0", huntGroupId);
             }
             Assert.Contains(agentId + " " + agentName, admin.Run("agents").Split('\n'));
             Assert.EndsWith(" Renamed Agent", admin.Run("renameagent", "id", agentId.ToString(), "fullname", "Renamed Agent"));
