@@ -226,30 +226,29 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         }
 
         /// <summary>
-        /// Adds the call to the cache and runs each call end that is new in this copy (from the
-        /// watermark on) through the call end processing. The call's identity does not travel with its
-        /// ends, so each end takes it from the call; the new ends are taken before the cache prunes the
-        /// copy's end list.
+        /// Adds the call to the cache and runs each of this copy's call ends through the call end
+        /// processing; the ends' own flags (IsNew, FirstQueued, FirstAnswered ...) keep a repeated end
+        /// from being counted twice. The watermark counts the updates sent and is no index into the
+        /// ends. The call's identity does not travel with its ends, so each end takes it from the call;
+        /// the ends are taken before the cache prunes the copy's end list.
         /// </summary>
         private void ProcessCallList(CallList callList, bool isNewCall)
         {
             callList.IsNewCall = isNewCall;
-            List<CallEnd> newEnds = new List<CallEnd>();
+            List<CallEnd> ends = new List<CallEnd>();
             if (callList.EndList != null)
             {
-                int first = Math.Max(0, Math.Min(callList.NewCallEndsWaterMark, callList.EndList.Count));
-                for (int i = first; i < callList.EndList.Count; i++)
+                foreach (CallEnd callEnd in callList.EndList)
                 {
-                    CallEnd callEnd = callList.EndList[i];
                     callEnd.CallListUID = callList.CallListUID;
                     callEnd.CallID = callList.CallID;
                     callEnd.CategoryID = callList.CategoryID;
                     callEnd.CallCreateDate = callList.CreateDate;
-                    newEnds.Add(callEnd);
+                    ends.Add(callEnd);
                 }
             }
             _statsCache.AddCallListItem(callList);
-            foreach (CallEnd callEnd in newEnds)
+            foreach (CallEnd callEnd in ends)
             {
                 Interlocked.Increment(ref _callEndsDeQueued);
                 _callEndProcessing.EvaluateCallEndEvent(callEnd, _statsCache, _asaEngine);
@@ -616,7 +615,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 _callListEnQueued++;
                 if (callList.EndList != null)
                 {
-                    _callEndsEnQueued += Math.Max(0, callList.EndList.Count - callList.NewCallEndsWaterMark);
+                    _callEndsEnQueued += callList.EndList.Count;
                 }
             }
         }

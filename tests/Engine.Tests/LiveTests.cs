@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -184,11 +185,25 @@ namespace Engine.Tests
             Assert.True(EngineFixture.WaitUntil(() => _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).Any(h => h.Name == "Sales")
                 && _live.RealTime.GetAgentCache(LiveFixture.SwitchId).Any(a => a.Username == "Alice"), 180), "the stand-in's system did not arrive");
             long queued = CallListsQueued();
+            int sales = _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).First(h => h.Name == "Sales").HGID;
+            // Sales' answered (2) and calls waiting (13), for calls of either direction.
+            List<StatRequest> stats = new List<StatRequest>();
+            foreach (short statId in new short[] { 2, 13 })
+                stats.Add(new StatRequest { StatId = statId, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Both, TargetId = sales });
+            _live.RealTime.RequestStats(stats);
             _live.PlayCall();
             // The trunk call queued on Sales and ringing Alice is added (the service stores it), its clearing updates it.
             Assert.True(EngineFixture.WaitUntil(() => LiveFixture.Sql("SELECT count(*) FROM tblCallList WHERE SwitchID = :sw AND CLI = '01234567890' AND NumberDialled = '300';") == "1", 60),
                 "no call stored; counters: " + _live.RealTime.GetQueueManagementCounters(true));
             Assert.True(EngineFixture.WaitUntil(() => CallListsQueued() >= queued + 2, 60), _live.RealTime.GetQueueManagementCounters(true));
+            // The hunt group's statistics count it: answered once Alice takes it, no longer waiting.
+            string seen = "";
+            Assert.True(EngineFixture.WaitUntil(() =>
+            {
+                List<StatResult> results = _live.RealTime.RequestStats(stats);
+                seen = string.Join(",", results.Select(r => r.StatID + "=" + r.StatValue));
+                return results.Any(r => r.StatID == 2 && r.StatValue == 1) && results.Any(r => r.StatID == 13 && r.StatValue == 0);
+            }, 60), "Sales statistics: " + seen);
         }
     }
 }

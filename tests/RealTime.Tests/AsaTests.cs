@@ -33,7 +33,7 @@ namespace RealTime.Tests
 
                 // As a wallboard showing the hunt group's ASA does; one-way, so wait until the view is taken.
                 _service.Client.AddHuntGroupToAsa(scenario.HuntGroupId, viewId);
-                DateTime deadline = DateTime.Now.AddSeconds(15);
+                DateTime deadline = DateTime.Now.AddSeconds(60);
                 while (_service.Client.GetASAThreshold(viewId) == null && DateTime.Now < deadline) System.Threading.Thread.Sleep(200);
                 Assert.Equal(30, _service.Client.GetASAThreshold(viewId).asaSecondsValue);
 

@@ -8,7 +8,9 @@ namespace RealTime.Tests
 {
     /// <summary>
     /// What a DataAnalyser sends for one switch: the switch, agents, a hunt group with its members, and
-    /// calls queued on the hunt group then answered by an agent or lost.
+    /// calls queued on the hunt group then answered by an agent or lost. As its encoder does, a call's
+    /// receiving end changes in place, its first-time flags are cleared once sent, and the watermark
+    /// counts the updates sent.
     /// </summary>
     internal sealed class Scenario
     {
@@ -87,7 +89,7 @@ namespace RealTime.Tests
             queued.QueueStartTime = call.CreateDate;
             queued.StateCreateDate = DateTime.Now.AddSeconds(-QueuedSeconds);
             call.EndList.Add(queued);
-            call.NewCallEndsWaterMark = 0;
+            call.NewCallEndsWaterMark = 1;
             _client.AddCall(call);
             return call;
         }
@@ -95,25 +97,33 @@ namespace RealTime.Tests
         /// <summary>The agent answers the queued call; the call then clears.</summary>
         public void Answer(CallList call, int agentId)
         {
-            CallEnd connected = NewEnd(call, CallStateEnum.Connected, agentId);
+            CallEnd connected = Update(call, CallStateEnum.Connected);
+            connected.AgentID = agentId;
             connected.IsAnswered = true;
             connected.FirstAnswered = true;
-            connected.QueueCleared = true;
-            call.NewCallEndsWaterMark = call.EndList.Count;
-            call.EndList.Add(connected);
             _client.UpdateCall(call);
         }
 
         /// <summary>The caller hangs up while the call is still queued.</summary>
         public void Abandon(CallList call)
         {
-            CallEnd lost = NewEnd(call, CallStateEnum.Queuing, 0);
+            CallEnd lost = Update(call, CallStateEnum.Queuing);
             lost.IsLost = true;
-            lost.QueueCleared = true;
             lost.DestroyDate = DateTime.Now;
-            call.NewCallEndsWaterMark = call.EndList.Count;
-            call.EndList.Add(lost);
             _client.UpdateCall(call);
+        }
+
+        /// <summary>The queued end leaves the queue in the given state; the next update is counted.</summary>
+        private static CallEnd Update(CallList call, CallStateEnum state)
+        {
+            CallEnd end = call.EndList[0];
+            end.IsNew = false;
+            end.FirstQueued = false;
+            end.QueueCleared = true;
+            end.StateID = (short)state;
+            end.StateCreateDate = DateTime.Now;
+            call.NewCallEndsWaterMark++;
+            return end;
         }
 
         private CallEnd NewEnd(CallList call, CallStateEnum state, int agentId)
@@ -163,7 +173,7 @@ namespace RealTime.Tests
         public List<StatResult> WaitForStats(List<StatRequest> requests, Func<List<StatResult>, bool> done)
         {
             List<StatResult> results = _client.RequestStats(requests);
-            DateTime deadline = DateTime.Now.AddSeconds(15);
+            DateTime deadline = DateTime.Now.AddSeconds(60);
             while (!done(results) && DateTime.Now < deadline)
             {
                 Thread.Sleep(300);

@@ -75,7 +75,7 @@ namespace RealTime.Tests
                 if (!_process.HasExited)
                 {
                     _process.Kill();
-                    _process.WaitForExit(5000);
+                    _process.WaitForExit();
                 }
             }
             catch (InvalidOperationException) { }

@@ -59,7 +59,6 @@ namespace Galdevia.Sbcc.State
 		Park_Parked,
 		Park_Retrieved,
 		Dropped,
-		Queued,
 		CallPickupInitiated,
 		Idle,
 		CallCoveragePendingAnswer,
@@ -74,7 +73,6 @@ namespace Galdevia.Sbcc.State
 		FailedBusy,
 		Active,
 		Unavailable,
-		Cleared,
 		NoState,
 		NoValidCallState,
 		Disconnected,
@@ -171,5 +169,8 @@ namespace Galdevia.Sbcc.State
 		DELIVERED = Delivered,
 		BUSY = Busy,
 		CONFERENCE = Conference,
+		// The encoder's names for the queueing and clearing states the real-time service reads.
+		Queued = Queueing,
+		Cleared = Clearing,
 	}
 }

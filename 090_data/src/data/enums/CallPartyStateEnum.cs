@@ -39,7 +39,7 @@ namespace data.enums
 		public const int MUSIC = 62;
 		public const int OFFERED = 63;
 		public const int ORIGINATED = 64;
-		public const int QUEUED = 65;
+		public const int QUEUED = QUEUEING; // the queueing state, as 089's conversion reads it
 		public const int SERIAL_CALL = 66;
 		public const int UNKNOWN = 67;
 		public const int VDN_CONFIRM = 68;
