@@ -23,10 +23,12 @@ namespace Galdevia.SBCC.Diagnostics
             OUT_OF_SERVICE, OutOfMemory, PasswordChanged, PasswordExpired,
             PermissionDenied, PrinterDiscoveryService, RANGE_CONSTRAINT, RealTimeStatsBlockNoAgent, ReportOutOfMemory,
             ServerExceptionCommunicationFailure, ServiceExceededLicenseLimits, ServiceUnavailable, SessionExpired,
-            SessionLimitReached, Timeout, TimeoutOnOperation, UserCancelledOperation, UserMaxAccountsOverride,
+            SessionLimitReached, TimeoutOnOperation, UserCancelledOperation, UserMaxAccountsOverride,
             UserNameNonUnique, UserNotAuthorised, UserNotLoggedIn, UserPasswordExpired, UsernameOrEmailAlreadyExists,
             // The SBCC half of the web client reads the same two refusals under these names.
-            NotAuthorized = CallFailedAuthentication, NotAvailable = CallFailedAuthorization
+            NotAuthorized = CallFailedAuthentication, NotAvailable = CallFailedAuthorization,
+            // The agents raise TimeoutOnOperation; the web client and the report task read it as Timeout.
+            Timeout = TimeoutOnOperation
         }
 
         private readonly ServiceExceptionType m_type;
