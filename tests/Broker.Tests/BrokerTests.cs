@@ -22,6 +22,9 @@ namespace Broker.Tests
         {
             ServicePointManager.DefaultConnectionLimit = 50;
             TestHost.Run("bash", "scripts/site.sh 052_Galdevia/web " + Port, "MONO_EVENTLOG_TYPE=local:" + TestHost.EventLogDir, 120000);
+            // A poll that reaches the .svc while Mono is starting the service can go unanswered: a GET starts it first.
+            try { new WebClient().DownloadString(Url + "/MessageService.svc"); }
+            catch (WebException) { }
         }
 
         public void Dispose()

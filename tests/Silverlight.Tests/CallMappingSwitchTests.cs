@@ -19,7 +19,7 @@ namespace Silverlight.Tests
     /// </summary>
     public class CallMappingSwitchTests : IClassFixture<RealtimeServiceFixture>, IDisposable
     {
-        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc";
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc;Enlist=false";
         private readonly RealtimeServiceFixture m_fixture;
         private readonly string m_session = "slm-" + Guid.NewGuid().ToString("N");
         private readonly string m_switchName = "slm-switch-" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -25,7 +25,9 @@ namespace Silverlight.Tests
     {
         public const string ServiceAddress = "http://localhost:9951/GaldeviaSbccRTSvc/Service";
         public const string ManagementAddress = "http://127.0.0.1:9953/ManagementService.asmx";
-        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc";
+        // Not enlisted: a WCF client of an earlier test can leave an ambient transaction on the thread, and a row written
+        // inside it would stay invisible to the services.
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc;Enlist=false";
         private readonly Process m_process;
         private readonly string m_root;
         private readonly string m_site = Path.Combine(Path.GetTempPath(), "silverlight-tests-site-9953");
