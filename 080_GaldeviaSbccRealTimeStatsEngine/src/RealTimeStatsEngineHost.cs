@@ -34,6 +34,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         private StatisticsEngine _asaEngine;
         private AlarmsManager _alarmsManager;
         private StatisticsCache _statsCache;
+        private int _trunkGroupIds;
         private StatFulfilmentEngineHost _statFulfilment;
         private readonly CallEndProcessing _callEndProcessing = new CallEndProcessing();
         private readonly CallRecordDataPersistence _callRecordPersistence = new CallRecordDataPersistence();
@@ -537,8 +538,17 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             return removed;
         }
 
+        /// <summary>
+        /// Trunk groups are not stored: one sent with no id (0) takes the id of the one with its name, or
+        /// the next one. Answers the trunk group's id, as the DataAnalyser's data pump reads it.
+        /// </summary>
         public int AddTrunkGroup(TrunkGroup trunkGroup)
         {
+            if (trunkGroup.TrunkGroupID <= 0)
+            {
+                int known = _statsCache.GetTrunkGroupId(trunkGroup);
+                trunkGroup.TrunkGroupID = (short)(known > 0 ? known : Interlocked.Increment(ref _trunkGroupIds));
+            }
             _statsCache.AddTrunkGroupToCache(trunkGroup);
             return _statsCache.GetTrunkGroupId(trunkGroup);
         }

@@ -186,10 +186,10 @@ namespace Engine.Tests
                 && _live.RealTime.GetAgentCache(LiveFixture.SwitchId).Any(a => a.Username == "Alice"), 180), "the stand-in's system did not arrive");
             long queued = CallListsQueued();
             int sales = _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).First(h => h.Name == "Sales").HGID;
-            // Sales' answered (2) and calls waiting (13), for calls of either direction.
+            // Sales' answered (2) and calls waiting (13) for incoming calls: the call comes in on the stand-in's trunk.
             List<StatRequest> stats = new List<StatRequest>();
             foreach (short statId in new short[] { 2, 13 })
-                stats.Add(new StatRequest { StatId = statId, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Both, TargetId = sales });
+                stats.Add(new StatRequest { StatId = statId, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales });
             _live.RealTime.RequestStats(stats);
             _live.PlayCall();
             // The trunk call queued on Sales and ringing Alice is added (the service stores it), its clearing updates it.
@@ -198,12 +198,16 @@ namespace Engine.Tests
             Assert.True(EngineFixture.WaitUntil(() => CallListsQueued() >= queued + 2, 60), _live.RealTime.GetQueueManagementCounters(true));
             // The hunt group's statistics count it: answered once Alice takes it, no longer waiting.
             string seen = "";
-            Assert.True(EngineFixture.WaitUntil(() =>
+            Func<int, bool> answered = calls => EngineFixture.WaitUntil(() =>
             {
                 List<StatResult> results = _live.RealTime.RequestStats(stats);
                 seen = string.Join(",", results.Select(r => r.StatID + "=" + r.StatValue));
-                return results.Any(r => r.StatID == 2 && r.StatValue == 1) && results.Any(r => r.StatID == 13 && r.StatValue == 0);
-            }, 60), "Sales statistics: " + seen);
+                return results.Any(r => r.StatID == 2 && r.StatValue == calls) && results.Any(r => r.StatID == 13 && r.StatValue == 0);
+            }, 60);
+            Assert.True(answered(1), "Sales statistics: " + seen);
+            // A second call on the same connection is answered too, not cleared by the connector while it rings.
+            _live.PlayCall();
+            Assert.True(answered(2), "Sales statistics after a second call: " + seen);
         }
     }
 }

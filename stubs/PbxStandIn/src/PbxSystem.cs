@@ -150,7 +150,8 @@ namespace PbxStandIn
 
         /// <summary>
         /// Plays a call through the system: it arrives on the trunk for the first hunt group and
-        /// queues there, rings the group's first member, is answered, and is cleared; one step
+        /// queues there (listed among the active calls until cleared), rings the group's first
+        /// member, is answered, and is cleared; one step
         /// every stepMillis. Returns the call id.
         /// </summary>
         public int PlayCall(int stepMillis)
@@ -180,6 +181,9 @@ namespace PbxStandIn
                 .Text(CallRoutingInfo.ID_LAST_GROUP_TARGET, group[1])
                 .Number(CallRoutingInfo.ID_TARGETTING_COUNT, 1);
             Update(path, call);
+            // The switch's active calls list each call in progress by a reference to it.
+            int[] active = { Switch.ID_ACTIVE_CALLS, CallList.ID_CALL_LIST, id };
+            Update(active, new Node().Reference(CallList.CallInfo.ID_CALL_INFO, path));
 
             Thread.Sleep(stepMillis);
             Node ringing = new Node();
@@ -199,6 +203,7 @@ namespace PbxStandIn
             Update(path, answered);
 
             Thread.Sleep(stepMillis);
+            Update(active, new Node());
             Update(new[] { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id }, new Node());
             return id;
         }
