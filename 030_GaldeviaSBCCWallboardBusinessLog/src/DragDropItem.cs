@@ -34,7 +34,27 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             RankedAgents,
             WebBrowser,
             QueueTable,
-            AgentTable
+            AgentTable,
+            // Kinds the wallboard's palette and page also drag (032 Configuration, 091 MainPage).
+            Agent,
+            Skill,
+            AgentSkillCombo,
+            KeepAlive,
+            Clock,
+            Announcement,
+            Carousel,
+            DefaultBackground,
+            Text,
+            Custom,
+            SummaryStatistic,
+            Tile,
+            MarqueeQueue,
+            MarqueeAlarm,
+            MarqueeNews,
+            MarqueeRunningCall,
+            ImageCellControl,
+            ListViewCellControl,
+            GridViewCellControl
         }
     }
 }

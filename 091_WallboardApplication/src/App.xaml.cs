@@ -17,8 +17,9 @@ using Galdevia.SBCC.Foundation;
 using Galdevia.SBCC.Wallboard.Controls;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
-using Galdevia.SBCC.WebClient.BusinessLogic.WallboardInitialization;
+using static Galdevia.SBCC.WebClient.BusinessLogic.WallboardInitialization;
 using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
+using WallboardDefinition = Galdevia.SBCC.Wallboard.BusinessLogic.Entities.WallboardDefinition;
 
 namespace WallboardApplication
 {
@@ -37,7 +38,7 @@ namespace WallboardApplication
         private const string DEFAULT_CULTURE_NAME = "en-US";
         private const bool DEFAULT_FULL_ANIMATION_MODE = true;
         private const bool DEFAULT_BROWSER_ENABLED = false;
-        private const GarbageCollectionMode DEFAULT_GARBAGE_COLLECTION_MODE = GarbageCollectionMode.WhenInactive;
+        private const GarbageCollectionMode DEFAULT_GARBAGE_COLLECTION_MODE = GarbageCollectionMode.GC_Collection;
         private const bool DEFAULT_REALTIME_DEM0_MODE_ENABLED = false;
         private const string TELERIK_THEME_NAME = "Office_Black";
         private const string EXCEPTION_FILE_PREFIX = "CCRWallboardApplication_";
@@ -252,7 +253,7 @@ namespace WallboardApplication
         {
             Startup += this.Application_Startup;
             Exit += this.Application_Exit;
-            UnhandledException += this.Application_UnhandledException;
+            UnhandledException += Application_UnhandledException;
 
             // These host handlers are attached for the life of the application and detached in
             // Application_Exit.
@@ -479,7 +480,7 @@ namespace WallboardApplication
 
                 Startup -= this.Application_Startup;
                 Exit -= this.Application_Exit;
-                UnhandledException -= this.Application_UnhandledException;
+                UnhandledException -= Application_UnhandledException;
 
                 Host.Content.Resized -= Host_Resized;
                 Host.Content.FullScreenChanged -= Host_FullScreenChanged;

@@ -21,6 +21,7 @@ using Telerik.Windows.DragDrop;
 using Galdevia.SBCC.Foundation;
 using Galdevia.SBCC.Foundation.ServiceAgents;
 using Galdevia.SBCC.Foundation.ServiceAgents.managementService;
+using WallboardDefinition = Galdevia.SBCC.Wallboard.BusinessLogic.Entities.WallboardDefinition;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
 using Galdevia.SBCC.Wallboard.Controls;
@@ -224,7 +225,7 @@ namespace WallboardApplication
                 {
                     IMovableEntityCell movableEntity = dockPanel.Content as IMovableEntityCell;
                     // Cells are closed before the handlers and child controls below are released.
-                    movableEntity.Close(CloseReason.ApplicationClosing);
+                    movableEntity.Close(CloseReason.ApplicationClosed);
                 }
                 else
                 {
@@ -420,12 +421,12 @@ namespace WallboardApplication
                 if (dockPanel.Content is QueueStatisticsCellControl)
                 {
                     QueueStatisticsCellControl stats = dockPanel.Content as QueueStatisticsCellControl;
-                    stats.SetAnimationType(this.m_definitionMgr.Definition.AnimationType);
+                    stats.SetAnimationType(this.m_definitionMgr.Definition.AnimationType.ToCellAnimation());
                 }
                 else if (dockPanel.Content is QueueStatisticCellControl)
                 {
                     QueueStatisticCellControl stats = dockPanel.Content as QueueStatisticCellControl;
-                    stats.SetAnimationType(this.m_definitionMgr.Definition.AnimationType);
+                    stats.SetAnimationType(this.m_definitionMgr.Definition.AnimationType.ToCellAnimation());
                 }
             }
         }

@@ -315,7 +315,7 @@ namespace WallboardApplication
             {
                 // m_animateKeyStep is always reset to 0 on completion or mismatch, so it stays
                 // below the sequence length and the index is in range.
-                if (e.PlatformKeyCode == sequence[m_animateKeyStep])
+                if (KeyInterop.VirtualKeyFromKey(e.Key) == sequence[m_animateKeyStep])
                 {
                     m_animateKeyStep++;
                 }

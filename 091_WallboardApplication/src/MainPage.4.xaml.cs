@@ -76,16 +76,16 @@ namespace WallboardApplication
 				// A message bar counts as a valid drop only when the layout is exactly one row by
 				// one column holding a single panel. In every other layout, dragging a message bar
 				// over the panel host leaves the drop indicator as it was.
-				bool cannotDropMessageBarCellControl = droppedItem.Type == DragDropItem.DragDropItemType.MessageBarCellControl 
+				bool cannotDropMessageBarCellControl = droppedItem.Type == DragDropItem.DragDropItemType.MessageBar 
 					&& DragDockPanelHost1.MaxColumns == 1 && DragDockPanelHost1.MaxRows == 1 && DragDockPanelHost1.Children.Count == 1;
 
-				if ( droppedItem.Type == DragDropItem.DragDropItemType.QueueStatisticsCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.TableCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.ClockCellControl
+				if ( droppedItem.Type == DragDropItem.DragDropItemType.QueueStatistic
+					|| droppedItem.Type == DragDropItem.DragDropItemType.QueueTable
+					|| droppedItem.Type == DragDropItem.DragDropItemType.Clock
 					|| droppedItem.Type == DragDropItem.DragDropItemType.ImageCellControl
 					|| droppedItem.Type == DragDropItem.DragDropItemType.ListViewCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.ChartViewCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.AgentTableCellControl
+					|| droppedItem.Type == DragDropItem.DragDropItemType.Graph
+					|| droppedItem.Type == DragDropItem.DragDropItemType.AgentTable
 					|| droppedItem.Type == DragDropItem.DragDropItemType.GridViewCellControl
 					|| cannotDropMessageBarCellControl)
 				{
@@ -110,14 +110,14 @@ namespace WallboardApplication
 			DragDropItem droppedItem = e.Data as DragDropItem;
 			if (null != droppedItem)
 			{
-				if (droppedItem.Type == DragDropItem.DragDropItemType.QueueStatisticsCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.TableCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.ClockCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.MessageBarCellControl
+				if (droppedItem.Type == DragDropItem.DragDropItemType.QueueStatistic
+					|| droppedItem.Type == DragDropItem.DragDropItemType.QueueTable
+					|| droppedItem.Type == DragDropItem.DragDropItemType.Clock
+					|| droppedItem.Type == DragDropItem.DragDropItemType.MessageBar
 					|| droppedItem.Type == DragDropItem.DragDropItemType.ImageCellControl
 					|| droppedItem.Type == DragDropItem.DragDropItemType.ListViewCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.ChartViewCellControl
-					|| droppedItem.Type == DragDropItem.DragDropItemType.AgentTableCellControl
+					|| droppedItem.Type == DragDropItem.DragDropItemType.Graph
+					|| droppedItem.Type == DragDropItem.DragDropItemType.AgentTable
 					|| droppedItem.Type == DragDropItem.DragDropItemType.GridViewCellControl)
 				{
 					// If an image brush is being used, fade opacity to it instead of altering background.

@@ -5,9 +5,7 @@ using System.Windows.Ink;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 using System.IO.IsolatedStorage;
-using System.Runtime.InteropServices.Automation;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
-using Galdevia.SBCC.Definitions;
 using Galdevia.SBCC.Wallboard.Controls;
 
 using Telerik.Windows.Controls.Navigation;
@@ -19,7 +17,6 @@ using Galdevia.SBCC.Foundation;
 
 
 using System.Windows.Browser;
-using Galdevia.SBCC.Foundation.Messaging;
 
 namespace WallboardApplication
 {
@@ -267,7 +264,7 @@ namespace WallboardApplication
                 newCell.CommunicationsFaulted += new EventHandler(MessageBarCellControl_CommunicationsFaulted);
 
                 // remove event handler before closing cell to avoid clobbering new cell
-                cell.Close(CloseReason.UserClose);
+                cell.Close(CloseReason.CellClosed);
                 // Unsubscribing after Close means any event the old cell raises while closing
                 // still reaches these handlers; only later events are cut off.
                 cell.AnimationCompleted -= new EventHandler(MessageBarCellControl_AnimationCompleted);
@@ -317,7 +314,7 @@ namespace WallboardApplication
                     IMovableEntityCell entity = p.Content as IMovableEntityCell;
                     // The cell is closed before its handlers are removed, so events raised while
                     // it closes are still handled.
-                    entity.Close(CloseReason.UserClose);
+                    entity.Close(CloseReason.CellClosed);
                     // Every subscription made when the panel was created is removed here, so the
                     // closed panel and its cell are no longer reachable through these handlers.
                     p.PanelClosed -= new System.EventHandler(Panel_Closed);

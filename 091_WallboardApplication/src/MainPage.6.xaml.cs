@@ -15,16 +15,11 @@ using System.Windows.Resources;
 using Telerik.Windows.Controls;
 using Telerik.Windows.DragDrop;
 using Galdevia.SBCC.Foundation;
-using Galdevia.SBCC.Foundation.FaultHandling;
-using Galdevia.SBCC.Foundation.Wcf.Supervisor;
-using Galdevia.SBCC.ObjectMgmtService;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
 using Galdevia.SBCC.Wallboard.Controls;
 using Galdevia.SBCC.Wallboard.Controls.DragDockPanels;
-using Galdevia.SBCC.Wallboard.Controls.Statistics;
-using Galdevia.SBCC.Foundation.DataContracts;
-using Galdevia.SBCC.Wallboard.Controls.StatisticSettings;
+using static Galdevia.SBCC.Wallboard.Controls.StatisticSettings;
 using Telerik.Windows.DragDrop.DragVisuals;
 
 namespace WallboardApplication
@@ -458,7 +453,7 @@ namespace WallboardApplication
 
             if (statsCell != null)
             {
-                statsCell.Close(CloseReason.UserInvoked);
+                statsCell.Close(CloseReason.CellClosed);
 
                 Galdevia.SBCC.Wallboard.BusinessLogic.Entities.QueueStatisticsCell queueCell =
                     statsCell.GetDefinitionStatistics();

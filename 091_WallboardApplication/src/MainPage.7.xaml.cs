@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using TableCell = Galdevia.SBCC.Wallboard.BusinessLogic.Entities.TableCell;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -12,11 +13,9 @@ using Telerik.Windows.Controls;
 
 using Galdevia.SBCC.Foundation;
 using Galdevia.SBCC.Foundation.ServiceAgents;
-using Galdevia.SBCC.Foundation.ServiceAgents.MultiplexingService;
 
 using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
-using Galdevia.SBCC.Wallboard.BusinessLogic.ServiceAgent;
 
 using Galdevia.SBCC.Wallboard.Controls;
 using Galdevia.SBCC.Wallboard.Controls.DragDockPanels;
@@ -49,7 +48,7 @@ namespace WallboardApplication
         return;
       }
 
-	    if ( dropItem.Type == DragDropItem.DragDropItemType.Kpi ) // Statistic
+	    if ( dropItem.Type == DragDropItem.DragDropItemType.Queue ) // Statistic
 	    {
 	      // Find drop target panel
         if ( panelDrop != null )
@@ -240,12 +239,12 @@ namespace WallboardApplication
           ThreadingUtility.ExecuteUIFunction(this, expandGridFunction, true, SIZE_CHANGE_DELAY_MS);
         }
       }
-      else if( dropItem.Type == DragDropItem.DragDropItemType.MessagePrompt )
+      else if( dropItem.Type == DragDropItem.DragDropItemType.MessageBar )
       {
         // Create message bar cell
         MessageBarCell messageBarCell = new MessageBarCell();
         messageBarCell.Speed = 15;
-        messageBarCell.Direction = MessageBarDirection.Left;
+        messageBarCell.Direction = MessageBarDirection.RightToLeft;
         messageBarCell.FamilyName = "Verdana";
         messageBarCell.Size = 38;
         messageBarCell.MaximumSize = 180;
@@ -279,7 +278,7 @@ namespace WallboardApplication
           ThreadingUtility.ExecuteUIFunction(this, expandGridFunction, true, SIZE_CHANGE_DELAY_MS);
         }
       }
-      else if( dropItem.Type == DragDropItem.DragDropItemType.LeagueTable )
+      else if( dropItem.Type == DragDropItem.DragDropItemType.RankedAgents )
       {
         // Create statistic cell
         RankedAgentsCell rankedAgentsCell = new RankedAgentsCell();
@@ -376,7 +375,7 @@ namespace WallboardApplication
           ThreadingUtility.ExecuteUIFunction(this, expandGridFunction, true, SIZE_CHANGE_DELAY_MS);
         }
 	    }
-	    else if ( dropItem.Type == DragDropItem.DragDropItemType.SupervisorTable )
+	    else if ( dropItem.Type == DragDropItem.DragDropItemType.QueueTable )
 	    {
 		    // Create table cell
 		    TableCell tableCell = new TableCell();
@@ -387,7 +386,7 @@ namespace WallboardApplication
         tableCell.ViewId = App.SupervisorViewId;
 		    tableCell.QueueIds = new List<int>();
 		    tableCell.StatisticIds = new List<int>();
-        tableCell.SortDirection = TableCell.SortDirectionOption.None;
+        tableCell.SortDirection = TableCell.SortDirectionOption.Off;
         tableCell.SortStatisticIndex = -1;
 
 		    // The table controls share m_syncGridOperations, which no other tile type receives.
@@ -433,7 +432,7 @@ namespace WallboardApplication
         // Agent tables additionally start with an empty agent id list.
         tableCell.AgentIds = new List<int>();
         tableCell.StatisticIds = new List<int>();
-        tableCell.SortDirection = TableCell.SortDirectionOption.None;
+        tableCell.SortDirection = TableCell.SortDirectionOption.Off;
         tableCell.SortStatisticIndex = -1;
 
         var tableCellControl = new AgentTableCellControl(m_definitionMgr, this, tableCell, m_brushSet, m_syncGridOperations, App.FullAnimationMode);

@@ -496,7 +496,7 @@ namespace WallboardApplication
             // Only title and company logo drops are handled here. For any other type this returns
             // false, and the caller has to place the item itself.
             bool completed = false;
-            if (item.Type == DragDropItem.DragDropItemType.Title)
+            if (item.Type == DragDropItem.DragDropItemType.TitleBar)
             {
                 this.Header1.ShowTitle();
                 completed = true;

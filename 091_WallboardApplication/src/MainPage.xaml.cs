@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using TableCell = Galdevia.SBCC.Wallboard.BusinessLogic.Entities.TableCell;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -11,14 +12,11 @@ using Galdevia.SBCC.Wallboard.Controls;
 using System.Windows.Media.Imaging;
 using System.Collections.Generic;
 using Telerik.Windows.DragDrop;
-using Telerik.Windows.DragDrop.Behaviors;
 using Galdevia.SBCC.Wallboard.Controls.DragDockPanels;
-using Telerik.Windows.Controls.Docking;
 using System.Windows.Browser;
 using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Wallboard.BusinessLogic.Entities;
 using Galdevia.SBCC.Foundation;
-using Galdevia.SBCC.Wallboard.BusinessLogic.ScreenResolution;
 using System.Threading;
 
 namespace WallboardApplication
@@ -181,9 +179,9 @@ namespace WallboardApplication
                     }
                 }
 
-                // Only the Dropped state rebuilds the movable entity list and grid size from the
+                // Only the movable-entities-dirty state rebuilds the movable entity list and grid size from the
                 // live panels; any other state returns the definition with its existing entities.
-                if (WallboardDefinitionManager.DirtyState.Dropped == state)
+                if (WallboardDefinitionManager.DirtyState.MovableEntitiesDirty == state)
                 {
                     // Ensure that grid size is up to date
                     definition.Rows = DragDockPanelHost1.MaxRows;
@@ -222,7 +220,7 @@ namespace WallboardApplication
                                 queueCell.QueueTitle = EncodeSpecialCharacters(queueCell.QueueTitle);
                                 foreach (var stat in queueCell.StatisticCells)
                                 {
-                                    EncodeSpecialCharacters(stat);
+                                    stat.StatisticTitle = EncodeSpecialCharacters(stat.StatisticTitle);
                                 }
 
                                 entity = new MovableEntity(queueCell, dockMe.Row, dockMe.Column, qSccc.Name);
@@ -630,12 +628,13 @@ namespace WallboardApplication
                 BitmapImage bgBitmap = new BitmapImage();
                 
                 // Add failed handler, required to ensure image loaded before passed to setup function
-                bgBitmap.ImageFailed += BackgroundImage1_ImageFailed;
+                EventHandler<ExceptionEventArgs> imageFailed = (failed, error) => BackgroundImage1_ImageFailed(failed, null);
+                bgBitmap.DownloadFailed += imageFailed;
 
                 // Set up background image now
                 SetupBackground(definition, bgBitmap);
                 
-                bgBitmap.ImageFailed -= BackgroundImage1_ImageFailed;
+                bgBitmap.DownloadFailed -= imageFailed;
             }
             else
             {

@@ -7,6 +7,8 @@ namespace System.Windows.Media
         public static readonly DependencyProperty RotationXProperty = Register("RotationX");
         public static readonly DependencyProperty RotationYProperty = Register("RotationY");
         public static readonly DependencyProperty RotationZProperty = Register("RotationZ");
+        public static readonly DependencyProperty CenterOfRotationXProperty = Register("CenterOfRotationX");
+        public static readonly DependencyProperty CenterOfRotationYProperty = Register("CenterOfRotationY");
         public static readonly DependencyProperty CenterOfRotationZProperty = Register("CenterOfRotationZ");
 
         private static DependencyProperty Register(string name)
@@ -30,6 +32,18 @@ namespace System.Windows.Media
         {
             get { return (double)GetValue(RotationZProperty); }
             set { SetValue(RotationZProperty, value); }
+        }
+
+        public double CenterOfRotationX
+        {
+            get { return (double)GetValue(CenterOfRotationXProperty); }
+            set { SetValue(CenterOfRotationXProperty, value); }
+        }
+
+        public double CenterOfRotationY
+        {
+            get { return (double)GetValue(CenterOfRotationYProperty); }
+            set { SetValue(CenterOfRotationYProperty, value); }
         }
 
         public double CenterOfRotationZ

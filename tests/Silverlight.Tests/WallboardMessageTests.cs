@@ -47,10 +47,10 @@ namespace Silverlight.Tests
     }
 
     /// <summary>
-    /// Receiving broker messages: the wallboard's message bar (MessageBarCellControl, missing from the tree) joins the 011
-    /// broker proxy (MessageService, whose callback MessageServiceCallback the wallboard implements) to 030's
-    /// WallboardMessageHandler; the test takes its place on a polling duplex session, as the application's PollingDuplex
-    /// binding does.
+    /// Receiving broker messages: the wallboard's message bar (032 MessageBarCellControl) joins the 011 broker proxy
+    /// (MessageService, whose callback MessageServiceCallback the bar implements) to 030's WallboardMessageHandler. The bar
+    /// is a UserControl, which can't load under Mono (no PresentationFramework), so the test takes its place on the same
+    /// polling duplex binding and does what its SendToClient does with each message.
     /// </summary>
     public class WallboardMessageTests : IClassFixture<MessageBrokerFixture>, MessageServiceCallback
     {

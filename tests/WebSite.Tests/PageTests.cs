@@ -88,6 +88,30 @@ namespace WebSite.Tests
         }
 
         [Fact]
+        public void WallboardUserIsCreatedWithTheDefaultWallboardDefinition()
+        {
+            Browser admin = LogOnAdministrator();
+            string wallboard = TestDatabase.UniqueName("wst-wb-");
+            try
+            {
+                AssertOpens(admin, "/Management/Supervisors/CreateWallboardUser.aspx");
+                admin.Post("ctl00$mainContent$UserName", wallboard, "ctl00$mainContent$Password", "pw1",
+                    "ctl00$mainContent$ConfirmPassword", "pw1", "ctl00$mainContent$ButtonCreate", "Create");
+
+                Assert.Contains("/Management/Supervisors/SupervisorsSummary.aspx", admin.Url);
+                // the user's view and the definition 030's manager wrote (the default one: no tiles, colours as A, R, G, B)
+                string definition = (string)TestDatabase.Scalar("SELECT d.WallboardDefinition FROM tblWallboardDefinition d JOIN tblUser u "
+                    + "ON u.UserId = d.UserId JOIN tblSupervisorView v ON v.ViewId = d.ViewId AND v.SupervisorId = u.UserId WHERE u.Username = @p0", wallboard);
+                Assert.Contains("<ForegroundColor>", definition);
+                Assert.Contains("<A>0</A>", definition);
+            }
+            finally
+            {
+                TestDatabase.Scalar("DELETE FROM tblWallboardDefinition WHERE WallboardName = @p0", wallboard);
+            }
+        }
+
+        [Fact]
         public void SupervisorIsEditedFromTheSupervisorsPage()
         {
             int supervisorId;

@@ -19,6 +19,14 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
             MinimizedPosition = MinimizedPosition.Right;
         }
 
+        public delegate void DebugMessageEventHandler(object sender, DebugMessageEventArgs e);
+
+        /// <summary>Layout diagnostics for the page's debug window.</summary>
+        public event DebugMessageEventHandler DebugMessage;
+
+        /// <summary>The highest z-index given to a panel (manual layout).</summary>
+        public int CurrentZIndex { get; set; }
+
         public int MaxRows { get; set; }
         public int MaxColumns { get; set; }
         public bool DockPanelsMode { get; set; }
@@ -52,6 +60,11 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
 
         protected override Size ArrangeOverride(Size finalSize)
         {
+            DebugMessageEventHandler debug = DebugMessage;
+            if (debug != null)
+            {
+                debug(this, new DebugMessageEventArgs(String.Format("arrange {0} panels in {1}x{2} cells over {3}", Children.Count, MaxRows, MaxColumns, finalSize)));
+            }
             DragDockPanel maximized = null;
             foreach (UIElement child in Children)
             {

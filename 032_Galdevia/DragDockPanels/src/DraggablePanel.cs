@@ -22,6 +22,8 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
         Bottom
     }
 
+    public delegate void DragEventHander(object sender, EventArgs e);
+
     /// <summary>The text of a panel's header box when it loses or gets the focus.</summary>
     public class HeaderTextBoxLostGotFocusEventArgs : EventArgs
     {
@@ -37,7 +39,7 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
     /// A panel with a header that the user can drag (and resize by a border anchor); it raises its drag,
     /// resize and header events for its container and owner.
     /// </summary>
-    public class DraggablePanel : ContentControl
+    public class DraggablePanel : HeaderedContentControl
     {
         public enum ResizeAnchor
         {
@@ -72,7 +74,7 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
         private object m_header;
 
         /// <summary>The panel's header; a text box there reports its focus changes (HeaderTextBoxGotFocus/LostFocus).</summary>
-        public object Header
+        public override object Header
         {
             get { return m_header; }
             set
@@ -92,14 +94,20 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
                 }
             }
         }
-        public Brush HeaderForeground { get; set; }
         public double HeaderFontSize { get; set; }
         public FontFamily HeaderFontFamily { get; set; }
         public bool Draggable { get; set; }
         public bool DraggingEnabled { get; set; }
 
-        public event EventHandler DragStarted;
-        public event EventHandler DragFinished;
+        public event DragEventHander DragStarted;
+        public event DragEventHander DragFinished;
+        public event EventHandler ResizeFinished;
+
+        /// <summary>The height of the panel's grip bar (its header row).</summary>
+        public GridLength GripBarHeight { get; set; }
+
+        /// <summary>The panel's 3-D projection (Silverlight's UIElement.Projection, which WPF lacks); null when flat.</summary>
+        public DependencyObject Projection { get; set; }
         public event EventHandler PanelFocused;
         public event ResizeAnchorEventHandler ResizeAnchorChanged;
         public event HeaderTextBoxLostGotFocusEventHandler HeaderTextBoxLostFocus;
@@ -146,14 +154,38 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
             Panel.SetZIndex(this, Int16.MaxValue);
         }
 
+        /// <summary>Puts the panel at the given z-index (a manual layout's saved order).</summary>
+        public void UpdateZIndex(int zIndex)
+        {
+            Panel.SetZIndex(this, zIndex);
+        }
+
+        public int GetZIndex()
+        {
+            return Panel.GetZIndex(this);
+        }
+
+        /// <summary>The panel's position within its container (manual layout).</summary>
+        public Point GetPosition()
+        {
+            double left = Canvas.GetLeft(this);
+            double top = Canvas.GetTop(this);
+            return new Point(double.IsNaN(left) ? 0 : left, double.IsNaN(top) ? 0 : top);
+        }
+
+        public Size GetSize()
+        {
+            return new Size(double.IsNaN(Width) ? ActualWidth : Width, double.IsNaN(Height) ? ActualHeight : Height);
+        }
+
         /// <summary>Pressing the mouse on the panel starts a drag (when dragging is enabled) and focuses the panel.</summary>
         protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);
             Raise(PanelFocused);
-            if (Draggable && DraggingEnabled && CaptureMouse())
+            if (Draggable && DraggingEnabled && CaptureMouse() && DragStarted != null)
             {
-                Raise(DragStarted);
+                DragStarted(this, EventArgs.Empty);
             }
         }
 
@@ -163,7 +195,14 @@ namespace Galdevia.SBCC.Wallboard.Controls.DragDockPanels
             if (IsMouseCaptured)
             {
                 ReleaseMouseCapture();
-                Raise(DragFinished);
+                if (m_resizeAnchor != ResizeAnchor.None)
+                {
+                    Raise(ResizeFinished);
+                }
+                else if (DragFinished != null)
+                {
+                    DragFinished(this, EventArgs.Empty);
+                }
             }
         }
 

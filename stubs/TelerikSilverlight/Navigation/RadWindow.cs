@@ -29,6 +29,7 @@ namespace Telerik.Windows.Controls
             RadWindow alert = new RadWindow();
             alert.Header = dialogParameters.Header;
             alert.Content = dialogParameters.Content;
+            alert.Owner = dialogParameters.Owner;
             if (dialogParameters.Closed != null)
             {
                 alert.Closed += dialogParameters.Closed;
@@ -37,6 +38,7 @@ namespace Telerik.Windows.Controls
         }
 
         public object Header { get; set; }
+        public ContentControl Owner { get; set; }
         public WindowStartupLocation WindowStartupLocation { get; set; }
         public ResizeMode ResizeMode { get; set; }
         public double Top { get; set; }

@@ -443,7 +443,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
             failureMessage = null;
             bool res;
 
-            if (item.Type == DragDropItem.DragDropItemType.Statistic)
+            if (item.Type == DragDropItem.DragDropItemType.QueueStatistic)
             {
                 // Grid changes are serialised on a lock object shared with the caller, so drops,
                 // drags and closes do not reshape the grid at the same time.

@@ -428,24 +428,24 @@ namespace Galdevia.SBCC.Wallboard.Controls
                             // six-character prefix gives 10001. Int32.Parse throws on any item
                             // whose name lacks a numeric suffix after the prefix.
                             int idQueue = Int32.Parse(chosenListBoxItem.Name.Substring(NAME_PREFIX_QUEUE.Length));
-                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.queue, idQueue);
+                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.Queue, idQueue);
                             break;
                         case 1:
                             iconBitmap.UriSource = new Uri("Images/Statistics.png", UriKind.Relative);
                             int idQueueStatistic = Int32.Parse(chosenListBoxItem.Name.Substring(NAME_PREFIX_QUEUE_STATISTIC.Length));
-                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.queueStatistic, idQueueStatistic);
+                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.QueueStatistic, idQueueStatistic);
                             break;
                         case 2:
                             iconBitmap.UriSource = new Uri("Images/Statistics.png", UriKind.Relative);
                             int idAgentStatistic = Int32.Parse(chosenListBoxItem.Name.Substring(NAME_PREFIX_AGENT_STATISTIC.Length));
-                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.agentStatistic, idAgentStatistic);
+                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.AgentStatistic, idAgentStatistic);
                             break;
                         case 3:
                             iconBitmap.UriSource = new Uri("Images/Ranking.png", UriKind.Relative);
                             // Names built here carry the "LTAgentStatistic_" prefix, so a name
                             // such as "LTAgentStatistic_12" parses to 12.
                             int idAgentLeagueTable = Int32.Parse(chosenListBoxItem.Name.Substring(NAME_PREFIX_LTAGENT_STATISTIC.Length));
-                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.league, idAgentLeagueTable);
+                            dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.RankedAgents, idAgentLeagueTable);
                             break;
                         case 4:
                             iconBitmap.UriSource = new Uri("Images/Graphs.png", UriKind.Relative);
@@ -458,15 +458,15 @@ namespace Galdevia.SBCC.Wallboard.Controls
                             // WALLBOARD_GRAPH_1 to _3 resources.
                             if (graphHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_GRAPH_1")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.graph, 0);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.Graph, 0);
                             }
                             else if (graphHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_GRAPH_2")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.graph, 1);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.Graph, 1);
                             }
                             else if (graphHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_GRAPH_3")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.graph, 2);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.Graph, 2);
                             }
                             else
                             {
@@ -479,15 +479,15 @@ namespace Galdevia.SBCC.Wallboard.Controls
                             string extrasHeader = chosenListBoxItem.Header.ToString();
                             if (extrasHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_EXTRA_1")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.marqueeQueue);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.MarqueeQueue);
                             }
                             else if (extrasHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_EXTRA_3")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.marqueeAlarm);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.MarqueeAlarm);
                             }
                             else if (extrasHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_EXTRA_4")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.marqueeNews);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.MarqueeNews);
                             }
                             else if (extrasHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_EXTRA_5")))
                             {
@@ -498,11 +498,11 @@ namespace Galdevia.SBCC.Wallboard.Controls
                             }
                             else if (extrasHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_EXTRA_6")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.clock);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.Clock);
                             }
                             else if (extrasHeader.Equals(LocalizationHelper.GetStringResource("WALLBOARD_EXTRA_7")))
                             {
-                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.marqueeRunningCall);
+                                dragDropItem = new DragDropItem(DragDropItem.DragDropItemType.MarqueeRunningCall);
                             }
                             else
                             {
