@@ -46,7 +46,11 @@ namespace WebClient.Tests
             string username = TestDatabase.Unique("wct-");
             TestDatabase.CreateUser(username, "hash-" + username, SuperAdminRole);
 
-            Assert.Equal("ServiceException CallFailedAuthentication", new Browser().Run("logon", "user", username, "hash", "wrong"));
+            string answer = new Browser().Run("logon", "user", username, "hash", "wrong");
+            // the type's value has two names (NotAuthorized is the web client's): either may be printed
+            Assert.StartsWith("ServiceException ", answer);
+            Assert.Equal(Galdevia.SBCC.Diagnostics.ServiceException.ServiceExceptionType.CallFailedAuthentication,
+                Enum.Parse(typeof(Galdevia.SBCC.Diagnostics.ServiceException.ServiceExceptionType), answer.Substring("ServiceException ".Length)));
         }
 
         [Fact]
