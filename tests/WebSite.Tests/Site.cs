@@ -207,12 +207,18 @@ namespace WebSite.Tests
         /// <summary>Logs on through Login.aspx as the page's script does: the password's hex SHA-256 in PasswordHash.</summary>
         internal void LogOn(string username, string password)
         {
-            OpenLogonPage();
             string hash;
             using (var sha = System.Security.Cryptography.SHA256.Create())
                 hash = string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(password)).Select(b => b.ToString("x2")));
-            Post("LoginViewControl$userLogonControl$UserName", username, "LoginViewControl$userLogonControl$PasswordHash", hash,
-                "LoginViewControl$userLogonControl$LoginButton", "Login");
+            // Mono now and then raises a stray ThreadAbortException in a thread-pool thread that runs the log-on's service
+            // call (logged as "Thread was being aborted"), and the page ends on the error page: log on once more then.
+            for (int attempt = 1; attempt <= 2; attempt++)
+            {
+                OpenLogonPage();
+                Post("LoginViewControl$userLogonControl$UserName", username, "LoginViewControl$userLogonControl$PasswordHash", hash,
+                    "LoginViewControl$userLogonControl$LoginButton", "Login");
+                if (!Url.Contains("/ErrorReporting/DisplayError.aspx")) break;
+            }
         }
 
         /// <summary>Opens Login.aspx; the site's start (Global.Application_BeginRequest, on its first request and after a
