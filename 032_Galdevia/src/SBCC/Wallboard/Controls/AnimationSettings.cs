@@ -10,6 +10,7 @@ using Galdevia.SBCC.Wallboard.BusinessLogic;
 using Galdevia.SBCC.Foundation;
 using Liquid;
 using Galdevia.SBCC.Foundation.ServiceAgents;
+using NumericControl = CallMappingApplication.NumericControl;
 
 namespace Galdevia.SBCC.Wallboard.Controls
 {
