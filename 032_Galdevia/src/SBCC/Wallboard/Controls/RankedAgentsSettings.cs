@@ -12,7 +12,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
     /// manual font size and colour scheme to the cell. Its markup, with the controls that edit them, is not in the tree:
     /// the window opens empty.
     /// </summary>
-    public class RankedAgentsSettings : RadWindow
+    public class RankedAgentsSettings : SettingsWindow
     {
         private WallboardDefinitionManager m_definitionMgr;
         private RankedAgentsCell m_cell;
@@ -29,36 +29,6 @@ namespace Galdevia.SBCC.Wallboard.Controls
             m_definitionMgr = definitionMgr;
             m_cell = cell;
             m_position = position;
-        }
-
-        public void ShowWindow()
-        {
-            // Only one dialog shows at a time.
-            if (!DialogWindow.DialogOpen)
-            {
-                DialogWindow.DialogOpen = true;
-                Show();
-                Closed -= Window_Hidden;
-                Closed += Window_Hidden;
-            }
-        }
-
-        public void Hide()
-        {
-            if (IsOpen)
-            {
-                Close();
-            }
-        }
-
-        public void CloseWindow()
-        {
-        }
-
-        private void Window_Hidden(object sender, WindowClosedEventArgs e)
-        {
-            Closed -= Window_Hidden;
-            DialogWindow.DialogOpen = false;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
     /// report changed supervisor view settings, alarm settings, manual font size and colour scheme to the cell. Its
     /// markup, with the controls that edit them, is not in the tree: the window opens empty.
     /// </summary>
-    public class StatisticSettings : RadWindow
+    public class StatisticSettings : SettingsWindow
     {
         public class ViewSettingsChangedEventArgs : EventArgs
         {
@@ -40,36 +40,6 @@ namespace Galdevia.SBCC.Wallboard.Controls
             m_definitionMgr = definitionMgr;
             m_statistic = statistic;
             m_viewSettings = viewSettings;
-        }
-
-        public void ShowWindow()
-        {
-            // Only one dialog shows at a time.
-            if (!DialogWindow.DialogOpen)
-            {
-                DialogWindow.DialogOpen = true;
-                Show();
-                Closed -= Window_Hidden;
-                Closed += Window_Hidden;
-            }
-        }
-
-        public void Hide()
-        {
-            if (IsOpen)
-            {
-                Close();
-            }
-        }
-
-        public void CloseWindow()
-        {
-        }
-
-        private void Window_Hidden(object sender, WindowClosedEventArgs e)
-        {
-            Closed -= Window_Hidden;
-            DialogWindow.DialogOpen = false;
         }
     }
 }
