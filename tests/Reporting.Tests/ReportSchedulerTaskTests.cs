@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using Npgsql;
 using Xunit;
 
 namespace Reporting.Tests
@@ -68,7 +67,6 @@ namespace Reporting.Tests
     /// </summary>
     public class ReportSchedulerTaskTests : IClassFixture<HistoricalReportingSite>
     {
-        private const string Db = "Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc";
         private const int AlarmReport = 5, TraceReport = 4, Txt = 7;
 
         static ReportSchedulerTaskTests()
@@ -81,16 +79,7 @@ namespace Reporting.Tests
 
         private static object Scalar(string sql, params object[] values)
         {
-            using (var connection = new NpgsqlConnection(Db))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (int i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                }
-                return command.ExecuteScalar();
-            }
+            return SchedulerTaskTests.Scalar(sql, values);
         }
 
         /// <summary>A supervisor, made as the management service makes one (026's function); returns its id.</summary>

@@ -23,7 +23,7 @@ namespace Reporting.Tests
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + dir);
         }
 
-        private static object Scalar(string sql, params object[] values)
+        internal static object Scalar(string sql, params object[] values)
         {
             using (var connection = new NpgsqlConnection(Db))
             using (var command = new NpgsqlCommand(sql, connection))
