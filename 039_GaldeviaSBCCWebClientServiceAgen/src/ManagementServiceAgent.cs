@@ -92,10 +92,15 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         /// <summary>
         /// Turns a failed call into the ServiceException the callers switch on: a refused user name token is
         /// CallFailedAuthentication, a session without role licences CallFailedAuthorization, no answer
-        /// CommunicationFailure or TimeoutOnOperation. Other failures are logged and passed on unchanged.
+        /// CommunicationFailure or TimeoutOnOperation. A refusal (Refused) is passed on as it is; other failures are
+        /// logged and passed on unchanged.
         /// </summary>
         private Exception HandleException(Exception ex)
         {
+            if (ex is ServiceException)
+            {
+                return ex;
+            }
             string lowerMsg = ex.Message.ToLower();
             if (ex is TimeoutException)
             {
@@ -128,6 +133,15 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 EventLogger.Log(EventLogger.EventLogSource.SourceName, EventLogEntryType.Error, EventLogger.EventLogCategory.SourceName, 2008, "Exception: " + ex.ToString());
             }
             return ex;
+        }
+
+        /// <summary>
+        /// The service answers a refused create with its result code (and a negative id in place of the new user's);
+        /// the web client reads the refusal as the ServiceException of the type given for the code.
+        /// </summary>
+        private static ServiceException Refused(object resultCode, ServiceException.ServiceExceptionType type)
+        {
+            return new ServiceException("The management service refused the call: " + resultCode, type);
         }
 
         public UserBase GetLoginRoles()
@@ -206,7 +220,16 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         {
             try
             {
-                return serviceProxy.CreateSuperAdmin(new CreateSuperAdminRequest(new CreateSuperAdminRequestBody(admin))).Body.CreateSuperAdminResult;
+                SuperAdminResponse response = serviceProxy.CreateSuperAdmin(new CreateSuperAdminRequest(new CreateSuperAdminRequestBody(admin))).Body.CreateSuperAdminResult;
+                switch (response.CreateSuperAdminResponse)
+                {
+                    case CreateSuperAdminResult.DuplicateLogin:
+                    case CreateSuperAdminResult.DuplicateEmail:
+                        throw Refused(response.CreateSuperAdminResponse, ServiceException.ServiceExceptionType.UsernameOrEmailAlreadyExists);
+                    case CreateSuperAdminResult.DuplicateAdmin:
+                        throw Refused(response.CreateSuperAdminResponse, ServiceException.ServiceExceptionType.LastSuperAdminCreated);
+                }
+                return response;
             }
             catch (Exception ex)
             {
@@ -254,7 +277,17 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         {
             try
             {
-                return serviceProxy.CreateWallboardUser(new CreateWallboardUserRequest(new CreateWallboardUserRequestBody(wallboardUser))).Body.CreateWallboardUserResult;
+                WallboardUserResponse response = serviceProxy.CreateWallboardUser(new CreateWallboardUserRequest(new CreateWallboardUserRequestBody(wallboardUser))).Body.CreateWallboardUserResult;
+                switch (response.CreateWallboardUserResponse)
+                {
+                    // The web client's create of a wallboard user reads a name in use and the reached number of
+                    // accounts as UserMaxAccountsOverride (its UserNameNonUnique adds a view to the user of that name).
+                    case CreateWallboardUserResult.UsernameInUse:
+                    case CreateWallboardUserResult.TooManySupervisors:
+                    case CreateWallboardUserResult.TooManyWallboardUsers:
+                        throw Refused(response.CreateWallboardUserResponse, ServiceException.ServiceExceptionType.UserMaxAccountsOverride);
+                }
+                return response;
             }
             catch (Exception ex)
             {
@@ -338,7 +371,17 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         {
             try
             {
-                return serviceProxy.CreateSupervisor(new CreateSupervisorRequest(new CreateSupervisorRequestBody(supervisor))).Body.CreateSupervisorResult;
+                SupervisorResponse response = serviceProxy.CreateSupervisor(new CreateSupervisorRequest(new CreateSupervisorRequestBody(supervisor))).Body.CreateSupervisorResult;
+                switch (response.CreateSupervisorResponse)
+                {
+                    case CreateSupervisorResult.DuplicateLogin:
+                    case CreateSupervisorResult.DuplicateEmail:
+                        throw Refused(response.CreateSupervisorResponse, ServiceException.ServiceExceptionType.UsernameOrEmailAlreadyExists);
+                    // KnownError is the data layer's -3: the licensed number of supervisors is reached.
+                    case CreateSupervisorResult.KnownError:
+                        throw Refused(response.CreateSupervisorResponse, ServiceException.ServiceExceptionType.SessionLimitReached);
+                }
+                return response;
             }
             catch (Exception ex)
             {

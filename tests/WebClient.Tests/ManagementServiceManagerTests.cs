@@ -15,7 +15,7 @@ namespace WebClient.Tests
         private const int AgentRole = 1, SupervisorRole = 2, SuperAdminRole = 4;
 
         /// <summary>A browser session logged on as a new administrator.</summary>
-        private static Browser LogOnAdministrator(out int userId)
+        internal static Browser LogOnAdministrator(out int userId)
         {
             string username = TestDatabase.Unique("wct-");
             userId = TestDatabase.CreateUser(username, "hash-" + username, SuperAdminRole);

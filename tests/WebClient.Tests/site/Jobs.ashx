@@ -50,9 +50,17 @@ public class Jobs : IHttpHandler, IRequiresSessionState
                 ManagementServiceManager.Logout();
                 return "logged off";
             case "createsupervisor":
-                Supervisor created = new Supervisor { Username = q["name"], Password = "hash", FullName = "Web Supervisor", Email = q["name"] + "@example.test", Enabled = true };
+                Supervisor created = new Supervisor { Username = q["name"], Password = "hash", FullName = "Web Supervisor", Email = q["email"] ?? q["name"] + "@example.test", Enabled = true };
                 SupervisorResponse response = ManagementServiceManager.CreateSupervisor(created);
                 return response.CreateSupervisorResponse + " " + response.SupervisorId;
+            case "createwallboarduser":
+                WallboardUserResponse wallboard = ManagementServiceManager.CreateWallboardUser(new WallboardUser { Username = q["name"], Password = "hash", UserRole = UserRole.Wallboard });
+                return wallboard.CreateWallboardUserResponse + " " + wallboard.WallboardUserId;
+            case "createsuperadmin":
+                // the create page's call on a new installation (the manager's anonymous agent)
+                SuperAdmin admin = new SuperAdmin { Username = q["name"], Password = "hash", FullName = "Web Administrator", Email = q["email"] };
+                SuperAdminResponse adminResponse = ManagementServiceManager.CreateSuperAdmin(admin);
+                return adminResponse.CreateSuperAdminResponse + " " + adminResponse.SuperAdminId;
             case "supervisors":
                 return string.Join("\n", ManagementServiceManager.ListAllSupervisors(false).Select(s => s.UserId + " " + s.Username + " " + s.FullName));
             case "renamesupervisor":
