@@ -124,11 +124,31 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                     new DatabaseSPParameter("@macAddressUpper", DbType.Int64, ParameterDirection.Input, unit.MacAddressUpper),
                     new DatabaseSPParameter("@macAddressLower", DbType.Int64, ParameterDirection.Input, unit.MacAddressLower),
                     new DatabaseSPParameter("@statusID", DbType.Int32, ParameterDirection.Input, (int)unit.Status),
+                    new DatabaseSPParameter("@SSIUserName", DbType.String, ParameterDirection.Input, (object)unit.SSIUserName ?? DBNull.Value),
+                    new DatabaseSPParameter("@SSIPassword", DbType.String, ParameterDirection.Input, (object)unit.SSIPassword ?? DBNull.Value),
                     new DatabaseSPParameter("@SwitchID", DbType.Int32, ParameterDirection.Output, -1) };
                 daMgr.ExecuteNonQuery("spRealTimeAddSwitch", parameters);
-                return Convert.ToInt32(parameters[8].Value);
+                return Convert.ToInt32(parameters[10].Value);
             }
             catch (Exception ex) { _lastException = ex.Message; return -1; }
+        }
+
+        /// <summary>
+        /// Stores the phone-system log-on of a switch sent again with its id.
+        /// </summary>
+        public bool UpdateSwitchLogOn(SwitchUnit unit)
+        {
+            if (!isConnected()) return false;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@switchID", DbType.Int32, ParameterDirection.Input, unit.SwitchID),
+                    new DatabaseSPParameter("@SSIUserName", DbType.String, ParameterDirection.Input, (object)unit.SSIUserName ?? DBNull.Value),
+                    new DatabaseSPParameter("@SSIPassword", DbType.String, ParameterDirection.Input, (object)unit.SSIPassword ?? DBNull.Value) };
+                daMgr.ExecuteNonQuery("spRealTimeUpdateSwitchLogOn", parameters);
+                return true;
+            }
+            catch (Exception ex) { _lastException = ex.Message; return false; }
         }
 
         /// <summary>

@@ -343,12 +343,25 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
 
         /// <summary>
         /// A switch the DataAnalyser found sends no id yet (-1, its AddSwitchToDatabase): it takes the id of
-        /// the cached switch with its name and address, or is stored to get one. Answers the switch's id.
+        /// the cached switch with its name and address, or is stored to get one. A known switch sent with a
+        /// phone-system log-on keeps that log-on, stored and cached. Answers the switch's id.
         /// </summary>
         public int AddSwitchUnit(SwitchUnit switchUnit)
         {
             if (switchUnit.SwitchID <= 0) switchUnit.SwitchID = _statsCache.GetSwitchUnitId(switchUnit);
             if (switchUnit.SwitchID <= 0) switchUnit.SwitchID = _dataTierDataAnalyzer.AddSwitch(switchUnit);
+            else if (!string.IsNullOrEmpty(switchUnit.SSIUserName))
+            {
+                _dataTierDataAnalyzer.UpdateSwitchLogOn(switchUnit);
+                foreach (SwitchUnit unit in _statsCache.GetSwitchCache())
+                {
+                    if (unit.SwitchID == switchUnit.SwitchID)
+                    {
+                        unit.SSIUserName = switchUnit.SSIUserName;
+                        unit.SSIPassword = switchUnit.SSIPassword;
+                    }
+                }
+            }
             if (switchUnit.SwitchID > 0) _statsCache.AddSwitchUnitToCache(switchUnit);
             return switchUnit.SwitchID;
         }

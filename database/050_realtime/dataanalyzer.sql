@@ -12,11 +12,20 @@ LANGUAGE sql STABLE AS $$
     FROM tblSwitch s WHERE s.DestroyDate IS NULL OR coalesce($1, false) ORDER BY s.SwitchID
 $$;
 
--- Stores a switch a DataAnalyser found and the service did not know (its AddSwitchToDatabase); returns its SwitchID.
+-- Stores a switch a DataAnalyser found and the service did not know (its AddSwitchToDatabase), with the
+-- phone-system log-on it connects with; returns its SwitchID.
 CREATE FUNCTION spRealTimeAddSwitch("name" text, "IP" text, "DAIP" text, "firmwareVersion" text, "domainName" text,
-    "macAddressUpper" bigint, "macAddressLower" bigint, "statusID" integer, OUT "SwitchID" integer) LANGUAGE sql AS $$
-    INSERT INTO tblSwitch (Name, IP, DAIP, FirmwareVersion, DomainName, MacAddressUpper, MacAddressLower, StatusID)
-    VALUES ($1, $2, $3, $4, $5, coalesce($6, 0), coalesce($7, 0), coalesce($8, 0)) RETURNING SwitchID
+    "macAddressUpper" bigint, "macAddressLower" bigint, "statusID" integer, "SSIUserName" text DEFAULT NULL,
+    "SSIPassword" text DEFAULT NULL, OUT "SwitchID" integer) LANGUAGE sql AS $$
+    INSERT INTO tblSwitch (Name, IP, DAIP, FirmwareVersion, DomainName, MacAddressUpper, MacAddressLower, StatusID,
+        SSIUserName, SSIPassword)
+    VALUES ($1, $2, $3, $4, $5, coalesce($6, 0), coalesce($7, 0), coalesce($8, 0), coalesce($9, ''), $10) RETURNING SwitchID
+$$;
+
+-- The log-on of a stored switch sent again with its id.
+CREATE FUNCTION spRealTimeUpdateSwitchLogOn("switchID" integer, "SSIUserName" text, "SSIPassword" text) RETURNS void
+LANGUAGE sql AS $$
+    UPDATE tblSwitch SET SSIUserName = coalesce($2, ''), SSIPassword = $3 WHERE SwitchID = $1
 $$;
 
 -- The hunt groups, led by hunt group 0 ("Non Hunt Group") under which the statistics cache keeps its totals.

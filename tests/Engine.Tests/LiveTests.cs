@@ -109,7 +109,7 @@ namespace Engine.Tests
             _pbx.StandardInput.Flush();
         }
 
-        private static Process Start(string program, string arguments, string eventLog)
+        internal static Process Start(string program, string arguments, string eventLog)
         {
             ProcessStartInfo info = new ProcessStartInfo(program, arguments);
             info.UseShellExecute = false;
@@ -123,7 +123,7 @@ namespace Engine.Tests
             return process;
         }
 
-        private static string Run(string program, string arguments)
+        internal static string Run(string program, string arguments)
         {
             ProcessStartInfo info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process process = Process.Start(info))
