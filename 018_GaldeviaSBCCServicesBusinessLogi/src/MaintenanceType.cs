@@ -38,6 +38,10 @@ namespace Galdevia.SBCC.Services.BusinessLogic.Entities
         /// <summary>
         /// Custom Reports.
         /// </summary>
-        CustomReports
+        CustomReports,
+        /// <summary>
+        /// A report generated in the web client's report viewer (its last-run record).
+        /// </summary>
+        Generate
     };
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Security;
+using Galdevia.SBCC.Security;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 namespace Galdevia.SBCC.WebClient.ServiceAgents
@@ -26,11 +27,12 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         }
 
         /// <summary>
-        /// Historical reporting agent of the service's own account (no user logged on).
+        /// Historical reporting agent of the service's own account (no user logged on): the historical
+        /// service account the report scheduler task (015) uses too; its name and password are placeholders.
         /// </summary>
         public IHistoricalReportingAgent GetHistoricalServiceAgent()
         {
-            return new HistoricalReportingServiceAgent(string.Empty, new SecureString());
+            return new HistoricalReportingServiceAgent("<HISTORICAL_SERVICE_USERNAME>", SecurityCommon.CreateSecureString("<HISTORICAL_SERVICE_PASSWORD>"));
         }
 
         public IHistoricalReportingAgent GetHistoricalServiceAgent(string username, SecureString passwordHash)

@@ -8,8 +8,8 @@ using Xunit;
 namespace Reporting.Tests
 {
     /// <summary>
-    /// Starts a copy of the Historical Reporting site (062, scripts/site.sh) on this area's port, with an Alarm Report
-    /// template (the Crystal stand-in's report file) in its StandardReports, and stops and removes it afterwards.
+    /// Starts a copy of the Historical Reporting site (062, scripts/site.sh) on this area's port, with the templates the
+    /// site ships in its StandardReports but the Trace Report's, and stops and removes it afterwards.
     /// </summary>
     public sealed class HistoricalReportingSite : IDisposable
     {
@@ -31,10 +31,8 @@ namespace Reporting.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
-            Directory.CreateDirectory(Path.Combine(m_site, "StandardReports"));
-            File.WriteAllText(Path.Combine(m_site, "StandardReports", "AlarmReport.rpt"),
-                "<Report Name=\"AlarmReport\" Title=\"Alarm Report\"><Parameter Name=\"SupervisorName\" />" +
-                "<Parameter Name=\"StartDate\" Kind=\"DateTimeParameter\" /><Table Name=\"Alarms\" /></Report>");
+            // a report whose template the service lacks: the Trace Report's is taken out of the copy
+            File.Delete(Path.Combine(m_site, "StandardReports", "TraceReport.rpt"));
             Site(string.Empty);
         }
 

@@ -150,6 +150,12 @@ namespace Services.Tests
 
         [SoapDocumentMethod(Ns + "/LoadSavedReportParameterSet", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public ReportSavedParameters LoadSavedReportParameterSet(int reportParameterId, int userId) { return Call<ReportSavedParameters>("LoadSavedReportParameterSet", reportParameterId, userId); }
+
+        [SoapDocumentMethod(Ns + "/InitializeReportFileContent", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string InitializeReportFileContent() { return Call<string>("InitializeReportFileContent"); }
+
+        [SoapDocumentMethod(Ns + "/GetReportFileContent", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public byte[] GetReportFileContent(ReportSavedParameters reportParameterObject, string connectionId, int priority) { return Call<byte[]>("GetReportFileContent", reportParameterObject, connectionId, priority); }
     }
 
     [WebServiceBinding(Name = "PrinterDiscoveryService", Namespace = Ns)]

@@ -9,7 +9,7 @@ namespace Services.Tests
 {
     /// <summary>
     /// Starts a service site of the work tree (its web/ folder, through scripts/site.sh) on a port of this
-    /// area's range (9500-9599), from a copy of the site whose web.config the test may change, and stops it.
+    /// area's range (9500-9599), from a copy of the site (its whole web folder) whose web.config the test may change, and stops it.
     /// </summary>
     internal sealed class ServiceSite : IDisposable
     {
@@ -26,15 +26,11 @@ namespace Services.Tests
                 Directory.Delete(m_dir, true);
             }
             string source = Path.Combine(Root, webFolder);
-            Directory.CreateDirectory(m_dir);
-            foreach (string file in Directory.GetFiles(source))
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {
-                File.Copy(file, Path.Combine(m_dir, Path.GetFileName(file)));
-            }
-            Directory.CreateDirectory(Path.Combine(m_dir, "bin"));
-            foreach (string file in Directory.GetFiles(Path.Combine(source, "bin")))
-            {
-                File.Copy(file, Path.Combine(m_dir, "bin", Path.GetFileName(file)));
+                string copy = m_dir + file.Substring(source.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
             }
             if (changeConfig != null)
             {

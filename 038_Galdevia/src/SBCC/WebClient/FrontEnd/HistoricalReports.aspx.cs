@@ -89,10 +89,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 parameters.ReportLanguage = Thread.CurrentThread.CurrentUICulture.Name;
                 parameters.StartDate = DateTime.Parse(from.Text);
                 parameters.EndDate = DateTime.Parse(to.Text);
+                // the whole days of the range (the data access adds the times to the dates)
+                parameters.StartTime = "00:00";
+                parameters.EndTime = "23:59";
                 parameters.IncludeSaturdays = true;
                 parameters.IncludeSundays = true;
 
-                string reportGuid = Guid.NewGuid().ToString();
+                // the report's connection at the historical service; the viewer renders on it
+                string reportGuid = WebController.InitializeReportFileContent();
                 SessionStateManager.Set(m_sessionReportParameterKeyPrefix + reportGuid, parameters);
                 Response.Redirect("ReportPending.aspx?ReportGUID=" + reportGuid, false);
             }
