@@ -233,7 +233,8 @@ namespace AjaxControlToolkit
             }
             else
             {
-                Header.Controls.Add(new LiteralControl(System.Web.HttpUtility.HtmlEncode(HeaderText ?? string.Empty)));
+                // the header text is markup (the historical reports' tabs break their titles with <br/>)
+                Header.Controls.Add(new LiteralControl(HeaderText ?? string.Empty));
             }
             Controls.Add(Header);
             if (ContentTemplate != null)

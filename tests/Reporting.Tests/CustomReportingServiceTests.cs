@@ -80,7 +80,7 @@ namespace Reporting.Tests
             }
         }
 
-        private static string Get(string path)
+        internal static string Get(string path)
         {
             var request = (HttpWebRequest)WebRequest.Create(Url + path);
             request.Timeout = 120000;

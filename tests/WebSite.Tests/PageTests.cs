@@ -12,7 +12,7 @@ namespace WebSite.Tests
     [Collection("site")]
     public class PageTests
     {
-        private static Browser LogOnAdministrator()
+        internal static Browser LogOnAdministrator()
         {
             int userId;
             string username = TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out userId);
