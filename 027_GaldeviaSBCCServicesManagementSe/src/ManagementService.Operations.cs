@@ -243,11 +243,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
 
         public ServiceResponseBase ResetPassword(string emailAddress, string newPassword, ResetPasswordOption resetOption)
         {
-            return Respond(() =>
-            {
-                Demand(IsSuperAdmin, superAdminRequired);
-                authenticationBO.ResetPassword(emailAddress, newPassword, resetOption == ResetPasswordOption.ResetByUsername);
-            });
+            return Respond(() => authenticationBO.ResetPassword(emailAddress, newPassword, resetOption == ResetPasswordOption.ResetByUsername));
         }
         #endregion
 

@@ -31,35 +31,19 @@
 <asp:Label ID="LabelLanguage" runat="server"></asp:Label>
 <asp:DropDownList ID="DropDownLanguage" runat="server" AutoPostBack="true" OnSelectedIndexChanged="DropDownLanguage_SelectedIndexChanged"></asp:DropDownList>
 <asp:LinkButton ID="LinkChangeLanguage" runat="server"></asp:LinkButton>
-<asp:Button ID="LoginButton" runat="server" CommandName="Login" ValidationGroup="userLogonControl" OnClientClick="return hashPassword(this);"></asp:Button>
+<asp:Button ID="LoginButton" runat="server" CommandName="Login" ValidationGroup="userLogonControl"></asp:Button>
 <asp:ValidationSummary ID="SummaryValidation" runat="server" ValidationGroup="userLogonControl"></asp:ValidationSummary>
-<asp:TextBox ID="FailureText" runat="server" ReadOnly="true"></asp:TextBox>
-<asp:TextBox ID="LogoffReason" runat="server" ReadOnly="true"></asp:TextBox>
-<asp:TextBox ID="LabelMonitorAlarms" runat="server" ReadOnly="true"></asp:TextBox>
+<asp:TextBox ID="FailureText" runat="server" ReadOnly="true" Visible="false"></asp:TextBox>
+<asp:TextBox ID="LogoffReason" runat="server" ReadOnly="true" Visible="false"></asp:TextBox>
+<asp:TextBox ID="LabelMonitorAlarms" runat="server" ReadOnly="true" Visible="false"></asp:TextBox>
 </LayoutTemplate></asp:Login>
 </AnonymousTemplate></asp:LoginView>
-<script type="text/javascript">
-// The service compares Base64(SHA-256(UTF-8 password)); the page posts the hex digest in PasswordHash.
-function hashPassword(button) {
-  var form = button.form, pw = null, hash = null;
-  for (var i = 0; i < form.elements.length; i++) {
-    var n = form.elements[i].name || '';
-    if (/\$Password$/.test(n)) pw = form.elements[i];
-    if (/\$PasswordHash$/.test(n)) hash = form.elements[i];
-  }
-  if (!pw || !hash || hash.value) return true;
-  crypto.subtle.digest('SHA-256', new TextEncoder().encode(pw.value)).then(function (d) {
-    hash.value = Array.prototype.map.call(new Uint8Array(d), function (b) { return ('0' + b.toString(16)).slice(-2); }).join('');
-    button.click();
-  });
-  return false;
-}
-</script>
+<script type="text/javascript" src="SetHash.js"></script>
 <asp:Label ID="LabelCopyRight" runat="server"></asp:Label>
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
 <asp:Panel ID="PanelDynamic" runat="server"></asp:Panel>
-<asp:LinkButton ID="LinkMobileSite" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="LinkMobileSite" runat="server" OnClick="LinkMobileSite_Click" Visible="false"></asp:LinkButton>
 <asp:Label ID="LabelMobileSite" runat="server"></asp:Label>
 </form>
 </body>

@@ -206,6 +206,9 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         {
             try
             {
+                // the create-admin page's AllowRelogin is no role of the service's contract (it cannot be sent); the
+                // service makes the account a super administrator itself
+                admin.UserRole &= ~UserRole.AllowRelogin;
                 return serviceProxy.CreateSuperAdmin(new CreateSuperAdminRequest(new CreateSuperAdminRequestBody(admin))).Body.CreateSuperAdminResult;
             }
             catch (Exception ex)

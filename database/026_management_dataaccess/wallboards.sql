@@ -40,12 +40,14 @@ CREATE FUNCTION spManagementServiceCreateWallboard("wallboardName" text, "userID
     VALUES (coalesce($1, ''), $2, $3, $4) RETURNING WallboardID
 $$;
 
--- Renames and re-points the wallboard; its definition is replaced only when updateDefinition is set.
+-- Renames and re-points the wallboard; its definition is replaced only when updateDefinition is set. The wallboard
+-- user carries the wallboard's name (its log-on name, which the wallboard user page resets the password by).
 CREATE FUNCTION spManagementServiceUpdateWallboard("wallboardID" integer, "wallboardName" text, "userID" integer,
     "viewID" integer, "wallboardDefinition" text, "updateDefinition" boolean) RETURNS void LANGUAGE sql AS $$
     UPDATE tblWallboardDefinition SET WallboardName = coalesce($2, WallboardName), UserID = $3, ViewID = $4,
         WallboardDefinition = CASE WHEN $6 THEN $5 ELSE WallboardDefinition END
-    WHERE WallboardID = $1
+    WHERE WallboardID = $1;
+    UPDATE tblUser SET Username = coalesce($2, Username) WHERE UserId = $3 AND (Roles & 8) <> 0 AND DestroyDate IS NULL
 $$;
 
 CREATE FUNCTION spManagementServiceGetWallboardLock("wallboardID" integer) RETURNS timestamp LANGUAGE sql STABLE AS $$

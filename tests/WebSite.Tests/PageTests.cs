@@ -12,7 +12,7 @@ namespace WebSite.Tests
     [Collection("site")]
     public class PageTests
     {
-        private static Browser LogOnAdministrator()
+        internal static Browser LogOnAdministrator()
         {
             int userId;
             string username = TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out userId);
@@ -53,14 +53,15 @@ namespace WebSite.Tests
             }
         }
 
-        /// <summary>Newest first (sorting by creation date twice), then the row's command.</summary>
-        private static void SupervisorCommand(Browser admin, string username, string command)
+        /// <summary>Newest first (sorting by creation date twice), then the row's command: the grid's event for the row, as
+        /// the row's buttons post it (Mono renders the delete column's image button without the grid's script).</summary>
+        internal static void SupervisorCommand(Browser admin, string username, string command)
         {
             const string grid = "ctl00$mainContent$SupervisorsGridView";
             for (int i = 0; i < 2 && !admin.Html.Contains(">" + username + "<"); i++)
                 admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", "Sort$CreateDate");
             string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(r => r.Value.Contains(">" + username + "<")).Value;
-            admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", Regex.Match(row, command + "\\$\\d+").Value);
+            admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", command + "$" + Regex.Match(row, "Modify\\$(\\d+)").Groups[1].Value);
         }
 
         [Fact]

@@ -1,19 +1,19 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="Galdevia.SBCC.WebClient.FrontEnd.CreateAdmin" MasterPageFile="~/WebMaster.master" %>
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="Galdevia.SBCC.WebClient.FrontEnd.CreateAdmin" MasterPageFile="~/Anonymous/Anonymous.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="mainContent" runat="server">
 <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:Panel ID="PanelCreate" runat="server"></asp:Panel>
+<asp:Panel ID="PanelCreate" runat="server">
 <asp:Label ID="UserNameLabel" runat="server"></asp:Label>
 <asp:TextBox ID="UserName" runat="server"></asp:TextBox>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkUserName" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Label ID="LabelStar1" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="UserNameRequired" runat="server" ControlToValidate="UserName"></galdevia:MandatoryFieldValidator>
 <asp:Label ID="PasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="Password" runat="server"></asp:TextBox>
+<asp:TextBox ID="Password" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar2" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="PasswordRequired" runat="server" ControlToValidate="Password"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="Password"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="ConfirmPasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar3" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="ConfirmPasswordRequired" runat="server" ControlToValidate="ConfirmPassword"></galdevia:MandatoryFieldValidator>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="Password"></asp:CompareValidator>
@@ -36,6 +36,7 @@
 <asp:RegularExpressionValidator ID="EmailExpressionValidator" runat="server" ControlToValidate="Email" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"></asp:RegularExpressionValidator>
 <asp:ValidationSummary ID="Summary1" runat="server"></asp:ValidationSummary>
 <asp:Button ID="ButtonCreate" runat="server" OnClick="ButtonCreate_Click"></asp:Button>
+</asp:Panel>
 <asp:Label ID="LabelFailure" runat="server"></asp:Label>
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>

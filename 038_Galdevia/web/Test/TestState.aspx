@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server"></ajaxToolkit:ToolkitScriptManager>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:Button ID="B1" runat="server"></asp:Button>
+<asp:Button ID="B1" runat="server" OnClick="B1_Click"></asp:Button>
 </form>
 </body>
 </html>

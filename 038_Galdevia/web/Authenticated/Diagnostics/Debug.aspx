@@ -4,9 +4,8 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<asp:Panel ID="PanelError" runat="server"></asp:Panel>
-<asp:Label ID="LabelFailure" runat="server"></asp:Label>
-<asp:Panel ID="PanelDebug" runat="server"></asp:Panel>
+<asp:Panel ID="PanelError" runat="server" Visible="false"><asp:Label ID="LabelFailure" runat="server"></asp:Label></asp:Panel>
+<asp:Panel ID="PanelDebug" runat="server">
 <asp:Panel ID="RSMPanel" runat="server"></asp:Panel>
 <asp:Panel ID="RVPanel" runat="server"></asp:Panel>
 <asp:Panel ID="DPPanel" runat="server"></asp:Panel>
@@ -29,6 +28,7 @@
 <asp:Panel ID="CPanel" runat="server"></asp:Panel>
 <asp:Button ID="ButtonClearCache" runat="server" OnClick="ButtonClearCache_Click"></asp:Button>
 <asp:Panel ID="SPanel" runat="server"></asp:Panel>
+</asp:Panel>
 </form>
 </body>
 </html>

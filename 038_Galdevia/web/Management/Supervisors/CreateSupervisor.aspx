@@ -2,19 +2,19 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="mainContent" runat="server">
 <asp:ScriptManagerProxy ID="ScriptManager1" runat="server"></asp:ScriptManagerProxy>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:LinkButton ID="LinkSupervisorSummary" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="LinkSupervisorSummary" runat="server" OnClick="LinkSupervisorSummary_Click"></asp:LinkButton>
 <asp:Wizard ID="WizardCtrl" runat="server" OnNextButtonClick="WizardCtrl_NextButtonClick" OnFinishButtonClick="WizardCtrl_FinishButtonClick" OnSideBarButtonClick="WizardCtrl_SideBarButtonClick" OnCancelButtonClick="WizardCtrl_CancelButtonClick"><WizardSteps><asp:WizardStep ID="WizardStep1" runat="server"><asp:Label ID="UserNameLabel" runat="server"></asp:Label>
 <asp:TextBox ID="UserName" runat="server"></asp:TextBox>
 <asp:Label ID="LabelStar1" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="UserNameRequired" runat="server" ValidationGroup="Step0" ControlToValidate="UserName"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkUserName" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Label ID="PasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="Password" runat="server"></asp:TextBox>
+<asp:TextBox ID="Password" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar2" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="PasswordRequired" runat="server" ValidationGroup="Step0" ControlToValidate="Password"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="Password"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="ConfirmPasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar3" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="ConfirmPasswordRequired" runat="server" ValidationGroup="Step0" ControlToValidate="ConfirmPassword"></galdevia:MandatoryFieldValidator>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ValidationGroup="Step0" ControlToValidate="ConfirmPassword" ControlToCompare="Password"></asp:CompareValidator>

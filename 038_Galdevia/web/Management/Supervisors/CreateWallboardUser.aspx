@@ -10,12 +10,12 @@
 <galdevia:MandatoryFieldValidator ID="UserNameRequired" runat="server" ControlToValidate="UserName"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkUserName" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Label ID="PasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="Password" runat="server"></asp:TextBox>
+<asp:TextBox ID="Password" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar2" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="PasswordRequired" runat="server" ControlToValidate="Password"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="Password"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="ConfirmPasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar3" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="ConfirmPasswordRequired" runat="server" ControlToValidate="ConfirmPassword"></galdevia:MandatoryFieldValidator>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="Password"></asp:CompareValidator>

@@ -13,7 +13,7 @@
 <asp:Label ID="LabelDeleteSupervisor1" runat="server"></asp:Label>
 <asp:Label ID="LabelDeleteSupervisorName" runat="server"></asp:Label>
 <asp:Label ID="LabelDeleteSupervisor2" runat="server"></asp:Label>
-<asp:Button ID="ButtonConfirmOK" runat="server"></asp:Button>
+<asp:Button ID="ButtonConfirmOK" runat="server" OnClick="ButtonConfirmOK_Click"></asp:Button>
 <asp:Button ID="ButtonConfirmCancel" runat="server"></asp:Button>
 <asp:Label ID="LabelHidden" runat="server"></asp:Label>
 <ajaxToolkit:ModalPopupExtender ID="PopUpConfirmDelete" runat="server" TargetControlID="PanelDeleteConfirmContents" PopupControlID="PanelDeleteConfirmContents"></ajaxToolkit:ModalPopupExtender>
@@ -27,12 +27,12 @@
 <asp:Label ID="LabelStar1" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidator8" runat="server" ControlToValidate="TextBoxCopyName"></galdevia:MandatoryFieldValidator>
 <asp:Label ID="LabelPassword" runat="server"></asp:Label>
-<asp:TextBox ID="Password" runat="server"></asp:TextBox>
+<asp:TextBox ID="Password" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar2" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="PasswordRequired" runat="server" ControlToValidate="Password"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="Password"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="LabelConfirmPassword" runat="server"></asp:Label>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelStar3" runat="server"></asp:Label>
 <galdevia:MandatoryFieldValidator ID="ConfirmPasswordRequired" runat="server" ControlToValidate="ConfirmPassword"></galdevia:MandatoryFieldValidator>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="Password"></asp:CompareValidator>
@@ -48,7 +48,7 @@
 <asp:RegularExpressionValidator ID="EmailExpressionValidator" runat="server" ControlToValidate="TextBoxEmail" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"></asp:RegularExpressionValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender4" runat="server" TargetControlID="TextBoxEmail"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:ValidationSummary ID="Summary" runat="server"></asp:ValidationSummary>
-<asp:Button ID="ButtonCopyOK" runat="server"></asp:Button>
+<asp:Button ID="ButtonCopyOK" runat="server" OnClick="ButtonCopyOK_Click"></asp:Button>
 <asp:Button ID="ButtonCopyCancel" runat="server"></asp:Button>
 <asp:Label ID="LabelHidden2" runat="server"></asp:Label>
 <ajaxToolkit:ModalPopupExtender ID="PopUpCopySupervisor" runat="server" TargetControlID="PanelCopySupervisor" PopupControlID="PanelCopySupervisor"></ajaxToolkit:ModalPopupExtender>

@@ -10,10 +10,10 @@
 <galdevia:MandatoryFieldValidator ID="UserNameRequired" runat="server" ControlToValidate="UserName"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkUserName" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Label ID="PasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="Password" runat="server"></asp:TextBox>
+<asp:TextBox ID="Password" runat="server" TextMode="Password"></asp:TextBox>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="Password"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="ConfirmPasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="Password"></asp:CompareValidator>
 <asp:ValidationSummary ID="Summary1" runat="server"></asp:ValidationSummary>
 <asp:Button ID="ButtonUpdate" runat="server" OnClick="ButtonUpdate_Click"></asp:Button>

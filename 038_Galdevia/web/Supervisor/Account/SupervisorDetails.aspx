@@ -6,10 +6,10 @@
 <galdevia:MandatoryFieldValidator ID="UserNameRequired" runat="server" ValidationGroup="Step0" ControlToValidate="UserName"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkUserName" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Label ID="PasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="NewPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="NewPassword" runat="server" TextMode="Password"></asp:TextBox>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="NewPassword"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="ConfirmPasswordLabel" runat="server"></asp:Label>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ValidationGroup="Step0" ControlToValidate="ConfirmPassword" ControlToCompare="NewPassword"></asp:CompareValidator>
 <asp:Label ID="LabelFullName" runat="server"></asp:Label>
 <asp:TextBox ID="FullName" runat="server"></asp:TextBox>

@@ -25,7 +25,7 @@
 <asp:Panel ID="PanelCustom" runat="server"></asp:Panel>
 <asp:HyperLink ID="LinkBuilder" runat="server"></asp:HyperLink>
 <asp:HyperLink ID="LinkBookmark" runat="server"></asp:HyperLink>
-<asp:Label ID="LabelBuilder" runat="server"></asp:Label>
+<asp:Label ID="LabelBuilder" runat="server" Visible="false"></asp:Label>
 <asp:HyperLink ID="LinkBaseReport" runat="server"></asp:HyperLink>
 <asp:HyperLink ID="LinkAssembly" runat="server"></asp:HyperLink>
 <asp:Label ID="LabelCustomPanelDragText" runat="server"></asp:Label>
@@ -143,7 +143,7 @@
 <asp:CheckBoxList ID="CBLTargets" runat="server"></asp:CheckBoxList>
 <asp:Label ID="LabelNoTargets" runat="server"></asp:Label>
 <asp:Button ID="ButtonDone" runat="server"></asp:Button>
-<asp:Button ID="ButtonCopyCancel" runat="server"></asp:Button>
+<asp:Button ID="ButtonCopyCancel" runat="server" Visible="false"></asp:Button>
 <asp:Panel ID="PanelConfirmDeleteCustom" runat="server"></asp:Panel>
 <asp:Panel ID="PanelConfirmDeleteCustomHeader" runat="server"></asp:Panel>
 <asp:Label ID="LabelConfirmDeleteCustomHeader" runat="server"></asp:Label>

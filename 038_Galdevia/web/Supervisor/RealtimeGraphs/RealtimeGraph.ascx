@@ -25,5 +25,5 @@
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:Image ID="imgRealtimeGraph" runat="server"></asp:Image>
+<asp:Image ID="imgRealtimeGraph" runat="server" Visible="false"></asp:Image>
 <asp:Timer ID="tmrRealtimeGraph" runat="server" OnTick="tmrRealtimeGraph_Tick" Interval="60000" Enabled="false"></asp:Timer>

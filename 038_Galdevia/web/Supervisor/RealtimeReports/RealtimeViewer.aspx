@@ -4,9 +4,9 @@
 <asp:UpdatePanel ID="UpdatePanelMain" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:Panel ID="PanelToolbar" runat="server"></asp:Panel>
 <table ID="TableToolbar" runat="server"><tr><td></td></tr></table>
-<asp:LinkButton ID="LinkPreviousView" runat="server" OnClick="LinkPreviousView_Click"></asp:LinkButton>
-<asp:Label ID="LabelDivider3" runat="server"></asp:Label>
-<asp:LinkButton ID="LinkNextView" runat="server" OnClick="LinkNextView_Click"></asp:LinkButton>
+<asp:LinkButton ID="LinkPreviousView" runat="server" Visible="false" OnClick="LinkPreviousView_Click"></asp:LinkButton>
+<asp:Label ID="LabelDivider3" runat="server" Visible="false"></asp:Label>
+<asp:LinkButton ID="LinkNextView" runat="server" Visible="false" OnClick="LinkNextView_Click"></asp:LinkButton>
 <asp:Panel ID="PanelSideBar" runat="server"></asp:Panel>
 <ajaxToolkit:Accordion ID="AccordionMenu" runat="server"><Panes><ajaxToolkit:AccordionPane ID="AccordionPane2" runat="server"><Header></Header><Content><asp:Label ID="LabelAccordionQueues" runat="server"></asp:Label>
 <asp:Panel ID="PanelHuntGroups" runat="server"></asp:Panel>

@@ -2,11 +2,11 @@
 <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:Panel ID="PanelConfigure" runat="server"></asp:Panel>
 <asp:Panel ID="PanelEditDetails" runat="server"></asp:Panel>
-<asp:Panel ID="PanelScope" runat="server"></asp:Panel>
+<asp:Panel ID="PanelScope" runat="server" Visible="false"></asp:Panel>
 <asp:CheckBox ID="CheckBoxInternal" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="CheckBoxExternal" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="CheckBoxOverflowed" runat="server"></asp:CheckBox>
-<asp:Panel ID="PanelASA" runat="server"></asp:Panel>
+<asp:CheckBox ID="CheckBoxOverflowed" runat="server" Visible="false"></asp:CheckBox>
+<asp:Panel ID="PanelASA" runat="server" Visible="false"></asp:Panel>
 <asp:Label ID="LabelAnswerThreshold" runat="server"></asp:Label>
 <asp:TextBox ID="SliderASA" runat="server"></asp:TextBox>
 <ajaxToolkit:SliderExtender ID="SliderExtenderASA" runat="server" TargetControlID="SliderASA"></ajaxToolkit:SliderExtender>
@@ -15,7 +15,7 @@
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender2" runat="server" TargetControlID="TextBoxASA"></ajaxToolkit:FilteredTextBoxExtender>
 <asp:CompareValidator ID="CompareValidatorASA" runat="server" ControlToValidate="TextBoxASA"></asp:CompareValidator>
 <asp:Label ID="LabelWarningASA" runat="server"></asp:Label>
-<asp:Panel ID="PanelGOS" runat="server"></asp:Panel>
+<asp:Panel ID="PanelGOS" runat="server" Visible="false"></asp:Panel>
 <asp:Label ID="LabelLostCallThreshold" runat="server"></asp:Label>
 <asp:TextBox ID="SliderGOS" runat="server"></asp:TextBox>
 <ajaxToolkit:SliderExtender ID="SliderExtenderLost" runat="server" TargetControlID="SliderGOS"></ajaxToolkit:SliderExtender>
@@ -24,7 +24,7 @@
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender1" runat="server" TargetControlID="TextBoxGOS"></ajaxToolkit:FilteredTextBoxExtender>
 <asp:CompareValidator ID="CompareValidatorGOS" runat="server" ControlToValidate="TextBoxGOS"></asp:CompareValidator>
 <asp:Label ID="LabelWarningGOS" runat="server"></asp:Label>
-<asp:Panel ID="PanelTalk" runat="server"></asp:Panel>
+<asp:Panel ID="PanelTalk" runat="server" Visible="false"></asp:Panel>
 <asp:Label ID="LabelMinTalkThreshold" runat="server"></asp:Label>
 <asp:TextBox ID="SliderMinTalk" runat="server"></asp:TextBox>
 <ajaxToolkit:SliderExtender ID="SliderExtender1" runat="server" TargetControlID="SliderMinTalk"></ajaxToolkit:SliderExtender>
@@ -39,7 +39,7 @@
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender8" runat="server" TargetControlID="TextBoxMaxTalk"></ajaxToolkit:FilteredTextBoxExtender>
 <asp:CompareValidator ID="CompareValidatorTalkThresholds" runat="server" ControlToValidate="TextBoxMaxTalk" Operator="DataTypeCheck" Type="Date"></asp:CompareValidator>
 <asp:Label ID="LabelWarningTalkTime" runat="server"></asp:Label>
-<asp:Panel ID="PanelAlarms" runat="server"></asp:Panel>
+<asp:Panel ID="PanelAlarms" runat="server" Visible="false"></asp:Panel>
 <asp:CheckBox ID="CheckBoxWarning" runat="server"></asp:CheckBox>
 <asp:TextBox ID="SliderWarning" runat="server"></asp:TextBox>
 <ajaxToolkit:SliderExtender ID="SliderExtenderWarning" runat="server" TargetControlID="SliderWarning"></ajaxToolkit:SliderExtender>
@@ -52,7 +52,7 @@
 <asp:TextBox ID="TextBoxCritical" runat="server"></asp:TextBox>
 <asp:Label ID="LabelUnitsCritical" runat="server"></asp:Label>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender4" runat="server" TargetControlID="TextBoxCritical"></ajaxToolkit:FilteredTextBoxExtender>
-<asp:Panel ID="PanelAgentStateAlarm" runat="server"></asp:Panel>
+<asp:Panel ID="PanelAgentStateAlarm" runat="server" Visible="false"></asp:Panel>
 <asp:Label ID="LabelStateName" runat="server"></asp:Label>
 <asp:DropDownList ID="DropDownListStateNames" runat="server"></asp:DropDownList>
 <asp:CheckBox ID="CheckBoxStateThreshold" runat="server"></asp:CheckBox>
@@ -62,7 +62,7 @@
 <asp:Label ID="LabelSeconds2" runat="server"></asp:Label>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender5" runat="server" TargetControlID="TextBoxStateThreshold"></ajaxToolkit:FilteredTextBoxExtender>
 <asp:Label ID="LabelWarningAgentStateAlarms" runat="server"></asp:Label>
-<asp:Panel ID="PanelHGStateAlarm" runat="server"></asp:Panel>
+<asp:Panel ID="PanelHGStateAlarm" runat="server" Visible="false"></asp:Panel>
 <asp:Label ID="LabelHGStateName" runat="server"></asp:Label>
 <asp:DropDownList ID="DropDownListHGStateNames" runat="server"></asp:DropDownList>
 <asp:CheckBox ID="CheckBoxHGStateThreshold" runat="server"></asp:CheckBox>

@@ -7,8 +7,8 @@
 <asp:Image ID="Image1" runat="server"></asp:Image>
 <asp:Panel ID="PanelSwitchesDetail" runat="server"></asp:Panel>
 <asp:Label ID="LabelSwitchFailure" runat="server"></asp:Label>
-<asp:ImageButton ID="LinkMapSwithes" runat="server"></asp:ImageButton>
-<asp:GridView ID="SwitchesGridView" runat="server" OnRowDataBound="SwitchesGridView_RowDataBound" OnPageIndexChanging="SwitchesGridView_PageIndexChanging" OnSorting="SwitchesGridView_Sorting" OnRowCreated="SwitchesGridView_RowCreated" OnRowEditing="SwitchesGridView_RowEditing" OnRowUpdating="SwitchesGridView_RowUpdating" OnRowCancelingEdit="SwitchesGridView_RowCancelingEdit" OnSelectedIndexChanged="SwitchesGridView_SelectedIndexChanged" AutoPostBack="true" OnRowDeleting="SwitchesGridView_RowDeleting"></asp:GridView>
+<asp:ImageButton ID="LinkMapSwithes" runat="server" Visible="false"></asp:ImageButton>
+<asp:GridView ID="SwitchesGridView" runat="server" AutoGenerateColumns="false" DataKeyNames="DataKey" AllowPaging="true" AllowSorting="true" OnRowDataBound="SwitchesGridView_RowDataBound" OnPageIndexChanging="SwitchesGridView_PageIndexChanging" OnSorting="SwitchesGridView_Sorting" OnRowCreated="SwitchesGridView_RowCreated" OnRowEditing="SwitchesGridView_RowEditing" OnRowUpdating="SwitchesGridView_RowUpdating" OnRowCancelingEdit="SwitchesGridView_RowCancelingEdit" OnSelectedIndexChanged="SwitchesGridView_SelectedIndexChanged" AutoPostBack="true" OnRowDeleting="SwitchesGridView_RowDeleting"></asp:GridView>
 <ajaxToolkit:CollapsiblePanelExtender ID="PanelExtender1" runat="server" TargetControlID="PanelSwitchesDetail"></ajaxToolkit:CollapsiblePanelExtender>
 <asp:Panel ID="PanelRestartDAConfirm" runat="server"></asp:Panel>
 <asp:Panel ID="PanelRestartDAConfirmHeader" runat="server"></asp:Panel>
@@ -36,7 +36,7 @@
 <asp:Label ID="Label2" runat="server"></asp:Label>
 <asp:Image ID="Image5" runat="server"></asp:Image>
 <asp:Panel ID="PanelServicesDetail" runat="server"></asp:Panel>
-<asp:GridView ID="ServicesGridView" runat="server" OnRowDataBound="ServicesGridView_RowDataBound" OnSorting="ServicesGridView_Sorting" OnRowCreated="ServicesGridView_RowCreated" OnSelectedIndexChanged="ServicesGridView_SelectedIndexChanged" AutoPostBack="true"></asp:GridView>
+<asp:GridView ID="ServicesGridView" runat="server" AutoGenerateColumns="false" DataKeyNames="Name" AllowSorting="true" OnRowDataBound="ServicesGridView_RowDataBound" OnSorting="ServicesGridView_Sorting" OnRowCreated="ServicesGridView_RowCreated" OnSelectedIndexChanged="ServicesGridView_SelectedIndexChanged" AutoPostBack="true"></asp:GridView>
 <ajaxToolkit:CollapsiblePanelExtender ID="PanelExtender2" runat="server" TargetControlID="PanelServicesDetail"></ajaxToolkit:CollapsiblePanelExtender>
 <asp:Panel ID="PanelRestartConfirm" runat="server"></asp:Panel>
 <asp:Panel ID="PanelRestartConfirmHeader" runat="server"></asp:Panel>
@@ -86,7 +86,7 @@
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorAdminEmail" runat="server" ControlToValidate="txtAdminEmail"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender7" runat="server" TargetControlID="txtAdminEmail"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:RegularExpressionValidator ID="EmailExpressionValidator1" runat="server" ControlToValidate="txtAdminEmail" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"></asp:RegularExpressionValidator>
-<asp:TextBox ID="NewPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="NewPassword" runat="server" TextMode="Password"></asp:TextBox>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="NewPassword"></ajaxToolkit:PasswordStrength>
 <asp:Label ID="LabelAdminExtension" runat="server"></asp:Label>
 <asp:Label ID="LabelAdminConfirmPassword" runat="server"></asp:Label>
@@ -95,7 +95,7 @@
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorExtension" runat="server" ControlToValidate="Extension"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender9" runat="server" TargetControlID="Extension"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender7" runat="server" TargetControlID="Extension"></ajaxToolkit:FilteredTextBoxExtender>
-<asp:TextBox ID="ConfirmPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="Extension"></asp:CompareValidator>
 <asp:Panel ID="PanelSMTPSettings" runat="server"></asp:Panel>
 <asp:Label ID="LabelSMTPHostName" runat="server"></asp:Label>
@@ -121,7 +121,7 @@
 <asp:Label ID="LabelOptionalServerUsername" runat="server"></asp:Label>
 <asp:Label ID="LabelSMTPPassword" runat="server"></asp:Label>
 <asp:TextBox ID="txtSMTPUserName" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtSMTPPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtSMTPPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Panel ID="PanelMapSettings" runat="server"></asp:Panel>
 <asp:Label ID="LabelCentreLatitude" runat="server"></asp:Label>
 <asp:Label ID="LabelCentreLongitude" runat="server"></asp:Label>
@@ -191,7 +191,7 @@
 <table><tr><td ID="TD7" runat="server"></td></tr></table>
 <asp:TextBox ID="txtCSTAUserName" runat="server"></asp:TextBox>
 <table><tr><td ID="TD8" runat="server"></td></tr></table>
-<asp:TextBox ID="txtCSTAUserPassword" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtCSTAUserPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelWarning2" runat="server"></asp:Label>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
 <asp:Panel ID="PanelLogonPolicy" runat="server"></asp:Panel>

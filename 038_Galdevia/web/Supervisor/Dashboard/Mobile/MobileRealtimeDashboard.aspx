@@ -12,9 +12,9 @@
 <asp:Label ID="LabelGoalAlarm" runat="server"></asp:Label>
 <asp:Panel ID="PanelDynamicGoal" runat="server"></asp:Panel>
 <asp:Panel ID="PanelAlarmGoal" runat="server"></asp:Panel>
-<asp:TextBox ID="AlarmSliderValue" runat="server"></asp:TextBox>
+<asp:TextBox ID="AlarmSliderValue" runat="server" OnTextChanged="AlarmSliderValue_Changed"></asp:TextBox>
 <ajaxToolkit:SliderExtender ID="SliderAlarmValue" runat="server" TargetControlID="AlarmValue"></ajaxToolkit:SliderExtender>
-<asp:TextBox ID="AlarmValue" runat="server"></asp:TextBox>
+<asp:TextBox ID="AlarmValue" runat="server" AutoPostBack="true" OnTextChanged="AlarmValue_Changed"></asp:TextBox>
 <asp:UpdatePanel ID="UpdatePanel3" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:Panel ID="PanelAlarmsContent" runat="server"></asp:Panel>
 <asp:Image ID="ImageAlarmQueue" runat="server"></asp:Image>
