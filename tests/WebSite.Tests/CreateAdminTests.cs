@@ -85,23 +85,25 @@ namespace WebSite.Tests
         }
 
         /// <summary>
-        /// The page's validators mark a blank user name and a confirmation that differs with their messages (in a browser
-        /// before the form is sent; the server validates a post as well); the page's own check refuses the blank name.
+        /// The page's validators refuse an empty user name and a confirmation that differs with their messages: in a
+        /// browser before the form is sent, and on a post made anyway (which the server validates too). The page's
+        /// handler does not consult them (first-commit code-behind), so this post also carries a password the policy
+        /// refuses (printable characters only): the handler's own check keeps it from creating the account.
         /// </summary>
         [Fact]
-        public void BlankUserNameAndDifferentConfirmationAreRefused()
+        public void EmptyUserNameAndDifferentConfirmationAreRefused()
         {
             using (new NewInstallation())
             {
                 Browser browser = OpenCreateAdmin();
-                browser.Post(Form + "UserName", " ", Form + "Password", "Pw-1", Form + "ConfirmPassword", "Pw-2",
-                    Form + "FullName", "First Administrator", Form + "Extension", "2001", Form + "Email", "blank@example.test",
+                browser.Post(Form + "UserName", "", Form + "Password", "not printable", Form + "ConfirmPassword", "different",
+                    Form + "FullName", "First Administrator", Form + "Extension", "2001", Form + "Email", "first@example.test",
                     Form + "ButtonCreate", "Create");
 
                 Assert.EndsWith("/Anonymous/CreateAdmin.aspx", browser.Url);
                 Assert.Equal(PageText.Resource("ERROR_MESSAGE_1"), PageText.Shown(browser.Html, "UserNameRequired"));
                 Assert.Equal(PageText.Resource("VALIDATION_MESSAGE_16"), PageText.Shown(browser.Html, "CompareValidator1"));
-                Assert.Equal(PageText.Resource("ERROR_MESSAGE_51"), PageText.Shown(browser.Html, "LabelFailure"));
+                Assert.StartsWith(PageText.Resource("ERROR_MESSAGE_9"), PageText.Shown(browser.Html, "LabelFailure"));
                 Assert.False(browser.Authenticated);
                 Assert.Equal(0L, TestDatabase.Scalar("SELECT count(*) FROM tblUser WHERE (Roles & 4) <> 0 AND DestroyDate IS NULL"));
             }

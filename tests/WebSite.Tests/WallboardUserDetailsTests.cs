@@ -19,8 +19,8 @@ namespace WebSite.Tests
         {
             Browser browser = new Browser();
             browser.LogOn(username, password);
-            Match field = Regex.Match(browser.Html, "<input[^>]*FailureText\"[^>]*value=\"([^\"]*)\"");
-            return WebUtility.HtmlDecode(field.Groups[1].Value);
+            Match field = Regex.Match(browser.Html, "<input[^>]*FailureText\"[^>]*>");
+            return WebUtility.HtmlDecode(Regex.Match(field.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         [Fact]
