@@ -1,5 +1,7 @@
 // setHash(passwordId, hashId): the log-on button's script (the Logon and MobileLogon code-behind set it) puts the hex
 // SHA-256 of the UTF-8 password into the PasswordHash box that the page posts (the service compares Base64(SHA-256)).
+// The button's script first stops the status timer, whose variable the page declares on its first load only.
+var m_statusTimer;
 function setHash(passwordId, hashId) {
   var s = unescape(encodeURIComponent(document.getElementById(passwordId).value)), h = [], k = [], b = [], n = 0, p, i, j;
   for (p = 2; n < 64; p++) {
