@@ -220,6 +220,9 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         {
             try
             {
+                // the create-admin page's AllowRelogin is no role of the service's contract (it cannot be sent); the
+                // service makes the account a super administrator itself
+                admin.UserRole &= ~UserRole.AllowRelogin;
                 SuperAdminResponse response = serviceProxy.CreateSuperAdmin(new CreateSuperAdminRequest(new CreateSuperAdminRequestBody(admin))).Body.CreateSuperAdminResult;
                 switch (response.CreateSuperAdminResponse)
                 {
