@@ -145,7 +145,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             Call(() =>
             {
-                Demand(IsSuperAdmin, superAdminRequired);
+                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin, superAdminRequired);
                 authenticationBO.Logout(sessionId);
             });
         }
@@ -256,7 +256,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             return Call(() =>
             {
-                Demand(IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
+                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
                 return new GetSwitchResponse { Switch = switchBo.ListAllSwitches() };
             });
         }
@@ -283,7 +283,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             Call(() =>
             {
-                Demand(IsSuperAdmin, superAdminRequired);
+                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin, superAdminRequired);
                 switchBo.UpdateSwitchLocation(switchObj);
             });
         }
@@ -567,7 +567,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             return Call(() =>
             {
-                Demand(IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
+                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
                 return monitoringBo.GetMonitoringAlarms();
             });
         }

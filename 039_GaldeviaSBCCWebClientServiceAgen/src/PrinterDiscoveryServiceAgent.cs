@@ -22,8 +22,8 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         /// Fixed credentials sent as a WSE 3.0 username token. The constructor and SetHostname both
         /// build the token from these.
         /// </summary>
-        private const string m_serviceUsername = "<service-username>";
-        private const string m_servicePassword = "<service-password>";
+        private const string m_serviceUsername = "SERVICE_USERNAME_PLACEHOLDER";
+        private const string m_servicePassword = "SERVICE_PASSWORD_PLACEHOLDER";
 
         /// <summary>
         /// Wsc-generated web service client proxy

@@ -1,5 +1,6 @@
 using System;
 using System.Security;
+using Galdevia.SBCC.Security;
 using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
 
 namespace Galdevia.SBCC.WebClient.ServiceAgents
@@ -9,6 +10,13 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
     /// </summary>
     public class ServiceAgentFactory
     {
+        /// <summary>
+        /// The historical reporting service's own account (placeholders, as the report scheduler task's; the
+        /// installation creates the account).
+        /// </summary>
+        private const string m_historicalServiceUsername = "<HISTORICAL_SERVICE_USERNAME>";
+        private const string m_historicalServicePassword = "<HISTORICAL_SERVICE_PASSWORD>";
+
         /// <summary>
         /// Anonymous management agent (calls allowed before logon).
         /// </summary>
@@ -30,7 +38,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         /// </summary>
         public IHistoricalReportingAgent GetHistoricalServiceAgent()
         {
-            return new HistoricalReportingServiceAgent(string.Empty, new SecureString());
+            return new HistoricalReportingServiceAgent(m_historicalServiceUsername, SecurityCommon.CreateSecureString(m_historicalServicePassword));
         }
 
         public IHistoricalReportingAgent GetHistoricalServiceAgent(string username, SecureString passwordHash)

@@ -40,10 +40,14 @@ namespace Broker.Tests
         private readonly DuplexChannelFactory<IMessageServiceContract> m_factory;
         internal readonly IMessageServiceContract Broker;
 
-        internal Wallboard()
+        internal Wallboard() : this(BrokerSite.Url)
+        {
+        }
+
+        internal Wallboard(string brokerUrl)
         {
             Binding binding = new CustomBinding(new PollingDuplexBindingElement(), new BinaryMessageEncodingBindingElement(), new HttpTransportBindingElement());
-            m_factory = new DuplexChannelFactory<IMessageServiceContract>(new InstanceContext(this), binding, new EndpointAddress(BrokerSite.Url + "/MessageService.svc"));
+            m_factory = new DuplexChannelFactory<IMessageServiceContract>(new InstanceContext(this), binding, new EndpointAddress(brokerUrl + "/MessageService.svc"));
             Broker = m_factory.CreateChannel();
         }
 

@@ -62,8 +62,8 @@ namespace Reporting.Tests
 
     /// <summary>
     /// 015: a scheduled historical report run as Program.Main runs it, against the Historical Reporting site and the sbcc
-    /// database. The task logs on with its service account; each test creates that account, as an installation does,
-    /// under the code's own user name and password, and deletes it afterwards.
+    /// database. The task logs on with its service account, which the installation creates (database/000_schema/030_service_accounts.sql)
+    /// under the code's own user name and password.
     /// </summary>
     public class ReportSchedulerTaskTests : IClassFixture<HistoricalReportingSite>
     {
@@ -130,11 +130,10 @@ namespace Reporting.Tests
             return Path.Combine(dir, "TempReports");
         }
 
-        /// <summary>Makes the service account and a supervisor with a schedule of the report, runs the test, removes them.</summary>
+        /// <summary>Makes a supervisor with a schedule of the report, runs the test, removes them.</summary>
         private static void WithSchedule(int report, Action<int, string> test)
         {
             string name = "rst-" + Guid.NewGuid();
-            int account = Supervisor("<HISTORICAL_SERVICE_USERNAME>", "<HISTORICAL_SERVICE_PASSWORD>");
             int user = 0;
             try
             {
@@ -145,7 +144,7 @@ namespace Reporting.Tests
             {
                 Scalar("DELETE FROM tblLatestReport WHERE UserID = @p0", user);
                 Scalar("SELECT spDeleteSavedReport(ReportParameterId, @p0) FROM tblReportParameter WHERE UserId = @p0", user);
-                Scalar("DELETE FROM tblUser WHERE UserId IN (@p0, @p1)", account, user);
+                Scalar("DELETE FROM tblUser WHERE UserId = @p0", user);
             }
         }
 

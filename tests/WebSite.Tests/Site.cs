@@ -16,12 +16,12 @@ namespace WebSite.Tests
     /// <summary>
     /// The web client site (038) started as README says, once for all tests, with the services it uses on this area's
     /// ports: the real-time statistics service program (9920; it answers the role licences), the management site (9911,
-    /// pointed at 9920), the historical reporting site (9912) and the site itself (9900, pointed at these three) - each
-    /// site served from a copy of its web folder whose web.config names the test's addresses.
+    /// pointed at 9920), the historical reporting site (9912), the printer discovery site (9914) and the site itself (9900,
+    /// pointed at these four) - each site served from a copy of its web folder whose web.config names the test's addresses.
     /// </summary>
     public sealed class Site : IDisposable
     {
-        internal const int SitePort = 9900, ManagementPort = 9911, HistoricalPort = 9912, RealtimePort = 9920;
+        internal const int SitePort = 9900, ManagementPort = 9911, HistoricalPort = 9912, PrinterPort = 9914, RealtimePort = 9920;
         internal static readonly string Root = FindRoot();
         private readonly Process m_realtime;
 
@@ -42,6 +42,7 @@ namespace WebSite.Tests
             StartSite("024_GaldeviaSBCCServicesManagementSe/web", ManagementPort,
                 config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/", realtime));
             StartSite("062_GaldeviaSBCCServicesHistoricalRe/web", HistoricalPort, config => config);
+            StartSite("014_GaldeviaSBCCPrinterDiscoveryBusi/web", PrinterPort, config => config);
             // the site sends every request to Anonymous/CreateAdmin.aspx while no administrator exists (the state after
             // installation); the tests' administrators come later, so one is made before the site starts
             int administratorId;
@@ -49,6 +50,7 @@ namespace WebSite.Tests
             StartSite("038_Galdevia/web", SitePort, config => config
                 .Replace("http://127.0.0.1:8110/", "http://127.0.0.1:" + ManagementPort + "/")
                 .Replace("http://127.0.0.1:8111/", "http://127.0.0.1:" + HistoricalPort + "/")
+                .Replace("http://127.0.0.1:8140/", "http://127.0.0.1:" + PrinterPort + "/")
                 .Replace("http://localhost:8135/GaldeviaSbccRTSvc/", realtime));
             // the first requests compile the site
             new Browser().OpenLogonPage();
@@ -56,7 +58,7 @@ namespace WebSite.Tests
 
         public void Dispose()
         {
-            foreach (int port in new[] { SitePort, HistoricalPort, ManagementPort }) StopSite(port);
+            foreach (int port in new[] { SitePort, PrinterPort, HistoricalPort, ManagementPort }) StopSite(port);
             try
             {
                 if (!m_realtime.HasExited)
@@ -166,7 +168,7 @@ namespace WebSite.Tests
     /// </summary>
     internal sealed class Browser
     {
-        private readonly CookieContainer m_cookies = new CookieContainer();
+        private CookieContainer m_cookies = new CookieContainer();
         internal string Url { get; private set; } = string.Empty;
         internal string Html { get; private set; }
 
@@ -182,7 +184,8 @@ namespace WebSite.Tests
             for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
             Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"");
             Uri target = new Uri(new Uri(Url), WebUtility.HtmlDecode(action.Groups[1].Value));
-            return Send(target.PathAndQuery, string.Join("&", form.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
+            // (UrlEncode: Uri.EscapeDataString refuses the large view states of some pages)
+            return Send(target.PathAndQuery, string.Join("&", form.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value))));
         }
 
         /// <summary>The text and hidden fields of the last page with their values.</summary>
@@ -221,8 +224,19 @@ namespace WebSite.Tests
             }
         }
 
-        /// <summary>Opens Login.aspx; the site's start (Global.Application_BeginRequest, on its first request and after a
-        /// restart of the application) ends on the error page while a service it asks refuses a call without a user.</summary>
+        /// <summary>The browser closed and opened again: its session cookies go, the persistent ones stay.</summary>
+        internal void Restart()
+        {
+            CookieContainer kept = new CookieContainer();
+            foreach (Cookie cookie in m_cookies.GetCookies(new Uri("http://127.0.0.1:" + Site.SitePort + "/")))
+            {
+                if (cookie.Expires != DateTime.MinValue) kept.Add(cookie);
+            }
+            m_cookies = kept;
+        }
+
+        /// <summary>Opens Login.aspx; asked again while the site's start (Global.Application_BeginRequest, on its first request
+        /// and after a restart of the application) ends on the error page, e.g. while a service it asks is not answering yet.</summary>
         internal void OpenLogonPage()
         {
             for (int i = 0; i < 5 && !Url.EndsWith("/Login.aspx"); i++) Get("/Login.aspx");

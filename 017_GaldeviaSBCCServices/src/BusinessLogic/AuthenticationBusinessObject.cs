@@ -27,8 +27,17 @@ namespace Galdevia.SBCC.Services.BusinessLogic
                 "GetLoginRoles", "RecoverSession", "IsSuperAdminCreated", "CreateSuperAdmin",
                 "IsWallboardUserCreated", "GetWallboardUserByUniqueID", "GetSchemaVersion", "GetDatabaseVersion",
                 // the web client's anonymous agent: "calls that must work before login or without a user session"
-                // (its ForceLogout, ListAllSwitches, UpdateSwitchLocation and GetMonitoringAlarms need the caller's roles)
                 "ResetPassword", "GetSystemSetting", "GetSystemSettings"
+            };
+
+        /// <summary>
+        /// The web client's other anonymous-agent calls (035 ManagementServiceManager, its status thread and
+        /// WebController): they pass when sent without a user token; sent with one, they keep the checks of
+        /// that user's session.
+        /// </summary>
+        private static readonly string[] m_anonymousAgentMethods =
+            {
+                "ForceLogout", "ListAllSwitches", "UpdateSwitchLocation", "GetMonitoringAlarms"
             };
 
         private readonly AuthenticationDataAccessObject m_authenticationDAO;
@@ -55,7 +64,8 @@ namespace Galdevia.SBCC.Services.BusinessLogic
                 return false;
             }
             string method = action.Trim('"').Substring(action.Trim('"').LastIndexOf('/') + 1);
-            return Array.IndexOf(m_serviceMethods, method) >= 0;
+            return Array.IndexOf(m_serviceMethods, method) >= 0
+                || (Array.IndexOf(m_anonymousAgentMethods, method) >= 0 && Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null);
         }
 
         /// <summary>

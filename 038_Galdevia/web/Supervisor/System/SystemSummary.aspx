@@ -8,7 +8,7 @@
 <asp:Panel ID="PanelSwitchesDetail" runat="server"></asp:Panel>
 <asp:Label ID="LabelSwitchFailure" runat="server"></asp:Label>
 <asp:ImageButton ID="LinkMapSwithes" runat="server"></asp:ImageButton>
-<asp:GridView ID="SwitchesGridView" runat="server" OnRowDataBound="SwitchesGridView_RowDataBound" OnPageIndexChanging="SwitchesGridView_PageIndexChanging" OnSorting="SwitchesGridView_Sorting" OnRowCreated="SwitchesGridView_RowCreated" OnRowEditing="SwitchesGridView_RowEditing" OnRowUpdating="SwitchesGridView_RowUpdating" OnRowCancelingEdit="SwitchesGridView_RowCancelingEdit" OnSelectedIndexChanged="SwitchesGridView_SelectedIndexChanged" AutoPostBack="true" OnRowDeleting="SwitchesGridView_RowDeleting"></asp:GridView>
+<asp:GridView ID="SwitchesGridView" runat="server" DataKeyNames="DataKey" OnRowDataBound="SwitchesGridView_RowDataBound" OnPageIndexChanging="SwitchesGridView_PageIndexChanging" OnSorting="SwitchesGridView_Sorting" OnRowCreated="SwitchesGridView_RowCreated" OnRowEditing="SwitchesGridView_RowEditing" OnRowUpdating="SwitchesGridView_RowUpdating" OnRowCancelingEdit="SwitchesGridView_RowCancelingEdit" OnSelectedIndexChanged="SwitchesGridView_SelectedIndexChanged" AutoPostBack="true" OnRowDeleting="SwitchesGridView_RowDeleting"></asp:GridView>
 <ajaxToolkit:CollapsiblePanelExtender ID="PanelExtender1" runat="server" TargetControlID="PanelSwitchesDetail"></ajaxToolkit:CollapsiblePanelExtender>
 <asp:Panel ID="PanelRestartDAConfirm" runat="server"></asp:Panel>
 <asp:Panel ID="PanelRestartDAConfirmHeader" runat="server"></asp:Panel>

@@ -1,0 +1,172 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using Xunit;
+
+namespace WebSite.Tests
+{
+    /// <summary>
+    /// The pages whose calls the site makes without the user's own log-on: the management service's anonymous agent
+    /// (switches, monitoring alarms, forced log-off), the historical reporting service's shared agent (the service's own
+    /// account, which the installation creates) and Printer Discovery's service account.
+    /// </summary>
+    [Collection("site")]
+    public class CallsWithoutAUserTests
+    {
+        [DllImport("libc", SetLastError = true)]
+        private static extern int setxattr(string path, string name, byte[] value, IntPtr size, int flags);
+
+        private static Browser LogOnAdministrator(out int userId)
+        {
+            string username = TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out userId);
+            Browser browser = new Browser();
+            browser.LogOn(username, "pw");
+            Assert.True(browser.Authenticated);
+            return browser;
+        }
+
+        /// <summary>A custom report of the user: a file in the site's custom reports folder, its title, statistic groups
+        /// and data sets in its NTFS streams (extended attributes here, see stubs/Kernel32Streams).</summary>
+        private static string CustomReport(int userId, string title)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "website-tests-site-" + Site.SitePort, "supervisor", "historicalreports", "custom", userId.ToString());
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, title + ".rdl");
+            File.WriteAllText(file, "<Report />");
+            foreach (string[] stream in new[] { new[] { "IPOCCR_ReportTitle", title }, new[] { "IPOCCR_StatisticGroups", "0" }, new[] { "IPOCCR_DataSetsUsed", "Agents" } })
+            {
+                byte[] value = System.Text.Encoding.UTF8.GetBytes(stream[1]);
+                Assert.Equal(0, setxattr(file, "user." + stream[0], value, (IntPtr)value.Length, 0));
+            }
+            return file;
+        }
+
+        private static void AssertOpens(Browser browser, string page)
+        {
+            browser.Get(page);
+            Assert.True(browser.Url.EndsWith(page), page + " ended on " + browser.Url);
+        }
+
+        private static string Text(string html)
+        {
+            return WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", string.Empty)).Trim();
+        }
+
+        [Fact]
+        public void SystemSummaryListsTheSwitchesWithTheirState()
+        {
+            string name = "wst-switch-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int switchId = (int)TestDatabase.Scalar("INSERT INTO tblSwitch (IP, Name, SSIUserName) VALUES ('10.17.0.1', @p0, 'sbcc') RETURNING SwitchID", name);
+            try
+            {
+                int userId;
+                Browser admin = LogOnAdministrator(out userId);
+                AssertOpens(admin, "/Supervisor/System/SystemSummary.aspx");
+
+                string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Single(r => r.Value.Contains(">" + name + "<")).Value;
+                string[] cells = Regex.Matches(row, "<td.*?</td>", RegexOptions.Singleline).Cast<Match>().Select(c => Text(c.Value)).ToArray();
+                Assert.Equal("10.17.0.1", cells[1]);
+                // no DataAnalyser monitors the switch here
+                string disconnected = XDocument.Load(Path.Combine(Site.Root, "038_Galdevia/web/App_GlobalResources/Resources.resx")).Root
+                    .Elements("data").Single(d => (string)d.Attribute("name") == "STATE_DISCONNECTED").Element("value").Value;
+                Assert.Equal(disconnected, cells[7]);
+            }
+            finally
+            {
+                TestDatabase.Scalar("DELETE FROM tblSwitch WHERE SwitchID = @p0", switchId);
+            }
+        }
+
+        [Fact]
+        public void ReportSchedulerPageListsTheSavedSchedules()
+        {
+            int userId;
+            Browser admin = LogOnAdministrator(out userId);
+            string report = "wst-schedule-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // the administrator's Alarm Report (5) saved and scheduled daily at 09:00, as the web client saves it
+            object parameterId = TestDatabase.Scalar("SELECT spSaveReportParameters(5, @p0, NULL, NULL, NULL, NULL, NULL, '00:00', '23:59', 0, 0, 0, @p1, 1, "
+                + "false, true, true, '', 'en-US', 0, 1, NULL, 0, NULL, 7, true, NULL, 20, 10, 0, 0, NULL)", report, userId);
+            try
+            {
+                object scheduleId = TestDatabase.Scalar("SELECT ScheduledReportID FROM tblScheduledReport WHERE ReportParameterId = @p0", parameterId);
+                TestDatabase.Scalar("SELECT spUpdateScheduleProperties(@p0, @p1, 1, 0, 1, '09:00', NULL, NULL, 7, 0, 0, 0, 0, 0, 0, true)", scheduleId, userId);
+
+                // The site keeps the report list a session loaded in its global cache, and a session gets its own
+                // historical agent (which the page's last runs list uses) only when it loads that list itself: the
+                // administrator first picks his custom report, which loads it.
+                string file = CustomReport(userId, "wst-custom-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                AssertOpens(admin, "/Supervisor/HistoricalReports/CustomReports.aspx");
+                admin.Post("__EVENTTARGET", Regex.Match(admin.Html, "ctl00\\$mainContent\\$DataListCustomReports\\$ctl\\d+\\$ManageButtonCustom").Value, "__EVENTARGUMENT", "");
+                File.Delete(file);
+
+                AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
+
+                Assert.Contains(">" + report + "<", admin.Html);
+            }
+            finally
+            {
+                TestDatabase.Scalar("SELECT spDeleteSavedReport(@p0, @p1)", parameterId, userId);
+            }
+        }
+
+        [Fact]
+        public void CustomReportsPageListsTheCustomReportsAndThePrinters()
+        {
+            int userId;
+            Browser admin = LogOnAdministrator(out userId);
+            string title = "wst-custom-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string file = CustomReport(userId, title);
+            try
+            {
+                AssertOpens(admin, "/Supervisor/HistoricalReports/CustomReports.aspx");
+
+                Assert.Contains(">" + title + "<", admin.Html);
+                // the printers Printer Discovery finds on this host, after the page's own first entry (no printer)
+                string list = Regex.Match(admin.Html, "<select[^>]*DDLPrinter\".*?</select>", RegexOptions.Singleline).Value;
+                string[] printers = Regex.Matches(list, "<option[^>]*>(.*?)</option>").Cast<Match>().Skip(1).Select(o => WebUtility.HtmlDecode(o.Groups[1].Value)).ToArray();
+                Assert.Equal(PrinterSettings.InstalledPrinters.Cast<string>().OrderBy(p => p), printers.OrderBy(p => p));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DebugPageShowsTheReportConnectionCountsAndTheStatusThreadsAlarms()
+        {
+            int userId;
+            Browser admin = LogOnAdministrator(out userId);
+
+            // the site's status thread reads the monitoring alarms once at its start (then keeps them in the global cache)
+            for (int i = 0; i < 30 && !admin.Html.Contains("DatabaseMonitorAlarms"); i++)
+            {
+                if (i > 0) System.Threading.Thread.Sleep(1000);
+                AssertOpens(admin, "/Authenticated/Diagnostics/Debug.aspx");
+            }
+
+            Assert.Matches("Active Service Reports</b> = \\d+<br/>", admin.Html);
+            Assert.Matches("Queued Service Reports</b> = \\d+<br/>", admin.Html);
+            Assert.Contains("DatabaseMonitorAlarms", admin.Html);
+        }
+
+        [Fact]
+        public void LogoffPreviousLogsTheEarlierLicensedSessionOff()
+        {
+            int userId;
+            Browser browser = LogOnAdministrator(out userId);
+            Assert.Equal(1L, TestDatabase.Scalar("SELECT count(*) FROM tblSignOn WHERE UserId = @p0", userId));
+
+            // the browser is closed with the session left open and opened again: the earlier session's cookie is kept
+            browser.Restart();
+            AssertOpens(browser, "/Anonymous/LogoffPrevious.aspx");
+
+            Assert.Equal(0L, TestDatabase.Scalar("SELECT count(*) FROM tblSignOn WHERE UserId = @p0", userId));
+        }
+    }
+}
