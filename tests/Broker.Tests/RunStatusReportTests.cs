@@ -143,7 +143,8 @@ namespace Broker.Tests
 
             Assert.True(TestHost.WaitFor(() => HistoricalReportingSite.RunsSince(m_lastRun) > 0, 30000), "no run status recorded");
             string run = m_historical.AllLastRunTasks().Single(r => r.Contains("<ReportName>" + name + "</ReportName>"));
-            Assert.Contains("<SuccessCode>TaskSuccess</SuccessCode>", run);
+            // the broker's TaskSuccess travels as the contract's Success
+            Assert.Contains("<SuccessCode>Success</SuccessCode>", run);
         }
     }
 }
