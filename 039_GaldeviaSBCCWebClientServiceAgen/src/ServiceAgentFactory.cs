@@ -11,6 +11,13 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
     public class ServiceAgentFactory
     {
         /// <summary>
+        /// The historical reporting service's own account (placeholders, as the report scheduler task's; the
+        /// installation creates the account).
+        /// </summary>
+        private const string m_historicalServiceUsername = "<HISTORICAL_SERVICE_USERNAME>";
+        private const string m_historicalServicePassword = "<HISTORICAL_SERVICE_PASSWORD>";
+
+        /// <summary>
         /// Anonymous management agent (calls allowed before logon).
         /// </summary>
         public IManagementServiceAgent GetManagementServiceAgent()
@@ -27,12 +34,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         }
 
         /// <summary>
-        /// Historical reporting agent of the service's own account (no user logged on): the historical
-        /// service account the report scheduler task (015) uses too; its name and password are placeholders.
+        /// Historical reporting agent of the service's own account (no user logged on).
         /// </summary>
         public IHistoricalReportingAgent GetHistoricalServiceAgent()
         {
-            return new HistoricalReportingServiceAgent("<HISTORICAL_SERVICE_USERNAME>", SecurityCommon.CreateSecureString("<HISTORICAL_SERVICE_PASSWORD>"));
+            return new HistoricalReportingServiceAgent(m_historicalServiceUsername, SecurityCommon.CreateSecureString(m_historicalServicePassword));
         }
 
         public IHistoricalReportingAgent GetHistoricalServiceAgent(string username, SecureString passwordHash)
