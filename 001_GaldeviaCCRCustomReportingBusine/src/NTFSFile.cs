@@ -99,14 +99,15 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
     }
 
     /// <summary>
-    /// Reports a missing stream. FileName holds the host file, and Stream holds the stream name.
+    /// Reports a missing stream. FileName holds the host file, and Stream holds the stream name. It is the core's
+    /// StreamNotFoundException too, which the web client's callers catch.
     /// </summary>
-    public class StreamNotFoundException : FileNotFoundException
+    public class StreamNotFoundException : Galdevia.SBCC.Core.StreamNotFoundException
     {
         private readonly string m_stream = string.Empty;
 
         public StreamNotFoundException(string file, string stream)
-            : base(string.Empty, file)
+            : base(file, stream)
         {
             m_stream = stream;
         }

@@ -12,7 +12,8 @@ namespace Reporting.Tests
         {
             // A custom report's properties are streams of its file (NTFSFile): a write replaces the whole value, they are
             // not files of the folder (the collections take every file for a report and read its title), and one never
-            // written throws StreamNotFoundException, which IsWizardCreated reads as false.
+            // written throws StreamNotFoundException, which IsWizardCreated reads as false and the web client's custom
+            // reports page catches as the core's type.
             string folder = Path.Combine(Path.GetTempPath(), "rpt-" + System.Guid.NewGuid());
             try
             {
@@ -27,7 +28,7 @@ namespace Reporting.Tests
                 Assert.Single(reports.ReportFiles);
                 Assert.Equal("<Report />", File.ReadAllText(path));
                 Assert.False(report.IsWizardCreated);
-                Assert.Equal("IPOCCR_DataSetsUsed", Assert.Throws<StreamNotFoundException>(() => report.DataSetsUsed).Stream);
+                Assert.Equal("IPOCCR_DataSetsUsed", Assert.ThrowsAny<Galdevia.SBCC.Core.StreamNotFoundException>(() => report.DataSetsUsed).Stream);
             }
             finally
             {
