@@ -5,6 +5,9 @@ using System.Text;
 using System.Threading;
 using Npgsql;
 
+// The classes start their own sites and programs: one at a time, as the other site tests run.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Broker.Tests
 {
     /// <summary>
