@@ -202,6 +202,19 @@ namespace WebSite.Tests
             return form;
         }
 
+        /// <summary>Calls a page's page method as its script does (PageMethods: JSON posted to page/method); the last page stays.</summary>
+        internal string CallPageMethod(string path, string json)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + Site.SitePort + path);
+            request.CookieContainer = m_cookies;
+            request.Method = "POST";
+            request.ContentType = "application/json; charset=utf-8";
+            byte[] data = Encoding.UTF8.GetBytes(json);
+            using (Stream stream = request.GetRequestStream()) stream.Write(data, 0, data.Length);
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream())) return reader.ReadToEnd();
+        }
+
         internal bool Authenticated
         {
             get { return m_cookies.GetCookies(new Uri("http://127.0.0.1:" + Site.SitePort + "/"))[".SBCCAUTH"] != null; }

@@ -63,19 +63,15 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
             if (!File.Exists(filePath))
             {
-                // Metadata is written against the source file before the copy, so the copy carries
-                // it into the folder.
-                newFile = new CustomReportFile(file);
+                file.CopyTo(filePath);
+
+                // Metadata is written on the copy in the folder: Mono's copy leaves the source's
+                // NTFS streams (extended attributes here) behind.
+                newFile = new CustomReportFile(new FileInfo(filePath));
                 newFile.Title = title;
                 newFile.StatisticGroups = statisticGroups;
                 newFile.DataSetsUsed = dataSetsUsed;
                 newFile.IsWizardCreated = isWizardCreated;
-
-                file.CopyTo(filePath);
-
-                // Rebuilt so the returned object points at the copy in the folder, not at the
-                // source file.
-                newFile = new CustomReportFile(new FileInfo(filePath));
             }
 
             return newFile;
