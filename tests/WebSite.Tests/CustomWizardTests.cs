@@ -20,6 +20,15 @@ namespace WebSite.Tests
             browser.Post(post);
         }
 
+        /// <summary>Drags the first field to the selected (right-hand) list.</summary>
+        private static void MoveFirstField(Browser browser)
+        {
+            string widget = Regex.Match(browser.Html, "id=\"([^\"]*_PanelWidget_1)\"").Groups[1].Value;
+            string panel = Regex.Match(browser.Html, "id=\"([^\"]*_RightPanel)\"").Groups[1].Value;
+            browser.CallPageMethod(Page + "/MoveWidgit", "{\"key\":\"" + browser.Fields()[PageText.Input(browser, "$TextBoxMoveKey")] + "\",\"objectIndex\":0,"
+                + "\"containerId\":\"" + panel + "\",\"itemId\":\"" + widget + "\",\"position\":0,\"panelIndex\":1,\"random\":1}");
+        }
+
         [Fact]
         public void AgentsReportIsWalkedToFinishAndListed()
         {
@@ -30,10 +39,34 @@ namespace WebSite.Tests
             Assert.Contains("value=\"Agents\"", admin.Html);
             Click(admin, "StepNextButton");
 
-            string widget = Regex.Match(admin.Html, "id=\"([^\"]*_PanelWidget_1)\"").Groups[1].Value;
-            string panel = Regex.Match(admin.Html, "id=\"([^\"]*_RightPanel)\"").Groups[1].Value;
-            admin.CallPageMethod(Page + "/MoveWidgit", "{\"key\":\"" + admin.Fields()[PageText.Input(admin, "$TextBoxMoveKey")] + "\",\"objectIndex\":0,"
-                + "\"containerId\":\"" + panel + "\",\"itemId\":\"" + widget + "\",\"position\":0,\"panelIndex\":1,\"random\":1}");
+            MoveFirstField(admin);
+            Click(admin, "StepNextButton");
+            Click(admin, "StepFinishButton");
+
+            Assert.EndsWith("/CustomReports.aspx?i=0", admin.Url);
+            Assert.Contains(">" + title + "<", admin.Html);
+        }
+
+        /// <summary>Advanced mode: the summary grid's new row is updated (on that postback the pager row, rebuilt from its
+        /// template, no longer gets the view state of FullGridPager's drop-downs), the styling step opens, Finish lists it.</summary>
+        [Fact]
+        public void AdvancedSummaryRowIsUpdatedAndReportListed()
+        {
+            Browser admin = PageTests.LogOnAdministrator();
+            admin.Get(Page + "?i=-1");
+            string box = PageText.Input(admin, "$CheckBoxSimpleMode");
+            Click(admin, box, box, "on");
+            string title = "wst-wizard-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            Click(admin, "StartNextButton", PageText.Input(admin, "$TextBoxTitle"), title, box, "on");
+            Click(admin, "StepNextButton");
+            Click(admin, "StepNextButton");
+            MoveFirstField(admin);
+            Click(admin, "StepNextButton");
+            Click(admin, "", PageText.Input(admin, "$ButtonInsert"), "New");
+            Click(admin, Regex.Match(admin.Html, "__doPostBack\\(&#39;([^&]*LinkUpdate)&#39;").Groups[1].Value);
+            Assert.Contains("_GridSummaryRow0_LabelCaption", admin.Html);
+            Click(admin, "StepNextButton");
+            Assert.Contains("_PanelTableStyling", admin.Html);
             Click(admin, "StepNextButton");
             Click(admin, "StepFinishButton");
 

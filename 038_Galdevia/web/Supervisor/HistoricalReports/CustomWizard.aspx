@@ -134,13 +134,13 @@
 <ajaxToolkit:HoverMenuExtender ID="HoverMenu" runat="server" PopupControlID="PanelMenu"></ajaxToolkit:HoverMenuExtender></ItemTemplate><EditItemTemplate><asp:Panel ID="PanelMenu" runat="server"><asp:LinkButton ID="LinkUpdate" runat="server" CommandName="Update"></asp:LinkButton>
 <asp:LinkButton ID="LinkCancel" runat="server" CommandName="Cancel"></asp:LinkButton></asp:Panel>
 <ajaxToolkit:HoverMenuExtender ID="HoverMenu" runat="server" PopupControlID="PanelMenu"></ajaxToolkit:HoverMenuExtender></EditItemTemplate></asp:TemplateField></Columns>
-<PagerTemplate><asp:Label ID="LabelPageGroups" runat="server"></asp:Label>
+<PagerTemplate><asp:PlaceHolder ID="PlaceHolderPager" runat="server"><asp:Label ID="LabelPageGroups" runat="server"></asp:Label>
 <asp:DropDownList ID="DropDownPageGroups" runat="server" AutoPostBack="true" OnSelectedIndexChanged="DropDownPageGroups_SelectedIndexChanged"></asp:DropDownList>
 <asp:LinkButton ID="lnkFirstPage" runat="server" CommandName="Page" CommandArgument="First"><asp:Image ID="ImageFirstPage" runat="server"></asp:Image></asp:LinkButton>
 <asp:ImageButton ID="imgPrevPage" runat="server" CommandName="Page" CommandArgument="Prev"></asp:ImageButton>
 <asp:TextBox ID="TextBoxPageCurrent" runat="server" AutoPostBack="true" OnTextChanged="TextBoxPageCurrent_Changed"></asp:TextBox>
 <asp:ImageButton ID="imgNextPage" runat="server" CommandName="Page" CommandArgument="Next"></asp:ImageButton>
-<asp:LinkButton ID="lnkLastPage" runat="server" CommandName="Page" CommandArgument="Last"><asp:Image ID="ImageLastPage" runat="server"></asp:Image></asp:LinkButton></PagerTemplate></asp:GridView>
+<asp:LinkButton ID="lnkLastPage" runat="server" CommandName="Page" CommandArgument="Last"><asp:Image ID="ImageLastPage" runat="server"></asp:Image></asp:LinkButton></asp:PlaceHolder></PagerTemplate></asp:GridView>
 <asp:Button ID="ButtonInsert" runat="server" OnClick="ButtonInsert_Click"></asp:Button>
 <asp:Label ID="Label24" runat="server"></asp:Label>
 <asp:DropDownList ID="DropDownPageSize" runat="server" OnSelectedIndexChanged="DropDownPageSize_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Selected="True">5</asp:ListItem><asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem></asp:DropDownList>
