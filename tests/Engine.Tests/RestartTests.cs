@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Text.RegularExpressions;
+using Galdevia.Sbcc.Licences;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 using Xunit;
@@ -12,8 +14,8 @@ using Xunit;
 namespace Engine.Tests
 {
     /// <summary>
-    /// A switch stored by the real-time service with its phone-system log-on, connected again after the service
-    /// and the DataAnalyser restart. Both programs from their starts as in LiveTests (real-time service 9430; the
+    /// A switch added through the DataAnalyser and stored by the real-time service, its phone-system log-on stored
+    /// with it, connected again after the service and the DataAnalyser restart. Both programs from their starts as in LiveTests (real-time service 9430; the
     /// DataAnalyser /app from a copy of its folder, management 9431, licence 9432, WhoIs2Port 9433), the PBX
     /// stand-in's status interface on 127.0.0.1:50808.
     /// </summary>
@@ -61,23 +63,28 @@ namespace Engine.Tests
                         "\" /address:" + rtBase + "Service /management:" + rtBase + "Management", eventLog);
                     started.Add(service);
                     Assert.True(EngineFixture.WaitUntil(() => realTime.GetCacheStatus().currentCacheStatus == CacheStatus.CacheInitiated, 90), "the real-time service did not start");
+                    started.Add(LiveFixture.Start("xvfb-run", "-a bash -c 'echo $$ > \"" + analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog));
                     if (run == 0)
                     {
-                        // Stored by the service (no id yet) with the log-on the stand-in accepts.
-                        SwitchUnit unit = new SwitchUnit();
-                        unit.SwitchID = -1;
-                        unit.Name = "restart" + Guid.NewGuid().ToString("N");
-                        unit.IP = "127.0.0.1";
-                        unit.Status = SwitchConfigurationStatus.Active;
-                        unit.CreateDate = DateTime.Now;
-                        unit.SSIUserName = "sbcc";
-                        unit.SSIPassword = "sbcc";
-                        switchId = realTime.AddSwitchUnit(unit);
-                        Assert.True(switchId > 0);
+                        // Added as README adds it: the licence service's PerformSwitchMaintenanceTask. The DataAnalyser logs in,
+                        // and the real-time service stores the switch it found (077 sends it without its log-on).
+                        ISbccLicenceContract licence = ChannelFactory<ISbccLicenceContract>.CreateChannel(new BasicHttpBinding(),
+                            new EndpointAddress("http://localhost:" + LicencePort + "/DataAnalyserService/LicenceService"));
+                        SwitchMaintenanceRequest request = new SwitchMaintenanceRequest { ExistingSwitchDetails =
+                            new SwitchConnectionDetails { switchID = -1, ipAddress = "127.0.0.1", serviceName = "sbcc", servicePassword = "sbcc" } };
+                        Assert.True(EngineFixture.WaitUntil(() =>
+                        {
+                            try { return licence.PerformSwitchMaintenanceTask(SwitchMaintenanceTaskType.AddSwitch, request) != SwitchMaintenanceStatus.DataAnalyserUnavailable; }
+                            catch (Exception) { return false; }
+                        }, 120), "the DataAnalyser took no switch");
+                        Assert.True(EngineFixture.WaitUntil(() => (switchId = realTime.GetSwitchCache().Where(s => s.Name == "PBX-STANDIN" && s.IP == "127.0.0.1")
+                            .Select(s => s.SwitchID).FirstOrDefault()) > 0, 180), "the switch was not stored");
+                        // Its log-on, stored as the web client's switch page stores it (management service, switch Active).
+                        LiveFixture.Sql("SELECT spUpdateSwitchWithPendingStatus(" + switchId + ", '127.0.0.1', 'sbcc', 'sbcc', 0, 0, false, NULL);");
                     }
-                    started.Add(LiveFixture.Start("xvfb-run", "-a bash -c 'echo $$ > \"" + analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog));
-                    // Logged in, the DataAnalyser names the switch as the PBX does and sends its agents and hunt group.
-                    Assert.True(EngineFixture.WaitUntil(() => realTime.GetSwitchCache().Any(s => s.SwitchID == switchId && s.Name == "PBX-STANDIN"), 180), "run " + run + ": the DataAnalyser did not log in to the switch");
+                    // Logged in, the DataAnalyser sends this service the agents' activities, and their agents and hunt group.
+                    Assert.True(EngineFixture.WaitUntil(() => long.Parse(Regex.Match(realTime.GetQueueManagementCounters(false), @"Activities EnQueued = (\d+)").Groups[1].Value) > 0, 180),
+                        "run " + run + ": the DataAnalyser did not log in to the switch");
                     Assert.True(EngineFixture.WaitUntil(() => realTime.GetHuntGroupCache(switchId).Any(h => h.Name == "Sales")
                         && realTime.GetAgentCache(switchId).Any(a => a.Username == "Alice" || a.ShortName == "Alice"), 120), "run " + run + ": the stand-in's system did not arrive");
                     if (run == 1)
