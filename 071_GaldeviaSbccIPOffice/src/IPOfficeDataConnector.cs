@@ -2171,9 +2171,9 @@ namespace Galdevia.Sbcc.IPOffice
         {
             try
             {
-                // File-based settings skip the locate, version and login checks and always
-                // validate as Connect.
-                if (!connectionDetails.FileBased)
+                // File-based settings, and a 0.0.0.0 entry whose user is a status file, skip the
+                // locate, version and login checks and always validate as Connect.
+                if (!connectionDetails.FileBased && GetConnectionString(connectionDetails) == connectionDetails.Switch)
                 {
                     LocatedIPOffice ipo = null;
                     if (Exists(connectionDetails.SwitchIP, out ipo))

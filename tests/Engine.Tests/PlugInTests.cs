@@ -33,11 +33,9 @@ namespace Engine.Tests
             return connector;
         }
 
-        [Fact]
-        public void StatusFileReplaysThroughThePlugIn()
+        /// <summary>Writes a status (snapshot) file of the stand-in's system through the data package's ConfigFile.</summary>
+        internal static void WriteStatusFile(string file)
         {
-            // A status (snapshot) file of the stand-in's system, written through the data package's ConfigFile.
-            string file = Path.Combine(_engine.Directory, "standin.slo");
             PbxStandIn.PbxSystem system = PbxStandIn.PbxSystem.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf"));
             data.BitArray bits = new data.BitArray();
             PbxStandIn.Messages.Type(bits, PbxStandIn.Messages.StartOfData);
@@ -62,6 +60,13 @@ namespace Engine.Tests
                 cf.write(bits.toByteArray());
                 cf.close();
             }
+        }
+
+        [Fact]
+        public void StatusFileReplaysThroughThePlugIn()
+        {
+            string file = Path.Combine(_engine.Directory, "standin.slo");
+            WriteStatusFile(file);
 
             CommonConnector connector = NewConnector();
             ConnectionSettings settings = new ConnectionSettings();

@@ -14,17 +14,21 @@ using Xunit;
 namespace Engine.Tests
 {
     /// <summary>
-    /// A switch added through the DataAnalyser and stored by the real-time service, its phone-system log-on stored
-    /// with it, connected again after the service and the DataAnalyser restart. Both programs from their starts as in LiveTests (real-time service 9430; the
+    /// Switches stored by the real-time service with their phone-system log-on, connected again after the service
+    /// and the DataAnalyser restart. Both programs from their starts as in LiveTests (real-time service 9430; the
     /// DataAnalyser /app from a copy of its folder, management 9431, licence 9432, WhoIs2Port 9433), the PBX
     /// stand-in's status interface on 127.0.0.1:50808.
     /// </summary>
-    public class RestartTests
+    public class RestartTests : IDisposable
     {
         private const int RealTimePort = 9430, ManagementPort = 9431, LicencePort = 9432, WhoIsPort = 9433;
+        private readonly string _root, _directory, _bin, _eventLog, _analyserPid;
+        private readonly string _rtBase = "http://localhost:" + RealTimePort + "/GaldeviaSbccRTSvc/";
+        private readonly IRealTimeStatServiceInterface _realTime;
+        private readonly List<Process> _started = new List<Process>();
+        private int _switchId = -1;
 
-        [Fact]
-        public void AfterARestartTheDataAnalyserLogsInWithTheStoredLogOnAndAPlayedCallIsCounted()
+        public RestartTests()
         {
             using (TcpClient probe = new TcpClient())
             {
@@ -32,85 +36,122 @@ namespace Engine.Tests
                 try { probe.Connect("127.0.0.1", 50808); } catch (SocketException) { busy = false; }
                 Assert.False(busy, "port 50808 is in use: stop the PBX stand-in running there");
             }
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Galdevia.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            string directory = Path.Combine(Path.GetTempPath(), "engine-restart-" + Guid.NewGuid().ToString("N"));
-            string bin = Path.Combine(directory, "DataAnalyser");
-            Directory.CreateDirectory(bin);
-            string eventLog = LiveFixture.Run("bash", "\"" + Path.Combine(root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(directory, "eventlog") + "\"").Trim();
-            foreach (string file in Directory.GetFiles(Path.Combine(root, "046_Galdevia", "bin")))
-                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
-            File.WriteAllText(Path.Combine(bin, "UserOptions.xml"),
+            _root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(_root, "Galdevia.sln"))) _root = Path.GetDirectoryName(_root.TrimEnd('/'));
+            _directory = Path.Combine(Path.GetTempPath(), "engine-restart-" + Guid.NewGuid().ToString("N"));
+            _bin = Path.Combine(_directory, "DataAnalyser");
+            Directory.CreateDirectory(_bin);
+            _eventLog = LiveFixture.Run("bash", "\"" + Path.Combine(_root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(_directory, "eventlog") + "\"").Trim();
+            foreach (string file in Directory.GetFiles(Path.Combine(_root, "046_Galdevia", "bin")))
+                File.Copy(file, Path.Combine(_bin, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(_bin, "UserOptions.xml"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><ConfigurationSettings>" +
                 "<DataSourceType>RTCE3</DataSourceType><DataSource>localhost</DataSource><Catalogue>" + RealTimePort + "</Catalogue>" +
                 "<ServiceName>GaldeviaSbccRTSvc/Service</ServiceName><LicenceServicePort>" + LicencePort + "</LicenceServicePort>" +
                 "<ManagementServicePort>" + ManagementPort + "</ManagementServicePort><AllowWhoIs2>true</AllowWhoIs2></ConfigurationSettings>");
-            string config = Path.Combine(bin, "Galdevia.Sbcc.DataAnalyser.exe.config");
+            string config = Path.Combine(_bin, "Galdevia.Sbcc.DataAnalyser.exe.config");
             File.WriteAllText(config, File.ReadAllText(config).Replace("\"WhoIs2Port\" value=\"50794\"", "\"WhoIs2Port\" value=\"" + WhoIsPort + "\""));
-            string analyserPid = Path.Combine(directory, "analyser.pid");
-            string rtBase = "http://localhost:" + RealTimePort + "/GaldeviaSbccRTSvc/";
-            IRealTimeStatServiceInterface realTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(
-                new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(rtBase + "Service"));
-            List<Process> started = new List<Process>();
-            int switchId = -1;
-            try
+            _analyserPid = Path.Combine(_directory, "analyser.pid");
+            _realTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(
+                new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(_rtBase + "Service"));
+        }
+
+        private Process StartRealTimeService()
+        {
+            Process service = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
+                "\" /address:" + _rtBase + "Service /management:" + _rtBase + "Management", _eventLog);
+            _started.Add(service);
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.GetCacheStatus().currentCacheStatus == CacheStatus.CacheInitiated, 90), "the real-time service did not start");
+            return service;
+        }
+
+        private void StartDataAnalyser()
+        {
+            _started.Add(LiveFixture.Start("xvfb-run", "-a bash -c 'echo $$ > \"" + _analyserPid + "\"; cd \"" + _bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", _eventLog));
+        }
+
+        private void StopBoth(Process service)
+        {
+            try { Process.GetProcessById(int.Parse(File.ReadAllText(_analyserPid).Trim())).Kill(); } catch (Exception) { }
+            service.Kill();
+            service.WaitForExit(10000);
+        }
+
+        /// <summary>The DataAnalyser has sent this service the stand-in's agents' activities, agents and hunt group.</summary>
+        private void AssertSystemArrives(string run)
+        {
+            Assert.True(EngineFixture.WaitUntil(() => long.Parse(Regex.Match(_realTime.GetQueueManagementCounters(false), @"Activities EnQueued = (\d+)").Groups[1].Value) > 0, 180),
+                run + ": the DataAnalyser sent nothing from the switch");
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.GetHuntGroupCache(_switchId).Any(h => h.Name == "Sales")
+                && _realTime.GetAgentCache(_switchId).Any(a => a.Username == "Alice" || a.ShortName == "Alice"), 120), run + ": the stand-in's system did not arrive");
+        }
+
+        [Fact]
+        public void AfterARestartTheDataAnalyserLogsInWithTheStoredLogOnAndAPlayedCallIsCounted()
+        {
+            Process pbx = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort, null);
+            _started.Add(pbx);
+            Process service = StartRealTimeService();
+            StartDataAnalyser();
+            // Added as README adds it: the licence service's PerformSwitchMaintenanceTask. The DataAnalyser logs in,
+            // and the real-time service stores the switch it found (077 sends it without its log-on).
+            ISbccLicenceContract licence = ChannelFactory<ISbccLicenceContract>.CreateChannel(new BasicHttpBinding(),
+                new EndpointAddress("http://localhost:" + LicencePort + "/DataAnalyserService/LicenceService"));
+            SwitchMaintenanceRequest request = new SwitchMaintenanceRequest { ExistingSwitchDetails =
+                new SwitchConnectionDetails { switchID = -1, ipAddress = "127.0.0.1", serviceName = "sbcc", servicePassword = "sbcc" } };
+            Assert.True(EngineFixture.WaitUntil(() =>
             {
-                Process pbx = LiveFixture.Start("mono", "\"" + Path.Combine(root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort, null);
-                started.Add(pbx);
-                for (int run = 0; run < 2; run++)
-                {
-                    Process service = LiveFixture.Start("mono", "\"" + Path.Combine(root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
-                        "\" /address:" + rtBase + "Service /management:" + rtBase + "Management", eventLog);
-                    started.Add(service);
-                    Assert.True(EngineFixture.WaitUntil(() => realTime.GetCacheStatus().currentCacheStatus == CacheStatus.CacheInitiated, 90), "the real-time service did not start");
-                    started.Add(LiveFixture.Start("xvfb-run", "-a bash -c 'echo $$ > \"" + analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog));
-                    if (run == 0)
-                    {
-                        // Added as README adds it: the licence service's PerformSwitchMaintenanceTask. The DataAnalyser logs in,
-                        // and the real-time service stores the switch it found (077 sends it without its log-on).
-                        ISbccLicenceContract licence = ChannelFactory<ISbccLicenceContract>.CreateChannel(new BasicHttpBinding(),
-                            new EndpointAddress("http://localhost:" + LicencePort + "/DataAnalyserService/LicenceService"));
-                        SwitchMaintenanceRequest request = new SwitchMaintenanceRequest { ExistingSwitchDetails =
-                            new SwitchConnectionDetails { switchID = -1, ipAddress = "127.0.0.1", serviceName = "sbcc", servicePassword = "sbcc" } };
-                        Assert.True(EngineFixture.WaitUntil(() =>
-                        {
-                            try { return licence.PerformSwitchMaintenanceTask(SwitchMaintenanceTaskType.AddSwitch, request) != SwitchMaintenanceStatus.DataAnalyserUnavailable; }
-                            catch (Exception) { return false; }
-                        }, 120), "the DataAnalyser took no switch");
-                        Assert.True(EngineFixture.WaitUntil(() => (switchId = realTime.GetSwitchCache().Where(s => s.Name == "PBX-STANDIN" && s.IP == "127.0.0.1")
-                            .Select(s => s.SwitchID).FirstOrDefault()) > 0, 180), "the switch was not stored");
-                        // Its log-on, stored as the web client's switch page stores it (management service, switch Active).
-                        LiveFixture.Sql("SELECT spUpdateSwitchWithPendingStatus(" + switchId + ", '127.0.0.1', 'sbcc', 'sbcc', 0, 0, false, NULL);");
-                    }
-                    // Logged in, the DataAnalyser sends this service the agents' activities, and their agents and hunt group.
-                    Assert.True(EngineFixture.WaitUntil(() => long.Parse(Regex.Match(realTime.GetQueueManagementCounters(false), @"Activities EnQueued = (\d+)").Groups[1].Value) > 0, 180),
-                        "run " + run + ": the DataAnalyser did not log in to the switch");
-                    Assert.True(EngineFixture.WaitUntil(() => realTime.GetHuntGroupCache(switchId).Any(h => h.Name == "Sales")
-                        && realTime.GetAgentCache(switchId).Any(a => a.Username == "Alice" || a.ShortName == "Alice"), 120), "run " + run + ": the stand-in's system did not arrive");
-                    if (run == 1)
-                    {
-                        int sales = realTime.GetHuntGroupCache(switchId).First(h => h.Name == "Sales").HGID;
-                        List<StatRequest> answered = new List<StatRequest> { new StatRequest { StatId = 2, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales } };
-                        realTime.RequestStats(answered);
-                        pbx.StandardInput.WriteLine("call");
-                        pbx.StandardInput.Flush();
-                        Assert.True(EngineFixture.WaitUntil(() => realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 1), 90), "the played call was not counted");
-                    }
-                    try { Process.GetProcessById(int.Parse(File.ReadAllText(analyserPid).Trim())).Kill(); } catch (Exception) { }
-                    service.Kill();
-                    service.WaitForExit(10000);
-                }
-            }
-            finally
-            {
-                try { Process.GetProcessById(int.Parse(File.ReadAllText(analyserPid).Trim())).Kill(); } catch (Exception) { }
-                foreach (Process process in started)
-                    try { if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); } } catch (Exception) { }
-                try { Directory.Delete(directory, true); } catch (Exception) { }
-                LiveFixture.Sql(("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = {0});" +
-                    "DELETE FROM tblHuntGroup WHERE SwitchID = {0}; DELETE FROM tblUser WHERE SwitchID = {0};" +
-                    "DELETE FROM tblCallEnd WHERE SwitchID = {0}; DELETE FROM tblCallList WHERE SwitchID = {0}; DELETE FROM tblSwitch WHERE SwitchID = {0};").Replace("{0}", switchId.ToString()));
-            }
+                try { return licence.PerformSwitchMaintenanceTask(SwitchMaintenanceTaskType.AddSwitch, request) != SwitchMaintenanceStatus.DataAnalyserUnavailable; }
+                catch (Exception) { return false; }
+            }, 120), "the DataAnalyser took no switch");
+            Assert.True(EngineFixture.WaitUntil(() => (_switchId = _realTime.GetSwitchCache().Where(s => s.Name == "PBX-STANDIN" && s.IP == "127.0.0.1")
+                .Select(s => s.SwitchID).FirstOrDefault()) > 0, 180), "the switch was not stored");
+            AssertSystemArrives("added");
+            // Its log-on, stored as the web client's switch page stores it (management service, switch Active).
+            LiveFixture.Sql("SELECT spUpdateSwitchWithPendingStatus(" + _switchId + ", '127.0.0.1', 'sbcc', 'sbcc', 0, 0, false, NULL);");
+            StopBoth(service);
+
+            StartRealTimeService();
+            StartDataAnalyser();
+            AssertSystemArrives("restarted");
+            int sales = _realTime.GetHuntGroupCache(_switchId).First(h => h.Name == "Sales").HGID;
+            List<StatRequest> answered = new List<StatRequest> { new StatRequest { StatId = 2, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales } };
+            _realTime.RequestStats(answered);
+            pbx.StandardInput.WriteLine("call");
+            pbx.StandardInput.Flush();
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 1), 90), "the played call was not counted");
+        }
+
+        [Fact]
+        public void AfterARestartAStoredStatusFileSwitchIsReplayedFromItsStoredLogOn()
+        {
+            // README's replay entry: address 0.0.0.0, its user the path of a status log.
+            string file = Path.Combine(_directory, "standin.slo");
+            DataAnalyserTests.WriteStatusFile(file);
+            Process service = StartRealTimeService();
+            SwitchUnit unit = new SwitchUnit { SwitchID = -1, Name = "replay" + Guid.NewGuid().ToString("N"), IP = "0.0.0.0",
+                Status = SwitchConfigurationStatus.Active, CreateDate = DateTime.Now, SSIUserName = file, SSIPassword = "" };
+            _switchId = _realTime.AddSwitchUnit(unit);
+            Assert.True(_switchId > 0);
+            service.Kill();
+            service.WaitForExit(10000);
+
+            StartRealTimeService();
+            StartDataAnalyser();
+            // The DataAnalyser replays the file under the stored switch: its agents and hunt group arrive.
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.GetHuntGroupCache(_switchId).Any(h => h.Name == "Sales")
+                && _realTime.GetAgentCache(_switchId).Any(a => a.Username == "Alice" || a.ShortName == "Alice"), 120), "the status file was not replayed");
+        }
+
+        public void Dispose()
+        {
+            try { Process.GetProcessById(int.Parse(File.ReadAllText(_analyserPid).Trim())).Kill(); } catch (Exception) { }
+            foreach (Process process in _started)
+                try { if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); } } catch (Exception) { }
+            try { Directory.Delete(_directory, true); } catch (Exception) { }
+            LiveFixture.Sql(("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = {0});" +
+                "DELETE FROM tblHuntGroup WHERE SwitchID = {0}; DELETE FROM tblUser WHERE SwitchID = {0};" +
+                "DELETE FROM tblCallEnd WHERE SwitchID = {0}; DELETE FROM tblCallList WHERE SwitchID = {0}; DELETE FROM tblSwitch WHERE SwitchID = {0};").Replace("{0}", _switchId.ToString()));
         }
     }
 }
