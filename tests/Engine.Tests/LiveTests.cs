@@ -63,19 +63,29 @@ namespace Engine.Tests
 
             _pbx = Start("mono", "\"" + Path.Combine(root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort, null);
 
-            string bin = Path.Combine(_directory, "DataAnalyser");
+            string bin = CopyDataAnalyser(root, _directory, RealTimePort, LicencePort, ManagementPort, WhoIsPort);
+            _analyserPid = Path.Combine(_directory, "analyser.pid");
+            Start("xvfb-run", "-a bash -c 'echo $$ > \"" + _analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog);
+        }
+
+        /// <summary>
+        /// Copies the DataAnalyser's folder into directory/DataAnalyser with its own UserOptions.xml (the real-time
+        /// service on localhost:realTimePort, its own licence and management ports) and WhoIs2Port; answers the folder.
+        /// </summary>
+        internal static string CopyDataAnalyser(string root, string directory, int realTimePort, int licencePort, int managementPort, int whoIsPort)
+        {
+            string bin = Path.Combine(directory, "DataAnalyser");
             Directory.CreateDirectory(bin);
             foreach (string file in Directory.GetFiles(Path.Combine(root, "046_Galdevia", "bin")))
                 File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(bin, "UserOptions.xml"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><ConfigurationSettings>" +
-                "<DataSourceType>RTCE3</DataSourceType><DataSource>localhost</DataSource><Catalogue>" + RealTimePort + "</Catalogue>" +
-                "<ServiceName>GaldeviaSbccRTSvc/Service</ServiceName><LicenceServicePort>" + LicencePort + "</LicenceServicePort>" +
-                "<ManagementServicePort>" + ManagementPort + "</ManagementServicePort><AllowWhoIs2>true</AllowWhoIs2></ConfigurationSettings>");
+                "<DataSourceType>RTCE3</DataSourceType><DataSource>localhost</DataSource><Catalogue>" + realTimePort + "</Catalogue>" +
+                "<ServiceName>GaldeviaSbccRTSvc/Service</ServiceName><LicenceServicePort>" + licencePort + "</LicenceServicePort>" +
+                "<ManagementServicePort>" + managementPort + "</ManagementServicePort><AllowWhoIs2>true</AllowWhoIs2></ConfigurationSettings>");
             string config = Path.Combine(bin, "Galdevia.Sbcc.DataAnalyser.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("\"WhoIs2Port\" value=\"50794\"", "\"WhoIs2Port\" value=\"" + WhoIsPort + "\""));
-            _analyserPid = Path.Combine(_directory, "analyser.pid");
-            Start("xvfb-run", "-a bash -c 'echo $$ > \"" + _analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog);
+            File.WriteAllText(config, File.ReadAllText(config).Replace("\"WhoIs2Port\" value=\"50794\"", "\"WhoIs2Port\" value=\"" + whoIsPort + "\""));
+            return bin;
         }
 
         /// <summary>The calls, agents and hunt group the real-time service stored for the test's switch.</summary>

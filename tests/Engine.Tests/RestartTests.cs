@@ -39,18 +39,9 @@ namespace Engine.Tests
             _root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(_root, "Galdevia.sln"))) _root = Path.GetDirectoryName(_root.TrimEnd('/'));
             _directory = Path.Combine(Path.GetTempPath(), "engine-restart-" + Guid.NewGuid().ToString("N"));
-            _bin = Path.Combine(_directory, "DataAnalyser");
-            Directory.CreateDirectory(_bin);
+            Directory.CreateDirectory(_directory);
             _eventLog = LiveFixture.Run("bash", "\"" + Path.Combine(_root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(_directory, "eventlog") + "\"").Trim();
-            foreach (string file in Directory.GetFiles(Path.Combine(_root, "046_Galdevia", "bin")))
-                File.Copy(file, Path.Combine(_bin, Path.GetFileName(file)));
-            File.WriteAllText(Path.Combine(_bin, "UserOptions.xml"),
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?><ConfigurationSettings>" +
-                "<DataSourceType>RTCE3</DataSourceType><DataSource>localhost</DataSource><Catalogue>" + RealTimePort + "</Catalogue>" +
-                "<ServiceName>GaldeviaSbccRTSvc/Service</ServiceName><LicenceServicePort>" + LicencePort + "</LicenceServicePort>" +
-                "<ManagementServicePort>" + ManagementPort + "</ManagementServicePort><AllowWhoIs2>true</AllowWhoIs2></ConfigurationSettings>");
-            string config = Path.Combine(_bin, "Galdevia.Sbcc.DataAnalyser.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("\"WhoIs2Port\" value=\"50794\"", "\"WhoIs2Port\" value=\"" + WhoIsPort + "\""));
+            _bin = LiveFixture.CopyDataAnalyser(_root, _directory, RealTimePort, LicencePort, ManagementPort, WhoIsPort);
             _analyserPid = Path.Combine(_directory, "analyser.pid");
             _realTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(
                 new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(_rtBase + "Service"));
