@@ -39,6 +39,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         private bool IsSuperAdmin { get { return User.IsInRole(UserRole.SuperAdmin.ToString()); } }
         private bool IsSupervisor { get { return User.IsInRole(UserRole.Supervisor.ToString()); } }
         private bool IsWallboard { get { return User.IsInRole(UserRole.Wallboard.ToString()); } }
+        private bool CallWithoutUserToken { get { return Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null; } }
 
         private bool IsUser(int userId)
         {
@@ -145,7 +146,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             Call(() =>
             {
-                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin, superAdminRequired);
+                Demand(CallWithoutUserToken || IsSuperAdmin, superAdminRequired);
                 authenticationBO.Logout(sessionId);
             });
         }
@@ -252,7 +253,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             return Call(() =>
             {
-                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
+                Demand(CallWithoutUserToken || IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
                 return new GetSwitchResponse { Switch = switchBo.ListAllSwitches() };
             });
         }
@@ -279,7 +280,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             Call(() =>
             {
-                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin, superAdminRequired);
+                Demand(CallWithoutUserToken || IsSuperAdmin, superAdminRequired);
                 switchBo.UpdateSwitchLocation(switchObj);
             });
         }
@@ -563,7 +564,7 @@ namespace Galdevia.SBCC.Services.ManagementService.Implementation
         {
             return Call(() =>
             {
-                Demand(Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null || IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
+                Demand(CallWithoutUserToken || IsSuperAdmin || IsSupervisor, superAdminOrSupervisorRequired);
                 return monitoringBo.GetMonitoringAlarms();
             });
         }

@@ -89,7 +89,7 @@ namespace Engine.Tests
             if (!up) throw new InvalidOperationException("The real-time service did not start on " + port);
         }
 
-        private static string FindRoot()
+        internal static string FindRoot()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Galdevia.sln"))) dir = dir.Parent;

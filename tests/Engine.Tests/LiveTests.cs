@@ -30,16 +30,9 @@ namespace Engine.Tests
 
         public LiveFixture()
         {
-            using (TcpClient probe = new TcpClient())
-            {
-                // A PBX stand-in started by hand would take the DataAnalyser's connection.
-                bool busy = true;
-                try { probe.Connect("127.0.0.1", StatusInterfacePort); } catch (SocketException) { busy = false; }
-                if (busy) throw new InvalidOperationException("port " + StatusInterfacePort + " is in use: stop the PBX stand-in running there");
-            }
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Galdevia.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            DeleteRows();
+            CheckStatusInterfacePortFree();
+            string root = EngineFixture.FindRoot();
+            DeleteRows(SwitchId);
             _directory = Path.Combine(Path.GetTempPath(), "engine-live-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_directory);
             string eventLog = Run("bash", "\"" + Path.Combine(root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(_directory, "eventlog") + "\"").Trim();
@@ -68,6 +61,17 @@ namespace Engine.Tests
             Start("xvfb-run", "-a bash -c 'echo $$ > \"" + _analyserPid + "\"; cd \"" + bin + "\"; exec mono Galdevia.Sbcc.DataAnalyser.exe /app'", eventLog);
         }
 
+        /// <summary>A PBX stand-in started by hand would take the DataAnalyser's connection.</summary>
+        internal static void CheckStatusInterfacePortFree()
+        {
+            using (TcpClient probe = new TcpClient())
+            {
+                bool busy = true;
+                try { probe.Connect("127.0.0.1", StatusInterfacePort); } catch (SocketException) { busy = false; }
+                if (busy) throw new InvalidOperationException("port " + StatusInterfacePort + " is in use: stop the PBX stand-in running there");
+            }
+        }
+
         /// <summary>
         /// Copies the DataAnalyser's folder into directory/DataAnalyser with its own UserOptions.xml (the real-time
         /// service on localhost:realTimePort, its own licence and management ports) and WhoIs2Port; answers the folder.
@@ -88,18 +92,18 @@ namespace Engine.Tests
             return bin;
         }
 
-        /// <summary>The calls, agents and hunt group the real-time service stored for the test's switch.</summary>
-        private static void DeleteRows()
+        /// <summary>The calls, agents and hunt group the real-time service stored for the switch.</summary>
+        internal static void DeleteRows(int switchId)
         {
             Sql("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = :sw);" +
                 "DELETE FROM tblHuntGroup WHERE SwitchID = :sw; DELETE FROM tblUser WHERE SwitchID = :sw;" +
-                "DELETE FROM tblCallEnd WHERE SwitchID = :sw; DELETE FROM tblCallList WHERE SwitchID = :sw;");
+                "DELETE FROM tblCallEnd WHERE SwitchID = :sw; DELETE FROM tblCallList WHERE SwitchID = :sw;", switchId);
         }
 
-        /// <summary>Runs SQL with :sw set to the test's switch and answers what psql prints (unaligned, tuples only).</summary>
-        public static string Sql(string sql)
+        /// <summary>Runs SQL with :sw set to the switch (the test's by default) and answers what psql prints (unaligned, tuples only).</summary>
+        public static string Sql(string sql, int switchId = SwitchId)
         {
-            ProcessStartInfo info = new ProcessStartInfo("psql", "-h 127.0.0.1 -U sbcc sbcc -q -tA -v sw=" + SwitchId)
+            ProcessStartInfo info = new ProcessStartInfo("psql", "-h 127.0.0.1 -U sbcc sbcc -q -tA -v sw=" + switchId)
                 { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             info.EnvironmentVariables["PGPASSWORD"] = "sbcc";
             using (Process psql = Process.Start(info))
@@ -150,7 +154,7 @@ namespace Engine.Tests
             foreach (Process process in new[] { _pbx, _realTime })
                 try { if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); } } catch (Exception) { }
             try { Directory.Delete(_directory, true); } catch (Exception) { }
-            DeleteRows();
+            DeleteRows(SwitchId);
         }
     }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text.RegularExpressions;
 using Galdevia.Sbcc.Licences;
@@ -30,14 +29,8 @@ namespace Engine.Tests
 
         public RestartTests()
         {
-            using (TcpClient probe = new TcpClient())
-            {
-                bool busy = true;
-                try { probe.Connect("127.0.0.1", 50808); } catch (SocketException) { busy = false; }
-                Assert.False(busy, "port 50808 is in use: stop the PBX stand-in running there");
-            }
-            _root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(_root, "Galdevia.sln"))) _root = Path.GetDirectoryName(_root.TrimEnd('/'));
+            LiveFixture.CheckStatusInterfacePortFree();
+            _root = EngineFixture.FindRoot();
             _directory = Path.Combine(Path.GetTempPath(), "engine-restart-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_directory);
             _eventLog = LiveFixture.Run("bash", "\"" + Path.Combine(_root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(_directory, "eventlog") + "\"").Trim();
@@ -99,7 +92,7 @@ namespace Engine.Tests
                 .Select(s => s.SwitchID).FirstOrDefault()) > 0, 180), "the switch was not stored");
             AssertSystemArrives("added");
             // Its log-on, stored as the web client's switch page stores it (management service, switch Active).
-            LiveFixture.Sql("SELECT spUpdateSwitchWithPendingStatus(" + _switchId + ", '127.0.0.1', 'sbcc', 'sbcc', 0, 0, false, NULL);");
+            LiveFixture.Sql("SELECT spUpdateSwitchWithPendingStatus(:sw, '127.0.0.1', 'sbcc', 'sbcc', 0, 0, false, NULL);", _switchId);
             StopBoth(service);
 
             StartRealTimeService();
@@ -140,9 +133,8 @@ namespace Engine.Tests
             foreach (Process process in _started)
                 try { if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); } } catch (Exception) { }
             try { Directory.Delete(_directory, true); } catch (Exception) { }
-            LiveFixture.Sql(("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = {0});" +
-                "DELETE FROM tblHuntGroup WHERE SwitchID = {0}; DELETE FROM tblUser WHERE SwitchID = {0};" +
-                "DELETE FROM tblCallEnd WHERE SwitchID = {0}; DELETE FROM tblCallList WHERE SwitchID = {0}; DELETE FROM tblSwitch WHERE SwitchID = {0};").Replace("{0}", _switchId.ToString()));
+            LiveFixture.DeleteRows(_switchId);
+            LiveFixture.Sql("DELETE FROM tblSwitch WHERE SwitchID = :sw;", _switchId);
         }
     }
 }

@@ -7,6 +7,7 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.DataAccess;
+using Microsoft.Web.Services3;
 
 namespace Galdevia.SBCC.Services.BusinessLogic
 {
@@ -65,7 +66,7 @@ namespace Galdevia.SBCC.Services.BusinessLogic
             }
             string method = action.Trim('"').Substring(action.Trim('"').LastIndexOf('/') + 1);
             return Array.IndexOf(m_serviceMethods, method) >= 0
-                || (Array.IndexOf(m_anonymousAgentMethods, method) >= 0 && Microsoft.Web.Services3.RequestSoapContext.Current.IdentityToken == null);
+                || (Array.IndexOf(m_anonymousAgentMethods, method) >= 0 && RequestSoapContext.Current.IdentityToken == null);
         }
 
         /// <summary>
