@@ -33,6 +33,26 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.Implementation
             Call(() => { operation(); return true; });
         }
 
+        /// <summary>
+        /// Renders on the report connection and then returns it (a release that is not forced) on this
+        /// thread, the one that took the connection's slot (006 FairSemaphore lets only that thread free it).
+        /// </summary>
+        private static T Render<T>(string connectionId, Func<Guid, T> render)
+        {
+            return Call(() =>
+            {
+                Guid id = new Guid(connectionId);
+                try
+                {
+                    return render(id);
+                }
+                finally
+                {
+                    ReportDataConnectionManager.ReleaseConnection(id, false);
+                }
+            });
+        }
+
         public ReportSavedParameters LoadSavedReportParameterSet(int reportParameterId, int userId)
         {
             return Call(() => parameterBusinessObject.LoadSavedParameterSet(reportParameterId, userId));
@@ -75,13 +95,13 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.Implementation
         public byte[] GetReportFileContent(ReportSavedParameters reportParameterObject, string connectionId, int priority)
         {
             Context.Server.ScriptTimeout = methodTimeoutSecs;
-            return Call(() => reportDataProcessorObject.GetFileContent(reportParameterObject, new Guid(connectionId), priority));
+            return Render(connectionId, id => reportDataProcessorObject.GetFileContent(reportParameterObject, id, priority));
         }
 
         public string GetReportFilePath(ReportSavedParameters reportParameterObject, string connectionId, int priority)
         {
             Context.Server.ScriptTimeout = methodTimeoutSecs;
-            return Call(() => reportDataProcessorObject.GetFilePath(reportParameterObject, new Guid(connectionId), priority));
+            return Render(connectionId, id => reportDataProcessorObject.GetFilePath(reportParameterObject, id, priority));
         }
 
         public string InitializeReportFileContent()

@@ -97,5 +97,16 @@ namespace Services.Tests
             Assert.Equal("spCallDetailReport", (string)table.Attribute("Name"));
             Assert.Empty(table.Descendants("CallListID"));
         }
+
+        [Fact]
+        public void MoreReportsThanTheSitesReportConnectionsOpenOneAfterAnother()
+        {
+            // the site allows 4 report connections at once (MaximumReportDataConnections); a finished render returns its own
+            for (int i = 0; i < 6; i++)
+            {
+                XElement report = Render(DateTime.Today.AddDays(-1), DateTime.Today);
+                Assert.Equal(new[] { "0111", "0222" }, report.Element("Table").Descendants("CLI").Select(c => c.Value).OrderBy(c => c));
+            }
+        }
     }
 }
