@@ -106,7 +106,8 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents.historicalReportingService {
         WallboardMessage,
         CustomReports,
         Generate,
-        EmailReport,
+        // the Schedule page's names of a report run: 015's scheduled run and the viewer's; they travel as the names above
+        EmailReport = HistoricalReport,
         SaveReport = Generate,
         // the maintenance tasks' (065) names; they travel as the names above. Unknown (no task run) is never sent.
         ResetStats = ResetRealtimeStatistics,

@@ -9,17 +9,7 @@
 <asp:Label ID="lblEmpty3" runat="server"></asp:Label>
 <asp:Label ID="LabelFilter" runat="server"></asp:Label>
 <asp:DropDownList ID="DDLFilterTasks" runat="server" OnSelectedIndexChanged="DDLFilterTasks_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:GridView ID="GridViewScheduledTasks" runat="server" AutoGenerateColumns="false" DataKeyNames="ID" AllowPaging="true" PageSize="10" AllowSorting="true" OnSelectedIndexChanged="GridViewScheduledTasks_SelectedIndexChanged" OnPageIndexChanging="GridViewScheduledTasks_PageIndexChanging" OnRowDataBound="GridViewScheduledTasks_RowDataBound" OnRowCommand="GridViewScheduledTasks_OnRowCommand" OnSorting="GridViewScheduledTasks_Sorting" OnRowCreated="GridViewScheduledTasks_RowCreated" OnRowDeleting="GridViewScheduledTasks_RowDeleting">
-<Columns>
-<asp:ButtonField CommandName="Delete" Text="X" />
-<asp:BoundField DataField="Type" SortExpression="Type" />
-<asp:BoundField DataField="Name" SortExpression="Name" />
-<asp:BoundField DataField="ScheduledPeriod" SortExpression="ScheduledPeriod" />
-<asp:BoundField DataField="ScheduledDetails" SortExpression="ScheduledDetails" />
-<asp:BoundField DataField="LastModifiedDetails" SortExpression="LastModifiedDetails" />
-<asp:BoundField DataField="LastModifiedUsername" SortExpression="LastModifiedUsername" />
-<asp:ButtonField CommandName="Select" Text="&gt;" />
-</Columns></asp:GridView>
+<asp:GridView ID="GridViewScheduledTasks" runat="server" AutoGenerateColumns="false" DataKeyNames="ID" AllowPaging="true" PageSize="10" AllowSorting="true" OnSelectedIndexChanged="GridViewScheduledTasks_SelectedIndexChanged" OnPageIndexChanging="GridViewScheduledTasks_PageIndexChanging" OnRowDataBound="GridViewScheduledTasks_RowDataBound" OnRowCommand="GridViewScheduledTasks_OnRowCommand" OnSorting="GridViewScheduledTasks_Sorting" OnRowCreated="GridViewScheduledTasks_RowCreated" OnRowDeleting="GridViewScheduledTasks_RowDeleting"></asp:GridView>
 <asp:Button ID="btnAddMessagingTask" runat="server" OnClick="btnAddMessagingTask_OnClick"></asp:Button>
 <asp:Button ID="btnAddTask" runat="server" OnClick="btnAddTask_OnClick"></asp:Button>
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExtender1" runat="server" TargetControlID="PanelScheduledReports"></ajaxToolkit:CollapsiblePanelExtender>
@@ -111,14 +101,6 @@
 <asp:Image ID="ImageEx5" runat="server"></asp:Image>
 <asp:Panel ID="PanelLastRunReports" runat="server"></asp:Panel>
 <asp:Label ID="lblEmpty2" runat="server"></asp:Label>
-<asp:GridView ID="GridViewLastRunReports" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10" AllowSorting="true" OnPageIndexChanging="GridViewLastRunReports_PageIndexChanging" OnRowDataBound="GridViewLastRunReports_RowDataBound" OnSorting="GridViewLastRunReports_Sorting" OnRowCreated="GridViewLastRunReports_RowCreated">
-<Columns>
-<asp:BoundField DataField="TaskName" SortExpression="TaskName" />
-<asp:BoundField DataField="LastRunDate" SortExpression="LastRunDate" />
-<asp:BoundField DataField="ReportType" SortExpression="ReportType" />
-<asp:BoundField DataField="Username" SortExpression="Username" />
-<asp:BoundField DataField="Result" SortExpression="Result" />
-<asp:BoundField DataField="Reason" SortExpression="Reason" />
-</Columns></asp:GridView>
+<asp:GridView ID="GridViewLastRunReports" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10" AllowSorting="true" OnPageIndexChanging="GridViewLastRunReports_PageIndexChanging" OnRowDataBound="GridViewLastRunReports_RowDataBound" OnSorting="GridViewLastRunReports_Sorting" OnRowCreated="GridViewLastRunReports_RowCreated"></asp:GridView>
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExtender5" runat="server" TargetControlID="PanelLastRunReports"></ajaxToolkit:CollapsiblePanelExtender>
 </asp:Content>

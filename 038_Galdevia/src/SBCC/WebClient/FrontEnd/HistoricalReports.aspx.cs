@@ -37,7 +37,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 LabelReport.Text = LocalizationHelper.GetStringResource("REPORT") + LocalizationHelper.GetStringResource("SEPERATOR");
                 if (!IsPostBack)
                 {
-                    ReportList reports = WebController.ListReports(true);
+                    ReportList reports = WebController.ListReports(false);
                     if (null != reports)
                     {
                         foreach (ReportList.StandardReportsRow row in reports.StandardReports)
