@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -21,7 +22,7 @@ namespace WebSite.Tests
         [DllImport("libc", SetLastError = true)]
         private static extern int setxattr(string path, string name, byte[] value, IntPtr size, int flags);
 
-        private static Browser LogOnAdministrator(out int userId)
+        internal static Browser LogOnAdministrator(out int userId)
         {
             string username = TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out userId);
             Browser browser = new Browser();
@@ -57,6 +58,14 @@ namespace WebSite.Tests
             return WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", string.Empty)).Trim();
         }
 
+        /// <summary>The cells of a grid's row that holds the text.</summary>
+        private static string[] Cells(string html, string grid, string text)
+        {
+            string table = Regex.Match(html, "<table[^>]*" + grid + ".*?</table>", RegexOptions.Singleline).Value;
+            string row = Regex.Matches(table, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Single(r => r.Value.Contains(">" + text + "<")).Value;
+            return Regex.Matches(row, "<td.*?</td>", RegexOptions.Singleline).Cast<Match>().Select(c => Text(c.Value)).ToArray();
+        }
+
         [Fact]
         public void SystemSummaryListsTheSwitchesWithTheirState()
         {
@@ -83,11 +92,12 @@ namespace WebSite.Tests
         }
 
         [Fact]
-        public void ReportSchedulerPageListsTheSavedSchedules()
+        public void ReportSchedulerPageListsTheSavedScheduleAndItsRun()
         {
             int userId;
             Browser admin = LogOnAdministrator(out userId);
             string report = "wst-schedule-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string task = Path.Combine(Path.GetTempPath(), "website-tests-015");
             // the administrator's Alarm Report (5) saved and scheduled daily at 09:00, as the web client saves it
             object parameterId = TestDatabase.Scalar("SELECT spSaveReportParameters(5, @p0, NULL, NULL, NULL, NULL, NULL, '00:00', '23:59', 0, 0, 0, @p1, 1, "
                 + "false, true, true, '', 'en-US', 0, 1, NULL, 0, NULL, 7, true, NULL, 20, 10, 0, 0, NULL)", report, userId);
@@ -96,21 +106,37 @@ namespace WebSite.Tests
                 object scheduleId = TestDatabase.Scalar("SELECT ScheduledReportID FROM tblScheduledReport WHERE ReportParameterId = @p0", parameterId);
                 TestDatabase.Scalar("SELECT spUpdateScheduleProperties(@p0, @p1, 1, 0, 1, '09:00', NULL, NULL, 7, 0, 0, 0, 0, 0, 0, true)", scheduleId, userId);
 
-                // The site keeps the report list a session loaded in its global cache, and a session gets its own
-                // historical agent (which the page's last runs list uses) only when it loads that list itself: the
-                // administrator first picks his custom report, which loads it.
-                string file = CustomReport(userId, "wst-custom-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-                AssertOpens(admin, "/Supervisor/HistoricalReports/CustomReports.aspx");
-                admin.Post("__EVENTTARGET", Regex.Match(admin.Html, "ctl00\\$mainContent\\$DataListCustomReports\\$ctl\\d+\\$ManageButtonCustom").Value, "__EVENTARGUMENT", "");
-                File.Delete(file);
+                // the schedule run by the report scheduler task (015), its configuration pointed at the test's historical site
+                // (Mono's file event log with the task's source, as scripts/eventlog.sh prepares it)
+                string bin = Path.Combine(Site.Root, "015_GaldeviaSBCCReportSchedulerTask", "bin"), exe = "Galdevia.SBCC.ReportSchedulerTask.exe";
+                Directory.CreateDirectory(Path.Combine(task, "eventlog", "Application", "Galdevia IPOCCR Report Scheduler Task"));
+                File.Copy(Path.Combine(bin, exe), Path.Combine(task, exe));
+                File.WriteAllText(Path.Combine(task, exe + ".config"), File.ReadAllText(Path.Combine(bin, exe + ".config"))
+                    .Replace("http://127.0.0.1:8111/", "http://127.0.0.1:" + Site.HistoricalPort + "/"));
+                ProcessStartInfo start = new ProcessStartInfo("mono", exe + " SBCCReportSchedulerTask " + scheduleId) { WorkingDirectory = task, UseShellExecute = false };
+                start.EnvironmentVariables["MONO_PATH"] = bin;
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Path.Combine(task, "eventlog");
+                using (Process process = Process.Start(start)) Assert.True(process.WaitForExit(300000), "the task did not end");
 
+                // a session gets its own historical agent (which the page's last runs list uses) when it loads the
+                // report list, as the historical reports page does
+                AssertOpens(admin, "/Supervisor/HistoricalReports/HistoricalReports.aspx");
                 AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
 
-                Assert.Contains(">" + report + "<", admin.Html);
+                // each list shows each column once: the schedule, and the task's run by the report's name
+                string[] schedule = Cells(admin.Html, "GridViewScheduledTasks", report);
+                Assert.Equal(7, schedule.Length);
+                Assert.Equal(report, schedule[2]);
+                string[] run = Cells(admin.Html, "GridViewLastRunReports", report);
+                Assert.Equal(6, run.Length);
+                Assert.Equal(report, run[0]);
             }
             finally
             {
+                TestDatabase.Scalar("DELETE FROM tblLatestReport WHERE UserID = @p0", userId);
                 TestDatabase.Scalar("SELECT spDeleteSavedReport(@p0, @p1)", parameterId, userId);
+                if (Directory.Exists(task)) Directory.Delete(task, true);
             }
         }
 

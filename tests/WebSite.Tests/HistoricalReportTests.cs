@@ -1,0 +1,48 @@
+using System;
+using Xunit;
+
+namespace WebSite.Tests
+{
+    /// <summary>
+    /// A standard report generated from the Historical Reports page opens in the report viewer with the calls of the period.
+    /// </summary>
+    [Collection("site")]
+    public class HistoricalReportTests
+    {
+        [Fact]
+        public void SecondSessionGeneratesAReportWithItsCalls()
+        {
+            string cli = "027" + new Random().Next(1000000, 9999999);
+            int huntGroupId = (int)TestDatabase.Scalar("INSERT INTO tblHuntGroup (SwitchID, Name) VALUES (1, @p0) RETURNING HGID", "wst-queue-" + cli);
+            DateTime callTime = DateTime.Now.AddMinutes(-2);
+            long callId = (long)TestDatabase.Scalar("INSERT INTO tblCallList (SwitchID, CategoryID, CLI, CreateDate) VALUES (1, 2, @p0, @p1) RETURNING CallListID", cli, callTime);
+            TestDatabase.Scalar("INSERT INTO tblCallEnd (CallListID, SwitchID, HGID, IsAnswered, QueueStartTime, StateCreateDate, DestroyDate) "
+                + "VALUES (@p0, 1, @p1, true, @p2, @p2, @p3)", callId, huntGroupId, callTime, callTime.AddSeconds(60));
+            int userId = 0;
+            try
+            {
+                // a first session has read the report list (the site keeps it for all sessions)
+                PageTests.LogOnAdministrator().Get("/Supervisor/HistoricalReports/HistoricalReports.aspx");
+                Browser second = CallsWithoutAUserTests.LogOnAdministrator(out userId);
+                second.Get("/Supervisor/HistoricalReports/HistoricalReports.aspx");
+
+                // the Call Details Report (1) over today, then the pending page's link to the viewer
+                string today = DateTime.Today.ToString("dd/MM/yyyy");
+                second.Post("ctl00$mainContent$DropDownReports", "1", "ctl00$TextBoxReportRangeFromDate", today,
+                    "ctl00$TextBoxReportRangeToDate", today, "ctl00$ButtonGenerateOK", string.Empty);
+                Assert.Contains("/Supervisor/HistoricalReports/ReportPending.aspx?ReportGUID=", second.Url);
+                second.Post("__EVENTTARGET", "LinkViewer", "__EVENTARGUMENT", string.Empty);
+
+                Assert.Contains("/Supervisor/HistoricalReports/ReportViewer.aspx?ReportGUID=", second.Url);
+                Assert.Contains(cli, second.Html);
+            }
+            finally
+            {
+                TestDatabase.Scalar("DELETE FROM tblLatestReport WHERE UserID = @p0", userId);
+                TestDatabase.Scalar("DELETE FROM tblCallEnd WHERE CallListID = @p0", callId);
+                TestDatabase.Scalar("DELETE FROM tblCallList WHERE CallListID = @p0", callId);
+                TestDatabase.Scalar("DELETE FROM tblHuntGroup WHERE HGID = @p0", huntGroupId);
+            }
+        }
+    }
+}
