@@ -96,7 +96,7 @@
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender9" runat="server" TargetControlID="Extension"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender7" runat="server" TargetControlID="Extension"></ajaxToolkit:FilteredTextBoxExtender>
 <asp:TextBox ID="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox>
-<asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="Extension"></asp:CompareValidator>
+<asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="ConfirmPassword" ControlToCompare="NewPassword"></asp:CompareValidator>
 <asp:Panel ID="PanelSMTPSettings" runat="server"></asp:Panel>
 <asp:Label ID="LabelSMTPHostName" runat="server"></asp:Label>
 <asp:Label ID="LabelOriginatorEmail" runat="server"></asp:Label>
@@ -117,7 +117,7 @@
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender2" runat="server" TargetControlID="txtSMTPPort"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender1" runat="server" TargetControlID="txtSMTPPort"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="UpDownPort" runat="server" TargetControlID="txtSMTPPort"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorSMTPPort" runat="server" ControlToValidate="txtSMTPPort" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorSMTPPort" runat="server" ControlToValidate="txtSMTPPort" Type="Integer" MinimumValue="1" MaximumValue="65535"></asp:RangeValidator>
 <asp:Label ID="LabelOptionalServerUsername" runat="server"></asp:Label>
 <asp:Label ID="LabelSMTPPassword" runat="server"></asp:Label>
 <asp:TextBox ID="txtSMTPUserName" runat="server"></asp:TextBox>
@@ -130,17 +130,17 @@
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender12" runat="server" TargetControlID="txtCentreLatitude"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender9" runat="server" TargetControlID="txtCentreLatitude"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender4" runat="server" TargetControlID="txtCentreLatitude"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorCentreLatitude" runat="server" ControlToValidate="txtCentreLatitude" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorCentreLatitude" runat="server" ControlToValidate="txtCentreLatitude" Type="Integer" MinimumValue="-90" MaximumValue="90"></asp:RangeValidator>
 <asp:TextBox ID="txtCentreLongitude" runat="server"></asp:TextBox>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender13" runat="server" TargetControlID="txtCentreLongitude"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender10" runat="server" TargetControlID="txtCentreLongitude"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender6" runat="server" TargetControlID="txtCentreLongitude"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorCentreLongitude" runat="server" ControlToValidate="txtCentreLongitude" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorCentreLongitude" runat="server" ControlToValidate="txtCentreLongitude" Type="Integer" MinimumValue="-180" MaximumValue="180"></asp:RangeValidator>
 <asp:TextBox ID="txtZoomLevel" runat="server"></asp:TextBox>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender14" runat="server" TargetControlID="txtZoomLevel"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender8" runat="server" TargetControlID="txtZoomLevel"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender3" runat="server" TargetControlID="txtZoomLevel"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorZoomLevel" runat="server" ControlToValidate="txtZoomLevel" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorZoomLevel" runat="server" ControlToValidate="txtZoomLevel" Type="Integer" MinimumValue="1" MaximumValue="20"></asp:RangeValidator>
 <asp:Label ID="LabelHomeCountry" runat="server"></asp:Label>
 <asp:Label ID="LabelHomeArea" runat="server"></asp:Label>
 <asp:Label ID="LabelIDD" runat="server"></asp:Label>
@@ -149,12 +149,12 @@
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender15" runat="server" TargetControlID="txtHomeCountry"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender11" runat="server" TargetControlID="txtHomeCountry"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender7" runat="server" TargetControlID="txtHomeCountry"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorHomeCountry" runat="server" ControlToValidate="txtHomeCountry" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorHomeCountry" runat="server" ControlToValidate="txtHomeCountry" Type="Integer" MinimumValue="1" MaximumValue="9999"></asp:RangeValidator>
 <asp:TextBox ID="txtHomeArea" runat="server"></asp:TextBox>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender16" runat="server" TargetControlID="txtHomeArea"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender12" runat="server" TargetControlID="txtHomeArea"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender8" runat="server" TargetControlID="txtHomeArea"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorHomeArea" runat="server" ControlToValidate="txtHomeArea" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorHomeArea" runat="server" ControlToValidate="txtHomeArea" Type="Integer" MinimumValue="0" MaximumValue="9999"></asp:RangeValidator>
 <asp:TextBox ID="txtIDD" runat="server"></asp:TextBox>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender17" runat="server" TargetControlID="txtIDD"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender13" runat="server" TargetControlID="txtIDD"></ajaxToolkit:FilteredTextBoxExtender>
@@ -187,7 +187,7 @@
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender10" runat="server" TargetControlID="txtCSTAPort"></ajaxToolkit:TextBoxWatermarkExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender5" runat="server" TargetControlID="txtCSTAPort"></ajaxToolkit:FilteredTextBoxExtender>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender2" runat="server" TargetControlID="txtCSTAPort"></ajaxToolkit:NumericUpDownExtender>
-<asp:RangeValidator ID="RangeValidatorCSTAPort" runat="server" ControlToValidate="txtCSTAPort" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorCSTAPort" runat="server" ControlToValidate="txtCSTAPort" Type="Integer" MinimumValue="1" MaximumValue="65535"></asp:RangeValidator>
 <table><tr><td ID="TD7" runat="server"></td></tr></table>
 <asp:TextBox ID="txtCSTAUserName" runat="server"></asp:TextBox>
 <table><tr><td ID="TD8" runat="server"></td></tr></table>
@@ -201,11 +201,11 @@
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorTimeoutMins" runat="server" ControlToValidate="txtTimeoutMins"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender5" runat="server" TargetControlID="txtTimeoutMins"></ajaxToolkit:NumericUpDownExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender6" runat="server" TargetControlID="txtTimeoutMins"></ajaxToolkit:FilteredTextBoxExtender>
-<asp:RangeValidator ID="RangeValidatorTimeoutMins" runat="server" ControlToValidate="txtTimeoutMins" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorTimeoutMins" runat="server" ControlToValidate="txtTimeoutMins" Type="Integer" MinimumValue="1" MaximumValue="9999"></asp:RangeValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender5" runat="server" TargetControlID="txtTimeoutMins"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Panel ID="PanelTraceSettings" runat="server"></asp:Panel>
 <asp:Label ID="LabelViewerAccount" runat="server"></asp:Label>
-<asp:DropDownList ID="DropDownDiagnosticAccount" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="DropDownDiagnosticAccount" runat="server"><asp:ListItem Value=""></asp:ListItem></asp:DropDownList>
 <asp:Label ID="LabelWarning" runat="server"></asp:Label>
 <asp:Panel ID="PanelDatabaseSizeSettings" runat="server"></asp:Panel>
 <asp:Label ID="LabelDatabaseMaxSize" runat="server"></asp:Label>
@@ -214,7 +214,7 @@
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorDatabaseSize" runat="server" ControlToValidate="txtDatabaseSize"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender1" runat="server" TargetControlID="txtDatabaseSize"></ajaxToolkit:NumericUpDownExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender4" runat="server" TargetControlID="txtDatabaseSize"></ajaxToolkit:FilteredTextBoxExtender>
-<asp:RangeValidator ID="RangeValidatorDatabaseSize" runat="server" ControlToValidate="txtDatabaseSize" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorDatabaseSize" runat="server" ControlToValidate="txtDatabaseSize" Type="Integer" MinimumValue="1" MaximumValue="99999"></asp:RangeValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender6" runat="server" TargetControlID="txtDatabaseSize"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Panel ID="PanelAgentDDIPrivacy" runat="server"></asp:Panel>
 <asp:Label ID="LabelHideOutgoingNo" runat="server"></asp:Label>
@@ -224,7 +224,7 @@
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorAgentDDIPrivacyLast" runat="server" ControlToValidate="txtAgentDDIPrivacyLast"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender10" runat="server" TargetControlID="txtAgentDDIPrivacyLast"></ajaxToolkit:NumericUpDownExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender16" runat="server" TargetControlID="txtAgentDDIPrivacyLast"></ajaxToolkit:FilteredTextBoxExtender>
-<asp:RangeValidator ID="RangeValidatorAgentDDIPrivacyLast" runat="server" ControlToValidate="txtAgentDDIPrivacyLast" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorAgentDDIPrivacyLast" runat="server" ControlToValidate="txtAgentDDIPrivacyLast" Type="Integer" MinimumValue="0" MaximumValue="99"></asp:RangeValidator>
 <asp:Panel ID="PanelReportingSizeSettings" runat="server"></asp:Panel>
 <asp:Label ID="LabelReportingSize" runat="server"></asp:Label>
 <asp:TextBox ID="txtReportingSize" runat="server"></asp:TextBox>
@@ -232,7 +232,7 @@
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorReportingSize" runat="server" ControlToValidate="txtReportingSize"></galdevia:MandatoryFieldValidator>
 <ajaxToolkit:NumericUpDownExtender ID="NumericUpDownExtender9" runat="server" TargetControlID="txtReportingSize"></ajaxToolkit:NumericUpDownExtender>
 <ajaxToolkit:FilteredTextBoxExtender ID="FilteredTextBoxExtender15" runat="server" TargetControlID="txtReportingSize"></ajaxToolkit:FilteredTextBoxExtender>
-<asp:RangeValidator ID="RangeValidatorReportingSize" runat="server" ControlToValidate="txtReportingSize" Type="Integer" MinimumValue="0" MaximumValue="2147483647"></asp:RangeValidator>
+<asp:RangeValidator ID="RangeValidatorReportingSize" runat="server" ControlToValidate="txtReportingSize" Type="Integer" MinimumValue="1" MaximumValue="999999"></asp:RangeValidator>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtender19" runat="server" TargetControlID="txtReportingSize"></ajaxToolkit:TextBoxWatermarkExtender>
 <asp:Panel ID="Panel2" runat="server"></asp:Panel>
 <asp:ValidationSummary ID="Summary" runat="server"></asp:ValidationSummary>
