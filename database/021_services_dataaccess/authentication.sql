@@ -36,8 +36,9 @@ LANGUAGE sql AS $$
     UPDATE tblUser SET Password = $2 WHERE lower(Username) = lower($1) AND DestroyDate IS NULL
 $$;
 
--- Resets the password of the user with this e-mail address and returns the user name (NULL if none).
-CREATE FUNCTION spManagementServiceResetPassword("emailAddress" text, "password" text) RETURNS text
+-- Resets the password of the user with this e-mail address and returns the user name (no row if none: the caller's
+-- ExecuteScalar then answers null, as for a procedure that selects no row).
+CREATE FUNCTION spManagementServiceResetPassword("emailAddress" text, "password" text) RETURNS SETOF text
 LANGUAGE sql AS $$
     UPDATE tblUser SET Password = $2
     WHERE UserId = (SELECT u.UserId FROM tblUser u WHERE $1 <> '' AND lower(u.EmailID) = lower($1) AND u.DestroyDate IS NULL

@@ -15,7 +15,7 @@ namespace WebSite.Tests
     {
         private const string Form = "ctl00$mainContent$";
 
-        private static string FailureText(string username, string password)
+        internal static string FailureText(string username, string password)
         {
             Browser browser = new Browser();
             browser.LogOn(username, password);
