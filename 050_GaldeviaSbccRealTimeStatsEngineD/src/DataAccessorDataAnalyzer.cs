@@ -12,8 +12,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
     /// <summary>
     /// Data tier of the statistics cache for what the DataAnalyser sends: it reads the persisted switch,
     /// hunt group, agent and view configuration when the cache starts, and writes the switches, agents and hunt
-    /// groups new to it, new calls, hunt group memberships and the last statistics reset. Same connection as
-    /// DataAccessorClient.
+    /// groups new to it, new calls, completed calls with their ends, hunt group memberships and the last statistics
+    /// reset. Same connection as DataAccessorClient.
     /// Trunk groups, voicemail groups and extensions are not persisted: the DataAnalyser sends them again
     /// when it registers, so their collections start empty.
     /// </summary>
@@ -268,11 +268,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
         }
 
         /// <summary>
-        /// Writes a new call and sets its CallListID from the database.
+        /// Writes a new call and sets its CallListID from the database; a call that has one (a completed call)
+        /// updates its row instead and stores its ends.
         /// </summary>
         public bool AddCall(CallList call)
         {
             if (!isConnected() || call == null) return false;
+            if (call.CallListID > 0) return UpdateCall(call);
             try
             {
                 DatabaseSPParameter[] parameters = {
@@ -291,6 +293,64 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                 return true;
             }
             catch (Exception ex) { _lastException = ex.Message; return false; }
+        }
+
+        private bool UpdateCall(CallList call)
+        {
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@CallListID", DbType.Int64, ParameterDirection.Input, call.CallListID),
+                    new DatabaseSPParameter("@categoryID", DbType.Int32, ParameterDirection.Input, (int)call.CategoryID),
+                    new DatabaseSPParameter("@numberDialled", DbType.String, ParameterDirection.Input, (object)call.NumberDialled ?? DBNull.Value),
+                    new DatabaseSPParameter("@DDI", DbType.String, ParameterDirection.Input, (object)call.DDI ?? DBNull.Value),
+                    new DatabaseSPParameter("@CLI", DbType.String, ParameterDirection.Input, (object)call.CLI ?? DBNull.Value),
+                    new DatabaseSPParameter("@callerName", DbType.String, ParameterDirection.Input, (object)call.CallerName ?? DBNull.Value),
+                    new DatabaseSPParameter("@destroyDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(call.DestroyDate)),
+                    new DatabaseSPParameter("@isBroken", DbType.Boolean, ParameterDirection.Input, call.IsBroken),
+                    new DatabaseSPParameter("@digitsToCO", DbType.String, ParameterDirection.Input, (object)call.DigitsToCO ?? DBNull.Value),
+                    new DatabaseSPParameter("@isCallRecorded", DbType.Boolean, ParameterDirection.Input, call.IsCallRecorded),
+                    new DatabaseSPParameter("@callbackRequested", DbType.Boolean, ParameterDirection.Input, call.CallbackRequested),
+                    new DatabaseSPParameter("@isTransferSetup", DbType.Boolean, ParameterDirection.Input, call.IsTransferSetup) };
+                daMgr.ExecuteNonQuery("spRealTimeUpdateCall", parameters);
+                foreach (CallEnd end in call.EndList ?? new List<CallEnd>())
+                {
+                    DatabaseSPParameter[] endParameters = {
+                        new DatabaseSPParameter("@CallListID", DbType.Int64, ParameterDirection.Input, call.CallListID),
+                        new DatabaseSPParameter("@switchID", DbType.Int32, ParameterDirection.Input, end.SwitchID),
+                        new DatabaseSPParameter("@createDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.CreateDate)),
+                        new DatabaseSPParameter("@destroyDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.DestroyDate)),
+                        new DatabaseSPParameter("@stateCreateDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.StateCreateDate)),
+                        new DatabaseSPParameter("@queueStartTime", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.QueueStartTime)),
+                        new DatabaseSPParameter("@HGID", DbType.Int32, ParameterDirection.Input, end.HGID),
+                        new DatabaseSPParameter("@agentID", DbType.Int32, ParameterDirection.Input, end.AgentID),
+                        new DatabaseSPParameter("@extensionID", DbType.Int32, ParameterDirection.Input, end.ExtensionID),
+                        new DatabaseSPParameter("@VMChannelID", DbType.Int32, ParameterDirection.Input, (int)end.VMChannelID),
+                        new DatabaseSPParameter("@trunkChannelID", DbType.Int32, ParameterDirection.Input, (int)end.TrunkChannelID),
+                        new DatabaseSPParameter("@accountCode", DbType.String, ParameterDirection.Input, (object)end.AccountCode ?? DBNull.Value),
+                        new DatabaseSPParameter("@stateID", DbType.Int32, ParameterDirection.Input, (int)end.StateID),
+                        new DatabaseSPParameter("@isVoicemail", DbType.Boolean, ParameterDirection.Input, end.IsVoicemail),
+                        new DatabaseSPParameter("@isOverflowed", DbType.Boolean, ParameterDirection.Input, end.IsOverflowed),
+                        new DatabaseSPParameter("@overflowedFromHGID", DbType.Int32, ParameterDirection.Input, end.OverflowedFromHGID),
+                        new DatabaseSPParameter("@isManualTransfer", DbType.Boolean, ParameterDirection.Input, end.IsManualTransfer),
+                        new DatabaseSPParameter("@isAnswered", DbType.Boolean, ParameterDirection.Input, end.IsAnswered),
+                        new DatabaseSPParameter("@isRefused", DbType.Boolean, ParameterDirection.Input, end.IsRefused),
+                        new DatabaseSPParameter("@isLost", DbType.Boolean, ParameterDirection.Input, end.IsLost),
+                        new DatabaseSPParameter("@isHGCall", DbType.Boolean, ParameterDirection.Input, end.IsHGCall),
+                        new DatabaseSPParameter("@isRoutingToVoicemail", DbType.Boolean, ParameterDirection.Input, end.IsRoutingToVoicemail),
+                        new DatabaseSPParameter("@isAnsweredOther", DbType.Boolean, ParameterDirection.Input, end.IsAnsweredOther),
+                        new DatabaseSPParameter("@transferFromAgentID", DbType.Int32, ParameterDirection.Input, end.TransferFromAgentId),
+                        new DatabaseSPParameter("@transferToNumber", DbType.String, ParameterDirection.Input, (object)end.TransferToNumber ?? DBNull.Value) };
+                    daMgr.ExecuteNonQuery("spRealTimeAddCallEnd", endParameters);
+                }
+                return true;
+            }
+            catch (Exception ex) { _lastException = ex.Message; return false; }
+        }
+
+        private static object DateOrNull(DateTime date)
+        {
+            return date == DateTime.MinValue ? (object)DBNull.Value : date;
         }
 
         public void LastStatsReset(LastStatsReset lastStatsReset)

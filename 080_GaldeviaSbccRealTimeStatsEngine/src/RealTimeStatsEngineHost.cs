@@ -320,11 +320,18 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 try
                 {
                     _statsCache.AssociateReHydratedAlarms();
-                    _callRecordPersistence.WriteNewCallRecords(_statsCache.GetNewCallListItems(), _dataTierDataAnalyzer);
+                    List<CallList> newCalls = _statsCache.GetNewCallListItems();
+                    _callRecordPersistence.WriteNewCallRecords(newCalls, _dataTierDataAnalyzer);
+                    // The cache hands out a call's completed copies once it has the id its new call was stored with.
+                    foreach (CallList call in newCalls)
+                    {
+                        if (call.NewCallPersisted) _statsCache.SetCallListRefCallListID(call.CallListUID, call.CallListID);
+                    }
                     List<CallList> completed = _statsCache.GetCompletedCallListItems();
+                    _callRecordPersistence.WriteCompletedCallRecords(completed, _dataTierDataAnalyzer);
                     foreach (CallList call in completed)
                     {
-                        if (_callRecordPersistence.WriteCompletedCallRecord(call, _dataTierDataAnalyzer)) _callRecordsPersisted++;
+                        if (call.CompletedCallPersisted) _callRecordsPersisted++;
                         else _callRecordsPersistedFailed++;
                     }
                     _statsCache.PurgeCompletedCallListItems();

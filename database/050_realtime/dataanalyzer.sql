@@ -1,7 +1,7 @@
 -- 050 DataAccessorDataAnalyzer (the real-time engine's data tier for the DataAnalyser side): the phone-system
 -- configuration the engine starts from (switches, hunt groups, agents and their hunt groups, the views'
--- thresholds) and what it records (switches, agents and hunt groups new to it, agents joining hunt groups, calls,
--- statistics resets).
+-- thresholds) and what it records (switches, agents and hunt groups new to it, agents joining hunt groups, calls and
+-- their ends, statistics resets).
 CREATE FUNCTION spRealTimeGetSwitches("includeDestroyed" boolean DEFAULT false)
 RETURNS TABLE("SwitchID" integer, "Name" text, "IP" text, "DAIP" text, "FirmwareVersion" text, "DomainName" text,
     "SSIUserName" text, "SSIPassword" text, "MacAddressUpper" bigint, "MacAddressLower" bigint, "StatusID" integer,
@@ -75,6 +75,40 @@ LANGUAGE sql AS $$
     INSERT INTO tblCallList (SwitchID, CategoryID, CallID, NumberDialled, DDI, CLI, CallerName, CreateDate, IsBroken)
     VALUES ($1, coalesce($2, 0), coalesce($3, 0), $4, $5, $6, $7, coalesce($8, localtimestamp), coalesce($9, false))
     RETURNING CallListID
+$$;
+
+-- A completed call (one with its CallListID): its row takes what the call carries now, and the ends it carries
+-- (spRealTimeAddCallEnd) replace those stored for it, so a call written again keeps one set of ends.
+CREATE FUNCTION spRealTimeUpdateCall("CallListID" bigint, "categoryID" integer, "numberDialled" text, "DDI" text,
+    "CLI" text, "callerName" text, "destroyDate" timestamp, "isBroken" boolean, "digitsToCO" text,
+    "isCallRecorded" boolean, "callbackRequested" boolean, "isTransferSetup" boolean)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE tblCallList SET CategoryID = coalesce($2, CategoryID), NumberDialled = coalesce($3, NumberDialled),
+        DDI = coalesce($4, DDI), CLI = coalesce($5, CLI), CallerName = coalesce($6, CallerName),
+        DestroyDate = coalesce($7, DestroyDate), IsBroken = coalesce($8, IsBroken), DigitsToCO = coalesce($9, DigitsToCO),
+        IsCallRecorded = coalesce($10, IsCallRecorded), CallbackRequested = coalesce($11, CallbackRequested),
+        IsTransferSetup = coalesce($12, IsTransferSetup)
+    WHERE CallListID = $1;
+    DELETE FROM tblCallEnd WHERE CallListID = $1;
+$$;
+
+-- One end (leg) of a stored call; a hunt group, agent or extension id of 0 or less is none (NULL), as the reports
+-- read it.
+CREATE FUNCTION spRealTimeAddCallEnd("CallListID" bigint, "switchID" integer, "createDate" timestamp,
+    "destroyDate" timestamp, "stateCreateDate" timestamp, "queueStartTime" timestamp, "HGID" integer, "agentID" integer,
+    "extensionID" integer, "VMChannelID" integer, "trunkChannelID" integer, "accountCode" text, "stateID" integer,
+    "isVoicemail" boolean, "isOverflowed" boolean, "overflowedFromHGID" integer, "isManualTransfer" boolean,
+    "isAnswered" boolean, "isRefused" boolean, "isLost" boolean, "isHGCall" boolean, "isRoutingToVoicemail" boolean,
+    "isAnsweredOther" boolean, "transferFromAgentID" integer, "transferToNumber" text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO tblCallEnd (CallListID, SwitchID, CreateDate, DestroyDate, StateCreateDate, QueueStartTime, HGID, AgentID,
+        ExtensionID, VMChannelID, TrunkChannelID, AccountCode, StateId, IsVoicemail, IsOverflowed, OverflowedFromHGID,
+        IsManualTransfer, IsAnswered, IsRefused, IsLost, IsHGCall, IsRoutingToVoicemail, IsAnsweredOther,
+        TransferFromAgentID, TransferToNumber)
+    VALUES ($1, $2, coalesce($3, localtimestamp), $4, $5, $6, CASE WHEN $7 > 0 THEN $7 END, CASE WHEN $8 > 0 THEN $8 END,
+        CASE WHEN $9 > 0 THEN $9 END, $10, $11, $12, $13, coalesce($14, false), coalesce($15, false), coalesce($16, 0),
+        coalesce($17, false), coalesce($18, false), coalesce($19, false), coalesce($20, false), coalesce($21, false),
+        coalesce($22, false), coalesce($23, false), CASE WHEN $24 > 0 THEN $24 END, $25)
 $$;
 
 CREATE FUNCTION spRealTimeSetLastStatsReset("resetDate" timestamp, "userId" integer, "resetType" integer)
