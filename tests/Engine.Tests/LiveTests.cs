@@ -219,6 +219,12 @@ namespace Engine.Tests
                 return results.Any(r => r.StatID == 2 && r.StatValue == calls) && results.Any(r => r.StatID == 13 && r.StatValue == 0);
             }, 60);
             Assert.True(answered(1), "Sales statistics: " + seen);
+            // Once cleared, the call updates its own row and stores its ends: it shows once in the historical Call
+            // Details report, on Sales, answered.
+            string stored = "";
+            Assert.True(EngineFixture.WaitUntil(() => (stored = LiveFixture.Sql("SELECT count(*), count(c.DestroyDate), (SELECT string_agg(r.\"HuntGroup\", ',') " +
+                "FROM spCallDetailReport('All', '', 'Answered', true, true, true, localtimestamp - interval '1 hour', localtimestamp, '', '', NULL) r " +
+                "WHERE r.\"CallListID\" = min(c.CallListID)) FROM tblCallList c WHERE c.SwitchID = :sw;")) == "1|1|Sales", 60), "stored: " + stored);
             // A second call on the same connection is answered too, not cleared by the connector while it rings.
             _live.PlayCall();
             Assert.True(answered(2), "Sales statistics after a second call: " + seen);
