@@ -15,12 +15,12 @@ INSERT INTO tblSystemSetting (SettingName, SettingValue) VALUES
     ('AgentDDIPrivacyFirst', '0'), ('AgentDDIPrivacyLast', '0'), ('CSTAHostName', ''), ('CSTAPort', '8080'),
     ('CSTAUserName', '');
 
--- HGStateDatabaseEnum, AgentStateDatabaseEnum (079)
-INSERT INTO tblHGStateLookup VALUES (0, 'Undefined'), (1, 'All Agents Busy'), (2, 'Night Service'),
-    (3, 'Out Of Service'), (4, 'No Agents Logged On'), (5, 'In Service');
-INSERT INTO tblStateLookup VALUES (0, 'Undefined'), (1, 'Available'), (2, 'Ringing'), (3, 'Present'),
-    (4, 'Busy Not Available'), (5, 'Hold'), (6, 'After Call Work'), (7, 'Logged Out'), (9, 'Busy'),
-    (15, 'Busy Alternate Queue'), (16, 'Busy Non Queue'), (17, 'Ringing Alternate Queue'), (18, 'Ringing Non Queue');
+-- HGStateDatabaseEnum, AgentStateDatabaseEnum (079); the names are the resource names the web client shows them by.
+INSERT INTO tblHGStateLookup VALUES (0, 'Undefined'), (1, 'DB7_ALL_AGENTS_BUSY'), (2, 'DB7_NIGHT_SERVICE'),
+    (3, 'DB7_OUT_OF_SERVICE'), (4, 'DB7_NO_AGENTS_LOGGED_ON'), (5, 'DB7_IN_SERVICE');
+INSERT INTO tblStateLookup VALUES (0, 'Undefined'), (1, 'DB4_AVAILABLE'), (2, 'DB4_RING'), (3, 'DB4_PRESENT'),
+    (4, 'DB4_BUSY_NA'), (5, 'DB4_HOLD'), (6, 'DB4_ACW'), (7, 'DB4_LOGGED_OUT'), (9, 'DB4_BUSY'),
+    (15, 'DB4_BUSY_ALT-Q'), (16, 'DB4_BUSY_NON-Q'), (17, 'DB4_RING_ALT-Q'), (18, 'DB4_RING_NON-Q');
 -- Agent activities are the agent states above; Priority orders them for display, all are system activities.
 INSERT INTO tblActivityLookup (ActivityID, Activity, Priority, System)
 SELECT StateID, State, row_number() OVER (ORDER BY StateID), true FROM tblStateLookup WHERE StateID > 0;
@@ -47,58 +47,59 @@ INSERT INTO tblCategoryLookup VALUES (0, 'Unknown'), (1, 'Internal'), (2, 'Inbou
 
 -- The statistics of the fulfilment engine (069 StatFulfilmentEngineHost, cases 1-46). StatGroups/AlarmGroups are
 -- 018 StatGroup bit sets: 1 CSR, 2 HuntGroup, 32 View, 64 System (99 = all four, 98 = queue-level, 1 = agent).
+-- StatName is the resource name of the statistic (038 Resources; 001 DerivedStatistics names them by id).
 INSERT INTO tblRTStatLookup (StatID, StatName, StatGroups, HasScope, HasASAThreshold, HasGOSThreshold, HasAlarms,
     AlarmType, HasStateAlarms, IsPercentage, IsTimespan, IsFloatingPoint, TotalTypeId, HasTalkThresholds,
     HasExtendedInformation, HasScopeOverflowed, HelpID, AlarmGroups, AlarmThresholdMinimum, AlarmThresholdMaximum)
 SELECT s.id, s.name, s.grp, s.scope, s.asa, s.gos, s.alarm, CASE WHEN s.alarm THEN s.atype END, s.state, s.pct,
        s.span, s.pct OR s.span, s.total, s.talk, false, s.scope, s.id, s.grp, 0, CASE WHEN s.pct THEN 100 ELSE 32767 END
 FROM (VALUES
-    (1, 'ASA', 98, false, true, false, true, 1, false, false, true, 3, false),
-    (2, 'Answered Calls', 99, true, false, false, true, 1, false, false, false, 1, false),
-    (3, 'ASA %', 98, false, true, false, true, 2, false, true, false, 3, false),
-    (4, 'GOS', 98, false, false, true, true, 2, false, true, false, 3, false),
-    (5, 'Agent State (Queue)', 1, false, false, false, false, 6, true, false, false, 0, false),
-    (6, 'Agent State (Queue) Time', 1, false, false, false, true, 6, true, false, true, 0, false),
-    (7, 'Agent State (System)', 1, false, false, false, false, 6, true, false, false, 0, false),
-    (8, 'Agent State (System) Time', 1, false, false, false, true, 6, true, false, true, 0, false),
-    (9, 'Internal Made Calls', 1, false, false, false, true, 1, false, false, false, 1, false),
-    (10, 'Internal Received Calls', 1, false, false, false, true, 1, false, false, false, 1, false),
-    (11, 'Queue State', 2, false, false, false, false, 7, true, false, false, 0, false),
-    (12, 'Queue State Time', 2, false, false, false, true, 7, true, false, true, 0, false),
-    (13, 'Calls Waiting', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (14, 'Outbound Calls', 99, false, false, false, true, 1, false, false, false, 1, false),
-    (15, 'Lost Calls', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (16, 'Overflowed Calls', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (17, 'Overflowed Calls Waiting', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (18, 'Overflowed Answered', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (19, 'Overflowed Lost', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (20, 'Transferred Calls', 99, true, false, false, true, 1, false, false, false, 1, false),
-    (21, 'Answered Internal (Direct)', 1, false, false, false, true, 1, false, false, false, 1, false),
-    (22, 'Answered External (Direct)', 1, false, false, false, true, 1, false, false, false, 1, false),
-    (23, 'Agents Available', 98, false, false, false, true, 2, false, false, false, 1, false),
-    (24, 'Agents Logged In', 98, false, false, false, true, 2, false, false, false, 1, false),
-    (25, 'Agents After Call Work', 98, false, false, false, true, 1, false, false, false, 1, false),
-    (26, 'Refused Calls', 99, true, false, false, true, 1, false, false, false, 1, false),
-    (27, 'Agents Present', 98, false, false, false, true, 2, false, false, false, 1, false),
-    (28, 'Agents Ringing', 98, false, false, false, true, 1, false, false, false, 1, false),
-    (29, 'Call Share', 1, false, false, false, false, 1, false, true, false, 2, false),
-    (30, 'New Messages', 2, false, false, false, true, 1, false, false, false, 1, false),
-    (31, 'Agents Busy Not Available', 98, false, false, false, true, 1, false, false, false, 1, false),
-    (32, 'Customer GOS', 98, false, false, true, true, 2, false, true, false, 3, false),
-    (33, 'Answered Calls Other', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (34, 'Answered Voicemail', 98, true, false, false, true, 1, false, false, false, 1, false),
-    (35, 'Longest Wait Time', 98, false, false, false, true, 1, false, false, true, 4, false),
-    (36, 'Average Wait Time', 98, false, false, false, true, 1, false, false, true, 2, false),
-    (37, 'Current Wait Time', 98, false, false, false, true, 1, false, false, true, 4, false),
-    (38, 'Talk Inbound', 99, false, false, false, false, 1, false, false, true, 1, true),
-    (39, 'Talk Outbound', 99, false, false, false, false, 1, false, false, true, 1, true),
-    (40, 'Talk Total', 99, false, false, false, false, 1, false, false, true, 1, true),
-    (41, 'Talk Inbound Average', 99, false, false, false, false, 1, false, false, true, 2, true),
-    (42, 'Talk Outbound Average', 99, false, false, false, false, 1, false, false, true, 2, true),
-    (43, 'Talk Total Average', 99, false, false, false, false, 1, false, false, true, 2, true),
-    (44, 'APF', 98, false, true, true, true, 2, false, true, false, 3, false),
-    (45, 'Telephone Talk', 1, false, false, false, false, 1, false, false, true, 1, true),
-    (46, 'Presented Calls', 99, true, false, false, true, 1, false, false, false, 1, false))
+    (1, 'DB1_AVERAGE_ANS_TIME', 98, false, true, false, true, 1, false, false, true, 3, false),
+    (2, 'DB1_ANSWERED_CALLS', 99, true, false, false, true, 1, false, false, false, 1, false),
+    (3, 'DB1_AVERAGE_ANS_PERCENT', 98, false, true, false, true, 2, false, true, false, 3, false),
+    (4, 'DB1_GRADE_OF_SERVICE', 98, false, false, true, true, 2, false, true, false, 3, false),
+    (5, 'DB1_AGENT_STATE_Q', 1, false, false, false, false, 6, true, false, false, 0, false),
+    (6, 'DB1_AGENT_STATE_Q_TIME', 1, false, false, false, true, 6, true, false, true, 0, false),
+    (7, 'DB1_AGENT_STATE_SYS', 1, false, false, false, false, 6, true, false, false, 0, false),
+    (8, 'DB1_AGENT_STATE_SYS_TIME', 1, false, false, false, true, 6, true, false, true, 0, false),
+    (9, 'DB1_INTERNAL_MADE', 1, false, false, false, true, 1, false, false, false, 1, false),
+    (10, 'DB1_ANSWERED_INT_QUEUE', 1, false, false, false, true, 1, false, false, false, 1, false),
+    (11, 'DB1_QUEUE_STATE', 2, false, false, false, false, 7, true, false, false, 0, false),
+    (12, 'DB1_QUEUE_STATE_TIME', 2, false, false, false, true, 7, true, false, true, 0, false),
+    (13, 'DB1_CALLS_WAITING', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (14, 'DB1_OUTBOUND_CALLS_EXT', 99, false, false, false, true, 1, false, false, false, 1, false),
+    (15, 'DB1_LOST_CALLS', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (16, 'DB1_OVERFLOWED_CALLS', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (17, 'DB1_OVERFLOWED_CALLSWAITG', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (18, 'DB1_OVERFLOWED_ANSWERED', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (19, 'DB1_OVERFLOWED_LOST', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (20, 'DB1_TRANSFERED', 99, true, false, false, true, 1, false, false, false, 1, false),
+    (21, 'DB1_ANSWERED_INT_NON_Q', 1, false, false, false, true, 1, false, false, false, 1, false),
+    (22, 'DB1_ANSWERED_EXT_NON_Q', 1, false, false, false, true, 1, false, false, false, 1, false),
+    (23, 'DB1_AGENTS_AVAILABLE', 98, false, false, false, true, 2, false, false, false, 1, false),
+    (24, 'DB1_AGENTS_LOGGED_ON', 98, false, false, false, true, 2, false, false, false, 1, false),
+    (25, 'DB1_AGENTS_ACW', 98, false, false, false, true, 1, false, false, false, 1, false),
+    (26, 'DB1_REFUSED', 99, true, false, false, true, 1, false, false, false, 1, false),
+    (27, 'DB1_AGENTS_PRESENT', 98, false, false, false, true, 2, false, false, false, 1, false),
+    (28, 'DB1_AGENTS_RINGING', 98, false, false, false, true, 1, false, false, false, 1, false),
+    (29, 'DB1_AGENTS_CALL_SHARE', 1, false, false, false, false, 1, false, true, false, 2, false),
+    (30, 'DB1_NEW_MESSAGES', 2, false, false, false, true, 1, false, false, false, 1, false),
+    (31, 'DB1_BUSY_NOT_AVAILABLE', 98, false, false, false, true, 1, false, false, false, 1, false),
+    (32, 'DB1_Customer_GOS', 98, false, false, true, true, 2, false, true, false, 3, false),
+    (33, 'DB1_ANSWERED_OTHER', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (34, 'DB1_ANSWERED_VOICEMAIL', 98, true, false, false, true, 1, false, false, false, 1, false),
+    (35, 'DB1_Longest_Wait_Time', 98, false, false, false, true, 1, false, false, true, 4, false),
+    (36, 'DB1_Average_Wait_Time', 98, false, false, false, true, 1, false, false, true, 2, false),
+    (37, 'DB1_Current_Wait_Time', 98, false, false, false, true, 1, false, false, true, 4, false),
+    (38, 'DB1_Talk_InBound', 99, false, false, false, false, 1, false, false, true, 1, true),
+    (39, 'DB1_Talk_OutBound', 99, false, false, false, false, 1, false, false, true, 1, true),
+    (40, 'DB1_Talk_Total', 99, false, false, false, false, 1, false, false, true, 1, true),
+    (41, 'DB1_Talk_InBound_Av', 99, false, false, false, false, 1, false, false, true, 2, true),
+    (42, 'DB1_Talk_OutBound_Av', 99, false, false, false, false, 1, false, false, true, 2, true),
+    (43, 'DB1_Talk_Average', 99, false, false, false, false, 1, false, false, true, 2, true),
+    (44, 'DB1_Agent_Productivity_factor', 98, false, true, true, true, 2, false, true, false, 3, false),
+    (45, 'DB1_Talk_Internal', 1, false, false, false, false, 1, false, false, true, 1, true),
+    (46, 'DB1_PRESENTED_CALLS', 99, true, false, false, true, 1, false, false, false, 1, false))
     AS s(id, name, grp, scope, asa, gos, alarm, atype, state, pct, span, total, talk);
 UPDATE tblRTStatLookup SET ScopeDefaultInternal = false, ScopeDefaultExternal = true, ScopeDefaultOverflowed = true
 WHERE HasScope;

@@ -87,7 +87,7 @@ namespace Database.Tests
             StatLookup stat = Assert.Single(dao.GetStatLookupView(viewId, 1));
             Assert.Equal(2, stat.StatId);
             Assert.Equal(5, stat.SortOrder);
-            Assert.Equal("Answered Calls", stat.StatName);
+            Assert.Equal("DB1_ANSWERED_CALLS", stat.StatName);
             dao.DeleteStatLookupView(viewId, 1, 2);
             Assert.Empty(dao.GetStatLookupView(viewId, 1));
         }

@@ -150,7 +150,7 @@ namespace Silverlight.Tests
 
             Assert.Null(statistics.Error);
             StatLookup asa = statistics.Result.Single(s => s.StatId == 1);
-            Assert.Equal("ASA", asa.StatName);
+            Assert.Equal("DB1_AVERAGE_ANS_TIME", asa.StatName);
         }
 
         [Fact]
@@ -233,7 +233,7 @@ namespace Silverlight.Tests
             {
                 StatisticUpdateManager.UpdateIntervalSeconds = 1;
                 StatisticUpdateManager.SetUpdateHandler(pageElement, page);
-                StatisticUpdateManager.Start(new List<StatLookup> { new StatLookup { StatId = callsWaiting, StatName = "Calls Waiting" } }, new List<StatLookup>(),
+                StatisticUpdateManager.Start(new List<StatLookup> { new StatLookup { StatId = callsWaiting, StatName = "DB1_CALLS_WAITING" } }, new List<StatLookup>(),
                     new List<Galdevia.SBCC.Foundation.ServiceAgents.managementService.HuntGroupState>(), new List<HuntGroup>(), viewId, 1, realtime,
                     new List<CSR>(), new List<Activity>(), new List<CSR>());
                 StatisticUpdateManager.AddStatistic(cell);
