@@ -530,9 +530,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             ButtonField heading = new ButtonField();
             heading.ButtonType = ButtonType.Link;
             heading.HeaderText = LocalizationHelper.GetStringResource("QUEUES");
-            // Every column binds the "Queues" text field. Statistic cells are filled by the
-            // dynamic update setup, not by table data.
-            heading.DataTextField = "Queues";
+            // The columns bind no text field: the row creation replaces each cell's button, and
+            // Mono's ButtonField binds its text into the cell's first control (then no button).
+            // Statistic cells are filled by the dynamic update setup, not by table data.
             heading.ItemStyle.Width = Unit.Pixel(m_widthHeadingColumn);
             heading.HeaderStyle.Width = heading.ItemStyle.Width;
             MainGridView.Columns.Add(heading);
@@ -557,7 +557,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 item.ButtonType = ButtonType.Link;
                 item.HeaderText = stat.StatName;
                 item.SortExpression = stat.StatId.ToString();
-                item.DataTextField = "Queues";
                 item.ItemStyle.Width = Unit.Pixel(m_widthStatisticColumn);
                 item.HeaderStyle.Width = item.ItemStyle.Width;
                 MainGridView.Columns.Add(item);
@@ -640,7 +639,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             ButtonField heading = new ButtonField();
             heading.ButtonType = ButtonType.Link;
             heading.HeaderText = LocalizationHelper.GetStringResource("AGENTS");
-            heading.DataTextField = "Agents";
             heading.ItemStyle.Width = Unit.Pixel(m_widthHeadingColumn);
             heading.HeaderStyle.Width = heading.ItemStyle.Width;
             AgentGridView.Columns.Add(heading);
@@ -653,7 +651,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 item.ButtonType = ButtonType.Link;
                 item.HeaderText = stat.StatName;
                 item.SortExpression = stat.StatId.ToString();
-                item.DataTextField = "Agents";
                 item.ItemStyle.Width = Unit.Pixel(m_widthStatisticColumn);
                 item.HeaderStyle.Width = item.ItemStyle.Width;
                 AgentGridView.Columns.Add(item);
