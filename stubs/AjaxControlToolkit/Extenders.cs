@@ -3,6 +3,7 @@
 // client behaviours (watermarks, popups, filtering, sliders, calendars ...) are client script and not part of it.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -112,7 +113,8 @@ namespace AjaxControlToolkit
         public string MaskType { get { return GetPropertyValue<string>("MaskType", string.Empty); } set { SetPropertyValue<string>("MaskType", value); } }
     }
 
-    /// <summary>Validates a masked text box on the server: required, and within MinimumValue..MaximumValue when both are numbers.</summary>
+    /// <summary>Validates a masked text box on the server: required, a time of day when its ControlExtender's MaskType is
+    /// Time (else InvalidValueMessage), and within MinimumValue..MaximumValue when both are numbers.</summary>
     public class MaskedEditValidator : BaseValidator
     {
         public string ControlExtender { get; set; }
@@ -133,6 +135,13 @@ namespace AjaxControlToolkit
             if (value.Trim().Length == 0)
             {
                 return IsValidEmpty;
+            }
+            MaskedEditExtender extender = NamingContainer == null || string.IsNullOrEmpty(ControlExtender) ? null : NamingContainer.FindControl(ControlExtender) as MaskedEditExtender;
+            DateTime time;
+            if (extender != null && extender.MaskType == "Time" && !DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out time))
+            {
+                ErrorMessage = InvalidValueMessage;
+                return false;
             }
             double number, minimum, maximum;
             if (double.TryParse(value, out number) && double.TryParse(MinimumValue, out minimum) && double.TryParse(MaximumValue, out maximum))

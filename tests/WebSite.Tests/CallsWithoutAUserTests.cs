@@ -66,6 +66,30 @@ namespace WebSite.Tests
             return Regex.Matches(row, "<td.*?</td>", RegexOptions.Singleline).Cast<Match>().Select(c => Text(c.Value)).ToArray();
         }
 
+        /// <summary>The user's Alarm Report (5) saved with a schedule, as the web client saves it; returns its parameter set.</summary>
+        private static object SaveScheduledReport(string report, int userId)
+        {
+            return TestDatabase.Scalar("SELECT spSaveReportParameters(5, @p0, NULL, NULL, NULL, NULL, NULL, '00:00', '23:59', 0, 0, 0, @p1, 1, "
+                + "false, true, true, '', 'en-US', 0, 1, NULL, 0, NULL, 7, true, NULL, 20, 10, 0, 0, NULL)", report, userId);
+        }
+
+        /// <summary>An unscheduled report of the administrator (frequency 4, as the report scheduler page stores
+        /// Unscheduled) selected on the page, Daily chosen and Update pressed with the start time.</summary>
+        private static void ScheduleDaily(Browser admin, int userId, string report, string startTime)
+        {
+            TestDatabase.Scalar("SELECT spUpdateScheduleProperties(ScheduledReportID, @p0, 4, 0, 1, '', NULL, NULL, 7, 0, 0, 0, 0, 0, 0, false) "
+                + "FROM tblScheduledReport WHERE ReportParameterId = @p1", userId, SaveScheduledReport(report, userId));
+            // (the historical reports page first: it gives the session its historical agent)
+            AssertOpens(admin, "/Supervisor/HistoricalReports/HistoricalReports.aspx");
+            AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
+            string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Single(r => r.Value.Contains(">" + report + "<")).Value;
+            admin.Post("__EVENTTARGET", "ctl00$mainContent$GridViewScheduledTasks", "__EVENTARGUMENT", Regex.Match(row, "Select\\$\\d+").Value);
+            string daily = PageText.Resource("DAILY");
+            admin.Post("__EVENTTARGET", "ctl00$mainContent$DDLSchedule", "__EVENTARGUMENT", string.Empty, "ctl00$mainContent$DDLSchedule", daily);
+            admin.Post("__EVENTTARGET", string.Empty, "ctl00$mainContent$DDLSchedule", daily, "ctl00$mainContent$TextBoxDailyStartTime", startTime,
+                "ctl00$mainContent$btnUpdateScheduleProperty", string.Empty);
+        }
+
         [Fact]
         public void SystemSummaryListsTheSwitchesWithTheirState()
         {
@@ -99,8 +123,7 @@ namespace WebSite.Tests
             string report = "wst-schedule-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string task = Path.Combine(Path.GetTempPath(), "website-tests-015");
             // the administrator's Alarm Report (5) saved and scheduled daily at 09:00, as the web client saves it
-            object parameterId = TestDatabase.Scalar("SELECT spSaveReportParameters(5, @p0, NULL, NULL, NULL, NULL, NULL, '00:00', '23:59', 0, 0, 0, @p1, 1, "
-                + "false, true, true, '', 'en-US', 0, 1, NULL, 0, NULL, 7, true, NULL, 20, 10, 0, 0, NULL)", report, userId);
+            object parameterId = SaveScheduledReport(report, userId);
             try
             {
                 object scheduleId = TestDatabase.Scalar("SELECT ScheduledReportID FROM tblScheduledReport WHERE ReportParameterId = @p0", parameterId);
@@ -137,6 +160,52 @@ namespace WebSite.Tests
                 TestDatabase.Scalar("DELETE FROM tblLatestReport WHERE UserID = @p0", userId);
                 TestDatabase.Scalar("SELECT spDeleteSavedReport(@p0, @p1)", parameterId, userId);
                 if (Directory.Exists(task)) Directory.Delete(task, true);
+            }
+        }
+
+        [Fact]
+        public void AReportScheduledDailyIsStoredAndItsTaskGoesToPrinterDiscovery()
+        {
+            int userId;
+            Browser admin = LogOnAdministrator(out userId);
+            string report = "wst-daily-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            try
+            {
+                ScheduleDaily(admin, userId, report, "10:30");
+
+                Assert.Equal("1 10:30", TestDatabase.Scalar("SELECT s.Frequency || ' ' || s.StartTime FROM tblScheduledReport s JOIN tblReportParameter r "
+                    + "ON r.ReportParameterId = s.ReportParameterId WHERE r.SavedReportName = @p0", report));
+                // the task's executable is found under the site; Printer Discovery then refuses the task at 063's platform
+                // check: the error page, and the site's event log holds the refusal
+                Assert.Contains("/ErrorReporting/DisplayError.aspx", admin.Url);
+                string log = Path.Combine(Path.GetTempPath(), "sbcc-site-" + Site.SitePort, "eventlog", "Application"); // scripts/site.sh's
+                Assert.Contains(Directory.GetFiles(log, "*.log").Where(f => File.GetLastWriteTime(f) >= start).Select(File.ReadAllText),
+                    entry => entry.Contains("PrinterDiscoveryService.DeleteSchedulerTask failed") && entry.Contains("Invalid Win32 platform encountered"));
+            }
+            finally
+            {
+                TestDatabase.Scalar("SELECT spDeleteSavedReport(ReportParameterId, @p1) FROM tblReportParameter WHERE SavedReportName = @p0", report, userId);
+            }
+        }
+
+        [Fact]
+        public void AnImpossibleStartTimeIsRefusedWithItsMessage()
+        {
+            int userId;
+            Browser admin = LogOnAdministrator(out userId);
+            string report = "wst-daily-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                ScheduleDaily(admin, userId, report, "99:99");
+
+                Assert.Equal(PageText.Resource("VALIDATION_MESSAGE_36"), PageText.Shown(admin.Html, "MaskedEditValidatorDailyStartTime"));
+                Assert.Equal((short)4, TestDatabase.Scalar("SELECT s.Frequency FROM tblScheduledReport s JOIN tblReportParameter r "
+                    + "ON r.ReportParameterId = s.ReportParameterId WHERE r.SavedReportName = @p0", report));
+            }
+            finally
+            {
+                TestDatabase.Scalar("SELECT spDeleteSavedReport(ReportParameterId, @p1) FROM tblReportParameter WHERE SavedReportName = @p0", report, userId);
             }
         }
 

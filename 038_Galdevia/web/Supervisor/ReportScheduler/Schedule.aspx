@@ -29,11 +29,12 @@
 <asp:Label ID="LabelEx4" runat="server"></asp:Label>
 <asp:Image ID="ImageEx4" runat="server"></asp:Image>
 <asp:Panel ID="PanelScheduledPropertiesContent" runat="server"></asp:Panel>
-<asp:Panel ID="PanelScheduledProperties" runat="server"></asp:Panel>
-<asp:Panel ID="PanelScheduledSettings" runat="server"></asp:Panel>
+<asp:Panel ID="PanelScheduledProperties" runat="server">
+<asp:Panel ID="PanelScheduledSettings" runat="server">
 <asp:DropDownList ID="DDLSchedule" runat="server" OnSelectedIndexChanged="DDLSchedule_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:DropDownList ID="DDLTaskType" runat="server"></asp:DropDownList>
-<asp:Panel ID="PanelMessagingSettings" runat="server"></asp:Panel>
+</asp:Panel>
+<asp:Panel ID="PanelMessagingSettings" runat="server">
 <asp:Label ID="lblMessageSettingsLabel1" runat="server"></asp:Label>
 <asp:Label ID="lblMessageSettingsLabel2" runat="server"></asp:Label>
 <asp:Label ID="lblMessageSettingsLabel3" runat="server"></asp:Label>
@@ -48,20 +49,36 @@
 <asp:TextBox ID="txtMessageNameEnc" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtMessage" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtMessageEnc" runat="server"></asp:TextBox>
-<asp:Panel ID="PanelDaily" runat="server"></asp:Panel>
+<asp:Panel ID="PanelEndTime" runat="server">
+<asp:Label ID="lblEndTime" runat="server"></asp:Label>
+<asp:TextBox ID="TextBoxEndTime" runat="server"></asp:TextBox>
+<ajaxToolkit:MaskedEditExtender ID="MaskedEditExtender4" runat="server" TargetControlID="TextBoxEndTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
+<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorEndTime" runat="server" ControlToValidate="TextBoxEndTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
+</asp:Panel>
+<asp:Label ID="lblExpiryDate" runat="server"></asp:Label>
+<asp:TextBox ID="TextBoxExpiryDate" runat="server"></asp:TextBox>
+<asp:Label ID="LabelStar1" runat="server"></asp:Label>
+<galdevia:MandatoryFieldValidator ID="reqExpiryDate" runat="server" ControlToValidate="TextBoxExpiryDate"></galdevia:MandatoryFieldValidator>
+<asp:CompareValidator ID="CompareValidatorExpiryDateType" runat="server" ControlToValidate="TextBoxExpiryDate" Operator="DataTypeCheck" Type="Date"></asp:CompareValidator>
+<asp:CompareValidator ID="CompareValidatorExpiryDateValue" runat="server" ControlToValidate="TextBoxExpiryDate" Operator="GreaterThan" Type="Date"></asp:CompareValidator>
+<ajaxToolkit:CalendarExtender ID="ceExpiryDate" runat="server" TargetControlID="TextBoxExpiryDate"></ajaxToolkit:CalendarExtender>
+</asp:Panel>
+<asp:Panel ID="PanelDaily" runat="server">
 <asp:Label ID="lblDailyStartTime" runat="server"></asp:Label>
 <asp:TextBox ID="TextBoxDailyStartTime" runat="server"></asp:TextBox>
 <ajaxToolkit:MaskedEditExtender ID="MaskedEditWorkingHoursEnd" runat="server" TargetControlID="TextBoxDailyStartTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
 <ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorDailyStartTime" runat="server" ControlToValidate="TextBoxDailyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
 <asp:CheckBox ID="CheckBoxDailyWeekend" runat="server"></asp:CheckBox>
-<asp:Panel ID="PanelWeekly" runat="server"></asp:Panel>
+</asp:Panel>
+<asp:Panel ID="PanelWeekly" runat="server">
 <asp:Label ID="lblWeeklyStartTime" runat="server"></asp:Label>
 <asp:TextBox ID="TextBoxWeeklyStartTime" runat="server"></asp:TextBox>
 <ajaxToolkit:MaskedEditExtender ID="MaskedEditExtender1" runat="server" TargetControlID="TextBoxWeeklyStartTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
 <ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorWeeklyStartTime" runat="server" ControlToValidate="TextBoxWeeklyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
 <asp:Label ID="lblWeeklyDayOfWeek" runat="server"></asp:Label>
 <asp:DropDownList ID="drWeeklyDayOfWeek" runat="server"></asp:DropDownList>
-<asp:Panel ID="PanelMonthly" runat="server"></asp:Panel>
+</asp:Panel>
+<asp:Panel ID="PanelMonthly" runat="server">
 <asp:Label ID="lblMonthlyStartTime" runat="server"></asp:Label>
 <asp:TextBox ID="TextBoxMonthlyStartTime" runat="server"></asp:TextBox>
 <ajaxToolkit:MaskedEditExtender ID="MaskedEditExtender2" runat="server" TargetControlID="TextBoxMonthlyStartTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
@@ -73,24 +90,15 @@
 <asp:Label ID="lblMonthlyTheDayofWeek" runat="server"></asp:Label>
 <asp:DropDownList ID="drMonthlyTheDayofWeek" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="drMonthlyDayofWeek" runat="server"></asp:DropDownList>
-<asp:Panel ID="PanelUnscheduled" runat="server"></asp:Panel>
+</asp:Panel>
+<asp:Panel ID="PanelUnscheduled" runat="server">
 <asp:Label ID="lblEmpty" runat="server"></asp:Label>
-<asp:Panel ID="PanelEndTime" runat="server"></asp:Panel>
-<asp:Label ID="lblEndTime" runat="server"></asp:Label>
-<asp:TextBox ID="TextBoxEndTime" runat="server"></asp:TextBox>
-<ajaxToolkit:MaskedEditExtender ID="MaskedEditExtender4" runat="server" TargetControlID="TextBoxEndTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
-<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorEndTime" runat="server" ControlToValidate="TextBoxEndTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
-<asp:Label ID="lblExpiryDate" runat="server"></asp:Label>
-<asp:TextBox ID="TextBoxExpiryDate" runat="server"></asp:TextBox>
-<asp:Label ID="LabelStar1" runat="server"></asp:Label>
-<galdevia:MandatoryFieldValidator ID="reqExpiryDate" runat="server" ControlToValidate="TextBoxExpiryDate"></galdevia:MandatoryFieldValidator>
-<asp:CompareValidator ID="CompareValidatorExpiryDateType" runat="server" ControlToValidate="TextBoxExpiryDate" Operator="DataTypeCheck" Type="Date"></asp:CompareValidator>
-<asp:CompareValidator ID="CompareValidatorExpiryDateValue" runat="server" ControlToValidate="TextBoxExpiryDate"></asp:CompareValidator>
-<ajaxToolkit:CalendarExtender ID="ceExpiryDate" runat="server" TargetControlID="TextBoxExpiryDate"></ajaxToolkit:CalendarExtender>
+</asp:Panel>
 <asp:ValidationSummary ID="Summary" runat="server"></asp:ValidationSummary>
 <asp:Label ID="LabelFailure" runat="server"></asp:Label>
 <asp:Button ID="btnUpdateScheduleProperty" runat="server" OnClick="btnUpdateScheduleProperty_OnClick"></asp:Button>
 <asp:Button ID="btnCancelScheduleProperty" runat="server" OnClick="btnCancelScheduleProperty_OnClick"></asp:Button>
+</asp:Panel>
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExtenderScheduledProperties" runat="server" TargetControlID="PanelScheduledProperties"></ajaxToolkit:CollapsiblePanelExtender>
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1"></flan:UpdateProgressOverlayExtender>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>...</ProgressTemplate></asp:UpdateProgress>
