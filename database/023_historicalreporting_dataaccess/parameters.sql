@@ -1,5 +1,5 @@
 -- 023 (and 002) ParameterDataAccessObject: saved report parameter sets. A set with ReportSchedule 1 (Automatic)
--- has a tblScheduledReport row holding its schedule and delivery.
+-- has a tblScheduledReport row holding its schedule (Unscheduled, 4, until the report scheduler sets one) and delivery.
 CREATE FUNCTION spSaveReportParameters("baseReportId" integer, "savedReportName" text, "lastRunDate" timestamp,
     "nextRundate" timestamp, "lastModifiedDate" timestamp, "startDate" timestamp, "endDate" timestamp,
     "startTime" text, "endTime" text, "targetId" integer, "groupId" integer, "filterId" integer, "userId" integer,
@@ -25,9 +25,9 @@ BEGIN
         "asaThreshold", "lostCallThreshold", "MinTalkThreshold", "MaxTalkThreshold", "customReportName")
     RETURNING r.ReportParameterId INTO "reportParameterId";
     IF "reportSchedule" = 1 THEN
-        INSERT INTO tblScheduledReport (UserID, ReportPeriod, ReportPeriodCount, PrinterName, EmailList, ExportFormat,
+        INSERT INTO tblScheduledReport (UserID, Frequency, ReportPeriod, ReportPeriodCount, PrinterName, EmailList, ExportFormat,
             PrintNoOfCopies, IncludeCurrentDay, ReportParameterId)
-        VALUES ("userId", coalesce("reportPeriod", 0), coalesce("reportPeriodCount", 0), "printerName", "emailList",
+        VALUES ("userId", 4, coalesce("reportPeriod", 0), coalesce("reportPeriodCount", 0), "printerName", "emailList",
             coalesce("exportFormat", 0), "printNoOfCopies", "includeCurrentDay", "reportParameterId");
     END IF;
 END $$;
@@ -62,9 +62,9 @@ BEGIN
             IncludeCurrentDay = "includeCurrentDay"
         WHERE s.ReportParameterId = "reportParameterId";
         IF NOT FOUND THEN
-            INSERT INTO tblScheduledReport (UserID, ReportPeriod, ReportPeriodCount, PrinterName, EmailList, ExportFormat,
+            INSERT INTO tblScheduledReport (UserID, Frequency, ReportPeriod, ReportPeriodCount, PrinterName, EmailList, ExportFormat,
                 PrintNoOfCopies, IncludeCurrentDay, ReportParameterId)
-            VALUES ("userId", coalesce("reportPeriod", 0), coalesce("reportPeriodCount", 0), "printerName", "emailList",
+            VALUES ("userId", 4, coalesce("reportPeriod", 0), coalesce("reportPeriodCount", 0), "printerName", "emailList",
                 coalesce("exportFormat", 0), "printNoOfCopies", "includeCurrentDay", "reportParameterId");
         END IF;
     ELSE

@@ -73,12 +73,11 @@ namespace WebSite.Tests
                 + "false, true, true, '', 'en-US', 0, 1, NULL, 0, NULL, 7, true, NULL, 20, 10, 0, 0, NULL)", report, userId);
         }
 
-        /// <summary>An unscheduled report of the administrator (frequency 4, as the report scheduler page stores
-        /// Unscheduled) selected on the page, Daily chosen and Update pressed with the start time.</summary>
+        /// <summary>A report of the administrator saved with a schedule (Unscheduled until set) selected on the page,
+        /// Daily chosen and Update pressed with the start time.</summary>
         private static void ScheduleDaily(Browser admin, int userId, string report, string startTime)
         {
-            TestDatabase.Scalar("SELECT spUpdateScheduleProperties(ScheduledReportID, @p0, 4, 0, 1, '', NULL, NULL, 7, 0, 0, 0, 0, 0, 0, false) "
-                + "FROM tblScheduledReport WHERE ReportParameterId = @p1", userId, SaveScheduledReport(report, userId));
+            SaveScheduledReport(report, userId);
             // (the historical reports page first: it gives the session its historical agent)
             AssertOpens(admin, "/Supervisor/HistoricalReports/HistoricalReports.aspx");
             AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
