@@ -119,9 +119,8 @@ namespace WebSite.Tests
                 start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Path.Combine(task, "eventlog");
                 using (Process process = Process.Start(start)) Assert.True(process.WaitForExit(300000), "the task did not end");
 
-                // a session gets its own historical agent (which the page's last runs list uses) when it loads the
-                // report list, as the historical reports page does
-                AssertOpens(admin, "/Supervisor/HistoricalReports/HistoricalReports.aspx");
+                // the scheduler as the session's first report page, after another session has read the site's report list
+                PageTests.LogOnAdministrator().Get("/Supervisor/HistoricalReports/HistoricalReports.aspx");
                 AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
 
                 // each list shows each column once: the schedule, and the task's run by the report's name

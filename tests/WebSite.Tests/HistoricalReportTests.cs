@@ -4,7 +4,8 @@ using Xunit;
 namespace WebSite.Tests
 {
     /// <summary>
-    /// A standard report generated from the Historical Reports page opens in the report viewer with the calls of the period.
+    /// A standard report generated from the Historical Reports page opens in the report viewer with the calls of the period;
+    /// a mistyped date stops at the master's range validators.
     /// </summary>
     [Collection("site")]
     public class HistoricalReportTests
@@ -42,6 +43,23 @@ namespace WebSite.Tests
                 TestDatabase.Scalar("DELETE FROM tblCallEnd WHERE CallListID = @p0", callId);
                 TestDatabase.Scalar("DELETE FROM tblCallList WHERE CallListID = @p0", callId);
                 TestDatabase.Scalar("DELETE FROM tblHuntGroup WHERE HGID = @p0", huntGroupId);
+            }
+        }
+
+        [Fact]
+        public void EmptyOrImpossibleDateIsRefusedByTheRangeValidators()
+        {
+            Browser admin = PageTests.LogOnAdministrator();
+            string page = "/Supervisor/HistoricalReports/HistoricalReports.aspx", today = DateTime.Today.ToString("dd/MM/yyyy");
+            foreach (string[] mistake in new[] { new[] { "", "reqFromDate", "REPORT_RANGE_DATE_REQUIRED" },
+                new[] { "31/02/2026", "CompareValidatorReportRangeFromDate", "REPORT_RANGE_DATE_INVALID" } })
+            {
+                admin.Get(page);
+                admin.Post("ctl00$mainContent$DropDownReports", "1", "ctl00$TextBoxReportRangeFromDate", mistake[0],
+                    "ctl00$TextBoxReportRangeToDate", today, "ctl00$ButtonGenerateOK", string.Empty);
+
+                Assert.EndsWith(page, admin.Url);
+                Assert.Equal(PageText.Resource(mistake[2]), PageText.Shown(admin.Html, mistake[1]));
             }
         }
     }

@@ -73,6 +73,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         {
             try
             {
+                // the master's range validators (ValidationGroup ReportRange) show what is wrong with the dates
+                if (!Page.IsValid)
+                {
+                    return;
+                }
                 if (null == DropDownReports.SelectedItem)
                 {
                     LabelFailure.Text = LocalizationHelper.GetStringResource("ERROR_MESSAGE_68");

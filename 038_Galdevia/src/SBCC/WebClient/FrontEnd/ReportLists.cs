@@ -44,7 +44,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     {
         internal static ReportList.ScheduledReportsDataTable Scheduled(bool retrieveCache, bool custom)
         {
-            ReportList reports = WebController.ListReports(retrieveCache);
+            // a session without its historical agent reads the list from the service, which makes the agent
+            ReportList reports = WebController.ListReports(retrieveCache && null != BusinessLogic.SessionState.HistoricalServiceAgent);
             if (null == reports)
                 return null;
             ReportList.ScheduledReportsDataTable result = new ReportList.ScheduledReportsDataTable();
