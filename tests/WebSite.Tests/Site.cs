@@ -171,6 +171,7 @@ namespace WebSite.Tests
         private CookieContainer m_cookies = new CookieContainer();
         internal string Url { get; private set; } = string.Empty;
         internal string Html { get; private set; }
+        internal string ContentType { get; private set; }
 
         internal string Get(string path)
         {
@@ -297,6 +298,7 @@ namespace WebSite.Tests
             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
             {
                 Url = response.ResponseUri.ToString();
+                ContentType = response.ContentType;
                 Html = reader.ReadToEnd();
             }
             return Html;

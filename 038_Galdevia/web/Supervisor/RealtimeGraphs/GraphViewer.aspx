@@ -2,7 +2,8 @@
 <%@ Register TagPrefix="uc" TagName="RealtimeGraph" Src="~/Supervisor/RealtimeGraphs/RealtimeGraph.ascx" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">function ParserErrorHandler(sender, args) { if (args.get_error() && args.get_error().name == "Sys.WebForms.PageRequestManagerParserErrorException") { args.set_errorHandled(true); window.location.href = window.location.href; } }</script></head>
 <body>
 <form id="form1" runat="server">
 <ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server"></ajaxToolkit:ToolkitScriptManager>

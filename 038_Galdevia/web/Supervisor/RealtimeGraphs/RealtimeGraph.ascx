@@ -4,13 +4,13 @@
 <asp:Label ID="lblHuntGroup" runat="server"></asp:Label>
 <asp:DropDownList ID="drpHuntgroup" runat="server" OnSelectedIndexChanged="drpHuntgroup_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Label ID="LabelStar1" runat="server"></asp:Label>
-<galdevia:MandatoryFieldValidator ID="valHuntgroup" runat="server"></galdevia:MandatoryFieldValidator>
+<galdevia:MandatoryFieldValidator ID="valHuntgroup" runat="server" ControlToValidate="drpHuntgroup" InitialValue="-1"></galdevia:MandatoryFieldValidator>
 <asp:Label ID="lblAgent" runat="server"></asp:Label>
 <asp:DropDownList ID="drpAgent" runat="server" OnSelectedIndexChanged="drpAgent_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Label ID="lblStatistic" runat="server"></asp:Label>
 <asp:DropDownList ID="drpStatistic" runat="server" OnSelectedIndexChanged="drpStatistic_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Label ID="LabelStar2" runat="server"></asp:Label>
-<galdevia:MandatoryFieldValidator ID="valStats" runat="server"></galdevia:MandatoryFieldValidator>
+<galdevia:MandatoryFieldValidator ID="valStats" runat="server" ControlToValidate="drpStatistic" InitialValue="0"></galdevia:MandatoryFieldValidator>
 <asp:Label ID="lblScope" runat="server"></asp:Label>
 <asp:CheckBox ID="chkInternal" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkExternal" runat="server"></asp:CheckBox>
