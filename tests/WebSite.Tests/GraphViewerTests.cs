@@ -33,11 +33,14 @@ namespace WebSite.Tests
         {
             Browser admin = OpenViewer(Guid.NewGuid().ToString());
 
-            // the browser's validation (activated by the page's start-up script, which runs once ParserErrorHandler exists)
-            // finds the hunt group list at its placeholder, shows the message and does not post
-            Assert.Contains("function ParserErrorHandler(", admin.Html);
-            Assert.Matches("RealtimeGraph1_valHuntgroup.initialvalue = \"-1\";\\s*RealtimeGraph1_valHuntgroup.controltovalidate = \"RealtimeGraph1_drpHuntgroup\";", admin.Html);
-            Assert.Matches("<span id=\"RealtimeGraph1_valHuntgroup\"[^>]*>" + Regex.Escape(PageText.Resource("VALIDATION_MESSAGE_13")) + "</span>", admin.Html);
+            string html = admin.Html;
+            // the browser's validation (activated by the page's start-up script, which runs once the ParserErrorHandler it
+            // names is loaded from ParserErrorHandler.js) finds the hunt group list at its placeholder, shows the message
+            // and does not post
+            Assert.Contains("<script type=\"text/javascript\" src=\"../../ParserErrorHandler.js\"></script>", html);
+            Assert.Contains("function ParserErrorHandler(", admin.Get("/ParserErrorHandler.js"));
+            Assert.Matches("RealtimeGraph1_valHuntgroup.initialvalue = \"-1\";\\s*RealtimeGraph1_valHuntgroup.controltovalidate = \"RealtimeGraph1_drpHuntgroup\";", html);
+            Assert.Matches("<span id=\"RealtimeGraph1_valHuntgroup\"[^>]*>" + Regex.Escape(PageText.Resource("VALIDATION_MESSAGE_13")) + "</span>", html);
         }
 
         [Fact]

@@ -3,7 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title></title>
-<script type="text/javascript">function ParserErrorHandler(sender, args) { if (args.get_error() && args.get_error().name == "Sys.WebForms.PageRequestManagerParserErrorException") { args.set_errorHandled(true); window.location.href = window.location.href; } }</script></head>
+<script type="text/javascript" src="../../ParserErrorHandler.js"></script></head>
 <body>
 <form id="form1" runat="server">
 <ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server"></ajaxToolkit:ToolkitScriptManager>
