@@ -91,17 +91,11 @@ namespace Reporting.Tests
             }
         }
 
-        [Fact]
-        public void DefinitionAndRegistrationAnswerOverSoapAndTheRenderPageTakesTheRegistration()
+        /// <summary>Registers an agents report (RegisterReportDataForRendering) and returns its key.</summary>
+        private static string Register(string title, int supervisor)
         {
-            string agent = Soap("GetAgentDefinition", string.Empty);
-            Assert.Contains("<GetAgentDefinitionResult>", agent);
-            Assert.Contains("<i3>0</i3>", agent);
-
             string template = ReportGenerationTests.WriteTemplate();
             ReportGenerationTests.AddAgentTable(template, "Agent Name");
-            string title = "reporting-tests-" + Guid.NewGuid();
-            int supervisor = 800000 + new Random().Next(99999);
             string registered = Soap("RegisterReportDataForRendering",
                 "<reportData>" + Convert.ToBase64String(File.ReadAllBytes(template)) + "</reportData>" +
                 "<standardParameters><StartDate>2026-01-01T00:00:00</StartDate><EndDate>2026-01-31T00:00:00</EndDate><StartHours>08:00</StartHours><EndHours>18:00</EndHours>" +
@@ -110,20 +104,58 @@ namespace Reporting.Tests
                 "<statisticGroups>AgentBasic</statisticGroups><exportedPath /><supervisorID>" + supervisor + "</supervisorID><reportTitle>" + title + "</reportTitle>" +
                 "<baseReportTitle>Agents</baseReportTitle><autoSizeView>false</autoSizeView>");
             File.Delete(template);
-            string key = Regex.Match(registered, "<RegisterReportDataForRenderingResult>([0-9a-f-]{36})<").Groups[1].Value;
+            return Regex.Match(registered, "<RegisterReportDataForRenderingResult>([0-9a-f-]{36})<").Groups[1].Value;
+        }
+
+        [Fact]
+        public void DefinitionAndRegistrationAnswerOverSoapAndTheRenderPageTakesTheRegistration()
+        {
+            string agent = Soap("GetAgentDefinition", string.Empty);
+            Assert.Contains("<GetAgentDefinitionResult>", agent);
+            Assert.Contains("<i3>0</i3>", agent);
+
+            string title = "reporting-tests-" + Guid.NewGuid();
+            int supervisor = 800000 + new Random().Next(99999);
+            string key = Register(title, supervisor);
             Assert.NotEmpty(key);
 
             // The page renders the registration; its report data queries need SQL Server (the hard-coded
             // SqlConnection), so the run ends as a generation failure, recorded as the page records it.
             string page = Get("RenderReport.aspx?ReportKey=" + key);
             Assert.Contains(title, page);
+            Assert.Equal((short)8, SuccessCode(title, supervisor));
+        }
+
+        /// <summary>RenderPending's Cancel: its page method, posted as the page's script posts it, cancels the rendering.</summary>
+        [Fact]
+        public void RenderPendingsCancelViewerCancelsTheRendering()
+        {
+            int supervisor = 800000 + new Random().Next(99999);
+            string key = Register("reporting-tests-" + Guid.NewGuid(), supervisor);
+            Assert.Contains("CancelViewer:function(guid,random,", Get("RenderPending.aspx?ReportKey=" + key)); // PageMethods
+
+            var request = (HttpWebRequest)WebRequest.Create(Url + "RenderPending.aspx/CancelViewer");
+            request.Method = "POST";
+            request.ContentType = "application/json; charset=utf-8";
+            byte[] json = Encoding.UTF8.GetBytes("{\"guid\":\"" + key + "\",\"random\":" + new Random().Next(100000) + "}");
+            using (Stream stream = request.GetRequestStream()) stream.Write(json, 0, json.Length);
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream())) Assert.Equal("{\"d\":null}", reader.ReadToEnd());
+
+            // the viewer (RenderPending's postback goes on to it) stops before rendering and records the cancelled run
+            Assert.Contains("was cancelled", Get("RenderReport.aspx?ReportKey=" + key));
+            Assert.Equal((short)16, SuccessCode(string.Empty, supervisor));
+        }
+
+        private static object SuccessCode(string title, int supervisor)
+        {
             using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=sbcc;Username=sbcc;Password=sbcc"))
             using (var command = new NpgsqlCommand("SELECT SuccessCode FROM tblLatestReport WHERE ReportName = @name AND UserID = @user", connection))
             {
                 connection.Open();
                 command.Parameters.AddWithValue("name", title);
                 command.Parameters.AddWithValue("user", supervisor);
-                Assert.Equal((short)8, command.ExecuteScalar());
+                return command.ExecuteScalar();
             }
         }
     }

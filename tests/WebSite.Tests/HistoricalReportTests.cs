@@ -5,7 +5,7 @@ namespace WebSite.Tests
 {
     /// <summary>
     /// A standard report generated from the Historical Reports page opens in the report viewer with the calls of the period;
-    /// a mistyped date stops at the master's range validators.
+    /// a mistyped date stops at the master's range validators; the pending page holds what its scripts call.
     /// </summary>
     [Collection("site")]
     public class HistoricalReportTests
@@ -44,6 +44,24 @@ namespace WebSite.Tests
                 TestDatabase.Scalar("DELETE FROM tblCallList WHERE CallListID = @p0", callId);
                 TestDatabase.Scalar("DELETE FROM tblHuntGroup WHERE HGID = @p0", huntGroupId);
             }
+        }
+
+        [Fact]
+        public void PendingPageHasTheFunctionsItsScriptsCallAndCancelViewerAnswers()
+        {
+            Browser admin = PageTests.LogOnAdministrator();
+            admin.Get("/Supervisor/HistoricalReports/HistoricalReports.aspx");
+            string today = DateTime.Today.ToString("dd/MM/yyyy");
+            admin.Post("ctl00$mainContent$DropDownReports", "1", "ctl00$TextBoxReportRangeFromDate", today,
+                "ctl00$TextBoxReportRangeToDate", today, "ctl00$ButtonGenerateOK", string.Empty);
+            string page = "/Supervisor/HistoricalReports/ReportPending.aspx", guid = admin.Url.Substring(admin.Url.IndexOf("ReportGUID=") + 11);
+            Assert.Contains(page + "?ReportGUID=", admin.Url);
+
+            // the start-up script calls setContent, Cancel calls cancelViewer, which calls the page method's proxy
+            Assert.Contains("function setContent(", admin.Html);
+            Assert.Contains("function cancelViewer(", admin.Html);
+            Assert.Contains("CancelViewer:function(guid,random,", admin.Html);
+            Assert.Equal("{\"d\":null}", admin.CallPageMethod(page + "/CancelViewer", "{\"guid\":\"" + guid + "\",\"random\":1}"));
         }
 
         [Fact]
