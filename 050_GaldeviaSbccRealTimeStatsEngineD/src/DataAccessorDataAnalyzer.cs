@@ -21,6 +21,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
     {
         private DatabaseAccessBlockManager daMgr;
         private System.Data.Common.DbConnection connection;
+        private readonly Dictionary<Guid, Dictionary<Guid, DateTime[]>> _endTimes = new Dictionary<Guid, Dictionary<Guid, DateTime[]>>();
 
         string _lastException;
         public string LastException
@@ -315,13 +316,14 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                 daMgr.ExecuteNonQuery("spRealTimeUpdateCall", parameters);
                 foreach (CallEnd end in call.EndList ?? new List<CallEnd>())
                 {
+                    DateTime[] kept = KeptEndTimes(call, end);
                     DatabaseSPParameter[] endParameters = {
                         new DatabaseSPParameter("@CallListID", DbType.Int64, ParameterDirection.Input, call.CallListID),
                         new DatabaseSPParameter("@switchID", DbType.Int32, ParameterDirection.Input, end.SwitchID),
                         new DatabaseSPParameter("@createDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.CreateDate)),
                         new DatabaseSPParameter("@destroyDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.DestroyDate)),
-                        new DatabaseSPParameter("@stateCreateDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.StateCreateDate)),
-                        new DatabaseSPParameter("@queueStartTime", DbType.DateTime, ParameterDirection.Input, DateOrNull(end.QueueStartTime)),
+                        new DatabaseSPParameter("@stateCreateDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(kept[1])),
+                        new DatabaseSPParameter("@queueStartTime", DbType.DateTime, ParameterDirection.Input, DateOrNull(kept[0])),
                         new DatabaseSPParameter("@HGID", DbType.Int32, ParameterDirection.Input, end.HGID),
                         new DatabaseSPParameter("@agentID", DbType.Int32, ParameterDirection.Input, end.AgentID),
                         new DatabaseSPParameter("@extensionID", DbType.Int32, ParameterDirection.Input, end.ExtensionID),
@@ -346,6 +348,47 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                 return true;
             }
             catch (Exception ex) { _lastException = ex.Message; return false; }
+        }
+
+        /// <summary>
+        /// Keeps a call end's queue start and answer time as its copies bring them (the first of each), for the
+        /// stored end: once the answer has gone out the encoder resets the end's queue start, and the cleared copy's
+        /// state time is the clearing, so the stored end takes them from here.
+        /// </summary>
+        public void KeepEndTimes(CallEnd end)
+        {
+            lock (_endTimes)
+            {
+                Dictionary<Guid, DateTime[]> ends;
+                if (!_endTimes.TryGetValue(end.CallListUID, out ends)) _endTimes[end.CallListUID] = ends = new Dictionary<Guid, DateTime[]>();
+                DateTime[] times;
+                if (!ends.TryGetValue(end.CallEndUID, out times)) ends[end.CallEndUID] = times = new DateTime[2];
+                if (times[0] == DateTime.MinValue) times[0] = end.QueueStartTime;
+                if (times[1] == DateTime.MinValue && end.IsAnswered) times[1] = end.StateCreateDate;
+            }
+        }
+
+        /// <summary>Forgets the kept times of the calls that are gone (gone(CallListUID)).</summary>
+        public void ForgetEndTimes(Predicate<Guid> gone)
+        {
+            lock (_endTimes)
+            {
+                foreach (Guid call in new List<Guid>(_endTimes.Keys))
+                    if (gone(call)) _endTimes.Remove(call);
+            }
+        }
+
+        private DateTime[] KeptEndTimes(CallList call, CallEnd end)
+        {
+            lock (_endTimes)
+            {
+                Dictionary<Guid, DateTime[]> ends;
+                DateTime[] times;
+                if (!_endTimes.TryGetValue(call.CallListUID, out ends) || !ends.TryGetValue(end.CallEndUID, out times))
+                    times = new DateTime[2];
+                return new[] { times[0] != DateTime.MinValue ? times[0] : end.QueueStartTime,
+                    end.IsAnswered && times[1] != DateTime.MinValue ? times[1] : end.StateCreateDate };
+            }
         }
 
         private static object DateOrNull(DateTime date)

@@ -230,8 +230,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         /// Adds the call to the cache and runs each of this copy's call ends through the call end
         /// processing; the ends' own flags (IsNew, FirstQueued, FirstAnswered ...) keep a repeated end
         /// from being counted twice. The watermark counts the updates sent and is no index into the
-        /// ends. The call's identity does not travel with its ends, so each end takes it from the call;
-        /// the ends are taken before the cache prunes the copy's end list.
+        /// ends. The call's identity does not travel with its ends, so each end takes it from the call,
+        /// and the data tier keeps its queue start and answer time for the stored end; the ends are taken
+        /// before the cache prunes the copy's end list.
         /// </summary>
         private void ProcessCallList(CallList callList, bool isNewCall)
         {
@@ -252,6 +253,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             foreach (CallEnd callEnd in ends)
             {
                 Interlocked.Increment(ref _callEndsDeQueued);
+                _dataTierDataAnalyzer.KeepEndTimes(callEnd);
                 _callEndProcessing.EvaluateCallEndEvent(callEnd, _statsCache, _asaEngine);
             }
         }
@@ -335,6 +337,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                         else _callRecordsPersistedFailed++;
                     }
                     _statsCache.PurgeCompletedCallListItems();
+                    _dataTierDataAnalyzer.ForgetEndTimes(call => !_statsCache.CallListItemExists(call));
                 }
                 catch (Exception e)
                 {
