@@ -47,11 +47,13 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 -- Store an agent (as a user with the CSR role, UserRole bit 1) and a hunt group a DataAnalyser found and the service
--- did not know; each returns the new id.
+-- did not know; each returns the new id. An agent sent without a full name (the DataAnalyser sends none for the users
+-- it finds in the switch's directory) is stored under its user name, as the DataAnalyser names it elsewhere: the
+-- reports and the management service's CSR list name agents by their full name.
 CREATE FUNCTION spRealTimeAddAgent("switchID" integer, "username" text, "fullName" text, "emailID" text,
     "extension" text, OUT "AgentID" integer) LANGUAGE sql AS $$
     INSERT INTO tblUser (SwitchID, Username, Roles, FullName, EmailID, Extension)
-    VALUES ($1, $2, 1, coalesce($3, ''), coalesce($4, ''), coalesce($5, '')) RETURNING UserId
+    VALUES ($1, $2, 1, coalesce(nullif($3, ''), $2, ''), coalesce($4, ''), coalesce($5, '')) RETURNING UserId
 $$;
 
 CREATE FUNCTION spRealTimeAddHuntGroup("switchID" integer, "name" text, "extension" text, OUT "HGID" integer)
