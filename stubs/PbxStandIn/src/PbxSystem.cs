@@ -26,7 +26,8 @@ namespace PbxStandIn
 
         /// <summary>The status tree below the switch; guarded by itself.</summary>
         public readonly Node Root = new Node();
-        private readonly DateTime started = DateTime.Now;
+        /// <summary>A whole second: the start time travels in whole seconds, the up time in milliseconds.</summary>
+        private readonly DateTime started = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerSecond * TimeSpan.TicksPerSecond);
         private int lastCall;
 
         /// <summary>Hands each change on (message type, path, node), e.g. to the connected clients.</summary>
@@ -123,11 +124,20 @@ namespace PbxStandIn
             return i;
         }
 
-        /// <summary>Applies a change to the tree and hands it on.</summary>
+        /// <summary>
+        /// Applies a change to the tree and hands it on, after the switch's up time: the client times each change
+        /// by the switch's clock (start time + the up time last received).
+        /// </summary>
         public void Update(int[] path, Node change)
         {
             lock (Root)
             {
+                if (path[0] != Switch.ID_SWITCH_UP_TIME)
+                {
+                    Node tick = new Node();
+                    tick.Value = b => new data.basictypes.SwitchTime(UpTime()).encode(b);
+                    Update(new[] { Switch.ID_SWITCH_UP_TIME }, tick);
+                }
                 Node parent = Root.Find(new ArraySegment<int>(path, 0, path.Length - 1));
                 if (change.Value == null && change.Children.Count == 0)
                 {
