@@ -220,11 +220,15 @@ namespace Engine.Tests
             }, 60);
             Assert.True(answered(1), "Sales statistics: " + seen);
             // Once cleared, the call updates its own row and stores its ends: it shows once in the historical Call
-            // Details report, on Sales, answered.
+            // Details report, on Sales, answered by Alice, queued two steps of 2 s and talking one, within a second.
             string stored = "";
-            Assert.True(EngineFixture.WaitUntil(() => (stored = LiveFixture.Sql("SELECT count(*), count(c.DestroyDate), (SELECT string_agg(r.\"HuntGroup\", ',') " +
-                "FROM spCallDetailReport('All', '', 'Answered', true, true, true, localtimestamp - interval '1 hour', localtimestamp, '', '', NULL) r " +
-                "WHERE r.\"CallListID\" = min(c.CallListID)) FROM tblCallList c WHERE c.SwitchID = :sw;")) == "1|1|Sales", 60), "stored: " + stored);
+            Assert.True(EngineFixture.WaitUntil(() => (stored = LiveFixture.Sql("SELECT count(*), count(c.DestroyDate), (SELECT string_agg(" +
+                "concat_ws(':', r.\"AgentName\", r.\"QueueSeconds\", r.\"TalkSeconds\"), ',') FROM spCallDetailReport('HuntGroup', 'Sales', " +
+                "'Answered', true, true, true, localtimestamp - interval '1 hour', localtimestamp, '', '', NULL) r " +
+                "WHERE r.\"CallListID\" = min(c.CallListID)) FROM tblCallList c WHERE c.SwitchID = :sw;")).StartsWith("1|1|Alice:"), 60), "stored: " + stored);
+            string[] seconds = stored.Split(':');
+            Assert.InRange(int.Parse(seconds[1]), 3, 5);
+            Assert.InRange(int.Parse(seconds[2]), 1, 3);
             // A second call on the same connection is answered too, not cleared by the connector while it rings.
             _live.PlayCall();
             Assert.True(answered(2), "Sales statistics after a second call: " + seen);
