@@ -74,19 +74,28 @@ namespace WebSite.Tests
         }
 
         /// <summary>A report of the administrator saved with a schedule (Unscheduled until set) selected on the page,
-        /// Daily chosen and Update pressed with the start time.</summary>
-        private static void ScheduleDaily(Browser admin, int userId, string report, string startTime)
+        /// Daily chosen and Update pressed with the start time; returns the stored frequency and start time (the report is
+        /// deleted again).</summary>
+        private static string ScheduleDaily(Browser admin, int userId, string startTime)
         {
+            string report = "wst-daily-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             SaveScheduledReport(report, userId);
-            // (the historical reports page first: it gives the session its historical agent)
-            AssertOpens(admin, "/Supervisor/HistoricalReports/HistoricalReports.aspx");
-            AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
-            string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Single(r => r.Value.Contains(">" + report + "<")).Value;
-            admin.Post("__EVENTTARGET", "ctl00$mainContent$GridViewScheduledTasks", "__EVENTARGUMENT", Regex.Match(row, "Select\\$\\d+").Value);
-            string daily = PageText.Resource("DAILY");
-            admin.Post("__EVENTTARGET", "ctl00$mainContent$DDLSchedule", "__EVENTARGUMENT", string.Empty, "ctl00$mainContent$DDLSchedule", daily);
-            admin.Post("__EVENTTARGET", string.Empty, "ctl00$mainContent$DDLSchedule", daily, "ctl00$mainContent$TextBoxDailyStartTime", startTime,
-                "ctl00$mainContent$btnUpdateScheduleProperty", string.Empty);
+            try
+            {
+                AssertOpens(admin, "/Supervisor/ReportScheduler/Schedule.aspx");
+                string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Single(r => r.Value.Contains(">" + report + "<")).Value;
+                admin.Post("__EVENTTARGET", "ctl00$mainContent$GridViewScheduledTasks", "__EVENTARGUMENT", Regex.Match(row, "Select\\$\\d+").Value);
+                string daily = PageText.Resource("DAILY");
+                admin.Post("__EVENTTARGET", "ctl00$mainContent$DDLSchedule", "__EVENTARGUMENT", string.Empty, "ctl00$mainContent$DDLSchedule", daily);
+                admin.Post("__EVENTTARGET", string.Empty, "ctl00$mainContent$DDLSchedule", daily, "ctl00$mainContent$TextBoxDailyStartTime", startTime,
+                    "ctl00$mainContent$btnUpdateScheduleProperty", string.Empty);
+                return (string)TestDatabase.Scalar("SELECT s.Frequency || ' ' || coalesce(s.StartTime, '') FROM tblScheduledReport s JOIN tblReportParameter r "
+                    + "ON r.ReportParameterId = s.ReportParameterId WHERE r.SavedReportName = @p0", report);
+            }
+            finally
+            {
+                TestDatabase.Scalar("SELECT spDeleteSavedReport(ReportParameterId, @p1) FROM tblReportParameter WHERE SavedReportName = @p0", report, userId);
+            }
         }
 
         [Fact]
@@ -166,25 +175,15 @@ namespace WebSite.Tests
         {
             int userId;
             Browser admin = LogOnAdministrator(out userId);
-            string report = "wst-daily-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             DateTime start = DateTime.Now.AddSeconds(-1);
-            try
-            {
-                ScheduleDaily(admin, userId, report, "10:30");
 
-                Assert.Equal("1 10:30", TestDatabase.Scalar("SELECT s.Frequency || ' ' || s.StartTime FROM tblScheduledReport s JOIN tblReportParameter r "
-                    + "ON r.ReportParameterId = s.ReportParameterId WHERE r.SavedReportName = @p0", report));
-                // the task's executable is found under the site; Printer Discovery then refuses the task at 063's platform
-                // check: the error page, and the site's event log holds the refusal
-                Assert.Contains("/ErrorReporting/DisplayError.aspx", admin.Url);
-                string log = Path.Combine(Path.GetTempPath(), "sbcc-site-" + Site.SitePort, "eventlog", "Application"); // scripts/site.sh's
-                Assert.Contains(Directory.GetFiles(log, "*.log").Where(f => File.GetLastWriteTime(f) >= start).Select(File.ReadAllText),
-                    entry => entry.Contains("PrinterDiscoveryService.DeleteSchedulerTask failed") && entry.Contains("Invalid Win32 platform encountered"));
-            }
-            finally
-            {
-                TestDatabase.Scalar("SELECT spDeleteSavedReport(ReportParameterId, @p1) FROM tblReportParameter WHERE SavedReportName = @p0", report, userId);
-            }
+            Assert.Equal("1 10:30", ScheduleDaily(admin, userId, "10:30"));
+            // the task's executable is found under the site; Printer Discovery then refuses the task at 063's platform
+            // check: the error page, and the site's event log holds the refusal
+            Assert.Contains("/ErrorReporting/DisplayError.aspx", admin.Url);
+            string log = Path.Combine(Path.GetTempPath(), "sbcc-site-" + Site.SitePort, "eventlog", "Application"); // scripts/site.sh's
+            Assert.Contains(Directory.GetFiles(log, "*.log").Where(f => File.GetLastWriteTime(f) >= start).Select(File.ReadAllText),
+                entry => entry.Contains("PrinterDiscoveryService.DeleteSchedulerTask failed") && entry.Contains("Invalid Win32 platform encountered"));
         }
 
         [Fact]
@@ -192,19 +191,9 @@ namespace WebSite.Tests
         {
             int userId;
             Browser admin = LogOnAdministrator(out userId);
-            string report = "wst-daily-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            try
-            {
-                ScheduleDaily(admin, userId, report, "99:99");
 
-                Assert.Equal(PageText.Resource("VALIDATION_MESSAGE_36"), PageText.Shown(admin.Html, "MaskedEditValidatorDailyStartTime"));
-                Assert.Equal((short)4, TestDatabase.Scalar("SELECT s.Frequency FROM tblScheduledReport s JOIN tblReportParameter r "
-                    + "ON r.ReportParameterId = s.ReportParameterId WHERE r.SavedReportName = @p0", report));
-            }
-            finally
-            {
-                TestDatabase.Scalar("SELECT spDeleteSavedReport(ReportParameterId, @p1) FROM tblReportParameter WHERE SavedReportName = @p0", report, userId);
-            }
+            Assert.Equal("4 ", ScheduleDaily(admin, userId, "99:99"));
+            Assert.Equal(PageText.Resource("VALIDATION_MESSAGE_36"), PageText.Shown(admin.Html, "MaskedEditValidatorDailyStartTime"));
         }
 
         [Fact]
