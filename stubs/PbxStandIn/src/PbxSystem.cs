@@ -190,10 +190,11 @@ namespace PbxStandIn
                 .Text(CallRoutingInfo.ID_FIRST_GROUP_TARGET, group[1])
                 .Text(CallRoutingInfo.ID_LAST_GROUP_TARGET, group[1])
                 .Number(CallRoutingInfo.ID_TARGETTING_COUNT, 1);
-            Update(path, call);
-            // The switch's active calls list each call in progress by a reference to it.
+            // The switch's active calls list each call in progress by a reference to it; the entry goes out before the
+            // call, so a client never holds the call while the list lacks it (its clean-up would clear it).
             int[] active = { Switch.ID_ACTIVE_CALLS, CallList.ID_CALL_LIST, id };
             Update(active, new Node().Reference(CallList.CallInfo.ID_CALL_INFO, path));
+            Update(path, call);
 
             Thread.Sleep(stepMillis);
             Node ringing = new Node();
