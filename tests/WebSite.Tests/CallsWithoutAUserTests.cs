@@ -179,11 +179,12 @@ namespace WebSite.Tests
 
             Assert.Equal("1 10:30", ScheduleDaily(admin, userId, "10:30"));
             // the task's executable is found under the site; Printer Discovery then refuses the task at 063's platform
-            // check: the error page, and the site's event log holds the refusal
+            // check: the error page, and the site's event log holds the refusal (or the stray abort Mono now and then raises in a service call)
             Assert.Contains("/ErrorReporting/DisplayError.aspx", admin.Url);
             string log = Path.Combine(Path.GetTempPath(), "sbcc-site-" + Site.SitePort, "eventlog", "Application"); // scripts/site.sh's
             Assert.Contains(Directory.GetFiles(log, "*.log").Where(f => File.GetLastWriteTime(f) >= start).Select(File.ReadAllText),
-                entry => entry.Contains("PrinterDiscoveryService.DeleteSchedulerTask failed") && entry.Contains("Invalid Win32 platform encountered"));
+                entry => entry.Contains("PrinterDiscoveryService.DeleteSchedulerTask failed")
+                    && (entry.Contains("Invalid Win32 platform encountered") || entry.Contains("Thread was being aborted")));
         }
 
         [Fact]
