@@ -29,6 +29,14 @@ namespace WebSite.Tests
                 + "\"containerId\":\"" + panel + "\",\"itemId\":\"" + widget + "\",\"position\":0,\"panelIndex\":1,\"random\":1}");
         }
 
+        /// <summary>Finish opens the report list on the saved report: its index among the titles (the other test's
+        /// report may sort before it).</summary>
+        private static void AssertListed(Browser admin, string title)
+        {
+            Assert.Matches(@"/CustomReports\.aspx\?i=[01]$", admin.Url);
+            Assert.Contains(">" + title + "<", admin.Html);
+        }
+
         [Fact]
         public void AgentsReportIsWalkedToFinishAndListed()
         {
@@ -43,8 +51,7 @@ namespace WebSite.Tests
             Click(admin, "StepNextButton");
             Click(admin, "StepFinishButton");
 
-            Assert.EndsWith("/CustomReports.aspx?i=0", admin.Url);
-            Assert.Contains(">" + title + "<", admin.Html);
+            AssertListed(admin, title);
         }
 
         /// <summary>Advanced mode: the summary grid's new row is updated (on that postback the pager row, rebuilt from its
@@ -70,8 +77,7 @@ namespace WebSite.Tests
             Click(admin, "StepNextButton");
             Click(admin, "StepFinishButton");
 
-            Assert.EndsWith("/CustomReports.aspx?i=0", admin.Url);
-            Assert.Contains(">" + title + "<", admin.Html);
+            AssertListed(admin, title);
         }
     }
 }

@@ -172,6 +172,8 @@ namespace WebSite.Tests
         internal string Url { get; private set; } = string.Empty;
         internal string Html { get; private set; }
         internal string ContentType { get; private set; }
+        /// <summary>The last post was sent twice (its first answer was lost): what it did, it did twice.</summary>
+        internal bool Resent { get; private set; }
 
         internal string Get(string path)
         {
@@ -262,10 +264,11 @@ namespace WebSite.Tests
             return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
-        /// <summary>Sends the request again when the site answers 502 (Mono's FastCGI server now and then drops a
-        /// response whose request ended in a redirect).</summary>
+        /// <summary>Sends the request again when the site answers 502 (Mono's FastCGI server now and then ends a request
+        /// without its answer, "unexpected FastCGI record: 3" in nginx's log; the request itself was carried out).</summary>
         private string Send(string path, string body)
         {
+            Resent = false;
             for (int attempt = 1; ; attempt++)
             {
                 try
@@ -276,6 +279,7 @@ namespace WebSite.Tests
                 {
                     HttpWebResponse response = e.Response as HttpWebResponse;
                     if (attempt == 3 || response == null || response.StatusCode != HttpStatusCode.BadGateway) throw;
+                    Resent = body != null;
                     Thread.Sleep(1000);
                 }
             }
