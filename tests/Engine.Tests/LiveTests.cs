@@ -220,7 +220,7 @@ namespace Engine.Tests
             }, 60);
             Assert.True(answered(1), "Sales statistics: " + seen);
             // Once cleared, the call updates its own row and stores its ends: it shows once in the historical Call
-            // Details report, on Sales, answered by Alice, queued two steps of 2 s and talking one.
+            // Details report, on Sales, answered by Alice, queued two steps of 2 s and talking one, within a second.
             string stored = "";
             Assert.True(EngineFixture.WaitUntil(() => (stored = LiveFixture.Sql("SELECT count(*), count(c.DestroyDate), (SELECT string_agg(" +
                 "concat_ws(':', r.\"AgentName\", r.\"QueueSeconds\", r.\"TalkSeconds\"), ',') FROM spCallDetailReport('HuntGroup', 'Sales', " +
@@ -228,9 +228,7 @@ namespace Engine.Tests
                 "WHERE r.\"CallListID\" = min(c.CallListID)) FROM tblCallList c WHERE c.SwitchID = :sw;")).StartsWith("1|1|Alice:"), 60), "stored: " + stored);
             string[] seconds = stored.Split(':');
             Assert.InRange(int.Parse(seconds[1]), 3, 5);
-            // (times are whole seconds of the switch's clock; the connector clears the call at its clean-up pass, by the
-            // switch time last received, which a later up time may have moved on by a second)
-            Assert.InRange(int.Parse(seconds[2]), 1, 4);
+            Assert.InRange(int.Parse(seconds[2]), 1, 3);
             // A second call on the same connection is answered too, not cleared by the connector while it rings.
             _live.PlayCall();
             Assert.True(answered(2), "Sales statistics after a second call: " + seen);

@@ -57,7 +57,6 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                 case SSIDecoderEnum.CallRoutingInfo:
                     break;
                 case SSIDecoderEnum.Call:
-                    break;
                 case SSIDecoderEnum.CallList_CallInfo:
                     // The format string has only three placeholders, so the fourth argument (the
                     // object type) never appears in this trace line.

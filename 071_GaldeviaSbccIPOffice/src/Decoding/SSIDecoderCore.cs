@@ -88,9 +88,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
             _mainEventThread = new Thread(ProcessSSIEventQueue);
             _mainEventThread.IsBackground = true;
             _mainEventThread.Name = "SSIDecoder events";
-            // The housekeeping's clean-up of calls the switch no longer lists (CheckOrphanCalls) is how a cleared call
-            // reaches the encoder, timed by the clock when it runs: a pass every second puts a call's end a second late at most.
-            _housekeeping = new System.Timers.Timer(1000);
+            _housekeeping = new System.Timers.Timer(5000);
             _housekeeping.AutoReset = false;
             _housekeeping.Elapsed += _housekeeping_Elapsed;
             _housekeeping.Start();

@@ -50,6 +50,9 @@ namespace data
 		private bool updated;
 		[NonSerialized]
 		private DataObjectUpdates updates;
+		/// <summary>The field of this object being decoded (the one an embedded object's delete removes).</summary>
+		[NonSerialized]
+		private Cardinal decoding;
 		private Hashtable fieldStates;
 
 		protected DataObject()
@@ -282,15 +285,23 @@ namespace data
 			return null;
 		}
 
-		/// <summary>Content := { field FieldValue } end.</summary>
+		/// <summary>
+		/// Content := { field FieldValue } end. The changes of a delete message go to the listener as a delete
+		/// (the fields it removed, an embedded object's among them).
+		/// </summary>
 		protected internal virtual void decodeContent(BitArray data, SSIMessagesEnum message)
 		{
 			Cardinal field;
 			while (!(field = new Cardinal(data)).isEnd())
 			{
+				decoding = field;
 				decodeFields(data, message, field);
 			}
 			afterDecodeMessage();
+			if (message.isDelete() && updates != null)
+			{
+				updates.setIsDelete();
+			}
 			finishUpdate();
 		}
 
@@ -548,6 +559,7 @@ namespace data
 				if (current != null)
 				{
 					updated = true;
+					if (decoding != null) recordChange(decoding, null);
 				}
 				return null;
 			}

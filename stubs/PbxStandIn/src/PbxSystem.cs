@@ -214,6 +214,9 @@ namespace PbxStandIn
             Update(path, answered);
 
             Thread.Sleep(stepMillis);
+            // Cleared: the call's ends go (the client decodes the end of the call from their deletes), then its entries.
+            Update(new[] { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id, UniqueCallList.CallInfo.ID_CALL_INFO, Call.ID_I_END }, new Node());
+            Update(new[] { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id, UniqueCallList.CallInfo.ID_CALL_INFO, Call.ID_R_END }, new Node());
             Update(active, new Node());
             Update(new[] { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id }, new Node());
             return id;
