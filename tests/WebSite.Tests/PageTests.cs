@@ -58,6 +58,8 @@ namespace WebSite.Tests
         internal static void SupervisorCommand(Browser admin, string username, string command)
         {
             const string grid = "ctl00$mainContent$SupervisorsGridView";
+            // (a create sent twice, see Browser.Resent, stays on its page)
+            if (admin.Resent) admin.Get("/Management/Supervisors/SupervisorsSummary.aspx");
             for (int i = 0; i < 2 && !admin.Html.Contains(">" + username + "<"); i++)
                 admin.Post("__EVENTTARGET", grid, "__EVENTARGUMENT", "Sort$CreateDate");
             string row = Regex.Matches(admin.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(r => r.Value.Contains(">" + username + "<")).Value;
