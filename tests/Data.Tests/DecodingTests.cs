@@ -6,6 +6,9 @@ using data.enums;
 using data.objects;
 using Xunit;
 
+// One class at a time: Mono 6.8 can crash when test threads load the same assemblies at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Data.Tests
 {
     public class DecodingTests

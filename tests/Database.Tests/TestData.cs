@@ -8,6 +8,9 @@ using Galdevia.SBCC.Security;
 using Galdevia.SBCC.Services.BusinessLogic.Entities;
 using Galdevia.SBCC.Services.ManagementService.DataAccess;
 
+// One class at a time: Mono 6.8 can crash when test threads load the same assemblies at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Database.Tests
 {
     /// <summary>

@@ -8,6 +8,9 @@ using PbxStandIn;
 using Xunit;
 using Directory = data.objects.Directory;
 
+// One class at a time: Mono 6.8 can crash when test threads load the same assemblies at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PbxStandIn.Tests
 {
     /// <summary>

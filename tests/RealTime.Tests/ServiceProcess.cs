@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.ServiceModel;
 using System.Threading;
 using System.Xml;
@@ -16,6 +17,12 @@ namespace RealTime.Tests
     {
         private readonly Process _process;
         private readonly ChannelFactory<IRealTimeStatServiceInterface> _factory;
+
+        // Mono's listener closes a kept-alive connection after 15 s idle; the client lets its own go first.
+        static ServiceProcess()
+        {
+            ServicePointManager.MaxServicePointIdleTime = 10000;
+        }
 
         public ServiceProcess(int port)
         {

@@ -1,6 +1,9 @@
 using System;
 using Npgsql;
 
+// One class at a time: Mono 6.8 can crash when test threads load the same assemblies at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RealTime.Tests
 {
     /// <summary>

@@ -6,6 +6,9 @@ using System.Xml.Linq;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using Xunit;
 
+// One class at a time: Mono 6.8 can crash when test threads load the same assemblies at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Reporting.Tests
 {
     /// <summary>001: the wizard's path, ReportGenerator adding a statistics table to a template and ReportParser reading it back.</summary>

@@ -5,6 +5,9 @@ using Galdevia.SBCC.Diagnostics;
 using Galdevia.SBCC.Diagnostics.DataAccess;
 using Xunit;
 
+// One class at a time: Mono 6.8 can crash when test threads load the same assemblies at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The diagnostics trace job: LoggingManager entries go through the logging block to the configured
 /// DBTraceListener (App.config, source "StandInsTracing"), TraceProcessor stores them with dbo.Tracing_AddTraces
