@@ -6,6 +6,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Text.RegularExpressions;
 using Galdevia.Sbcc.Licences;
+using Galdevia.Sbcc.Management;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.RealTimeStatsDataService.RealTimeStatServiceInterface;
 using Xunit;
@@ -70,12 +71,18 @@ namespace Engine.Tests
                 && _realTime.GetAgentCache(_switchId).Any(a => a.Username == "Alice" || a.ShortName == "Alice"), 120), run + ": the stand-in's system did not arrive");
         }
 
-        [Fact]
-        public void AfterARestartTheDataAnalyserLogsInWithTheStoredLogOnAndAPlayedCallIsCounted()
+        private Process StartStandIn(string options = "")
         {
-            Process pbx = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort, null);
+            Process pbx = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort + options, null);
             _started.Add(pbx);
-            Process service = StartRealTimeService();
+            return pbx;
+        }
+
+        /// <summary>The stand-in, the service and the DataAnalyser started; the stand-in's switch added as README adds it.</summary>
+        private Process StartWithTheStandInsSwitch(out Process service)
+        {
+            Process pbx = StartStandIn();
+            service = StartRealTimeService();
             StartDataAnalyser();
             // Added as README adds it: the licence service's PerformSwitchMaintenanceTask. The DataAnalyser logs in,
             // and the real-time service stores the switch it found (077 sends it without its log-on).
@@ -91,6 +98,22 @@ namespace Engine.Tests
             Assert.True(EngineFixture.WaitUntil(() => (_switchId = _realTime.GetSwitchCache().Where(s => s.Name == "PBX-STANDIN" && s.IP == "127.0.0.1")
                 .Select(s => s.SwitchID).FirstOrDefault()) > 0, 180), "the switch was not stored");
             AssertSystemArrives("added");
+            return pbx;
+        }
+
+        private List<StatRequest> SalesAnswered()
+        {
+            int sales = _realTime.GetHuntGroupCache(_switchId).First(h => h.Name == "Sales").HGID;
+            List<StatRequest> answered = new List<StatRequest> { new StatRequest { StatId = 2, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales } };
+            _realTime.RequestStats(answered);
+            return answered;
+        }
+
+        [Fact]
+        public void AfterARestartTheDataAnalyserLogsInWithTheStoredLogOnAndAPlayedCallIsCounted()
+        {
+            Process service;
+            Process pbx = StartWithTheStandInsSwitch(out service);
             // Its log-on, stored as the web client's switch page stores it (management service, switch Active).
             LiveFixture.Sql("SELECT spUpdateSwitchWithPendingStatus(:sw, '127.0.0.1', 'sbcc', 'sbcc', 0, 0, false, NULL);", _switchId);
             StopBoth(service);
@@ -98,12 +121,31 @@ namespace Engine.Tests
             StartRealTimeService();
             StartDataAnalyser();
             AssertSystemArrives("restarted");
-            int sales = _realTime.GetHuntGroupCache(_switchId).First(h => h.Name == "Sales").HGID;
-            List<StatRequest> answered = new List<StatRequest> { new StatRequest { StatId = 2, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales } };
-            _realTime.RequestStats(answered);
+            List<StatRequest> answered = SalesAnswered();
             pbx.StandardInput.WriteLine("call");
             pbx.StandardInput.Flush();
             Assert.True(EngineFixture.WaitUntil(() => _realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 1), 90), "the played call was not counted");
+        }
+
+        [Fact]
+        public void WhenThePbxIsBackAfterAStopTheDataAnalyserLogsInAgainAndAPlayedCallIsCounted()
+        {
+            Process service;
+            Process pbx = StartWithTheStandInsSwitch(out service);
+            List<StatRequest> answered = SalesAnswered();
+            pbx.StandardInput.WriteLine("call");
+            pbx.StandardInput.Flush();
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 1), 90), "the played call was not counted");
+            // The PBX goes away for 15 s (as it restarts): the DataAnalyser's service stays and keeps retrying.
+            pbx.Kill();
+            pbx.WaitForExit(10000);
+            System.Threading.Thread.Sleep(15000);
+            ISbccManagementContract management = ChannelFactory<ISbccManagementContract>.CreateChannel(new BasicHttpBinding(),
+                new EndpointAddress("http://localhost:" + ManagementPort + "/DataAnalyserService/DataAnalyserMonitoringService"));
+            Assert.False(string.IsNullOrEmpty(management.CurrentState()));
+            // Back, it plays a call 5 s after the DataAnalyser logs in again.
+            StartStandIn(" /playcall:5");
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 2), 180), "no call counted after the PBX came back");
         }
 
         [Fact]

@@ -44,11 +44,12 @@ namespace PbxStandIn.Tests
             return false;
         }
 
-        private static Call FindCall(Switch sw, int id)
+        /// <summary>The one call the switch lists, if any.</summary>
+        private static Call FindCall(Switch sw)
         {
             UniqueCallList calls = sw.getAllCalls();
-            UniqueCallList.CallInfo info = calls == null ? null : (UniqueCallList.CallInfo)calls.getCallList().get(id);
-            return info == null ? null : (Call)info.getCall();
+            object[] infos = calls == null ? new object[0] : calls.getCallList().values().toArray();
+            return infos.Length == 0 ? null : (Call)((UniqueCallList.CallInfo)infos[0]).getCall();
         }
 
         [Fact]
@@ -80,19 +81,20 @@ namespace PbxStandIn.Tests
                     int id = 0;
                     Thread play = new Thread(() => id = system.PlayCall(1500));
                     play.Start();
-                    Assert.True(WaitFor(() => id != 0 || FindCall(sw, 1) != null), "arrived");
-                    Call call = FindCall(sw, 1);
+                    Assert.True(WaitFor(() => id != 0 || FindCall(sw) != null), "arrived");
+                    Call call = FindCall(sw);
+                    int listed = call.getCallId().getIntValue();
                     Assert.Equal("Sales", call.getREnd().getQueueName().ToString());
                     Assert.Equal("Sales", call.getCallRoutingInfo().getFirstGroupTarget().ToString());
                     CallEnd.TrunkEntry trunk = (CallEnd.TrunkEntry)call.getIEnd().getTrunks().values().toArray()[0];
                     Assert.IsType<TrunkChannel>(sw.getReferencedObject(trunk.getTrunkChannel()));
-                    Assert.True(WaitFor(() => FindCall(sw, 1).getREnd().getUsers() != null), "ringing");
-                    CallEnd.UserEntry agent = (CallEnd.UserEntry)FindCall(sw, 1).getREnd().getUsers().values().toArray()[0];
+                    Assert.True(WaitFor(() => FindCall(sw).getREnd().getUsers() != null), "ringing");
+                    CallEnd.UserEntry agent = (CallEnd.UserEntry)FindCall(sw).getREnd().getUsers().values().toArray()[0];
                     Assert.Equal("201", agent.getUserNumber().ToString());
-                    Assert.True(WaitFor(() => FindCall(sw, 1).getREnd().getEndState().equals(CallPartyStateEnum.CONNECTED)), "answered");
-                    Assert.True(WaitFor(() => FindCall(sw, 1) == null), "cleared");
+                    Assert.True(WaitFor(() => FindCall(sw).getREnd().getEndState().equals(CallPartyStateEnum.CONNECTED)), "answered");
+                    Assert.True(WaitFor(() => FindCall(sw) == null), "cleared");
                     play.Join();
-                    Assert.Equal(1, id);
+                    Assert.Equal(listed, id);
                 }
                 finally
                 {

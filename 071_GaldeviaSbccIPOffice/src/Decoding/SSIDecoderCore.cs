@@ -124,23 +124,24 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
             return Interlocked.CompareExchange(ref _inConnecting, 0, 0) > 0;
         }
 
-        /// <summary>The switch has gone silent or reported an error: the connector reconnects.</summary>
+        /// <summary>
+        /// The switch has gone silent or reported an error: the connector reconnects through its own retries (a try
+        /// every ReconnectionRetryTime; ReconnectCountExceeded, which ends the service, only after
+        /// MaximumNumberOfRetriesBeforeShutdown failed tries). The link's failure is logged and reported, as the
+        /// connector reports its recovery. A connector already retrying is left to it.
+        /// </summary>
         private void Reconnect()
         {
-            if (_shuttingDown || _parentConnector == null || GetConnecting())
+            if (_shuttingDown || _parentConnector == null || GetConnecting() || _parentConnector.Status == ConnectorStatus.RetrySleep)
             {
                 return;
             }
+            messageReceiveTimes.Clear();
             if (_currentSession != null && _currentSession.CurrentConnectionManager != null)
             {
-                if (_currentSession.CurrentConnectionManager.ReconnectCountExceeded(HostIpAddress))
-                {
-                    TraceLogger.DataConnectorTrace(string.Format("{0} reconnection count exceeded", HostIpAddress));
-                    return;
-                }
-                messageReceiveTimes.Clear();
-                _currentSession.CurrentConnectionManager.ReconnectSession(_parentConnector);
+                _currentSession.CurrentConnectionManager.InformListenersOfDisconnectionFromIPOffice(HostIpAddress, _parentConnector.Name);
             }
+            _parentConnector.StartRetryingConnection();
         }
 
         public void DoReconnection()

@@ -28,7 +28,9 @@ namespace PbxStandIn
         public readonly Node Root = new Node();
         /// <summary>A whole second: the start time travels in whole seconds, the up time in milliseconds.</summary>
         private readonly DateTime started = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerSecond * TimeSpan.TicksPerSecond);
-        private int lastCall;
+        /// <summary>Call ids go on from the time of day the stand-in started (a hundred a second), so a restarted stand-in
+        /// does not reuse the ids of calls a client still holds (the DataAnalyser keeps a cleared call's id three minutes).</summary>
+        private int lastCall = (int)DateTime.Now.TimeOfDay.TotalSeconds * 100;
 
         /// <summary>Hands each change on (message type, path, node), e.g. to the connected clients.</summary>
         public event Action<int, int[], Node> Changed;
