@@ -113,8 +113,9 @@ namespace AjaxControlToolkit
         public string MaskType { get { return GetPropertyValue<string>("MaskType", string.Empty); } set { SetPropertyValue<string>("MaskType", value); } }
     }
 
-    /// <summary>Validates a masked text box on the server: required, a time of day when its ControlExtender's MaskType is
-    /// Time (else InvalidValueMessage), and within MinimumValue..MaximumValue when both are numbers.</summary>
+    /// <summary>Validates a masked text box on the server: a value unless IsValidEmpty (else EmptyValueMessage), a time of
+    /// day when its ControlExtender's MaskType is Time (else InvalidValueMessage), and within MinimumValue..MaximumValue
+    /// when both are numbers.</summary>
     public class MaskedEditValidator : BaseValidator
     {
         public string ControlExtender { get; set; }
@@ -134,6 +135,7 @@ namespace AjaxControlToolkit
             string value = GetControlValidationValue(ControlToValidate) ?? string.Empty;
             if (value.Trim().Length == 0)
             {
+                if (!IsValidEmpty) ErrorMessage = EmptyValueMessage;
                 return IsValidEmpty;
             }
             MaskedEditExtender extender = NamingContainer == null || string.IsNullOrEmpty(ControlExtender) ? null : NamingContainer.FindControl(ControlExtender) as MaskedEditExtender;

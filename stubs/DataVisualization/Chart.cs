@@ -1,7 +1,8 @@
 // Stand-in for MS Chart for ASP.NET (System.Web.UI.DataVisualization.Charting): the chart model the pages build
 // (chart areas with axes, series of data points, titles, legends) and SaveImage, which draws it with
-// System.Drawing as a plain image: background, titles, per chart area the axes and the series (points, lines,
-// splines as lines, columns, areas; a pie as pie slices), and the legend entries. No 3D, skins or gradients.
+// System.Drawing as a plain image: background, titles, per chart area the axes (labelled at their ends in the
+// axis' LabelStyle.Format) and the series (points, lines, splines as lines, columns, areas; a pie as pie slices),
+// and the legend entries. No 3D, skins or gradients.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -298,21 +299,51 @@ namespace System.Web.UI.DataVisualization.Charting
             double maxY = double.IsNaN(area.AxisY.Maximum) ? all.Max(p => p.YValues[0]) : area.AxisY.Maximum;
             if (!double.IsNaN(area.AxisX.Minimum)) minX = area.AxisX.Minimum;
             if (!double.IsNaN(area.AxisX.Maximum)) maxX = area.AxisX.Maximum;
-            if (maxX <= minX) maxX = minX + 1;
+            bool oneX = maxX <= minX;
+            if (oneX) maxX = minX + 1;
             if (maxY <= minY) maxY = minY + 1;
-            Rectangle inner = new Rectangle(rect.Left + 30, rect.Top + 4, Math.Max(1, rect.Width - 34), Math.Max(1, rect.Height - 24));
-            using (Pen axis = new Pen(Color.Black))
-            {
-                g.DrawLine(axis, inner.Left, inner.Top, inner.Left, inner.Bottom);
-                g.DrawLine(axis, inner.Left, inner.Bottom, inner.Right, inner.Bottom);
-            }
+            // X labels for times and numbers (category texts get none): the first and the last X value
+            bool time = all[0].XValue is DateTime, xLabels = area.AxisX.LabelStyle.Enabled && (time || (all[0].XValue != null && !(all[0].XValue is string)));
+            Func<double, object> xValue = x => time ? (object)DateTime.FromOADate(x) : x;
             using (Font font = new Font(FontFamily.GenericSansSerif, 7))
             {
-                Font labels = area.AxisY.LabelStyle.Font ?? font;
-                g.DrawString(maxY.ToString(area.AxisY.LabelStyle.Format ?? "G4"), labels, Brushes.Black, rect.Left, inner.Top);
-                g.DrawString(minY.ToString(area.AxisY.LabelStyle.Format ?? "G4"), labels, Brushes.Black, rect.Left, inner.Bottom - 10);
-                if (!string.IsNullOrEmpty(area.AxisX.Title)) g.DrawString(area.AxisX.Title, area.AxisX.TitleFont ?? font, Brushes.Black, inner.Left, inner.Bottom + 8);
+                Font labels = area.AxisY.LabelStyle.Font ?? font, xFont = area.AxisX.LabelStyle.Font ?? font;
+                string top = Label(area.AxisY.LabelStyle.Format, maxY), bottom = Label(area.AxisY.LabelStyle.Format, minY);
+                int left = Math.Max(30, (int)Math.Max(g.MeasureString(top, labels).Width, g.MeasureString(bottom, labels).Width) + 4);
+                int xHeight = xLabels ? (int)xFont.GetHeight(g) + 2 : 0;
+                Rectangle inner = new Rectangle(rect.Left + left, rect.Top + 4, Math.Max(1, rect.Width - left - 4), Math.Max(1, rect.Height - 24 - xHeight));
+                using (Pen axis = new Pen(Color.Black))
+                {
+                    g.DrawLine(axis, inner.Left, inner.Top, inner.Left, inner.Bottom);
+                    g.DrawLine(axis, inner.Left, inner.Bottom, inner.Right, inner.Bottom);
+                }
+                g.DrawString(top, labels, Brushes.Black, rect.Left, inner.Top);
+                g.DrawString(bottom, labels, Brushes.Black, rect.Left, inner.Bottom - 10);
+                if (xLabels)
+                {
+                    g.DrawString(Label(area.AxisX.LabelStyle.Format, xValue(minX)), xFont, Brushes.Black, inner.Left, inner.Bottom + 2);
+                    if (!oneX)
+                    {
+                        string last = Label(area.AxisX.LabelStyle.Format, xValue(maxX));
+                        g.DrawString(last, xFont, Brushes.Black, inner.Right - g.MeasureString(last, xFont).Width, inner.Bottom + 2);
+                    }
+                }
+                if (!string.IsNullOrEmpty(area.AxisX.Title)) g.DrawString(area.AxisX.Title, area.AxisX.TitleFont ?? font, Brushes.Black, inner.Left, inner.Bottom + 8 + xHeight);
+                DrawSeries(g, series, inner, minX, maxX, minY, maxY);
             }
+        }
+
+        /// <summary>An axis label in the format as the pages write it: a value in "{0:...}" with any text around it
+        /// ("{0:F0}s"), a date/time in "{...}" ("{HH:mm}"), or a plain format string.</summary>
+        private static string Label(string format, object value)
+        {
+            if (string.IsNullOrEmpty(format)) return ((IFormattable)value).ToString(value is DateTime ? "T" : "G4", null);
+            if (!format.Contains("{")) return ((IFormattable)value).ToString(format, null);
+            return string.Format(format.Contains("{0") ? format : format.Replace("{", "{0:"), value);
+        }
+
+        private void DrawSeries(Graphics g, List<Series> series, Rectangle inner, double minX, double maxX, double minY, double maxY)
+        {
             Func<double, float> px = x => (float)(inner.Left + (x - minX) / (maxX - minX) * inner.Width);
             Func<double, float> py = y => (float)(inner.Bottom - (Math.Max(minY, Math.Min(maxY, y)) - minY) / (maxY - minY) * inner.Height);
             for (int s = 0; s < series.Count; s++)

@@ -187,14 +187,16 @@ namespace WebSite.Tests
                     && (entry.Contains("Invalid Win32 platform encountered") || entry.Contains("Thread was being aborted")));
         }
 
-        [Fact]
-        public void AnImpossibleStartTimeIsRefusedWithItsMessage()
+        [Theory]
+        [InlineData("99:99", "VALIDATION_MESSAGE_36")]
+        [InlineData("", "VALIDATION_MESSAGE_34")]
+        public void AnImpossibleOrEmptyStartTimeIsRefusedWithItsMessage(string startTime, string message)
         {
             int userId;
             Browser admin = LogOnAdministrator(out userId);
 
-            Assert.Equal("4 ", ScheduleDaily(admin, userId, "99:99"));
-            Assert.Equal(PageText.Resource("VALIDATION_MESSAGE_36"), PageText.Shown(admin.Html, "MaskedEditValidatorDailyStartTime"));
+            Assert.Equal("4 ", ScheduleDaily(admin, userId, startTime));
+            Assert.Equal(PageText.Resource(message), PageText.Shown(admin.Html, "MaskedEditValidatorDailyStartTime"));
         }
 
         [Fact]

@@ -67,14 +67,14 @@
 <asp:Label ID="lblDailyStartTime" runat="server"></asp:Label>
 <asp:TextBox ID="TextBoxDailyStartTime" runat="server"></asp:TextBox>
 <ajaxToolkit:MaskedEditExtender ID="MaskedEditWorkingHoursEnd" runat="server" TargetControlID="TextBoxDailyStartTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
-<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorDailyStartTime" runat="server" ControlToValidate="TextBoxDailyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
+<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorDailyStartTime" runat="server" IsValidEmpty="false" ControlToValidate="TextBoxDailyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
 <asp:CheckBox ID="CheckBoxDailyWeekend" runat="server"></asp:CheckBox>
 </asp:Panel>
 <asp:Panel ID="PanelWeekly" runat="server">
 <asp:Label ID="lblWeeklyStartTime" runat="server"></asp:Label>
 <asp:TextBox ID="TextBoxWeeklyStartTime" runat="server"></asp:TextBox>
 <ajaxToolkit:MaskedEditExtender ID="MaskedEditExtender1" runat="server" TargetControlID="TextBoxWeeklyStartTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
-<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorWeeklyStartTime" runat="server" ControlToValidate="TextBoxWeeklyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
+<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorWeeklyStartTime" runat="server" IsValidEmpty="false" ControlToValidate="TextBoxWeeklyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
 <asp:Label ID="lblWeeklyDayOfWeek" runat="server"></asp:Label>
 <asp:DropDownList ID="drWeeklyDayOfWeek" runat="server"></asp:DropDownList>
 </asp:Panel>
@@ -82,7 +82,7 @@
 <asp:Label ID="lblMonthlyStartTime" runat="server"></asp:Label>
 <asp:TextBox ID="TextBoxMonthlyStartTime" runat="server"></asp:TextBox>
 <ajaxToolkit:MaskedEditExtender ID="MaskedEditExtender2" runat="server" TargetControlID="TextBoxMonthlyStartTime" Mask="99:99" MaskType="Time"></ajaxToolkit:MaskedEditExtender>
-<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorMonthlyStartTime" runat="server" ControlToValidate="TextBoxMonthlyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
+<ajaxToolkit:MaskedEditValidator ID="MaskedEditValidatorMonthlyStartTime" runat="server" IsValidEmpty="false" ControlToValidate="TextBoxMonthlyStartTime" ControlExtender="MaskedEditWorkingHoursEnd"></ajaxToolkit:MaskedEditValidator>
 <asp:RadioButton ID="rbMonthlyThisDay" runat="server" OnCheckedChanged="rbMonthlyThisDay_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
 <asp:Label ID="lblMonthlyThisDay" runat="server"></asp:Label>
 <asp:DropDownList ID="drMonthlyThisDay" runat="server"></asp:DropDownList>
