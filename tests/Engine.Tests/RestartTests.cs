@@ -71,9 +71,9 @@ namespace Engine.Tests
                 && _realTime.GetAgentCache(_switchId).Any(a => a.Username == "Alice" || a.ShortName == "Alice"), 120), run + ": the stand-in's system did not arrive");
         }
 
-        private Process StartStandIn(string options = "")
+        private Process StartStandIn()
         {
-            Process pbx = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort + options, null);
+            Process pbx = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "stubs", "PbxStandIn", "bin", "PbxStandIn.exe") + "\" /port:50804 /user:sbcc /password:sbcc /whois:" + WhoIsPort, null);
             _started.Add(pbx);
             return pbx;
         }
@@ -143,9 +143,15 @@ namespace Engine.Tests
             ISbccManagementContract management = ChannelFactory<ISbccManagementContract>.CreateChannel(new BasicHttpBinding(),
                 new EndpointAddress("http://localhost:" + ManagementPort + "/DataAnalyserService/DataAnalyserMonitoringService"));
             Assert.False(string.IsNullOrEmpty(management.CurrentState()));
-            // Back, it plays a call 5 s after the DataAnalyser logs in again.
-            StartStandIn(" /playcall:5");
-            Assert.True(EngineFixture.WaitUntil(() => _realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 2), 180), "no call counted after the PBX came back");
+            // Back, the DataAnalyser logs on again (its event log says the link recovered), and a call played then is counted.
+            Func<int> recovered = () => Directory.GetFiles(Path.Combine(_eventLog.Substring(_eventLog.IndexOf(':') + 1), "Application"))
+                .Count(f => File.ReadAllText(f).Contains("InstanceID: 1001"));
+            int before = recovered();
+            pbx = StartStandIn();
+            Assert.True(EngineFixture.WaitUntil(() => recovered() > before, 120), "the link was not logged as recovered");
+            pbx.StandardInput.WriteLine("call");
+            pbx.StandardInput.Flush();
+            Assert.True(EngineFixture.WaitUntil(() => _realTime.RequestStats(answered).Any(r => r.StatID == 2 && r.StatValue == 2), 90), "no call counted after the PBX came back");
         }
 
         [Fact]
