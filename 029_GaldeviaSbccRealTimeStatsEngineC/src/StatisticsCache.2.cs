@@ -42,6 +42,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             if (!_agentStats.ContainsKey(agent.AgentID))
                             {
                                 AgentStat agentStat = new AgentStat(agent);
+                                agentStat.APFhandler += new EventHandler<TalkTimeDataEventArgs>(CalculateAPFParameters);
                                 _agentStats.Add(agent.AgentID, agentStat);
                                 RealtimeUtilities.AgentInitTraceSource.TraceEvent(TraceEventType.Verbose, (int)RealtimeUtilities.TraceLogEntry.AgentInitLogEntryID.AddAgentToCache,
                                     "AgentInit - (AddAgentToCache) Adding agent to _agents and creating AgentStat wrrapper for agentId = " + agent.AgentID);            

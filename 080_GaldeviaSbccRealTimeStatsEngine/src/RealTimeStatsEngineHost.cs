@@ -280,6 +280,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 {
                     _statsCache.SetAgentAcitivtyStateDirect(activity);
                     _statsCache.AddAgentActivityRecordToQueue(activity);
+                    // The talk tracking follows the agent's activities as they start; an ended
+                    // activity (EndAgentActivity) would start its tracking again from its start.
+                    if (activity.isAdded) _statsCache.StartAgentTimeTracking(activity);
                 }
                 catch (Exception e)
                 {

@@ -917,6 +917,20 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             return result;
         }
 
+        /// <summary>
+        /// Hands an agent activity to the agent's talk and ring time tracking with the cache's hunt
+        /// groups and agent hunt-group membership; agents not held in the cache are ignored.
+        /// </summary>
+        /// <param name="agentActivity"></param>
+        public void StartAgentTimeTracking(AgentActivity agentActivity)
+        {
+            AgentStat agentStat;
+            if (_agentStats != null && _agentStats.TryGetValue(agentActivity.AgentID, out agentStat))
+            {
+                agentStat.StartAgentTimeTracking(agentActivity, _huntGroups, _agentHuntGroupMembership);
+            }
+        }
+
         #endregion // RTC
 
         #region AgentSelectAndDialInitiator
