@@ -12,8 +12,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
     /// <summary>
     /// Data tier of the statistics cache for what the DataAnalyser sends: it reads the persisted switch,
     /// hunt group, agent and view configuration when the cache starts, and writes the switches, agents and hunt
-    /// groups new to it, new calls, completed calls with their ends, hunt group memberships and the last statistics
-    /// reset. Same connection as DataAccessorClient.
+    /// groups new to it, new calls, completed calls with their ends, agent activities, hunt group memberships and the
+    /// last statistics reset. Same connection as DataAccessorClient.
     /// Trunk groups, voicemail groups and extensions are not persisted: the DataAnalyser sends them again
     /// when it registers, so their collections start empty.
     /// </summary>
@@ -394,6 +394,35 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
         private static object DateOrNull(DateTime date)
         {
             return date == DateTime.MinValue ? (object)DBNull.Value : date;
+        }
+
+        /// <summary>
+        /// Stores an agent activity (tblAgentActivity) and sets its AgentActivityRecordId from the stored row: an
+        /// ended activity whose start was stored before without an end ends that row.
+        /// </summary>
+        public bool AddAgentActivity(AgentActivity activity)
+        {
+            if (!isConnected() || activity == null) return false;
+            try
+            {
+                DatabaseSPParameter[] parameters = {
+                    new DatabaseSPParameter("@agentID", DbType.Int32, ParameterDirection.Input, activity.AgentID),
+                    new DatabaseSPParameter("@HGID", DbType.Int32, ParameterDirection.Input, activity.HGID),
+                    new DatabaseSPParameter("@activityID", DbType.Int32, ParameterDirection.Input, (int)activity.ActivityID),
+                    new DatabaseSPParameter("@startDate", DbType.DateTime, ParameterDirection.Input, activity.StartDate),
+                    new DatabaseSPParameter("@endDate", DbType.DateTime, ParameterDirection.Input, DateOrNull(activity.EndDate)),
+                    new DatabaseSPParameter("@CallListID", DbType.Int64, ParameterDirection.Input, activity.CallListID),
+                    new DatabaseSPParameter("@reasonCode", DbType.String, ParameterDirection.Input, (object)activity.ReasonCode ?? DBNull.Value),
+                    new DatabaseSPParameter("@reasonDescription", DbType.String, ParameterDirection.Input, (object)activity.ReasonDescription ?? DBNull.Value),
+                    new DatabaseSPParameter("@isForced", DbType.Boolean, ParameterDirection.Input, activity.IsForced),
+                    new DatabaseSPParameter("@supervisorID", DbType.Int32, ParameterDirection.Input, activity.SupervisorID),
+                    new DatabaseSPParameter("@numberDialled", DbType.String, ParameterDirection.Input, (object)activity.NumberDialled ?? DBNull.Value),
+                    new DatabaseSPParameter("@AgentActivityID", DbType.Int64, ParameterDirection.Output, 0L) };
+                daMgr.ExecuteNonQuery("spRealTimeAddAgentActivity", parameters);
+                activity.AgentActivityRecordId = Convert.ToInt64(parameters[11].Value);
+                return activity.AgentActivityRecordId > 0;
+            }
+            catch (Exception ex) { _lastException = ex.Message; return false; }
         }
 
         public void LastStatsReset(LastStatsReset lastStatsReset)

@@ -312,8 +312,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         }
 
         /// <summary>
-        /// Persists new and completed calls and purges the completed ones from the cache, and ties the
-        /// stored alarms to the statistics the clients have asked for since.
+        /// Persists new and completed calls and purges the completed ones from the cache, persists the
+        /// completed agent activities, and ties the stored alarms to the statistics the clients have asked
+        /// for since.
         /// </summary>
         private void BackgroundLoop()
         {
@@ -338,6 +339,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                     }
                     _statsCache.PurgeCompletedCallListItems();
                     _dataTierDataAnalyzer.ForgetEndTimes(call => !_statsCache.CallListItemExists(call));
+                    PersistAgentActivities();
                 }
                 catch (Exception e)
                 {
@@ -345,6 +347,23 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 }
                 for (int i = 0; i < 10 && _backgroundRunning; i++) Thread.Sleep(WorkerIdleMilliseconds * 5);
             }
+        }
+
+        /// <summary>
+        /// The agent activities queued for persistence go into the cache's per-agent lists (an end closing
+        /// its activity); the completed ones (ended, or without a call and expired) are stored, marked
+        /// persisted with the stored row's id, and removed from the lists. One the cache gave a record id
+        /// already (a stale one, stored before) is not stored again.
+        /// </summary>
+        private void PersistAgentActivities()
+        {
+            _statsCache.MoveAgentActivityRecordsToAgentLists();
+            List<AgentActivity> completed = _statsCache.GetCompletedAgentActivities();
+            foreach (AgentActivity activity in completed)
+            {
+                if (activity.AgentActivityRecordId > 0 || _dataTierDataAnalyzer.AddAgentActivity(activity)) activity.hasBeenPersisted = true;
+            }
+            _statsCache.RemoveCompletedAgentActivities(completed);
         }
 
         #endregion
@@ -1083,6 +1102,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 info.AppendFormat("; CallMasters Created = {0} Purged = {1}; Stats Registered = {2}",
                     _statsCache.PerformanceTotalCallMastersCreated(), _statsCache.PerformanceTotalCallMastersPurged(),
                     _statsCache.PerformanceCurrentStatFulfilmentRegistrationRequestsCounter());
+                info.AppendFormat("; Activity Records Queued = {0} DeQueued = {1}",
+                    _statsCache.PerformanceAgentActivitiesQueuedCounter(), _statsCache.PerformanceAgentActivitiesDeQueuedCounter());
             }
             return info.ToString();
         }

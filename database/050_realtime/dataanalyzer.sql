@@ -1,7 +1,7 @@
 -- 050 DataAccessorDataAnalyzer (the real-time engine's data tier for the DataAnalyser side): the phone-system
 -- configuration the engine starts from (switches, hunt groups, agents and their hunt groups, the views'
 -- thresholds) and what it records (switches, agents and hunt groups new to it, agents joining hunt groups, calls and
--- their ends, statistics resets).
+-- their ends, agent activities, statistics resets).
 CREATE FUNCTION spRealTimeGetSwitches("includeDestroyed" boolean DEFAULT false)
 RETURNS TABLE("SwitchID" integer, "Name" text, "IP" text, "DAIP" text, "FirmwareVersion" text, "DomainName" text,
     "SSIUserName" text, "SSIPassword" text, "MacAddressUpper" bigint, "MacAddressLower" bigint, "StatusID" integer,
@@ -111,6 +111,27 @@ RETURNS void LANGUAGE sql AS $$
         CASE WHEN $9 > 0 THEN $9 END, $10, $11, $12, $13, coalesce($14, false), coalesce($15, false), coalesce($16, 0),
         coalesce($17, false), coalesce($18, false), coalesce($19, false), coalesce($20, false), coalesce($21, false),
         coalesce($22, false), coalesce($23, false), CASE WHEN $24 > 0 THEN $24 END, $25)
+$$;
+
+-- An agent activity; returns its AgentActivityID. An ended activity whose start was stored without an end (an
+-- activity without a call is stored before it ends) ends that row, so each activity keeps one row. A call list id of
+-- 0 or less is no call (0).
+CREATE FUNCTION spRealTimeAddAgentActivity("agentID" integer, "HGID" integer, "activityID" integer,
+    "startDate" timestamp, "endDate" timestamp, "CallListID" bigint, "reasonCode" text, "reasonDescription" text,
+    "isForced" boolean, "supervisorID" integer, "numberDialled" text, OUT "AgentActivityID" bigint)
+LANGUAGE sql AS $$
+    WITH ended AS (
+        UPDATE tblAgentActivity SET EndDate = $5
+        WHERE $5 IS NOT NULL AND AgentID = $1 AND ActivityID = $3 AND StartDate = $4 AND EndDate IS NULL
+        RETURNING AgentActivityID),
+    added AS (
+        INSERT INTO tblAgentActivity (AgentID, HGID, ReasonCode, ReasonDescription, ActivityID, StartDate, EndDate,
+            CallListID, IsForced, SupervisorID, NumberDialled)
+        SELECT $1, coalesce($2, 0), $7, $8, $3, $4, $5, CASE WHEN $6 > 0 THEN $6 ELSE 0 END, coalesce($9, false),
+            coalesce($10, 0), $11
+        WHERE NOT EXISTS (SELECT 1 FROM ended)
+        RETURNING AgentActivityID)
+    SELECT AgentActivityID FROM ended UNION ALL SELECT AgentActivityID FROM added LIMIT 1
 $$;
 
 CREATE FUNCTION spRealTimeSetLastStatsReset("resetDate" timestamp, "userId" integer, "resetType" integer)
