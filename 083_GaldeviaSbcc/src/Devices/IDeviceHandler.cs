@@ -450,10 +450,11 @@ namespace Galdevia.Sbcc.Devices
         NOT_FOUND,
         LOGON_IN,
         LOGON_OUT,
-        LOGGEDIN,
-        LOGGEDOUT,
         OFF,
         NONE,
+        // the device code's names for the logon the user notification keeps
+        LOGGEDIN = LoggedOn,
+        LOGGEDOUT = LoggedOff,
         LOGON = LoggedOn,
         UNKNOWN = Unknown,
         LOGGED_ON = LoggedOn,

@@ -71,12 +71,15 @@ namespace PbxStandIn
             Node ports = Root.Child(Switch.ID_PORT_GROUPS);
             Node extensions = ports.Child(ExtensionPortGroup).Child(PortGroup.ID_EXTENSION_GROUP).Child(ExtensionGroup.ID_EXTENSIONS);
             Node entries = Root.Child(Switch.ID_DIRECTORY_INFO).Child(Directory.ID_DIRECTORY_ENTRIES);
+            // Each user is logged on at the extension of its number (the entry's default number), idle since the start.
             for (int i = 0; i < Extensions.Count; i++)
             {
-                extensions.Child(i).Child(ExtensionGroup.ExtensionEntry.ID_EXTENSION_INFO)
+                extensions.Child(i).Keypad(ExtensionGroup.ExtensionEntry.ID_DEFAULT_NUMBER, Extensions[i][0])
+                    .Child(ExtensionGroup.ExtensionEntry.ID_EXTENSION_INFO)
                     .Keypad(Extension.ID_USER_NUMBER, Extensions[i][0])
                     .Text(Extension.ID_USER_NAME, Extensions[i][1])
                     .Number(Extension.ID_IDLE_EXTENSION_STATE, IdleExtensionStateEnum.NORMAL)
+                    .UpTime(Extension.ID_IDLE_ENTRY_TIME, () => 0)
                     .Number(Extension.ID_DND_STATUS, OffOnEnum.OFF)
                     .Number(Extension.ID_CONNECTED_DEVICE, SetTypeEnum._4610);
                 entries.Child(i).Child(Directory.DirectoryEntryInfo.ID_ENTRY_INFO)
@@ -163,14 +166,19 @@ namespace PbxStandIn
         /// <summary>
         /// Plays a call through the system: it arrives on the trunk for the first hunt group and
         /// queues there (listed among the active calls until cleared), rings the group's first
-        /// member, is answered, and is cleared; one step
-        /// every stepMillis. Returns the call id.
+        /// member (the call on a call appearance of the member's extension), is answered, and is
+        /// cleared (the extension idle again); one step every stepMillis. Returns the call id.
         /// </summary>
         public int PlayCall(int stepMillis)
         {
             int id = Interlocked.Increment(ref lastCall);
             string[] group = HuntGroups[0];
-            string[] agent = Extensions[ExtensionIndex(group[2])];
+            int index = ExtensionIndex(group[2]);
+            string[] agent = Extensions[index];
+            int[] extension = { Switch.ID_PORT_GROUPS, ExtensionPortGroup, PortGroup.ID_EXTENSION_GROUP, ExtensionGroup.ID_EXTENSIONS,
+                index, ExtensionGroup.ExtensionEntry.ID_EXTENSION_INFO };
+            int[] appearance = { Switch.ID_PORT_GROUPS, ExtensionPortGroup, PortGroup.ID_EXTENSION_GROUP, ExtensionGroup.ID_EXTENSIONS,
+                index, ExtensionGroup.ExtensionEntry.ID_EXTENSION_INFO, Extension.ID_APPEARANCE_AND_OR_CALL_LIST, 0 };
             int[] path = { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id, UniqueCallList.CallInfo.ID_CALL_INFO };
             Node call = new Node()
                 .Number(Call.ID_CALL_ID, id)
@@ -199,6 +207,11 @@ namespace PbxStandIn
             Update(path, call);
 
             Thread.Sleep(stepMillis);
+            // The call rings on the first call appearance of the agent's extension, before the call's end names the agent.
+            Update(appearance, new Node()
+                .Number(Extension.AppearanceAndOrCall.ID_BUTTON, 1)
+                .Number(Extension.AppearanceAndOrCall.ID_BUTTON_TYPE, KLPButtonTypeEnum.CA)
+                .Reference(Extension.AppearanceAndOrCall.ID_CALL, path));
             Node ringing = new Node();
             ringing.Child(Call.ID_R_END)
                 .Number(CallEnd.ID_END_TYPE, CallPartyTypeEnum.USER)
@@ -221,6 +234,12 @@ namespace PbxStandIn
             Update(new[] { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id, UniqueCallList.CallInfo.ID_CALL_INFO, Call.ID_R_END }, new Node());
             Update(active, new Node());
             Update(new[] { Switch.ID_ALL_CALLS, UniqueCallList.ID_CALL_LIST, id }, new Node());
+            // The call appearance goes from the agent's extension, which is idle from now.
+            Update(appearance, new Node());
+            long idle = UpTime();
+            Update(extension, new Node()
+                .Number(Extension.ID_IDLE_EXTENSION_STATE, IdleExtensionStateEnum.NORMAL)
+                .UpTime(Extension.ID_IDLE_ENTRY_TIME, () => idle));
             return id;
         }
     }
