@@ -92,11 +92,12 @@ namespace Engine.Tests
             return bin;
         }
 
-        /// <summary>The calls, agents and hunt group the real-time service stored for the switch.</summary>
+        /// <summary>The calls, agents (with their activities) and hunt group the real-time service stored for the switch.</summary>
         internal static void DeleteRows(int switchId)
         {
             Sql("DELETE FROM tblAgentHGBridge WHERE HGID IN (SELECT HGID FROM tblHuntGroup WHERE SwitchID = :sw);" +
-                "DELETE FROM tblHuntGroup WHERE SwitchID = :sw; DELETE FROM tblUser WHERE SwitchID = :sw;" +
+                "DELETE FROM tblHuntGroup WHERE SwitchID = :sw; DELETE FROM tblAgentActivity WHERE AgentID IN (SELECT UserId FROM tblUser WHERE SwitchID = :sw);" +
+                "DELETE FROM tblUser WHERE SwitchID = :sw;" +
                 "DELETE FROM tblCallEnd WHERE SwitchID = :sw; DELETE FROM tblCallList WHERE SwitchID = :sw;", switchId);
         }
 
@@ -232,6 +233,23 @@ namespace Engine.Tests
             // A second call on the same connection is answered too, not cleared by the connector while it rings.
             _live.PlayCall();
             Assert.True(answered(2), "Sales statistics after a second call: " + seen);
+        }
+
+        [Fact]
+        public void ACallAnsweredByAliceMovesSalesTalkInBoundByTheTalkPlayed()
+        {
+            Assert.True(EngineFixture.WaitUntil(() => _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).Any(h => h.Name == "Sales")
+                && _live.RealTime.GetAgentCache(LiveFixture.SwitchId).Any(a => a.Username == "Alice"), 180), "the stand-in's system did not arrive");
+            int sales = _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).First(h => h.Name == "Sales").HGID;
+            // Talk_InBound (38) of Sales for incoming calls; Alice talks one step of the stand-in (2 s).
+            List<StatRequest> talk = new List<StatRequest> { new StatRequest { StatId = 38, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales } };
+            float before = _live.RealTime.RequestStats(talk).Single().StatValue, after;
+            _live.PlayCall();
+            // Read again once the call is over: the talk is counted when Alice's call ends, not while it lasts.
+            EngineFixture.WaitUntil(() => _live.RealTime.RequestStats(talk).Single().StatValue > before, 60);
+            System.Threading.Thread.Sleep(5000);
+            after = _live.RealTime.RequestStats(talk).Single().StatValue;
+            Assert.InRange(after - before, 1f, 3f);
         }
     }
 }

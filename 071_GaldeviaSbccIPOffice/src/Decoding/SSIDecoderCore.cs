@@ -166,6 +166,13 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         {
             if (_currentSession != null && notification != null)
             {
+                // An idle extension makes its agent ready, a wrap-up puts it in after call work, in the hunt
+                // group of its last call; both close the agent's call.
+                if (eventType == UserChangeType.ChangeToAvailable || eventType == UserChangeType.ChangeToACWHasOverride || eventType == UserChangeType.ChangeToACWHasNoOverride)
+                {
+                    notification.ApplyState(eventType == UserChangeType.ChangeToAvailable ? UserState.Idle : UserState.ACW, eventTime,
+                        notification.LastHuntGroupId, notification.LastHuntGroupId, Guid.Empty, string.Empty, transactionValue, false, false);
+                }
                 _currentSession.RaiseExtensionEvent(notification);
             }
         }
