@@ -243,12 +243,18 @@ namespace Engine.Tests
             int sales = _live.RealTime.GetHuntGroupCache(LiveFixture.SwitchId).First(h => h.Name == "Sales").HGID;
             // Talk_InBound (38) of Sales for incoming calls; Alice talks one step of the stand-in (2 s).
             List<StatRequest> talk = new List<StatRequest> { new StatRequest { StatId = 38, StatGroupId = StatGroup.Huntgroup, CallType = CallStatType.Incoming, TargetId = sales } };
-            float before = _live.RealTime.RequestStats(talk).Single().StatValue, after;
+            // Read once the value has settled: the talk is counted when a call ends (an earlier test's call may still be on).
+            Func<float> settled = () =>
+            {
+                float value;
+                do { value = _live.RealTime.RequestStats(talk).Single().StatValue; System.Threading.Thread.Sleep(5000); }
+                while (_live.RealTime.RequestStats(talk).Single().StatValue != value);
+                return value;
+            };
+            float before = settled();
             _live.PlayCall();
-            // Read again once the call is over: the talk is counted when Alice's call ends, not while it lasts.
             EngineFixture.WaitUntil(() => _live.RealTime.RequestStats(talk).Single().StatValue > before, 60);
-            System.Threading.Thread.Sleep(5000);
-            after = _live.RealTime.RequestStats(talk).Single().StatValue;
+            float after = settled();
             Assert.InRange(after - before, 1f, 3f);
         }
     }
