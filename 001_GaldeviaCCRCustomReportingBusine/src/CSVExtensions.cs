@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -32,8 +33,8 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 
             if (item is string)
             {
-                // Quotes inside the text are escaped with a backslash, so a"b becomes "a\"b".
-                return string.Format("\"{0}\"", item.ToString().Replace("\"", "\\\""));
+                // Quotes inside the text are doubled, so a"b becomes "a""b".
+                return string.Format("\"{0}\"", item.ToString().Replace("\"", "\"\""));
             }
 
             if (item is DateTime) 
@@ -48,7 +49,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             // quoted.
             if (double.TryParse(item.ToString(), out val))
             {
-                return string.Format("{0}", item);
+                return string.Format(CultureInfo.InvariantCulture, "{0}", item);
             }
             return string.Format("\"{0}\"", item);
         }
