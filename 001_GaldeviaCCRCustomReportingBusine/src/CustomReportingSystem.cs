@@ -123,6 +123,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             // Every time field starts as the text "0". IncludeQueueStatistics parses these
             // strings, so it needs them to be parseable before any Assign call has run.
             this.c49 = this.c50 = this.c51 = this.c52 = this.c53 = this.c54 = this.c55 = this.c56 = this.c57 = this.c58 = 0.ToString();
+            this.c117 = this.c118 = this.c122 = this.c123 = this.c124 = this.c125 = this.c126 = this.c127 = 0.ToString();
         }
 
         public void AssignSystemBasicStatistics(IBasicStatistics basicStatistics)
@@ -264,11 +265,11 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             this.c122 = TimespanFormatter.Format(TimeSpan.FromSeconds(TimespanFormatter.Parse(this.c122, culture).TotalSeconds + timecardStatistics.ShiftDuration), culture);
             this.c123 = TimespanFormatter.Format(TimeSpan.FromSeconds(TimespanFormatter.Parse(this.c123, culture).TotalSeconds + timecardStatistics.LunchDuration), culture);
             this.c124 = TimespanFormatter.Format(TimeSpan.FromSeconds(TimespanFormatter.Parse(this.c124, culture).TotalSeconds + timecardStatistics.BreakDuration), culture);
-            // These three fields are strings, so += joins text onto the existing value instead of
-            // adding durations.
-            this.c125 += timecardStatistics.InboundAverageDuration;
-            this.c126 += timecardStatistics.OutboundAverageDuration;
-            this.c127 += timecardStatistics.TotalAverageDuration;
+            // These three fields are strings, so they are parsed, added and reformatted like the
+            // other durations.
+            this.c125 = TimespanFormatter.Format(TimeSpan.FromSeconds(TimespanFormatter.Parse(this.c125, culture).TotalSeconds + timecardStatistics.InboundAverageDuration), culture);
+            this.c126 = TimespanFormatter.Format(TimeSpan.FromSeconds(TimespanFormatter.Parse(this.c126, culture).TotalSeconds + timecardStatistics.OutboundAverageDuration), culture);
+            this.c127 = TimespanFormatter.Format(TimeSpan.FromSeconds(TimespanFormatter.Parse(this.c127, culture).TotalSeconds + timecardStatistics.TotalAverageDuration), culture);
             // c128 is not accumulated here.
             this.c129 += timecardStatistics.APFWithinThreshold;
             this.c130 += timecardStatistics.APFTotalCount;
