@@ -62,8 +62,8 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 
 			lock (m_syncObject)
 			{
-				// Only the decision to queue is made under the lock; the wait itself happens
-				// outside it so Release can run.
+				// The decision to queue, or the registration as a holder, is made under the lock;
+				// the wait itself happens outside it so Release can run.
 				if (m_spinThreadIds.Count >= this.m_maximumCount)
 				{
 					WaitQueueEntry waitQueueEntry = new WaitQueueEntry();
@@ -72,6 +72,10 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 					waitQueueEntry.WaitEvent = waitEvent;
 
 					m_waitingThreadEntries.Enqueue(priority, waitQueueEntry);
+				}
+				else
+				{
+					m_spinThreadIds.Add(threadId);
 				}
 			}
 
@@ -83,13 +87,8 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 				waitEvent.Dispose();
 			}
 
-			// The holder is recorded by managed thread id, so Release must be called from the same
-			// thread that waited.
-			lock (m_syncObject)
-			{
-				m_spinThreadIds.Add(threadId);
-			}
-
+			// The holder is recorded by managed thread id (by Release for a woken waiter), so Release
+			// must be called from the same thread that waited.
 			return true;
 		}
 
@@ -133,12 +132,13 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 					m_spinThreadIds.Remove(threadId);
 					if (m_waitingThreadEntries.Count > 0)
 					{
-						// Wakes one waiter; that thread adds itself to the holders after it
+						// Wakes one waiter; that thread is added to the holders before it
 						// resumes.
 						WaitQueueEntry waitQueueEntry = m_waitingThreadEntries.Dequeue() as WaitQueueEntry;
 						if (waitQueueEntry != null)
 						{
 							AutoResetEvent resumeEvent = waitQueueEntry.WaitEvent;
+							m_spinThreadIds.Add(waitQueueEntry.ThreadId);
 							resumeEvent.Set();
 						}
 						else

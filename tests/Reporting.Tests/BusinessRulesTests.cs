@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
 using Xunit;
 
@@ -67,6 +69,34 @@ namespace Reporting.Tests
             Assert.Equal(new object[] { "first", "second", "late", "later" },
                 new[] { queue.Dequeue(), queue.Dequeue(), queue.Dequeue(), queue.Dequeue() });
             Assert.Null(queue.Dequeue());
+        }
+
+        [Fact]
+        public void FairSemaphoreNeverLetsMoreThanItsMaximumHoldIt()
+        {
+            // A thread that releases and at once waits again races the waiter its release woke:
+            // the woken waiter must hold the slot already, or both go on.
+            var semaphore = new FairSemaphore(1);
+            int holders = 0, overlaps = 0;
+            var threads = Enumerable.Range(0, 4).Select(i => new Thread(() =>
+            {
+                for (int n = 0; n < 100; n++)
+                {
+                    semaphore.WaitOne(1);
+                    if (Interlocked.Increment(ref holders) > 1)
+                    {
+                        Interlocked.Increment(ref overlaps);
+                    }
+                    Thread.Sleep(1);
+                    Interlocked.Decrement(ref holders);
+                    semaphore.Release();
+                }
+            })).ToList();
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+
+            Assert.Equal(0, overlaps);
+            Assert.Equal(0, semaphore.SpinCount);
         }
 
         [Fact]
