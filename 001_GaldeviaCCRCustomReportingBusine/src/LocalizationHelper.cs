@@ -14,8 +14,8 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 	public static class LocalizationHelper
 	{
         /// <summary>
-        /// Cache of "data" tables per culture name; the dictionary is not locked, and ClearCache
-        /// empties and disposes the tables but leaves them in it.
+        /// Cache of "data" tables per culture name; access is locked on the dictionary, and
+        /// ClearCache empties, disposes and removes the tables.
         /// </summary>
         private static readonly Dictionary<string, DataTable> m_selectedResourcesTable = new Dictionary<string, DataTable>();
 
@@ -57,6 +57,8 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 				
 				// Check for the resource file in the Resources folder.
 
+                lock (m_selectedResourcesTable)
+                {
                 if (!m_selectedResourcesTable.ContainsKey(locale))
                 {
                     // Check for the resource file in the Resources folder.
@@ -139,6 +141,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                 {
                     baseResourcesCacheTable = m_baseResourcesTable;
                 }
+                }
 				
 				// A lookup happens only when both the selected and the base tables have rows;
 				// otherwise the default value stays.
@@ -190,6 +193,8 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 
         public static void ClearCache()
         {
+            lock (m_selectedResourcesTable)
+            {
             foreach (DataTable table in m_selectedResourcesTable.Values)
             {
                 table.Clear();
@@ -199,6 +204,9 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             {
                 m_baseResourcesTable.Clear();
                 m_baseResourcesTable.Dispose();
+            }
+            m_selectedResourcesTable.Clear();
+            m_baseResourcesTable = null;
             }
         }
 
