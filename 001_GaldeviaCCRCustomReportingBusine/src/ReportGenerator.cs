@@ -504,7 +504,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                 // column is used.
                 for (int iSummary = 0; iSummary < summaryFields.Count; iSummary++)
                 {
-                    if (!summaryInGroupField[iSummary])
+                    if (!summaryInGroupField[iSummary] && summaryGroups[iSummary])
                     {
                         if (summaryLeftover == fields.Count)
                         {
@@ -744,7 +744,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             int leftoverIndex = 0;
             for (int iSummary = 0; iSummary < summaryFields.Count; iSummary++)
             {
-                if (!summaryInTableField[iSummary])
+                if (!summaryInTableField[iSummary] && summaryTables[iSummary])
                 {
                     if (leftoverIndex == fields.Count)
                     {
@@ -2569,9 +2569,9 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                     }
 
                     string checkfieldValue;
-                    if (fieldValue.Contains(@"=DateValue(Year("))
+                    if (fieldValue.Contains(@"=DateSerial(Year("))
                     {
-                        checkfieldValue = fieldValue.Substring(@"=DateValue(Year(".Length);
+                        checkfieldValue = fieldValue.Substring(@"=DateSerial(Year(".Length);
                     }
                     else
                     {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
 using System.Xml.Linq;
 using Galdevia.CCR.CustomReporting.BusinessLogic;
@@ -28,6 +29,11 @@ namespace Reporting.Tests
 
         internal static void AddAgentTable(string path, params string[] fields)
         {
+            AddAgentTable(path, ReportGenerator.NO_GROUPING, 0, new List<string>(), new List<string>(), new List<bool>(), new List<bool>(), fields);
+        }
+
+        private static ReportGenerator AgentGenerator(string path)
+        {
             var dataSetFields = new Dictionary<string, List<ReportGenerator.DataFieldValue>>
             {
                 { "Agents", new List<ReportGenerator.DataFieldValue>
@@ -43,13 +49,19 @@ namespace Reporting.Tests
             {
                 { "Agents", new XElement(XNamespace.Get(Rdl) + "Query", new XElement(XNamespace.Get(Rdl) + "DataSourceName", "CCR"), new XElement(XNamespace.Get(Rdl) + "CommandText", "Agents")) }
             };
-            using (var generator = new ReportGenerator(path, dataSetFields, derived, filters, queries))
+            return new ReportGenerator(path, dataSetFields, derived, filters, queries);
+        }
+
+        private static void AddAgentTable(string path, string groupField, int groupMinutes, List<string> summaryCaptions, List<string> summaryFields,
+            List<bool> summaryGroups, List<bool> summaryTables, params string[] fields)
+        {
+            using (var generator = AgentGenerator(path))
             {
                 double height;
                 generator.AddTable("AgentTable", 6, 0.5, 0, "Agents", fields.ToList(), ReportGenerator.NO_FILTER,
-                    ReportGenerator.NO_GROUPING, 0, false, false, false, ReportGenerator.DEFAULT_SORT, ReportGenerator.NO_SORT, SortDirection.Ascending,
-                    SortDirection.Ascending, new List<string>(), new List<string>(), new List<string>(), new List<bool>(),
-                    new List<bool>(), false, false, 0, string.Empty, string.Empty,
+                    groupField, groupMinutes, false, false, false, ReportGenerator.DEFAULT_SORT, ReportGenerator.NO_SORT, SortDirection.Ascending,
+                    SortDirection.Ascending, summaryCaptions, summaryFields, summaryFields.Select(x => "Sum").ToList(), summaryGroups,
+                    summaryTables, false, false, 0, string.Empty, string.Empty,
                     false, "#ffffff", "#000000", "#cccccc", "#000000", false,
                     "Agents", "No agents", out height);
                 Assert.True(generator.IsDirty);
@@ -71,6 +83,44 @@ namespace Reporting.Tests
                 IList<string> referenced = parser.GetDataFieldsReferenced();
                 Assert.Contains("s12", referenced);
                 Assert.Contains("c11", referenced);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void GroupedTableKeepsEachSummaryInItsOwnRowsAndItsWeekGroupingOnRecovery()
+        {
+            // Summaries not matched to columns: a group-only one goes to the group rows only and a
+            // table-only one to the table rows only; a table grouped by week is read back so.
+            string path = WriteTemplate();
+            try
+            {
+                AddAgentTable(path, "Agent Name", 60 * 24 * 7, new List<string> { "GroupOnly", "TableOnly" }, new List<string> { "Calls Answered", "Calls Lost" },
+                    new List<bool> { true, false }, new List<bool> { false, true }, "Agent Name", "Calls Answered", "Calls Lost");
+
+                string rdl = File.ReadAllText(path);
+                Assert.Single(Regex.Matches(rdl, "GroupOnly="));
+                Assert.Single(Regex.Matches(rdl, "TableOnly="));
+
+                using (var generator = AgentGenerator(path))
+                {
+                    double width, height, top, left;
+                    string dataSet, filter, group, sortPrimary, sortSecondary, rowCountHeader, rowCountCaption, background, foreground, headerBackground, headerForeground, label, noRows;
+                    List<string> fields, captions, summaryFields, functions;
+                    List<bool> groups, tables;
+                    int minutes;
+                    bool expand, summaryOnly, fieldRowCount, summaryRowCount, checkboard;
+                    SortDirection directionPrimary, directionSecondary;
+                    generator.RecoverTable("AgentTable", out width, out height, out top, out left, out dataSet, out fields, out filter, out group, 0, out minutes,
+                        out expand, out summaryOnly, out sortPrimary, out sortSecondary, out directionPrimary, out directionSecondary, out captions, out summaryFields,
+                        out functions, out groups, out tables, out fieldRowCount, out summaryRowCount, out rowCountHeader, out rowCountCaption, out background,
+                        out foreground, out headerBackground, out headerForeground, out checkboard, out label, out noRows);
+                    Assert.Equal("Agent Name", group);
+                    Assert.Equal(60 * 24 * 7, minutes);
+                }
             }
             finally
             {
