@@ -91,11 +91,20 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                                     reader.ReadEndElement();
                                 }
                             }
+                            else
+                            {
+                                this.Add(key, default(VT));
+                                reader.Skip();
+                            }
                         }
                     }
 
                     reader.ReadEndElement();
                     reader.MoveToContent();
+                }
+                else
+                {
+                    reader.Skip();
                 }
             }
             
