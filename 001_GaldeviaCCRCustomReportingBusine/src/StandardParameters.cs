@@ -469,7 +469,9 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                 a.IncludeInternalCalls == b.IncludeInternalCalls &&
                 a.AnswerThreshold == b.AnswerThreshold &&
                 a.LostThreshold == b.LostThreshold &&
-                a.PreviewOnly == b.PreviewOnly;
+                a.PreviewOnly == b.PreviewOnly &&
+                a.MinTalkThreshold == b.MinTalkThreshold &&
+                a.MaxTalkThreshold == b.MaxTalkThreshold;
         }
 
         public static bool operator !=(StandardParameters a, StandardParameters b)
