@@ -836,11 +836,11 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                             }
                         };
 
-                    // Parallel.ForEach returns only after every property has been written into
-                    // dataRow. That is why the row can be added on the next line with all its
-                    // cells filled. An exception in any property surfaces as an
-                    // AggregateException.
-                    Parallel.ForEach(properties, action);
+                    // Array.ForEach runs the action for each property in turn on this thread, so
+                    // every property has been written into dataRow before the next line adds the
+                    // row with all its cells filled. An exception in any property propagates
+                    // directly.
+                    Array.ForEach(properties, action);
                     // The row is added only after it is filled, so the table never holds a partly
                     // populated row. Rows follow the order of sourceObjects.
                     dataTable.Rows.Add(dataRow);
