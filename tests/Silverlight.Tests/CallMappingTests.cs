@@ -83,6 +83,18 @@ namespace Silverlight.Tests
         }
 
         [Fact]
+        public void NationalNumberDialledWithoutTheTrunkPrefixKeepsItsLocalCodeAndNumber()
+        {
+            // The home country's code table allows a missing trunk prefix from ten digits on.
+            CLI cli = new CLIDecoder(UkParameters()).Decode("2079460000", false, false);
+
+            Assert.Equal(CLI.CLIType.Local, cli.Type);
+            Assert.Equal("20", cli.AreaCode);
+            Assert.Equal("7946", cli.LocalCode);
+            Assert.Equal("0000", cli.Number);
+        }
+
+        [Fact]
         public void UnknownCountryCodeIsRefused()
         {
             Assert.Throws<Exception>(() => new CLIDecoder(UkParameters()).Decode("00999123", false, false));

@@ -645,28 +645,30 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
                     GetAreaCode(item, cli, useSpecialDecoders, useSpecialCache, country2.SpecialDecoderClassName);
                 }
 
+                int prefixLength = number.StartsWith(m_parameters.TrunkPrefix) ? m_parameters.TrunkPrefix.Length : 0;
+
                 if (cli.HasAreaCode)
                 {
-                    // The local candidate starts after the trunk prefix length plus the matched
-                    // area code.
+                    // The local candidate starts after the dialled trunk prefix, if any, plus the
+                    // matched area code.
                     int itemLength = Math.Min(m_parameters.LocalCodeMaxLength,
-                        number.Length - m_parameters.TrunkPrefix.Length - cli.AreaCode.Length);
-                    var item = number.Substring(m_parameters.TrunkPrefix.Length + cli.AreaCode.Length, itemLength);
+                        number.Length - prefixLength - cli.AreaCode.Length);
+                    var item = number.Substring(prefixLength + cli.AreaCode.Length, itemLength);
 
                     GetLocalCode(item, cli);
 
                     if (cli.HasLocalCode)
                     {
-                        cli.Number = number.Substring(m_parameters.TrunkPrefix.Length + cli.AreaCode.Length + cli.LocalCode.Length);
+                        cli.Number = number.Substring(prefixLength + cli.AreaCode.Length + cli.LocalCode.Length);
                     }
                     else
                     {
-                        cli.Number = number.Substring(m_parameters.TrunkPrefix.Length + cli.AreaCode.Length);
+                        cli.Number = number.Substring(prefixLength + cli.AreaCode.Length);
                     }
                 }
                 else
                 {
-                    cli.Number = number.Substring(m_parameters.TrunkPrefix.Length);
+                    cli.Number = number.Substring(prefixLength);
                 }
 
                 GetTrunkType(cli);
