@@ -402,7 +402,7 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic {
                 locationResponse.Result = new GeocodeResult();
                 // The rectangle is built from north-west to south-east, the same order as the map
                 // corners used elsewhere.
-                locationResponse.Result.BestView = new LocationRect(new Location(cli.BestViewNorth, cli.BestViewEast), new Location(cli.BestViewSouth, cli.BestViewWest));
+                locationResponse.Result.BestView = new LocationRect(new Location(cli.BestViewNorth, cli.BestViewWest), new Location(cli.BestViewSouth, cli.BestViewEast));
                 locationResponse.Query = CreateQueryText(cli);
                 locationResponse.CLI = cli;
                 locationResponse.Location = cli.Location;
@@ -740,9 +740,9 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic {
                 // Check that the local cache is enabled, caching on this data was required and the dictionary doesn't already contain the location
                 if (LocationCachingEnabled) {
                     // Only the first response stored for a query is kept; later responses,
-                    // including better ones, never replace it. Failed, None and Unable responses
-                    // can be stored as well.
-                    if (UseCache && !m_locationCache.ContainsKey(locationResponse.Query)) {
+                    // including better ones, never replace it. Failed and None responses are not
+                    // stored.
+                    if (UseCache && locationResponse.Type != LocationResponseType.Failed && locationResponse.Type != LocationResponseType.None && !m_locationCache.ContainsKey(locationResponse.Query)) {
                         m_locationCache.Add(locationResponse.Query, locationResponse);
                         m_locationCacheUpdated = true;
                     }
