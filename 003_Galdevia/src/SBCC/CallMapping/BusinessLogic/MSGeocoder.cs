@@ -59,20 +59,20 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
           geo.Query = request.Query;
           // Only the single best match is asked for.
           geo.Options.Count = 1;
-          // The request is its own user data, so the completion handler gets it back through
+          // The requestor's data is the user data, so the completion handler gets it back through
           // RequestUserData.
-          geo.UserData = geo;
+          geo.UserData = requestData;
           geo.Culture = culture;
           locationProvider.GeocodeAsync(geo);
         }
         else
         {
-          RaiseFailedEvent(ResponseStatusCode.Success, "Request must be non-null and contain query text", requestData);
+          RaiseFailedEvent(ResponseStatusCode.BadRequest, "Request must be non-null and contain query text", requestData);
         }
       }
       catch (Exception ex)
       {
-        RaiseFailedEvent(ResponseStatusCode.Success, "Request generation failure: " + ex.ToString(), requestData);
+        RaiseFailedEvent(ResponseStatusCode.BadRequest, "Request generation failure: " + ex.ToString(), requestData);
       }
     }
 
@@ -139,8 +139,8 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
           }
           GeocodeProviderCompletedEventArgs gr = new GeocodeProviderCompletedEventArgs();
           gr.Response = resp;
-          // UserState here is what the provider returned as RequestUserData, which is the request
-          // object set in GeocodeAsync.
+          // UserState here is what the provider returned as RequestUserData, which is the requestData
+          // set in GeocodeAsync.
           gr.UserState = e.Response.RequestUserData;
 
           RaiseGeocodeCompletedEvent(gr);
