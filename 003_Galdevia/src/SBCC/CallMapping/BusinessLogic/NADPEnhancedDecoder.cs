@@ -142,13 +142,17 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
                   region = region.Substring(0, offset);   //// this is the thing we hav been looking for: the region in which the number resides
                   //// normalize result any whitespace out or anything in parentheses.
                   offset = region.IndexOf("(");
-                  // In the "is in" form a value is produced only when a parenthesis follows the
-                  // region. "Dallas, TX (x)" gives "Dallas, TX"; without "(" the result stays
-                  // null.
+                  // In the "is in" form anything from a parenthesis onward is dropped.
+                  // "Dallas, TX (x)" gives "Dallas, TX"; without "(" the whole region is used,
+                  // trimmed.
                   if (-1 != offset)
                   {
                     nadpAreaInfo = region.Substring(0, offset);
                     nadpAreaInfo = nadpAreaInfo.Trim();
+                  }
+                  else
+                  {
+                    nadpAreaInfo = region.Trim();
                   }
                 }
               }
