@@ -86,15 +86,15 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
                     // With no configured proxy URL, the proxy page on localhost is used instead.
                     if (!string.IsNullOrEmpty(CLIDecoder.WebProxyURL))
                     {
-                        // The query text goes into the provider URL unescaped and is only encoded
-                        // once, as part of the whole provider URL.
+                        // The query text is encoded into the provider URL, and then encoded again
+                        // as part of the whole provider URL.
                         processURL = CLIDecoder.WebProxyURL + PROVIDER_BASE_URL_QUERY_START +
-                            HttpUtility.UrlEncode(string.Format(PROVIDER_BASE_URL, m_appKey, request.Query)) + PROVIDER_BASE_URL_QUERY_END;
+                            HttpUtility.UrlEncode(string.Format(PROVIDER_BASE_URL, m_appKey, HttpUtility.UrlEncode(request.Query))) + PROVIDER_BASE_URL_QUERY_END;
                     }
                     else
                     {
                         processURL = "http://localhost/CallMappingApplication.Web/WebProxy.aspx" + PROVIDER_BASE_URL_QUERY_START +
-                            HttpUtility.UrlEncode(string.Format(PROVIDER_BASE_URL, m_appKey, request.Query)) + PROVIDER_BASE_URL_QUERY_END;
+                            HttpUtility.UrlEncode(string.Format(PROVIDER_BASE_URL, m_appKey, HttpUtility.UrlEncode(request.Query))) + PROVIDER_BASE_URL_QUERY_END;
                     }
 
                     WebRequest webRequest = WebRequest.Create(processURL);
