@@ -33,8 +33,8 @@ namespace Galdevia.SBCC.Core
                 throw new ArgumentNullException("value", "Cannot add value as the value passed was null.  Please provide a valid non-null value parameter.");
             }
 
-            // Culture names are stored exactly as given, with no normalising through CultureInfo,
-            // so "en-GB" and "en-gb" count as different keys here.
+            // Culture names are stored as given, with no normalising through CultureInfo, but keys
+            // compare without regard to case, so "en-GB" and "en-gb" count as the same key here.
             if (_entries.ContainsKey(culture))
             {
                 throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "An entry already exists for the specified culture of \"{0}\".  Please provide a unique culture for this entry.", culture), "culture");
@@ -47,7 +47,7 @@ namespace Galdevia.SBCC.Core
         ///</summary>
         public CultureIndexedCollection()
         {
-            _entries = new Dictionary<string, T>();
+            _entries = new Dictionary<string, T>(StringComparer.OrdinalIgnoreCase);
         }
 
         ///<summary>
