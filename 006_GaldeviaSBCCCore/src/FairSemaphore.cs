@@ -138,6 +138,11 @@ namespace Galdevia.SBCC.Core
 
                     m_waitingThreadEntries.Enqueue(priority, waitQueueEntry);
                 }
+                else
+                {
+                    // add this thread to the spin gate
+                    m_spinThreadIds.Add(threadId);
+                }
             }
 
             // are we blocked?
@@ -150,14 +155,7 @@ namespace Galdevia.SBCC.Core
                 waitEvent.Close();
             }
 
-            // A woken thread adds itself only after the wait, so between the release and this
-            // point the spin count is one lower than the number of threads granted entry.
-            lock (m_syncObject)
-            {
-                // add this thread to the spin gate
-                m_spinThreadIds.Add(threadId);
-            }
-
+            // A woken thread was already added to the spin gate by the release that woke it.
             return true;
         }
 
@@ -220,6 +218,7 @@ namespace Galdevia.SBCC.Core
                         if (waitQueueEntry != null)
                         {
                             AutoResetEvent waitEvent = waitQueueEntry.WaitEvent;
+                            m_spinThreadIds.Add(waitQueueEntry.ThreadId);
                             waitEvent.Set();
                         }
                         else
