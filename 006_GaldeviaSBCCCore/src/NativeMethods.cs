@@ -35,7 +35,12 @@ namespace Galdevia.SBCC.Core
                 }
 
                 // The native result is returned as is; false means the close failed.
-                return Native_CloseHandle(handle);
+                bool closed = Native_CloseHandle(handle);
+                if (closed)
+                {
+                    handle.SetHandleAsInvalid();
+                }
+                return closed;
             }
             catch (Exception ex)
             {
