@@ -95,7 +95,7 @@ namespace Galdevia.SBCC.Core
         );
 
 
-        [DllImport( "userenv.dll", SetLastError = true )]
+        [DllImport( "userenv.dll", SetLastError = true, CharSet = CharSet.Unicode )]
         static extern bool LoadUserProfile
         (
             IntPtr hToken,
@@ -165,6 +165,7 @@ namespace Galdevia.SBCC.Core
             public Int32 dwX; 
             public Int32 dwY; 
             public Int32 dwXSize; 
+            public Int32 dwYSize; 
             public Int32 dwXCountChars; 
             public Int32 dwYCountChars; 
             public Int32 dwFillAttribute; 
@@ -475,7 +476,7 @@ namespace Galdevia.SBCC.Core
                 if (!CreateProcessAsUser( 
                     l_ptrUserToken,                                     // 1UserTokenHandle
                     in_strTarget,                                       // 2
-                    string.Empty,                                       // 3
+                    "\"" + in_strTarget + "\" " + in_strArguments,      // 3
                     ref l_oSecurityAttributes,                          // 4
                     ref l_oSecurityAttributes,                          // 5
                     false,                                              // 6
