@@ -53,9 +53,9 @@ namespace Galdevia.SBCC.Core
                 Type sourceType = sourceObject.GetType();
                 Type destType = destObject.GetType();
 
-                // Fields of every visibility, instance and static, are copied by name; a name
+                // Instance fields of every visibility are copied by name; a name
                 // missing on the destination is skipped.
-                foreach (FieldInfo sourceField in sourceType.GetFields(AllMembers | BindingFlags.GetField))
+                foreach (FieldInfo sourceField in sourceType.GetFields((AllMembers & ~BindingFlags.Static) | BindingFlags.GetField))
                 {
                     FieldInfo destField = destType.GetField(sourceField.Name, AllMembers | BindingFlags.SetProperty);
                     if (destField == null)
@@ -97,7 +97,7 @@ namespace Galdevia.SBCC.Core
                     }
                 }
 
-                foreach (PropertyInfo sourceProperty in sourceType.GetProperties(AllMembers | BindingFlags.GetProperty))
+                foreach (PropertyInfo sourceProperty in sourceType.GetProperties((AllMembers & ~BindingFlags.Static) | BindingFlags.GetProperty))
                 {
                     // Passing an empty type array matches only non-indexed properties, so indexers
                     // are skipped.
@@ -211,13 +211,12 @@ namespace Galdevia.SBCC.Core
                 return;
             }
 
-            // A property that points back to its owner is set to the source object, not the
-            // destination.
+            // A property that points back to its owner is set to the destination object.
             if (sourceValue.Equals(sourceObject))
             {
                 try
                 {
-                    targetProperty.SetValue(destObject, sourceObject, null);
+                    targetProperty.SetValue(destObject, destObject, null);
                 }
                 catch (Exception ex)
                 {
@@ -309,7 +308,7 @@ namespace Galdevia.SBCC.Core
             {
                 try
                 {
-                    targetField.SetValue(destObject, sourceObject);
+                    targetField.SetValue(destObject, destObject);
                 }
                 catch (Exception ex)
                 {
@@ -325,7 +324,10 @@ namespace Galdevia.SBCC.Core
             {
                 // The field's declared type is created, so a derived source value is copied only
                 // as far as that type's members allow.
-                copy = Activator.CreateInstance(targetField.FieldType);
+                // Arrays are cloned with their elements.
+                copy = targetField.FieldType.IsArray
+                    ? ((Array)sourceValue).Clone()
+                    : Activator.CreateInstance(targetField.FieldType);
             }
             catch (Exception ex)
             {
