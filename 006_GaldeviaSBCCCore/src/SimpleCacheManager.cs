@@ -81,13 +81,15 @@ namespace Galdevia.SBCC.Core
 		/// <returns></returns>
         public object GetItem(TKey key)
 		{
-			// Reads take no lock, so a lookup can run while another thread adds or removes under
-			// the lock.
-			if (IsPresent(key))
+			// Reads take the same lock as writers, so the check and the lookup see one state.
+			lock (m_cachedItems)
 			{
-				// Returns the stored value boxed as object; a missing key gives null, so a stored
-				// null and an absent key look the same.
-				return (m_cachedItems[key]);
+				if (IsPresent(key))
+				{
+					// Returns the stored value boxed as object; a missing key gives null, so a stored
+					// null and an absent key look the same.
+					return (m_cachedItems[key]);
+				}
 			}
 			
             return null;
