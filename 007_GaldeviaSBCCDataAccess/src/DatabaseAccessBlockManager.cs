@@ -39,8 +39,8 @@ namespace Galdevia.SBCC.DataAccess
         /// </summary>
         private readonly string m_customConnectionString;
         /// <summary>
-        /// Shared by CreateDatabase and CreateConnection(string); assigning it in one path changes
-        /// which database the other path uses from then on.
+        /// Used by CreateDatabase on the custom path; CreateConnection(string) builds its own
+        /// database object and leaves this field alone.
         /// </summary>
         private SqlDatabase m_cachedsqlDb;
         #endregion
@@ -260,10 +260,10 @@ namespace Galdevia.SBCC.DataAccess
         {
             try
             {
-                // This overwrites m_cachedsqlDb, so if m_useCustomDB is true, later CreateDatabase
-                // calls target explicitConnectionString and not m_customConnectionString.
-                m_cachedsqlDb = new SqlDatabase(explicitConnectionString);
-                return m_cachedsqlDb.CreateConnection();
+                // A local database object is used, so m_cachedsqlDb and later CreateDatabase
+                // calls are not affected by explicitConnectionString.
+                SqlDatabase explicitDb = new SqlDatabase(explicitConnectionString);
+                return explicitDb.CreateConnection();
             }
             catch (Exception ex)
             {
