@@ -42,9 +42,11 @@ namespace Galdevia.SBCC.Diagnostics
 			// Do not publish ThreadAbortExceptions and AppDomainUnloadedException.
 			if(!(ex is System.Threading.ThreadAbortException) && !(ex is AppDomainUnloadedException))
 			{
-				// The params array and the exception text go in as two elements, so the first line
-				// written is the array's ToString text, not each item in it.
-				DumpError(new object[] { list, ex.ToString() });
+				// Each debug value is written on its own line, followed by the exception text.
+				object[] args = new object[(list != null ? list.Length : 0) + 1];
+				if (list != null) list.CopyTo(args, 0);
+				args[args.Length - 1] = ex.ToString();
+				DumpError(args);
 			}
 		}
 
