@@ -251,10 +251,9 @@ namespace Galdevia.SBCC.Diagnostics
                         m_operation = operation;
 
                         object data = operation;
-                        // Freeing a named slot removes the name-to-slot mapping for every thread
-                        // in the process. Other threads that stored an id under this name lose it
-                        // too, and a later lookup gets a fresh empty slot that reads Guid.Empty.
-                        Thread.FreeNamedDataSlot(data.ToString());
+                        // Only this thread's value in the named slot is cleared. Other threads
+                        // that stored an id under this name keep it.
+                        Thread.SetData(Thread.GetNamedDataSlot(data.ToString()), null);
 
                         m_activityId = Guid.Empty; // Reset new logicalOperation 
                     }
@@ -320,7 +319,7 @@ namespace Galdevia.SBCC.Diagnostics
         /// <param name="errormessage">List of error messages</param>
         public void AddEntry(TraceEventType type, string tracemessage, string traceAction, string[] errormessage)
         {
-            AddEntry(type, tracemessage, traceAction, null, errormessage);
+            AddEntry(type, tracemessage, (Dictionary<string, object>)null, traceAction, errormessage);
         }
 
         /// <summary>

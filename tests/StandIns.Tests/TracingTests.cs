@@ -45,6 +45,26 @@ public class TracingTests
     }
 
     [Fact]
+    public void EntryWithOnlyATraceActionIsStoredUnderThatAction()
+    {
+        string text = "standins-action-" + Guid.NewGuid();
+        LoggingManager logging = LoggingManager.Instance;
+        logging.TraceSourceCategoryKey = "StandInsTracing";
+        logging.EnableTracing = true;
+
+        logging.AddEntry(TraceEventType.Information, text, "Routing");
+
+        Traces traces = null;
+        for (int i = 0; i < 150 && (traces == null || traces.TraceCollection.Count == 0); i++)
+        {
+            Thread.Sleep(200);
+            traces = TracingDataAccessObject.GetTraces("", "", "StandIns.Tests", "", DateTime.MinValue, text, 10);
+        }
+
+        Assert.Equal("Routing", Assert.Single(traces.TraceCollection).TraceAction);
+    }
+
+    [Fact]
     public void NothingIsStoredWhileTracingIsOff()
     {
         string text = "standins-off-" + Guid.NewGuid();
