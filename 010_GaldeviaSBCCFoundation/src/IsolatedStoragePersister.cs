@@ -118,9 +118,9 @@ namespace Galdevia.SBCC.Foundation
 
                 using (IsolatedStorageFile isolatedStorage = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    // FileMode.Create truncates any existing file before the space check, so a
-                    // save that gives up here leaves an empty file behind.
-                    using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream(m_filenamePrefix + filename, FileMode.Create, isolatedStorage))
+                    // An existing file is kept intact until the space check has passed, and is
+                    // truncated only just before writing.
+                    using (IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream(m_filenamePrefix + filename, FileMode.OpenOrCreate, isolatedStorage))
                     {
                         // Compares a character count with a byte count, so multi-byte characters
                         // can need more room than this check assumes.
@@ -133,6 +133,8 @@ namespace Galdevia.SBCC.Foundation
                                 return success;
                             }
                         }
+
+                        fileStream.SetLength(0);
 
                         // Write the string
                         using (StreamWriter writer = new StreamWriter(fileStream))
