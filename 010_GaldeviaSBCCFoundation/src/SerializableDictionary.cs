@@ -66,17 +66,20 @@ namespace Galdevia.SBCC.Foundation
             XmlSerializer keySerializer = new XmlSerializer(typeof(TKey), m_xmlAttributes);
             XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue), m_xmlAttributes);
 
-            // An empty <dictionary/> element has no children and no end tag, so nothing may be
-            // read from it.
+            // An empty <dictionary/> element has no children and no end tag, so only its start
+            // tag is read.
             bool wasEmpty = reader.IsEmptyElement;
             if (!wasEmpty)
             {
                 // Steps past the wrapper element's start tag onto <items>; the wrapper's own end
-                // tag is left unread.
+                // tag is read after the items.
                 reader.Read();
                 // The layout must match WriteXml exactly: items, then item, then key and value,
                 // each value wrapped in its own element.
+                reader.MoveToContent();
+                bool itemsEmpty = reader.IsEmptyElement;
                 reader.ReadStartElement("items");
+                reader.MoveToContent();
                 while (reader.NodeType != XmlNodeType.EndElement)
                 {
                     reader.ReadStartElement("item");
@@ -98,6 +101,16 @@ namespace Galdevia.SBCC.Foundation
                     // tag.
                     reader.MoveToContent();
                 }
+
+                if (!itemsEmpty)
+                {
+                    reader.ReadEndElement();
+                }
+                reader.ReadEndElement();
+            }
+            else
+            {
+                reader.Read();
             }
         }
 
