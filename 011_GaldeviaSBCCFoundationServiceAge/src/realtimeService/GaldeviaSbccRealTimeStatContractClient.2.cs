@@ -138,7 +138,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
                 // another add or remove won the race, and the loop retries from that value rather
                 // than overwriting it.
                 current = global::System.Threading.Interlocked.CompareExchange(ref handlerField, combined, observed);
-            } while (current != observed);
+            } while (!object.ReferenceEquals(current, observed));
         }
         
         /// <summary>
@@ -159,7 +159,7 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
                 // If the field has already changed, the removal is redone against the newer list.
                 // Writing the stale result back could undo another thread's subscription.
                 current = global::System.Threading.Interlocked.CompareExchange(ref handlerField, remaining, observed);
-            } while (current != observed);
+            } while (!object.ReferenceEquals(current, observed));
         }
     }
 }
