@@ -183,7 +183,7 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
                 {
                     if (this.__traceWriter == null)
                     {
-                        __traceWriter = new StreamWriter(GenerateFileName(), true);
+                        __traceWriter = new StreamWriter(this._currentFileName ?? GenerateFileName(), true);
                     }
 
                     return this.__traceWriter;
@@ -393,13 +393,25 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
                     // Setting the writer to null makes the TraceWriter getter open a new file
                     // under a fresh name on the next write.
                     this.__traceWriter = null;
-                    _currentFileName = GenerateFileName();
+                    _currentFileName = MakeUniqueFileName(GenerateFileName());
                 }
             }
             catch (Exception ex)
             {
                 EventLogger.LogNonResource(EventLogger.EventLogSource.RealTimeService, EventLogEntryType.Error, ex.ToString());
             }
+        }
+
+        private static string MakeUniqueFileName(string name)
+        {
+            string candidate = name;
+            int n = 1;
+            while (File.Exists(candidate))
+            {
+                candidate = Path.Combine(Path.GetDirectoryName(name), Path.GetFileNameWithoutExtension(name) + "_" + n + Path.GetExtension(name));
+                n++;
+            }
+            return candidate;
         }
 
         private void CleanupFiles()
