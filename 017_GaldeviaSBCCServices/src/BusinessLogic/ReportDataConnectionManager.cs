@@ -375,10 +375,15 @@ namespace Galdevia.SBCC.Services.BusinessLogic
         {
             try
             {
-                // Written before any lock and before checking the Id, so it also adds an entry for
-                // an Id that is not registered, and that entry is never removed because
-                // CloseConnection only clears registered Ids.
-                m_connectionCancelled[id] = true; // Don't let any other threads use the connection.
+                // Written under the lock and only for a registered Id, since CloseConnection only
+                // clears registered Ids.
+                lock (m_syncReportConnections)
+                {
+                    if (m_reportConnections.ContainsKey(id))
+                    {
+                        m_connectionCancelled[id] = true; // Don't let any other threads use the connection.
+                    }
+                }
 
                 Boolean connectionOpen = VerifyConnectionOpen(id);
                 // The background cancel-and-kill path is used only when the kill option is on, the
