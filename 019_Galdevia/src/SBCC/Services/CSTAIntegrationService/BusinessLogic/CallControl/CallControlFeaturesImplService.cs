@@ -77,7 +77,7 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic.CallContro
 
         protected override System.Net.WebRequest GetWebRequest(Uri uri)
         {
-            var request = System.Net.WebRequest.Create(uri);
+            var request = base.GetWebRequest(uri);
 
             if (m_translateWSTransfer)
             {
