@@ -341,7 +341,7 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic
         [EnvironmentPermission(SecurityAction.LinkDemand, Unrestricted = true)]
         public void CSTAEstablishedevent(EstablishedEvent EstablishedEvent)
         {
-            string dialNumber = EstablishedEvent.lastRedirectionDevice.numberDialed.Value;
+            string dialNumber = EstablishedEvent.lastRedirectionDevice != null ? EstablishedEvent.lastRedirectionDevice.numberDialed.Value : null;
             if (string.IsNullOrEmpty(dialNumber))
             {
                 dialNumber = EstablishedEvent.calledDevice.deviceIdentifier.Value;
