@@ -80,9 +80,8 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic
         }
 
         /// <summary>
-        /// Runs once per web method. The map is static and shared by all instances and keyed by
-        /// method name alone, so a second method with the same name and a resource address makes
-        /// Add throw.
+        /// Runs once per web method. The map is static and shared by all instances, keyed by
+        /// declaring type and method name, and accessed under a lock.
         /// </summary>
         public override object GetInitializer(LogicalMethodInfo methodInfo, SoapExtensionAttribute attribute)
         {
@@ -91,11 +90,27 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic
             if (sessionTrackingSoapExtensionAttribute != null &&
                 !string.IsNullOrEmpty(sessionTrackingSoapExtensionAttribute.WSTransferResourceCreated))
             {
-                m_mapWSTransferResourceCreated.Add(methodInfo.Name,
-                    sessionTrackingSoapExtensionAttribute.WSTransferResourceCreated);
+                lock (m_mapWSTransferResourceCreated)
+                {
+                    m_mapWSTransferResourceCreated[GetMapKey(methodInfo)] =
+                        sessionTrackingSoapExtensionAttribute.WSTransferResourceCreated;
+                }
             }
 
             return null;
+        }
+
+        private static string GetMapKey(LogicalMethodInfo methodInfo)
+        {
+            return methodInfo.DeclaringType.FullName + "." + methodInfo.Name;
+        }
+
+        private static bool TryGetResourceCreated(LogicalMethodInfo methodInfo, out string address)
+        {
+            lock (m_mapWSTransferResourceCreated)
+            {
+                return m_mapWSTransferResourceCreated.TryGetValue(GetMapKey(methodInfo), out address);
+            }
         }
 
         public override void ProcessMessage(SoapMessage message)
@@ -146,7 +161,8 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic
                 //the incoming message from our application from the SOAP wrapper
                 if (m_translateWSTransfer)
                 {
-                    if (m_mapWSTransferResourceCreated.ContainsKey(message.MethodInfo.Name))
+                    string resourceAddress;
+                    if (TryGetResourceCreated(message.MethodInfo, out resourceAddress))
                     {
                         var processed = false;
                         foreach (XmlNode childNode in xmlDocument.DocumentElement.ChildNodes)
@@ -248,16 +264,17 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic
 
                 XmlElement resourceCreatedNode;
                 XmlElement addressNode;
+                string resourceAddress;
 
                 //We want to translate the wrapped WS-Transfer document to separate
                 //the incoming message from our application from the SOAP wrapper
                 if (m_translateWSTransfer)
                 {
-                    if (m_mapWSTransferResourceCreated.ContainsKey(message.MethodInfo.Name))
+                    if (TryGetResourceCreated(message.MethodInfo, out resourceAddress))
                     {
                         resourceCreatedNode = xmlDocument.CreateElement("ResourceCreated", NAMESPACE_WS_TRANSFER);
                         addressNode = xmlDocument.CreateElement("Address", NAMESPACE_WS_ADDRESSING);
-                        addressNode.InnerXml = m_mapWSTransferResourceCreated[message.MethodInfo.Name];
+                        addressNode.InnerXml = resourceAddress;
                         resourceCreatedNode.AppendChild(addressNode);
                         headerNode.AppendChild(resourceCreatedNode);
                     }
@@ -269,7 +286,7 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic
 
                 if (m_translateWSTransfer)
                 {
-                    if (m_mapWSTransferResourceCreated.ContainsKey(message.MethodInfo.Name))
+                    if (TryGetResourceCreated(message.MethodInfo, out resourceAddress))
                     {
                         var processed = false;
                         foreach (XmlNode childNode in xmlDocument.DocumentElement.ChildNodes)
