@@ -29,7 +29,7 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.BusinessLogic.SnapshotSe
         }
 
 	protected override System.Net.WebRequest GetWebRequest(Uri uri) {
-            System.Net.WebRequest request = System.Net.WebRequest.Create(uri);
+            System.Net.WebRequest request = base.GetWebRequest(uri);
 
             if (m_translateWSTransfer == true) {
                 request.Headers["SOAPAction"] = "http://schemas.xmlsoap.org/ws/2004/09/transfer/Put";
