@@ -153,6 +153,7 @@ namespace Galdevia.SBCC.Services.DataAccess
                                 LoggingManager.Instance.AddEntry(
                                     System.Diagnostics.TraceEventType.Warning,
                                     "SQL connection with invalid user process was created");
+                                retryCount--;
                             }
                         }
                     }
