@@ -463,7 +463,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic
 
                             formula.Text = formula.Text.Replace(m_formulaTranslationKeyStart + translationKey + m_formulaTranslationKeyEnd, m_formulaTranslationValue + replaceStr + m_formulaTranslationValue);
                         }
-                        translationKeyPosition = formula.Text.IndexOf(m_formulaTranslationKeyStart);
+                        translationKeyPosition = -1 != endTagPos ? formula.Text.IndexOf(m_formulaTranslationKeyStart) : -1;
                     }
                 }
             }
@@ -614,10 +614,10 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic
         /// <param name="language">The language</param>
         private static void BindParameters(ParameterFieldDefinitions reportParameterFields, ReportSavedParameters reportParameterObject, DateTime todate, string endtime, string language)
         {
-            ParameterValues discreteValues = new ParameterValues();
             Type reportParameterType = reportParameterObject.GetType();
             foreach (ParameterFieldDefinition parameter in reportParameterFields)
             {
+                ParameterValues discreteValues = new ParameterValues();
                 if (parameter.Name == "@ToDate")
                 {
                     ParameterDiscreteValue discreteParameterValue = new ParameterDiscreteValue();
