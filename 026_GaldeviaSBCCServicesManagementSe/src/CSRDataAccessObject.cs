@@ -65,11 +65,11 @@ namespace Galdevia.SBCC.Services.ManagementService.DataAccess
                 if (!uniqueCSR.ContainsKey(csr.AgentFullName))
                 {
                     uniqueCSR.Add(csr.AgentFullName, csr.UserId);
-                    // The copy leaves out UserRole, so deduplicated entries carry the default role
-                    // whatever the database holds.
+                    // The copy carries the role read from the database along with the other fields.
                     csrsByHG.Add(new CSR()
                     {
                         UserId = csr.UserId,
+                        UserRole = csr.UserRole,
                         FullName = csr.FullName,
                         Username = csr.Username,
                         AgentUserName = csr.AgentUserName,

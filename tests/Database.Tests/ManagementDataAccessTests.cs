@@ -206,6 +206,7 @@ namespace Database.Tests
             CSRDataAccessObject csrs = new CSRDataAccessObject();
             CSR agent = Assert.Single(csrs.ListAllQueueCSRs(), c => c.UserId == agentId);
             Assert.Equal(name, agent.HuntgroupName);
+            Assert.Equal(UserRole.CSR, Assert.Single(csrs.ListAllCSRs(), c => c.UserId == agentId).UserRole);
             agent = csrs.GetCSR(agentId);
             agent.FullName = "Agent Renamed";
             Assert.Equal(agentId, csrs.UpdateCSR(agent));
