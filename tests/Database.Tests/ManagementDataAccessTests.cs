@@ -132,7 +132,10 @@ namespace Database.Tests
             message.EndTime = "23:59";
             message.ExpiryDate = DateTime.Now.AddDays(1);
             message.UserId = supervisor.UserId;
+            message.MonthlyDayOfMonth = 14;
             int messageId = dao.WallboardMessageAdd(message);
+            dao.WallboardMessageUpdate(dao.WallboardMessageGet(messageId));
+            Assert.Equal(14, dao.WallboardMessageGet(messageId).MonthlyDayOfMonth);
             WallboardMessage current = Assert.Single(dao.WallboardMessageGetCurrentMessages(wallboardId));
             Assert.Equal(messageId, current.WallboardMessageId);
             Assert.Equal(definition.WallboardName, current.WallboardName);

@@ -441,7 +441,7 @@ namespace Galdevia.SBCC.Services.ManagementService.DataAccess
             message.ExpiryDate = (DateTime)DatabaseAccessUtility.GetValue(typeof(DateTime), reader["ExpiryDate"]);
             message.WeeklyDayOfWeek = (Int16)DatabaseAccessUtility.GetValue(typeof(Int16), reader["WeeklyDayOfWeek"]);
             message.MonthlyOption = (Int16)DatabaseAccessUtility.GetValue(typeof(Int16), reader["MonthlyOption"]);
-            message.MonthlyDayOfMonth = (Int16)DatabaseAccessUtility.GetValue(typeof(Int16), reader["MonthlyDayOfMonth"]);
+            message.MonthlyDayOfMonth = (Int16)((Int16)DatabaseAccessUtility.GetValue(typeof(Int16), reader["MonthlyDayOfMonth"]) - 1);
             message.MonthlyOccurence = (Int16)DatabaseAccessUtility.GetValue(typeof(Int16), reader["MonthlyOccurence"]);
             message.MonthlyDayOfWeek = (Int16)DatabaseAccessUtility.GetValue(typeof(Int16), reader["MonthlyDayOfWeek"]);
             message.UserId = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["UserId"]);
