@@ -265,9 +265,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     //
                     // Start - Restore Agent Back to Previous State
                     //
-                    if (_currentAgentStatisticState == AgentStateStatisticEnum.InAfterCallWork)
+                    if (_currentAgentStatisticState == AgentStateStatisticEnum.InAfterCallWork &&
+                        _presistedCallState != AgentStateStatisticEnum.InCall &&
+                        _presistedCallState != AgentStateStatisticEnum.InEncroachedCall)
                     {
-                        // After-call work is kept as the pending call state. Only InCall and
+                        // After-call work is kept as the pending call state unless a call state
+                        // was saved when the hunt group was disabled. Only InCall and
                         // InEncroachedCall are brought back by the default branch below, so
                         // after-call work still ends up as InAvailable.
                         _presistedCallState = _currentAgentStatisticState;
