@@ -1242,7 +1242,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
         /// <summary>
         /// The dictionary returned is the agent's own marker dictionary, not a copy, whenever the
-        /// agent id matches. A non-matching id gets a new, empty dictionary.
+        /// agent id matches, except that includeReason set with an existing reason gives a copy
+        /// without the reason. A non-matching id gets a new, empty dictionary.
         /// </summary>
         Dictionary<MarkerInfoType, MarkerInfo> SetAgentMarkerInfoInterface.GetAgentMarkerInfo(int agentId, bool includeReason)
         {
@@ -1254,7 +1255,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     if (_agentStat.MarkerInfo.ContainsKey(MarkerInfoType.Reason))
                     {
-                        returnValue = _agentStat.MarkerInfo;
+                        returnValue = new Dictionary<MarkerInfoType, MarkerInfo>(_agentStat.MarkerInfo);
                         returnValue.Remove(MarkerInfoType.Reason);
                         return returnValue;
                     }
@@ -1335,7 +1336,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         var agentStateChangeTimeDiff = stateStartTime.Subtract(prevDT);
                         if (_agentStat.AccumulatedStateTimes.ContainsKey(prevById))
                         {
-                            _agentStat.AccumulatedStateTimes[prevById].Add(agentStateChangeTimeDiff);
+                            _agentStat.AccumulatedStateTimes[prevById] = _agentStat.AccumulatedStateTimes[prevById].Add(agentStateChangeTimeDiff);
                         }
                         else
                         {
@@ -2713,6 +2714,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 _agentTalkTracking.StartAgentOutboundTimeTracking(agentActivity, _agentHuntGroupStats, huntGroups, agentHuntGroupMembership);
             }
             _agentTalkTracking.StartTracking = false;
+            _isInternalCall = false;
             _agentTalkTracking.StartOutboundTracking = false;
             _agentTalkTracking.StartInternalMadeTracking = false;
             _agentTalkTracking.StartInternalRcvdTracking = false;
@@ -2806,6 +2808,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 }
                 _agentTalkTracking.LastActivityUpdateForRingtimeTracking = DateTime.MinValue;
             }
+            _isInternalCall = false;
             _agentTalkTracking.StartOutboundTracking = false;
             _agentTalkTracking.StartInternalMadeTracking = false;
             _agentTalkTracking.IsBusy = false;
