@@ -62,10 +62,17 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// <returns>Incomming - Intternal</returns>
         public CallSourceEnum GetCallSource(Guid callListGuid)
         {
-            // This reads the call without taking _currentCallsListLockObj, unlike GetCallType. The
-            // same holds for GetCLI, SetCLI, GetSwitchId and SetSwitchId.
+            // This reads the call under _currentCallsListLockObj, like GetCallType. The same
+            // holds for GetCLI, SetCLI, GetSwitchId and SetSwitchId.
             if (CallListItemExists(callListGuid))
-                return _currentCallsList[callListGuid].GetCallSource();
+            {
+                lock (_currentCallsListLockObj)
+                {
+                    CallMaster call;
+                    if (_currentCallsList.TryGetValue(callListGuid, out call))
+                        return call.GetCallSource();
+                }
+            }
 
             return CallSourceEnum.Unknown;
         }
@@ -78,7 +85,14 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         public string GetCLI(Guid callListGuid)
         {
             if (CallListItemExists(callListGuid))
-                return _currentCallsList[callListGuid].CLI();
+            {
+                lock (_currentCallsListLockObj)
+                {
+                    CallMaster call;
+                    if (_currentCallsList.TryGetValue(callListGuid, out call))
+                        return call.CLI();
+                }
+            }
             
             return String.Empty;
         }
@@ -94,8 +108,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             {
                 // The CLI is set only while it is still empty, so the first value recorded for a
                 // call is kept and later updates are dropped.
-                if (string.IsNullOrEmpty(_currentCallsList[callListGuid].CLI()))
-                    _currentCallsList[callListGuid].SetCLI(cli);
+                lock (_currentCallsListLockObj)
+                {
+                    CallMaster call;
+                    if (_currentCallsList.TryGetValue(callListGuid, out call) && string.IsNullOrEmpty(call.CLI()))
+                        call.SetCLI(cli);
+                }
             }
         }
 
@@ -145,7 +163,14 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         public int GetSwitchId(Guid callListGuid)
         {           
             if (CallListItemExists(callListGuid))
-                return _currentCallsList[callListGuid].SwitchId();
+            {
+                lock (_currentCallsListLockObj)
+                {
+                    CallMaster call;
+                    if (_currentCallsList.TryGetValue(callListGuid, out call))
+                        return call.SwitchId();
+                }
+            }
             return 0;                
         }
 
@@ -160,8 +185,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             {
                 // The switch id is stored only while the call's CLI is still empty. Once SetCLI
                 // has run, a later SetSwitchId does nothing, so this must be called first.
-                if (string.IsNullOrEmpty(_currentCallsList[callListGuid].CLI()))
-                    _currentCallsList[callListGuid].SetSwitchId(switchId);
+                lock (_currentCallsListLockObj)
+                {
+                    CallMaster call;
+                    if (_currentCallsList.TryGetValue(callListGuid, out call) && string.IsNullOrEmpty(call.CLI()))
+                        call.SetSwitchId(switchId);
+                }
             }
         }
         #endregion // Basic Call Management
