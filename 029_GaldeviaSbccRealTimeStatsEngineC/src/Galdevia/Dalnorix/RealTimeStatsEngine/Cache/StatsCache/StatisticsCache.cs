@@ -439,6 +439,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache {
             {
                 RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Critical, 4100, ex.Message);
                 _applicationEventLog.WriteEntry("Init Cache Error : " + ex.Message, EventLogEntryType.Error, 4100);
+                throw;
             }
             #region -- Build the AgentHuntGroupMembership Collection using Availability --
 
