@@ -487,9 +487,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                         break;
                     case CallSourceEnum.Internal:
-                        // The internal branch returns the internal seconds without dividing by any
+                        // The internal branch divides the internal seconds by the internal answered
                         // count.
-                        talkAverage = (float)this._timeInInternalState.TotalSeconds;
+                        if (this._answeredInternal != 0)
+                        {
+                            talkAverage = (float)this._timeInInternalState.TotalSeconds / this._answeredInternal;
+                        }
+
                         break;
                 }
             }
