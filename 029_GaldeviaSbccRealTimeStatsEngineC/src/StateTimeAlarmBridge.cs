@@ -37,10 +37,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         private List<Alarm> _timeStateBasedAlarmsList;                                      // List of all time based Alarms
 
         /// <summary>
-        /// Changed from the alarms manager's PropertyChanged callback and enumerated in DoWork with
-        /// no lock between them. A change during a pass makes the enumeration throw
-        /// InvalidOperationException, which DoWork catches and logs, so the rest of that pass is
-        /// skipped.
+        /// Changed from the alarms manager's PropertyChanged callback and read in DoWork. Changes
+        /// and the copy taken by DoWork lock on the dictionary, and DoWork enumerates that copy.
         /// </summary>
         private Dictionary<int, RealTimeAlarmRequestFeed> _monitoredSubscriptions;          // List of Real Time subscription Requests - A request for every alarm from the alarm subsystem
                                                                                             // The key is the alarm ID from the alarm subsystem
@@ -154,7 +152,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             // numberOfSeconds and states on it in DoWork, and UpdateFeedResult
                             // reads them back from it.
                             RealTimeAlarmRequestFeed realTimeRequestFeed = new RealTimeAlarmRequestFeed(ref timeInStateRequest);
-                            _monitoredSubscriptions.Add(currentAlarm.AlarmID, realTimeRequestFeed);
+                            lock (_monitoredSubscriptions) { _monitoredSubscriptions.Add(currentAlarm.AlarmID, realTimeRequestFeed); }
 
                             RealtimeUtilities.TimeInStateTraceSource.TraceEvent(TraceEventType.Verbose,
                                                                             (int)TimeInStateTraceEvents.TraceAlarmBridgeAdd,
@@ -195,7 +193,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             {
                                 Interlocked.Decrement(ref _subscriptionCountHuntGroups);
                             }
-                            _monitoredSubscriptions.Remove(currentAlarm.AlarmID);
+                            lock (_monitoredSubscriptions) { _monitoredSubscriptions.Remove(currentAlarm.AlarmID); }
                             RealtimeUtilities.TimeInStateTraceSource.TraceEvent(TraceEventType.Verbose,
                                                                             (int)TimeInStateTraceEvents.TraceAlarmBridgeRemove,
                                                                             " TimeInStateBrdige - Remove Monitored Alarm from collection AlarmId = " +currentAlarm.AlarmID +
@@ -229,7 +227,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         // about 100 ms per pass.
                         int processAlarmCount = 0;  // Count part of the Alarms - will generate a delay in order to prevent system block
 
-                        foreach (RealTimeAlarmRequestFeed request in _monitoredSubscriptions.Values)
+                        RealTimeAlarmRequestFeed[] requests;
+                        lock (_monitoredSubscriptions)
+                        {
+                            requests = _monitoredSubscriptions.Values.ToArray();
+                        }
+
+                        foreach (RealTimeAlarmRequestFeed request in requests)
                         {
                             processAlarmCount++;
                             if (processAlarmCount % 100 == 0)
