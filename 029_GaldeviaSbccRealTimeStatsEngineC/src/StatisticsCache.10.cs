@@ -53,7 +53,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     if ((hg.HGID != 0) && (NON_HUNTGROUP != hg.Name) && (hg.DestroyDate == DateTime.MinValue))
                                         if (hg.CombinedIncommingAgerageWaitSeconds != 0)
                                         {
-                                            count = Math.Max((UInt32)hg.CombinedIncommingAgerageWaitSeconds, count);
+                                            count += (UInt32)hg.CombinedIncommingAgerageWaitSeconds;
                                             counter++;
                                         }
                                 }
@@ -73,7 +73,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     if ((hg.HGID != 0) && (NON_HUNTGROUP != hg.Name) && (hg.DestroyDate == DateTime.MinValue))
                                         if (hg.CombinedInternalAgerageWaitSeconds != 0)
                                         {
-                                            count = Math.Max((UInt32)hg.CombinedInternalAgerageWaitSeconds, count);
+                                            count += (UInt32)hg.CombinedInternalAgerageWaitSeconds;
                                             counter++;
                                         }
                                 }
@@ -458,7 +458,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             {
                 lock (_huntGroupsLockObject)
                 {
-                    // Only the parent is checked for existence. hgId is indexed directly below.
+                    // The parent is checked for existence here. hgId is checked before its list is written.
                     if (_huntGroups.ContainsKey(overflowParent))
                     {
                         if (callDirection == CallSourceEnum.Inbound)
@@ -468,7 +468,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             if (_huntGroups[overflowParent].LongestWaitTimeInCurrentQueueExternal.Contains(callId.ToString()))
                             {
                                 dt = _huntGroups[overflowParent].LongestWaitTimeInCurrentQueueExternal[callId.ToString()];
-                                _huntGroups[hgId].LongestWaitTimeInCurrentQueueExternal.Add(callId.ToString(), dt);
+                                if (_huntGroups.ContainsKey(hgId) && _huntGroups[hgId].LongestWaitTimeInCurrentQueueExternal.Contains(callId.ToString()) == false)
+                                    _huntGroups[hgId].LongestWaitTimeInCurrentQueueExternal.Add(callId.ToString(), dt);
 
                                 RemoveHuntGroupLongestTimeInCurrentQueue(overflowParent, callId, callDirection);
                             }
@@ -478,7 +479,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             if (_huntGroups[overflowParent].LongestWaitTimeInCurrentQueueInternal.Contains(callId.ToString()))
                             {
                                 dt = _huntGroups[overflowParent].LongestWaitTimeInCurrentQueueInternal[callId.ToString()];
-                                _huntGroups[hgId].LongestWaitTimeInCurrentQueueInternal.Add(callId.ToString(), dt);
+                                if (_huntGroups.ContainsKey(hgId) && _huntGroups[hgId].LongestWaitTimeInCurrentQueueInternal.Contains(callId.ToString()) == false)
+                                    _huntGroups[hgId].LongestWaitTimeInCurrentQueueInternal.Add(callId.ToString(), dt);
                                 
                                 RemoveHuntGroupLongestTimeInCurrentQueue(overflowParent, callId, callDirection);
                             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Xunit;
 
@@ -13,6 +14,7 @@ namespace RealTime.Tests
         public const short Answered = 2;
         public const short CallsWaiting = 13;
         public const short Lost = 15;
+        public const short AverageWait = 36;
     }
 
     public class CallStatisticsTests : IClassFixture<CallServiceFixture>
@@ -81,6 +83,45 @@ namespace RealTime.Tests
 
             Assert.Equal(1, Value(results, StatGroup.Huntgroup, StatIds.Answered, busy.HuntGroupId));
             Assert.Equal(0, Value(results, StatGroup.Huntgroup, StatIds.Answered, quiet.HuntGroupId));
+        }
+    }
+
+    public class AllGroupsWaitTests : IClassFixture<WaitServiceFixture>
+    {
+        private readonly ServiceProcess _service;
+
+        public AllGroupsWaitTests(WaitServiceFixture fixture)
+        {
+            _service = fixture.Service;
+        }
+
+        [Fact]
+        public void TheAllGroupsAverageWaitIsTheMeanOfTheGroupsAverages()
+        {
+            Scenario first = new Scenario(_service.Client, 93130);
+            Scenario second = new Scenario(_service.Client, 93140);
+            first.Configure();
+            second.Configure();
+            List<StatRequest> requests = new List<StatRequest>
+            {
+                Scenario.HuntGroupStat(StatIds.AverageWait, first.HuntGroupId),
+                Scenario.HuntGroupStat(StatIds.AverageWait, second.HuntGroupId),
+                Scenario.HuntGroupStat(StatIds.AverageWait, 0),
+            };
+            _service.Client.RequestStats(requests);
+
+            // The second group's call waits 4 s longer before it is answered.
+            first.Answer(first.QueueCall(), first.AgentIds[0]);
+            CallList late = second.QueueCall();
+            Thread.Sleep(4000);
+            second.Answer(late, second.AgentIds[0]);
+            Func<List<StatResult>, int, float> value = (r, hg) => r.Single(s => s.StatID == StatIds.AverageWait && s.TargetId == hg).StatValue;
+            List<StatResult> results = first.WaitForStats(requests, r => value(r, first.HuntGroupId) > 0 && value(r, second.HuntGroupId) > 0
+                && value(r, 0) > 0);
+
+            float a = value(results, first.HuntGroupId), b = value(results, second.HuntGroupId);
+            Assert.NotEqual(a, b);
+            Assert.Equal((float)Math.Floor((a + b) / 2), value(results, 0));
         }
     }
 }

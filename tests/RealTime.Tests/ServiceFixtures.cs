@@ -24,4 +24,5 @@ namespace RealTime.Tests
     public sealed class ResetServiceFixture : ServiceFixture { public ResetServiceFixture() : base(9304) { } }
     public sealed class LicenceServiceFixture : ServiceFixture { public LicenceServiceFixture() : base(9305) { } }
     public sealed class AsaServiceFixture : ServiceFixture { public AsaServiceFixture() : base(9306) { } }
+    public sealed class WaitServiceFixture : ServiceFixture { public WaitServiceFixture() : base(9308) { } }
 }
