@@ -143,13 +143,15 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// <summary>
         /// Returns, in seconds, how long the oldest call has waited. An id of 0 means the maximum
         /// across all hunt groups. An unknown id or an empty list gives 0. This method reads
-        /// _huntGroups without taking _huntGroupsLockObject.
+        /// _huntGroups while holding _huntGroupsLockObject.
         /// </summary>
         public double GetHuntGroupLongestTimeInCurrentQueue(int hgId, CallSourceEnum callDirection, bool forOverflow = false)
         {
             var retValue = new TimeSpan();
 
-            if (_huntGroups != null && _huntGroups.ContainsKey(hgId))
+            if (_huntGroups != null)
+                lock (_huntGroupsLockObject) // need to suspend the updating while the data is being extracted
+            if (_huntGroups.ContainsKey(hgId))
             {
                 // Index 0 of each list is treated as the oldest entry. It holds the time the call
                 // joined, so the wait is now minus that time. For example, a call that joined at
