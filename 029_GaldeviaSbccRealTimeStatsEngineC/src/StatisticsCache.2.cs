@@ -195,6 +195,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         // earlier calls, not only the new group. That way every group holds an
                         // AgentAvailability for the agent. An agent with groups 5 and 0 ends up
                         // with one entry in each list.
+                        lock (_huntGroupMembershipLockObject)
                         foreach (int hgId in _agentHuntGroupMembership[aId])
                         {
                             // retrieves the list of agents for a hungt group
@@ -324,8 +325,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 List<AgentToHGSimple> hgMembershipResults = new List<AgentToHGSimple>();
                 HG hg;
                 
-                // This reads _huntGroupMembership and _huntGroups without taking a lock. Hunt
+                // This reads _huntGroupMembership under its lock, and _huntGroups without one. Hunt
                 // groups with no HG record, or one on another switch, are skipped.
+                lock (_huntGroupMembershipLockObject)
                 foreach (int hgId in _huntGroupMembership.Keys)
                 {
                     hg = null;
@@ -555,14 +557,15 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                     // When the agent is not in hgId, the answer is counted against the first
                     // nonzero group in their membership list, in insertion order, with the last
-                    // argument false. If 0 is the only group, nothing is counted. This branch
-                    // assumes the agent has a membership entry; an agent with a stat but no
-                    // memberships makes the lookup below throw.
+                    // argument false. If 0 is the only group, nothing is counted. An agent with
+                    // a stat but no membership entry is not counted either.
+                    List<int> agentHuntGroups;
                     if (!IsAgentMemberOfHuntGroup(callEnd.AgentID, hgId))
                     {
                         // This happens when the agent is not a member of the currently processing HG. An example is enquiry calls.
                         // The call is attributed to the agent's first non-system hunt group.
-                        foreach (int hgential in _agentHuntGroupMembership[callEnd.AgentID])
+                        if (_agentHuntGroupMembership.TryGetValue(callEnd.AgentID, out agentHuntGroups))
+                        foreach (int hgential in agentHuntGroups)
                         {
                             if (hgential != 0)
                             {
