@@ -220,11 +220,17 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 									cachedStatistic.AlarmList.Add(newStatAlarm);
 								}
 							}
-							if (Added)
+							if (Added && (addAlarmRequest.alarmBehaviour == AlarmBehaviour.ImmediateRaiseOnConditionTrue ||
+								addAlarmRequest.alarmBehaviour == AlarmBehaviour.TimeInStateExceeded))
 							{
 								addAlarmRequest.addedToStatAlarmList = true;
 							}
 						}
+					}
+
+					if (Added)
+					{
+						addAlarmRequest.addedToStatAlarmList = true;
 					}
 
 					// A state-driven request is kept as a master only when it was attached to at
