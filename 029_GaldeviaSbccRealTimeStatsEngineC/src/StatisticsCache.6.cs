@@ -55,13 +55,15 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                 RealtimeUtilities.StatFulfilmentTraceSource.TraceEvent(TraceEventType.Verbose, (int)StatFulfilmentEventIds.AddStatToCache, "Adding Stat to  fulfilment cache - stat ID:" + statistic.StatId + " Name:" + statistic.StatName + " TimeToLive:" + statistic.TimeToLive.ToShortTimeString());
 
-                Interlocked.Increment(ref _statFulfilmentCurrentRequestsCounter);
-
                 var mutex = _statFulfilmentLockObj;
 
                 lock (mutex)
                 {
-                    _statFulfilmentCache.Add(request.StatHashValue, statistic);
+                    if (!_statFulfilmentCache.ContainsKey(request.StatHashValue))
+                    {
+                        Interlocked.Increment(ref _statFulfilmentCurrentRequestsCounter);
+                        _statFulfilmentCache.Add(request.StatHashValue, statistic);
+                    }
                 }
             }
         }
@@ -84,7 +86,10 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                 lock (mutex)
                 {
-                    _statViewCache.Add(request.StatViewHashValue, true);
+                    if (!_statViewCache.ContainsKey(request.StatViewHashValue))
+                    {
+                        _statViewCache.Add(request.StatViewHashValue, true);
+                    }
                 }
             }
         }
@@ -478,7 +483,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         if (_huntGroupStates[hgId].State != state)
                         {
                             // Remember the state prior to transition to the next state.
-                            SetHuntGroupPreviousState(hgId, this.GetHuntGroupState(hgId));
+                            SetHuntGroupPreviousState(hgId, state);
 
                             _huntGroupStates[hgId].State = state;
                             _huntGroupStates[hgId].StartDate = DateTime.Now;
@@ -603,7 +608,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 _huntGroupStates[hgId].StartDate = currentDateTime;
                             }
 
-                            _huntGroupStates[hgId].PrevState = state;
+                            _huntGroupStates[hgId].PrevState = _huntGroupStates[hgId].State;
                         }
                     }
                 }
@@ -706,7 +711,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     if (_huntGroups.ContainsKey(hgId))
                     {
-                        stateTime = _huntGroupStates[hgId].StartDate;
+                        lock (_huntGroupStatesLockObject)
+                        {
+                            if (_huntGroupStates.ContainsKey(hgId))
+                            {
+                                stateTime = _huntGroupStates[hgId].StartDate;
+                            }
+                        }
                     }
                 }
             }
