@@ -265,6 +265,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                 // Directions other than Inbound and Internal change no counter here, although the
                 // history entry above is still written.
+                lock (_huntGroupsLockObject)
+                {
                 if (callDirection == CallSourceEnum.Inbound)
                 {
                     _huntGroups[hgId].CallsWaiting++;
@@ -292,6 +294,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         callWaitingDetail.QInternalIncrementCount++;
                     }
+                }
                 }
             }
         }
@@ -353,6 +356,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 }
 
 
+                lock (_huntGroupsLockObject)
+                {
                 if (callDirection == CallSourceEnum.Inbound)
                 {
                     // The per-call decrement count is raised even when the group counter is
@@ -407,6 +412,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     }
 
 
+                }
                 }
             }
         }
