@@ -126,7 +126,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                         // Every view gets hunt group 0 added to its collection if it is missing,
                         // so each loaded view also builds a threshold for id 0. Collections that
-                        // are null are skipped here, but the loop below still walks them.
+                        // are null are skipped here and in the loop below.
                         foreach (AsaViewCacheStatistic cacheDataStatistic in _asaStatisticCache.Values)
                         {
                             if (cacheDataStatistic.viewHGCollection != null &&
@@ -139,6 +139,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     
                     foreach (AsaViewCacheStatistic cacheDataStatistic in _asaStatisticCache.Values)
                         {
+                    if (cacheDataStatistic.viewHGCollection == null) continue;
                     foreach (int HGid in cacheDataStatistic.viewHGCollection)
                     {
                         List<AgentAvailability > HGCollection;
@@ -555,8 +556,11 @@ RTHelpers.Utilities.RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType
                 {
                     lock (_currentCallsListLockObj)
                     {
-                        _currentCallsList[item.CallListUID].RemoveCallListItem(item);
-                        Interlocked.Increment(ref _callMasterRecordsTotalCallListsRemoved);
+                        if (_currentCallsList.ContainsKey(item.CallListUID))
+                        {
+                            _currentCallsList[item.CallListUID].RemoveCallListItem(item);
+                            Interlocked.Increment(ref _callMasterRecordsTotalCallListsRemoved);
+                        }
                     }
                 }
             }
@@ -580,9 +584,10 @@ RTHelpers.Utilities.RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType
         /// <param name="callList"></param>
         public void AddCallListItem(CallList callList)
         {
-            // The existence check runs before the lock, so another thread could add the same id
-            // before the lock is taken, and the Add in the else branch would then throw on a
-            // duplicate key.
+            // The existence check and the add run under the same lock, so no other thread can
+            // add the same id in between.
+            lock (_currentCallsListLockObj)
+            {
             if (CallListItemExists(callList.CallListUID))
             {
                 //check for database links first, these are the 'earliest in the chain'.
@@ -630,6 +635,7 @@ RTHelpers.Utilities.RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType
                     _currentCallsList.Add(callList.CallListUID, newCallItem);
                     Interlocked.Increment(ref _callMasterRecordsTotalCreated);
                 }
+            }
             }
         }
 
