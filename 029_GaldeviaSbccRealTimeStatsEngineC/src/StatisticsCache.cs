@@ -805,14 +805,13 @@ using System;
 
 
                                     // Inside this branch csrReady is always below 0, so this test
-                                    // always passes. A negative ready count is reset to the full
-                                    // available count, not clamped to 0.
+                                    // always passes. A negative ready count is clamped to 0.
                                     if (csrReady != 0)
                                     {
                                         RealtimeUtilities.AgentActivtyHuntGroupTraceSource.TraceEvent(TraceEventType.Warning, (int)LogMessages.DATABASE_WRITE_FAILURE, "HuntGroupStatsCount HGId = " + hgid + " Login = " + csrLoggedIn + " Avail = " + csrAvailable + " Alerting = " + csrAlerting
                                                + " Ready = " + csrReady + " BNA = " + csrRingNoAnswer +
                                                " Busy = " + csrBusy + " ACW = " + csrAcw);
-                                        csrReady = csrAvailable;
+                                        csrReady = 0;
                                     }
 
                                 }
