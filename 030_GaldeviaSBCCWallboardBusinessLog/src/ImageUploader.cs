@@ -165,9 +165,11 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             }
             else
             {
-                // On this failure path only the alert is shown and no UploadCompleted event is
+                // On this failure path the alert is shown and a failed UploadCompleted event is
                 // raised.
                 ShowAlertWindow(LocalizationHelper.GetStringResource("WALLBOARD_ERROR_7") + LocalizationHelper.GetStringResource("WALLBOARD_SEPARATOR") + " " + e.HandlerData.Message);
+                var args = new CompletedEventArgs(false, e.SelectedFile.Name, string.Empty);
+                RaiseUploadCompletedEvent(args);
             }
         }
 
