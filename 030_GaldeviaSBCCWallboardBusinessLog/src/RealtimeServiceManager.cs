@@ -74,16 +74,27 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
                 throw new System.ArgumentNullException("handler", "Event handler for asynchronous response was null");
             }
 
-            // Removing before adding keeps at most one copy of this handler on the event, and
-            // removing an unsubscribed delegate does nothing. Without it, each repeated call would
-            // add a copy, and the handler would run once per copy on every completion.
+            // Removing an unsubscribed delegate does nothing, so this only detaches the handler
+            // if it was subscribed directly.
             m_serviceAgent.RequestStatsCompleted -= handler;
-            // The handler stays subscribed after it runs, so it receives the result of every later
-            // RequestStats call, including calls made with other handlers.
-            m_serviceAgent.RequestStatsCompleted += handler;
+            // Each call gets its own token and wrapper; the wrapper passes on only the result of
+            // its own call and then unsubscribes itself.
+            GaldeviaSbccRealTimeStatContractClient agent = m_serviceAgent;
+            object token = new object();
+            EventHandler<RequestStatsCompletedEventArgs> wrapper = null;
+            wrapper = (sender, e) =>
+            {
+                if (e.UserState != token)
+                {
+                    return;
+                }
+                agent.RequestStatsCompleted -= wrapper;
+                handler(sender, e);
+            };
+            agent.RequestStatsCompleted += wrapper;
            
 
-            m_serviceAgent.RequestStatsAsync(request);
+            agent.RequestStatsAsync(request, token);
            
         }
 

@@ -175,6 +175,18 @@ namespace Silverlight.Tests
                     Thread.Sleep(200);
                 }
                 while (DateTime.Now < deadline);
+
+                // Each poll is answered to its own handler only (a handler of an earlier poll, e.g. another view's, gets
+                // no later result).
+                int firstAnswers = 0;
+                RequestStatsCompletedEventArgs second = null;
+                ManualResetEvent firstDone = new ManualResetEvent(false), secondDone = new ManualResetEvent(false);
+                manager.RequestStats(requests, (sender, e) => { Interlocked.Increment(ref firstAnswers); firstDone.Set(); });
+                Assert.True(firstDone.WaitOne(TimeSpan.FromSeconds(30)), "no answer to the first poll");
+                manager.RequestStats(requests, (sender, e) => { second = e; secondDone.Set(); });
+                Assert.True(secondDone.WaitOne(TimeSpan.FromSeconds(30)), "no answer to the second poll");
+                Assert.Null(second.Error);
+                Assert.Equal(1, firstAnswers);
             }
 
             Assert.Null(completed.Error);
