@@ -509,7 +509,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
 
         /// <summary>
         /// Runs property out to toValue and back again. Each leg takes durationMs, so the whole run
-        /// takes twice durationMs, but cleanup is scheduled after durationMs alone.
+        /// takes twice durationMs, and cleanup is scheduled after that whole run.
         /// </summary>
         public static void AnimateReverseSimpleDoubleProperty(FrameworkElement element,
                                                         DependencyProperty property,
@@ -546,7 +546,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             // With NoReset true for the only child, CleanUp does not write toValue as the base
             // value, so the property keeps the value it started from.
             param.NoReset = new bool[] { true };
-            ThreadingUtility.ExecuteUIFunction(element, callback, param, (int)durationMs);
+            ThreadingUtility.ExecuteUIFunction(element, callback, param, 2 * durationMs);
         }
         /// <summary>
         /// Animates a RotateTransform's Angle from its current value to newAngle. rotation and
