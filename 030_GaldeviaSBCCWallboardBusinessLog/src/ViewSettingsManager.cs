@@ -116,6 +116,11 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             {
                 lock (m_syncViewQueueReferences)
                 {
+                    while (m_queueIdProcessing != IDLE_QUEUE_ID)
+                    {
+                        Monitor.Wait(m_syncViewQueueReferences, SYNC_VIEW_QUEUE_DELAY_MS);
+                    }
+
                     if (!m_viewQueueReferences.ContainsKey(queueId))
                     {
                         m_queueIdProcessing = queueId;
@@ -146,6 +151,11 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
             {
                 lock (m_syncViewQueueReferences)
                 {
+                    while (m_queueIdProcessing != IDLE_QUEUE_ID)
+                    {
+                        Monitor.Wait(m_syncViewQueueReferences, SYNC_VIEW_QUEUE_DELAY_MS);
+                    }
+
                     // Deleting an unknown queue does nothing.
                     if (m_viewQueueReferences.ContainsKey(queueId))
                     {
