@@ -122,7 +122,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
                 if (_StartTime <= _CurrentTimeOnly && _StopTime >= _CurrentTimeOnly)
                 {
                 }
-                else if (_StartTime > _StopTime && _StartTime <= _CurrentTimeOnly)
+                else if (_StartTime > _StopTime && (_StartTime <= _CurrentTimeOnly || _StopTime >= _CurrentTimeOnly))
                 {
                 }
                 else

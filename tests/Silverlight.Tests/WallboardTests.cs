@@ -310,5 +310,19 @@ namespace Silverlight.Tests
             agents.Sort(RankedAgent.LeastFirstComparison);
             Assert.Equal(new[] { "carol", "alice", "bob", "aaron" }, agents.Select(a => a.Username));
         }
+
+        [Fact]
+        public void ScheduledMessageOverMidnightIsDueUntilItsEnd()
+        {
+            Galdevia.SBCC.Foundation.ServiceAgents.messageBrokerService.WallboardMessage message =
+                new Galdevia.SBCC.Foundation.ServiceAgents.messageBrokerService.WallboardMessage
+                { frequency = 1, startTime = "22:00", endTime = "06:00", expiryDate = DateTime.Today.AddDays(7) };
+            message.serverTime = DateTime.Today.AddHours(23);
+            Assert.True(WallboardMessageHandler.IsValidMessage(message));
+            message.serverTime = DateTime.Today.AddHours(1);
+            Assert.True(WallboardMessageHandler.IsValidMessage(message));
+            message.serverTime = DateTime.Today.AddHours(12);
+            Assert.False(WallboardMessageHandler.IsValidMessage(message));
+        }
     }
 }
