@@ -67,6 +67,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         private double m_sizeInLeft;
         private double m_sizeOutTop;
         private double m_sizeInTop;
+        private bool m_sizePulseActive;
 
         private readonly bool m_animateTextSize;
 
@@ -345,15 +346,16 @@ namespace Galdevia.SBCC.Wallboard.Controls
 
                     //PREPARE size out animation
                     #region oversized font
-                    SizeOutSize.From = TB1.FontSize;
-                    SizeOutSize.To = SIZE_INCREASE_FACTOR * TB1.FontSize;
+                    double baseFont = m_sizePulseActive ? m_sizeInFont : TB1.FontSize;
+                    SizeOutSize.From = baseFont;
+                    SizeOutSize.To = SIZE_INCREASE_FACTOR * baseFont;
                     SizeInSize.From = SizeOutSize.To;
                     SizeInSize.To = SizeOutSize.From;
                     m_sizeOutFont = ((double)SizeOutSize.To);
-                    m_sizeInFont = TB1.FontSize;
+                    m_sizeInFont = baseFont;
                     #endregion oversized font
                     #region oversized left position
-                    double actualLeft = (double)this.GetValue(Canvas.LeftProperty);
+                    double actualLeft = m_sizePulseActive ? m_sizeInLeft : (double)this.GetValue(Canvas.LeftProperty);
                     SizeOutLeft.From = actualLeft;
                     // Integer division happens before the multiply. Example: 5 digits gives -(4)/2
                     // = -2, so index 0 moves -50 and index 4 moves +50. With an even count the
@@ -365,7 +367,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     m_sizeInLeft = actualLeft;
                     #endregion oversized left position
                     #region oversized top position
-                    double actualTop = (double)this.GetValue(Canvas.TopProperty);
+                    double actualTop = m_sizePulseActive ? m_sizeInTop : (double)this.GetValue(Canvas.TopProperty);
                     SizeOutTop.From = actualTop;
                     SizeOutTop.To = actualTop - SIZE_TOP_CANVAS;
                     SizeInTop.From = SizeOutTop.To;
@@ -378,8 +380,8 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     // control itself, not TB1, because the XAML gives them no target name.
                     SizeOut.Stop();
                     SizeIn.Stop();
-                    // The completion handlers later write the final values onto TB1, while these
-                    // animations move the control itself.
+                    // The completion handlers later write the final positions onto the control
+                    // itself, which these animations move.
                     Storyboard.SetTarget(SizeOutLeft, this);
                     Storyboard.SetTarget(SizeInLeft, this);
                     Storyboard.SetTarget(SizeOutTop, this);
@@ -388,6 +390,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     // The new digit is shown at once. Only the size pulse is animated.
                     m_currentDigit = targetDigit;
                     TB1.Text = targetDigit.ToString();
+                    m_sizePulseActive = true;
                     SizeOut.Begin();
 
                     break;
@@ -824,8 +827,8 @@ namespace Galdevia.SBCC.Wallboard.Controls
             // The storyboard's end values are written as base values, because Stop() would
             // otherwise return them to their starting values.
             TB1.FontSize = m_sizeOutFont;
-            Canvas.SetLeft(TB1, m_sizeOutLeft);
-            Canvas.SetTop(TB1, m_sizeOutTop);
+            Canvas.SetLeft(this, m_sizeOutLeft);
+            Canvas.SetTop(this, m_sizeOutTop);
             // Keeps the enlarged digit on screen for 500 ms before shrinking it back.
             ThreadingUtility.ExecuteUIFunction(this, StartSizeIn, null, SIZE_ANIMATION_DELAY_MS);
         }
@@ -837,8 +840,9 @@ namespace Galdevia.SBCC.Wallboard.Controls
         {
             SizeIn.Stop();
             TB1.FontSize = m_sizeInFont;
-            Canvas.SetLeft(TB1, m_sizeInLeft);
-            Canvas.SetTop(TB1, m_sizeInTop);
+            Canvas.SetLeft(this, m_sizeInLeft);
+            Canvas.SetTop(this, m_sizeInTop);
+            m_sizePulseActive = false;
         }
 
         /// <summary>
