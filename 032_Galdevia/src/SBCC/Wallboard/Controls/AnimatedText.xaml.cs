@@ -54,6 +54,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         private double m_sizeOutTop;
         private double m_sizeInTop;
         private readonly bool m_animateTextSize;
+        private bool m_sizeAnimating;
         #endregion
 
         /// <summary>
@@ -149,7 +150,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
             // value is not there, it ends equal to the count, and the first roll wraps to index 0.
             m_possibleValueIndex = 0;
 
-            foreach (string str in m_possibleValues)
+            foreach (string str in m_possibleValues ?? new List<string>())
             {
                 if (str.Equals(m_currentText))
                 {
@@ -187,8 +188,9 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     FadeOut.Begin();
                     break;
                 case AnimationType.GrowAndShrink:
-                    SizeOutSize.From = TB1.FontSize;
-                    SizeOutSize.To = SIZE_INCREASE_FACTOR * TB1.FontSize;
+                    double baseFont = m_sizeAnimating ? m_sizeInFont : TB1.FontSize;
+                    SizeOutSize.From = baseFont;
+                    SizeOutSize.To = SIZE_INCREASE_FACTOR * baseFont;
 
                     // The "in" half mirrors the "out" half, so the text grows and shifts, then
                     // returns to where it started.
@@ -198,9 +200,9 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     // The end values are kept so the completed handlers can set them as local
                     // values after Stop, which otherwise drops the animated values.
                     m_sizeOutFont = SizeOutSize.To.GetValueOrDefault();
-                    m_sizeInFont = TB1.FontSize;
+                    m_sizeInFont = baseFont;
 
-                    double realLeft = (double)GetValue(Canvas.LeftProperty);
+                    double realLeft = m_sizeAnimating ? m_sizeInLeft : (double)GetValue(Canvas.LeftProperty);
                     SizeOutLeft.From = realLeft;
                     // The left shift depends on the target length with integer division; for a
                     // 4-character target, -(3)/2 is -1, so the text moves 15 left; for 1 or 2
@@ -213,7 +215,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     m_sizeOutLeft = SizeOutLeft.To.GetValueOrDefault();
                     m_sizeInLeft = realLeft;
 
-                    double realTop = (double)GetValue(Canvas.TopProperty);
+                    double realTop = m_sizeAnimating ? m_sizeInTop : (double)GetValue(Canvas.TopProperty);
                     SizeOutTop.From = realTop;
                     SizeOutTop.To = realTop - SIZE_TOP_CANVAS;
 
@@ -236,6 +238,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     m_currentText = targetText;
                     TB1.Text = targetText;
 
+                    m_sizeAnimating = true;
                     SizeOut.Begin();
                     break;
                 case AnimationType.Color:
@@ -432,8 +435,8 @@ namespace Galdevia.SBCC.Wallboard.Controls
             // until the delayed shrink starts.
             TB1.FontSize = m_sizeOutFont;
             
-            Canvas.SetLeft(TB1, m_sizeOutLeft);
-            Canvas.SetTop(TB1, m_sizeOutTop);
+            Canvas.SetLeft(this, m_sizeOutLeft);
+            Canvas.SetTop(this, m_sizeOutTop);
 
             // The shrink starts after SIZE_ANIMATION_DELAY_MS, leaving the enlarged text on screen
             // for a moment.
@@ -443,10 +446,11 @@ namespace Galdevia.SBCC.Wallboard.Controls
         private void SizeIn_Completed(object sender, EventArgs e)
         {
             SizeIn.Stop();
+            m_sizeAnimating = false;
             TB1.FontSize = m_sizeInFont;
 
-            Canvas.SetLeft(TB1, m_sizeInLeft);
-            Canvas.SetTop(TB1, m_sizeInTop);
+            Canvas.SetLeft(this, m_sizeInLeft);
+            Canvas.SetTop(this, m_sizeInTop);
         }
 
         private void ColorOut_Completed(object sender, EventArgs e)
