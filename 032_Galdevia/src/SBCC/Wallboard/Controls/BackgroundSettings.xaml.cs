@@ -815,6 +815,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
 
                             // Update definiton
                             ((LogoImage)m_definitionMgr.Definition.Background).ImageURL = this.BackImageFile.Text;
+                            ((LogoImage)m_definitionMgr.Definition.Background).ImageName = this.BackImageFile.Text;
 
                             // Unlock entity
                             m_definitionMgr.Unlock();
@@ -833,10 +834,11 @@ namespace Galdevia.SBCC.Wallboard.Controls
                         }
                     }
 
-                    // Setting IsChecked raises CheckBoxBackground_Checked while it is attached. If
-                    // the box was unchecked, that handler replaces the name and URL just stored
-                    // with the grey default image.
+                    // CheckBoxBackground_Checked is detached while IsChecked is set, so the name
+                    // and URL just stored are kept.
+                    this.CheckBoxBackground.Checked -= new RoutedEventHandler(this.CheckBoxBackground_Checked);
                     this.CheckBoxBackground.IsChecked = true;
+                    this.CheckBoxBackground.Checked += new RoutedEventHandler(this.CheckBoxBackground_Checked);
 
                     this.ImageResizeComboBox.IsEnabled = true;
                     this.BackSlider.IsEnabled = true;
