@@ -523,11 +523,17 @@ namespace Galdevia.SBCC.Wallboard.Controls
                             // being drained and cleared.
                             if (m_delayedPoints.Count > 0)
                             {
+                                // only the newest m_plotPoints held points fit in the series
+                                if (m_delayedPoints.Count > m_plotPoints)
+                                {
+                                    m_delayedPoints.RemoveRange(0, m_delayedPoints.Count - m_plotPoints);
+                                }
+
                                 // if we need to shuffle...
-                                if (series.Count >= m_plotPoints)
+                                if (series.Count + m_delayedPoints.Count > m_plotPoints)
                                 {
                                     // shuffle series
-                                    DataSeries newSeries = ShuffleChart(series, m_delayedPoints.Count);
+                                    DataSeries newSeries = ShuffleChart(series, series.Count + m_delayedPoints.Count - m_plotPoints);
 
                                     // clear existing series
                                     RadChart1.DefaultView.ChartArea.DataSeries.SuspendNotifications();
@@ -729,6 +735,10 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 if (item.Id == 0 && ((StatisticCell)m_graphCell).StatisticId != 0 && !BusinessLogic.Statistic.HasSystemScopeGroup(((StatisticCell)m_graphCell).StatisticId))
                 {
                     failureMessage = LocalizationHelper.GetStringResource("WALLBOARD_ERROR_12"); // "Unable to display this statistic. You must have all system access to add this statistic."
+                    if (m_state == CellState.Attached)
+                    {
+                        StatisticUpdateManager.AddStatistic(m_graphCell);
+                    }
                     return false;
                 }
                 
@@ -767,6 +777,10 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 if (m_graphCell.QueueId == 0 && !BusinessLogic.Statistic.HasSystemScopeGroup(item.Id))
                 {
                     failureMessage = LocalizationHelper.GetStringResource("WALLBOARD_ERROR_12"); // "Unable to display this statistic. You must have all system access to see this queue."
+                    if (m_state == CellState.Attached)
+                    {
+                        StatisticUpdateManager.AddStatistic(m_graphCell);
+                    }
                     return false;
                 }
                 
@@ -802,6 +816,10 @@ namespace Galdevia.SBCC.Wallboard.Controls
             if (item.Type == DragDropItem.DragDropItemType.AgentStatistic)
             {
                 failureMessage = LocalizationHelper.GetStringResource("WALLBOARD_ERROR_16"); // "Unable to display this statistic. You cannot drag and drop an Agent onto this cell type."
+                if (m_state == CellState.Attached)
+                {
+                    StatisticUpdateManager.AddStatistic(m_graphCell);
+                }
                 return false;
             }
 
@@ -906,6 +924,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         /// <param name="brushSet">Colour brushes</param>
         public void SetColor(BrushSet brushSet)
         {
+            m_brushSet = brushSet;
             if (!m_loaded)
             {
                 return;
