@@ -40,7 +40,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         /// <summary>
         /// The default is 15 (15% of 100), so one pass of empty content takes about 6.7 seconds.
         /// </summary>
-        public DependencyProperty SpeedPercentageProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty SpeedPercentageProperty = DependencyProperty.Register(
             "SpeedPercentage",
             typeof(double),
             typeof(Marquee),
@@ -62,7 +62,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         }
 
         // Using a DependencyProperty as the backing store for Direction.  This enables animation, styling, binding, etc...
-        public DependencyProperty DirectionProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty DirectionProperty = DependencyProperty.Register(
             "Direction",
             typeof(MessageBarDirection),
             typeof(Marquee),
@@ -78,7 +78,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
         }
 
         // Using a DependencyProperty as the backing store for IsScrolling.  This enables animation, styling, binding, etc...
-        public DependencyProperty IsScrollingProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty IsScrollingProperty = DependencyProperty.Register(
             "IsScrolling",
             typeof(bool),
             typeof(Marquee),
