@@ -1281,7 +1281,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                     // SortIndex. Every parallel list is rebuilt with that mapping, so all of them
                     // must stay the same length as m_rankedAgents.
                     int newIndex = m_rankedAgents[index].SortIndex;
-                    rankedAgents.Add(m_rankedAgents[newIndex]);
+                    rankedAgents.Add(m_rankedAgents[index]);
                     cells.Add(m_cells[newIndex]);
                     rankChanges.Add(m_rankChanges[newIndex]);
                     agentNames.Add(m_agentNames[newIndex]);
