@@ -125,7 +125,18 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
         {
             if (serviceProxy != null)
             {
-                serviceProxy.Close();
+                try
+                {
+                    serviceProxy.Close();
+                }
+                catch (CommunicationException)
+                {
+                    serviceProxy.Abort();
+                }
+                catch (TimeoutException)
+                {
+                    serviceProxy.Abort();
+                }
                 serviceProxy = null;
             }
             GC.SuppressFinalize(this);
