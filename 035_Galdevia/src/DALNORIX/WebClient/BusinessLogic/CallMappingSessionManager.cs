@@ -88,7 +88,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 				// start up the CLI thread only when we add the first viewer
 				if (!m_managementThreadRun)
 				{
-					StartCLI(userId, userId);
+					StartCLI(userId, viewId);
 				}
 
 				// using a guid for simple validation purposes. not checking for null
@@ -161,9 +161,9 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
 			// An unknown or removed id returns null, while a known session with nothing new
 			// returns an empty collection.
-			if (m_mapSessions.ContainsKey(regId))
+			lock (m_syncCLIUpdateObject)
 			{
-				lock (m_syncCLIUpdateObject)
+				if (m_mapSessions.ContainsKey(regId))
 				{
 					// copy the accumulated CLI points and clear
 					copyOfCLIs = new CLI[m_mapSessions[regId].Count];
@@ -174,11 +174,11 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
 					newCLIs = new CLICollection(copyOfCLIs);
 				}
-			}
-			else
-			{
-				// might flag connection as invalid.
-				return null;
+				else
+				{
+					// might flag connection as invalid.
+					return null;
+				}
 			}
 
 			return newCLIs;
@@ -363,7 +363,16 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 					{
 						it = 0;
 
-						lock (m_syncCLIUpdateObject)
+						bool lockTaken = false;
+						while (m_managementThreadRun && !lockTaken)
+						{
+							Monitor.TryEnter(m_syncCLIUpdateObject, m_threadIntervalMs, ref lockTaken);
+						}
+						if (!lockTaken)
+						{
+							continue;
+						}
+						try
 						{
 							// extract the  CLI points
 							RealtimeStatisticsManager.GetStatisticsResponse response = RealtimeStatisticsManager.Instance.GetViewerStatistics(m_registrationId, 10000);
@@ -456,7 +465,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 												else if (marker.MarkerId == MarkerInfoType.SwitchId)
 												{
 													// A non-numeric switch value throws here. The
-													// exception is logged and rethrown and ends the
+													// exception is logged and ends the
 													// poller thread.
 													switchId = Int32.Parse(marker.MarkerValue.ToString());
 												}
@@ -480,6 +489,10 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 								}
 							}
 						}
+						finally
+						{
+							Monitor.Exit(m_syncCLIUpdateObject);
+						}
 					}
 					else
 					{
@@ -492,7 +505,6 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 			catch (Exception ex)
 			{
 				LoggingManager.Instance.AddEntry(TraceEventType.Error, ex.ToString());
-				throw;
 			}
 		}
 		#endregion Private Static Methods
