@@ -825,6 +825,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 				if (Guid.Empty == id)
 					throw new ArgumentException("Registration Id must not be empty", "id");
 
+				lock (m_syncStatisticsObject)
 				if (m_mapRegisteredStatistics.ContainsKey(id))
 				{
 					RealtimeViewerStatistics statistics = m_mapRegisteredStatistics[id];
@@ -892,6 +893,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
 				// An unknown id still returns a response object, with ViewerStatistics null and
 				// IsValid false.
+				lock (m_syncStatisticsObject)
 				if (m_mapRegisteredStatistics.ContainsKey(id))
 				{
 					RealtimeViewerStatistics statistics = m_mapRegisteredStatistics[id];
@@ -1007,8 +1009,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 				ThreadPoolCallbackData callbackData = (ThreadPoolCallbackData)threadContext;
 				RealtimeViewerStatistics statistics = callbackData.Statistics;
 
-				// double check to make sure this is not updating
-				if (!statistics.IsUpdating)
+				// make sure this entry was claimed for updating by the management loop
+				if (statistics.IsUpdating)
 				{								
 					bool updateFlag = false;										
 					try
@@ -1209,6 +1211,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 									// pool.
 									if (statistics.ViewComponent == RealtimeViewComponent.ViewComponent.Generic)
 										priority = WorkItemPriority.AboveNormal;
+									statistics.IsUpdating = true;
 									m_smartThreadPool.QueueWorkItem(new WorkItemCallback(ThreadPoolCallback), data, priority);
 								}									
 							}/// for
