@@ -574,9 +574,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         }
 
         /// <summary>
-        /// Parses a string made by CreateGoalKey. AlarmValue is a double, but it is read with
-        /// ValueAsInt. A fractional value such as "2.5" makes this throw, and whole values lose
-        /// nothing.
+        /// Parses a string made by CreateGoalKey. AlarmValue is a double and is read with
+        /// ValueAsDouble, so fractional values such as "2.5" are kept.
         /// </summary>
         static public GoalKey ParseGoalKey(String xml)
         {
@@ -598,7 +597,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     if (key.SelectSingleNode("./ViewId") != null)
                         retVal.ViewId = key.SelectSingleNode("./ViewId").ValueAsInt;
                     if (key.SelectSingleNode("./AlarmValue") != null)
-                        retVal.AlarmValue = key.SelectSingleNode("./AlarmValue").ValueAsInt;
+                        retVal.AlarmValue = key.SelectSingleNode("./AlarmValue").ValueAsDouble;
                     if (key.SelectSingleNode("./Target") != null)
                         retVal.Target = (StatGroup)key.SelectSingleNode("./Target").ValueAsInt;
                     if (key.SelectSingleNode("./StatisticId") != null)
@@ -643,10 +642,9 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                         xmlWriter.WriteString(values.ViewId.ToString());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("AlarmValue");
-                        // The double is formatted with the current culture. A culture that uses a
-                        // comma as the decimal mark writes "2,5", which the parser below cannot
-                        // read.
-                        xmlWriter.WriteString(values.AlarmValue.ToString());
+                        // WriteValue(double) uses invariant XML formatting, so the parser below
+                        // reads it under any culture.
+                        xmlWriter.WriteValue(values.AlarmValue);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("Target");
                         xmlWriter.WriteString(((int)values.Target).ToString());
