@@ -53,8 +53,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         /// <returns>Returns a matching Agent, returns NULL if no match found.</returns>
         public CSR Find(int id, string name)
         {
-            // This matches Username, while Equals and Sort use AgentUserName, so the two pairs
-            // must agree for Contains(id, name) to be true.
+            // This matches Username, while Sort uses AgentUserName, so the name passed must be
+            // the Username for Contains(id, name) to be true.
             return Find(current => (current.UserId == id && current.Username.Equals(name)));
         }
         #endregion
@@ -149,9 +149,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                 {
                     foreach (var objCheck in testObj)
                     {
-                        // This passes AgentUserName, but the Find used here compares it to
-                        // Username.
-                        if (!Contains(objCheck.UserId, objCheck.AgentUserName))
+                        // This passes Username, which the Find used here compares it to.
+                        if (!Contains(objCheck.UserId, objCheck.Username))
                         {
                             ret = false;
                             break;
