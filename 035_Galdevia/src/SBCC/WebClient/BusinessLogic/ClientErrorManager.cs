@@ -43,8 +43,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
         #region Private Static Variables
         /// <summary>
-        /// Only the background lists are guarded by m_syncBackground; these dictionaries are used
-        /// without any lock.
+        /// The background lists are guarded by m_syncBackground; these dictionaries are guarded by
+        /// m_syncErrors.
         /// </summary>
         private static readonly Dictionary<string, ClientError> m_errors = new Dictionary<string, ClientError>();
         private static readonly List<ClientError> m_backgroundErrors = new List<ClientError>();
@@ -53,6 +53,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         private static readonly List<ClientError> m_handledBackgroundErrors = new List<ClientError>();
 
         private static readonly object m_syncBackground = new object();
+        private static readonly object m_syncErrors = new object();
         #endregion Private Static Variables
 
         #region Public Static Methods
@@ -114,12 +115,18 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
         public static Dictionary<string, ClientError> GetExceptions()
         {
-            return new Dictionary<string, ClientError>(m_errors);
+            lock(m_syncErrors)
+            {
+                return new Dictionary<string, ClientError>(m_errors);
+            }
         }
 
         public static Dictionary<string, ClientError> GetHandledExceptions()
         {
-            return new Dictionary<string, ClientError>(m_handledErrors);
+            lock(m_syncErrors)
+            {
+                return new Dictionary<string, ClientError>(m_handledErrors);
+            }
         }
 
         /// <summary>
@@ -128,18 +135,24 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         public static string AddException(Exception ex)
         {
             ClientError error = new ClientError(ex);
-            m_errors.Add(error.ID, error);
+            lock(m_syncErrors)
+            {
+                m_errors.Add(error.ID, error);
+            }
             return error.ID;
         }
 
         public static ClientError Get(string id)
         {
-            if(m_errors.ContainsKey(id))
+            lock(m_syncErrors)
             {
-                return m_errors[id];
-            }
+                if(m_errors.ContainsKey(id))
+                {
+                    return m_errors[id];
+                }
 
-            return null;
+                return null;
+            }
         }
 
         /// <summary>
@@ -147,10 +160,13 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         /// </summary>
         public static void Handled(string id)
         {
-            if(m_errors.ContainsKey(id))
+            lock(m_syncErrors)
             {
-                m_handledErrors.Add(m_errors[id].ID, m_errors[id]);
-                m_errors.Remove(id);
+                if(m_errors.ContainsKey(id))
+                {
+                    m_handledErrors.Add(m_errors[id].ID, m_errors[id]);
+                    m_errors.Remove(id);
+                }
             }
         }
         #endregion Public Static Methods
