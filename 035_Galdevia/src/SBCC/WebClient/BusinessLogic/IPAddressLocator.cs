@@ -113,16 +113,18 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                             {
                                 StringBuilder builder = new StringBuilder();
                                 byte[] buffer = new byte[READ_BUFFER_SIZE];
+                                Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
+                                char[] chars = new char[System.Text.Encoding.UTF8.GetMaxCharCount(READ_BUFFER_SIZE)];
                                 int originalLength;
                                 do
                                 {
-                                    // Reads until Read returns 0; each chunk is decoded as ASCII,
-                                    // so any non-ASCII character in a place name becomes '?'.
+                                    // Reads until Read returns 0; chunks are decoded as UTF-8,
+                                    // and a character split across chunks is carried over.
                                     originalLength = responseStream.Read(buffer, 0, buffer.Length);
                                     if(originalLength != 0)
                                     {
-                                        string chunk = System.Text.Encoding.ASCII.GetString(buffer, 0, originalLength);
-                                        builder.Append(chunk);
+                                        int charCount = decoder.GetChars(buffer, 0, originalLength, chars, 0);
+                                        builder.Append(chars, 0, charCount);
                                     }
                                 } while(originalLength > 0);
                                 responseStream.Close();
