@@ -82,7 +82,16 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             IManagementServiceAgent serviceAgent = m_serviceAgentFactory.GetManagementServiceAgent(login, hashedPassword, SessionState.SessionId);
             // This call is what checks the credentials against the back end; only after it returns
             // is the agent kept for the session.
-            var loginRoles = serviceAgent.GetLoginRoles();
+            ProductSettings.UserBase loginRoles;
+            try
+            {
+                loginRoles = serviceAgent.GetLoginRoles();
+            }
+            catch
+            {
+                serviceAgent.Dispose();
+                throw;
+            }
 
             // Dispose the previous instance (if it wasn't null).
             // Previous instance will be initialized if recovering a session
