@@ -1,5 +1,7 @@
 using System;
 using Galdevia.SBCC.WebClient.BusinessLogic;
+using Galdevia.SBCC.WebClient.ServiceAgents.managementService;
+using RealtimeStats = Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Xunit;
 
 namespace WebClient.Tests
@@ -15,6 +17,22 @@ namespace WebClient.Tests
             RealtimeViewPopulation.GoalKey goal = new RealtimeViewPopulation.GoalKey { RegistrationId = Guid.NewGuid().ToString(), ViewId = 1, AlarmValue = 2.5, StatisticId = 2, TargetId = 3 };
 
             Assert.Equal(2.5, RealtimeViewPopulation.ParseGoalKey(RealtimeViewPopulation.CreateGoalKey(goal)).AlarmValue);
+        }
+
+        [Fact]
+        public void WarningAlarmLineIsLabelled()
+        {
+            // a queue statistic in warning, as the service reports it (the alarms ticker's line)
+            RealtimeAlarmsManager.RealtimeAlarm alarm = new RealtimeAlarmsManager.RealtimeAlarm
+            {
+                StatusResult = new RealtimeStats.AlarmStatusResult { currentStatus = RealtimeStats.AlarmStatus.Warning, timeEnteredStatus = DateTime.Now },
+                StatisticResult = new RealtimeStats.StatResult { StatGroupId = RealtimeStats.StatGroup.Queue, TargetId = 7, StatID = 2, StatValue = 4 }
+            };
+            string line = new RealtimeViewAlarm(alarm, new HuntGroupCollection(new[] { new HuntGroup { HuntGroupId = 7, Name = "Sales" } }),
+                new StatisticsCollection(new[] { new StatLookup { StatId = 2, StatName = "Calls Answered" } }), new HuntGroupStateCollection(),
+                false, null, "F2", 2, null).ToString();
+
+            Assert.Contains("<span class='statistic_warningalarm'>", line);
         }
     }
 }

@@ -280,15 +280,15 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                             // Formatted alarm source
                             outputText.Append(m_alarm.StatusResult.timeEnteredStatus.ToShortTimeString());
                             outputText.Append(" ");
-                            // All three critical statuses share one label; only WARNING_LOW gets a
-                            // warning label, and any other status shows no label.
+                            // All three critical statuses share one label; the warning statuses
+                            // (the low warning and the service's Warning) share the warning label.
                             if (m_alarm.StatusResult.currentStatus == RealtimeStats.AlarmStatus.CRITICAL_HIGH || m_alarm.StatusResult.currentStatus == RealtimeStats.AlarmStatus.CRITICAL_LOW || m_alarm.StatusResult.currentStatus == RealtimeStats.AlarmStatus.CRITICAL_NODELTA)
                             {
                                 outputText.Append("<span class='statistic_criticalalarm'>");
                                 outputText.Append(LocalizationHelper.GetStringResource("ALARM_TYPE_CRITICAL"));
                                 outputText.Append("</span>");
                             }
-                            else if (m_alarm.StatusResult.currentStatus == RealtimeStats.AlarmStatus.WARNING_LOW)
+                            else if (m_alarm.StatusResult.currentStatus == RealtimeStats.AlarmStatus.WARNING_LOW || m_alarm.StatusResult.currentStatus == RealtimeStats.AlarmStatus.Warning)
                             {
                                 outputText.Append("<span class='statistic_warningalarm'>");
                                 outputText.Append(LocalizationHelper.GetStringResource("ALARM_TYPE_WARNING"));
