@@ -196,7 +196,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         /// <summary>
         /// Builds one line of text: time, alarm marker, target name, value, optional percent sign,
         /// statistic name and, for states with a start time, the state name. Alarm markers are HTML
-        /// spans, while targetName and names from the lookups are added without encoding.
+        /// spans and targetName is HTML-encoded, while names from the lookups are added without encoding.
         /// </summary>
         public static string Render(StatResult result, string targetName, StatLookup statistic, ActivityCollection agentActivities,
             HuntGroupStateCollection huntGroupStates, int valueRounding, string valueFormatter)
@@ -280,7 +280,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                 }
                 statisticText.Append(" ");
 
-                statisticText.Append(targetName);
+                statisticText.Append(System.Net.WebUtility.HtmlEncode(targetName));
                 statisticText.Append(" ");
 
                 // get the appropriate value
