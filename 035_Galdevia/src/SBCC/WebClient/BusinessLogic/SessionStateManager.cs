@@ -342,7 +342,10 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                 }
                 else
                 {
-                    HttpContext.Current.Response.Cookies.Remove(m_cookieNamePrefix + key);
+                    HttpCookie expired = new HttpCookie(m_cookieNamePrefix + key);
+                    expired.HttpOnly = true;
+                    expired.Expires = DateTime.Now.AddDays(-1);
+                    HttpContext.Current.Response.Cookies.Set(expired);
                 }
             }
 
@@ -350,7 +353,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             {
                 // The response is checked first so a value Set earlier in the same request is read
                 // before the browser has returned it.
-                HttpCookie cookie = HttpContext.Current.Response.Cookies.Get(m_cookieNamePrefix + key);
+                HttpCookie cookie = Array.IndexOf(HttpContext.Current.Response.Cookies.AllKeys, m_cookieNamePrefix + key) >= 0 ? HttpContext.Current.Response.Cookies.Get(m_cookieNamePrefix + key) : null;
                 if (null != cookie)
                 {
                     cookie.Expires = DateTime.Now + TimeSpan.FromMinutes(m_cacheTTLMins);
@@ -425,11 +428,14 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
             public void EndSession()
             {
-                foreach (HttpCookie cookie in HttpContext.Current.Request.Cookies)
+                foreach (string name in HttpContext.Current.Request.Cookies.AllKeys)
                 {
-                    if (cookie.Name.StartsWith(m_cookieNamePrefix))
+                    if (name != null && name.StartsWith(m_cookieNamePrefix))
                     {
-                        HttpContext.Current.Response.Cookies.Remove(cookie.Name);
+                        HttpCookie expired = new HttpCookie(name);
+                        expired.HttpOnly = true;
+                        expired.Expires = DateTime.Now.AddDays(-1);
+                        HttpContext.Current.Response.Cookies.Set(expired);
                     }
                 }
             }
