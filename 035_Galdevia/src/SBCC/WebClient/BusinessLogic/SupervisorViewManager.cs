@@ -26,8 +26,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         private static volatile SupervisorViewManager m_manager = null;
         private static readonly object m_syncInstanceObject = new object();
         /// <summary>
-        /// Guards m_queueUpdates. The worker holds it for a whole batch, so enqueue and clear wait
-        /// while a batch is being sent.
+        /// Guards m_queueUpdates. The worker holds it only while taking each update, so enqueue and
+        /// clear do not wait while a batch is being sent.
         /// </summary>
         private static readonly object m_syncQueueObject = new object();
         /// <summary>
@@ -280,8 +280,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             {
                 lock (m_syncQueueObject)
                 {
-                    // The worker holds this lock for its whole batch. Only updates still waiting
-                    // when that batch ends are dropped; an update already taken is still
+                    // The worker holds this lock only while taking an update. Updates still
+                    // waiting are dropped; an update already taken is still
                     // attempted.
                     m_queueUpdates.Clear();
                 }
@@ -311,15 +311,20 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     m_processEvent.WaitOne();
 
                     // Process all updates
-                    lock (m_syncQueueObject)
+                    while (true)
                     {
-                        // The whole queue is drained under one lock. Updates arriving meanwhile
-                        // wait on the lock, and their Set leaves the event signalled, so the next
-                        // WaitOne returns at once.
-                        while (m_queueUpdates.Count > 0)
+                        // Each update is taken under the lock and sent outside it. Updates arriving
+                        // meanwhile are drained in this loop, and their Set leaves the event
+                        // signalled, so the next WaitOne returns at once.
+                        lock (m_syncQueueObject)
                         {
+                            if (m_queueUpdates.Count == 0)
+                            {
+                                break;
+                            }
                             // Extract the update
                             currentUpdate = m_queueUpdates.Dequeue();
+                        }
 
                             // Per-update handler: a failure is recorded and the loop moves on to
                             // the next update instead of ending the thread.
@@ -443,8 +448,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                 if (m_performanceTracingEnabled)
                                 {
                                     Dictionary<string, object> performanceDetails = new Dictionary<string, object>();
-                                    // Read under the queue lock this loop still holds, so it
-                                    // counts the updates not yet taken from this batch.
+                                    // Read without the queue lock, so it is only a momentary
+                                    // count of the updates not yet taken.
                                     performanceDetails.Add("QueueSize", m_queueUpdates.Count);
                                     performanceDetails.Add("UpdateCount", m_updateCount);
                                     performanceDetails.Add("AverageUpdateTimeMs", m_averageUpdateTimeMs);
@@ -464,7 +469,6 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                 EventLogger.LogNonResource(EventLogger.EventLogSource.SupervisorViewManager,
                                     EventLogEntryType.Error, ex.ToString());
                             }
-                        }
                     }
                 }
             }
