@@ -24,8 +24,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
         private static volatile ViewSettingsManager m_manager = null;
         private static readonly object m_syncInstanceObject = new object();
         /// <summary>
-        /// The worker holds this lock for a whole batch, so PerformUpdate and RemoveAllUpdates wait
-        /// while settings are being sent.
+        /// The worker holds this lock only while taking each update from the queue, so PerformUpdate
+        /// and RemoveAllUpdates do not wait while settings are being sent.
         /// </summary>
         private static readonly object m_syncQueueObject = new object();
         private static readonly object m_syncAverageObject = new object();
@@ -249,8 +249,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             {
                 lock (m_syncQueueObject)
                 {
-                    // Only updates still queued after the worker's current batch are dropped; one
-                    // already taken is still sent.
+                    // Only updates still queued are dropped; one already taken by the worker is
+                    // still sent.
                     m_queueUpdates.Clear();
                 }
             }
@@ -277,14 +277,20 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     m_processEvent.WaitOne();
 
                     // Process all updates
-                    lock (m_syncQueueObject)
                     {
-                        // The whole queue is drained under the lock. Updates arriving meanwhile
-                        // wait, and they leave the event signalled for the next pass.
-                        while (m_queueUpdates.Count > 0)
+                        // Each update is taken under the lock and sent outside it. Updates arriving
+                        // meanwhile are drained in this pass or the next.
+                        while (true)
                         {
                             // Extract the update
-                            currentUpdate = m_queueUpdates.Dequeue();
+                            lock (m_syncQueueObject)
+                            {
+                                if (m_queueUpdates.Count == 0)
+                                {
+                                    break;
+                                }
+                                currentUpdate = m_queueUpdates.Dequeue();
+                            }
 
                             try
                             {
@@ -381,8 +387,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                 if (m_performanceTracingEnabled)
                                 {
                                     Dictionary<string, object> performanceDetails = new Dictionary<string, object>();
-                                    // Counts the updates still queued behind this one, read under
-                                    // the queue lock this loop holds.
+                                    // Counts the updates still queued behind this one, read
+                                    // without the queue lock, so it is approximate.
                                     performanceDetails.Add("QueueSize", m_queueUpdates.Count);
                                     performanceDetails.Add("UpdateCount", m_updateCount);
                                     performanceDetails.Add("AverageUpdateTimeMs", m_averageUpdateTimeMs);
