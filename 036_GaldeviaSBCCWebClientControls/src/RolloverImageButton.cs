@@ -62,9 +62,10 @@ namespace Galdevia.SBCC.WebClient.Controls
                     onMouseOut = string.Empty;
 
                 // Our swap script goes first and any onmouseover set through Attributes is
-                // appended after it, so both run; with no hover image set the resolved URL is
-                // empty and the swap still runs.
-                writer.AddAttribute("onmouseover", "var mouseOverImage = '" + this.ResolveClientUrl(RolloverImageUrl) + "'; this.src = mouseOverImage; " + onMouseOver);
+                // appended after it, so both run; with no hover image set the swap is not
+                // written.
+                if (!string.IsNullOrEmpty(RolloverImageUrl))
+                    writer.AddAttribute("onmouseover", "var mouseOverImage = '" + this.ResolveClientUrl(RolloverImageUrl) + "'; this.src = mouseOverImage; " + onMouseOver);
                 // Restores the normal ImageUrl on mouse out, again ahead of any caller-supplied
                 // onmouseout script.
                 writer.AddAttribute("onmouseout", "var mouseOutImage = '" + this.ResolveClientUrl(this.ImageUrl) + "'; this.src = mouseOutImage; " + onMouseOut);
