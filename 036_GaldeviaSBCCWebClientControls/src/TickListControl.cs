@@ -641,6 +641,7 @@ namespace Galdevia.SBCC.WebClient.Controls
 
                 // Replaces the whole list, dropping any items added before binding.
                 Items = items;
+                ChildControlsCreated = false;
             }
         }
 
@@ -650,6 +651,7 @@ namespace Galdevia.SBCC.WebClient.Controls
         protected override void CreateChildControls() 
         {
             base.CreateChildControls();
+            Controls.Clear();
 
             // If single selection, clean up incase any old items were still selected before
             // binding, or the previously selected item isn't in the new item list
@@ -751,6 +753,7 @@ namespace Galdevia.SBCC.WebClient.Controls
         /// <param name="writer"></param>
         protected override void Render(HtmlTextWriter writer)
         {
+            EnsureChildControls();
             Table table = FindControl("TableTicks") as Table;
             if (table == null)
                 throw new ApplicationException("Table control not found in rendering");
