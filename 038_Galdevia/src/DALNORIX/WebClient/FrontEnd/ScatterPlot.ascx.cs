@@ -148,12 +148,18 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         Statistic2Id = DefaultStatistics[1];
                     }
 
-                    // Two queues are required, one for each axis. With fewer, the exception is
-                    // logged and reported by the catch below, and the pane is not set up.
+                    // One queue per axis is used when two are given; a single queue serves both
+                    // axes. With none, the exception is logged and reported by the catch below,
+                    // and the pane is not set up.
                     if (this.PaneDefinition.Queues.Count > 1)
                     {
                         HuntGroup1Id = this.PaneDefinition.Queues[0];
                         HuntGroup2Id = this.PaneDefinition.Queues[1];
+                    }
+                    else if (this.PaneDefinition.Queues.Count == 1)
+                    {
+                        HuntGroup1Id = this.PaneDefinition.Queues[0];
+                        HuntGroup2Id = this.PaneDefinition.Queues[0];
                     }
                     else
                     {
@@ -238,8 +244,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         {
             get
             {
-                // This option is reported as it stands, even though PreRender requires two queues
-                // in the definition.
+                // This option is reported as it stands; PreRender uses the single queue for both
+                // axes.
                 return QueueSelectionOptions.OneHuntGroup;
             }
         }
