@@ -985,6 +985,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                                     cellColour = Color.FromRgb(131, 188, 142);
                                                     break;
                                             }
+
+                                            break;
                                         }
                                     }
 
