@@ -581,6 +581,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
              Global.Logoff(LocalizationHelper.GetStringResource("ERROR_MESSAGE_93"), Request, Response);
           }
        }
+       else if (SessionState.ForcePasswordChange)
+       {
+          WebController.ForceChangePassword();
+       }
+       else if (SessionState.NeedsToSelectSupervisor)
+       {
+          WebController.ForceSelectSupervisor();
+       }
        else if (!SessionState.ForcePasswordChange && !SessionState.NeedsToSelectSupervisor)
        {
           if (SessionState.WallboardModeEnabled)
