@@ -317,7 +317,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd {
             {
                 string key = ExportToFile.RegisterFileForDownload(assemblyFile);
                 LinkAssembly.NavigateUrl = exportToFileUrl + "?filekey=" + key + "&filename=GaldeviaIPOCCRCustomReporting.dll";
-                LinkAssembly.Visible = false;
+                LinkAssembly.Visible = true;
             }
             else
             {
