@@ -641,9 +641,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 						ceReportRangeFromDate.DaysModeTitleFormat = ceReportRangeToDate.DaysModeTitleFormat =
 							CultureInfo.CurrentUICulture.DateTimeFormat.YearMonthPattern;
 
-						// Only Sunday and Monday starts are supported; any other culture's first
-						// day throws and is caught by the outer handler, which logs it and stops
-						// the rest of Page_Load.
+						// Sunday and Monday starts are set explicitly; any other culture's first
+						// day is mapped by its matching value.
 						switch (CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek)
 						{
 							case DayOfWeek.Sunday:
@@ -657,7 +656,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 								break;
 								
 							default:
-								throw new ApplicationException("Unhandled first day of week for current culture");
+								ceReportRangeFromDate.FirstDayOfWeek =
+									ceReportRangeToDate.FirstDayOfWeek = (System.Web.UI.WebControls.FirstDayOfWeek)(int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+								break;
 						}
 					}
 				}
