@@ -356,6 +356,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     {
                         this.ViewState["DropDownGroupingExpand" + this.CurrentObjectIndex.ToString()] = this.Request.Form[this.CheckBoxGroupExpand.UniqueID];
                     }
+                    else if (this.Request.Form[this.DropDownGroupingField.UniqueID] != null)
+                    {
+                        this.ViewState.Remove("DropDownGroupingExpand" + this.CurrentObjectIndex.ToString());
+                    }
                     if (this.Request.Form[this.DropDownSortField1.UniqueID] != null)
                     {
                         this.ViewState["DropDownSortField1" + this.CurrentObjectIndex.ToString()] = this.Request.Form[this.DropDownSortField1.UniqueID];
