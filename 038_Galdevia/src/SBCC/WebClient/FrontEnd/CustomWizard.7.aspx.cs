@@ -179,7 +179,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             resultItem.MatrixField = DropDownMatrixField.SelectedValue;
             resultItem.MatrixFunction = (WizardResultItem.WizardAggregateFunction)(DropDownMatrixFunction.SelectedIndex + 1);
             resultItem.MatrixFilterField1 = DropDownMatrixFilterField1.SelectedValue;
-            resultItem.MatrixFilterField2 = DropDownMatrixFilterField1.SelectedValue;
+            resultItem.MatrixFilterField2 = DropDownMatrixFilterField2.SelectedValue;
             if (DropDownMatrixSortDirection1.SelectedValue.Equals(LocalizationHelper.GetStringResource("WIZARD_LABEL_69")))
             {
                 resultItem.MatrixSortDirection1 = SortDirection.Ascending;
