@@ -490,13 +490,16 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // Item 1 may be hidden or not rendered, so its id is derived from item 2's
                     // client id by replacing "2" with "1". This assumes the digit 2 appears
                     // nowhere else in the id. If neither PanelWidget_1 nor PanelWidget_2 is found,
-                    // ClientID is read from null and throws.
+                    // the id is built from the left panel's client id prefix.
                     Control firstDraggableItem = FindControl("PanelWidget_1");
                     string idOfFirstDraggableItem;
                     if (null == firstDraggableItem)
                     {
                         firstDraggableItem = FindControl("PanelWidget_2");
-                        idOfFirstDraggableItem = firstDraggableItem.ClientID.Replace("2", "1");
+                        if (null != firstDraggableItem)
+                            idOfFirstDraggableItem = firstDraggableItem.ClientID.Replace("2", "1");
+                        else
+                            idOfFirstDraggableItem = LeftPanel.ClientID.Substring(0, LeftPanel.ClientID.Length - LeftPanel.ID.Length) + "PanelWidget_1";
                     }
                     else
                     {
@@ -747,10 +750,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         /// <summary>
         /// These dictionaries are static and shared by all requests. They are filled only when
         /// empty, so a configuration change takes effect only after the application restarts. The
-        /// fill is not locked, so two first requests can race on Add.
+        /// fill is locked on each dictionary, so two first requests do not race on Add.
         /// </summary>
         private static void EnsureDataSetIndexes()
         {
+            lock (m_autoSelectIndexes)
             if (0 == m_autoSelectIndexes.Count)
             {                
                 string[] arrAutoSelectIndexes;
@@ -781,6 +785,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             }
             // This setting uses the same format as the default field indexes. The value is a
             // widget count, which is turned into pixels in WriteTableClientScripts.
+            lock (m_verticalScrollIndexes)
             if (0 == m_verticalScrollIndexes.Count)
             {                
                 string[] arrScrollFieldIndexes;
