@@ -792,7 +792,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
             //Check if the Pane Type has changed
             TickListControl panelPaneType = PanelDynamic.FindControl(this.ID + "ListPaneType") as TickListControl;
-            if (panelPaneType != null)
+            if (panelPaneType != null && !string.IsNullOrEmpty(panelPaneType.SelectedValue))
             {
                 // The selected value is the integer of a PaneType, as added in LoadContent.
                 PaneType newType = (PaneType)int.Parse(panelPaneType.SelectedValue);
@@ -911,7 +911,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             // In single-queue mode the queue is compared at the selected axis
                             // position, and only when Queues already has an entry there. No entry
                             // is ever added.
-                            if (PaneDefinition.Queues.Count > selectedIndex)
+                            if (PaneDefinition.Queues.Count > selectedIndex && !string.IsNullOrEmpty(panelQueues.SelectedValue))
                             {
                                 int selectedQueue = int.Parse(panelQueues.SelectedValue);
                                 if (selectedQueue != PaneDefinition.Queues[selectedIndex])
