@@ -319,7 +319,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                            Supervisor supervisor = WebController.GetSupervisor(registration.UserId);
                            if (supervisor != null) 
                            {
-                              report.Append("<td>" + registration.UserId + " (" + supervisor.Username + ")</td>");
+                              report.Append("<td>" + registration.UserId + " (" + Server.HtmlEncode(supervisor.Username) + ")</td>");
                            } 
                            else 
                            {
@@ -335,7 +335,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                            SupervisorView supervisorView = WebController.GetViewForSupervisor(registration.UserId, registration.ViewId);
                            if (supervisorView != null) 
                            {
-                              report.Append("<td>" + registration.ViewId + " (" + supervisorView.Name + ")</td>");
+                              report.Append("<td>" + registration.ViewId + " (" + Server.HtmlEncode(supervisorView.Name) + ")</td>");
                            } 
                            else 
                            {
@@ -458,11 +458,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         {
                            if (value is System.Collections.ICollection)
                            {
-                              report.Append("<b>" + key + "</b> = " + value + ", Count = " + ((ICollection)value).Count);
+                              report.Append("<b>" + Server.HtmlEncode(key) + "</b> = " + Server.HtmlEncode(value.ToString()) + ", Count = " + ((ICollection)value).Count);
                            }
                            else
                            {
-                              report.Append("<b>" + key + "</b> = " + value);
+                              report.Append("<b>" + Server.HtmlEncode(key) + "</b> = " + Server.HtmlEncode(value.ToString()));
                            }
                            report.Append("<br/>");
                         }
