@@ -93,22 +93,22 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 // Checked.ToString() yields "True" or "False", and Equals is case-sensitive. A
                 // file holding "true" therefore counts as changed, and a save rewrites it as
                 // "True".
-                if (!CheckBoxDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["DiagnosticEnabled"].Value))
+                if ((section.Settings["DiagnosticEnabled"] != null) && !CheckBoxDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["DiagnosticEnabled"].Value))
                 {
                     section.Settings["DiagnosticEnabled"].Value = CheckBoxDiagnosticsEnabled.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxRealtimePerformanceDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["RealtimePerformanceTracingEnabled"].Value))
+                if ((section.Settings["RealtimePerformanceTracingEnabled"] != null) && !CheckBoxRealtimePerformanceDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["RealtimePerformanceTracingEnabled"].Value))
                 {
                     section.Settings["RealtimePerformanceTracingEnabled"].Value = CheckBoxRealtimePerformanceDiagnosticsEnabled.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxSupervisorViewPerformanceDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["SupervisorViewPerformanceTracingEnabled"].Value))
+                if ((section.Settings["SupervisorViewPerformanceTracingEnabled"] != null) && !CheckBoxSupervisorViewPerformanceDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["SupervisorViewPerformanceTracingEnabled"].Value))
                 {
                     section.Settings["SupervisorViewPerformanceTracingEnabled"].Value = CheckBoxSupervisorViewPerformanceDiagnosticsEnabled.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxSystemStatusPerformanceDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["SystemStatusPerformanceTracingEnabled"].Value))
+                if ((section.Settings["SystemStatusPerformanceTracingEnabled"] != null) && !CheckBoxSystemStatusPerformanceDiagnosticsEnabled.Checked.ToString().Equals(section.Settings["SystemStatusPerformanceTracingEnabled"].Value))
                 {
                     section.Settings["SystemStatusPerformanceTracingEnabled"].Value = CheckBoxSystemStatusPerformanceDiagnosticsEnabled.Checked.ToString();
                     savedata = true;
@@ -116,56 +116,56 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 // The SelectedValue read here and the SelectedItem.Value written below are the
                 // same string. The keys stored are "Database", "EventLog", "FlatFile" or
                 // "XMLFile".
-                if (!DropDownDiagnosticCategory.SelectedValue.Equals(section.Settings["DiagnosticCategory"].Value))
+                if ((section.Settings["DiagnosticCategory"] != null) && !DropDownDiagnosticCategory.SelectedValue.Equals(section.Settings["DiagnosticCategory"].Value))
                 {
                     section.Settings["DiagnosticCategory"].Value = DropDownDiagnosticCategory.SelectedItem.Value;
                     savedata = true;
                 }
-                if (!CheckBoxDebugPageEnabled.Checked.ToString().Equals(section.Settings["DebugWebPageEnabled"].Value))
+                if ((section.Settings["DebugWebPageEnabled"] != null) && !CheckBoxDebugPageEnabled.Checked.ToString().Equals(section.Settings["DebugWebPageEnabled"].Value))
                 {
                     section.Settings["DebugWebPageEnabled"].Value = CheckBoxDebugPageEnabled.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxDebugPageRemoteEnabled.Checked.ToString().Equals(section.Settings["DebugWebPageAllowRemote"].Value))
+                if ((section.Settings["DebugWebPageAllowRemote"] != null) && !CheckBoxDebugPageRemoteEnabled.Checked.ToString().Equals(section.Settings["DebugWebPageAllowRemote"].Value))
                 {
                     section.Settings["DebugWebPageAllowRemote"].Value = CheckBoxDebugPageRemoteEnabled.Checked.ToString();
                     savedata = true;
                 }
                 // The stored mode is the item value "0" to "4" from the list built in
                 // PopulatePreferences.
-                if (!DropDownReportClientScript.SelectedValue.Equals(section.Settings["DiagnosticReportClientScriptErrorMode"].Value))
+                if ((section.Settings["DiagnosticReportClientScriptErrorMode"] != null) && !DropDownReportClientScript.SelectedValue.Equals(section.Settings["DiagnosticReportClientScriptErrorMode"].Value))
                 {
                     section.Settings["DiagnosticReportClientScriptErrorMode"].Value = DropDownReportClientScript.SelectedItem.Value.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxReportRichError.Checked.ToString().Equals(section.Settings["EnableRichErrorReporting"].Value))
+                if ((section.Settings["EnableRichErrorReporting"] != null) && !CheckBoxReportRichError.Checked.ToString().Equals(section.Settings["EnableRichErrorReporting"].Value))
                 {
                     section.Settings["EnableRichErrorReporting"].Value = CheckBoxReportRichError.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxDebugResponse.Checked.ToString().Equals(section.Settings["RealtimeDebugResponseEnabled"].Value))
+                if ((section.Settings["RealtimeDebugResponseEnabled"] != null) && !CheckBoxDebugResponse.Checked.ToString().Equals(section.Settings["RealtimeDebugResponseEnabled"].Value))
                 {
                     section.Settings["RealtimeDebugResponseEnabled"].Value = CheckBoxDebugResponse.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxRealtimeFileEnabled.Checked.ToString().Equals(section.Settings["RealtimeDiagnosticFileTracingEnabled"].Value))
+                if ((section.Settings["RealtimeDiagnosticFileTracingEnabled"] != null) && !CheckBoxRealtimeFileEnabled.Checked.ToString().Equals(section.Settings["RealtimeDiagnosticFileTracingEnabled"].Value))
                 {
                     section.Settings["RealtimeDiagnosticFileTracingEnabled"].Value = CheckBoxRealtimeFileEnabled.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxRealtimeUpdateOnly.Checked.ToString().Equals(section.Settings["RealtimeDiagnosticFileTracingUpdatesOnly"].Value))
+                if ((section.Settings["RealtimeDiagnosticFileTracingUpdatesOnly"] != null) && !CheckBoxRealtimeUpdateOnly.Checked.ToString().Equals(section.Settings["RealtimeDiagnosticFileTracingUpdatesOnly"].Value))
                 {
                     section.Settings["RealtimeDiagnosticFileTracingUpdatesOnly"].Value = CheckBoxRealtimeUpdateOnly.Checked.ToString();
                     savedata = true;
                 }
-                if (!CheckBoxSnapshotEnabled.Checked.ToString().Equals(section.Settings["RealtimeDiagnosticSnapshotFileTracingEnabled"].Value))
+                if ((section.Settings["RealtimeDiagnosticSnapshotFileTracingEnabled"] != null) && !CheckBoxSnapshotEnabled.Checked.ToString().Equals(section.Settings["RealtimeDiagnosticSnapshotFileTracingEnabled"].Value))
                 {
                     section.Settings["RealtimeDiagnosticSnapshotFileTracingEnabled"].Value = CheckBoxSnapshotEnabled.Checked.ToString();
                     savedata = true;
                 }
                 // A path longer than 256 characters is not stored and gives no message. The other
                 // settings are still saved, and the old path stays in the file.
-                if ((!TextBoxRealtimeFilePath.Text.Equals(section.Settings["RealtimeDiagnosticFileTracingFolderPath"].Value)) && (TextBoxRealtimeFilePath.Text.Length <= 256))
+                if ((section.Settings["RealtimeDiagnosticFileTracingFolderPath"] != null) && (!TextBoxRealtimeFilePath.Text.Equals(section.Settings["RealtimeDiagnosticFileTracingFolderPath"].Value)) && (TextBoxRealtimeFilePath.Text.Length <= 256))
                 {
                     section.Settings["RealtimeDiagnosticFileTracingFolderPath"].Value = TextBoxRealtimeFilePath.Text;
                     savedata = true;
