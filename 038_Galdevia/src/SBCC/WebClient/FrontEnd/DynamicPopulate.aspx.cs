@@ -2972,10 +2972,12 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                                 //Service paused, warning
                                 case ServiceStatusManager.RunningState.paused:
-                                    // Paused sets yellow, but a later paused entry can also
-                                    // overwrite a red set by an earlier entry. The result reflects
-                                    // the last non-running service seen.
-                                    worstState = "Images/status-yellow.png";
+                                    // Paused sets yellow, unless an earlier entry has already
+                                    // set red, which is kept.
+                                    if (worstState == null)
+                                    {
+                                        worstState = "Images/status-yellow.png";
+                                    }
                                     break;
 
                                 //Any other state is a failure
