@@ -267,12 +267,14 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 System.Collections.Generic.List<CallMappingSessionManager.CLI> cliList = CallMappingSessionManager.GetNewCLIs(this.MapSessionRegistrationId);
                 if (cliList != null)
                 {
+                    System.Web.Script.Serialization.JavaScriptSerializer serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
+                    string jsScript = string.Empty;
                     foreach (CallMappingSessionManager.CLI cli in cliList)
                     {
-                        string jsScript = "MapCLI('" + cli.Number + "', " + cli.SwitchId + ");";
-
-                        ScriptManager.RegisterStartupScript(this.Page, this.GetType(), this.ID + "scriptToDynamicallyBridgeCLIs", jsScript, true);
+                        jsScript += "MapCLI(" + serializer.Serialize(cli.Number) + ", " + cli.SwitchId + ");";
                     }
+
+                    ScriptManager.RegisterStartupScript(this.Page, this.GetType(), this.ID + "scriptToDynamicallyBridgeCLIs", jsScript, true);
                 }
             }
             catch (Exception ex)
