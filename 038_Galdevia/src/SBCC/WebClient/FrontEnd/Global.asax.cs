@@ -62,6 +62,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         private static int m_sessionTimeoutMins = m_defaultSessionTimeoutMins;
         private static bool m_applicationInit;
+        // set once startup has run, read outside the lock
+        private static volatile bool m_applicationStarted;
         private static Mutex m_startupMutex;
         // the email regular expression
         private static string m_emailRegularExpression = m_defaultEmailRegularExpression;
@@ -91,7 +93,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 this.Server.ScriptTimeout = m_scriptTimeout;
 
                 // initialize application
-                if (!m_applicationInit)
+                if (!m_applicationStarted)
                 {
                     // Double-checked lock: the outer test keeps later requests off the lock and
                     // the inner test stops two first requests from both running startup. The flag
@@ -269,6 +271,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 1010,
                                 m_startEventDelayMs);
                         }
+                        m_applicationStarted = true;
                     }
                 }
             }
@@ -338,6 +341,13 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                                 LocalizationHelper.GetStringResource("WARNING_MESSAGE_15"),
                                                 Request,
                                                 Response);
+                                        }
+                                        else
+                                        {
+                                            // maximum session age passed, treat the request as anonymous
+                                            FormsAuthentication.SignOut();
+                                            Context.User = new GenericPrincipal(new GenericIdentity(string.Empty), new string[0]);
+                                            System.Threading.Thread.CurrentPrincipal = Context.User;
                                         }
                                     }
                                     else
