@@ -193,7 +193,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
       static readonly int m_minUpdateInterval = m_defaultMinUpdateInterval;
       static readonly int m_refreshInterval = m_defaultRefreshInterval;      
       static readonly bool m_3dEnabled = m_default3dEnabled;
-      static readonly Dictionary<PaneLocation, string> m_updatePanes = new Dictionary<PaneLocation, string>();
+      readonly Dictionary<PaneLocation, string> m_updatePanes = new Dictionary<PaneLocation, string>();
       private DashboardPane m_tickerPane;
       private DashboardPaneDefinition m_tickerPaneDefinition;
       const string IMAGE_FILE_EXTENSION = ".png";
@@ -1469,7 +1469,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             // The list of single-instance pane types is reset on each load pass. A second pane of
             // a type that does not permit duplicates is replaced with the DuplicatePane control,
             // but it is still initialised against the original pane interface.
-            RealtimeDashboard.PaneTypes = new List<PaneType>();
+            List<PaneType> paneTypes = new List<PaneType>();
+            RealtimeDashboard.PaneTypes = paneTypes;
             DashboardPanesCollection paneSet = WebController.GetDashboardPanes();
             foreach (Galdevia.SBCC.WebClient.ServiceAgents.managementService.DashboardPane pane in paneSet)
             {
@@ -1513,11 +1514,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                   IDashboardPane dashboardPane = dashboardControl as IDashboardPane;
                   if (null != dashboardPane)
                   {
-                     if (!RealtimeDashboard.PaneTypes.Contains(pane.Type))
+                     if (!paneTypes.Contains(pane.Type))
                      {
                         if (!dashboardPane.DuplicatesPermitted)
                         {
-                           RealtimeDashboard.PaneTypes.Add(pane.Type);
+                           paneTypes.Add(pane.Type);
                         }
                      }
                      else
@@ -1548,11 +1549,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                IDashboardPane dashboardPane = dashboardControl as IDashboardPane;
                if (null != dashboardPane)
                {
-                  if (!RealtimeDashboard.PaneTypes.Contains(pane.Type))
+                  if (!paneTypes.Contains(pane.Type))
                   {
                      if (!dashboardPane.DuplicatesPermitted)
                      {
-                        RealtimeDashboard.PaneTypes.Add(pane.Type);
+                        paneTypes.Add(pane.Type);
                      }
                   }
                   else
