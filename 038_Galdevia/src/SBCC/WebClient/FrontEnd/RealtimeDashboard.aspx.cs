@@ -90,7 +90,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         /// Keyed by pane location, holding serialized definitions waiting to be saved at the end of
         /// LoadDashboardPanes.
         /// </summary>
-        private static readonly Dictionary<PaneLocation, string> m_updatePanes = new Dictionary<PaneLocation,string>();
+        private readonly Dictionary<PaneLocation, string> m_updatePanes = new Dictionary<PaneLocation,string>();
         private DashboardPane m_tickerPane = null;
         private DashboardPaneDefinition m_tickerPaneDefinition = null;
   
@@ -1318,7 +1318,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 queueAgentSystemAlarmStatistics.RemoveAgentState();
                 // Rebuilt on every call, because duplicate detection must start empty for each
                 // pass.
-                PaneTypes = new List<PaneType>();
+                var paneTypes = new List<PaneType>();
+                PaneTypes = paneTypes;
 
                 var panes = WebController.GetDashboardPanes();
 
@@ -1408,10 +1409,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         // second pane of a recorded type gets the DuplicatePane control in its
                         // place, while paneCtrl keeps the interface of the control loaded first,
                         // which is the one passed on for initialisation.
-                        if (!PaneTypes.Contains(pane.Type))
+                        if (!paneTypes.Contains(pane.Type))
                         {
                             if (!paneCtrl.DuplicatesPermitted)
-                                PaneTypes.Add(pane.Type);
+                                paneTypes.Add(pane.Type);
                         }
                         else
                             paneControl = LoadControl("~/Supervisor/Dashboard/DuplicatePane.ascx");
@@ -1438,10 +1439,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     if (null != paneCtrl)
                     {
-                        if (!PaneTypes.Contains(pane.Type))
+                        if (!paneTypes.Contains(pane.Type))
                         {
                             if (!paneCtrl.DuplicatesPermitted)
-                                PaneTypes.Add(pane.Type);
+                                paneTypes.Add(pane.Type);
                         }
                         else
                             paneControl = LoadControl("~/Supervisor/Dashboard/DuplicatePane.ascx");
@@ -1465,10 +1466,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     if (null != paneCtrl)
                     {
-                        if (!PaneTypes.Contains(pane.Type))
+                        if (!paneTypes.Contains(pane.Type))
                         {
                             if (!paneCtrl.DuplicatesPermitted)
-                                PaneTypes.Add(pane.Type);
+                                paneTypes.Add(pane.Type);
                         }
                         else
                             paneControl = LoadControl("~/Supervisor/Dashboard/DuplicatePane.ascx");
@@ -1492,10 +1493,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     if (null != paneCtrl)
                     {
-                        if (!PaneTypes.Contains(pane.Type))
+                        if (!paneTypes.Contains(pane.Type))
                         {
                             if (!paneCtrl.DuplicatesPermitted)
-                                PaneTypes.Add(pane.Type);
+                                paneTypes.Add(pane.Type);
                         }
                         else
                             paneControl = LoadControl("~/Supervisor/Dashboard/DuplicatePane.ascx");
