@@ -780,6 +780,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                         if (File.Exists(temporaryFeedFullPath))
                         {
+                            if (m_reportDocument != null)
+                            {
+                                m_reportDocument.Close();
+                                m_reportDocument.Dispose();
+                            }
                             m_reportDocument = new ReportDocument();
                             m_reportDocument.Load(temporaryFeedFullPath);
                         }
@@ -978,8 +983,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         /// Builds the temp .rpt path for this control's GenerateGUID. The first call per
         /// GenerateGUID picks a new random file name and records it in m_reportFilenames, so later
         /// requests for the same GenerateGUID get the same path. That is how a postback finds the
-        /// file written when the report was first generated. An empty GenerateGUID is also a valid
-        /// key, so every caller without one shares a single name.
+        /// file written when the report was first generated. An empty GenerateGUID is not
+        /// recorded, so every call without one gets a fresh name.
         /// </summary>
         private string GetTempFilePath()
         {
@@ -990,12 +995,13 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             // both collections together, after which the same GenerateGUID maps to a fresh name.
             lock (m_syncReportsViewedFilePaths)
             {
-                if (m_reportFilenames.ContainsKey(GenerateGUID))
+                if (!string.IsNullOrEmpty(GenerateGUID) && m_reportFilenames.ContainsKey(GenerateGUID))
                     userFilename = m_reportFilenames[GenerateGUID];
                 else
                 {
                     userFilename = Guid.NewGuid().ToString();
-                    m_reportFilenames.Add(GenerateGUID, userFilename);
+                    if (!string.IsNullOrEmpty(GenerateGUID))
+                        m_reportFilenames.Add(GenerateGUID, userFilename);
                 }
             }
             // The extension is always .rpt here. Export callers swap it with Path.ChangeExtension,
