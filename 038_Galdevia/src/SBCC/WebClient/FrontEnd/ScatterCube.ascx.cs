@@ -976,7 +976,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                     // When update is false (a click toggling the surface plot), the stored history
                     // is redrawn without adding the current value.
-                    if (update)
+                    if (update && response.IsValid)
                     {
                         // Once the history holds MaxDataPoints, the oldest point is dropped before
                         // the new one is appended, so Count never goes above MaxDataPoints.
