@@ -416,7 +416,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         ceExpiryDate.FirstDayOfWeek = FirstDayOfWeek.Monday;
                         break;
                     default:
-                        throw new ApplicationException("Unhandled first day of week for current culture");
+                        ceExpiryDate.FirstDayOfWeek = (FirstDayOfWeek)(int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+                        break;
                 }
 
                 Supervisor supervisor = WebController.GetSupervisor();
@@ -1187,7 +1188,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                     if (wallboardMessage.MonthlyOption == 1)
                                     {
                                         // Selected "This day"
-                                        drMonthlyThisDay.SelectedIndex = wallboardMessage.MonthlyDayOfMonth - 1;
+                                        drMonthlyThisDay.SelectedIndex = wallboardMessage.MonthlyDayOfMonth;
                                         rbMonthlyTheDayofWeek.Checked = false;
                                         rbMonthlyThisDay.Checked = true;
                                         rbMonthlyThisDay_CheckedChanged(null, null);
@@ -2179,7 +2180,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                     if (wallboardMessages[k].MonthlyOption == 1)
                                     {
                                         details = LocalizationHelper.GetStringResource("INFO_MESSAGE_15") + " ";
-                                        details += GetMonthlyDay(wallboardMessages[k].MonthlyDayOfMonth - 1).ToString() + " " + LocalizationHelper.GetStringResource("INFO_MESSAGE_14") + " " + GetLocalizedTime(wallboardMessages[k].StartTime);
+                                        details += GetMonthlyDay(wallboardMessages[k].MonthlyDayOfMonth).ToString() + " " + LocalizationHelper.GetStringResource("INFO_MESSAGE_14") + " " + GetLocalizedTime(wallboardMessages[k].StartTime);
                                     }
                                     else
                                     {
@@ -2450,7 +2451,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     }
                     break;
                 default:
-                    throw new ApplicationException("Unhandled first day of week for current culture");
+                    control.SelectedIndex = (index + 7 - (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek) % 7;
+                    break;
             }
         }
 
@@ -2470,7 +2472,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         return 0;
                     }
                 default:
-                    throw new ApplicationException("Unhandled first day of week for current culture");
+                    return (control.SelectedIndex + (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek) % 7;
             }
         }
 
