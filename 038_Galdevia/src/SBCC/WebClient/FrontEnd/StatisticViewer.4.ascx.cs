@@ -621,7 +621,7 @@ public partial class StatisticViewer : UserControl
                                                                                                 "}\r\n" +
                                                                                                 "else\r\n" +
                                                                                                 "{\r\n" +
-                                                                                                    "m_agentsRendered_" + viewerId + " = m_agentsRendered_" + viewerId + " + 1; \r\n" +
+                                                                                                    "m_agentsRendered_" + viewerId + " = Math.min(rows.length, m_agentsRendered_" + viewerId + " + 1); \r\n" +
                                                                                                 "}\r\n" +
                                                                                                 "rowHtml = null; \r\n" +
                                                                                                 "rowVisible = null;\r\n" +
