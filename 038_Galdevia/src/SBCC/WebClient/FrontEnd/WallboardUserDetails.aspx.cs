@@ -290,10 +290,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 else
                     if (SessionState.SelectedRole == UserRole.Supervisor)
                     {
-                        if (WebController.ChangePassword(passwordHash, out failureText))
-                        {
-                            ok = true;
-                        }
+                        WebController.ResetPassword(username, passwordHash, ResetPasswordOption.ResetByUsername);
+                        ok = true;
                     }
                 if(ok)
                 {
