@@ -313,14 +313,16 @@ public static int SetMaintenanceProperties(MaintenanceTask maintenanceTask, bool
             taskId = HistoricalReportManager.SetMaintenanceProperties(maintenanceTask);
         }
 
+        maintenanceTask.TaskID = taskId;
+
         lock (m_syncCacheHistoric)
         {
             // The cache is patched only if it is already loaded. If it is not loaded, the next
             // GetMaintenanceTasks fetches the full list, which includes this change.
             if (null != GlobalCache.MaintenanceTasks)
             {
-                // The cache is matched on the TaskID held by the passed object, not on the id the
-                // service returned. An existing entry is replaced, and otherwise the task is
+                // The cache is matched on the id the service returned, which is now held by the
+                // passed object. An existing entry is replaced, and otherwise the task is
                 // appended.
                 int index = GlobalCache.MaintenanceTasks.FindIndex(maintenanceTask.TaskID);
                 if (-1 != index)
