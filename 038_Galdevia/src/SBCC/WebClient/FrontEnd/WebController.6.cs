@@ -455,8 +455,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                 }
                 else
                 {
-                    // A null from GetHuntGroupsForCSR would make the final DeepClone throw.
-                    result = GetHuntGroupsForCSR(SessionState.UserId);
+                    // A null from GetHuntGroupsForCSR is replaced by an empty collection so the final DeepClone succeeds.
+                    result = GetHuntGroupsForCSR(SessionState.UserId) ?? new HuntGroupCollection();
                 }
             }
             catch (ServiceException ex)
