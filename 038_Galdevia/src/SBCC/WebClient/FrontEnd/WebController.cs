@@ -124,9 +124,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     {
       // Outside a live request (for example on a background thread) the exception cannot be shown,
       // so it is queued as a background exception for ReportUnreportedError to surface on a later
-      // request. This check dereferences HttpContext.Current, so it assumes a current context
-      // exists.
-      if (null == HttpContext.Current.Response || null== HttpContext.Current.Request)
+      // request. A missing current context is treated the same way.
+      if (null == HttpContext.Current || null == HttpContext.Current.Response || null== HttpContext.Current.Request)
       {
         ClientErrorManager.AddBackgroundException (ex);
         return;
