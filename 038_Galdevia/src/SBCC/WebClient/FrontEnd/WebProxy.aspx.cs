@@ -79,6 +79,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                     int count;
                                     byte[] data = new byte[READ_BUFFER_SIZE];
                                     StringBuilder r = new StringBuilder();
+                                    Decoder decoder = Encoding.UTF8.GetDecoder();
 
                                     do
                                     {
@@ -86,9 +87,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                                         if (0 != count)
                                         {
-                                            string part = System.Text.Encoding.ASCII.GetString(data, 0, count);
+                                            char[] part = new char[decoder.GetCharCount(data, 0, count)];
+                                            int charCount = decoder.GetChars(data, 0, count, part, 0);
 
-                                            r.Append(part);
+                                            r.Append(part, 0, charCount);
                                         }
                                     } while (count > 0);
 
