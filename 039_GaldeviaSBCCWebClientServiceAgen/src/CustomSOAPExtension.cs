@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Web;
 using System.Web.Services.Protocols;
 using Galdevia.SBCC.Core;
 using Galdevia.SBCC.Diagnostics;
@@ -53,7 +54,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         private const string sessionIdQueryParameter = "sessionId";
         /// <summary>
         /// Being static, one generated value is shared by every message in the application domain
-        /// whose URL carries no session id.
+        /// that has no session id in its URL and no ASP.NET session.
         /// </summary>
         static private string m_browserSessionId;
 
@@ -146,16 +147,24 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 }
             }
 
-            // A missing or empty id falls back to a GUID that is created on first need and reused
-            // afterwards.
+            // A missing or empty id falls back to the current user's ASP.NET session id, or to a
+            // GUID that is created on first need and reused while no session is available.
             if ( String.IsNullOrEmpty( sessionId ) )
             {
-                if ( String.IsNullOrEmpty( m_browserSessionId ) )
+                HttpContext context = HttpContext.Current;
+                if ( null != context && null != context.Session )
                 {
-                    m_browserSessionId = Guid.NewGuid().ToString();
+                    sessionId = context.Session.SessionID;
                 }
+                else
+                {
+                    if ( String.IsNullOrEmpty( m_browserSessionId ) )
+                    {
+                        m_browserSessionId = Guid.NewGuid().ToString();
+                    }
 
-                sessionId = m_browserSessionId;
+                    sessionId = m_browserSessionId;
+                }
             }
 
             // The header value has the form BrowserSessionId=<id>.
