@@ -127,8 +127,29 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             // used again.
             if (serviceProxy != null)
             {
-                serviceProxy.Close();
-                serviceProxy = null;
+                try
+                {
+                    if (serviceProxy.State == CommunicationState.Faulted)
+                    {
+                        serviceProxy.Abort();
+                    }
+                    else
+                    {
+                        serviceProxy.Close();
+                    }
+                }
+                catch (CommunicationException)
+                {
+                    serviceProxy.Abort();
+                }
+                catch (TimeoutException)
+                {
+                    serviceProxy.Abort();
+                }
+                finally
+                {
+                    serviceProxy = null;
+                }
             }
             GC.SuppressFinalize(this);
         }
