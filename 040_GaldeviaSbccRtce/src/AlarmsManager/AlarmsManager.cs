@@ -25,10 +25,10 @@ namespace Galdevia.Sbcc.Rtce.AlarmsManager
          * */
         private Thread _alarmThread;
         /// <summary>
-        /// Static, so one flag is shared by every AlarmsManager instance; the constructor and Start
-        /// clear it and Stop sets it for all of them.
+        /// One flag per AlarmsManager instance; the constructor and Start clear it and Stop sets
+        /// it for this manager only.
         /// </summary>
-        private static bool _shutDownFlag;
+        private bool _shutDownFlag;
         private object _feedQueueListLockObj;
         private object _alarmsListLockObj;
         private ManualResetEvent _queueResetEvent;
