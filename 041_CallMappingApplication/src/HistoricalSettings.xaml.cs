@@ -16,7 +16,7 @@ namespace CallMappingApplication
 {
    public partial class HistoricalSettings : RadWindow
    {
-      private static bool m_initialDisplay = true; // indicates if this is the first time displaying the window
+      private bool m_initialDisplay = true; // indicates if this is the first time displaying the window
       private const string SETTINGS_FILENAME = "HistoricalSettings.txt";
 
 
@@ -32,7 +32,7 @@ namespace CallMappingApplication
 
       public void ShowWindow ( CultureInfo culture )
       {
-         if ( HistoricalSettings.m_initialDisplay )
+         if ( this.m_initialDisplay )
          {
             // window title
             window.Header = LocalizationHelper.GetStringResource ( "CALLMAPPING_WINDOW_1" );
@@ -93,10 +93,10 @@ namespace CallMappingApplication
             // times before any handler is attached.
             this.ListStartTime.Value = this.TimePickerStart.Value;
             this.ListEndTime.Value = this.TimePickerEnd.Value;
-				// The flag is static, so culture, localization and saved settings apply only to
-				// the first instance shown in the application's lifetime. Later calls skip this
+				// The flag is per instance, so culture, localization and saved settings apply only
+				// on the first display of each instance. Later calls skip this
 				// block and keep whatever state the controls already hold.
-				HistoricalSettings.m_initialDisplay = false;
+				this.m_initialDisplay = false;
          }
 
          // These handlers are added on every call and removed in window_Hidden. A second
