@@ -196,9 +196,21 @@ namespace CallMappingApplication
                         // its count. The tooltip is rebuilt so that it shows the new total.
                         NameCount.Text = (int.Parse(NameCount.Text) + 1).ToString();
                         Switch switchDevice = m_switchPoints[switchId];
-                        MapPointManager.MapPointData pointData = m_mapPointManager.AddMapPoint(new Telerik.Windows.Controls.Map.Location(switchDevice.LocationLatitude, switchDevice.LocationLongitude),
+                        Telerik.Windows.Controls.Map.Location switchLocation = new Telerik.Windows.Controls.Map.Location(switchDevice.LocationLatitude, switchDevice.LocationLongitude);
+                        MapPointManager.MapPointData pointData = m_mapPointManager.AddMapPoint(switchLocation,
                             MapPointManager.PinType.Switch, MapPointManager.CountryPinType.NA,
-                            null, null, null, false);
+                            MapPointClick, MapPointMove, MapPointRelease, false);
+                        // After the map has been cleared the switch pin is created afresh, so it
+                        // is placed on the map again.
+                        if(1 == pointData.CallCount) {
+                            MapLayer.SetLocation(pointData.Pin, switchLocation);
+                            m_dynamicMapSource.Add(pointData.Pin);
+                            Canvas.SetZIndex(pointData.Pin, 6 + MapPointManager.MaxCallCountCategories);
+                            DynamicLayer.Refresh();
+                            PinCount.Text = (int.Parse(PinCount.Text) + 1).ToString();
+                            m_viewPortController.AddBestView(GetRectangleForCentreAndZoom(switchLocation, ZOOM_LEVEL_DEFAULT));
+                            Footer1.EnableClear(true);
+                        }
                         TextBlock toolTip = new TextBlock();
                         toolTip.Text = LocalizationHelper.GetStringResource("CALLMAPPING_TEXT_11") + switchDevice.IPAddress;
                         toolTip.Text += "\r\n" + LocalizationHelper.GetStringResource("CALLMAPPING_TEXT_1") + pointData.AreaCallCount.ToString();
@@ -863,8 +875,8 @@ namespace CallMappingApplication
         }
 
         /// <summary>
-        /// Best view needs at least one pin with a non-zero rectangle, otherwise it throws. Footer
-        /// callers do not catch this exception.
+        /// Best view needs at least one pin with a non-zero rectangle, otherwise it throws. Callers
+        /// catch this exception and report it.
         /// </summary>
         private void SetBestView() {
             if((0 != m_viewPortController.BestView.North) && (0 != m_viewPortController.BestView.South) &&
@@ -1921,7 +1933,11 @@ namespace CallMappingApplication
         }
 
         private void Footer_LoadMap(object sender, EventArgs e) {
-            LoadMap();
+            try {
+                LoadMap();
+            } catch(Exception exception) {
+                MessageBox.Show("Failed: " + exception.ToString(), APP_NAME, MessageBoxButton.OK);
+            }
         }
 
         private void Footer_SaveMap(object sender, EventArgs e) {
@@ -1929,7 +1945,12 @@ namespace CallMappingApplication
         }
 
         private void Footer_BestViewMap(object sender, EventArgs e) {
-            SetBestView();
+            try {
+                SetBestView();
+            } catch(Exception exception) {
+                MessageBox.Show("Failed: " + exception.ToString(), APP_NAME, MessageBoxButton.OK);
+                UpdateStatus();
+            }
         }
 
         private void Footer_HistoricalSettingsCompleted(object sender, HistoricalSettings.HistoricalSettingsEventsArg e) {
