@@ -41,12 +41,16 @@ namespace CCRCustomReportingService {
             // are excluded.
             Expression<Func<vwCustomReportingState, bool>> dateWhere = x => (true);
 
+            // 7 January 1900 was a Sunday, so whole days since it modulo 7 give 0 for Sunday and
+            // 6 for Saturday.
+            DateTime weekReference = new DateTime(1900, 1, 7);
+
             if (!standardParameters.IncludeSaturdays && !standardParameters.IncludeSundays) {
-                dateWhere = x => x.s31.DayOfWeek != DayOfWeek.Saturday && x.s31.DayOfWeek != DayOfWeek.Sunday;
+                dateWhere = x => EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 6 && EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 0;
             } else if (!standardParameters.IncludeSaturdays) {
-                dateWhere = x => x.s31.DayOfWeek != DayOfWeek.Saturday;
+                dateWhere = x => EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 6;
             } else if (!standardParameters.IncludeSundays) {
-                dateWhere = x => x.s31.DayOfWeek != DayOfWeek.Sunday;
+                dateWhere = x => EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 0;
             }
 
             Expression<Func<vwCustomReportingState, bool>> internalWhere = x => (true);
@@ -133,12 +137,12 @@ namespace CCRCustomReportingService {
             Expression<Func<vwCustomReportingCallState, bool>> dateWhere1 = x => (true);
 
             if (!standardParameters.IncludeSaturdays && !standardParameters.IncludeSundays) {
-                dateWhere1 = x => x.s31.HasValue && (x.s31.Value.DayOfWeek != DayOfWeek.Saturday &&
-                                                     x.s31.Value.DayOfWeek != DayOfWeek.Sunday);
+                dateWhere1 = x => x.s31.HasValue && (EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 6 &&
+                                                     EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 0);
             } else if (!standardParameters.IncludeSaturdays) {
-                dateWhere1 = x => x.s31.HasValue && x.s31.Value.DayOfWeek != DayOfWeek.Saturday;
+                dateWhere1 = x => x.s31.HasValue && EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 6;
             } else if (!standardParameters.IncludeSundays) {
-                dateWhere1 = x => x.s31.HasValue && x.s31.Value.DayOfWeek != DayOfWeek.Sunday;
+                dateWhere1 = x => x.s31.HasValue && EntityFunctions.DiffDays(weekReference, x.s31) % 7 != 0;
             }
 
             Expression<Func<vwCustomReportingCallState, bool>> internalWhereUnassigned = x => (true);
