@@ -51,8 +51,8 @@ namespace CCRCustomReportingService
 
             List<tblUser> users = null;
             List<tblHuntGroup> huntGroups = null;
-            // A failure here is only traced. If GetLookup never ran, users and huntGroups stay
-            // null and the name lookups below will throw on the first row that needs one.
+            // A failure here is only traced. If GetLookup did not complete, it is run again
+            // after this block so the name lookups below have their lists.
             try
             {
                 // limit number of concurrent database connections for asynchronous queries
@@ -71,6 +71,11 @@ namespace CCRCustomReportingService
             finally
             {
                 m_reportConnectionLimit.Release();
+            }
+
+            if (users == null || huntGroups == null)
+            {
+                GetLookup(context, out users, out huntGroups);
             }
 
             var setIdCounters = new Dictionary<long, long>();
@@ -652,6 +657,17 @@ namespace CCRCustomReportingService
                     calls.Add(call);
                 }
 
+                if (groups.IsSet(StatisticGroups.CallDerived))
+                {
+                    Parallel.ForEach(calls, row =>
+                    {
+                        if (setIdTotals.ContainsKey(row.i4))
+                        {
+                            row.d31 = setIdTotals[row.i4];
+                        }
+                    });
+                }
+
                 // combine new calls and calls from the vwCustomReportingCalls view.  Queued calls are already present
                 // in the call list so the new calls must be inserted in the existing list in the proper order.
                 // Limit add new calls to the current maximum dataset size before combining arrays to limit memory usage
@@ -700,10 +716,9 @@ namespace CCRCustomReportingService
                             // earlier rows in list order and takes row number d30 - 1. AsOrdered
                             // keeps PLINQ from changing that order.
                             vwCustomReportingCall secondCall = calls.AsParallel().AsOrdered().Where(p => p.i4 == call.i4).Take((int)call.d30 - 1).LastOrDefault();
-                            if (secondCall != null)
+                            if (secondCall != null && secondCall.s99 != null)
                             {
-                                // Casting s99 throws if the matched row has a null status. There
-                                // is no catch here, so that would fail the whole report.
+                                // s99 is cast only when the matched row has a status.
                                 call.d63 = (int)secondCall.s99;
                                 call.d64 = DerivedStatistics.GetCallStatus((int)call.d63, !string.IsNullOrEmpty(secondCall.s82 == 2 ? secondCall.c92 : secondCall.c72));
                             }
