@@ -125,7 +125,7 @@ namespace CCRCustomReportingService
                             {
                                 result.PercentageActiveTime = 0;
                             }
-                            else if (result.TimeOnHold > 0 && (result.LoggedIn - result.NotReadyOnBusy) > 0)
+                            else if ((result.LoggedIn - result.NotReadyOnBusy) > 0)
                             {
                                 result.PercentageActiveTime = (float)Math.Round((double)PERCENTAGE * result.TimeTalking / (result.LoggedIn - result.NotReadyOnBusy), 1);
                             }
@@ -248,20 +248,24 @@ namespace CCRCustomReportingService
             // are excluded.
             Expression<Func<vwCustomReportingAlarm, bool>> filterSaturdaySunday = x => true;
 
+            // 7 January 1900 was a Sunday, so whole days since it modulo 7 give 0 for Sunday and
+            // 6 for Saturday.
+            DateTime weekReference = new DateTime(1900, 1, 7);
+
             if (!standardParameters.IncludeSaturdays && !standardParameters.IncludeSundays)
             {
-                filterSaturdaySunday = x => x.AlarmRaiseTime.DayOfWeek != DayOfWeek.Saturday && x.AlarmRaiseTime.DayOfWeek != DayOfWeek.Sunday;
+                filterSaturdaySunday = x => EntityFunctions.DiffDays(weekReference, x.AlarmRaiseTime) % 7 != 6 && EntityFunctions.DiffDays(weekReference, x.AlarmRaiseTime) % 7 != 0;
             }
             else
             {
                 if (!standardParameters.IncludeSaturdays)
                 {
-                    filterSaturdaySunday = x => x.AlarmRaiseTime.DayOfWeek != DayOfWeek.Saturday;
+                    filterSaturdaySunday = x => EntityFunctions.DiffDays(weekReference, x.AlarmRaiseTime) % 7 != 6;
                 }
 
                 if (!standardParameters.IncludeSundays)
                 {
-                    filterSaturdaySunday = x => x.AlarmRaiseTime.DayOfWeek != DayOfWeek.Sunday;
+                    filterSaturdaySunday = x => EntityFunctions.DiffDays(weekReference, x.AlarmRaiseTime) % 7 != 0;
                 }
             }
 
