@@ -30,20 +30,24 @@ namespace CCRCustomReportingService
             GetMaximumRows(out rows);
             MaxDatasetSize = rows;
 
+            // 7 January 1900 was a Sunday, so whole days since it modulo 7 give 0 for Sunday and
+            // 6 for Saturday.
+            DateTime weekReference = new DateTime(1900, 1, 7);
+
             // By default no rows are excluded by weekday. The variants below also reject rows
             // whose s38 has no value.
             Expression<Func<vwCustomReportingSystemDowntime, bool>> dayOfWeekExpr = x => true;
             if (!standardParameters.IncludeSaturdays && !standardParameters.IncludeSundays)
             {
-                dayOfWeekExpr = x => x.s38.HasValue && x.s38.Value.DayOfWeek != DayOfWeek.Saturday && x.s38.Value.DayOfWeek != DayOfWeek.Sunday;
+                dayOfWeekExpr = x => x.s38.HasValue && EntityFunctions.DiffDays(weekReference, x.s38) % 7 != 6 && EntityFunctions.DiffDays(weekReference, x.s38) % 7 != 0;
             }
             else if (!standardParameters.IncludeSaturdays)
             {
-                dayOfWeekExpr = x => x.s38.HasValue && x.s38.Value.DayOfWeek != DayOfWeek.Saturday;
+                dayOfWeekExpr = x => x.s38.HasValue && EntityFunctions.DiffDays(weekReference, x.s38) % 7 != 6;
             }
             else if (!standardParameters.IncludeSundays)
             {
-                dayOfWeekExpr = x => x.s38.HasValue && x.s38.Value.DayOfWeek != DayOfWeek.Sunday;
+                dayOfWeekExpr = x => x.s38.HasValue && EntityFunctions.DiffDays(weekReference, x.s38) % 7 != 0;
             }
 
             var collection = new List<vwCustomReportingSystemDowntime>();
@@ -151,18 +155,22 @@ namespace CCRCustomReportingService
 
             List<vwCustomReportingVoicemailTag> list = new List<vwCustomReportingVoicemailTag>();
 
+            // 7 January 1900 was a Sunday, so whole days since it modulo 7 give 0 for Sunday and
+            // 6 for Saturday.
+            DateTime weekReference = new DateTime(1900, 1, 7);
+
             Expression<Func<vwCustomReportingVoicemailTag, bool>> dayOfWeekExpr = x => true;
             if (!standardParameters.IncludeSaturdays && !standardParameters.IncludeSundays)
             {
-                dayOfWeekExpr = x => x.s101.HasValue && x.s101.Value.DayOfWeek != DayOfWeek.Saturday && x.s101.Value.DayOfWeek != DayOfWeek.Sunday;
+                dayOfWeekExpr = x => x.s101.HasValue && EntityFunctions.DiffDays(weekReference, x.s101) % 7 != 6 && EntityFunctions.DiffDays(weekReference, x.s101) % 7 != 0;
             }
             else if (!standardParameters.IncludeSaturdays)
             {
-                dayOfWeekExpr = x => x.s101.HasValue && x.s101.Value.DayOfWeek != DayOfWeek.Saturday;
+                dayOfWeekExpr = x => x.s101.HasValue && EntityFunctions.DiffDays(weekReference, x.s101) % 7 != 6;
             }
             else if (!standardParameters.IncludeSundays)
             {
-                dayOfWeekExpr = x => x.s101.HasValue && x.s101.Value.DayOfWeek != DayOfWeek.Sunday;
+                dayOfWeekExpr = x => x.s101.HasValue && EntityFunctions.DiffDays(weekReference, x.s101) % 7 != 0;
             }
 
             // When internal calls are excluded, rows whose s18 equals 3 are filtered out in SQL.
@@ -181,7 +189,7 @@ namespace CCRCustomReportingService
                    .Where(internalCallsExpr)
                    .Where(x => x.s101.HasValue && x.s101.Value >= standardParameters.StartDate && x.s101.Value <= standardParameters.EndDate)
                    .Where(
-                        x => x.s101.HasValue && (x.s101.Value.Hour >= hours.StartHour && x.s101.Value.Minute >= hours.StartMinute || x.s101.Value.Hour >= hours.StartHour + 1 || x.s101.Value.Hour <= hours.EndHour && x.s101.Value.Minute <= hours.EndMinute || x.s101.Value.Hour <= hours.EndHour - 1))
+                        x => x.s101.HasValue && (standardParameters.IsMidnightSpanned ? ((x.s101.Value.Hour >= hours.StartHour && x.s101.Value.Minute >= hours.StartMinute || x.s101.Value.Hour >= hours.StartHour + 1) || (x.s101.Value.Hour <= hours.EndHour && x.s101.Value.Minute <= hours.EndMinute || x.s101.Value.Hour <= hours.EndHour - 1)) : ((x.s101.Value.Hour >= hours.StartHour && x.s101.Value.Minute >= hours.StartMinute || x.s101.Value.Hour >= hours.StartHour + 1) && (x.s101.Value.Hour <= hours.EndHour && x.s101.Value.Minute <= hours.EndMinute || x.s101.Value.Hour <= hours.EndHour - 1))))
                    .Where(dayOfWeekExpr)
                    .OrderBy(x => x.s101.HasValue ? x.s101.Value : DateTime.MinValue)
                    .AsEnumerable()
