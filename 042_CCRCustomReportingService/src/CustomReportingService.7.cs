@@ -27,19 +27,23 @@ namespace CCRCustomReportingService
             // Agents from the lookup are not used here; only the queue list is.
             List<tblUser> agents; List<tblHuntGroup> queues;
             GetLookup(context, out agents, out queues);
-            // Warms the name cache for every row before the joins, so the joins can key on cached
-            // names. Entries already present are kept until their own expiry.
+            // Warms the name cache for every row before the joins, and records each row's name in
+            // queueNames, on which the joins key. Entries already present are kept until their own
+            // expiry.
+            var queueNames = new Dictionary<string, object>();
             results.ForEach(
                 x =>
                 {
                     // A null check cannot tell "never cached" from "cached as no name", because
                     // MemoryCache.Set with a null value throws; so a queue id absent from the
-                    // lookup makes the Set call fail rather than be cached.
-                    if (null == m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + x.i2])
+                    // lookup is cached with an empty name.
+                    object name = m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + x.i2];
+                    if (null == name)
                     {
-                        String name = queues.Where(p => p.HGID == x.i2).Select(p => p.Name).SingleOrDefault();
+                        name = queues.Where(p => p.HGID == x.i2).Select(p => p.Name).SingleOrDefault() ?? String.Empty;
                         m_lookupCache.Set(LOOKUP_CACHE_QUEUE_NAME + x.i2, name, DateTime.Now.AddMinutes(m_cacheTimeToLiveMins));
                     }
+                    queueNames[LOOKUP_CACHE_QUEUE_NAME + x.i2] = name;
                 });
             if (groups.IsSet(StatisticGroups.QueueBasic))
             {
@@ -50,7 +54,7 @@ namespace CCRCustomReportingService
                 // TargetName. SingleOrDefault throws if two statistics rows share one TargetName.
                 var x = from result in results
                         join basicStatistics in basicStats
-                        on m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals basicStatistics.TargetName 
+                        on queueNames[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals basicStatistics.TargetName 
                         into leftJoined
                         select new { result, basicStatistics = leftJoined.SingleOrDefault() };
 
@@ -72,7 +76,7 @@ namespace CCRCustomReportingService
                 var thresholdDependantStats = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.QueueThresholdDependent, "*", context);
                 var y = from result in results
                         join thresholdDependantStatistics in thresholdDependantStats on
-                            m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals thresholdDependantStatistics.TargetName
+                            queueNames[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals thresholdDependantStatistics.TargetName
                         into leftJoined
                         select new { result, thresholdDependantStatistics = leftJoined.SingleOrDefault() };
 
@@ -91,7 +95,7 @@ namespace CCRCustomReportingService
 
                 var x = from result in results
                         join timeStatistics in timeStats on
-                            m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals timeStatistics.TargetName
+                            queueNames[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals timeStatistics.TargetName
                         into leftJoined
                         select new { result, timeStatistics = leftJoined.SingleOrDefault() };
 
@@ -110,7 +114,7 @@ namespace CCRCustomReportingService
 
                 var x = from result in results
                         join intervalStatistics in intervalStats on
-                            m_lookupCache[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals intervalStatistics.TargetName
+                            queueNames[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals intervalStatistics.TargetName
                         into leftJoined
                         select new { result, intervalStatistics = leftJoined.SingleOrDefault() };
 
@@ -147,9 +151,9 @@ namespace CCRCustomReportingService
             {
                 List<tblUser> agents; List<tblHuntGroup> queues;
                 GetLookup(context, out agents, out queues);
-                // SingleOrDefault throws if two hunt groups share this id; an unknown id yields a
-                // null name, which makes the cache Set below throw.
-                name = queues.Where(p => p.HGID == id).Select(p => p.Name).SingleOrDefault();
+                // SingleOrDefault throws if two hunt groups share this id; an unknown id yields an
+                // empty name, since the cache Set below throws on null.
+                name = queues.Where(p => p.HGID == id).Select(p => p.Name).SingleOrDefault() ?? String.Empty;
                 m_lookupCache.Set(LOOKUP_CACHE_QUEUE_NAME + id, name, DateTime.Now.AddMinutes(m_cacheTimeToLiveMins));
             }
             else
