@@ -41,13 +41,15 @@ namespace CCRCustomReportingService
       GetLookup(context, out agentsLookup, out skillsLookup);
 
       // Fill the name cache for every row before any join below, because each join key reads the
-      // cached username for the row's i3 rather than querying agentsLookup again. An entry lives
+      // username recorded in agentNames for the row's i3 rather than querying agentsLookup again. An entry lives
       // for m_cacheTimeToLiveMins minutes from when it is set, so names are re-read from the
       // lookup only after they expire.
+      var agentNames = new Dictionary<string, object>();
       results.ForEach(x => 
         {
           // index the agents name
-          if (null == m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3]) 
+          object name = m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3];
+          if (null == name) 
           {
             // cache the value
             var val = agentsLookup
@@ -56,7 +58,9 @@ namespace CCRCustomReportingService
               .SingleOrDefault();
             m_lookupCache.Set(LOOKUP_CACHE_AGENT_NAME + x.i3,
                   val, DateTime.Now.AddMinutes(m_cacheTimeToLiveMins));
+            name = val;
           }
+          agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3] = name;
         });
 
       // Each statistic group is fetched only when its flag is set in groups, so a report that asks
@@ -75,7 +79,7 @@ namespace CCRCustomReportingService
 				var basic = results
 					.GroupJoin(
 					basicStatistics,
-					x => m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3],
+					x => agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3],
 					y => y.TargetName,
 					(result, leftJoined) => new { result = result, basicStatistics = leftJoined.SingleOrDefault() });
 
@@ -122,11 +126,11 @@ namespace CCRCustomReportingService
         // assign the threshold dependant statistics to the agent objects
         var th = results.GroupJoin(
           thresholdDependantStatistics,
-          x => m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3],
+          x => agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3],
           y => y.TargetName,
           (result, leftJoined) => new { result = result, thresholdDependantStatistics = leftJoined.SingleOrDefault() });
-        // Enumerating the GroupJoin runs the join. The cache is read once per result row at this
-        // point, so the cached name in force now is the key that is used.
+        // Enumerating the GroupJoin runs the join. The names recorded in the fill loop are read once
+        // per result row at this point, so every join uses the same keys.
         foreach (var gj in th)
         {
           if (null != gj.thresholdDependantStatistics)
@@ -162,7 +166,7 @@ namespace CCRCustomReportingService
         // assign the time statistics to the agent objects
         var t = results.GroupJoin(
           timeStatistics,
-          x => m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3],
+          x => agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3],
           y => y.TargetName,
           (result, leftJoined) => new { result = result, timeStatistics = leftJoined.SingleOrDefault() });
         foreach (var gj in t)
@@ -199,7 +203,7 @@ namespace CCRCustomReportingService
 
         var tc = results.GroupJoin
           (stats,
-          x => m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3],
+          x => agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3],
           y => y.TargetName,
           (result, leftJoined) => new { result = result, stats = leftJoined.SingleOrDefault() });
         foreach (var gj in tc)
@@ -236,7 +240,7 @@ namespace CCRCustomReportingService
         // assign the interval statistics to the agent objects
         var i = results.GroupJoin(
           intervalStatistics,
-          x => m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3],
+          x => agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3],
           y => y.TargetName,
           (result, leftJoined) => new { result = result, intervalStatistics = leftJoined.SingleOrDefault() });
         foreach (var gj in i)
@@ -273,7 +277,7 @@ namespace CCRCustomReportingService
         // assign the outgoing statistics to the agent objects
         var o = results.GroupJoin(
           outgoingStatistics,
-          x => m_lookupCache[LOOKUP_CACHE_AGENT_NAME + x.i3],
+          x => agentNames[LOOKUP_CACHE_AGENT_NAME + x.i3],
           y => y.TargetName,
           (result, leftJoined) => new { result = result, outgoingStatistics = leftJoined.SingleOrDefault() });
         foreach (var gj in o)
