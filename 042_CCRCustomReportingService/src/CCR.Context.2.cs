@@ -14,6 +14,21 @@ namespace CCRCustomReportingService
         {
             return base.ExecuteFunction<spGetDatabasemonitorsettingResult>("spGetDatabasemonitorsetting");
         }
+
+        /// <summary>
+        /// The report contexts open their connection when they are created, so the session settings
+        /// hold for every query; EF does not close a connection it did not create, so the context
+        /// closes it here.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            System.Data.Common.DbConnection connection = disposing ? this.Connection : null;
+            base.Dispose(disposing);
+            if (connection != null)
+            {
+                connection.Dispose();
+            }
+        }
     }
 
     /// <summary>

@@ -1695,6 +1695,9 @@ namespace CCRCustomReportingService
                 // Enable lazy loading
                 result.ContextOptions.LazyLoadingEnabled = true;
 
+                // Keep one connection open for the context so session settings persist
+                result.Connection.Open();
+
                 // Set transaction isolation level / SQL read lock options
                 result.ExecuteStoreCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED;");
 
