@@ -674,7 +674,7 @@ namespace CCRCustomReportingService
                     Microsoft.Reporting.WebForms.Warning[] warnings;
 
                     // Render the report to local file in correct format
-                    byte[] data = ReportViewerMain.LocalReport.Render(exportFormat.ToString(), exportDeviceInfo, out mimeType, out encoding, out extension, out streamids, out warnings);
+                    byte[] data = ReportViewerMain.LocalReport.Render(exportFormat == ReportExportFormats.TIFF ? "IMAGE" : exportFormat.ToString(), exportDeviceInfo, out mimeType, out encoding, out extension, out streamids, out warnings);
 
                     foreach (Microsoft.Reporting.WebForms.Warning warn in warnings)
                     {
@@ -1339,8 +1339,8 @@ namespace CCRCustomReportingService
                 PanelEmailButton.Attributes["class"] = "customReportViewerEmailWithMsg";
             }
 
-            // Both reports run expressions in a sandbox with unrestricted file access and
-            // execution rights, and the executing assembly is trusted fully within it.
+            // Both reports run expressions in a sandbox with execution rights and no file
+            // access, and the executing assembly is trusted fully within it.
             SetupSecurity(ReportViewerMain.LocalReport);
             SetupSecurity(exportReport);
 
@@ -1504,7 +1504,7 @@ namespace CCRCustomReportingService
             System.Reflection.Assembly exe = System.Reflection.Assembly.GetExecutingAssembly();
             System.Reflection.AssemblyName exeName = exe.GetName();
             System.Security.PermissionSet permissions = new System.Security.PermissionSet(System.Security.Permissions.PermissionState.None);
-            permissions.AddPermission(new System.Security.Permissions.FileIOPermission(System.Security.Permissions.PermissionState.Unrestricted));
+            permissions.AddPermission(new System.Security.Permissions.FileIOPermission(System.Security.Permissions.PermissionState.None));
             permissions.AddPermission(new System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityPermissionFlag.Execution));
             localReport.SetBasePermissionsForSandboxAppDomain(permissions);
             localReport.AddFullTrustModuleInSandboxAppDomain(new
@@ -1583,6 +1583,8 @@ namespace CCRCustomReportingService
                 // the two session settings below.
                 context.CommandTimeout = m_commandTimeout;
                 context.ContextOptions.LazyLoadingEnabled = true;
+                // Keep one connection open for the context so session settings persist
+                context.Connection.Open();
                 // Reads skip shared locks, so long report queries do not block writers but may see
                 // uncommitted rows.
                 context.ExecuteStoreCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED;");
