@@ -617,6 +617,12 @@ namespace CCRCustomReportSchedulerTask
                     throw new ApplicationException("Scheduled properties are null");
                 }
             }
+            catch (TimeoutException ex)
+            {
+                //Error Message: Execute Task timeout with an exception information
+                WriteEventLog("ExecuteTask() Timeout: " + ex.ToString(), EventLogEntryType.Warning);
+                executeResult = ExecuteResult.Timeout;
+            }
             catch (Exception ex)
             {
                 //Error Message: Execute Task Exception with an exception information
