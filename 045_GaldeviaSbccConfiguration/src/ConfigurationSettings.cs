@@ -834,11 +834,11 @@ namespace Galdevia.Sbcc.Configuration
         /// </summary>
         public bool AddRTCEUrl(string value)
         {
-            // The address group is filled only when the host ends in two or three letters.
-            // Otherwise address is empty, the text after the scheme goes into path, and
-            // ConnectionString then returns empty because DataSource is empty.
+            // The address group takes the host name or numeric address up to any port or path.
+            // When no host is given, address is empty and ConnectionString then returns empty
+            // because DataSource is empty.
             Match matcher = Regex.Match(value,
-               @"^(?<protocol>(soap.tcp|http|ftp|https))\://(?<address>[a-zA-Z0-9\-\.]+[a-zA-Z]{2,3})?(\:(?<port>[0-9]*))?(/)?(?<path>\S*?$)");
+               @"^(?<protocol>(soap.tcp|http|ftp|https))\://(?<address>[a-zA-Z0-9\-\.]+)?(\:(?<port>[0-9]*))?(/)?(?<path>\S*?$)");
 
             if (matcher != null && matcher.Success)
             {
@@ -1168,6 +1168,11 @@ namespace Galdevia.Sbcc.Configuration
                         // The freshly loaded object is copied into this instance rather than
                         // replacing it, so every holder of this reference sees the new values.
                         Assign(settings);
+                        if (settings.awatcher != null)
+                        {
+                            settings.awatcher.Dispose();
+                            settings.awatcher = null;
+                        }
                         return true;
                     }
                     catch (Exception ex)

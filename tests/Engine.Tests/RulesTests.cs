@@ -38,6 +38,16 @@ namespace Engine.Tests
         }
 
         [Fact]
+        public void RealTimeServiceUrlWithANumericAddressGivesItsHostPortAndPath()
+        {
+            ConfigurationSettings settings = new ConfigurationSettings();
+            Assert.True(settings.AddRTCEUrl("http://127.0.0.1:8135/GaldeviaSbccRTSvc/Service"));
+            Assert.Equal("127.0.0.1", settings.DataSource);
+            Assert.Equal("8135", settings.Catalogue);
+            Assert.Equal("GaldeviaSbccRTSvc/Service", settings.ServiceName);
+        }
+
+        [Fact]
         public void OnlyTheRtce3TypeGivesADataPump()
         {
             ConfigurationSettings settings = new ConfigurationSettings();
