@@ -872,7 +872,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                     {
                         foreach (CommonConnector cc in _analyserThread.CurrentDataConnectorManager)
                         {
-                            if (cc != null)
+                            if (cc != null && cc.SwitchIdentifier == aconnectionID)
                             {
                                 return cc.RunTo(millisecondIncrement);
                             }
@@ -899,7 +899,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                     {
                         foreach (CommonConnector cc in _analyserThread.CurrentDataConnectorManager)
                         {
-                            if (cc != null)
+                            if (cc != null && cc.SwitchIdentifier == aconnectionID)
                             {
                                 return cc.Replay();
                             }
@@ -926,7 +926,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                     {
                         foreach (CommonConnector cc in _analyserThread.CurrentDataConnectorManager)
                         {
-                            if (cc != null)
+                            if (cc != null && cc.SwitchIdentifier == aconnectionID)
                             {
                                 return cc.ReplayState();
                             }
@@ -953,7 +953,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                     {
                         foreach (CommonConnector cc in _analyserThread.CurrentDataConnectorManager)
                         {
-                            if (cc != null)
+                            if (cc != null && cc.SwitchIdentifier == aconnectionID)
                             {
                                 return cc.StopReplay();
                             }
@@ -1273,7 +1273,7 @@ namespace Galdevia.Sbcc.DataAnalyser
         {
             // Create a batch file with the required commands
             string executableName = @"restart.bat";
-            string executablePath = Path.GetTempPath() + executableName;
+            string executablePath = Path.Combine(_startupPath, executableName);
 
             StreamWriter file = new StreamWriter(executablePath);
 
