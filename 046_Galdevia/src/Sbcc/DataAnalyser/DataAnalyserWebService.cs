@@ -314,6 +314,8 @@ namespace Galdevia.Sbcc.DataAnalyser
                                 deviceIdentifier = new DeviceIdentifier();
 
                                 IUserNotification userNotification = dataConnectorManager.CurrentDeviceHandler.CurrentUserHandler.RetrieveUserByIdentifier(integerIdentifier.ToString());
+                                if (userNotification == null)
+                                    continue;
                                 deviceIdentifier.Name = userNotification.Name;
                                 deviceIdentifier.Extension = userNotification.Extension;
                                 int switchIdentifier = userNotification.SwitchIdentifier;
