@@ -19,14 +19,14 @@ namespace Galdevia.Sbcc.DataAnalyser
     {
         [DllImport("kernel32.dll", SetLastError = true)]
         private static extern int GetProcessAffinityMask(
-            int hProcess,
-            ref int lpProcessAffinityMask,
-            ref int systemAffinityMask);
+            IntPtr hProcess,
+            ref IntPtr lpProcessAffinityMask,
+            ref IntPtr systemAffinityMask);
 
         [DllImport("kernel32.dll", SetLastError = true)]
         private static extern int SetProcessAffinityMask(
-            int hProcess,
-            int lpProcessAffinityMask);
+            IntPtr hProcess,
+            IntPtr lpProcessAffinityMask);
 
         private static bool SetSingleCPU()
         {
@@ -34,16 +34,16 @@ namespace Galdevia.Sbcc.DataAnalyser
             try
             {
                 Process curtProcess = Process.GetCurrentProcess();
-                int cpuAffinity = 0, systemMask = 0;
-                int success1 = GetProcessAffinityMask((int)curtProcess.Handle, ref cpuAffinity, ref systemMask);
-                Trace.WriteLine(string.Format("Initial ProcessAffinityMask = <{0:d}>", cpuAffinity));
+                IntPtr cpuAffinity = IntPtr.Zero, systemMask = IntPtr.Zero;
+                int success1 = GetProcessAffinityMask(curtProcess.Handle, ref cpuAffinity, ref systemMask);
+                Trace.WriteLine(string.Format("Initial ProcessAffinityMask = <{0:d}>", cpuAffinity.ToInt64()));
 
-                cpuAffinity = 0;
-                systemMask = 0;
+                cpuAffinity = IntPtr.Zero;
+                systemMask = IntPtr.Zero;
 
-                SetProcessAffinityMask((int)curtProcess.Handle, 1);
-                success1 = GetProcessAffinityMask((int)curtProcess.Handle, ref cpuAffinity, ref systemMask);
-                Trace.WriteLine(string.Format("Modified ProcessAffinityMask = <{0:d}>", cpuAffinity));
+                SetProcessAffinityMask(curtProcess.Handle, new IntPtr(1));
+                success1 = GetProcessAffinityMask(curtProcess.Handle, ref cpuAffinity, ref systemMask);
+                Trace.WriteLine(string.Format("Modified ProcessAffinityMask = <{0:d}>", cpuAffinity.ToInt64()));
 
                 success = true;
             }
@@ -274,7 +274,7 @@ namespace Galdevia.Sbcc.DataAnalyser
         }
 
         /// <summary>
-        /// Reports the termination of the process by showing the details of the
+        /// Reports the termination of the process by tracing the
         /// AppDomain.ProcessExit event.
         /// </summary>
         /// <param name="sender">Object that has raised the AppDomain.ProcessExit event.</param>
@@ -283,7 +283,7 @@ namespace Galdevia.Sbcc.DataAnalyser
         {
             if (e != null)
             {
-                MessageBox.Show(e.ToString());
+                Trace.WriteLine("Process exiting.");
             }
         }
 
