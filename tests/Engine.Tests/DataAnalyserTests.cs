@@ -76,5 +76,14 @@ namespace Engine.Tests
             int index = 0;
             Assert.False(licences.AcquireLicence((int)LicenceType.Supervisor, ref index));
         }
+
+        [Fact]
+        public void ModifyToAnAddressThatIsNeitherIPNorFileIsRefused()
+        {
+            ISbccLicenceContract licences = EngineFixture.Channel<ISbccLicenceContract>(EngineFixture.LicencePort, "LicenceService");
+            SwitchMaintenanceRequest request = new SwitchMaintenanceRequest { ExistingSwitchDetails =
+                new SwitchConnectionDetails { switchID = 94020, ipAddress = "no-such-switch", serviceName = "sbcc", servicePassword = "sbcc" } };
+            Assert.Equal(SwitchMaintenanceStatus.UnknownFailure, licences.PerformSwitchMaintenanceTask(SwitchMaintenanceTaskType.ModifySwitch, request));
+        }
     }
 }

@@ -452,7 +452,14 @@ namespace Galdevia.Sbcc.Licences
             ProcessNetworkDetails PND =
                 (ProcessNetworkDetails)((System.Runtime.Remoting.Messaging.AsyncResult)result).AsyncDelegate;
 
-            PND.EndInvoke(result);
+            try
+            {
+                PND.EndInvoke(result);
+            }
+            catch (Exception ex)
+            {
+                TraceLogger.LogException(ex);
+            }
         }
 
         /// <summary>
@@ -661,6 +668,10 @@ namespace Galdevia.Sbcc.Licences
                 {
                     passwordFilename = newIPAddress;
                     usingFilename = true;
+                }
+                else
+                {
+                    return SwitchMaintenanceStatus.UnknownFailure;
                 }
             }
             ConnectionSettings newSwitchConnectionSettings = null;
