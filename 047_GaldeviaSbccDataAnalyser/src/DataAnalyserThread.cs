@@ -275,7 +275,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                         reader.Read();
                         if (reader.NodeType == XmlNodeType.Whitespace || reader.NodeType == XmlNodeType.Comment)
                         {
-                            reader.MoveToElement();
+                            while (reader.Read() && reader.NodeType != XmlNodeType.Element) { }
                         }
                         else if (reader.NodeType == XmlNodeType.EndElement)
                         {
@@ -292,7 +292,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                             currentElement = reader.ReadElementString();
                             if (reader.NodeType == XmlNodeType.Whitespace || reader.NodeType == XmlNodeType.Comment)
                             {
-                                reader.MoveToElement();
+                                while (reader.Read() && reader.NodeType != XmlNodeType.Element) { }
                             }
                             else if (reader.NodeType == XmlNodeType.EndElement)
                             {
@@ -377,8 +377,11 @@ namespace Galdevia.Sbcc.DataAnalyser
             // disposed.
             if (!_disposed)
             {
-                Disconnect();
-                _currentDataConnectorManager.Dispose();
+                if (_currentDataConnectorManager != null)
+                {
+                    Disconnect();
+                    _currentDataConnectorManager.Dispose();
+                }
                 _currentDataConnectorManager = null;
                 _disposed = true;
             }
@@ -484,10 +487,10 @@ namespace Galdevia.Sbcc.DataAnalyser
             _connecting = false;
             _reconnecting = false;
 
-            // Initialization is queued here only if a pass was already marked as started. It runs
+            // Initialization is queued here only if no pass is already under way. It runs
             // on a thread-pool thread, and InitializationResults then chains switch data
             // extraction.
-            if (_initializing)
+            if (!_initializing)
             {
                 _initializing = true;
                 StandardBooleanEvent taskEvent = new StandardBooleanEvent(Initialization);
@@ -517,6 +520,10 @@ namespace Galdevia.Sbcc.DataAnalyser
         void reconnectToSessionEvent(int i)
         {
             // i is 0-based, and switches are numbered from 1.
+            if (doneList.Length <= i)
+            {
+                Array.Resize(ref doneList, i + 1);
+            }
             doneList[i] = false;
             ReconnectToSwitch(i + 1);
         }
@@ -793,7 +800,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                 }
             }
             string serverName = string.Empty;
-            if (!string.IsNullOrEmpty(CurrentSettings.ConnectionString))
+            if (CurrentSettings != null && !string.IsNullOrEmpty(CurrentSettings.ConnectionString))
             {
                 if (CurrentDataConnectorManager != null)
                 {
@@ -1040,7 +1047,10 @@ namespace Galdevia.Sbcc.DataAnalyser
                         connector = CurrentDataConnectorManager.GenerateCommonConnector(IPOfficeConnectorName(CurrentSettings.CurrentSwitchType[index]), new object[1]);
                     }
 
-                    connector.InitialiseConnectionManager(CurrentDataConnectorManager);
+                    if (connector != null)
+                    {
+                        connector.InitialiseConnectionManager(CurrentDataConnectorManager);
+                    }
 
                     ConnectToPBX(index, connector);
                 }
