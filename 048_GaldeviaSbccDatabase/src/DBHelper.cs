@@ -164,7 +164,7 @@ namespace Galdevia.Sbcc.Database
                                 string newKey = dataTable.TableName + "." + dataColumn.Caption + ".1";
                                 // The first occurrence is always stored without the value suffix;
                                 // only renumbered keys include it.
-                                if (map.ContainsKey(key) || map.ContainsKey(newKey))
+                                if (map.ContainsKey(key) || map.ContainsKey(newKey) || multiples.ContainsKey(key))
                                 {
                                     if (multiples.ContainsKey(key))
                                     {
