@@ -429,9 +429,8 @@ namespace Galdevia.Sbcc.Statistics.Entities
                                     "ASAOverflow OverflowChildStatValueUpdatedEvent - Found AgentViewSet in _subGroupAgent collection id = " + _entityID + " Event from id:" +
                                     e.EntityID);
                                     // When the agent already exists but has no set for this view,
-                                    // the overflowed update is not recorded for that agent. This
-                                    // differs from ChildStatValueUpdatedEvent, which creates the
-                                    // set.
+                                    // the set is created in the fixed order and seeded with this
+                                    // update, as ChildStatValueUpdatedEvent does.
                                     if (agentViewSet.TryGetValue(viewIdKey, out agentsHuntGroupStatisticsList))
                                     {
                                         StatEngineTrace._asaOverFlowAnsTrace.TraceEvent(TraceEventType.Verbose, 5100,
@@ -450,6 +449,26 @@ namespace Galdevia.Sbcc.Statistics.Entities
                                             agentsHuntGroupStatisticsList[2].AccumulateData(e.AsaStatData);
                                         }
 
+                                    }
+                                    else
+                                    {
+                                        agentsHuntGroupStatisticsList = new List<AsaStatistic>();
+                                        agentsHuntGroupStatisticsList.Add(new AsaStatistic(viewIdKey, e.AsaStatData.EntityID, false, CallSourceEnum.Both));
+                                        agentsHuntGroupStatisticsList.Add(new AsaStatistic(viewIdKey, e.AsaStatData.EntityID, false, CallSourceEnum.Incoming));
+                                        agentsHuntGroupStatisticsList.Add(new AsaStatistic(viewIdKey, e.AsaStatData.EntityID, false, CallSourceEnum.Internal));
+                                        if (e.AsaStatData.CallSource == CallSourceEnum.Both)
+                                        {
+                                            agentsHuntGroupStatisticsList[0].AccumulateData(e.AsaStatData);
+                                        }
+                                        else if (e.AsaStatData.CallSource == CallSourceEnum.Incoming)
+                                        {
+                                            agentsHuntGroupStatisticsList[1].AccumulateData(e.AsaStatData);
+                                        }
+                                        else if (e.AsaStatData.CallSource == CallSourceEnum.Internal)
+                                        {
+                                            agentsHuntGroupStatisticsList[2].AccumulateData(e.AsaStatData);
+                                        }
+                                        agentViewSet.Add(viewIdKey, agentsHuntGroupStatisticsList);
                                     }
                                 }
                                 else
