@@ -62,7 +62,7 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
                         url = CLIDecoder.WebProxyURL 
                                + PROVIDER_BASE_URL_QUERY_START
                                + HttpUtility.UrlEncode(string.Format(PROVIDER_BASE_URL,
-                                    request.Query.Replace(", ", ","),
+                                    HttpUtility.UrlEncode(request.Query.Replace(", ", ",")),
                                     PROVIDER_MAX_RESULTS))
                                + PROVIDER_BASE_URL_QUERY_END;
                     }
@@ -71,7 +71,7 @@ namespace Galdevia.SBCC.CallMapping.BusinessLogic
                         url = "http://localhost/CallMappingApplication.Web/WebProxy.aspx"
                                + PROVIDER_BASE_URL_QUERY_START
                                + HttpUtility.UrlEncode(string.Format(PROVIDER_BASE_URL,
-                                    request.Query.Replace(", ", ","),
+                                    HttpUtility.UrlEncode(request.Query.Replace(", ", ",")),
                                     PROVIDER_MAX_RESULTS))
                                + PROVIDER_BASE_URL_QUERY_END;
                     }
