@@ -267,7 +267,7 @@ namespace CallMappingApplication
                     // if the field still holds what was read; if another thread changed it in
                     // between, the loop reads again and retries.
                     DecodeCLIHandler = m_decodeSingleCLIEventHandler;
-                } while (DecodeCLIHandler != System.Threading.Interlocked.CompareExchange(ref m_decodeSingleCLIEventHandler, (DecodeCLIEventHandler)Delegate.Combine(DecodeCLIHandler, value), DecodeCLIHandler));
+                } while (!object.ReferenceEquals(DecodeCLIHandler, System.Threading.Interlocked.CompareExchange(ref m_decodeSingleCLIEventHandler, (DecodeCLIEventHandler)Delegate.Combine(DecodeCLIHandler, value), DecodeCLIHandler)));
             }
             remove
             {
@@ -278,7 +278,7 @@ namespace CallMappingApplication
                     // Same compare-and-swap retry as in add, using Delegate.Remove; removing a
                     // handler that was never added leaves the list unchanged.
                     DecodeCLIHandler = m_decodeSingleCLIEventHandler;
-                } while (DecodeCLIHandler != System.Threading.Interlocked.CompareExchange(ref m_decodeSingleCLIEventHandler, (DecodeCLIEventHandler)Delegate.Remove(DecodeCLIHandler, value), DecodeCLIHandler));
+                } while (!object.ReferenceEquals(DecodeCLIHandler, System.Threading.Interlocked.CompareExchange(ref m_decodeSingleCLIEventHandler, (DecodeCLIEventHandler)Delegate.Remove(DecodeCLIHandler, value), DecodeCLIHandler)));
             }
         }
 
