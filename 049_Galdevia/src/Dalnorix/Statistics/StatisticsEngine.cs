@@ -79,7 +79,7 @@ namespace Galdevia.Sbcc.Statistics
                     EventHandler<AsaStatSnapShotChangedEventArgs> newEvent = (EventHandler<AsaStatSnapShotChangedEventArgs>)
                         Delegate.Combine(newStatSnapShotEvent, value);
                     currEvent = System.Threading.Interlocked.CompareExchange(ref _statSnapShotChangedEvent, newEvent, newStatSnapShotEvent);
-                } while (currEvent != newStatSnapShotEvent);
+                } while (!object.ReferenceEquals(currEvent, newStatSnapShotEvent));
             }
 
             remove
@@ -94,7 +94,7 @@ namespace Galdevia.Sbcc.Statistics
                     EventHandler<AsaStatSnapShotChangedEventArgs> newEvent = (EventHandler<AsaStatSnapShotChangedEventArgs>)
                         Delegate.Remove(newStatSnapShotEvent, value);
                     currEvent = System.Threading.Interlocked.CompareExchange(ref _statSnapShotChangedEvent, newEvent, newStatSnapShotEvent);
-                } while (currEvent != newStatSnapShotEvent);
+                } while (!object.ReferenceEquals(currEvent, newStatSnapShotEvent));
             }
         }
 
