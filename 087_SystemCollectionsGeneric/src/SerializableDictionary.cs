@@ -149,10 +149,12 @@ namespace System.Collections.Generic
 			if ( wasEmpty )
 				return;
 
+			bool itemsEmpty = false;
 			if ( reader.NodeType != XmlNodeType.None )
 			{
 				// Steps into the items wrapper that WriteXml writes, so the loop below starts on
 				// the first item element.
+				itemsEmpty = reader.MoveToContent() == XmlNodeType.Element && reader.IsEmptyElement;
 				reader.ReadStartElement();
 			}
 			if ( reader.NodeType != XmlNodeType.None )
@@ -223,6 +225,9 @@ namespace System.Collections.Generic
 					reader.MoveToContent();
 				}
 				reader.ReadEndElement();
+				// After a non-empty items element the dictionary's own end tag is read too.
+				if ( !itemsEmpty )
+					reader.ReadEndElement();
 			}
 		}
 
