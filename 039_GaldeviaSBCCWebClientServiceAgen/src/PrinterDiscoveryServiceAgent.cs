@@ -105,7 +105,12 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
 
                 string origHostname = serverUri.Host;
 
-                string url = m_serviceProxy.Url.ToString().Replace(origHostname, hostName);
+                string url = m_serviceProxy.Url.ToString();
+                int hostIndex = url.IndexOf(origHostname, StringComparison.OrdinalIgnoreCase);
+                if (hostIndex >= 0)
+                {
+                    url = url.Remove(hostIndex, origHostname.Length).Insert(hostIndex, hostName);
+                }
 
                 m_serviceProxy.Url = url;
 
