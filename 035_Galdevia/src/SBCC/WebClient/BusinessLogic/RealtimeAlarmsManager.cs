@@ -425,8 +425,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             {
                 lock (m_syncQueueObject)
                 {
-                    // Because the worker holds the same lock while processing, clearing only
-                    // happens between batches. An update already being sent is never removed.
+                    // The worker holds the same lock only while taking an update, so an update
+                    // already being sent is never removed.
                     m_queueUpdates.Clear();
                 }
             }
@@ -449,15 +449,21 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     // Wait for data to process
                     m_processEvent.WaitOne();
 
-                    lock (m_syncQueueObject)
-                    {    
-                        // The whole queue is drained while holding the queue lock. PerformUpdate
-                        // and RemoveAllUpdates therefore wait until the current batch of service
-                        // calls has finished.
-                        while (m_queueUpdates.Count > 0)
+                    {
+                        // Each update is taken under the queue lock and sent outside it, so
+                        // PerformUpdate and RemoveAllUpdates do not wait for the service calls.
+                        while (true)
                         {
                             // Get queue head
-                            AlarmUpdate update = m_queueUpdates.Dequeue();
+                            AlarmUpdate update;
+                            lock (m_syncQueueObject)
+                            {
+                                if (m_queueUpdates.Count == 0)
+                                {
+                                    break;
+                                }
+                                update = m_queueUpdates.Dequeue();
+                            }
 
                             try
                             {
@@ -520,8 +526,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                                 if (m_performanceTracingEnabled)
                                 {
                                     Dictionary<string, object> data = new Dictionary<string, object>();
-                                    // Read while the queue lock is still held, so this is the
-                                    // number of updates still waiting in this batch.
+                                    // Read without the queue lock, so it is only a momentary
+                                    // count of the updates still waiting.
                                     data.Add("QueueSize", m_queueUpdates.Count);
                                     data.Add("UpdateCount", m_updateCount);
                                     data.Add("AverageUpdateTimeMs", m_averageUpdateTimeMs);
