@@ -71,7 +71,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             if ( null != serviceProxy )
             {
                 // Close the connection.
-                serviceProxy.Close();
+                CloseProxy( serviceProxy.InnerChannel );
                 // Clearing the field makes a second Dispose do nothing.
                 serviceProxy = null;
             }
