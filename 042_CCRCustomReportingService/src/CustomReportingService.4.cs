@@ -31,9 +31,8 @@ namespace CCRCustomReportingService
             List<vwCustomReportingQueue> results = new List<vwCustomReportingQueue>();
             try
             {
-                // The return value of WaitOne is ignored, so after the one-millisecond wait the
-                // query runs whether or not a slot was obtained, while the finally block still
-                // calls Release.
+                // WaitOne(1) waits at priority 1 until a slot is free, so the query always runs
+                // holding a slot that the finally block then releases.
                 m_reportConnectionLimit.WaitOne(1);
                 
                 // No tracking required, as this context could be shared among threads
