@@ -167,10 +167,11 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
             if (_currentSession != null && notification != null)
             {
                 // An idle extension makes its agent ready, a wrap-up puts it in after call work, in the hunt
-                // group of its last call; both close the agent's call.
+                // group of its last call; both close the agent's call. A change found at log-on carries no
+                // event time, so it takes the time it is seen.
                 if (eventType == UserChangeType.ChangeToAvailable || eventType == UserChangeType.ChangeToACWHasOverride || eventType == UserChangeType.ChangeToACWHasNoOverride)
                 {
-                    notification.ApplyState(eventType == UserChangeType.ChangeToAvailable ? UserState.Idle : UserState.ACW, eventTime,
+                    notification.ApplyState(eventType == UserChangeType.ChangeToAvailable ? UserState.Idle : UserState.ACW, eventTime == DateTime.MinValue ? DateTime.Now : eventTime,
                         notification.LastHuntGroupId, notification.LastHuntGroupId, Guid.Empty, string.Empty, transactionValue, false, false);
                 }
                 _currentSession.RaiseExtensionEvent(notification);
