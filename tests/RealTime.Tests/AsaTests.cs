@@ -54,5 +54,50 @@ namespace RealTime.Tests
                     + "DELETE FROM tblSupervisorView WHERE ViewID = @p0", viewId);
             }
         }
+
+        [Fact]
+        public void ACallLostAfterOverAMinuteCountsInTheHuntGroupsCustomerGos()
+        {
+            Scenario scenario = new Scenario(_service.Client, 93410);
+            int viewId = MakeView(scenario);
+            try
+            {
+                StatRequest gos = Scenario.HuntGroupStat(StatIds.CustomerGos, scenario.HuntGroupId);
+                gos.ViewId = viewId;
+                List<StatRequest> requests = new List<StatRequest> { gos };
+                _service.Client.RequestStats(requests);
+
+                // Answered within the view's 30 s, then one lost after 65 s, over its 20 s lost threshold.
+                scenario.Answer(scenario.QueueCall(), scenario.AgentIds[0]);
+                scenario.Abandon(scenario.QueueCall(65));
+                List<StatResult> results = scenario.WaitForStats(requests, r => r.Single().StatValue == 50);
+
+                Assert.Equal(50, results.Single().StatValue);
+            }
+            finally
+            {
+                DeleteView(viewId);
+            }
+        }
+
+        /// <summary>A view of the scenario's hunt group (answer threshold 30 s, lost 20 s), taken by the ASA engine.</summary>
+        private int MakeView(Scenario scenario)
+        {
+            scenario.Configure();
+            int viewId = (int)TestDatabase.Scalar("SELECT spManagementServiceSetSupervisorView(0, @p0, @p1, 0, 0, 0, 0, 0, 0)",
+                scenario.SwitchId, "AsaTests-" + Guid.NewGuid().ToString("N"));
+            TestDatabase.Scalar("SELECT spManagementServiceSetSupervisorViewSettings(@p0, 30, 20, false, false, 0, 0)", viewId);
+            TestDatabase.Scalar("SELECT spManagementServiceSetHuntgroupViewBridge(@p0, @p1, 0)", viewId, scenario.HuntGroupId);
+            _service.Client.AddHuntGroupToAsa(scenario.HuntGroupId, viewId);
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            while (_service.Client.GetASAThreshold(viewId) == null && DateTime.Now < deadline) System.Threading.Thread.Sleep(200);
+            return viewId;
+        }
+
+        private static void DeleteView(int viewId)
+        {
+            TestDatabase.Scalar("DELETE FROM tblHGViewBridge WHERE ViewID = @p0; DELETE FROM tblViewSetting WHERE ViewID = @p0; "
+                + "DELETE FROM tblSupervisorView WHERE ViewID = @p0", viewId);
+        }
     }
 }

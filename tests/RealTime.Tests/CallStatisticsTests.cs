@@ -14,6 +14,7 @@ namespace RealTime.Tests
         public const short Answered = 2;
         public const short CallsWaiting = 13;
         public const short Lost = 15;
+        public const short CustomerGos = 32;
         public const short AverageWait = 36;
     }
 

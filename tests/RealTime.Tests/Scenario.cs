@@ -72,7 +72,7 @@ namespace RealTime.Tests
         }
 
         /// <summary>Queues an inbound call on the hunt group and returns it.</summary>
-        public CallList QueueCall()
+        public CallList QueueCall(int queuedSeconds = QueuedSeconds)
         {
             CallList call = new CallList();
             call.CallListUID = Guid.NewGuid();
@@ -87,7 +87,7 @@ namespace RealTime.Tests
             queued.FirstQueued = true;
             queued.Queued = true;
             queued.QueueStartTime = call.CreateDate;
-            queued.StateCreateDate = DateTime.Now.AddSeconds(-QueuedSeconds);
+            queued.StateCreateDate = DateTime.Now.AddSeconds(-queuedSeconds);
             call.EndList.Add(queued);
             call.NewCallEndsWaterMark = 1;
             _client.AddCall(call);

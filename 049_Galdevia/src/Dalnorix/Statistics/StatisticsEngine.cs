@@ -369,9 +369,8 @@ namespace Galdevia.Sbcc.Statistics
                 StatMonitoredEntity huntGroup = null;
 
                 // On the answer path the passed event has status CallAnswered, so only the trace
-                // in the else branch runs; the pending entry is left for the expiry scan, which
-                // reads the deadline PreprocessHuntGroupPresentedAnswerOnPending has just moved to
-                // now.
+                // in the else branch runs; PreprocessHuntGroupPresentedAnswerOnPending has already
+                // handed the pending entry on.
                 if (callEvent.CallStatus == CallStatusEnum.CallPresentedToHG)
                 {
                     StatEngineTrace._statsEngineTrace.TraceEvent(TraceEventType.Verbose, 2046,
@@ -427,8 +426,8 @@ namespace Galdevia.Sbcc.Statistics
         }
 
         /// <summary>
-        /// On an answer, records how long the matching presented call waited and moves its deadline
-        /// to now, so the next expiry scan hands it on to its hunt group.
+        /// On an answer, records how long the matching presented call waited, moves its deadline
+        /// to now and hands it on to its hunt group at once.
         /// </summary>
         private void PreprocessHuntGroupPresentedAnswerOnPending(CallEvent answerCallEvent)
         {
@@ -446,14 +445,16 @@ namespace Galdevia.Sbcc.Statistics
                         // switch time; for example 10:00:12 minus 10:00:04 gives 8 seconds.
                         TimeSpan calculatedCallPresentedToHG = answerCallEvent.SwitchEventTime.Subtract((DateTime)this._huntGroupPresented[answerCallEvent.CallRefGuid].SwitchEventTime);
 
-                        // Only the seconds component (0–59) of the difference is stored.
-                        this._huntGroupPresented[answerCallEvent.CallRefGuid].CallPresentedTimeSeconds = calculatedCallPresentedToHG.Seconds;
+                        // The whole difference is stored in seconds.
+                        this._huntGroupPresented[answerCallEvent.CallRefGuid].CallPresentedTimeSeconds = (int)calculatedCallPresentedToHG.TotalSeconds;
 
                         this._huntGroupPresented[answerCallEvent.CallRefGuid]._lostThresholdExpireTime = DateTime.Now;
 
                         StatEngineTrace._statsEngineTrace.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 2061,
                                     "Preprocessing HGP Total Time in queue before anwser for call Id: CallId:{0} Queued Time: {1} seconds",
-                                    answerCallEvent.CallId, calculatedCallPresentedToHG.Seconds);
+                                    answerCallEvent.CallId, (int)calculatedCallPresentedToHG.TotalSeconds);
+
+                        ProcessHuntGroupPresentedPending(this._huntGroupPresented[answerCallEvent.CallRefGuid]);
                     }
                 }
                                 
@@ -484,7 +485,7 @@ namespace Galdevia.Sbcc.Statistics
                     {
                         TimeSpan calculatedCallPresentedToHG = lostCallEvent.SwitchEventTime.Subtract((DateTime)this._huntGroupPresented[lostCallEvent.CallRefGuid].SwitchEventTime);
 
-                        this._huntGroupPresented[lostCallEvent.CallRefGuid].CallPresentedTimeSeconds = calculatedCallPresentedToHG.Seconds;
+                        this._huntGroupPresented[lostCallEvent.CallRefGuid].CallPresentedTimeSeconds = (int)calculatedCallPresentedToHG.TotalSeconds;
 
                         this._huntGroupPresented[lostCallEvent.CallRefGuid].CallLost = true;
 
@@ -492,7 +493,7 @@ namespace Galdevia.Sbcc.Statistics
 
                         StatEngineTrace._statsEngineTrace.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 2061,
                                     "Preprocessing HGP Total Time in queue before lost for call Id: CallId:{0} Queued Time: {1} seconds",
-                                    lostCallEvent.CallId, calculatedCallPresentedToHG.Seconds);
+                                    lostCallEvent.CallId, (int)calculatedCallPresentedToHG.TotalSeconds);
                     }
                 }
 
@@ -552,10 +553,9 @@ namespace Galdevia.Sbcc.Statistics
                                 // Fallback deadline of 2 seconds when ViaSource is not a known
                                 // hunt group.
                                 int presentedCapSeconds = 2;
-                                // Locks the dictionary object itself rather than
-                                // _huntGroupsLockObj, so this read does not exclude writers that
-                                // take _huntGroupsLockObj.
-                                lock (this._huntGroups)
+                                // Takes _huntGroupsLockObj so this read excludes writers that
+                                // take the same lock.
+                                lock (this._huntGroupsLockObj)
                                 {
                                     if (this._huntGroups.ContainsKey(callEvent.ViaSource))
                                     {
@@ -761,7 +761,7 @@ namespace Galdevia.Sbcc.Statistics
         /// <summary>
         /// Adds one hunt group to an existing view at run time and seeds its statistics and its
         /// agents' statistics with the given answered and lost counts. Nothing happens if the view
-        /// is unknown. None of the collections are locked here.
+        /// is unknown. The view collection is not locked here.
         /// </summary>
         public void AddHuntGroupToAsa(int huntGroupId, int viewId, AsaSeed seed)
         {            
@@ -780,19 +780,25 @@ namespace Galdevia.Sbcc.Statistics
                     + " Answer Threshold = " + threshold.AnswerThresholdSeconds.ToString());
 
                 StatMonitoredEntity parentStat = null;
-                if (!this._huntGroups.TryGetValue(huntGroupId, out parentStat))
+                lock (this._huntGroupsLockObj)
                 {
-                    parentStat = new StatMonitoredEntity(huntGroupId, true);
-                    _huntGroups.Add(huntGroupId, parentStat);
-                    StatEngineTrace._statsMonitoredEntityTrace.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 5102, "ASAEng AddHuntGroupToAsa Creating new StatMonEnity and Adding HuntGroup Id:" + huntGroupId.ToString());
+                    if (!this._huntGroups.TryGetValue(huntGroupId, out parentStat))
+                    {
+                        parentStat = new StatMonitoredEntity(huntGroupId, true);
+                        _huntGroups.Add(huntGroupId, parentStat);
+                        StatEngineTrace._statsMonitoredEntityTrace.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 5102, "ASAEng AddHuntGroupToAsa Creating new StatMonEnity and Adding HuntGroup Id:" + huntGroupId.ToString());
+                    }
                 }
                 if (parentStat != null)
                 {
-                    if (_huntGroups.ContainsKey(huntGroupId))
+                    lock (this._huntGroupsLockObj)
                     {
-                        if (_huntGroups[huntGroupId].LongestLostCallThreshold < threshold.LostCallThresholdSeconds)
+                        if (_huntGroups.ContainsKey(huntGroupId))
                         {
-                            _huntGroups[huntGroupId].LongestLostCallThreshold = threshold.LostCallThresholdSeconds;
+                            if (_huntGroups[huntGroupId].LongestLostCallThreshold < threshold.LostCallThresholdSeconds)
+                            {
+                                _huntGroups[huntGroupId].LongestLostCallThreshold = threshold.LostCallThresholdSeconds;
+                            }
                         }
                     }
 
@@ -821,10 +827,13 @@ namespace Galdevia.Sbcc.Statistics
                     foreach (int currId in seed.Agents.Keys)
                     {
                         StatMonitoredEntity genOneStat = null;
-                        if (!this._csrEntities.TryGetValue(currId, out genOneStat))
+                        lock (this._csrEntitiesLockObj)
                         {
-                            genOneStat = new StatMonitoredEntity(currId, false);
-                            _csrEntities.Add(currId, genOneStat);
+                            if (!this._csrEntities.TryGetValue(currId, out genOneStat))
+                            {
+                                genOneStat = new StatMonitoredEntity(currId, false);
+                                _csrEntities.Add(currId, genOneStat);
+                            }
                         }
 
                         AsaStatistic[] agentViewStatsArray = genOneStat.AddViewStat(threshold);
