@@ -80,6 +80,31 @@ namespace RealTime.Tests
             }
         }
 
+        [Fact]
+        public void TheCustomerGosOfAnAgentIsTheShareOfItsAnswersWithinTheThreshold()
+        {
+            Scenario scenario = new Scenario(_service.Client, 93420);
+            int viewId = MakeView(scenario);
+            try
+            {
+                StatRequest gos = Scenario.AgentStat(StatIds.CustomerGos, scenario.AgentIds[0], scenario.HuntGroupId);
+                gos.ViewId = viewId;
+                List<StatRequest> requests = new List<StatRequest> { gos };
+                _service.Client.RequestStats(requests);
+
+                // One answered within the view's 30 s, one after 40 s.
+                scenario.Answer(scenario.QueueCall(), scenario.AgentIds[0]);
+                scenario.Answer(scenario.QueueCall(40), scenario.AgentIds[0]);
+                List<StatResult> results = scenario.WaitForStats(requests, r => r.Single().StatValue == 50);
+
+                Assert.Equal(50, results.Single().StatValue);
+            }
+            finally
+            {
+                DeleteView(viewId);
+            }
+        }
+
         /// <summary>A view of the scenario's hunt group (answer threshold 30 s, lost 20 s), taken by the ASA engine.</summary>
         private int MakeView(Scenario scenario)
         {

@@ -995,6 +995,12 @@ namespace Galdevia.Sbcc.Statistics.Asa
                 return 0.0f;
             }
            
+            // With no presented-not-lost count the GOS over answered plus lost is returned.
+            if (_totalCallsPresentedToHuntGroupMeetingNotLost <= 0.0f)
+            {
+                return GetGOS();
+            }
+
             // The denominator is the presented-not-lost count, not answered plus lost. 30 meeting
             // ASA over 40 presented-not-lost gives 75.
             return _totalCallsAnsweredMeetingASA / _totalCallsPresentedToHuntGroupMeetingNotLost / _percentConst;
