@@ -181,10 +181,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
             {
                 while (reader.Read())
                 {
-                    // The id is read as a short and then cast to int. (int) on a boxed value only
-                    // unboxes an exact int, so this cast succeeds only if GetValue returns an int
-                    // for typeof(short). The same applies to ViewId below.
-                    int supervisorId = (int)DatabaseAccessUtility.GetValue(typeof(short), reader["UserId"]);
+                    // The id is read as a short and then converted to int. Convert.ToInt32 accepts
+                    // whichever boxed numeric type GetValue returns. The same applies to ViewId below.
+                    int supervisorId = Convert.ToInt32(DatabaseAccessUtility.GetValue(typeof(short), reader["UserId"]));
                     string supervisorName = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Username"]);
                     string fullName = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["FullName"]);
                     Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.SupervisorViews supervisor = new Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.SupervisorViews();
@@ -212,7 +211,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                         {
                             while (innerReader.Read())
                             {
-                                int viewid = (int)DatabaseAccessUtility.GetValue(typeof(short), innerReader["ViewId"]);
+                                int viewid = Convert.ToInt32(DatabaseAccessUtility.GetValue(typeof(short), innerReader["ViewId"]));
                                 string viewName = (string)DatabaseAccessUtility.GetValue(typeof(string), innerReader["Name"]);
                                 bool enableAlarms = (bool)DatabaseAccessUtility.GetValue(typeof(bool), innerReader["EnableAlarms"]);                                
                                 supervisor.AddView(viewid, viewName,enableAlarms);
