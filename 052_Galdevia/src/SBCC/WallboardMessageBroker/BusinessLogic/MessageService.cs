@@ -457,7 +457,12 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
 
             if (channelData != null)
             {
-                channelData.Channel.BeginSendToClient((DuplexMessage)message, OnPushMessageComplete, new PushMessageState(channelData.Channel, channelData.SessionId));
+                IAsyncResult iar = channelData.Channel.BeginSendToClient((DuplexMessage)message, OnPushMessageComplete, new PushMessageState(channelData.Channel, channelData.SessionId));
+
+                if (iar.CompletedSynchronously)
+                {
+                    CompletePushMessage(iar);
+                }
             }
             else
             {
@@ -535,13 +540,20 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
                 // against the message type.
                 ro.RetryTimer.Dispose();
 
-                if (ro.MessageType == ScheduledReportType.Instant)
+                try
                 {
-                    UpdateRunStatus(message.WallboardName, ScheduledReportSuccessCode.JobFailureNoWBInstance, 0, ScheduledReportType.Instant, message.UserId);
+                    if (ro.MessageType == ScheduledReportType.Instant)
+                    {
+                        UpdateRunStatus(message.WallboardName, ScheduledReportSuccessCode.JobFailureNoWBInstance, 0, ScheduledReportType.Instant, message.UserId);
+                    }
+                    else
+                    {
+                        UpdateRunStatus(message.WallboardName + ": " + message.WallboardTaskName, ScheduledReportSuccessCode.TaskFailureNoWBInstance, 0, ScheduledReportType.Scheduled, message.UserId);
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    UpdateRunStatus(message.WallboardName + ": " + message.WallboardTaskName, ScheduledReportSuccessCode.TaskFailureNoWBInstance, 0, ScheduledReportType.Scheduled, message.UserId);
+                    WriteEventLogEntry(ex.ToString(), EventLogEntryType.Error);
                 }
             }
             else
@@ -558,7 +570,7 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
         private void OnPushMessageComplete(IAsyncResult iar)
         {
             // Only asynchronous completions are ended here; a completion that finished
-            // synchronously is never passed to EndSendToClient.
+            // synchronously is ended by PushMessageToClient.
             if (iar.CompletedSynchronously == false)
             {
                 CompletePushMessage(iar);
