@@ -108,7 +108,7 @@ namespace Galdevia.SBCC.Security
         /// <param name="sid">Security Identifier.</param>
         public void AddReadWriteAccessSID(string filePath, string sid)
         {
-            // This method does the same steps as AddReadAccessSID but grants FullControl rather
+            // This method does the same steps as AddReadAccessSID but grants Modify rather
             // than ReadAndExecute.
             try
             {
@@ -143,14 +143,14 @@ namespace Galdevia.SBCC.Security
                 {
                     bool ignored;
                     SecurityIdentifier id = new SecurityIdentifier(sid);
-                    // FullControl also lets the account change permissions and take ownership,
-                    // which is broader than read and write.
-                    FileSystemAccessRule rule = new FileSystemAccessRule(id, FileSystemRights.FullControl,
+                    // Modify covers reading, writing and deleting, but not changing permissions
+                    // or taking ownership.
+                    FileSystemAccessRule rule = new FileSystemAccessRule(id, FileSystemRights.Modify,
                         InheritanceFlags.None, PropagationFlags.NoPropagateInherit,
                         AccessControlType.Allow);
                     accessControl.ModifyAccessRule(AccessControlModification.Add, rule, out ignored);
 
-                    rule = new FileSystemAccessRule(id, FileSystemRights.FullControl,
+                    rule = new FileSystemAccessRule(id, FileSystemRights.Modify,
                         InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                         PropagationFlags.InheritOnly, AccessControlType.Allow);
 
@@ -242,7 +242,7 @@ namespace Galdevia.SBCC.Security
         /// <param name="identity">Identity to which the permissions need to be granted.</param>
         public void AddReadWriteAccess(string filePath, string identity)
         {
-            // This method is the name-based form of AddReadWriteAccessSID and grants FullControl
+            // This method is the name-based form of AddReadWriteAccessSID and grants Modify
             // on the folder and its subtree.
             try
             {
@@ -276,12 +276,12 @@ namespace Galdevia.SBCC.Security
                 if (accessControl.AreAccessRulesCanonical)
                 {
                     bool ignored;
-                    FileSystemAccessRule rule = new FileSystemAccessRule(identity, FileSystemRights.FullControl,
+                    FileSystemAccessRule rule = new FileSystemAccessRule(identity, FileSystemRights.Modify,
                         InheritanceFlags.None, PropagationFlags.NoPropagateInherit,
                         AccessControlType.Allow);
                     accessControl.ModifyAccessRule(AccessControlModification.Add, rule, out ignored);
 
-                    rule = new FileSystemAccessRule(identity, FileSystemRights.FullControl,
+                    rule = new FileSystemAccessRule(identity, FileSystemRights.Modify,
                         InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                         PropagationFlags.InheritOnly, AccessControlType.Allow);
 
