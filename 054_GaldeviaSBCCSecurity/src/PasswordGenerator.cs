@@ -72,8 +72,8 @@ namespace Galdevia.SBCC.Security
         /// <returns> The randomly generated password. </returns>
         public string Generate(int passwordLength)
         {
-            // The category occurrence counters are never reset, so counts carry over from earlier
-            // calls on the same instance and affect IsReplaceable and MissingCategory later.
+            // The category occurrence counters are reset first, so counts from earlier calls on
+            // the same instance do not affect IsReplaceable and MissingCategory.
             string password;
             try
             {
@@ -81,6 +81,7 @@ namespace Galdevia.SBCC.Security
                 {
                     throw new ArgumentOutOfRangeException("passwordLength", "The length of the password cannot be less than 0.");
                 }
+                m_categories.Reset();
 
                 StringBuilder sb = new StringBuilder(passwordLength);
                 // One cryptographic random byte is drawn for each character. A length of 0 gives
@@ -213,13 +214,24 @@ namespace Galdevia.SBCC.Security
             /// <returns> One char projected from one byte. </returns>
             internal char Projection(byte by)
             {
-                // The multiplier is Length-1 and the index is rounded, so index 0 and the last
-                // index each get about half the share of the others. For a pool of 10 characters,
-                // byte 255 gives 8.96, which rounds to 9, the last index.
-                double d = by * (m_allPasswordChars.Length - 1) / 256d;
-                int index = (int)Math.Round(d);
+                // The multiplier is Length and the index is truncated, so every index gets an
+                // almost equal share. For a pool of 10 characters, byte 255 gives 9.96, which
+                // truncates to 9, the last index.
+                double d = by * m_allPasswordChars.Length / 256d;
+                int index = (int)Math.Floor(d);
                 char ch = m_allPasswordChars[index];
                 return ch;
+            }
+
+            /// <summary>
+            /// Clears the occurence counters of all categories.
+            /// </summary>
+            internal void Reset()
+            {
+                foreach (Category category in m_categories)
+                {
+                    category.Reset();
+                }
             }
 
             /// <summary>
@@ -380,6 +392,14 @@ namespace Galdevia.SBCC.Security
             }
 
             /// <summary>
+            /// Clears the occurence counter.
+            /// </summary>
+            internal void Reset()
+            {
+                m_occurence = 0;
+            }
+
+            /// <summary>
             /// Checks if the character accepted by this category and accordantly increments the occurence counter.
             /// </summary>
             /// <param name="ch"> The char to be checked. </param>
@@ -421,10 +441,10 @@ namespace Galdevia.SBCC.Security
             /// <returns> One char projected from one byte. </returns>
             internal char Projection(byte by)
             {
-                // This is the same rounding projection as the pooled one, limited to this
+                // This is the same truncating projection as the pooled one, limited to this
                 // category's own characters.
-                double d = by * (m_charSet.Length - 1) / 256d;
-                int index = (int)Math.Round(d);
+                double d = by * m_charSet.Length / 256d;
+                int index = (int)Math.Floor(d);
                 char ch = m_charSet[index];
                 return ch;
             }
