@@ -84,6 +84,16 @@ namespace Galdevia.SBCC.Security
             // Returns the proxy.
             Proxy proxy = ctor.Invoke(parameters) as Proxy;
 
+            // Item limit on the proxy's own contract operations.
+            foreach (OperationDescription op in proxy.Endpoint.Contract.Operations)
+            {
+                DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<DataContractSerializerOperationBehavior>();
+                if (dataContractBehavior != null)
+                {
+                    dataContractBehavior.MaxItemsInObjectGraph = Int32.MaxValue;
+                }
+            }
+
             // The caller owns and must close the proxy.
             return proxy;
         }
