@@ -90,9 +90,8 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService
             }
             // This piece of code is to catch Exceptions thrown by Csta Connection in IIS 7
             UnhandledExceptionEventArgs args = e as UnhandledExceptionEventArgs;
-            // Only non-terminating exceptions are logged here; a terminating one ends the process
-            // regardless.
-            if (args != null  && (!args.IsTerminating))
+            // Terminating exceptions are logged here too, before the process ends.
+            if (args != null)
             {
                 // ExceptionObject may be a non-Exception object, which is then skipped.
                 Exception ex = args.ExceptionObject as Exception;
