@@ -480,6 +480,7 @@ namespace Galdevia.Sbcc.Rtce.Objects
     /// Service chain details for one call. Defaults of -1 and the empty string mean no switch or
     /// peer has been recorded yet.
     /// </summary>
+    [Serializable]
     public class SCNRecord
     {
         public int SCNCallID = 0;
