@@ -850,6 +850,7 @@ namespace Galdevia.SBCC.Diagnostics.DataAccess
                         m_processThreadRun = false;
                         m_processEvent.Set();
                         m_processThread.Join();
+                        SaveErrors();
                     }
                     catch (Exception ex)
                     {
