@@ -288,7 +288,10 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
                             LogTimedEvent("Read error");
                             return ret;
                         }
-                        T += m_Stream.EndRead(ar1);
+                        int nRead = m_Stream.EndRead(ar1);
+                        if (nRead == 0)
+                            throw new IOException("Connection closed");
+                        T += nRead;
                     } while (T < W);
 
                     if (bHeader[0] == (byte)msg &&
@@ -322,7 +325,10 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
                                         LogTimedEvent("Read error");
                                         return ret;
                                     }
-                                    received += m_Stream.EndRead(ar1);
+                                    int nRead = m_Stream.EndRead(ar1);
+                                    if (nRead == 0)
+                                        throw new IOException("Connection closed");
+                                    received += nRead;
                                 } while (received < dataLength);
                                 DataBuffer.AddRange(bData);
                             }
@@ -740,7 +746,7 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
             byte[] bComamndData = new byte[0];
             byte[] bResponseData;
             if (SwitchCommand(eConfigurationAdminMsgID.GetConfigurationAccess,
-                0, ref bComamndData, out bResponseData))
+                0, ref bComamndData, out bResponseData) && bResponseData != null)
             {
                 int count = bResponseData.Length / 4;
                 ul = new long[count];
