@@ -109,7 +109,7 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
                     // The server name must match the name on the server certificate.
                     X509Certificate2Collection certs = null;
                     string serverName = string.Format("{0}", MACAddress);
-                    sslStream.AuthenticateAsClient(serverName, certs, SslProtocols.Tls, false);
+                    sslStream.AuthenticateAsClient(serverName, certs, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
                 }
                 else
                 {
@@ -175,7 +175,7 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
                     // The server name must match the name on the server certificate.
                     X509Certificate2Collection certs = null;
                     string serverName = string.Format("{0}", MACAddress);
-                    sslStream.AuthenticateAsClient(serverName, certs, SslProtocols.Tls, false);
+                    sslStream.AuthenticateAsClient(serverName, certs, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
                 }
                 else
                 {
@@ -260,7 +260,7 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
                     }
                 }
   
-                sslStream.AuthenticateAsClient(certificateName, certs, SslProtocols.Tls, false);
+                sslStream.AuthenticateAsClient(certificateName, certs, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
                 // Encode a test message into a byte array.
                 // Signal the end of the message using the "<EOF>".
                 byte[] messsage = Encoding.UTF8.GetBytes("Hello from the client.<EOF>");
