@@ -75,7 +75,7 @@ namespace Galdevia.IPOffice.SecurityManager
             m_AuthenticationLevel.Add(
                 item: new AuthenticationLevel(uiLevel: 1, strDescription: "server certificate check"));
             m_AuthenticationLevel.Add(
-                item: new AuthenticationLevel(uiLevel: 0, strDescription: "client & server certificate check"));
+                item: new AuthenticationLevel(uiLevel: 2, strDescription: "client & server certificate check"));
         }
 
         internal class AuthenticationLevel
@@ -121,7 +121,7 @@ namespace Galdevia.IPOffice.SecurityManager
             _MACAlgorithmCol.Add(
                 item: new MACAlgorithm(uiLevel: 1, strDescription: "Medium (MD5)"));
             _MACAlgorithmCol.Add(
-                item: new MACAlgorithm(uiLevel: 0, strDescription: "Strong (SHA-1)"));
+                item: new MACAlgorithm(uiLevel: 2, strDescription: "Strong (SHA-1)"));
         }
 
         internal class MACAlgorithm
@@ -214,16 +214,18 @@ namespace Galdevia.IPOffice.SecurityManager
                 byte[] raw = new byte[37];
 
                 System.IO.MemoryStream      ms  = new System.IO.MemoryStream(raw);
-                Encoding                    enc = Encoding.BigEndianUnicode;
+                Encoding                    enc = Encoding.ASCII;
                 System.IO.StreamWriter      sw  = new System.IO.StreamWriter(ms, enc, 36);
 
                 sw.Write(m_guid);
+                sw.Flush();
+                raw[36] = (byte)m_Rights;
 
                 return raw;
             }
             set
             {
-                Encoding                enc = Encoding.BigEndianUnicode;
+                Encoding                enc = Encoding.ASCII;
                 System.IO.MemoryStream  ms  = new System.IO.MemoryStream(value);
                 System.IO.StreamReader  sr  = new System.IO.StreamReader(ms, enc, false, 36);
                 char[]                  buf = new char[37];
@@ -232,7 +234,7 @@ namespace Galdevia.IPOffice.SecurityManager
 
                 m_guid = new String(buf, 0, iRead);
 
-                UInt32 uiRight = value[37];
+                UInt32 uiRight = value[36];
                 m_Rights    = uiRight;
             }
         }
