@@ -500,6 +500,7 @@ namespace Galdevia.SBCC.SBCCWindowsTaskScheduler
                             // bit mask. The legacy path adds the same 1 before building its day
                             // array, and the two must stay in step.
                             monthlyTrigger.DaysOfMonth = GetVistaDaysOfMonth(scheduledTask.MonthlyDayOfMonth + 1);
+                            monthlyTrigger.MonthsOfYear = GetVistaAllMonthsOfYear();
                         }
                         else
                         {
@@ -509,8 +510,8 @@ namespace Galdevia.SBCC.SBCCWindowsTaskScheduler
                             monthlyDowTrigger.WeeksOfMonth = GetVistaWeeksOfMonth(scheduledTask.MonthlyOccurence);
                             monthlyDowTrigger.DaysOfWeek = GetVistaDayOfWeek(scheduledTask.MonthlyDayOfWeek);
                             // A day-of-week monthly trigger fires only in the months whose bits
-                            // are set, so every month is selected here. The day-of-month trigger
-                            // above leaves its month mask alone.
+                            // are set, so every month is selected here, as in the day-of-month
+                            // trigger above.
                             monthlyDowTrigger.MonthsOfYear = GetVistaAllMonthsOfYear();
                         }
                         break;

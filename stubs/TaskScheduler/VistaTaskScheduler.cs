@@ -16,7 +16,7 @@ namespace VistaTaskScheduler
     public interface ITrigger { string Id { get; set; } string StartBoundary { get; set; } }
     public interface IDailyTrigger : ITrigger { short DaysInterval { get; set; } }
     public interface IWeeklyTrigger : ITrigger { short DaysOfWeek { get; set; } short WeeksInterval { get; set; } }
-    public interface IMonthlyTrigger : ITrigger { int DaysOfMonth { get; set; } }
+    public interface IMonthlyTrigger : ITrigger { int DaysOfMonth { get; set; } short MonthsOfYear { get; set; } }
     public interface IMonthlyDOWTrigger : ITrigger { short DaysOfWeek { get; set; } short WeeksOfMonth { get; set; } short MonthsOfYear { get; set; } }
     public interface IAction { string Id { get; set; } }
     public interface IExecAction : IAction { string Path { get; set; } string Arguments { get; set; } }
