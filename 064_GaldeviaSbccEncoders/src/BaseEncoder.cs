@@ -291,13 +291,13 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     TraceLogger.LogException(exc);
                     // GetTypes can itself throw if the library has types that cannot be loaded.
-                    // Nothing here catches that.
-                    types = anAssembly.GetTypes();
+                    // The types that did load are still scanned.
+                    types = GetLoadableTypes(anAssembly);
                 }
             }
             else
             {
-                types = anAssembly.GetTypes();
+                types = GetLoadableTypes(anAssembly);
             }
 
             string encoderName;
@@ -357,6 +357,19 @@ namespace Galdevia.Sbcc.Encoders
                 }
             }
             return retType;
+        }
+
+        private static Type[] GetLoadableTypes(Assembly anAssembly)
+        {
+            try
+            {
+                return anAssembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exc)
+            {
+                TraceLogger.LogException(exc);
+                return exc.Types;
+            }
         }
 
         /// <summary>
