@@ -110,9 +110,9 @@ namespace Galdevia.Sbcc.Devices
                                 if (sw != null)
                                 {
                                         // The switch address is converted to a string before the
-                                        // null check at line 105. A switch with no address
-                                        // therefore fails here, before anything is collected.
-                                        int switchIdentifier = currentDeviceHandler.RetrieveSwitchIdentifier(currentSwitch.getSwitchAddress().ToString());
+                                        // null check further down. A switch with no address is
+                                        // looked up with an empty string here.
+                                        int switchIdentifier = currentDeviceHandler.RetrieveSwitchIdentifier(Convert.ToString(currentSwitch.getSwitchAddress()));
                                         Dictionary<String, UserNotification> extList = new Dictionary<String, UserNotification>();
                                         if (sw.getPortGroups() != null)
                                         {
@@ -396,10 +396,9 @@ namespace Galdevia.Sbcc.Devices
                         {
                                 // Names already found through extensions are only touched when the
                                 // user is logged out. Otherwise user becomes null and the entry is
-                                // ignored. This branch calls entryInfo.name.ToString() directly,
-                                // which is reached only when the earlier lookup by name matched an
-                                // existing key.
-                                if (extList.TryGetValue(anEntryInfo.entryInfo.name.ToString(), out user))
+                                // ignored. This branch looks the user up by the same name that
+                                // matched an existing key in the earlier check.
+                                if (extList.TryGetValue(name, out user))
                                 {
                                         if (user.Logon != LogonState.LOGON_OUT)
                                         {
