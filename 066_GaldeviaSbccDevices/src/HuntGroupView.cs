@@ -994,10 +994,10 @@ namespace Galdevia.Sbcc.Devices
                                 switchIdentifier = originalSwitchIdentifier;
                             }
 
-                            // The resolved switch identifier is passed as both the group's switch
-                            // and the original switch. Members without an SCN owner are therefore
-                            // placed on the group's switch, not on the switch being walked.
-                            agentState = DetermineAgentHuntGroupFromMembers(currentSwitch, currentDeviceHandler, switchIdentifier, huntgroupName, huntgroupExtension, switchIdentifier, anEntry.groupMembers);
+                            // The resolved switch identifier is passed as the group's switch and
+                            // the walked switch as the original switch. Members without an SCN
+                            // owner are therefore placed on the switch being walked.
+                            agentState = DetermineAgentHuntGroupFromMembers(currentSwitch, currentDeviceHandler, switchIdentifier, huntgroupName, huntgroupExtension, originalSwitchIdentifier, anEntry.groupMembers);
                         }
                     }
                 }
@@ -1225,8 +1225,8 @@ namespace Galdevia.Sbcc.Devices
         }
 
         /// <summary>
-        /// Resolves the member's directory entry and sends its membership. A failed lookup passes a
-        /// null entry on.
+        /// Resolves the member's directory entry and sends its membership. A failed lookup sends
+        /// nothing.
         /// </summary>
         public static void GetMembership(data.objects.Switch currentSwitch, DateTime eventTime, uint transactionValue, IDeviceHandler currentDeviceHandler, int switchIdentifier, Member aMember)
         {
@@ -1247,7 +1247,10 @@ namespace Galdevia.Sbcc.Devices
                         TraceLogger.LogException(e);
                     }
 
-                    GetDirectoryEntry(currentSwitch, eventTime, switchIdentifier, transactionValue, currentDeviceHandler, aMember, mDirectoryEntry);                    
+                    if (mDirectoryEntry != null)
+                    {
+                        GetDirectoryEntry(currentSwitch, eventTime, switchIdentifier, transactionValue, currentDeviceHandler, aMember, mDirectoryEntry);
+                    }
                 }
             }
         }
@@ -1384,12 +1387,29 @@ namespace Galdevia.Sbcc.Devices
         }
 
         /// <summary>
-        /// The same directory entry serves as both the group and the user here, so both switch
-        /// identifiers come from one SCN owner and are equal.
+        /// The group entry is found by walking up from the member, and the user entry is the
+        /// member's referenced entry, so each switch identifier comes from its own SCN owner.
         /// </summary>
         private static void GetHuntGroupEntry(data.objects.Switch currentSwitch, DateTime eventTime, int switchIdentifier, uint transactionValue, IDeviceHandler currentDeviceHandler, Member aMember, DirectoryEntry aDirectoryEntry)
         {
-            DirectoryEntry aHuntGroupDirectoryEntry = aDirectoryEntry;
+            DirectoryEntry aHuntGroupDirectoryEntry = null;
+
+            MembersList mlist = (MembersList)aMember.getParent();
+
+            if (mlist != null)
+            {
+                GroupMembership membership = (GroupMembership)mlist.getParent();
+
+                if (membership != null)
+                {
+                    aHuntGroupDirectoryEntry = (DirectoryEntry)membership.getParent();
+                }
+            }
+
+            if (aHuntGroupDirectoryEntry == null)
+            {
+                return;
+            }
 
             int huntGroupSwitchIdentifier = -1;
                         
@@ -1427,7 +1447,7 @@ namespace Galdevia.Sbcc.Devices
             // because true is passed below.
             bool availability = aMember.isActive();
 
-            AgentHuntGroupState agentHuntGroup = DetermineAgentHuntGroupFromMembers(currentSwitch, currentDeviceHandler, huntGroupSwitchIdentifier, huntgroupName, huntgroupExtension, huntGroupSwitchIdentifier, aDirectoryEntry.groupMembers);
+            AgentHuntGroupState agentHuntGroup = DetermineAgentHuntGroupFromMembers(currentSwitch, currentDeviceHandler, huntGroupSwitchIdentifier, huntgroupName, huntgroupExtension, switchIdentifier, aHuntGroupDirectoryEntry.groupMembers);
 
             // Determine User availability
             // Update User membership
