@@ -224,7 +224,7 @@ namespace Galdevia.Sbcc.Devices
                             }
                             Object message = currentDeviceHandler.DataPump.Encoder.GenerateAddHuntGroupMessage(switchIdentifier, name, number, state, eventTime);
                             bool distribution = HuntGroupView.DetermineDistribution(currentSwitch, currentDeviceHandler, anEntryInfo);
-                            state = HuntGroupView.DetermineAgentHuntGroupFromMembers(currentSwitch, currentDeviceHandler, switchIdentifier, name, number, switchIdentifier, anEntry.groupMembers);
+                            state = HuntGroupView.DetermineAgentHuntGroupFromMembers(currentSwitch, currentDeviceHandler, switchIdentifier, name, number, originalSwitchIdentifier, anEntry.groupMembers);
                             currentDeviceHandler.AddHuntGroup(switchIdentifier, eventTime, name, number, distribution, state, message, false);
                             // A group that did not exist before AddHuntGroup is looked up again so
                             // that a newly added group is also flagged as discovered.
@@ -380,7 +380,7 @@ namespace Galdevia.Sbcc.Devices
                             // Only users on the local switch who are not currently logged on are
                             // forced to logged out. Peer users and logged-on users are left as
                             // they are.
-                            if ((!multiple) && (originalSwitchIdentifier == switchIdentifier))
+                            if ((!multiple) && (!loggedOnUsers.ContainsKey(name)) && (originalSwitchIdentifier == switchIdentifier))
                             {
                                 // These two user names are never marked as honorary agents.
                                 if (((!un.Name.Equals("RemoteManager")) && (!un.Name.Equals("NoUser"))))
@@ -922,10 +922,13 @@ namespace Galdevia.Sbcc.Devices
         /// </summary>
         public static bool CheckIfSwitchIsSCNPeer(int switchIdentifier)
         {
-            foreach (KeyValuePair<string, KeyValuePair<int, object>> pair in _knownPeerIds)
+            lock (knownPeerLock)
             {
-                KeyValuePair<int, object> value = pair.Value;
-                if (value.Key == switchIdentifier) return true;
+                foreach (KeyValuePair<string, KeyValuePair<int, object>> pair in _knownPeerIds)
+                {
+                    KeyValuePair<int, object> value = pair.Value;
+                    if (value.Key == switchIdentifier) return true;
+                }
             }
             return false;
         }
@@ -936,10 +939,13 @@ namespace Galdevia.Sbcc.Devices
         /// </summary>
         public static bool CheckIfSwitchIsSCNPeer(string peerIPAddress)
         {
-            foreach (KeyValuePair<string, KeyValuePair<int, object>> pair in _knownPeerIds)
+            lock (knownPeerLock)
             {
-                KeyValuePair<int, object> value = pair.Value;
-                if (value.Value.ToString() == peerIPAddress) return true;
+                foreach (KeyValuePair<string, KeyValuePair<int, object>> pair in _knownPeerIds)
+                {
+                    KeyValuePair<int, object> value = pair.Value;
+                    if (value.Value.ToString() == peerIPAddress) return true;
+                }
             }
             return false;
         }
@@ -950,7 +956,7 @@ namespace Galdevia.Sbcc.Devices
         /// </summary>
         private static Dictionary<string, KeyValuePair<int, object>> _knownPeerIds = new Dictionary<string, KeyValuePair<int, object>>();
         /// <summary>
-        /// Guards _knownPeerIds in ObtainSwitchIdentifier.
+        /// Guards _knownPeerIds in ObtainSwitchIdentifier and CheckIfSwitchIsSCNPeer.
         /// </summary>
         private static object knownPeerLock = new object();
     }
