@@ -71,9 +71,11 @@ namespace Galdevia.Sbcc.Devices
                             // always comes from the group's number. The call is only left to be
                             // evaluated.
                             lineName = pg.getLineName(tg.getIndex());
-                            // getNumber() is not null-checked here, unlike in GetLineGroupName, so
-                            // a group without a number throws.
-                            lineNumber = tg.getNumber().getIntValue();
+                            // As in GetLineGroupName, a group without a number is named as line 0.
+                            if (tg.getNumber() != null)
+                            {
+                                lineNumber = tg.getNumber().getIntValue();
+                            }
                             lineName = GetDigitalName(switchName, lineNumber);
 
                             if (tk != null)
