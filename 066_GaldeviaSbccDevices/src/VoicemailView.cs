@@ -9,10 +9,10 @@ namespace Galdevia.Sbcc.Devices
         {
             if (currentDeviceHandler != null)
             {
-                if (currentSwitch != null)
+                if (currentSwitch != null && currentSwitch.getSwitchAddress() != null)
                 {
-                    // The switch address is not null-checked here, unlike in PopulateTrunks, so a
-                    // switch with no address throws.
+                    // The switch address is null-checked here, as in PopulateTrunks, so a
+                    // switch with no address is skipped.
                     int switchIdentifier = currentDeviceHandler.RetrieveSwitchIdentifier(currentSwitch.getSwitchAddress().ToString());
                     currentDeviceHandler.AddVoicemail(switchIdentifier, "Voicemail", null);
                 }
