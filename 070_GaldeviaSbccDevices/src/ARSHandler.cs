@@ -8,7 +8,7 @@ using Galdevia.Sbcc.Database;
 namespace Galdevia.Sbcc.Devices
 {
     /// <summary>
-    /// Only AddArsSlot and Reset take the lock; the lookups read the dictionary without it.
+    /// AddArsSlot, Reset and RetrieveARSIdentifier take the lock; the other lookups read the dictionary without it.
     /// </summary>
     public class ARSHandler : BaseHandler, IARSHandler
     {
@@ -25,6 +25,7 @@ namespace Galdevia.Sbcc.Devices
         }
 
         private object _arsSlotLock = new object();
+        private int _lastArsIdentifier = 0;
 
         /// <summary>
         /// With a null device handler, the data pump stays null.
@@ -50,10 +51,9 @@ namespace Galdevia.Sbcc.Devices
                 // Adding a key that already exists throws, and the slot is then never given an
                 // identifier.
                 _ArsSlots.Add(dictionaryKey, slot);
-                // The identifier is the slot count right after the add, so the first slot gets
-                // "1", the second "2". After Reset removes slots, a later add can reuse a number
-                // still held by a remaining slot.
-                slot.Identifier = _ArsSlots.Count.ToString();
+                // The identifier is a running number, so the first slot gets "1", the second "2".
+                // Numbers are never reused, even after Reset removes slots.
+                slot.Identifier = (++_lastArsIdentifier).ToString();
             }
             return slot.Identifier;
         }
@@ -83,16 +83,19 @@ namespace Galdevia.Sbcc.Devices
 
         public string RetrieveARSIdentifier(int switchIdentifier, string name)
         {
-            if (ARSExists(switchIdentifier, name))
+            lock (_arsSlotLock)
             {
-                ARSNotification slot = null;
-                string dictionaryKey = string.Format("{0}.{1}", switchIdentifier, name);
-                _ArsSlots.TryGetValue(dictionaryKey, out slot);
-                // ARSExists has already confirmed the key, so slot is set here unless another
-                // thread removed it in between.
-                if (!string.IsNullOrEmpty(slot.Identifier))
+                if (ARSExists(switchIdentifier, name))
                 {
-                    return slot.Identifier;
+                    ARSNotification slot = null;
+                    string dictionaryKey = string.Format("{0}.{1}", switchIdentifier, name);
+                    _ArsSlots.TryGetValue(dictionaryKey, out slot);
+                    // ARSExists has already confirmed the key, and the lock keeps other threads
+                    // from removing it in between.
+                    if (slot != null && !string.IsNullOrEmpty(slot.Identifier))
+                    {
+                        return slot.Identifier;
+                    }
                 }
             }
             return string.Empty;
