@@ -54,15 +54,18 @@ namespace Galdevia.Sbcc.Devices
                 // Add throws on a duplicate key, so registering the same switch and name twice
                 // fails before any identifier is given.
                 _ParkSlots.Add(key, notification);
-                // The identifier is the slot count right after the add, so the first slot gets
-                // "1", the second "2". After a reset removes slots, a later add can get an
-                // identifier already held by a remaining slot.
-                notification.Identifier = _ParkSlots.Count.ToString();
+                // The identifier comes from a counter that only grows, so the first slot gets
+                // "1", the second "2", and a reset that removes slots never causes an
+                // identifier to be given out twice.
+                _parkIdentifierCounter++;
+                notification.Identifier = _parkIdentifierCounter.ToString();
             } // lock (_parkSlotLock)
             return notification.Identifier;
         }
 
         private object _parkSlotLock = new object();
+
+        private int _parkIdentifierCounter = 0;
 
         public int Count { get { return _ParkSlots.Count; } }
 
@@ -87,10 +90,9 @@ namespace Galdevia.Sbcc.Devices
             {
                 ParkNotification notification = null;
                 string key = string.Format("{0}.{1}", switchIdentifier, name);
-                _ParkSlots.TryGetValue(key, out notification);
                 // This is checked again because the slot could change between ParkExists and this
                 // read, which run without the lock.
-                if (!string.IsNullOrEmpty(notification.Identifier))
+                if (_ParkSlots.TryGetValue(key, out notification) && notification != null && !string.IsNullOrEmpty(notification.Identifier))
                 {
                     return notification.Identifier;
                 }

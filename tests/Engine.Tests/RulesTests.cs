@@ -63,5 +63,17 @@ namespace Engine.Tests
             Assert.Equal(SwitchConfigurationStatus.Remote_Switch, RTCEObjectMapper.MapSwitchObject(peer).Status);
             Assert.Equal(SwitchConfigurationStatus.CONFIGURED, RTCEObjectMapper.MapSwitchObject(new Switch()).Status);
         }
+
+        [Fact]
+        public void ParkAndArsSlotsAddedAfterOneSwitchIsResetTakeNoIdentifierStillHeld()
+        {
+            Galdevia.Sbcc.Devices.ParkHandler park = new Galdevia.Sbcc.Devices.ParkHandler(null);
+            Galdevia.Sbcc.Devices.ARSHandler ars = new Galdevia.Sbcc.Devices.ARSHandler(null);
+            foreach (int sw in new[] { 1, 2, 1 }) { park.AddPark(sw, "PARK-" + park.Count); ars.AddARS(sw, "ARS-" + ars.Count); }
+            park.Reset(1);
+            ars.Reset(1);
+            Assert.NotEqual(park.RetrieveParkIdentifier(2, "PARK-1"), park.AddPark(1, "PARK-3"));
+            Assert.NotEqual(ars.RetrieveARSIdentifier(2, "ARS-1"), ars.AddARS(1, "ARS-3"));
+        }
     }
 }
