@@ -164,6 +164,13 @@ namespace Galdevia.Sbcc.Devices
                 // Holds the identifier of the last trunk processed, which is -1 when the last
                 // lookup and add both failed.
                 _trunkGroupIdentifier = tgIdentifier;
+                trunkNotificationItem.HostIdentifier = item.HostIdentifer;
+
+                string trunkKey = string.Format(@"{0}.{1}", switchIdentifier, item.Name);
+                lock (_trunkLock) {
+                    if (tgIdentifier != -1 && !_channelParents.ContainsKey(channelLookup) && !_trunks.ContainsKey(trunkKey))
+                        _trunks.Add(trunkKey, trunkNotificationItem);
+                }
                 
             } // end foreach
 
@@ -859,12 +866,14 @@ namespace Galdevia.Sbcc.Devices
                             // Congestion means every administered line is in use; for example 8
                             // used of 8 administered reports true, and 7 of 8 reports the clear.
                             if ((usedTrunks == administeredTrunks)) {
-                                    CurrentDataPump.LineCongestionStatus(trunkGroupName, trunkId, true, totalTrunks, administeredTrunks, usedTrunks);
+                                    if (CurrentDataPump != null)
+                                        CurrentDataPump.LineCongestionStatus(trunkGroupName, trunkId, true, totalTrunks, administeredTrunks, usedTrunks);
                                     return true;
 
                             } else {
                                     // now send the clear
-                                    CurrentDataPump.LineCongestionStatus(trunkGroupName, trunkId, false, totalTrunks, administeredTrunks, usedTrunks);
+                                    if (CurrentDataPump != null)
+                                        CurrentDataPump.LineCongestionStatus(trunkGroupName, trunkId, false, totalTrunks, administeredTrunks, usedTrunks);
                                     return true;
                             }
                         }
@@ -907,7 +916,8 @@ namespace Galdevia.Sbcc.Devices
                                 // gone, so channel indexes do not outlive their trunk.
                                 CleanupChannelsfor(tnItem);
 
-                                _datapump.RemoveKnownTrunk(tnItem);
+                                if (_datapump != null)
+                                    _datapump.RemoveKnownTrunk(tnItem);
                             }
                         }
                     }
