@@ -475,7 +475,10 @@ namespace Galdevia.Sbcc.Devices
                 {
                     // nothing found locally via the id, just send it to the dataPump directly
                     lookupName = userName;
-                    _datapump.RemoveAgent(switchIdentifier, agentId, lookupName, temporary, isAgent, context);
+                    if (_datapump != null)
+                    {
+                        _datapump.RemoveAgent(switchIdentifier, agentId, lookupName, temporary, isAgent, context);
+                    }
                 }
             }
 			return false;
@@ -2683,7 +2686,7 @@ namespace Galdevia.Sbcc.Devices
 						else
 						{
 							// On this path foundUser can be null if the user was not found.
-							TraceLogger.RTCEAgentTrace(string.Format("Toggle user {0} {1} failed for {2} [non agent hunt group] {3}",userName,foundUser.AGENT,huntGroupName, foundHuntGroup.AGENT));
+							TraceLogger.RTCEAgentTrace(string.Format("Toggle user {0} {1} failed for {2} [non agent hunt group] {3}",userName,(foundUser != null ? (object)foundUser.AGENT : null),huntGroupName, foundHuntGroup.AGENT));
 						}
 					}
 				}
