@@ -82,12 +82,13 @@ namespace Galdevia.Sbcc.Devices
             _voicemailGroupIdentifier = vm.Identifier;
 
             // Keys take the form "switch.name", so switch 3 with group "Sales" becomes "3.Sales".
-            // Add throws if the key is already present, so calling this twice for the same group
-            // fails after the data store step has already run.
+            // An existing key is left as it is, and the identifier from the data store is still
+            // returned.
             String key = String.Format("{0}.{1}", switchIdentifier, name);
             lock (_vmGroupLock)
             {
-                _VMGroups.Add(key, vm);
+                if (!_VMGroups.ContainsKey(key))
+                    _VMGroups.Add(key, vm);
             }
 
             return vm.Identifier;
