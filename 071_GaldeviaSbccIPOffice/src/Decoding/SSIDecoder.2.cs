@@ -637,9 +637,10 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
             {
                 try
                 {
-                    // This branch only runs for USER_UPDATED, which is not dispatched to this
-                    // method here; the added and updated hunt group types take the branch below.
-                    if (stateInfo.Members.Type == MembershipNotificationType.USER_UPDATED)
+                    // An added hunt group that is not yet known is added here; one that already
+                    // exists, and an updated one, take the branch below.
+                    if (stateInfo.Members.Type == MembershipNotificationType.HUNTGROUP_ADDED &&
+                        CurrentDeviceHandler.GetHuntGroupObject(stateInfo.Members.HuntGroupSwitchIdentifier, stateInfo.Members.HuntgroupName) == null)
                     {
                         var message = CurrentDataPump.Encoder.GenerateAddHuntGroupMessage(stateInfo.Members.HuntGroupSwitchIdentifier, stateInfo.Members.HuntgroupName, stateInfo.Members.HuntgroupExtension, stateInfo.AgentHuntGroup, eventTime);
                         CurrentDeviceHandler.AddHuntGroup(stateInfo.Members.HuntGroupSwitchIdentifier, eventTime, stateInfo.Members.HuntgroupName, stateInfo.Members.HuntgroupExtension, stateInfo.Members.Type == MembershipNotificationType.HUNTGROUP_UPDATED, stateInfo.AgentHuntGroup, message, false);
@@ -742,10 +743,9 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         {
             if (CurrentDataPump != null)
             {
-
+                var startedDiscovering = false;
                 try
                 {
-                    var startedDiscovering = false;
                     if (!CurrentDeviceHandler.Discovering)
                     {
                         CurrentDeviceHandler.Discovering = true;
@@ -773,15 +773,18 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         }
                         CurrentSession.PopulatePostInitialisation();
                     }
-                    // If an exception is thrown before this point, Discovering stays set.
-                    if(startedDiscovering)
-                    {
-                        CurrentDeviceHandler.Discovering = false;
-                    }
                 }
                 catch (Exception ex)
                 {
                     TraceLogger.LogException(ex);
+                }
+                finally
+                {
+                    // Discovering is cleared even when discovery throws.
+                    if(startedDiscovering)
+                    {
+                        CurrentDeviceHandler.Discovering = false;
+                    }
                 }
             }
         }
