@@ -196,6 +196,8 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                 ACWOn = value.ACWOn;
                 IsACWDueToBusyWrapup = value.IsACWDueToBusyWrapup;
                 DNDOn = value.DNDOn;
+                IsIdle = value.IsIdle;
+                BusyOn = value.BusyOn;
                 DoNotDisturbReasonCode = value.DoNotDisturbReasonCode;
                 CurrentUserName = value.CurrentUserName;
                 CurrentUserExtension = value.CurrentUserExtension;
@@ -405,7 +407,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                             // No merge is run while the device handler is discovering. The stored
                             // merge time is also left as it is, so the same merge time is checked
                             // again on the next update.
-                            if (!CurrentDeviceHandler.Discovering)
+                            if (CurrentDeviceHandler != null && !CurrentDeviceHandler.Discovering)
                             {
                                 if (spanDiff.TotalMinutes < 1)
                                 {
