@@ -504,19 +504,21 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
 							if (checkingCall != null) {
 								if (checkingCall.call != null) {
 									try {
-										callFound = (data.objects.Call)this.CurrentSwitch.getReferencedObject(checkingCall.call);
-										if (callFound != null) {
-											if (callFound.callId != null) {
-												callId = this.CurrentSession.CurrentCallEncoder.GetCallGuid(switchIdentifier, callFound.callId.getIntValue());
-											}
-											if ((callFound.rEnd != null) && (callFound.rEnd.endState != null)) {
+										data.objects.Call candidateCall = (data.objects.Call)this.CurrentSwitch.getReferencedObject(checkingCall.call);
+										if (candidateCall != null) {
+											if ((candidateCall.rEnd != null) && (candidateCall.rEnd.endState != null)) {
 												// Calls whose R-end is in state 21, 31 or 32 are not
 												// counted as active on this extension and do not set
 												// hasCall.
-												if (callFound.rEnd.endState.equals(21) || callFound.rEnd.endState.equals(31) || callFound.rEnd.endState.equals(32)) {
-													callFound = null;
+												if (candidateCall.rEnd.endState.equals(21) || candidateCall.rEnd.endState.equals(31) || candidateCall.rEnd.endState.equals(32)) {
 													continue;
 												}
+											}
+										}
+										callFound = candidateCall;
+										if (callFound != null) {
+											if (callFound.callId != null) {
+												callId = this.CurrentSession.CurrentCallEncoder.GetCallGuid(switchIdentifier, callFound.callId.getIntValue());
 											}
 										}
 									} catch (System.Exception ex) {
