@@ -17,6 +17,10 @@ namespace java.io
 		public static Object readObject(ObjectInput in_Renamed)
 		{
 			Object obj = in_Renamed.readObject();
+			if (obj == null)
+			{
+				return null;
+			}
 			Type type = obj.GetType();
 			// Looks up a parameterless instance readResolve, public or non-public. If it exists,
 			// its result replaces the object read. Otherwise the object is returned unchanged.
