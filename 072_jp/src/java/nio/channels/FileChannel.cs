@@ -92,13 +92,16 @@ namespace java.nio.channels
         [JavaFlags(17)]
         public long read(ByteBuffer[] dsts)
         {
-            // Each single-buffer read's return value is added as it is, in array order, and an
-            // empty array returns 0.
+            // Each single-buffer read's byte count is added in array order until end of stream,
+            // which returns -1 only if nothing was read, and an empty array returns 0.
             long total = 0L;
             int i = 0;
             while (i < dsts.Length)
             {
-                total += this.read(dsts[i]);
+                int n = this.read(dsts[i]);
+                if (n < 0)
+                    return total == 0L ? -1L : total;
+                total += n;
                 i++;
             }
             return total;
