@@ -286,7 +286,7 @@ namespace jp.sysavo.jsharp
 			try
 			{
 				util.Enumeration enumeration = GetResources(assembly, path);
-				if (enumeration == null) { return null; }
+				if (enumeration == null || !enumeration.hasMoreElements()) { return null; }
 				return (net.URL)enumeration.nextElement();
 			}
 			catch (io.IOException e) { return null; }
