@@ -57,6 +57,7 @@ namespace jp.sysavo.jsharp.awt
 						return java.awt.Transparency.TRANSLUCENT;
 				}
 				
+				if (pgb.InterpolationColors.Colors.Length > 1)
 				foreach (System.Drawing.Color color in pgb.InterpolationColors.Colors)
 				{
 					if (color.A != 255)
