@@ -29,7 +29,9 @@ namespace jp.sysavo.jsharp.awt
 					return java.awt.Transparency.TRANSLUCENT;
 			}
 			
-			foreach (System.Drawing.Color color in pgb.InterpolationColors.Colors)
+			System.Drawing.Drawing2D.ColorBlend blend = pgb.InterpolationColors;
+			if (blend.Colors.Length > 1)
+			foreach (System.Drawing.Color color in blend.Colors)
 			{
 				if (color.A != 255)
 					return java.awt.Transparency.TRANSLUCENT;
