@@ -480,12 +480,15 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
                         // NoAnchor rather than a square or round cap.
                         switch (stroke.getEndCap()) {
                             case java.awt.BasicStroke.CAP_BUTT:
+                                dotnetPen.StartCap = System.Drawing.Drawing2D.LineCap.NoAnchor;
                                 dotnetPen.EndCap = System.Drawing.Drawing2D.LineCap.NoAnchor;
                                 break;
                             case java.awt.BasicStroke.CAP_ROUND:
+                                dotnetPen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
                                 dotnetPen.EndCap = System.Drawing.Drawing2D.LineCap.Round;
                                 break;
                             case java.awt.BasicStroke.CAP_SQUARE:
+                                dotnetPen.StartCap = System.Drawing.Drawing2D.LineCap.Square;
                                 dotnetPen.EndCap = System.Drawing.Drawing2D.LineCap.Square;
                                 break;
                             default:
@@ -1241,7 +1244,7 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
                         brush2 = brush1;
                         brush1 = tmp;
                     }
-                    // The caller's clip is saved here because each band replaces it with SetClip.
+                    // The caller's clip is saved here because each band changes it with SetClip.
                     // It is put back once all three passes are done.
                     System.Drawing.Region org = cw.graphics.Clip;
                     System.Drawing.Drawing2D.GraphicsPath path1 = new System.Drawing.Drawing2D.GraphicsPath();
@@ -1251,9 +1254,9 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
 								l2b,
 								l2t
 							});
-                    // SetClip replaces the clip rather than intersecting it, so each pass is
-                    // limited to its band alone.
-                    cw.graphics.SetClip(path1);
+                    // Each band is intersected with the caller's clip, so each pass is limited to
+                    // its band within that clip.
+                    cw.graphics.SetClip(path1, System.Drawing.Drawing2D.CombineMode.Intersect);
                     this.drawShape(brush1);
                     brush.Dispose();
                     System.Drawing.Drawing2D.GraphicsPath path2 = new System.Drawing.Drawing2D.GraphicsPath();
@@ -1263,7 +1266,8 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
 								r1t,
 								r2b
 							});
-                    cw.graphics.SetClip(path2);
+                    cw.graphics.Clip = org;
+                    cw.graphics.SetClip(path2, System.Drawing.Drawing2D.CombineMode.Intersect);
                     this.drawShape(brush2);
                     brush.Dispose();
                     System.Drawing.Drawing2D.GraphicsPath path3 = new System.Drawing.Drawing2D.GraphicsPath();
@@ -1273,7 +1277,8 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
 								r1b,
 								l2b
 							});
-                    cw.graphics.SetClip(path3);
+                    cw.graphics.Clip = org;
+                    cw.graphics.SetClip(path3, System.Drawing.Drawing2D.CombineMode.Intersect);
                     // The middle band uses a LinearGradientBrush set to TileFlipXY. Because its
                     // colours run exactly from p1 to p2 across this band, the tiling never shows.
                     drawShape(jbrush.gradientBrush);
@@ -1383,7 +1388,7 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
 
             /// <summary>
             /// Linear gradients fill the path directly. Other brushes fill into an off-screen
-            /// bitmap the size of the visible clip, which is then drawn at the origin.
+            /// bitmap covering the shape within the visible clip, which is then drawn in place.
             /// </summary>
             public override void drawShape(System.Drawing.Brush brush) {
                 if (this.path == null) return;
@@ -1391,6 +1396,7 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
                     this.cw.graphics.FillPath(brush, this.path);
                     return;
                 }
+                if (this.path.PointCount == 0) return;
                 System.Drawing.PointF[] points = this.path.PathPoints;
                 System.Drawing.PointF p0 = points[0];
                 float top, left, bottom, right;
@@ -1403,17 +1409,22 @@ namespace jp.sysavo.jsharp.awt.peer.gdi {
                     top = Math.Min(top, point.Y);
                     bottom = Math.Max(bottom, point.Y);
                 }
-                // The bitmap takes the integer size of the visible clip bounds. Smoothing is
+                // The bitmap covers the shape's bounds within the visible clip bounds. Smoothing is
                 // copied so the off-screen fill matches the current mode.
-                System.Drawing.Size size = this.cw.graphics.VisibleClipBounds.Size.ToSize();
+                System.Drawing.RectangleF area = System.Drawing.RectangleF.Intersect(System.Drawing.RectangleF.FromLTRB(left, top, right, bottom), this.cw.graphics.VisibleClipBounds);
+                int x0 = (int)Math.Floor(area.Left);
+                int y0 = (int)Math.Floor(area.Top);
+                System.Drawing.Size size = new System.Drawing.Size((int)Math.Ceiling(area.Right) - x0, (int)Math.Ceiling(area.Bottom) - y0);
+                if (size.Width <= 0 || size.Height <= 0) return;
                 System.Drawing.Bitmap bitmap = null;
                 System.Drawing.Graphics newCanvas = null;
                 try {
                     bitmap = new System.Drawing.Bitmap(size.Width, size.Height);
                     newCanvas = System.Drawing.Graphics.FromImage(bitmap);
                     newCanvas.SmoothingMode = cw.graphics.SmoothingMode;
+                    newCanvas.TranslateTransform(-x0, -y0);
                     newCanvas.FillPath(brush, this.path);
-                    this.cw.graphics.DrawImage(bitmap, 0, 0);
+                    this.cw.graphics.DrawImage(bitmap, x0, y0);
                 } finally {
                     if (newCanvas != null) newCanvas.Dispose();
                     if (bitmap != null) bitmap.Dispose();
