@@ -48,6 +48,11 @@ namespace jp.sysavo.jsharp.io
                 System.ObjectDisposedException t3 = e;
                 throw new IOException(t3.Message);
             }
+            catch (System.IO.IOException e)
+            {
+                System.IO.IOException t4 = e;
+                throw new IOException(t4.Message);
+            }
         }
 
         [JavaThrownExceptions("1;java/io/IOException;")]
