@@ -20,7 +20,7 @@ namespace jp.sysavo.jsharp.text
         /// Looked up by name through reflection so the text of a java.text.StringCharacterIterator
         /// can be read; it is used only by the constructor taking one.
         /// </summary>
-        private static readonly FieldInfo StringCharacterIterator_text = typeof(StringCharacterIterator).GetField("text");
+        private static readonly FieldInfo StringCharacterIterator_text = typeof(java.text.StringCharacterIterator).GetField("text", BindingFlags.NonPublic | BindingFlags.Instance);
 
         public StringCharacterIterator(string text) : this(text, 0, StringImpl.length(text), 0)
         {
