@@ -316,6 +316,7 @@ namespace Dorvotra.Extenders
         /// Gets or sets the TooltipID. This is used as the controlID of the panel shown as tooltip
         /// </summary>
         [ExtenderControlProperty]
+        [IDReferenceProperty(typeof(Control))]
         [DefaultValue("")]
         public string TooltipID
         {
