@@ -346,6 +346,10 @@ namespace Galdevia.Sbcc.Database
                     }
                     }
                 }
+                catch (Exception ex)
+                {
+                    TraceLogger.LogException(ex);
+                }
                 finally
                 {
                     _inTimer = false;
@@ -926,8 +930,8 @@ namespace Galdevia.Sbcc.Database
                             returnValue = rteProxy.AddAgent(anAgent);
                             // A return of 0 is treated as "already exists". The existing id is
                             // looked up in the service's agent cache by short name, and the agent
-                            // is removed and added again. If the removal fails, the add is retried
-                            // once.
+                            // is removed and added again. If the removal fails, the existing id is
+                            // kept.
                             if (returnValue == 0)
                             {
                                 List<Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.Agent> agentCache = rteProxy.GetAgentCache(anAgent.SwitchID);
@@ -946,7 +950,7 @@ namespace Galdevia.Sbcc.Database
                                     }
                                 }
 
-                                if (!rteProxy.RemoveAgent(anAgent))
+                                if (rteProxy.RemoveAgent(anAgent))
                                 {
                                     returnValue = rteProxy.AddAgent(anAgent);
                                 }
@@ -1157,9 +1161,9 @@ namespace Galdevia.Sbcc.Database
 
             if (!string.IsNullOrEmpty(anAgent))
             {
-                // rteProxy is used without a null or Connected check, unlike most other calls in
+                // rteProxy is used without a Connected check, unlike most other calls in
                 // this class.
-                if (rteProxy.RemoveAgent(newAgent))
+                if (rteProxy != null && rteProxy.RemoveAgent(newAgent))
                 {
                     TraceLogger.RTCEAgentTrace(string.Format("{0} - Remove Agent : {1} {2} : {3} - {4} {5} - Temporary {6}", RetrieveSwitchIPAddress ( switchIdentifer), switchIdentifer, agentName, agentId, isAgent, context, temporary ));
                     RemoveFromKnownLists(switchIdentifer, agentId, anAgent);
@@ -1172,7 +1176,7 @@ namespace Galdevia.Sbcc.Database
             }
             else
             {
-                if (rteProxy.RemoveAgent(newAgent))
+                if (rteProxy != null && rteProxy.RemoveAgent(newAgent))
                 {
                     TraceLogger.RTCEAgentTrace(string.Format("{0} - Remove Agent(Database) : {1} {2} : {3} - {4} {5} - Temporary {6}", RetrieveSwitchIPAddress ( switchIdentifer), switchIdentifer, agentName, agentId, isAgent, context, temporary));  
                     RemoveFromKnownLists(switchIdentifer, agentId, anAgent);
@@ -1333,7 +1337,7 @@ namespace Galdevia.Sbcc.Database
             newAgentHG.CreateDate = base.CurrentSettings.CurrentTime;
             newAg2Hg.AgentHGList.Add(newAgentHG);
 
-            if (rteProxy.RemoveAgentsFromHG(newAg2Hg))
+            if (rteProxy != null && rteProxy.RemoveAgentsFromHG(newAg2Hg))
             {
                 TraceLogger.RTCEAgentTrace(string.Format("{0} - Remove Hunt Group Member : {1} {2} {3} {4}", RetrieveSwitchIPAddress(switchIdentifer), switchIdentifer, HuntGroupNameOrNumber(huntgroupId), AgentNameOrNumber(agentId), context));
                 return true;
