@@ -548,7 +548,7 @@ namespace Galdevia.Sbcc.Encoders
                         // During destruction of a mobile call, an answered receiving end always
                         // returns the agent to Idle. An unanswered one does so only when the user
                         // allows it, and the mobile state is reset.
-                        if (rce.IsAnswered)
+                        if (rce != null && rce.IsAnswered)
                         {
                             newuserstate = UserState.Idle;
                             aUser.ApplyState(newuserstate, destroyTime, 0, 0, Guid.Empty, string.Empty, transactionValue, cl.SCNInformation.SCNWaiting, false);
