@@ -610,6 +610,7 @@ namespace Galdevia.Sbcc.Encoders
                 if (cl.RelatedCallID != 0)
                 {
                     linkedCallIdStr = cl.RelatedCallID.ToString();
+                    linkedCallId = cl.RelatedCallID;
                 }
             }
 
