@@ -152,9 +152,12 @@ namespace Galdevia.Sbcc.Encoders
             {
                 System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Rtce.Objects.CallList>> knownCall = null;
 
-                if (_knownCalls.TryGetValue(switchId, out knownCall))
+                lock (knownCallsLock)
                 {
-                    return knownCall.ContainsKey(Id);
+                    if (_knownCalls.TryGetValue(switchId, out knownCall))
+                    {
+                        return knownCall.ContainsKey(Id);
+                    }
                 }
             }
             catch (System.Exception f)
