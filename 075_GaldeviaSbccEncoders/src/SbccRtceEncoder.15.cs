@@ -676,9 +676,10 @@ namespace Galdevia.Sbcc.Encoders {
                 value = this.CurrentDeviceHandler.AddHuntGroup(switchId, messageTime, huntgroupName, huntgroupExtension, false, isagentHuntGroup, hg, false);
 
                 int i = -1;
-                // The parsed value is stored on the local HG object, not on agentHuntGroup.
+                // The parsed value is stored on the local HG object and on agentHuntGroup.
                 if (int.TryParse(value, out i)) {
-                    hg.HGID = int.Parse(value);
+                    hg.HGID = i;
+                    agentHuntGroup.HGID = i;
                 }
             }
         }
