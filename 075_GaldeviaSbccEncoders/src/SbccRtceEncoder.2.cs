@@ -487,7 +487,7 @@ namespace Galdevia.Sbcc.Encoders
                     // Queued after transfer
                     if (hgid != 0 && hgid != -1)
                     {
-                        queueingChanged = UpdateQueueState(cl, rce, receivingEndState, eventTime);
+                        queueingChanged |= UpdateQueueState(cl, rce, receivingEndState, eventTime);
                     }
                 }
             }
@@ -682,9 +682,8 @@ namespace Galdevia.Sbcc.Encoders
                                 {
                                     // On a consultation transfer to a different group, the queue
                                     // update is held back until the end has reached the routing
-                                    // no-answer count; callRouting must not be null on this path
-                                    // or this throws.
-                                    if (rce.NoAnswerCount < callRouting.NoAnswerCount)
+                                    // no-answer count; without a routing report it is applied.
+                                    if (callRouting != null && rce.NoAnswerCount < callRouting.NoAnswerCount)
                                     {
                                         applyHuntGroupLowered = false;
                                     }
@@ -717,8 +716,8 @@ namespace Galdevia.Sbcc.Encoders
                 if (applyHuntGroupLowered)
                 {
                     reason |= State.ReasonForChange.CausedByQueued;
-                    // hgid is still 0 here, so the queue change is always run against group 0 and
-                    // not against the computed group.
+                    // hgid is still 0 here: it goes in as the new agent id, so the end returns to
+                    // its group with no agent and UpdateEndChange looks the group up.
                     UpdateQueueChange(callSource, ref eventTime, switchId, callRouting, destroying, cl, ice, rce, ref changedState, ref requireChange, hgid, vmTransfer);
                 }
             }
