@@ -257,7 +257,7 @@ namespace Galdevia.Sbcc.Encoders
 
         private static void ClearTransferReturn(CallList callList)
         {
-            if (callList.TransferReturn)
+            if (callList != null && callList.TransferReturn)
             {
                 callList.TransferReturn = false;
             }
@@ -265,6 +265,10 @@ namespace Galdevia.Sbcc.Encoders
 
         private static void ClearTransferSetupAnsweredandLost(CallList callList)
         {
+            if (callList == null)
+            {
+                return;
+            }
             if (callList.TransferSetupAnswered)
             {
                 callList.TransferSetupAnswered = false;
@@ -286,11 +290,11 @@ namespace Galdevia.Sbcc.Encoders
 
         private static void ClearOverflowandTransferIndex(CallList changingCall, CallEnd changingEnd)
         {
-            if (!changingCall.TransferIndexSetThisTime)
+            if (changingCall == null || !changingCall.TransferIndexSetThisTime)
             {
                 changingEnd.TransferIndex = 0;
             }
-            if (!changingCall.OverflowIndexSetThisTime)
+            if (changingCall == null || !changingCall.OverflowIndexSetThisTime)
             {
                 changingEnd.OverflowIndex = 0;
             }
@@ -309,7 +313,10 @@ namespace Galdevia.Sbcc.Encoders
                 if (!changingEnd.OverflowCleared)
                 {
                     changingEnd.OverflowCleared = true;
-                    changingCall.ClearedOverflowThisTime = true;
+                    if (changingCall != null)
+                    {
+                        changingCall.ClearedOverflowThisTime = true;
+                    }
                 }
             }
         }
