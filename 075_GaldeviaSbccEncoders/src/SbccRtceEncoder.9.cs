@@ -420,6 +420,7 @@ namespace Galdevia.Sbcc.Encoders
                         // Keeps the switch/call-identifier mapping in step with the entries just
                         // removed from this switch.
                         SwitchCallIdentifierPair.RemoveKeyList(switchID, remove_list);
+                        remove_list = new List<string>();
                     }
                 }
                 catch (Exception ex)
