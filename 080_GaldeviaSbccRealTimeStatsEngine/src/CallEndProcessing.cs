@@ -482,7 +482,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 
                 callEvt.ViaSource = callEnd.HGID;
                 statCache.IncrementHuntGroupWaitDetails(callEnd.HGID, callDirection, (int)Math.Round(hGQueueTime.TotalSeconds));
-                statCache.IncrementHuntGroupWaitDetails(callEnd.HGID, callDirection, (int)Math.Round(hGQueueTime.TotalSeconds));
             }
 
             asaEngine.AddCallEvent(callEvt);
