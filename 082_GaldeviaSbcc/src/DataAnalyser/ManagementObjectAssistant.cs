@@ -335,6 +335,7 @@ namespace Galdevia.Sbcc.DataAnalyser
         /// </summary>
         public void Refresh()
         {
+            _ManagementObj = null;
             if (_ServiceController != null)
             {
                 _ServiceController.Refresh();
