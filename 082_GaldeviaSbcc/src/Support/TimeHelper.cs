@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Galdevia.Sbcc.Support
 {
@@ -18,7 +19,7 @@ namespace Galdevia.Sbcc.Support
             // seconds and fraction are joined by ':' rather than '.'.
             if (activityTime.Millisecond > 0)
             {
-                return activityTime.ToString("yyyy/MM/dd HH:mm:ss:ff ");
+                return activityTime.ToString("yyyy/MM/dd HH:mm:ss:ff ", CultureInfo.InvariantCulture);
             }
             else               
             {
@@ -30,7 +31,7 @@ namespace Galdevia.Sbcc.Support
                 }
                 else
                 {
-                    return activityTime.ToString("yyyy/MM/dd HH:mm:ss ");
+                    return activityTime.ToString("yyyy/MM/dd HH:mm:ss ", CultureInfo.InvariantCulture);
                 }                
             }            
 
