@@ -233,7 +233,7 @@ namespace Galdevia.Sbcc.CSTA
                 // Flags are only ever set to true, never cleared. Reusing one differenceResult
                 // across calls accumulates flags from all of them. Fields other than those tested
                 // below are ignored here.
-                if (!_accountCode.Equals(value.AccountCode))
+                if (!string.Equals(_accountCode, value.AccountCode))
                 {
                     differenceResult.AccountCodeChanged = true;
                     result = true;
@@ -252,7 +252,7 @@ namespace Galdevia.Sbcc.CSTA
                     differenceResult.OverflowChanged = true;
                     result = true;
                 }
-                if (!OverflowFrom.Equals(value.OverflowFrom))
+                if (!string.Equals(OverflowFrom, value.OverflowFrom))
                 {
                     differenceResult.OverflowChanged = true;
                     result = true;
@@ -272,12 +272,12 @@ namespace Galdevia.Sbcc.CSTA
                     differenceResult.TargetChanged = true;
                     result = true;
                 }
-                if (!_callSCNPeerAddress.Equals(value._callSCNPeerAddress))
+                if (!string.Equals(_callSCNPeerAddress, value._callSCNPeerAddress))
                 {
                     differenceResult.SCNChanged = true;
                     result = true;
                 }
-                if (!_callSCNPeerId.Equals(value._callSCNPeerId))
+                if (!string.Equals(_callSCNPeerId, value._callSCNPeerId))
                 {
                     differenceResult.SCNChanged = true;
                     result = true;
@@ -292,17 +292,17 @@ namespace Galdevia.Sbcc.CSTA
                     differenceResult.SCNChanged = true;
                     result = true;
                 }
-                if (!_intitiatingSCNPeer.Equals(value._intitiatingSCNPeer))
+                if (!string.Equals(_intitiatingSCNPeer, value._intitiatingSCNPeer))
                 {
                     differenceResult.SCNChanged = true;
                     result = true;
                 }
-                if (!_receivingSCNPeer.Equals(value._receivingSCNPeer))
+                if (!string.Equals(_receivingSCNPeer, value._receivingSCNPeer))
                 {
                     differenceResult.SCNChanged = true;
                     result = true;
                 }
-                if (!_peerEndpointId.Equals(value._peerEndpointId))
+                if (!string.Equals(_peerEndpointId, value._peerEndpointId))
                 {
                     differenceResult.SCNChanged = true;
                     result = true;
@@ -332,62 +332,62 @@ namespace Galdevia.Sbcc.CSTA
                 return false;
             }
 
-            if (!_huntgroupName.Equals(value._huntgroupName))
+            if (!string.Equals(_huntgroupName, value._huntgroupName))
             {
                 return false;
             }
 
-            if (!_accountCode.Equals(value._accountCode))
+            if (!string.Equals(_accountCode, value._accountCode))
             {
                 return false;
             }
 
-            if (!_aaTarget.Equals(value._aaTarget))
+            if (!string.Equals(_aaTarget, value._aaTarget))
             {
                 return false;
             }
 
-            if (!_firstGroupTarget.Equals(value._firstGroupTarget))
+            if (!string.Equals(_firstGroupTarget, value._firstGroupTarget))
             {
                 return false;
             }
 
-            if (!_lastGroupTarget.Equals(value._lastGroupTarget))
+            if (!string.Equals(_lastGroupTarget, value._lastGroupTarget))
             {
                 return false;
             }
 
-            if (!_firstUserTarget.Equals(value._firstUserTarget))
+            if (!string.Equals(_firstUserTarget, value._firstUserTarget))
             {
                 return false;
             }
 
-            if (!_lastUserTarget.Equals(value._lastUserTarget))
+            if (!string.Equals(_lastUserTarget, value._lastUserTarget))
             {
                 return false;
             }
 
-            if (!_firstShortCode.Equals(value._firstShortCode))
+            if (!string.Equals(_firstShortCode, value._firstShortCode))
             {
                 return false;
             }
 
-            if (!_firstShortCodeSource.Equals(value._firstShortCodeSource))
+            if (!string.Equals(_firstShortCodeSource, value._firstShortCodeSource))
             {
                 return false;
             }
 
-            if (!_voicemailGroupName.Equals(value._voicemailGroupName))
+            if (!string.Equals(_voicemailGroupName, value._voicemailGroupName))
             {
                 return false;
             }
 
-            if (!_voicemailTopic.Equals(value._voicemailTopic))
+            if (!string.Equals(_voicemailTopic, value._voicemailTopic))
             {
                 return false;
             }
 
-            if (!_voicemailAnnotation.Equals(value._voicemailAnnotation))
+            if (!string.Equals(_voicemailAnnotation, value._voicemailAnnotation))
             {
                 return false;
             }
@@ -397,7 +397,7 @@ namespace Galdevia.Sbcc.CSTA
                 return false;
             }
 
-            if (!_callDirection.Equals(value._callDirection))
+            if (!string.Equals(_callDirection, value._callDirection))
             {
                 return false;
             }
@@ -407,7 +407,7 @@ namespace Galdevia.Sbcc.CSTA
                 return false;
             }
 
-            if (!_overflowFrom.Equals(value._overflowFrom))
+            if (!string.Equals(_overflowFrom, value._overflowFrom))
             {
                 return false;
             }
@@ -418,12 +418,12 @@ namespace Galdevia.Sbcc.CSTA
             }
 
 
-            if (!_manualTransfer.Equals(value._manualTransfer))
+            if (!string.Equals(_manualTransfer, value._manualTransfer))
             {
                 return false;
             }
 
-            if (!_automaticTransfer.Equals(value._automaticTransfer))
+            if (!string.Equals(_automaticTransfer, value._automaticTransfer))
             {
                 return false;
             }
@@ -433,17 +433,17 @@ namespace Galdevia.Sbcc.CSTA
                 return false;
             }
 
-            if (!_conferenceId.Equals(value._conferenceId))
+            if (!string.Equals(_conferenceId, value._conferenceId))
             {
                 return false;
             }
 
-            if (!_callSCNPeerAddress.Equals(value._callSCNPeerAddress))
+            if (!string.Equals(_callSCNPeerAddress, value._callSCNPeerAddress))
             {
                 return false;
             }
 
-            if (!_callSCNPeerId.Equals(value._callSCNPeerId))
+            if (!string.Equals(_callSCNPeerId, value._callSCNPeerId))
             {
                 return false;
             }
@@ -458,17 +458,17 @@ namespace Galdevia.Sbcc.CSTA
                 return false;
             }
 
-            if (!_intitiatingSCNPeer.Equals(value._intitiatingSCNPeer))
+            if (!string.Equals(_intitiatingSCNPeer, value._intitiatingSCNPeer))
             {
                 return false;
             }
 
-            if (!_receivingSCNPeer.Equals(value._receivingSCNPeer))
+            if (!string.Equals(_receivingSCNPeer, value._receivingSCNPeer))
             {
                 return false;
             }
 
-            if (!_peerEndpointId.Equals(value._peerEndpointId))
+            if (!string.Equals(_peerEndpointId, value._peerEndpointId))
             {
                 return false;
             }
