@@ -329,9 +329,10 @@ namespace Galdevia.Sbcc.Calls
                 _eventTime = b._eventTime;
 
                 _markForDeletion = b._markForDeletion;
-                // Hashtable.Clone is shallow, but the keys are ints and the values are boxed
-                // CallState enums, so the copy's table does not share entries with the source's.
+                // Hashtable.Clone is shallow, but the keys are ints or strings and the values are boxed
+                // CallState enums, so the copy's tables do not share entries with the source's.
                 _callEndStates = (Hashtable)b._callEndStates.Clone();
+                _callEndStatesByType = (Hashtable)b._callEndStatesByType.Clone();
             }
         }
         #endregion
@@ -1310,7 +1311,7 @@ namespace Galdevia.Sbcc.Calls
                     {
                         if (!CurrentDeviceHandler.CurrentConfiguration.BusinessRules.SIPAddresswithIP)
                         {
-                            if (value.Contains("@"))
+                            if (value != null && value.Contains("@"))
                             {
                                 int index = value.LastIndexOf("@");
                                 value = value.Remove(index);
@@ -1363,7 +1364,7 @@ namespace Galdevia.Sbcc.Calls
                         // old or new values.
                         if (!CurrentDeviceHandler.CurrentConfiguration.BusinessRules.SIPAddresswithIP)
                         {
-                            if (value.Contains("@"))
+                            if (value != null && value.Contains("@"))
                             {
                                 int index = value.LastIndexOf("@");
                                 value = value.Remove(index);
