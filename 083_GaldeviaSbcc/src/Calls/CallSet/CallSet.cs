@@ -218,9 +218,12 @@ namespace Galdevia.Sbcc.Calls.CallSet
             {
                 // An id that is not cached is a no-op.
                 Guid userCallId = userCallInformation.CallInformation.CallGuid;
-                if (calls.ContainsKey(userCallId))
+                lock (callsSyncObject)
                 {
-                    calls.Remove(userCallId);
+                    if (calls.ContainsKey(userCallId))
+                    {
+                        calls.Remove(userCallId);
+                    }
                 }
             }
         }
@@ -728,14 +731,17 @@ namespace Galdevia.Sbcc.Calls.CallSet
             //QDesign: Even though the code sets busy wrap up call as the just
             //         cleared call, if there is exactly one other call left,
             //         then let's set the last busy call to that call.
-            if (calls.Count == 1)
+            lock (callsSyncObject)
             {
-                // The loop runs exactly once. Example: A and B are active and B clears, leaving
-                // only A. BusyWrapUp then points at A's CallInformation from the cache, not a
-                // clone. With 0, or with 2 or more, calls left, it stays on B.
-                foreach (IUserCallInformation call in calls.Values)
+                if (calls.Count == 1)
                 {
-                    LastBusyWrapUpCall = call.CallInformation;
+                    // The loop runs exactly once. Example: A and B are active and B clears, leaving
+                    // only A. BusyWrapUp then points at A's CallInformation from the cache, not a
+                    // clone. With 0, or with 2 or more, calls left, it stays on B.
+                    foreach (IUserCallInformation call in calls.Values)
+                    {
+                        LastBusyWrapUpCall = call.CallInformation;
+                    }
                 }
             }
         }
@@ -786,8 +792,8 @@ namespace Galdevia.Sbcc.Calls.CallSet
         #region IEnumerable<IUserCallInformation> Members
 
         /// <summary>
-        /// The enumerator is taken under the lock but used after the lock is released. Dictionary
-        /// enumerators throw InvalidOperationException if the dictionary changes while they run.
+        /// The values are copied under the lock and the enumerator runs over that copy, so later
+        /// changes to the dictionary do not affect it.
         /// </summary>
         public IEnumerator<IUserCallInformation> GetEnumerator()
         {
@@ -797,7 +803,7 @@ namespace Galdevia.Sbcc.Calls.CallSet
             {
                 lock (callsSyncObject)
                 {
-                    retValue = calls.Values.GetEnumerator();
+                    retValue = new List<IUserCallInformation>(calls.Values).GetEnumerator();
                 }
             }
 
