@@ -132,11 +132,11 @@ namespace Galdevia.Sbcc.Configuration
 
         public bool MoveNext()
         {
-            // The first call moves from -1 to 0 and returns true only when the proxy holds at
+            // The first call moves from -1 to 1 and returns true only when the proxy holds at
             // least one entry.
             if (index == -1)
             {
-                index++;
+                index = 1;
                 if (_value != null)
                 {
                     if (_value.Count > 0)
