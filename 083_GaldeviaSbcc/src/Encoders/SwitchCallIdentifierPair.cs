@@ -228,9 +228,17 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     return -1;
                 }
-                else
+                else if (obj.Value.Length < _value.Length)
                 {
                     return 1;
+                }
+                else if (obj.Key != _key)
+                {
+                    return _key.CompareTo(obj.Key);
+                }
+                else
+                {
+                    return string.Compare(_value, obj.Value, StringComparison.InvariantCultureIgnoreCase);
                 }
             }
             else
