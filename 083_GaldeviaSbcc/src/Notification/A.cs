@@ -259,7 +259,7 @@ namespace Galdevia.Sbcc.Notification
             QueueNotification result =
                 new QueueNotification
                 (CurrentDeviceHandler, SwitchIdentifier, _agentMemberships);
-            result.Assign(this);
+            result.Assign((object)this);
             return result;
         }
 
@@ -343,6 +343,7 @@ namespace Galdevia.Sbcc.Notification
                     {
                         return _localIdentifier;
                     }
+                    _localIdentifier = -1;
                 }
                 else
                 {
@@ -464,6 +465,7 @@ namespace Galdevia.Sbcc.Notification
                     {
                         return _localIdentifier;
                     }
+                    _localIdentifier = -1;
                 }
                 else
                 {
@@ -536,6 +538,7 @@ namespace Galdevia.Sbcc.Notification
                 {
                     return _localIdentifier;
                 }
+                _localIdentifier = -1;
             }
             else
             {
@@ -585,7 +588,8 @@ namespace Galdevia.Sbcc.Notification
             if (value != null)
             {
                 base.Assign(value);
-                _agentMemberships = ((HuntGroupNotification)value)._agentMemberships;
+                if (value is HuntGroupNotification)
+                    _agentMemberships = ((HuntGroupNotification)value)._agentMemberships;
 
                 // The name, extension, distributed flag and service mode are copied only from
                 // hunt-group sources.
