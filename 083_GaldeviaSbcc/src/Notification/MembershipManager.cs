@@ -194,9 +194,12 @@ namespace Galdevia.Sbcc.Notification
 						}
 					}
 				}
-				if (_huntGroupAllAgent.ContainsKey(huntGroupName))
+				lock (huntGroupLock)
 				{
-					_huntGroupAllAgent[huntGroupName] = IsAgentHuntGroup(huntGroupName);
+					if (_huntGroupAllAgent.ContainsKey(huntGroupName))
+					{
+						_huntGroupAllAgent[huntGroupName] = IsAgentHuntGroup(huntGroupName);
+					}
 				}
 				lock (membershipsLock)
 				{
@@ -398,13 +401,21 @@ namespace Galdevia.Sbcc.Notification
 			if (AgentMembershipExists(agentName, huntGroupName))
 			{
 				MembershipData val = null;
-				if (_huntGroupMemberships.TryGetValue(GenerateKeyValue(agentName, huntGroupName), out val))
+				bool found;
+				lock (membershipsLock)
+				{
+					found = _huntGroupMemberships.TryGetValue(GenerateKeyValue(agentName, huntGroupName), out val);
+				}
+				if (found)
 				{
 					// These updates happen even when availability is unchanged. A repeated report
 					// still marks the entry discovered and refreshes IsAgent and the group state.
 					val.DiscoveredThisTime = true;
 					val.IsAgent = isAgent;
-					UpdateHuntGroupIsAgentStatus(isAgent, huntGroupName, huntgroupState);
+					lock (huntGroupLock)
+					{
+						UpdateHuntGroupIsAgentStatus(isAgent, huntGroupName, huntgroupState);
+					}
 					if (val.Available == available)
 					{
 						return AddResult.NoChange;
@@ -455,23 +466,29 @@ namespace Galdevia.Sbcc.Notification
 				Collection<string> hungroup;
 				// The hunt group's own list is updated only when the agent has an entry in
 				// _agentMembership.
-				if (_agentMembership.ContainsKey(agentName))
+				lock (agentLock)
 				{
-					hungroup = null;
-					if (_agentMembership.TryGetValue(agentName, out hungroup))
+					if (_agentMembership.ContainsKey(agentName))
 					{
-						if (hungroup.Contains(huntGroupName))
+						hungroup = null;
+						if (_agentMembership.TryGetValue(agentName, out hungroup))
 						{
-							hungroup.Remove(huntGroupName);
+							if (hungroup.Contains(huntGroupName))
+							{
+								hungroup.Remove(huntGroupName);
+							}
 						}
-					}
 
-					// update the huntgroup list
-					if (_huntGroupMembership.TryGetValue(huntGroupName, out hungroup))
-					{
-						if (hungroup.Contains(agentName))
+						// update the huntgroup list
+						lock (huntGroupLock)
 						{
-							hungroup.Remove(agentName);
+							if (_huntGroupMembership.TryGetValue(huntGroupName, out hungroup))
+							{
+								if (hungroup.Contains(agentName))
+								{
+									hungroup.Remove(agentName);
+								}
+							}
 						}
 					}
 				}
@@ -506,9 +523,12 @@ namespace Galdevia.Sbcc.Notification
 		public bool AgentMembershipExists(string agentName, string huntGroupName)
 		{
 			// look up the membership for this agent and hunt group
-			if (_huntGroupMemberships.ContainsKey(GenerateKeyValue(agentName, huntGroupName)))
+			lock (membershipsLock)
 			{
-				return true;
+				if (_huntGroupMemberships.ContainsKey(GenerateKeyValue(agentName, huntGroupName)))
+				{
+					return true;
+				}
 			}
 			return false;
 		}
@@ -524,9 +544,12 @@ namespace Galdevia.Sbcc.Notification
 			{
 				// well, we found one, but is it available
 				MembershipData val = null;
-				_huntGroupMemberships.TryGetValue(GenerateKeyValue(agentName, huntGroupName), out val);
+				lock (membershipsLock)
+				{
+					_huntGroupMemberships.TryGetValue(GenerateKeyValue(agentName, huntGroupName), out val);
+				}
 				// Both Unknown and Unavailable count as not active.
-				return (val.Available == Availability.Available);
+				return (val != null && val.Available == Availability.Available);
 			}
 			return false;
 		}
@@ -543,16 +566,19 @@ namespace Galdevia.Sbcc.Notification
 			{
 				// well, we found one, but is it the desired activity type
 				MembershipData val = null;
-				_huntGroupMemberships.TryGetValue(GenerateKeyValue(agentName, huntGroupName), out val);
+				lock (membershipsLock)
+				{
+					_huntGroupMemberships.TryGetValue(GenerateKeyValue(agentName, huntGroupName), out val);
+				}
 				// With activity false, only Unavailable matches. An Unknown membership gives false
 				// whichever is tested.
 				if (activity)
 				{
-					return (val.Available == Availability.Available);
+					return (val != null && val.Available == Availability.Available);
 				}
 				else
 				{
-					return (val.Available == Availability.Unavailable);
+					return (val != null && val.Available == Availability.Unavailable);
 				}
 			}
 			return false;
@@ -735,13 +761,16 @@ namespace Galdevia.Sbcc.Notification
 			// Only entries of the given switch are reset, and none are removed. Entries that
 			// AddAgent or UpdateAgentAvailabilty reach again are set back to true. The result is
 			// always true.
-			foreach (KeyValuePair<string, MembershipData> pair in _huntGroupMemberships)
+			lock (membershipsLock)
 			{
-				if (pair.Value != null)
+				foreach (KeyValuePair<string, MembershipData> pair in _huntGroupMemberships)
 				{
-					if (pair.Value.SwitchIdentifier == switchIdentifier)
+					if (pair.Value != null)
 					{
-						pair.Value.DiscoveredThisTime = false;
+						if (pair.Value.SwitchIdentifier == switchIdentifier)
+						{
+							pair.Value.DiscoveredThisTime = false;
+						}
 					}
 				}
 			}
@@ -756,7 +785,7 @@ namespace Galdevia.Sbcc.Notification
 
 				// Dropping the cached state lets IsAgentHuntGroup recompute it from members if the
 				// group reappears.
-				if (_huntGroupAllAgent != null && _huntGroupAllAgent.ContainsKey(name))  _huntGroupAllAgent.Remove(name);
+				lock (huntGroupLock) { if (_huntGroupAllAgent != null && _huntGroupAllAgent.ContainsKey(name))  _huntGroupAllAgent.Remove(name); }
 				
 				// first fetch all
 				Collection<string> agents = null;
@@ -765,6 +794,7 @@ namespace Galdevia.Sbcc.Notification
 					if (_huntGroupMembership != null)
 					{
 						_huntGroupMembership.TryGetValue(name, out agents);
+						if (agents != null) agents = new Collection<string>(new List<string>(agents));
 					}
 				}
 
@@ -807,6 +837,7 @@ namespace Galdevia.Sbcc.Notification
 					if (_agentMembership != null)
 					{
 						_agentMembership.TryGetValue(name, out huntGroups);
+						if (huntGroups != null) huntGroups = new Collection<string>(new List<string>(huntGroups));
 					}
 				}
 
