@@ -587,12 +587,13 @@ namespace Galdevia.Sbcc.Notification
             {
                 if (_localIdentifier == -1)
                 {
-                    // On a failed parse TryParse stores 0. This call falls through below, while
-                    // later calls return the cached 0.
+                    // On a failed parse TryParse stores 0, so the cache is set back to -1 and this
+                    // call, like later ones, falls through below.
                     if (int.TryParse(GetIdentifierString(), out _localIdentifier))
                     {
                         return _localIdentifier;
                     }
+                    _localIdentifier = -1;
                 }
                 else
                 {
@@ -626,6 +627,7 @@ namespace Galdevia.Sbcc.Notification
                 {
                     return _localIdentifier;
                 }
+                _localIdentifier = -1;
             }
             else
             {
@@ -678,7 +680,7 @@ namespace Galdevia.Sbcc.Notification
                     IUserNotification userNotification = CurrentDeviceHandler.GetUserObject(SwitchIdentifier, value);
                     if (userNotification != null)
                     {
-                        base.Identifier = userNotification.GetIdentifierString();
+                        Identifier = userNotification.GetIdentifierString();
                         _name = userNotification.Name;
                         _extension = userNotification.Extension;
                     }
