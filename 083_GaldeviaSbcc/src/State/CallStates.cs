@@ -433,6 +433,7 @@ namespace Galdevia.Sbcc.State
                 case CallState.Queueing: return 18;
                 case CallState.QueueingAlerting: return 28;
                 case CallState.QueueingAnnouncement: return 25;
+                case CallState.WaitingAnnouncement: return 27;
                 case CallState.Recording: return 14;
                 case CallState.TransferReturn: return 12;
             }
