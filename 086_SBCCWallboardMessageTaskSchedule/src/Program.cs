@@ -140,9 +140,11 @@ namespace SBCCWallboardMessageTaskScheduler
             }
             catch (Exception )
             {
-                // Breaks into an attached debugger; with none attached the runtime may offer to
-                // launch one.
-                Debugger.Break();
+                // Breaks into an attached debugger; with none attached the failure is ignored.
+                if (Debugger.IsAttached)
+                {
+                    Debugger.Break();
+                }
             }
         }
 
