@@ -212,12 +212,14 @@ namespace System.Collections.Generic
 					}
 
 
-					// If reading the item throws, key and value keep their defaults and are still
-					// passed to Add. Add throws on a null key or on a key that is already present,
-					// and that exception leaves ReadXml.
-					try { this.ReadItem( reader, keySerializer, valueSerializer, out key, out value ); }
+					// If the key or value cannot be read, the item is not added. Add throws on a
+					// null key or on a key that is already present, and that exception leaves
+					// ReadXml.
+					bool itemRead = false;
+					try { itemRead = this.ReadItem( reader, keySerializer, valueSerializer, out key, out value ); }
 					catch { };
-					this.Add( key, value );
+					if ( itemRead )
+						this.Add( key, value );
 
 					reader.ReadEndElement();
 					// Skips whitespace and comments between items, including the "Write element
@@ -232,12 +234,12 @@ namespace System.Collections.Generic
 		}
 
 		/// <summary>
-		/// Keeps typeFound only when it is declaredType or derives from it. A null typeFound is
-		/// returned as null.
+		/// Keeps typeFound only when it is declaredType or derives from it. A null typeFound gives
+		/// declaredType.
 		/// </summary>
 		private static Type ItemType( Type typeFound, Type declaredType )
 		{
-			if ( typeFound != null && !declaredType.IsAssignableFrom( typeFound ) )
+			if ( typeFound == null || !declaredType.IsAssignableFrom( typeFound ) )
 				return declaredType;
 			return typeFound;
 		}
@@ -252,19 +254,22 @@ namespace System.Collections.Generic
 		}
 
 
-		private void ReadItem( XmlReader reader, XmlSerializer keySerializer, XmlSerializer valueSerializer, out TKey key, out TValue value )
+		private bool ReadItem( XmlReader reader, XmlSerializer keySerializer, XmlSerializer valueSerializer, out TKey key, out TValue value )
 		{
 			// The element names here must match the key_name and value_name used when writing. If
-			// they differ, ReadStartElement throws.
+			// they differ, ReadStartElement throws. A key or value that cannot be deserialized
+			// gives false, after the rest of the item has been read.
+			bool itemRead = true;
 			reader.ReadStartElement( this.key_name );
 			try { key = (TKey)keySerializer.Deserialize( reader ); }
-			catch { key = default( TKey ); }
+			catch { key = default( TKey ); itemRead = false; }
 			reader.ReadEndElement();
 
 			reader.ReadStartElement( this.value_name );
 			try { TValue recovered = (TValue)valueSerializer.Deserialize( reader ); value = recovered; }
-			catch { value = default( TValue ); }
+			catch { value = default( TValue ); itemRead = false; }
 			reader.ReadEndElement();
+			return itemRead;
 		}
 
 
@@ -345,14 +350,14 @@ namespace System.Collections.Generic
                                 writer.WriteElementString(this._key_type_name, typeof(TKey).ToString());
                                 // The key type is always the declared TKey. The value type comes
                                 // from the runtime object, so derived values keep their type
-                                // across a save and load. A null value throws here, and the catch
-                                // below writes a comment in place of the key and value.
-                                writer.WriteElementString(this._value_type_name, valObj.GetType().ToString());
+                                // across a save and load. A null value is written with the
+                                // declared TValue.
+                                writer.WriteElementString(this._value_type_name, (valObj != null ? valObj.GetType() : typeof(TValue)).ToString());
                             }
 							XmlSerializer keySerializer = new XmlSerializer( typeof( TKey ) );
 							// The serializer is built per item from the runtime type. A serializer
 							// built for the base type rejects derived types it was not told about.
-							XmlSerializer valueSerializer = new XmlSerializer( valObj.GetType() );
+							XmlSerializer valueSerializer = new XmlSerializer( valObj != null ? valObj.GetType() : typeof( TValue ) );
 
 							this.WriteElement( writer, keySerializer, valueSerializer, key );
 						}
@@ -436,12 +441,12 @@ namespace System.Collections.Generic
 			// not its own fields.
 			this.m_filename = this.GetStoreFilename();
 			// The file is read into a separate instance and then copied in. Entries already in
-			// this instance, such as those from a source dictionary, are kept, and a key that
-			// appears in both makes Add throw.
+			// this instance, such as those from a source dictionary, are kept, and for a key that
+			// appears in both the stored value is used.
 			Dictionary<TKey, TValue> dictionary = this.OpenDictionary();
 			if ( dictionary != null )
 				foreach ( KeyValuePair<TKey, TValue> kvp in dictionary )
-					this.Add( kvp.Key, kvp.Value );
+					this[ kvp.Key ] = kvp.Value;
 		}
 		protected virtual string GetStoreFilename()
 		{

@@ -21,5 +21,20 @@ namespace Build.Tests
             Assert.Equal(3, read["queue"]);
             Assert.Equal(12, read["agents"]);
         }
+
+        public class Queue { public int Agents; }
+
+        [Fact]
+        public void XmlRoundTripKeepsValuesOfATypeFromAnotherAssembly()
+        {
+            var original = new SerializableDictionary<string, Queue> { { "sales", new Queue { Agents = 2 } } };
+            var serializer = new XmlSerializer(typeof(SerializableDictionary<string, Queue>));
+            var text = new StringWriter();
+            serializer.Serialize(text, original);
+
+            var read = (SerializableDictionary<string, Queue>)serializer.Deserialize(new StringReader(text.ToString()));
+
+            Assert.Equal(2, read["sales"].Agents);
+        }
     }
 }
