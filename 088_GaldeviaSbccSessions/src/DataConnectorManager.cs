@@ -475,11 +475,6 @@ namespace Galdevia.Sbcc.Sessions
                 }
                 else
                 {
-                    if (_ConnectionInitialized != null)
-                    {
-                        ConnectionInitialized(connector);
-                    }
-
                     if (success)
                     {
                         TraceLogger.DataConnectorManagerTrace(" connection" + index.ToString() + " initialization");
@@ -1027,8 +1022,9 @@ namespace Galdevia.Sbcc.Sessions
             {
                 // Assigning by name ignores the key and puts the value into every empty slot.
                 int position = 0;
-                foreach (CommonConnector connect in _commonconnectors)
+                while (position < _commonconnectors.Count)
                 {
+                    CommonConnector connect = (CommonConnector)_commonconnectors[position];
                     if (connect == null)
                     {
                         _commonconnectors[position] = value;
@@ -1938,7 +1934,7 @@ namespace Galdevia.Sbcc.Sessions
                     if (foundToChange)
                     {
                         LinkLogger.InformListenersOfConnectionToIPOffice(ipAddress, name);
-                        int switchIdentifier = CurrentDataPump.RetrieveSwitchIdentifier(ipAddress);
+                        int switchIdentifier = CurrentDataPump != null ? CurrentDataPump.RetrieveSwitchIdentifier(ipAddress) : -1;
                         if (switchIdentifier != -1)
                         {
                             CurrentDataPump.SetDASwitchLinkStatus(switchIdentifier, true);
@@ -1963,7 +1959,7 @@ namespace Galdevia.Sbcc.Sessions
                     if (foundToChange)
                     {
                         LinkLogger.InformListenersOfDisconnectionFromIPOffice(ipAddress, name);
-                        int switchIdentifier = CurrentDataPump.RetrieveSwitchIdentifier(ipAddress);
+                        int switchIdentifier = CurrentDataPump != null ? CurrentDataPump.RetrieveSwitchIdentifier(ipAddress) : -1;
                         if (switchIdentifier != -1)
                         {
                             CurrentDataPump.SetDASwitchLinkStatus(switchIdentifier, false);
@@ -2258,7 +2254,7 @@ namespace Galdevia.Sbcc.Sessions
                             else
                                 if (atype.IsSubclassOf(connectorBasetype))
                                 {
-                                    if (connectorClass != null)
+                                    if (connectorClass == null)
                                     {
                                         connectorClass = atype;
                                     }
