@@ -2439,7 +2439,7 @@ namespace Galdevia.Sbcc.Support
                     if (acallend.getEndState() != null)
                     {
                         string callId = string.Empty;
-                        if (acall != null)
+                        if (acall != null && acall.callId != null)
                         {
                             callId = acall.callId.ToString();
                         }
