@@ -262,6 +262,10 @@ namespace Galdevia.Sbcc.Support
                     newTime = current.AddMilliseconds(((Date)time1).getTime());
                 }
             }
+            else if (time2 != null || time3 != null)
+            {
+                newTime = GetOldestTime(currentSwitchTime, time2, time3);
+            }
 
             return (newTime);
         }
