@@ -803,7 +803,7 @@ namespace data.objects
 
         /// <summary>
         /// Builds the same four-int path as getQoSIdentifiers but ends with the remote-agent field
-        /// id (5). Entries are chosen by the presence of QoS.
+        /// id (5). Entries are chosen by the presence of a remote agent.
         /// </summary>
         public virtual ArrayList getRAGIdentifiers(Identifier callIdentifer)
         {
@@ -816,7 +816,7 @@ namespace data.objects
                 {
                     if (a[i] != null)
                     {
-                        if (a[i].getQos() != null)
+                        if (a[i].getRemoteAgent() != null)
                         {
                             int isInitiating;
                             if (this == ((Call)getParent()).getIEnd())
