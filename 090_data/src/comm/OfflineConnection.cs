@@ -360,13 +360,15 @@ namespace comm
 				catch (System.IO.FileNotFoundException e)
 				{
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning(e.ToString());
+					return ;
 				}
-				catch (System.IO.IOException)
+				catch (System.IO.IOException e)
 				{
+                    Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning(e.ToString());
+					return ;
 				}
 				
-				// Set even if opening the config file failed, in which case the thread fails on
-				// the null cf.
+				// Set once the config file has been opened.
 				updatesPresent = true;
 				// A Java thread cannot be started twice; stopReadingUpdates clears this field so a
 				// later start builds a new thread.
