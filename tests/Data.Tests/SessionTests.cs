@@ -222,5 +222,28 @@ namespace Data.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Online_CancelDuringLoginLetsTheConnectionStartAgain()
+        {
+            System.Net.Sockets.TcpListener silentSwitch = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 9234);
+            silentSwitch.Start();
+            comm.OnlineConnection connection = new comm.OnlineConnection("127.0.0.1", 9230, "sbcc", "secret", false, false, null);
+            try
+            {
+                connection.start();
+                using (System.Net.Sockets.TcpClient accepted = silentSwitch.AcceptTcpClient())
+                {
+                    Thread.Sleep(200);
+                    connection.cancel();
+                    Assert.True(WaitFor(() => { try { connection.start(); return true; } catch (comm.SSACommException) { return false; } }));
+                }
+            }
+            finally
+            {
+                connection.cancel();
+                silentSwitch.Stop();
+            }
+        }
     }
 }

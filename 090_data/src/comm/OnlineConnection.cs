@@ -1203,6 +1203,7 @@ public class OnlineConnection : Connection
 				if (this.onlineConnection.state == 3)
 				{
 					ex = new SSACommException(5);
+					this.onlineConnection.state = 0;
 				}
 				else
 				{
