@@ -340,10 +340,33 @@ namespace comm
 					}
 				}
 				
+				// Gathers the remaining tasks and rebuilds the heap so it is contiguous again.
+				TimerTask[] live = new TimerTask[elements];
+				int count = 0;
+				for (int i = 1; i <= elements; i++)
+				{
+					if (heap[i] != null)
+						live[count++] = heap[i];
+					heap[i] = null;
+				}
+				elements = 0;
+				for (int k = 0; k < count; k++)
+				{
+					TimerTask task = live[k];
+					elements++;
+					int current = elements;
+					while (current > 1 && heap[current / 2].scheduled > task.scheduled)
+					{
+						heap[current] = heap[current / 2];
+						current /= 2;
+					}
+					heap[current] = task;
+				}
+				
 				int newLength = heap.Length;
 				// Halves while the live count plus 16 fits in a quarter of the length. Example:
 				// length 128 with 10 left gives 26 ≤ 32, so 64; then 26 > 16, so it stops.
-				while (elements - removed + DEFAULT_SIZE / 2 <= newLength / 4)
+				while (elements + DEFAULT_SIZE / 2 <= newLength / 4)
 					newLength /= 2;
 				
 				if (newLength != heap.Length)
