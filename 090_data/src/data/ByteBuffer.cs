@@ -150,6 +150,10 @@ namespace data
 
             // The first remaining byte plus 31, then each later byte plus 30 times rising powers
             // of 31. Bytes 1 and 2 give 32 + 32*31 = 1024. Overflow wraps silently.
+            if (this.remaining() == 0)
+            {
+                return 0;
+            }
             int hash = this.get(this.position()) + 31;
             int coef = 1;
             for (int idx = this.position() + 1; idx < this.limit(); idx++)
