@@ -20,10 +20,10 @@ namespace data
 		/// </summary>
 		private static object _queueLock = new object();
 		/// <summary>
-		/// Per-instance thread reference while the queue is static, so each new queue object starts
-		/// its own worker.
+		/// Shared worker thread reference, so all queue objects use one worker for the static
+		/// queue.
 		/// </summary>
-		Thread doUpdates;
+		static Thread doUpdates;
 		private static object _doUpdatesLock = new object();
 
 		/// <summary>
@@ -46,9 +46,8 @@ namespace data
 		{			
 			this.session = session;
 			DataObject.updateQueue = this;
-			// This lock belongs to the instance, so it does not serialise constructors running for
-			// different sessions.
-			lock (_dataUpdateQueueLock)
+			// This lock is shared, so it serialises constructors running for different sessions.
+			lock (_doUpdatesLock)
 			{
 				if (!sessions.Contains(session))
 				{
@@ -182,8 +181,8 @@ namespace data
 			{
 				DataUpdateRunnable update = null;
 
-				// The loop ends once dispose clears doUpdates.
-				while(doUpdates != null && doUpdates.IsAlive)
+				// The loop ends once dispose clears doUpdates or a later queue replaces it.
+				while(doUpdates == Thread.CurrentThread)
 				{
 					{
 						update = null;
