@@ -136,11 +136,15 @@ namespace data
                     item = item + id[i];
                 }
             }
-            // A trailing dot leaves the last piece null, so the loop below fails on it with a
-            // NullReferenceException rather than a format error.
+            // A trailing dot, or empty text, leaves the last piece empty, which is reported as a
+            // format error.
             if (item.Length > 0)
             {
                 piece[pos] = item;
+            }
+            else
+            {
+                throw new IdentifierFormatException("Invalid Identifier");
             }
             for (int i = 0; i < piece.Length; i++)
             {
