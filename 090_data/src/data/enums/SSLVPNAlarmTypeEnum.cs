@@ -49,8 +49,8 @@ namespace data.enums
 			names[5] = "LackOfResources";
 			names[6] = "InternalError";
 			names[7] = "HeartbeatFailure";
-			names[8] = "DuplicateIPAddress";
-			names[9] = "DNSResolutionFailure";
+			names[8] = "DNSResolutionFailure";
+			names[9] = "DuplicateIPAddress";
 			// From here, slots are indexed by constant, so each name lands at its code's value
 			// regardless of fill order.
 			names[AUTHENTICATION_FAILURE] = "AuthenticationFailure";
