@@ -79,8 +79,8 @@ namespace data.enums
 
 		public override string toLocalizedString()
 		{
-			string tmpStr = ToString();
-			StringBuilder tmpSB = new StringBuilder();
+			string tmpStr = GetType().FullName;
+			StringBuilder tmpSB = new StringBuilder(tmpStr);
 			int ndx = tmpSB.ToString().LastIndexOf(".");
 			if (ndx > 0 && ndx + 1 < tmpSB.Length)
 			{
