@@ -325,13 +325,13 @@ namespace data.objects
 		
 		/// <summary>
 		/// Empties the history and resets startTime to the current switch time, or to a default
-		/// AbsoluteTime when the switch or its start time is missing.
+		/// AbsoluteTime when the switch, its start time or its up time is missing.
 		/// </summary>
 		public virtual void  clearAll()
 		{
 			clear();
 			Switch sw = getSw();
-			if (sw != null && sw.getStartTime() != null)
+			if (sw != null && sw.getStartTime() != null && sw.getSwitchUpTime() != null)
 			{
 				startTime = (AbsoluteTime) copyObject(sw.getStartTime());
 				startTime.add(sw.getSwitchUpTime());
