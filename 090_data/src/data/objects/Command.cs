@@ -164,12 +164,18 @@ namespace data.objects
         }
 
         /// <summary>
-        /// Returns the base hash, which ignores the fields Equals compares; objects that are equal
-        /// here are not guaranteed equal hash codes, so hashed collections can miss them.
+        /// Hashes tag, result and enabled, the same fields Equals compares, so equal objects
+        /// get equal hash codes.
         /// </summary>
         public override System.Int32 GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = enabled ? 1 : 0;
+                hash = hash * 31 + (instanceTag == null ? 0 : instanceTag.GetHashCode());
+                hash = hash * 31 + (result == null || result.getValue() == null ? 0 : result.getValue().GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
