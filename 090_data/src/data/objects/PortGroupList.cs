@@ -412,12 +412,12 @@ namespace data.objects
 			{
 				portGroup = (PortGroup) keys[i];
 				VoIpGroup voipGroup = portGroup.getVoipGroup();
-				// The combined trunk group's number is used as the key without a null check.
+				// The combined trunk group's number is used as the key; groups without a number are skipped.
 				// Groups that share a number overwrite each other.
 				if (voipGroup != null && voipGroup.isTrunk())
 				{
 					TrunkGroup analogueVoipTrunkGroup = portGroup.getAnalogueVoipTrunkGroup();
-					if (analogueVoipTrunkGroup != null && !portGroup.isAnalogue())
+					if (analogueVoipTrunkGroup != null && !portGroup.isAnalogue() && analogueVoipTrunkGroup.getNumber() != null)
 						list.put(analogueVoipTrunkGroup.getNumber().getIntValue(), portGroup);
 				} // end if
 			} // end for
