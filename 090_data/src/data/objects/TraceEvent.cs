@@ -412,6 +412,7 @@ public class TraceEvent:DataObject
 			this.traceEventType = traceEventType;
 			this.userNumber = userNumber;
 			this.userName = userName;
+			this.buttonNumber = buttonNumber;
 			this.vMAnnouncement = vMAnnouncement;
 			this.announcementNumber = announcementNumber;
 			this.aAName = aAName;
