@@ -291,7 +291,11 @@ namespace data.objects
 			{
 				// The up time is copied first so that the setTime call below changes the copy and
 				// not the switch's own value.
-				SwitchTime sw_uptime = (SwitchTime)sw.getSwitchUpTime().MemberwiseClone();
+				SwitchTime sw_uptime = sw.getSwitchUpTime();
+				if(sw_uptime != null)
+				{
+					sw_uptime = (SwitchTime)sw_uptime.MemberwiseClone();
+				}
 				SwitchTime idle_time = this.getIdleEntryTime();
 				if((sw_uptime != null)&&(idle_time != null))
 				{
