@@ -233,7 +233,7 @@ namespace data.objects
             this.adminState = adminState;
             this.setAdminStateCMD = setAdminStateCMD;
             trunkPrecedence = null;
-            this.setTrunkTestCMD = null;
+            this.setTrunkTestCMD = setTrunkTestCMD;
             this.trunkTest = trunkTest;
             this.tristateReset = tristateReset;
             this.injectError = injectError;
