@@ -180,7 +180,7 @@ namespace data.objects
         public override string ToString()
 
 		{
-            StringBuilder sb = new StringBuilder();
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			// The header is followed by a newline, and every later part starts with " ,". Absent
 			// fields are left out entirely.
 			sb.Append("TRUNKTEST ");
