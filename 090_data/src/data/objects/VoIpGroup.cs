@@ -330,9 +330,8 @@ namespace data.objects
 		{
 			if (ipGroupType != null)
 			{
-				// The group type is compared with the field number constant ID_TRANSPORT_PROTOCOL,
-				// not with an IpGroupTypeEnum value.
-				if (ipGroupType.equals(ID_TRANSPORT_PROTOCOL))
+				// The group type is compared with the SIP DECT IpGroupTypeEnum value.
+				if (ipGroupType.equals(IpGroupTypeEnum.SIP_DECT_PHONES))
 				{
 					return (true);
 				}
