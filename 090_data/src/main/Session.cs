@@ -729,6 +729,11 @@ namespace main
                                         msgLen = 0;
                                         try
                                         {									
+                                            if (raf != null)
+                                            {
+                                                raf.close();
+                                                raf = null;
+                                            }
                                             if (raf == null)
                                             {													
                                                 if (snapshotFile is java.io.File)
@@ -1337,7 +1342,7 @@ namespace main
                             
                             if (!viewer.getModeStartNewLogFile() == true)
                             {
-                                long maxDiskSpaceBytes = viewer.getNumberMBdiskSpaceForLogFile() * 1024L * 1024L * 1024L;
+                                long maxDiskSpaceBytes = viewer.getNumberMBdiskSpaceForLogFile() * 1024L * 1024L;
                                 long currentDiskSpaceUsedBytes = 0;
                                 try
                                 {
@@ -1389,7 +1394,7 @@ namespace main
                         fileList.addElement(lfe);
                         raf.close();
                         raf = null;
-                        long maxDiskSpaceBytes = viewer.getNumberMBdiskSpaceForLogFile() * 1024L * 1024L * 1024L;
+                        long maxDiskSpaceBytes = viewer.getNumberMBdiskSpaceForLogFile() * 1024L * 1024L;
                         // The oldest segments are deleted first while the total recorded size is
                         // over the limit. At least one entry, the newest, is always kept. The list
                         // records sizes at close time, not current sizes on disk.
@@ -2308,7 +2313,13 @@ namespace main
 				{
 					lock (sequenceMap)
 					{
-						Monitor.PulseAll(sequenceMap);
+						foreach (System.Object entry in sequenceMap.Values)
+						{
+							lock (entry)
+							{
+								Monitor.PulseAll(entry);
+							}
+						}
 						sequenceMap.Clear();
 					}
 				}
@@ -3387,7 +3398,7 @@ namespace main
 						if (session.logFile is System.IO.FileStream)
 						{
 							sLogFile = ((System.IO.FileStream) session.logFile).Name;
-							f = new System.IO.FileStream(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sLogFile), sLogFile), System.IO.FileMode.OpenOrCreate);
+							f = new System.IO.FileStream(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sLogFile), ((java.io.File) f).getName()), System.IO.FileMode.OpenOrCreate);
 						}
 						else if (session.logFile is java.io.File)
 						{
