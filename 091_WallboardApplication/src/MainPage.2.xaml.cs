@@ -613,8 +613,15 @@ namespace WallboardApplication
                 {
                     BitmapImage bitmapImage = new BitmapImage();
                     bitmapImage.SetSource(e.BackgroundImageStream);
-                    // A stream image always goes to the plain layer, even when tiled mode is on.
-                    this.BackgroundImage1.ImageSource = bitmapImage;
+                    // A stream image goes to whichever layer is currently visible.
+                    if (TiledBackgroundImage1.Visibility == Visibility.Collapsed)
+                    {
+                        this.BackgroundImage1.ImageSource = bitmapImage;
+                    }
+                    else
+                    {
+                        this.TiledBackgroundImage1.ImageSource = bitmapImage;
+                    }
                 }
                 else
                 {
