@@ -127,7 +127,9 @@ namespace WallboardApplication
                     //// location, and insert a blank panel at this location.  If the nearest location is outside
                     //// of the dock panel host then expand it to accommodate the new position.
 
-                    if (null == panelDrop && !definitionEditMode)
+                    // A bar drop inside the host is placed at the drop point, as a drop on a panel is.
+                    if (null == panelDrop && !definitionEditMode &&
+                        !((mousePoint.X > topLeft.X) && (mousePoint.X < topRight.X) && (mousePoint.Y > topLeft.Y) && (mousePoint.Y < bottomLeft.Y)))
                     {
                         // Bar-drop and not in definition edit mode
                         if ((mousePoint.X < topLeft.X) && ((mousePoint.Y > topLeft.Y) && (mousePoint.Y < bottomLeft.Y)) && !fullRowOnly)
@@ -170,7 +172,7 @@ namespace WallboardApplication
                             GridFunctions.BumpRows(DragDockPanelHost1, panel.Row, rowSpan, panel.Column, columnSpan, true, false, out newRows);
                             DragDockPanelHost1.MaxRows = newRows;
                         }
-                        else if ((mousePoint.Y > topLeft.Y) && ((mousePoint.X > topLeft.X) && (mousePoint.X < topRight.X)))
+                        else if ((mousePoint.Y > bottomLeft.Y) && ((mousePoint.X > topLeft.X) && (mousePoint.X < topRight.X)))
                         {
                             // Below the host: grow first, so that the new rows are the last
                             // rowSpan rows.
