@@ -125,17 +125,13 @@ namespace Galdevia.SBCC.Services.ManagementService
                     UnhandledExceptionEventArgs arg = e as UnhandledExceptionEventArgs;
                     if (arg != null)
                     {
-                        // Only non-terminating exceptions are logged here; when IsTerminating is
-                        // true the process is already going down and nothing is written.
-                        if (!arg.IsTerminating)
+                        // Terminating exceptions are logged here too, before the process ends.
+                        // ExceptionObject is typed as object and need not be an Exception, so
+                        // anything else is dropped without logging.
+                        Exception error = arg.ExceptionObject as Exception;
+                        if (error != null)
                         {
-                            // ExceptionObject is typed as object and need not be an Exception, so
-                            // anything else is dropped without logging.
-                            Exception error = arg.ExceptionObject as Exception;
-                            if (error != null)
-                            {
-                                LoggingManager.Instance.AddEntry(TraceEventType.Critical, error.ToString());
-                            }
+                            LoggingManager.Instance.AddEntry(TraceEventType.Critical, error.ToString());
                         }
                     }
                 }
