@@ -560,8 +560,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // check if the event args are unhandled
                     UnhandledExceptionEventArgs args = e as UnhandledExceptionEventArgs;
                     // This path handles the AppDomain UnhandledException event wired at startup;
-                    // terminating exceptions are skipped.
-                    if (args != null && !args.IsTerminating)
+                    // terminating exceptions are logged too, before the process ends.
+                    if (args != null)
                     {
                         Exception underlyingException = args.ExceptionObject as Exception;
                         if (underlyingException != null)
@@ -582,7 +582,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 // check if the event args are unhandled
                 UnhandledExceptionEventArgs args = e as UnhandledExceptionEventArgs;
-                if (args != null && !args.IsTerminating)
+                if (args != null)
                 {
                     Exception underlyingException = args.ExceptionObject as Exception;
                     if (underlyingException != null)
