@@ -102,13 +102,13 @@ namespace data.objects
 
         /// <summary>
         /// Restarts the list. The reference start time becomes switch start plus uptime, or a
-        /// default AbsoluteTime when the switch start is unknown.
+        /// default AbsoluteTime when the switch start or uptime is unknown.
         /// </summary>
         public virtual void clearAll()
         {
             clear();
             Switch theSwitch = getSw();
-            if (theSwitch != null && theSwitch.getStartTime() != null)
+            if (theSwitch != null && theSwitch.getStartTime() != null && theSwitch.getSwitchUpTime() != null)
             {
                 startTime = (AbsoluteTime)theSwitch.getStartTime().clone();
                 startTime.add(theSwitch.getSwitchUpTime());
