@@ -227,8 +227,9 @@ namespace System.Collections.Generic
 					reader.MoveToContent();
 				}
 				reader.ReadEndElement();
-				// After a non-empty items element the dictionary's own end tag is read too.
-				if ( !itemsEmpty )
+				// After a non-empty items element the dictionary's own end tag is read too, where
+				// there is one: a store file written by SaveDictionary has the items as its root.
+				if ( !itemsEmpty && reader.MoveToContent() == XmlNodeType.EndElement )
 					reader.ReadEndElement();
 			}
 		}
