@@ -803,37 +803,40 @@ namespace Galdevia.Sbcc.Encoders
             if (changingCall.RelatedCallID != 0 && changingCall.RelatedCallID != -1)
             {
                 Dictionary<string, List<CallList>> chId;
-                if (_knownCalls.TryGetValue(changingCall.SwitchID, out chId))
+                lock (knownCallsLock)
                 {
-                    List<CallList> oldCalls;
-                    string relatedCallId = changingCall.RelatedCallID.ToString();
-                    bool foundAndSet = false;
-                    if (chId.TryGetValue(relatedCallId, out oldCalls))
+                    if (_knownCalls.TryGetValue(changingCall.SwitchID, out chId))
                     {
-                        if (oldCalls.Count > 0)
+                        List<CallList> oldCalls;
+                        string relatedCallId = changingCall.RelatedCallID.ToString();
+                        bool foundAndSet = false;
+                        if (chId.TryGetValue(relatedCallId, out oldCalls))
                         {
-                            CallList cl = oldCalls[oldCalls.Count - 1];
-                            if (!cl.IsTransferSetup)
+                            if (oldCalls.Count > 0)
                             {
-                                cl.TransferSetupLost = true;
-                                foundAndSet = true;
+                                CallList cl = oldCalls[oldCalls.Count - 1];
+                                if (!cl.IsTransferSetup)
+                                {
+                                    cl.TransferSetupLost = true;
+                                    foundAndSet = true;
+                                }
                             }
                         }
-                    }
-                    if (!foundAndSet)
-                    {
-                        foreach (KeyValuePair<string, List<CallList>> item in chId)
+                        if (!foundAndSet)
                         {
-                            if (item.Value != null)
+                            foreach (KeyValuePair<string, List<CallList>> item in chId)
                             {
-                                // Each list's newest entry is read by index, so a non-null list
-                                // must not be empty.
-                                CallList cl = item.Value[item.Value.Count - 1];
-                                if (cl.NewCallId.Equals(changingCall.RelatedCallID))
+                                if (item.Value != null)
                                 {
-                                    if (!cl.IsTransferSetup)
+                                    // Each list's newest entry is read by index, so a non-null list
+                                    // must not be empty.
+                                    CallList cl = item.Value[item.Value.Count - 1];
+                                    if (cl.NewCallId.Equals(changingCall.RelatedCallID))
                                     {
-                                        cl.TransferSetupLost = true;
+                                        if (!cl.IsTransferSetup)
+                                        {
+                                            cl.TransferSetupLost = true;
+                                        }
                                     }
                                 }
                             }
