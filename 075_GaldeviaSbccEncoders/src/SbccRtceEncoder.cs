@@ -461,19 +461,22 @@ namespace Galdevia.Sbcc.Encoders
                             {
                                 Dictionary<string, List<CallList>> c = null;
 
-                                if (_knownCalls.TryGetValue(switchId,out c))
+                                lock (knownCallsLock)
                                 {
-                                    List<CallList> cll = null;
-
-                                    if (c.TryGetValue(changingCall.RelatedCallID.ToString(),out cll))
+                                    if (_knownCalls.TryGetValue(switchId,out c))
                                     {
-                                        if (cll.Count > 0)
-                                        {
-                                            CallList cnn = cll[cll.Count - 1];
+                                        List<CallList> cll = null;
 
-                                            if (cnn.IsTransferSetup == false)
+                                        if (c.TryGetValue(changingCall.RelatedCallID.ToString(),out cll))
+                                        {
+                                            if (cll.Count > 0)
                                             {
-                                                cnn.TransferSetupAnswered = true;
+                                                CallList cnn = cll[cll.Count - 1];
+
+                                                if (cnn.IsTransferSetup == false)
+                                                {
+                                                    cnn.TransferSetupAnswered = true;
+                                                }
                                             }
                                         }
                                     }
