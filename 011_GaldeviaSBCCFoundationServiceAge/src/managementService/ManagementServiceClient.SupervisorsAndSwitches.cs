@@ -547,8 +547,8 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         private System.IAsyncResult OnBeginDeleteSwitch(object[] inValues, System.AsyncCallback callback, object asyncState) {
             // Index 0 holds the switch id boxed by DeleteSwitchAsync, and the same exact-int
             // unboxing rule applies.
-            int article = ((int)(inValues[0]));
-            return ((ManagementService)(this)).BeginDeleteSwitch(article, callback, asyncState);
+            int switchId = ((int)(inValues[0]));
+            return ((ManagementService)(this)).BeginDeleteSwitch(switchId, callback, asyncState);
         }
         
         /// <summary>

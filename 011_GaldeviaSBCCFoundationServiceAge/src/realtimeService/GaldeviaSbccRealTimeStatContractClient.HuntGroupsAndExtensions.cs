@@ -45,21 +45,21 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         private System.IAsyncResult OnBeginAddHG(object[] inValues, System.AsyncCallback callback, object asyncState) {
             // A null hg passes this cast unchanged and goes to the channel as is. Any non-HG value
             // at index 0 throws InvalidCastException.
-            HG aa = ((HG)(inValues[0]));
+            HG hg = ((HG)(inValues[0]));
             // The cast to the contract interface is required because BeginAddHG is implemented
             // explicitly and cannot be reached through the class type itself.
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddHG(aa, callback, asyncState);
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddHG(hg, callback, asyncState);
         }
         
         private object[] OnEndAddHG(System.IAsyncResult result) {
             // This must receive the IAsyncResult that BeginAddHG returned. A service fault or
             // transport failure is thrown here, and InvokeAsync catches it and reports it through
             // Error instead of Results.
-            int aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddHG(result);
+            int retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddHG(result);
             // The int is boxed into a one-element array, and InvokeAsync hands that array on as
             // Results. Whoever reads Results[0] must unbox it as int.
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnAddHGCompleted(object state) {
@@ -69,10 +69,10 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
                 // state is always the InvokeAsyncCompletedEventArgs built by InvokeAsync. When
                 // Error is set, Results is null, so handlers must check Error before reading the
                 // result.
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
                 // UserState is the object given to AddHGAsync, passed back unchanged so a handler
                 // can tell overlapping calls apart.
-                this.AddHGCompleted(this, new AddHGCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                this.AddHGCompleted(this, new AddHGCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -109,23 +109,23 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginRemoveHG(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            HG aa = ((HG)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveHG(aa, callback, asyncState);
+            HG hg = ((HG)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveHG(hg, callback, asyncState);
         }
         
         private object[] OnEndRemoveHG(System.IAsyncResult result) {
             // RemoveHG yields a bool where AddHG yields an int, so the two completed events carry
             // different result types even though they take the same HG input.
-            bool aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveHG(result);
+            bool retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveHG(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnRemoveHGCompleted(object state) {
             if ((this.RemoveHGCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
                 // Results, when there is no error, holds the boxed bool from OnEndRemoveHG.
-                this.RemoveHGCompleted(this, new RemoveHGCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                this.RemoveHGCompleted(this, new RemoveHGCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -159,24 +159,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginAddAgentsToHG(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            AgentToHG aa = ((AgentToHG)(inValues[0]));
+            AgentToHG aghg = ((AgentToHG)(inValues[0]));
             // Explicit interface implementation again forces the cast before BeginAddAgentsToHG
             // can be called.
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddAgentsToHG(aa, callback, asyncState);
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddAgentsToHG(aghg, callback, asyncState);
         }
         
         private object[] OnEndAddAgentsToHG(System.IAsyncResult result) {
             // Agent membership changes return bool for both add and remove, so both completed
             // events unbox a bool.
-            bool aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddAgentsToHG(result);
+            bool retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddAgentsToHG(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnAddAgentsToHGCompleted(object state) {
             if ((this.AddAgentsToHGCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddAgentsToHGCompleted(this, new AddAgentsToHGCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                this.AddAgentsToHGCompleted(this, new AddAgentsToHGCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -210,22 +210,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginRemoveAgentsFromHG(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            AgentToHG aa = ((AgentToHG)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveAgentsFromHG(aa, callback, asyncState);
+            AgentToHG aghg = ((AgentToHG)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveAgentsFromHG(aghg, callback, asyncState);
         }
         
         private object[] OnEndRemoveAgentsFromHG(System.IAsyncResult result) {
             // Any fault raised by the remove call is thrown here and turned into Error by
             // InvokeAsync.
-            bool aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveAgentsFromHG(result);
+            bool retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveAgentsFromHG(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnRemoveAgentsFromHGCompleted(object state) {
             if ((this.RemoveAgentsFromHGCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.RemoveAgentsFromHGCompleted(this, new RemoveAgentsFromHGCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                this.RemoveAgentsFromHGCompleted(this, new RemoveAgentsFromHGCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -260,22 +260,22 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginAddExtension(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Extension aa = ((Extension)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddExtension(aa, callback, asyncState);
+            Extension ex = ((Extension)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddExtension(ex, callback, asyncState);
         }
         
         private object[] OnEndAddExtension(System.IAsyncResult result) {
             // AddExtension yields an int, like AddHG, so Results[0] must be unboxed as int.
-            int aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddExtension(result);
+            int retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddExtension(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnAddExtensionCompleted(object state) {
             if ((this.AddExtensionCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
                 // With Error set, Results is null, and reading the int from it would fail.
-                this.AddExtensionCompleted(this, new AddExtensionCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                this.AddExtensionCompleted(this, new AddExtensionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -309,21 +309,21 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginRemoveExtension(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Extension aa = ((Extension)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveExtension(aa, callback, asyncState);
+            Extension extension = ((Extension)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveExtension(extension, callback, asyncState);
         }
         
         private object[] OnEndRemoveExtension(System.IAsyncResult result) {
             // Removal reports a bool, unlike the int that AddExtension reports.
-            bool aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveExtension(result);
+            bool retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveExtension(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnRemoveExtensionCompleted(object state) {
             if ((this.RemoveExtensionCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.RemoveExtensionCompleted(this, new RemoveExtensionCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                this.RemoveExtensionCompleted(this, new RemoveExtensionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -358,21 +358,21 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginAddExtensionsToHG(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            ExtensionToHG aa = ((ExtensionToHG)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddExtensionsToHG(aa, callback, asyncState);
+            ExtensionToHG exhg = ((ExtensionToHG)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddExtensionsToHG(exhg, callback, asyncState);
         }
         
         private object[] OnEndAddExtensionsToHG(System.IAsyncResult result) {
             // Adding extensions to a hunt group returns bool, boxed at index 0 of the results.
-            bool aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddExtensionsToHG(result);
+            bool retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddExtensionsToHG(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnAddExtensionsToHGCompleted(object state) {
             if ((this.AddExtensionsToHGCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.AddExtensionsToHGCompleted(this, new AddExtensionsToHGCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                this.AddExtensionsToHGCompleted(this, new AddExtensionsToHGCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -406,21 +406,21 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginRemoveExtensiosFromHG(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            ExtensionToHG aa = ((ExtensionToHG)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveExtensiosFromHG(aa, callback, asyncState);
+            ExtensionToHG exhg = ((ExtensionToHG)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginRemoveExtensiosFromHG(exhg, callback, asyncState);
         }
         
         private object[] OnEndRemoveExtensiosFromHG(System.IAsyncResult result) {
             // The IAsyncResult passed in must be the one returned by BeginRemoveExtensiosFromHG.
-            bool aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveExtensiosFromHG(result);
+            bool retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndRemoveExtensiosFromHG(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnRemoveExtensiosFromHGCompleted(object state) {
             if ((this.RemoveExtensiosFromHGCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
-                this.RemoveExtensiosFromHGCompleted(this, new RemoveExtensiosFromHGCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                this.RemoveExtensiosFromHGCompleted(this, new RemoveExtensiosFromHGCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -455,24 +455,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         }
         
         private System.IAsyncResult OnBeginAddTrunkGroup(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            TrunkGroup aa = ((TrunkGroup)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddTrunkGroup(aa, callback, asyncState);
+            TrunkGroup tg = ((TrunkGroup)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddTrunkGroup(tg, callback, asyncState);
         }
         
         private object[] OnEndAddTrunkGroup(System.IAsyncResult result) {
             // EndAddTrunkGroup returns short, so Results[0] holds a boxed short. Unboxing it
             // straight to int throws InvalidCastException, so anything reading it must unbox as
             // short first.
-            short aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddTrunkGroup(result);
+            short retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddTrunkGroup(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         
         private void OnAddTrunkGroupCompleted(object state) {
             if ((this.AddTrunkGroupCompleted != null)) {
-                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs aa = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
+                System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GaldeviaSbccRealTimeStatContract>.InvokeAsyncCompletedEventArgs)(state));
                 // Handlers must unbox Results[0] as short, matching EndAddTrunkGroup.
-                this.AddTrunkGroupCompleted(this, new AddTrunkGroupCompletedEventArgs(aa.Results, aa.Error, aa.Cancelled, aa.UserState));
+                this.AddTrunkGroupCompleted(this, new AddTrunkGroupCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -508,16 +508,16 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.realtimeService {
         private System.IAsyncResult OnBeginAddVMGroup(object[] inValues, System.AsyncCallback callback, object asyncState) {
             // A non-VMGroup value at index 0 throws InvalidCastException; null passes the cast and
             // goes to the channel.
-            VMGroup aa = ((VMGroup)(inValues[0]));
-            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddVMGroup(aa, callback, asyncState);
+            VMGroup vg = ((VMGroup)(inValues[0]));
+            return ((GaldeviaSbccRealTimeStatContract)(this)).BeginAddVMGroup(vg, callback, asyncState);
         }
         
         private object[] OnEndAddVMGroup(System.IAsyncResult result) {
             // As with trunk groups, the boxed value here is a short, not an int, and must be
             // unboxed as short.
-            short aa = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddVMGroup(result);
+            short retVal = ((GaldeviaSbccRealTimeStatContract)(this)).EndAddVMGroup(result);
             return new object[] {
-                    aa};
+                    retVal};
         }
         #endregion
     }
