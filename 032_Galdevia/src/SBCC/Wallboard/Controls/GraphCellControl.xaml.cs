@@ -1827,7 +1827,7 @@ namespace Galdevia.SBCC.Wallboard.Controls
                 if (0 == Math.Floor(max - min))
                 {
                     RadChart1.DefaultView.ChartArea.AxisY.MinValue = min;
-                    RadChart1.DefaultView.ChartArea.AxisY.MaxValue = min + 5;
+                    RadChart1.DefaultView.ChartArea.AxisY.MaxValue = min + Y_AXIS_STEP_COUNT;
                     RadChart1.DefaultView.ChartArea.AxisY.Step = Y_AXIS_STEP_MINIMUM;
                 }
                 else
