@@ -11,14 +11,14 @@ namespace Galdevia.SBCC.PrinterDiscovery.BusinessLogic
         /// </summary>
         public static List<string> GetInstalledPrinterNames()
         {
-            List<string> printerNams = new List<string>();
+            List<string> printerNames = new List<string>();
 
             foreach (string name in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
             {
-                printerNams.Add(name);
+                printerNames.Add(name);
             }
 
-            return printerNams;
+            return printerNames;
         }
 
         #endregion

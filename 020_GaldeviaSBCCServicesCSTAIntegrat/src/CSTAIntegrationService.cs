@@ -45,7 +45,7 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.Implementation
         private const string DEFAULT_APPLICATION_SESSION_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/applicationsessionservices";
         private const string DEFAULT_EVENT_SUBSCRIPTION_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/eventsource";
         private const string DEFAULT_SUBSCRIPTION_MANAGEMENT_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/subscriptionmanager";
-        private const string DEFAULT_CALL_CONTR0L_FEATURES_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/callcontrolfeatures";
+        private const string DEFAULT_CALL_CONTROL_FEATURES_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/callcontrolfeatures";
         private const string DEFAULT_LOGICAL_DEVICE_FEATURES_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/logicaldevicefeatures";
         private const string DEFAULT_SNAPSHOT_SERVICES_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/snapshotservices";
         private const string DEFAULT_WS_TRANSFER_ENDPOINT_ADDRESS = "http://localhost:8080/inkaba/resource";
@@ -98,7 +98,7 @@ namespace Galdevia.SBCC.Services.CSTAIntegrationService.Implementation
             m_applicationSessionEndpointAddress = DEFAULT_APPLICATION_SESSION_ENDPOINT_ADDRESS;
             m_eventSubscriptionEndpointAddress = DEFAULT_EVENT_SUBSCRIPTION_ENDPOINT_ADDRESS;
             m_subscriptionManagementEndpointAddress = DEFAULT_SUBSCRIPTION_MANAGEMENT_ENDPOINT_ADDRESS;
-            m_callControlFeaturesEndpointAddress = DEFAULT_CALL_CONTR0L_FEATURES_ENDPOINT_ADDRESS;
+            m_callControlFeaturesEndpointAddress = DEFAULT_CALL_CONTROL_FEATURES_ENDPOINT_ADDRESS;
             m_logicalDeviceFeaturesEndpointAddress = DEFAULT_LOGICAL_DEVICE_FEATURES_ENDPOINT_ADDRESS;
             m_snapshotServicesEndpointAddress = DEFAULT_SNAPSHOT_SERVICES_ENDPOINT_ADDRESS;
             m_wsTransferEndpointAddress = DEFAULT_WS_TRANSFER_ENDPOINT_ADDRESS;

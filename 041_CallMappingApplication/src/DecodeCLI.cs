@@ -131,7 +131,7 @@ namespace CallMappingApplication
 
             // Listeners run before Close, so they still see the dialog open and the shared
             // DialogOpen flag still true; Close then fires window_Hidden, which clears the flag.
-            RaiseDecodeSungleCLIRequestEvent(args);
+            RaiseDecodeSingleCLIRequestEvent(args);
             window.Close();
         }
 
@@ -286,7 +286,7 @@ namespace CallMappingApplication
         /// Common method to raise a DecodeCLIRequest event
         /// </summary>
         /// <param name="e">Event data for the decode request</param>
-        private void RaiseDecodeSungleCLIRequestEvent(DecodeCLIEventsArg e)
+        private void RaiseDecodeSingleCLIRequestEvent(DecodeCLIEventsArg e)
         {
             // With no subscribers, OK only closes the window and the entered value is dropped.
             if (m_decodeSingleCLIEventHandler != null)
