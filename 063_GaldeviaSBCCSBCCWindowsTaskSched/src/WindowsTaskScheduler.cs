@@ -135,18 +135,17 @@ namespace Galdevia.SBCC.SBCCWindowsTaskScheduler
 
         public bool VerifyWindowsSchedulerTask(ScheduleTask scheduledTask)
         {
-            bool onWindows2008 = false;
+            bool taskExists = false;
             if (m_serverIsLongHornOrVista)
             {
-                onWindows2008 = VerifyVistaSchedulerTask(scheduledTask);
+                taskExists = VerifyVistaSchedulerTask(scheduledTask);
             }
             else
             {
-                onWindows2008 = VerifyNonVistaSchedulerTask(scheduledTask);
+                taskExists = VerifyNonVistaSchedulerTask(scheduledTask);
             }
-            // The result is true when the task exists on whichever scheduler is in use, whatever
-            // the variable name suggests.
-            return onWindows2008;
+            // The result is true when the task exists on whichever scheduler is in use.
+            return taskExists;
         }
 
         public void DeleteAllWindowsSchedulerTasks(ScheduleTask scheduledTask)
