@@ -98,20 +98,17 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             // Throws FormatException for a string that is not a GUID and ArgumentNullException for
             // null.
             var guid = new Guid(uniqueID);
-            var ret = wallboardDao.GetWallboardUserByUniqueID(guid);
-            return ret;
+            return wallboardDao.GetWallboardUserByUniqueID(guid);
         }
 
         public List<WallboardDefinition> GetWallboardsForSupervisor(int userId)
         {
-            var ret = wallboardDao.GetWallboardsForSupervisor(userId);
-            return ret;
+            return wallboardDao.GetWallboardsForSupervisor(userId);
         }
 
         public WallboardDefinition GetWallboardDefinition(int wallboardId)
         {
-            var result = wallboardDao.GetWallboardDefinition(wallboardId);
-            return result;
+            return wallboardDao.GetWallboardDefinition(wallboardId);
         }
 
         public void UpdateWallboardDefinition(WallboardDefinition wallboardDefinition, bool updateXMLDefinition)
@@ -130,8 +127,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             {
                 throw new ArgumentNullException("wallboardDefinition", "Wallboard definition object cannot be null");
             }
-            var ret = wallboardDao.CreateWallboardDefinition(wallboardDefinition);
-            return ret;
+            return wallboardDao.CreateWallboardDefinition(wallboardDefinition);
         }
 
         public WallboardUserResponse CreateWallboardUser(WallboardUser wallboardUser)
@@ -167,8 +163,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
 
         public bool DoesWallboardUserExist()
         {
-            bool ret = wallboardDao.DoesWallboardUserExist();
-            return ret;
+            return wallboardDao.DoesWallboardUserExist();
         }
 
         public void DeleteWallboardUser(WallboardUser wallboardUser)
@@ -213,8 +208,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
 
         public bool IsWallboardLocked(int wallboardId)
         {
-            bool ret = wallboardDao.IsWallboardLocked(wallboardId);
-            return ret;
+            return wallboardDao.IsWallboardLocked(wallboardId);
         }
 
         public void WallboardKeepAlive(int wallboardId)
