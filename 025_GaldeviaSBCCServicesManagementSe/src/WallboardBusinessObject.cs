@@ -173,7 +173,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
                 throw new ArgumentNullException("wallboardUser", "Wallboard user object cannot be null");
             }
 
-            bool wallBoard = false;
+            bool userFound = false;
             // Goes through ListAllWallboardUsers, so deletion also fails when the stored count
             // exceeds the limit.
             var list = ListAllWallboardUsers();
@@ -181,7 +181,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             {
                 if (user.UserId == wallboardUser.UserId)
                 {
-                    wallBoard = true;
+                    userFound = true;
                     // The role is a flag set; only users carrying the WallboardUser flag may be
                     // deleted here.
                     if ((user.UserRole & UserRole.Wallboard) == UserRole.Wallboard)
@@ -200,7 +200,7 @@ namespace Galdevia.SBCC.Services.ManagementService.BusinessLogic
             }
 
             // Reached when no listed user has the given UserId.
-            if (!wallBoard)
+            if (!userFound)
             {
                 throw new ApplicationException("Specified user is not a wallboard user");
             }
