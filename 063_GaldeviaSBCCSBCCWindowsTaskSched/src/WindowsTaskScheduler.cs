@@ -458,8 +458,8 @@ namespace Galdevia.SBCC.SBCCWindowsTaskScheduler
             task.Principal.RunLevel = _TASK_RUNLEVEL.TASK_RUNLEVEL_HIGHEST;
             // The start boundary is today's date at the configured hour and minute. If that time
             // has already passed today, the first run falls on the next matching occurrence.
-            DateTime now = DateTime.Today;
-            DateTime startTime = new DateTime(now.Year, DateTime.Today.Month,
+            DateTime today = DateTime.Today;
+            DateTime startTime = new DateTime(today.Year, DateTime.Today.Month,
                                     DateTime.Today.Day,
                                     GetHourFromTime(scheduledTask.StartTime),
                                     GetMinutesFromTime(scheduledTask.StartTime), 0);
