@@ -72,42 +72,42 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             add {
                 // The field is read once before the loop, and all later work is based on this
                 // snapshot. That lets the exchange detect whether the field changed in between.
-                System.EventHandler<GetLoginRolesCompletedEventArgs> h0 = this.getLoginRolesCompletedHandler;
-                System.EventHandler<GetLoginRolesCompletedEventArgs> h1;
+                System.EventHandler<GetLoginRolesCompletedEventArgs> current = this.getLoginRolesCompletedHandler;
+                System.EventHandler<GetLoginRolesCompletedEventArgs> expected;
                 do {
-                    // h1 is reset to the latest value on each pass. After a failed exchange, that
+                    // expected is reset to the latest value on each pass. After a failed exchange, that
                     // value came back from CompareExchange, so the field does not need to be read
                     // again.
-                    h1 = h0;
+                    expected = current;
 
                     // Delegates are immutable, so Combine builds a new list from the snapshot and
-                    // never alters h1. A failed exchange therefore leaves nothing to undo.
-                    // Combining a null value returns h1 unchanged, and combining onto a null h1
+                    // never alters expected. A failed exchange therefore leaves nothing to undo.
+                    // Combining a null value returns expected unchanged, and combining onto a null expected
                     // returns value on its own.
-                    System.EventHandler<GetLoginRolesCompletedEventArgs> h2 = (System.EventHandler<GetLoginRolesCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    // CompareExchange stores h2 only if the field still holds h1, and it returns
+                    System.EventHandler<GetLoginRolesCompletedEventArgs> updated = (System.EventHandler<GetLoginRolesCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    // CompareExchange stores updated only if the field still holds expected, and it returns
                     // what the field held. If another thread added or removed a handler after the
                     // snapshot was taken, the write is skipped and the loop retries from that
                     // newer list. This way no subscription is lost and no lock is needed.
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getLoginRolesCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getLoginRolesCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             // This mirrors add, with Remove in place of Combine, and the same retry rule applies.
             remove {
-                System.EventHandler<GetLoginRolesCompletedEventArgs> h0 = this.getLoginRolesCompletedHandler;
-                System.EventHandler<GetLoginRolesCompletedEventArgs> h1;
+                System.EventHandler<GetLoginRolesCompletedEventArgs> current = this.getLoginRolesCompletedHandler;
+                System.EventHandler<GetLoginRolesCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
                     // Remove takes out only the last matching occurrence, so a handler added twice
-                    // must be removed twice. Removing a handler that was never added returns h1 as
+                    // must be removed twice. Removing a handler that was never added returns expected as
                     // it is. Removing the final handler yields null, which the next add accepts as
                     // an empty list.
-                    System.EventHandler<GetLoginRolesCompletedEventArgs> h2 = (System.EventHandler<GetLoginRolesCompletedEventArgs>) System.Delegate.Remove(h1, value);
+                    System.EventHandler<GetLoginRolesCompletedEventArgs> updated = (System.EventHandler<GetLoginRolesCompletedEventArgs>) System.Delegate.Remove(expected, value);
                     // Same exchange rule as in add. A removal that races an add retries until it
                     // applies to the current list, so neither change overwrites the other.
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getLoginRolesCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getLoginRolesCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
@@ -116,24 +116,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // RecoverSessionCompleted keeps its own handler list. It uses the same lock-free add
             // as GetLoginRolesCompleted above.
             add {
-                System.EventHandler<RecoverSessionCompletedEventArgs> h0 = this.recoverSessionCompletedHandler;
-                System.EventHandler<RecoverSessionCompletedEventArgs> h1;
+                System.EventHandler<RecoverSessionCompletedEventArgs> current = this.recoverSessionCompletedHandler;
+                System.EventHandler<RecoverSessionCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<RecoverSessionCompletedEventArgs> h2 = (System.EventHandler<RecoverSessionCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.recoverSessionCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<RecoverSessionCompletedEventArgs> updated = (System.EventHandler<RecoverSessionCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.recoverSessionCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<RecoverSessionCompletedEventArgs> h0 = this.recoverSessionCompletedHandler;
-                System.EventHandler<RecoverSessionCompletedEventArgs> h1;
+                System.EventHandler<RecoverSessionCompletedEventArgs> current = this.recoverSessionCompletedHandler;
+                System.EventHandler<RecoverSessionCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<RecoverSessionCompletedEventArgs> h2 = (System.EventHandler<RecoverSessionCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.recoverSessionCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<RecoverSessionCompletedEventArgs> updated = (System.EventHandler<RecoverSessionCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.recoverSessionCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
@@ -142,24 +142,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // The logout result is plain AsyncCompletedEventArgs. Handlers get only Error,
             // Cancelled and UserState, with no returned value to read.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.logoutCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.logoutCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.logoutCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.logoutCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.logoutCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.logoutCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.logoutCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.logoutCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
@@ -169,240 +169,240 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // list. A handler must be attached to each event it should hear, and detached from
             // each one separately.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.forceLogoutCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.forceLogoutCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.forceLogoutCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.forceLogoutCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.forceLogoutCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.forceLogoutCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.forceLogoutCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.forceLogoutCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<CreateSuperAdminCompletedEventArgs> CreateSuperAdminCompleted {
             add {
-                System.EventHandler<CreateSuperAdminCompletedEventArgs> h0 = this.createSuperAdminCompletedHandler;
-                System.EventHandler<CreateSuperAdminCompletedEventArgs> h1;
+                System.EventHandler<CreateSuperAdminCompletedEventArgs> current = this.createSuperAdminCompletedHandler;
+                System.EventHandler<CreateSuperAdminCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<CreateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<CreateSuperAdminCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSuperAdminCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<CreateSuperAdminCompletedEventArgs> updated = (System.EventHandler<CreateSuperAdminCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createSuperAdminCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<CreateSuperAdminCompletedEventArgs> h0 = this.createSuperAdminCompletedHandler;
-                System.EventHandler<CreateSuperAdminCompletedEventArgs> h1;
+                System.EventHandler<CreateSuperAdminCompletedEventArgs> current = this.createSuperAdminCompletedHandler;
+                System.EventHandler<CreateSuperAdminCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<CreateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<CreateSuperAdminCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSuperAdminCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<CreateSuperAdminCompletedEventArgs> updated = (System.EventHandler<CreateSuperAdminCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createSuperAdminCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<UpdateSuperAdminCompletedEventArgs> UpdateSuperAdminCompleted {
             add {
-                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h0 = this.updateSuperAdminCompletedHandler;
-                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h1;
+                System.EventHandler<UpdateSuperAdminCompletedEventArgs> current = this.updateSuperAdminCompletedHandler;
+                System.EventHandler<UpdateSuperAdminCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<UpdateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<UpdateSuperAdminCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSuperAdminCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<UpdateSuperAdminCompletedEventArgs> updated = (System.EventHandler<UpdateSuperAdminCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSuperAdminCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h0 = this.updateSuperAdminCompletedHandler;
-                System.EventHandler<UpdateSuperAdminCompletedEventArgs> h1;
+                System.EventHandler<UpdateSuperAdminCompletedEventArgs> current = this.updateSuperAdminCompletedHandler;
+                System.EventHandler<UpdateSuperAdminCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<UpdateSuperAdminCompletedEventArgs> h2 = (System.EventHandler<UpdateSuperAdminCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSuperAdminCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<UpdateSuperAdminCompletedEventArgs> updated = (System.EventHandler<UpdateSuperAdminCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSuperAdminCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<GetSuperAdminCompletedEventArgs> GetSuperAdminCompleted {
             add {
-                System.EventHandler<GetSuperAdminCompletedEventArgs> h0 = this.getSuperAdminCompletedHandler;
-                System.EventHandler<GetSuperAdminCompletedEventArgs> h1;
+                System.EventHandler<GetSuperAdminCompletedEventArgs> current = this.getSuperAdminCompletedHandler;
+                System.EventHandler<GetSuperAdminCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<GetSuperAdminCompletedEventArgs> h2 = (System.EventHandler<GetSuperAdminCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSuperAdminCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<GetSuperAdminCompletedEventArgs> updated = (System.EventHandler<GetSuperAdminCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSuperAdminCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<GetSuperAdminCompletedEventArgs> h0 = this.getSuperAdminCompletedHandler;
-                System.EventHandler<GetSuperAdminCompletedEventArgs> h1;
+                System.EventHandler<GetSuperAdminCompletedEventArgs> current = this.getSuperAdminCompletedHandler;
+                System.EventHandler<GetSuperAdminCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<GetSuperAdminCompletedEventArgs> h2 = (System.EventHandler<GetSuperAdminCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSuperAdminCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<GetSuperAdminCompletedEventArgs> updated = (System.EventHandler<GetSuperAdminCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSuperAdminCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> IsSuperAdminCreatedCompleted {
             add {
-                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h0 = this.isSuperAdminCreatedCompletedHandler;
-                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h1;
+                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> current = this.isSuperAdminCreatedCompletedHandler;
+                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h2 = (System.EventHandler<IsSuperAdminCreatedCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.isSuperAdminCreatedCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> updated = (System.EventHandler<IsSuperAdminCreatedCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.isSuperAdminCreatedCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h0 = this.isSuperAdminCreatedCompletedHandler;
-                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h1;
+                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> current = this.isSuperAdminCreatedCompletedHandler;
+                System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> h2 = (System.EventHandler<IsSuperAdminCreatedCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.isSuperAdminCreatedCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<IsSuperAdminCreatedCompletedEventArgs> updated = (System.EventHandler<IsSuperAdminCreatedCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.isSuperAdminCreatedCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<ListAllSupervisorsCompletedEventArgs> ListAllSupervisorsCompleted {
             add {
-                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h0 = this.listAllSupervisorsCompletedHandler;
-                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h1;
+                System.EventHandler<ListAllSupervisorsCompletedEventArgs> current = this.listAllSupervisorsCompletedHandler;
+                System.EventHandler<ListAllSupervisorsCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ListAllSupervisorsCompletedEventArgs> h2 = (System.EventHandler<ListAllSupervisorsCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSupervisorsCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ListAllSupervisorsCompletedEventArgs> updated = (System.EventHandler<ListAllSupervisorsCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllSupervisorsCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h0 = this.listAllSupervisorsCompletedHandler;
-                System.EventHandler<ListAllSupervisorsCompletedEventArgs> h1;
+                System.EventHandler<ListAllSupervisorsCompletedEventArgs> current = this.listAllSupervisorsCompletedHandler;
+                System.EventHandler<ListAllSupervisorsCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ListAllSupervisorsCompletedEventArgs> h2 = (System.EventHandler<ListAllSupervisorsCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSupervisorsCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ListAllSupervisorsCompletedEventArgs> updated = (System.EventHandler<ListAllSupervisorsCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllSupervisorsCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
 
         /// <remarks/>
         public event System.EventHandler<CreateSupervisorCompletedEventArgs> CreateSupervisorCompleted {
             add {
-                System.EventHandler<CreateSupervisorCompletedEventArgs> h0 = this.createSupervisorCompletedHandler;
-                System.EventHandler<CreateSupervisorCompletedEventArgs> h1;
+                System.EventHandler<CreateSupervisorCompletedEventArgs> current = this.createSupervisorCompletedHandler;
+                System.EventHandler<CreateSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<CreateSupervisorCompletedEventArgs> h2 = (System.EventHandler<CreateSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<CreateSupervisorCompletedEventArgs> updated = (System.EventHandler<CreateSupervisorCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<CreateSupervisorCompletedEventArgs> h0 = this.createSupervisorCompletedHandler;
-                System.EventHandler<CreateSupervisorCompletedEventArgs> h1;
+                System.EventHandler<CreateSupervisorCompletedEventArgs> current = this.createSupervisorCompletedHandler;
+                System.EventHandler<CreateSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<CreateSupervisorCompletedEventArgs> h2 = (System.EventHandler<CreateSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<CreateSupervisorCompletedEventArgs> updated = (System.EventHandler<CreateSupervisorCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<UpdateSupervisorCompletedEventArgs> UpdateSupervisorCompleted {
             add {
-                System.EventHandler<UpdateSupervisorCompletedEventArgs> h0 = this.updateSupervisorCompletedHandler;
-                System.EventHandler<UpdateSupervisorCompletedEventArgs> h1;
+                System.EventHandler<UpdateSupervisorCompletedEventArgs> current = this.updateSupervisorCompletedHandler;
+                System.EventHandler<UpdateSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<UpdateSupervisorCompletedEventArgs> h2 = (System.EventHandler<UpdateSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<UpdateSupervisorCompletedEventArgs> updated = (System.EventHandler<UpdateSupervisorCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<UpdateSupervisorCompletedEventArgs> h0 = this.updateSupervisorCompletedHandler;
-                System.EventHandler<UpdateSupervisorCompletedEventArgs> h1;
+                System.EventHandler<UpdateSupervisorCompletedEventArgs> current = this.updateSupervisorCompletedHandler;
+                System.EventHandler<UpdateSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<UpdateSupervisorCompletedEventArgs> h2 = (System.EventHandler<UpdateSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<UpdateSupervisorCompletedEventArgs> updated = (System.EventHandler<UpdateSupervisorCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<DeleteSupervisorCompletedEventArgs> DeleteSupervisorCompleted {
             add {
-                System.EventHandler<DeleteSupervisorCompletedEventArgs> h0 = this.deleteSupervisorCompletedHandler;
-                System.EventHandler<DeleteSupervisorCompletedEventArgs> h1;
+                System.EventHandler<DeleteSupervisorCompletedEventArgs> current = this.deleteSupervisorCompletedHandler;
+                System.EventHandler<DeleteSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<DeleteSupervisorCompletedEventArgs> h2 = (System.EventHandler<DeleteSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<DeleteSupervisorCompletedEventArgs> updated = (System.EventHandler<DeleteSupervisorCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<DeleteSupervisorCompletedEventArgs> h0 = this.deleteSupervisorCompletedHandler;
-                System.EventHandler<DeleteSupervisorCompletedEventArgs> h1;
+                System.EventHandler<DeleteSupervisorCompletedEventArgs> current = this.deleteSupervisorCompletedHandler;
+                System.EventHandler<DeleteSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<DeleteSupervisorCompletedEventArgs> h2 = (System.EventHandler<DeleteSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<DeleteSupervisorCompletedEventArgs> updated = (System.EventHandler<DeleteSupervisorCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<GetSupervisorCompletedEventArgs> GetSupervisorCompleted {
             add {
-                System.EventHandler<GetSupervisorCompletedEventArgs> h0 = this.getSupervisorCompletedHandler;
-                System.EventHandler<GetSupervisorCompletedEventArgs> h1;
+                System.EventHandler<GetSupervisorCompletedEventArgs> current = this.getSupervisorCompletedHandler;
+                System.EventHandler<GetSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<GetSupervisorCompletedEventArgs> h2 = (System.EventHandler<GetSupervisorCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<GetSupervisorCompletedEventArgs> updated = (System.EventHandler<GetSupervisorCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<GetSupervisorCompletedEventArgs> h0 = this.getSupervisorCompletedHandler;
-                System.EventHandler<GetSupervisorCompletedEventArgs> h1;
+                System.EventHandler<GetSupervisorCompletedEventArgs> current = this.getSupervisorCompletedHandler;
+                System.EventHandler<GetSupervisorCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<GetSupervisorCompletedEventArgs> h2 = (System.EventHandler<GetSupervisorCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<GetSupervisorCompletedEventArgs> updated = (System.EventHandler<GetSupervisorCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
@@ -411,96 +411,96 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // The keep-alive completion also carries no result. Only Error, Cancelled and
             // UserState are available to handlers.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.supervisorKeepAliveCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.supervisorKeepAliveCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.supervisorKeepAliveCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.supervisorKeepAliveCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.supervisorKeepAliveCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.supervisorKeepAliveCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.supervisorKeepAliveCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.supervisorKeepAliveCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<ChangePasswordCompletedEventArgs> ChangePasswordCompleted {
             add {
-                System.EventHandler<ChangePasswordCompletedEventArgs> h0 = this.changePasswordCompletedHandler;
-                System.EventHandler<ChangePasswordCompletedEventArgs> h1;
+                System.EventHandler<ChangePasswordCompletedEventArgs> current = this.changePasswordCompletedHandler;
+                System.EventHandler<ChangePasswordCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ChangePasswordCompletedEventArgs> h2 = (System.EventHandler<ChangePasswordCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.changePasswordCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ChangePasswordCompletedEventArgs> updated = (System.EventHandler<ChangePasswordCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.changePasswordCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<ChangePasswordCompletedEventArgs> h0 = this.changePasswordCompletedHandler;
-                System.EventHandler<ChangePasswordCompletedEventArgs> h1;
+                System.EventHandler<ChangePasswordCompletedEventArgs> current = this.changePasswordCompletedHandler;
+                System.EventHandler<ChangePasswordCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ChangePasswordCompletedEventArgs> h2 = (System.EventHandler<ChangePasswordCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.changePasswordCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ChangePasswordCompletedEventArgs> updated = (System.EventHandler<ChangePasswordCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.changePasswordCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<ResetPasswordCompletedEventArgs> ResetPasswordCompleted {
             add {
-                System.EventHandler<ResetPasswordCompletedEventArgs> h0 = this.resetPasswordCompletedHandler;
-                System.EventHandler<ResetPasswordCompletedEventArgs> h1;
+                System.EventHandler<ResetPasswordCompletedEventArgs> current = this.resetPasswordCompletedHandler;
+                System.EventHandler<ResetPasswordCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ResetPasswordCompletedEventArgs> h2 = (System.EventHandler<ResetPasswordCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.resetPasswordCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ResetPasswordCompletedEventArgs> updated = (System.EventHandler<ResetPasswordCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.resetPasswordCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<ResetPasswordCompletedEventArgs> h0 = this.resetPasswordCompletedHandler;
-                System.EventHandler<ResetPasswordCompletedEventArgs> h1;
+                System.EventHandler<ResetPasswordCompletedEventArgs> current = this.resetPasswordCompletedHandler;
+                System.EventHandler<ResetPasswordCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ResetPasswordCompletedEventArgs> h2 = (System.EventHandler<ResetPasswordCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.resetPasswordCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ResetPasswordCompletedEventArgs> updated = (System.EventHandler<ResetPasswordCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.resetPasswordCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<ListAllSwitchesCompletedEventArgs> ListAllSwitchesCompleted {
             add {
-                System.EventHandler<ListAllSwitchesCompletedEventArgs> h0 = this.listAllSwitchesCompletedHandler;
-                System.EventHandler<ListAllSwitchesCompletedEventArgs> h1;
+                System.EventHandler<ListAllSwitchesCompletedEventArgs> current = this.listAllSwitchesCompletedHandler;
+                System.EventHandler<ListAllSwitchesCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ListAllSwitchesCompletedEventArgs> h2 = (System.EventHandler<ListAllSwitchesCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSwitchesCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ListAllSwitchesCompletedEventArgs> updated = (System.EventHandler<ListAllSwitchesCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllSwitchesCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<ListAllSwitchesCompletedEventArgs> h0 = this.listAllSwitchesCompletedHandler;
-                System.EventHandler<ListAllSwitchesCompletedEventArgs> h1;
+                System.EventHandler<ListAllSwitchesCompletedEventArgs> current = this.listAllSwitchesCompletedHandler;
+                System.EventHandler<ListAllSwitchesCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<ListAllSwitchesCompletedEventArgs> h2 = (System.EventHandler<ListAllSwitchesCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.listAllSwitchesCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<ListAllSwitchesCompletedEventArgs> updated = (System.EventHandler<ListAllSwitchesCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllSwitchesCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
@@ -510,96 +510,96 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
             // use AsyncCompletedEventArgs but keep three separate lists. One handler can be
             // attached to all three, and it must then be removed from each one.
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.deleteSwitchCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteSwitchCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSwitchCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSwitchCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.deleteSwitchCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.deleteSwitchCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.deleteSwitchCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSwitchCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateSwitchCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.updateSwitchCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.updateSwitchCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateSwitchLocationCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchLocationCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.updateSwitchLocationCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchLocationCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchLocationCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h0 = this.updateSwitchLocationCompletedHandler;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h1;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.updateSwitchLocationCompletedHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> h2 = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchLocationCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = (System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSwitchLocationCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
         
         /// <remarks/>
         public event System.EventHandler<GetHuntGroupsCompletedEventArgs> GetHuntGroupsCompleted {
             add {
-                System.EventHandler<GetHuntGroupsCompletedEventArgs> h0 = this.getHuntGroupsCompletedHandler;
-                System.EventHandler<GetHuntGroupsCompletedEventArgs> h1;
+                System.EventHandler<GetHuntGroupsCompletedEventArgs> current = this.getHuntGroupsCompletedHandler;
+                System.EventHandler<GetHuntGroupsCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<GetHuntGroupsCompletedEventArgs> h2 = (System.EventHandler<GetHuntGroupsCompletedEventArgs>) System.Delegate.Combine(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<GetHuntGroupsCompletedEventArgs> updated = (System.EventHandler<GetHuntGroupsCompletedEventArgs>) System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsCompletedHandler, updated, expected);
+                } while (current != expected);
             }
             remove {
-                System.EventHandler<GetHuntGroupsCompletedEventArgs> h0 = this.getHuntGroupsCompletedHandler;
-                System.EventHandler<GetHuntGroupsCompletedEventArgs> h1;
+                System.EventHandler<GetHuntGroupsCompletedEventArgs> current = this.getHuntGroupsCompletedHandler;
+                System.EventHandler<GetHuntGroupsCompletedEventArgs> expected;
                 do {
-                    h1 = h0;
+                    expected = current;
 
-                    System.EventHandler<GetHuntGroupsCompletedEventArgs> h2 = (System.EventHandler<GetHuntGroupsCompletedEventArgs>) System.Delegate.Remove(h1, value);
-                    h0 = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsCompletedHandler, h2, h1);
-                } while (h0 != h1);
+                    System.EventHandler<GetHuntGroupsCompletedEventArgs> updated = (System.EventHandler<GetHuntGroupsCompletedEventArgs>) System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsCompletedHandler, updated, expected);
+                } while (current != expected);
             }
         }
     }

@@ -61,46 +61,46 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
                 // The field is read without a lock or a volatile read. A stale value is harmless
                 // here, because the CompareExchange below detects the mismatch and the loop starts
                 // again from the current chain.
-                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> inValue = this.listAllHuntGroupStatesCompleted;
-                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> comparand;
+                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> current = this.listAllHuntGroupStatesCompleted;
+                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    // Delegate.Combine never changes comparand. It builds a new invocation list
+                    expected = current;
+                    // Delegate.Combine never changes expected. It builds a new invocation list
                     // with value appended, so a thread that is raising the event from an older
-                    // copy keeps a stable list. When comparand is null the result is value itself.
-                    // When value is null the result is comparand, and the exchange writes back the
+                    // copy keeps a stable list. When expected is null the result is value itself.
+                    // When value is null the result is expected, and the exchange writes back the
                     // chain that is already there. Subscribing the same handler twice stores it
                     // twice, so it then runs twice per completion.
-                    System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> value2 = (System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    // CompareExchange stores value2 only if the field still holds comparand. In
+                    System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> updated = (System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    // CompareExchange stores updated only if the field still holds expected. In
                     // either case it returns what the field held just before the call. If another
                     // thread subscribed or unsubscribed after the read above, the return value
-                    // differs from comparand, nothing is written, and the loop retries against
+                    // differs from expected, nothing is written, and the loop retries against
                     // that newer chain. Without this check, two threads adding at once could each
                     // build on the same old chain, and one handler would be silently lost.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.listAllHuntGroupStatesCompleted, value2, comparand);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllHuntGroupStatesCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
                 // The starting read may be stale, just as it may in add; the exchange below
                 // corrects for it.
-                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> inValue = this.listAllHuntGroupStatesCompleted;
-                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> comparand;
+                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> current = this.listAllHuntGroupStatesCompleted;
+                System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
+                    expected = current;
                     // Delegate.Remove takes out the last occurrence of value's invocation list and
-                    // returns a new chain. If value is not subscribed, it returns comparand
+                    // returns a new chain. If value is not subscribed, it returns expected
                     // unchanged, and the exchange then writes the same reference back, so removing
                     // a handler that was never added does nothing. If the only handler is removed,
                     // the result is null, which returns the event to the no-subscriber state.
-                    System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> value2 = (System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs>)System.Delegate.Remove(comparand, value);
+                    System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs> updated = (System.EventHandler<ListAllHuntGroupStatesCompletedEventArgs>)System.Delegate.Remove(expected, value);
                     // This uses the same compare-and-retry rule as the add accessor. A remove that
                     // races with an add on another thread retries against the chain that thread
                     // produced, so neither change overwrites the other.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.listAllHuntGroupStatesCompleted, value2, comparand);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.listAllHuntGroupStatesCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -110,28 +110,28 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetTrunkGroupsCompletedEventArgs> GetTrunkGroupsCompleted {
             add {
-                System.EventHandler<GetTrunkGroupsCompletedEventArgs> inValue = this.getTrunkGroupsCompleted;
-                System.EventHandler<GetTrunkGroupsCompletedEventArgs> comparand;
+                System.EventHandler<GetTrunkGroupsCompletedEventArgs> current = this.getTrunkGroupsCompleted;
+                System.EventHandler<GetTrunkGroupsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetTrunkGroupsCompletedEventArgs> value2 = (System.EventHandler<GetTrunkGroupsCompletedEventArgs>)System.Delegate.Combine(comparand, value);
+                    expected = current;
+                    System.EventHandler<GetTrunkGroupsCompletedEventArgs> updated = (System.EventHandler<GetTrunkGroupsCompletedEventArgs>)System.Delegate.Combine(expected, value);
                     // A lost exchange means another thread changed the chain. The loop retries
                     // with the chain it got back.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsCompleted, value2, comparand);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetTrunkGroupsCompletedEventArgs> inValue = this.getTrunkGroupsCompleted;
-                System.EventHandler<GetTrunkGroupsCompletedEventArgs> comparand;
+                System.EventHandler<GetTrunkGroupsCompletedEventArgs> current = this.getTrunkGroupsCompleted;
+                System.EventHandler<GetTrunkGroupsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
+                    expected = current;
                     // Removing a handler that is not in the chain returns the same chain, so the
                     // exchange succeeds without changing anything.
-                    System.EventHandler<GetTrunkGroupsCompletedEventArgs> value2 = (System.EventHandler<GetTrunkGroupsCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsCompleted, value2, comparand);
+                    System.EventHandler<GetTrunkGroupsCompletedEventArgs> updated = (System.EventHandler<GetTrunkGroupsCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -141,24 +141,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> GetTrunkGroupsSupervisorCompleted {
             add {
-                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> inValue = this.getTrunkGroupsSupervisorCompleted;
-                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> current = this.getTrunkGroupsSupervisorCompleted;
+                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> value2 = (System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> updated = (System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> inValue = this.getTrunkGroupsSupervisorCompleted;
-                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> current = this.getTrunkGroupsSupervisorCompleted;
+                System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> value2 = (System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs> updated = (System.EventHandler<GetTrunkGroupsSupervisorCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getTrunkGroupsSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -168,24 +168,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> CreateTrunkGroupSupervisorCompleted {
             add {
-                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> inValue = this.createTrunkGroupSupervisorCompleted;
-                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> current = this.createTrunkGroupSupervisorCompleted;
+                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createTrunkGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createTrunkGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> inValue = this.createTrunkGroupSupervisorCompleted;
-                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> current = this.createTrunkGroupSupervisorCompleted;
+                System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createTrunkGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<CreateTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createTrunkGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -195,24 +195,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> DeleteTrunkGroupSupervisorCompleted {
             add {
-                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> inValue = this.deleteTrunkGroupSupervisorCompleted;
-                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> current = this.deleteTrunkGroupSupervisorCompleted;
+                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteTrunkGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteTrunkGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> inValue = this.deleteTrunkGroupSupervisorCompleted;
-                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> current = this.deleteTrunkGroupSupervisorCompleted;
+                System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteTrunkGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<DeleteTrunkGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteTrunkGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -222,26 +222,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> GetHuntGroupsSupervisorCompleted {
             add {
-                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> inValue = this.getHuntGroupsSupervisorCompleted;
-                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> current = this.getHuntGroupsSupervisorCompleted;
+                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> value2 = (System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> updated = (System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> inValue = this.getHuntGroupsSupervisorCompleted;
-                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> current = this.getHuntGroupsSupervisorCompleted;
+                System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> value2 = (System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs>)System.Delegate.Remove(comparand, value);
+                    expected = current;
+                    System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs> updated = (System.EventHandler<GetHuntGroupsSupervisorCompletedEventArgs>)System.Delegate.Remove(expected, value);
                     // Removing the last remaining handler leaves the field null. Raising code must
                     // treat null as having no subscribers.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsSupervisorCompleted, value2, comparand);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -251,24 +251,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> CreateHuntGroupSupervisorCompleted {
             add {
-                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> inValue = this.createHuntGroupSupervisorCompleted;
-                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> current = this.createHuntGroupSupervisorCompleted;
+                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> inValue = this.createHuntGroupSupervisorCompleted;
-                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> current = this.createHuntGroupSupervisorCompleted;
+                System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<CreateHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -278,24 +278,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> DeleteHuntGroupSupervisorCompleted {
             add {
-                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> inValue = this.deleteHuntGroupSupervisorCompleted;
-                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> current = this.deleteHuntGroupSupervisorCompleted;
+                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> inValue = this.deleteHuntGroupSupervisorCompleted;
-                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> comparand;
+                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> current = this.deleteHuntGroupSupervisorCompleted;
+                System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> value2 = (System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupSupervisorCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs> updated = (System.EventHandler<DeleteHuntGroupSupervisorCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupSupervisorCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -305,26 +305,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetHuntGroupsViewCompletedEventArgs> GetHuntGroupsViewCompleted {
             add {
-                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> inValue = this.getHuntGroupsViewCompleted;
-                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> comparand;
+                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> current = this.getHuntGroupsViewCompleted;
+                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
+                    expected = current;
                     // For example, with handlers A and B in the chain, adding C builds a new chain
                     // A, B, C. Any thread that already holds A, B keeps invoking just A and B.
-                    System.EventHandler<GetHuntGroupsViewCompletedEventArgs> value2 = (System.EventHandler<GetHuntGroupsViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsViewCompleted, value2, comparand);
+                    System.EventHandler<GetHuntGroupsViewCompletedEventArgs> updated = (System.EventHandler<GetHuntGroupsViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> inValue = this.getHuntGroupsViewCompleted;
-                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> comparand;
+                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> current = this.getHuntGroupsViewCompleted;
+                System.EventHandler<GetHuntGroupsViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetHuntGroupsViewCompletedEventArgs> value2 = (System.EventHandler<GetHuntGroupsViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetHuntGroupsViewCompletedEventArgs> updated = (System.EventHandler<GetHuntGroupsViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHuntGroupsViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -334,24 +334,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateSupervisorViewCompletedEventArgs> CreateSupervisorViewCompleted {
             add {
-                System.EventHandler<CreateSupervisorViewCompletedEventArgs> inValue = this.createSupervisorViewCompleted;
-                System.EventHandler<CreateSupervisorViewCompletedEventArgs> comparand;
+                System.EventHandler<CreateSupervisorViewCompletedEventArgs> current = this.createSupervisorViewCompleted;
+                System.EventHandler<CreateSupervisorViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateSupervisorViewCompletedEventArgs> value2 = (System.EventHandler<CreateSupervisorViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateSupervisorViewCompletedEventArgs> updated = (System.EventHandler<CreateSupervisorViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<CreateSupervisorViewCompletedEventArgs> inValue = this.createSupervisorViewCompleted;
-                System.EventHandler<CreateSupervisorViewCompletedEventArgs> comparand;
+                System.EventHandler<CreateSupervisorViewCompletedEventArgs> current = this.createSupervisorViewCompleted;
+                System.EventHandler<CreateSupervisorViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateSupervisorViewCompletedEventArgs> value2 = (System.EventHandler<CreateSupervisorViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateSupervisorViewCompletedEventArgs> updated = (System.EventHandler<CreateSupervisorViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createSupervisorViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -361,26 +361,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<UpdateSupervisorViewCompletedEventArgs> UpdateSupervisorViewCompleted {
             add {
-                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> inValue = this.updateSupervisorViewCompleted;
-                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> comparand;
+                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> current = this.updateSupervisorViewCompleted;
+                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateSupervisorViewCompletedEventArgs> value2 = (System.EventHandler<UpdateSupervisorViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateSupervisorViewCompletedEventArgs> updated = (System.EventHandler<UpdateSupervisorViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> inValue = this.updateSupervisorViewCompleted;
-                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> comparand;
+                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> current = this.updateSupervisorViewCompleted;
+                System.EventHandler<UpdateSupervisorViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
+                    expected = current;
                     // For example, with handlers A, B, A in the chain, removing A gives A, B,
                     // because the last occurrence is the one taken out.
-                    System.EventHandler<UpdateSupervisorViewCompletedEventArgs> value2 = (System.EventHandler<UpdateSupervisorViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewCompleted, value2, comparand);
+                    System.EventHandler<UpdateSupervisorViewCompletedEventArgs> updated = (System.EventHandler<UpdateSupervisorViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -390,24 +390,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetSupervisorViewsCompletedEventArgs> GetSupervisorViewsCompleted {
             add {
-                System.EventHandler<GetSupervisorViewsCompletedEventArgs> inValue = this.getSupervisorViewsCompleted;
-                System.EventHandler<GetSupervisorViewsCompletedEventArgs> comparand;
+                System.EventHandler<GetSupervisorViewsCompletedEventArgs> current = this.getSupervisorViewsCompleted;
+                System.EventHandler<GetSupervisorViewsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSupervisorViewsCompletedEventArgs> value2 = (System.EventHandler<GetSupervisorViewsCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewsCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetSupervisorViewsCompletedEventArgs> updated = (System.EventHandler<GetSupervisorViewsCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetSupervisorViewsCompletedEventArgs> inValue = this.getSupervisorViewsCompleted;
-                System.EventHandler<GetSupervisorViewsCompletedEventArgs> comparand;
+                System.EventHandler<GetSupervisorViewsCompletedEventArgs> current = this.getSupervisorViewsCompleted;
+                System.EventHandler<GetSupervisorViewsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSupervisorViewsCompletedEventArgs> value2 = (System.EventHandler<GetSupervisorViewsCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewsCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetSupervisorViewsCompletedEventArgs> updated = (System.EventHandler<GetSupervisorViewsCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -417,24 +417,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> GetSupervisorViewSettingsCompleted {
             add {
-                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> inValue = this.getSupervisorViewSettingsCompleted;
-                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> comparand;
+                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> current = this.getSupervisorViewSettingsCompleted;
+                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> value2 = (System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewSettingsCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> updated = (System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewSettingsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> inValue = this.getSupervisorViewSettingsCompleted;
-                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> comparand;
+                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> current = this.getSupervisorViewSettingsCompleted;
+                System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> value2 = (System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewSettingsCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs> updated = (System.EventHandler<GetSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSupervisorViewSettingsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -444,24 +444,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> UpdateSupervisorViewSettingsCompleted {
             add {
-                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> inValue = this.updateSupervisorViewSettingsCompleted;
-                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> comparand;
+                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> current = this.updateSupervisorViewSettingsCompleted;
+                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> value2 = (System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewSettingsCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> updated = (System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewSettingsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> inValue = this.updateSupervisorViewSettingsCompleted;
-                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> comparand;
+                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> current = this.updateSupervisorViewSettingsCompleted;
+                System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> value2 = (System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewSettingsCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs> updated = (System.EventHandler<UpdateSupervisorViewSettingsCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateSupervisorViewSettingsCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -471,24 +471,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateHuntGroupViewCompletedEventArgs> CreateHuntGroupViewCompleted {
             add {
-                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> inValue = this.createHuntGroupViewCompleted;
-                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> comparand;
+                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> current = this.createHuntGroupViewCompleted;
+                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateHuntGroupViewCompletedEventArgs> value2 = (System.EventHandler<CreateHuntGroupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateHuntGroupViewCompletedEventArgs> updated = (System.EventHandler<CreateHuntGroupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> inValue = this.createHuntGroupViewCompleted;
-                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> comparand;
+                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> current = this.createHuntGroupViewCompleted;
+                System.EventHandler<CreateHuntGroupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateHuntGroupViewCompletedEventArgs> value2 = (System.EventHandler<CreateHuntGroupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateHuntGroupViewCompletedEventArgs> updated = (System.EventHandler<CreateHuntGroupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createHuntGroupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -498,24 +498,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> UpdateHuntGroupViewCompleted {
             add {
-                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> inValue = this.updateHuntGroupViewCompleted;
-                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> comparand;
+                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> current = this.updateHuntGroupViewCompleted;
+                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> value2 = (System.EventHandler<UpdateHuntGroupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateHuntGroupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> updated = (System.EventHandler<UpdateHuntGroupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateHuntGroupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> inValue = this.updateHuntGroupViewCompleted;
-                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> comparand;
+                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> current = this.updateHuntGroupViewCompleted;
+                System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> value2 = (System.EventHandler<UpdateHuntGroupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateHuntGroupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateHuntGroupViewCompletedEventArgs> updated = (System.EventHandler<UpdateHuntGroupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateHuntGroupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -525,24 +525,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> DeleteHuntGroupViewCompleted {
             add {
-                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> inValue = this.deleteHuntGroupViewCompleted;
-                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> comparand;
+                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> current = this.deleteHuntGroupViewCompleted;
+                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> value2 = (System.EventHandler<DeleteHuntGroupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> updated = (System.EventHandler<DeleteHuntGroupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> inValue = this.deleteHuntGroupViewCompleted;
-                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> comparand;
+                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> current = this.deleteHuntGroupViewCompleted;
+                System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> value2 = (System.EventHandler<DeleteHuntGroupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteHuntGroupViewCompletedEventArgs> updated = (System.EventHandler<DeleteHuntGroupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteHuntGroupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -552,24 +552,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<GetStatLookupViewCompletedEventArgs> GetStatLookupViewCompleted {
             add {
-                System.EventHandler<GetStatLookupViewCompletedEventArgs> inValue = this.getStatLookupViewCompleted;
-                System.EventHandler<GetStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<GetStatLookupViewCompletedEventArgs> current = this.getStatLookupViewCompleted;
+                System.EventHandler<GetStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<GetStatLookupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetStatLookupViewCompletedEventArgs> updated = (System.EventHandler<GetStatLookupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<GetStatLookupViewCompletedEventArgs> inValue = this.getStatLookupViewCompleted;
-                System.EventHandler<GetStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<GetStatLookupViewCompletedEventArgs> current = this.getStatLookupViewCompleted;
+                System.EventHandler<GetStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<GetStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<GetStatLookupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<GetStatLookupViewCompletedEventArgs> updated = (System.EventHandler<GetStatLookupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -579,24 +579,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<CreateStatLookupViewCompletedEventArgs> CreateStatLookupViewCompleted {
             add {
-                System.EventHandler<CreateStatLookupViewCompletedEventArgs> inValue = this.createStatLookupViewCompleted;
-                System.EventHandler<CreateStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<CreateStatLookupViewCompletedEventArgs> current = this.createStatLookupViewCompleted;
+                System.EventHandler<CreateStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<CreateStatLookupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateStatLookupViewCompletedEventArgs> updated = (System.EventHandler<CreateStatLookupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<CreateStatLookupViewCompletedEventArgs> inValue = this.createStatLookupViewCompleted;
-                System.EventHandler<CreateStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<CreateStatLookupViewCompletedEventArgs> current = this.createStatLookupViewCompleted;
+                System.EventHandler<CreateStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<CreateStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<CreateStatLookupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.createStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<CreateStatLookupViewCompletedEventArgs> updated = (System.EventHandler<CreateStatLookupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.createStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -606,24 +606,24 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<UpdateStatLookupViewCompletedEventArgs> UpdateStatLookupViewCompleted {
             add {
-                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> inValue = this.updateStatLookupViewCompleted;
-                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> current = this.updateStatLookupViewCompleted;
+                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<UpdateStatLookupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateStatLookupViewCompletedEventArgs> updated = (System.EventHandler<UpdateStatLookupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> inValue = this.updateStatLookupViewCompleted;
-                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> current = this.updateStatLookupViewCompleted;
+                System.EventHandler<UpdateStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<UpdateStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<UpdateStatLookupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.updateStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<UpdateStatLookupViewCompletedEventArgs> updated = (System.EventHandler<UpdateStatLookupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
 
@@ -633,26 +633,26 @@ namespace Galdevia.SBCC.Foundation.ServiceAgents.managementService {
         /// </summary>
         public event System.EventHandler<DeleteStatLookupViewCompletedEventArgs> DeleteStatLookupViewCompleted {
             add {
-                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> inValue = this.deleteStatLookupViewCompleted;
-                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> current = this.deleteStatLookupViewCompleted;
+                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<DeleteStatLookupViewCompletedEventArgs>)System.Delegate.Combine(comparand, value);
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteStatLookupViewCompleted, value2, comparand);
+                    expected = current;
+                    System.EventHandler<DeleteStatLookupViewCompletedEventArgs> updated = (System.EventHandler<DeleteStatLookupViewCompletedEventArgs>)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
             remove {
-                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> inValue = this.deleteStatLookupViewCompleted;
-                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> comparand;
+                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> current = this.deleteStatLookupViewCompleted;
+                System.EventHandler<DeleteStatLookupViewCompletedEventArgs> expected;
                 do {
-                    comparand = inValue;
-                    System.EventHandler<DeleteStatLookupViewCompletedEventArgs> value2 = (System.EventHandler<DeleteStatLookupViewCompletedEventArgs>)System.Delegate.Remove(comparand, value);
+                    expected = current;
+                    System.EventHandler<DeleteStatLookupViewCompletedEventArgs> updated = (System.EventHandler<DeleteStatLookupViewCompletedEventArgs>)System.Delegate.Remove(expected, value);
                     // The result is stored only if no other thread changed the field since
-                    // comparand was taken; otherwise the loop repeats.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.deleteStatLookupViewCompleted, value2, comparand);
+                    // expected was taken; otherwise the loop repeats.
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteStatLookupViewCompleted, updated, expected);
                 }
-                while (((object)inValue != (object)comparand));
+                while (((object)current != (object)expected));
             }
         }
     }
