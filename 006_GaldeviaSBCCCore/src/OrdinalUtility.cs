@@ -20,10 +20,10 @@ namespace Galdevia.SBCC.Core
             // Because all of the following lines ignore the number if it is a
             // multiple of 100, strip those off first, then tack it onto the end of
             // the output. 
-            int iOintBuffer = iNumber%100;
+            int iLastTwoDigits = iNumber%100;
 
             // For 11 to 19 the tens digit is 1, and these always take "th".
-            var iCheckNum = ((int) (iOintBuffer/10));
+            var iCheckNum = ((int) (iLastTwoDigits/10));
 
             // 4/10 should be 0, so eliminate cases where iCheckNum == 1 to avoid
             // 11th, 12th, and 13th.
@@ -31,7 +31,7 @@ namespace Galdevia.SBCC.Core
             {
                 // For a negative number both remainders are negative, so no case matches and -1
                 // gives "-1th".
-                switch (iOintBuffer%10)
+                switch (iLastTwoDigits%10)
                 {
                     case 1:
                         sExtension = "st";

@@ -373,7 +373,7 @@ namespace Galdevia.SBCC.Core
             PROFILEINFO l_oProfileInfo = new PROFILEINFO();
             int l_nActiveSessionId;
 
-            IntPtr l_ptrFoo = IntPtr.Zero;
+            IntPtr l_ptrEnvironmentBlock = IntPtr.Zero;
             IntPtr l_ptrUserToken = IntPtr.Zero;
             try
             {
@@ -386,13 +386,13 @@ namespace Galdevia.SBCC.Core
                     throw new Exception("The call to WTSGetActiveConsoleSessionId failed, GetLastError returns: " + Marshal.GetLastWin32Error().ToString());
 
                 // query the user name of the active session
-                IntPtr l_ptrUserToken2 = IntPtr.Zero;
+                IntPtr l_ptrUserNameBuffer = IntPtr.Zero;
 
                 uint l_uiBytesReturned;
                 Int32 l_nLastWin32Error;
                 WindowsIdentity l_oIdentity;
 
-                if (!WTSQuerySessionInformation(IntPtr.Zero, l_nActiveSessionId, WTS_INFO_CLASS.WTSUserName, out l_ptrUserToken2, out l_uiBytesReturned))
+                if (!WTSQuerySessionInformation(IntPtr.Zero, l_nActiveSessionId, WTS_INFO_CLASS.WTSUserName, out l_ptrUserNameBuffer, out l_uiBytesReturned))
                 {
                     l_nLastWin32Error = Marshal.GetLastWin32Error();
                     if (l_nLastWin32Error != RPC_S_INVALID_BINDING)
@@ -407,8 +407,8 @@ namespace Galdevia.SBCC.Core
 
                 // The user name is copied into a managed string before the native buffer is freed,
                 // so the string stays valid after the free.
-                string l_strSessionUserName = Marshal.PtrToStringAnsi(l_ptrUserToken2);
-                WTSFreeMemory(l_ptrUserToken2);
+                string l_strSessionUserName = Marshal.PtrToStringAnsi(l_ptrUserNameBuffer);
+                WTSFreeMemory(l_ptrUserNameBuffer);
 
 
                 // WTSQueryUserToken succeeds only for a caller running as the local system
@@ -446,7 +446,7 @@ namespace Galdevia.SBCC.Core
                 // The environment block is built from the user's token and not inherited from the
                 // service, so the new process sees the user's variables; it is a Unicode block,
                 // which is why CREATE_UNICODE_ENVIRONMENT is passed below.
-                if (!CreateEnvironmentBlock( out l_ptrFoo, l_ptrUserToken, false ))
+                if (!CreateEnvironmentBlock( out l_ptrEnvironmentBlock, l_ptrUserToken, false ))
                 {
                     throw new Exception("The call to CreateEnvironmentBlock failed, GetLastError returns: " + Marshal.GetLastWin32Error().ToString());
                 }
@@ -481,7 +481,7 @@ namespace Galdevia.SBCC.Core
                     ref l_oSecurityAttributes,                          // 5
                     false,                                              // 6
                     CreationFlags.CREATE_UNICODE_ENVIRONMENT,           // 7
-                    l_ptrFoo,                                           // 8
+                    l_ptrEnvironmentBlock,                              // 8
                     null,                                               // 9
                     ref l_oStartupInfo,                                 // 10
                     ref ProcessInformation                              // 11
@@ -512,9 +512,9 @@ namespace Galdevia.SBCC.Core
                 {
                     CloseHandle(ProcessInformation.hThread);
                 }
-                if (l_ptrFoo != IntPtr.Zero)
+                if (l_ptrEnvironmentBlock != IntPtr.Zero)
                 {
-                    DestroyEnvironmentBlock(l_ptrFoo);
+                    DestroyEnvironmentBlock(l_ptrEnvironmentBlock);
                 }
                 if (l_ptrUserToken != IntPtr.Zero)
                 {

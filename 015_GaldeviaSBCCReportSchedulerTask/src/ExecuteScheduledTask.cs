@@ -94,22 +94,22 @@ namespace Galdevia.SBCC.ReportSchedulerTask
 
             // This short-lived agent uses the plain web method timeout and exists only to read the
             // queue size before the long-timeout agent is built.
-            using (HistoricalReportingServiceAgent _svcTest = new HistoricalReportingServiceAgent(m_historicalServiceUsername, m_historicalServicePassword,
+            using (HistoricalReportingServiceAgent queueSizeAgent = new HistoricalReportingServiceAgent(m_historicalServiceUsername, m_historicalServicePassword,
                 m_webMethodTimeoutMs, true))
             {
                 // The per-call timeout grows with the report connection queue: each queued request
                 // ahead adds one more full timeout. Example: base 4200000 ms with 2 queued gives
                 // 4200000 * 3 = 12600000 ms. A long queue or a large configured value can overflow
                 // int and turn negative, since the multiplication is unchecked.
-                historicalTimeoutMs = (historicalTimeoutMs * (_svcTest.GetReportConnectionQueueSize() + 1));
+                historicalTimeoutMs = (historicalTimeoutMs * (queueSizeAgent.GetReportConnectionQueueSize() + 1));
             }
 
             m_historicalReportingService = new HistoricalReportingServiceAgent(m_historicalServiceUsername, m_historicalServicePassword, historicalTimeoutMs, true);
 
-            LoginBase _base = new LoginBase();
-            _base.Username = m_managementServiceUsername;
+            LoginBase login = new LoginBase();
+            login.Username = m_managementServiceUsername;
 
-            m_managementService = new ManagementServiceAgent(_base, m_managementServicePassword, string.Empty,
+            m_managementService = new ManagementServiceAgent(login, m_managementServicePassword, string.Empty,
                 m_webMethodTimeoutMs, true);
 
             m_today = DateTime.Today;

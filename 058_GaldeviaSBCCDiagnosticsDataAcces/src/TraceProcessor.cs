@@ -691,18 +691,18 @@ namespace Galdevia.SBCC.Diagnostics.DataAccess
                                 // /></extendedproperties>. XmlDocument escapes the attribute
                                 // values when serialising.
                                 XmlNode node = document.CreateNode(XmlNodeType.Element, "property", string.Empty);
-                                XmlAttribute attrib1 = document.CreateAttribute("key");
-                                attrib1.Value = key;
-                                XmlAttribute attrib2 = document.CreateAttribute("value");
+                                XmlAttribute keyAttribute = document.CreateAttribute("key");
+                                keyAttribute.Value = key;
+                                XmlAttribute valueAttribute = document.CreateAttribute("value");
                                 string value = string.Empty;
 
                                 // A null property value is written as an empty value attribute.
                                 if(logEntry.ExtendedProperties[key] != null)
                                     value = logEntry.ExtendedProperties[key].ToString();
-                                attrib2.Value = value;
+                                valueAttribute.Value = value;
 
-                                node.Attributes.Append(attrib1);
-                                node.Attributes.Append(attrib2);
+                                node.Attributes.Append(keyAttribute);
+                                node.Attributes.Append(valueAttribute);
 
                                 docElement.AppendChild(node);
                             }
@@ -721,14 +721,14 @@ namespace Galdevia.SBCC.Diagnostics.DataAccess
                 }
                 // For example, "MyApp (PID=1234), Worker (TID=5678)". This string is stored in the
                 // traceProcess column.
-                string extendedInfo1 = logEntry.ProcessName + " (PID=" + logEntry.ProcessId + "), " + 
-                                       logEntry.ManagedThreadName + " (TID=" + logEntry.Win32ThreadId + ")";
+                string processAndThread = logEntry.ProcessName + " (PID=" + logEntry.ProcessId + "), " + 
+                                          logEntry.ManagedThreadName + " (TID=" + logEntry.Win32ThreadId + ")";
 
                 // Positional mapping: the message goes to the trace description, the title to
-                // traceAction, and extendedInfo1 to traceProcess.
+                // traceAction, and processAndThread to traceProcess.
                 AddToCollection(activityID, operation, logEntry.TimeStamp, traceCategory, message,
                                 logEntryWithStack.StackTrace, errorMessage,
-                                tracesource, extendedInfo1, title, extendedInformation,
+                                tracesource, processAndThread, title, extendedInformation,
                                 machineName, userName);
             }
             catch (Exception ex)

@@ -44,7 +44,7 @@ namespace SBCCWallboardMessageTaskScheduler
             // Element 0 is the executable path, so with "CCRWallboardMessage 42" the array is
             // {path, "CCRWallboardMessage", "42"} and its length is 3.
             string[] args = Environment.GetCommandLineArgs();
-            int val = args.Length;
+            int argCount = args.Length;
             String strargs = null;
             // Builds a comma-separated copy of every argument, path included, for the start-up
             // event log entry.
@@ -72,7 +72,7 @@ namespace SBCCWallboardMessageTaskScheduler
 
             // At least the command and message id are required; extra arguments beyond these two
             // are ignored.
-            if (val > 2)
+            if (argCount > 2)
             {
                 string cmd = args[1];
                 if (cmd.Equals("CCRWallboardMessage", StringComparison.InvariantCultureIgnoreCase))

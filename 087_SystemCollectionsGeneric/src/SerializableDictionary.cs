@@ -451,9 +451,9 @@ namespace System.Collections.Generic
 		}
 		protected virtual string GetStoreFilename()
 		{
-			string mydocs = System.Environment.GetFolderPath( System.Environment.SpecialFolder.CommonApplicationData );
+			string appDataFolder = System.Environment.GetFolderPath( System.Environment.SpecialFolder.CommonApplicationData );
 			string filename = this.StoreName + ".xml";
-			return Path.Combine( mydocs, filename );
+			return Path.Combine( appDataFolder, filename );
 		}
 
 		private SerializableDictionary<TKey, TValue> OpenDictionary()
@@ -749,9 +749,9 @@ namespace System.Collections.Generic
         /// </summary>
         protected override string GetStoreFilename()
         {
-            string mydocs = System.Environment.GetFolderPath( System.Environment.SpecialFolder.ApplicationData );
+            string appDataFolder = System.Environment.GetFolderPath( System.Environment.SpecialFolder.ApplicationData );
             string filename = this.StoreName + ".xml";
-            return Path.Combine( mydocs, filename );
+            return Path.Combine( appDataFolder, filename );
         }       
     }
     /// <summary>
