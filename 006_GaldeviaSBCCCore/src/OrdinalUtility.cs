@@ -23,7 +23,7 @@ namespace Galdevia.SBCC.Core
             int iLastTwoDigits = iNumber%100;
 
             // For 11 to 19 the tens digit is 1, and these always take "th".
-            var iCheckNum = ((int) (iLastTwoDigits/10));
+            var iCheckNum = iLastTwoDigits/10;
 
             // 4/10 should be 0, so eliminate cases where iCheckNum == 1 to avoid
             // 11th, 12th, and 13th.

@@ -862,7 +862,7 @@ namespace Galdevia.SBCC.ReportSchedulerTask
                 else if (m_reportDoc.IsLoaded)
                 {
                     m_reportDoc.PrintOptions.PrinterName = m_schedule.PrinterName;
-                    m_reportDoc.PrintToPrinter((int)m_schedule.PrintNoOfCopies, false, 0, 0);
+                    m_reportDoc.PrintToPrinter(m_schedule.PrintNoOfCopies, false, 0, 0);
 
                     print = true;
                 }

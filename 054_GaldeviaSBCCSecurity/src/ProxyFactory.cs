@@ -54,7 +54,7 @@ namespace Galdevia.SBCC.Security
             foreach (OperationDescription op in channelFactory.Endpoint.Contract.Operations)
             {
                 // Finds the serializer behavior.
-                DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+                DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 // Operations without it are skipped.
                 if (dataContractBehavior != null)
                 {

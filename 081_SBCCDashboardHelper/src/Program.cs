@@ -174,7 +174,7 @@ namespace SBCCDashboardHelper
                 {
                     foreach (OperationDescription operation in point.Contract.Operations)
                     {
-                        DataContractSerializerOperationBehavior serializerBehavior = operation.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+                        DataContractSerializerOperationBehavior serializerBehavior = operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
                         if (serializerBehavior != null)
                         {
                             serializerBehavior.MaxItemsInObjectGraph = Int32.MaxValue;

@@ -155,7 +155,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                 foreach (OperationDescription op in channelFactory.Endpoint.Contract.Operations)
                 {
                     DataContractSerializerOperationBehavior dataContractBehavior =
-                        op.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+                        op.Behaviors.Find<DataContractSerializerOperationBehavior>();
                     if (dataContractBehavior != null)
                     {
                         dataContractBehavior.MaxItemsInObjectGraph = Int32.MaxValue;
@@ -568,7 +568,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                         if (!statsParameters.ContainsKey(key))
                         {
                             parameters = supervisorViewDao.GetStatParameters(
-                                alarm.ViewID, m_viewComponentHuntGroups, (int)alarm.StatID);
+                                alarm.ViewID, m_viewComponentHuntGroups, alarm.StatID);
                             statsParameters.Add(key, parameters);
                         }
                         else
@@ -583,7 +583,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                         if (!statsParameters.ContainsKey(key))
                         {
                             parameters = supervisorViewDao.GetStatParameters(
-                                alarm.ViewID, m_viewComponentAgents, (int)alarm.StatID);
+                                alarm.ViewID, m_viewComponentAgents, alarm.StatID);
                             statsParameters.Add(key, parameters);
                         }
                         else
@@ -607,7 +607,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                         statIdHG.StatGroupId = alarm.StatGroupID;
                         statIdHG.TargetId = alarm.TimeInState.huntGroupID;
                         statIdHG.ParentId = 0;
-                        statIdHG.CallType = GetScope((int)alarm.StatID, parameters, statMetadata);
+                        statIdHG.CallType = GetScope(alarm.StatID, parameters, statMetadata);
 
                         allRequestedStats.Add(statIdHG);
                     }
@@ -619,7 +619,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                         statIdAgent.StatGroupId = alarm.StatGroupID;
                         statIdAgent.TargetId = alarm.TimeInState.agentID;
                         statIdAgent.ParentId = alarm.TimeInState.huntGroupID;
-                        statIdAgent.CallType = GetScope((int)alarm.StatID, parameters, statMetadata);
+                        statIdAgent.CallType = GetScope(alarm.StatID, parameters, statMetadata);
 
                         allRequestedStats.Add(statIdAgent);
                     }
@@ -639,7 +639,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                 statIdHG.StatGroupId = alarm.StatGroupID;
                                 statIdHG.TargetId = huntGroup.HuntGroupId;
                                 statIdHG.ParentId = 0;
-                                statIdHG.CallType = GetScope((int)alarm.StatID, parameters, statMetadata);
+                                statIdHG.CallType = GetScope(alarm.StatID, parameters, statMetadata);
 
                                 allRequestedStats.Add(statIdHG);
                             }
@@ -658,7 +658,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                     statIdAgent.StatGroupId = alarm.StatGroupID;
                                     statIdAgent.TargetId = agent.UserId;
                                     statIdAgent.ParentId = huntGroup.HuntGroupId;
-                                    statIdAgent.CallType = GetScope((int)alarm.StatID, parameters, statMetadata);
+                                    statIdAgent.CallType = GetScope(alarm.StatID, parameters, statMetadata);
 
                                     allRequestedStats.Add(statIdAgent);
                                 }

@@ -85,8 +85,7 @@ namespace SBCCWallboardMessageTaskScheduler
             foreach (System.ServiceModel.Description.OperationDescription op in wcfFactory.Endpoint.Contract.Operations)
             {
                 System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior =
-                    op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>()
-                    as System.ServiceModel.Description.DataContractSerializerOperationBehavior;
+                    op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
 
                 if (dataContractBehavior != null)
                 {
