@@ -205,9 +205,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         private static int EncryptDataToStream(byte[] buffer, byte[] entropy, DataProtectionScope scope, out byte[] encrypted)
         {
             encrypted = ProtectedData.Protect(buffer, entropy, scope);
-            int retSize = encrypted.Length;
-            
-            return retSize; 
+            return encrypted.Length;
         }
 
         /// <summary>  
@@ -222,9 +220,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         private static int DecryptDataFromStream(byte[] buffer, byte[] entropy, DataProtectionScope scope, out byte[] decrypted)
         {
             decrypted = ProtectedData.Unprotect(buffer, entropy, scope);
-            int retSize = decrypted.Length;
-
-            return retSize;
+            return decrypted.Length;
         }
 
         /// <summary>  
@@ -240,9 +236,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             // The provider with this name must be present in the application's Enterprise Library
             // configuration, or the call fails.
             encrypted = Cryptographer.EncryptSymmetric(m_defaultEncryptionProviderName, buffer);
-                int retSize = encrypted.Length;
-
-                return retSize;
+                return encrypted.Length;
         }
 
         /// <summary>  
@@ -256,9 +250,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         private static int DecryptDataFromStream(byte[] buffer, out byte[] decrypted)
         {
                    decrypted = Cryptographer.DecryptSymmetric(m_defaultEncryptionProviderName, buffer);
-                int retSize = decrypted.Length;
-
-                return retSize;
+                return decrypted.Length;
         }
     }
 

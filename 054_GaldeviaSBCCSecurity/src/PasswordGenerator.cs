@@ -219,8 +219,7 @@ namespace Galdevia.SBCC.Security
                 // truncates to 9, the last index.
                 double d = by * m_allPasswordChars.Length / 256d;
                 int index = (int)Math.Floor(d);
-                char ch = m_allPasswordChars[index];
-                return ch;
+                return m_allPasswordChars[index];
             }
 
             /// <summary>
@@ -445,8 +444,7 @@ namespace Galdevia.SBCC.Security
                 // category's own characters.
                 double d = by * m_charSet.Length / 256d;
                 int index = (int)Math.Floor(d);
-                char ch = m_charSet[index];
-                return ch;
+                return m_charSet[index];
             }
         }
     }

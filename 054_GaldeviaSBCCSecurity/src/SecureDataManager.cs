@@ -213,8 +213,7 @@ namespace Galdevia.SBCC.Security
         private static int EncryptDataToStream(byte[] buffer, byte[] entropy, DataProtectionScope scope, out byte[] encrypted)
         {
             encrypted = ProtectedData.Protect(buffer, entropy, scope);
-            int count = encrypted.Length;
-            return count;
+            return encrypted.Length;
         }
 
         /// <summary>
@@ -223,8 +222,7 @@ namespace Galdevia.SBCC.Security
         private static int DecryptDataFromStream(byte[] buffer, byte[] entropy, DataProtectionScope scope, out byte[] decrypted)
         {
             decrypted = ProtectedData.Unprotect(buffer, entropy, scope);
-            int count = decrypted.Length;
-            return count;
+            return decrypted.Length;
         }
 
         /// <summary>
@@ -233,8 +231,7 @@ namespace Galdevia.SBCC.Security
         private static int EncryptDataToStream(byte[] buffer, out byte[] encrypted)
         {
             encrypted = Cryptographer.EncryptSymmetric(m_defaultEncryptionProviderName, buffer);
-            int count = encrypted.Length;
-            return count;
+            return encrypted.Length;
         }
 
         /// <summary>
@@ -243,8 +240,7 @@ namespace Galdevia.SBCC.Security
         private static int DecryptDataFromStream(byte[] buffer, out byte[] decrypted)
         {
             decrypted = Cryptographer.DecryptSymmetric(m_defaultEncryptionProviderName, buffer);
-            int count = decrypted.Length;
-            return count;
+            return decrypted.Length;
         }
         #endregion
     }
