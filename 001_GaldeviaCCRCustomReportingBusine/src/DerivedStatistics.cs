@@ -549,10 +549,10 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                 case 0:
                     l_statisticGroup = "Unknown";
                     break;
-                case 1:
+                case STATISTIC_GROUP_AGENT_ID:
                     l_statisticGroup = LocalizationHelper.GetStringResource("DB6_CSR");
                     break;
-                case 2:
+                case STATISTIC_GROUP_QUEUE_ID:
                     l_statisticGroup = LocalizationHelper.GetStringResource("DB6_HUNTGROUP");
                     break;
                 case 3:
@@ -594,7 +594,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                 case 2:
                     l_frequencyName = LocalizationHelper.GetStringResource("WEEKLY");
                     break;
-                case 3:
+                case MESSAGE_FREQUENCY_MONTHLY_ID:
                     l_frequencyName = LocalizationHelper.GetStringResource("MONTHLY");
                     break;
                 default:

@@ -145,9 +145,9 @@ namespace SBCCRealtimeAlarmKeepAlive
                 BasicHttpBinding basicHttpBinding = new BasicHttpBinding();
                 // Limits are raised to their maximum because GetAlarms returns every alarm in the
                 // service in one message. The default binding quotas could reject it.
-                basicHttpBinding.MaxReceivedMessageSize = 2147483647;
+                basicHttpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                 basicHttpBinding.MaxBufferSize = Int32.MaxValue;
-                basicHttpBinding.MaxBufferPoolSize = 2147483647;
+                basicHttpBinding.MaxBufferPoolSize = Int32.MaxValue;
 
                 ChannelFactory<IRealTimeStatServiceInterface> channelFactory = new ChannelFactory<IRealTimeStatServiceInterface>(basicHttpBinding, remoteServerAddress);
                 // MaxItemsInObjectGraph is raised per operation for the same reason. Large alarm
