@@ -20,7 +20,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
         /// <summary>
         /// Multiplier from the configured megabyte count to bytes.
         /// </summary>
-        private const int BYTES_IN_KB = 1048576;
+        private const int BYTES_IN_MB = 1048576;
 
         [Serializable]
         private class Key
@@ -94,7 +94,7 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
             {
                 // A setting of "20" gives 20 * 1048576 = 20971520 bytes. A non-numeric value
                 // throws inside the static constructor, so the type can't be used.
-                m_maxSize = BYTES_IN_KB * Int32.Parse(ConfigurationManager.AppSettings["CacheMaximumSizeMB"]);
+                m_maxSize = BYTES_IN_MB * Int32.Parse(ConfigurationManager.AppSettings["CacheMaximumSizeMB"]);
             }
         }
 

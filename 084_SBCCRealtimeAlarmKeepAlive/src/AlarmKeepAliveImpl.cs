@@ -336,8 +336,8 @@ namespace SBCCRealtimeAlarmKeepAlive
             SupervisorViewDataAccessObject supervisorViewDao = new SupervisorViewDataAccessObject();
             HuntGroupDataAccessObject huntGroupDao = new HuntGroupDataAccessObject();
 
-            List<AddAlarmRequest> allExistingAlarmsAlarms = serviceProxy.GetAlarms();
-            List<AddAlarmRequest> allRequestAlarmsAlarms = new List<AddAlarmRequest>();
+            List<AddAlarmRequest> allExistingAlarms = serviceProxy.GetAlarms();
+            List<AddAlarmRequest> allRequestAlarms = new List<AddAlarmRequest>();
 
             RemoveAlarmRequestEx allAlarmsDeleteRequest = new RemoveAlarmRequestEx();
             // Every deletion is sent under requestor 0 in a single DeleteAlarmEx call.
@@ -380,7 +380,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                 // only, not by hunt group. The same alarms are found again for
                                 // every hunt group, which is why deletions are checked for
                                 // duplicates below.
-                                List<AddAlarmRequest> existingAlarms = allExistingAlarmsAlarms.FindAll(
+                                List<AddAlarmRequest> existingAlarms = allExistingAlarms.FindAll(
                                     delegate(AddAlarmRequest request)
                                     {
                                         return (request.StatGroupID == StatGroup.HuntGroup
@@ -430,7 +430,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                         newAlarm.cautionLevel = alarm.StateThreshold;
                                         newAlarm.criticalLevel = alarm.StateThreshold;
 
-                                        allRequestAlarmsAlarms.Add(newAlarm);
+                                        allRequestAlarms.Add(newAlarm);
                                     }
                                 }
                             }
@@ -458,7 +458,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                 // alarms for the statistic and collect them, then recreate the alarms
                                 if (agentStatistic.HasStateAlarms)
                                 {
-                                    List<AddAlarmRequest> existingAlarms = allExistingAlarmsAlarms.FindAll(
+                                    List<AddAlarmRequest> existingAlarms = allExistingAlarms.FindAll(
                                         delegate(AddAlarmRequest request)
                                         {
                                             return (request.StatGroupID == StatGroup.Agent
@@ -504,7 +504,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                                             newAlarm.cautionLevel = alarm.StateThreshold;
                                             newAlarm.criticalLevel = alarm.StateThreshold;
 
-                                            allRequestAlarmsAlarms.Add(newAlarm);
+                                            allRequestAlarms.Add(newAlarm);
                                         }
                                     }
                                 }
@@ -522,7 +522,7 @@ namespace SBCCRealtimeAlarmKeepAlive
 
             // Adds are sent one call per alarm, after all deletions, so old and new alarms for the
             // same view and statistic never coexist.
-            foreach (AddAlarmRequest request in allRequestAlarmsAlarms)
+            foreach (AddAlarmRequest request in allRequestAlarms)
             {
                 serviceProxy.AddAlarm(request);
                 ++count;
@@ -556,8 +556,8 @@ namespace SBCCRealtimeAlarmKeepAlive
                 // one view statistic, so the database is queried once per key.
                 Dictionary<string, List<StatParameter>> statsParameters = new Dictionary<string,List<StatParameter>>();
 
-                List<AddAlarmRequest> allExistingAlarmsAlarms = serviceProxy.GetAlarms();
-                foreach (AddAlarmRequest alarm in allExistingAlarmsAlarms)
+                List<AddAlarmRequest> allExistingAlarms = serviceProxy.GetAlarms();
+                foreach (AddAlarmRequest alarm in allExistingAlarms)
                 {
                     string key;
                     List<StatParameter> parameters;
