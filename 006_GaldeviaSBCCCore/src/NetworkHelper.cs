@@ -88,10 +88,10 @@ namespace Galdevia.SBCC.Core
         /// </returns>
         public static bool DoesInternetAccessExist()
         {
-            int desc;
+            int flags;
             // The connection flags are discarded; only the success result of the native call is
             // returned.
-            return InternetGetConnectedState(out desc, 0);
+            return InternetGetConnectedState(out flags, 0);
         }
 
         /// <summary>
