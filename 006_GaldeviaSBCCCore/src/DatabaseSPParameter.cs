@@ -139,8 +139,7 @@ namespace Galdevia.SBCC.Core
 		{
 			// A non-DatabaseSPParameter argument throws InvalidCastException, and null throws
 			// NullReferenceException, instead of returning false.
-			DatabaseSPParameter temp = (DatabaseSPParameter)obj;
-			return IsEqual(this, temp);
+			return IsEqual(this, (DatabaseSPParameter)obj);
 		}
 
 		///<summary>
