@@ -227,9 +227,9 @@ namespace SBCCMaintTasks
         /// <summary>
         /// Adds dependent services to list
         /// </summary>
-        /// <param name="serviceName">list of dependent services</param>
+        /// <param name="serviceNames">list of dependent services</param>
         /// <param name="controller">current service controller</param>
-        private static void AddDependentServices(ICollection<string> serviceName, ServiceController controller)
+        private static void AddDependentServices(ICollection<string> serviceNames, ServiceController controller)
         {
             // Check each service to see if the specified service controller 
             // is one of its dependent services and then recurse on those dependent services
@@ -244,8 +244,8 @@ namespace SBCCMaintTasks
                     if ((dependController.Status == ServiceControllerStatus.Running) ||
                         (dependController.Status == ServiceControllerStatus.Paused))
                     {
-                        serviceName.Add(dependController.ServiceName);
-                        AddDependentServices(serviceName, dependController);
+                        serviceNames.Add(dependController.ServiceName);
+                        AddDependentServices(serviceNames, dependController);
                     }
                 }
             }

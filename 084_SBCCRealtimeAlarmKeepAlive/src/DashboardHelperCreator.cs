@@ -109,7 +109,7 @@ namespace SBCCRealtimeAlarmKeepAlive
         {
             try
             {
-                IntPtr userTokenPtr;
+                IntPtr profilePtr;
                 int helperIntervalSecs;
                 int helperIntervalSecsCycle;
                 bool dashboardHelperRunning;
@@ -129,7 +129,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                 // Do polling
                 helperIntervalSecsCycle = helperIntervalSecs;
                 dashboardHelperRunning = false;
-                userTokenPtr = IntPtr.Zero;
+                profilePtr = IntPtr.Zero;
                 // A helper already running at startup is treated as started here. It is not
                 // launched again, and it is shut down on stop.
                 if (ProcessManager.DoesProcessExist(PROCESS_NAME))
@@ -184,16 +184,16 @@ namespace SBCCRealtimeAlarmKeepAlive
                                     executingDir = Path.Combine(executingDir, EXECUTABLE);
 
                                     // Attempt to create helper as it does not exist
-                                    if (userTokenPtr != IntPtr.Zero)
+                                    if (profilePtr != IntPtr.Zero)
                                     {
-                                        // Tidy up old token
-                                        ProcessManager.UnloadUserProfile(userTokenPtr);
+                                        // Tidy up old profile
+                                        ProcessManager.UnloadUserProfile(profilePtr);
                                     }
 
-                                    // The out parameter replaces userTokenPtr, which is why the
+                                    // The out parameter replaces profilePtr, which is why the
                                     // previous profile is unloaded just above.
-                                    int lastError = ProcessManager.CreateUIProcessForServiceRunningAsLocalSystem(executingDir, string.Empty, out userTokenPtr);
-                                    if (lastError != 0)
+                                    int processId = ProcessManager.CreateUIProcessForServiceRunningAsLocalSystem(executingDir, string.Empty, out profilePtr);
+                                    if (processId != 0)
                                     {
                                         // Assume this means helper has been started
                                         dashboardHelperRunning = true;
@@ -211,7 +211,7 @@ namespace SBCCRealtimeAlarmKeepAlive
                     }
                 }
 
-                // Shutdown and token cleanup run only when the helper is believed running and its
+                // Shutdown and profile cleanup run only when the helper is believed running and its
                 // process still exists.
                 if ((dashboardHelperRunning) && (ProcessManager.DoesProcessExist(PROCESS_NAME)))
                 {
@@ -235,12 +235,12 @@ namespace SBCCRealtimeAlarmKeepAlive
                         ProcessManager.Terminate(PROCESS_NAME);
                     }
 
-                    // Tidy up used token
+                    // Tidy up used profile
                     try
                     {
-                        if (userTokenPtr != IntPtr.Zero)
+                        if (profilePtr != IntPtr.Zero)
                         {
-                            ProcessManager.UnloadUserProfile(userTokenPtr);
+                            ProcessManager.UnloadUserProfile(profilePtr);
                         }
                     }
                     catch (Exception ex)
