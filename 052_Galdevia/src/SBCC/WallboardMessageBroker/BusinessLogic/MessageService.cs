@@ -457,7 +457,7 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
 
             if (channelData != null)
             {
-                IAsyncResult iar = channelData.Channel.BeginSendToClient((DuplexMessage)message, OnPushMessageComplete, new PushMessageState(channelData.Channel, channelData.SessionId));
+                IAsyncResult iar = channelData.Channel.BeginSendToClient(message, OnPushMessageComplete, new PushMessageState(channelData.Channel, channelData.SessionId));
 
                 if (iar.CompletedSynchronously)
                 {
