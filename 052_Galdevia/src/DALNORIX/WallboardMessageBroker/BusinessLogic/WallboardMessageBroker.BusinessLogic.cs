@@ -51,7 +51,7 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
 
             // The order matters: WCF requires the transport element to be last, with the encoder
             // directly above it and the polling duplex channel on top.
-            CustomBinding bindingTimeout = new CustomBinding(
+            CustomBinding duplexBinding = new CustomBinding(
                 new BindingElement[]
                 {
                     pollDuplexBindingElement,
@@ -61,10 +61,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
 
             // Kept equal to the 20-minute inactivity timeout so that idle duplex sessions are not
             // closed before polling gives up.
-            bindingTimeout.ReceiveTimeout = TimeSpan.FromMinutes(20);
-            bindingTimeout.OpenTimeout = TimeSpan.FromMinutes(1);
-            bindingTimeout.SendTimeout = TimeSpan.FromMinutes(1);
-            bindingTimeout.CloseTimeout = TimeSpan.FromMinutes(1);
+            duplexBinding.ReceiveTimeout = TimeSpan.FromMinutes(20);
+            duplexBinding.OpenTimeout = TimeSpan.FromMinutes(1);
+            duplexBinding.SendTimeout = TimeSpan.FromMinutes(1);
+            duplexBinding.CloseTimeout = TimeSpan.FromMinutes(1);
 
             ServiceThrottlingBehavior throttlingBehavior = new ServiceThrottlingBehavior();
             throttlingBehavior.MaxConcurrentSessions = 50;
@@ -79,7 +79,7 @@ namespace Galdevia.SBCC.WallboardMessageBroker.BusinessLogic
             host.Description.Behaviors.Add(new ServiceMetadataBehavior());
 
             //create the main service end-point
-            host.AddServiceEndpoint(typeof(IMessageServiceContract), bindingTimeout, "");
+            host.AddServiceEndpoint(typeof(IMessageServiceContract), duplexBinding, "");
 
             //create the end-point for metadata exchange
             host.AddServiceEndpoint(typeof(IMetadataExchange), MetadataExchangeBindings.CreateMexHttpBinding(), "mex");
