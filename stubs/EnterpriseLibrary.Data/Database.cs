@@ -174,8 +174,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             }
             try
             {
-                DbDataReader reader = command.ExecuteReader(ownConnection ? CommandBehavior.CloseConnection : CommandBehavior.Default);
-                return reader;
+                return command.ExecuteReader(ownConnection ? CommandBehavior.CloseConnection : CommandBehavior.Default);
             }
             catch
             {
