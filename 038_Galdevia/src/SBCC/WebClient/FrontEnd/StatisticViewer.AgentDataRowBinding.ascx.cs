@@ -482,9 +482,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         /// </summary>
         private void OnStatisticConfigurationUpdated(StatisticConfiguration.StatisticConfigurationUpdatedEventArgs eventArgs)
         {
-            if (null != al)
+            if (null != m_statisticConfigurationUpdated)
             {
-                al(this, eventArgs);
+                m_statisticConfigurationUpdated(this, eventArgs);
             }
         }
 

@@ -41,11 +41,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
         {
             add
             {
-                al += value;
+                m_statisticConfigurationUpdated += value;
             }
             remove
             {
-                al -= value;
+                m_statisticConfigurationUpdated -= value;
             }
         }
 

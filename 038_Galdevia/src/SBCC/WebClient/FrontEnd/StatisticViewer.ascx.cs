@@ -108,8 +108,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
         #region Private Members
 
-        // the subscribers of the statistic configuration updated event (StatisticViewer.2)
-        private StatisticConfigurationUpdatedEventHandler al;
+        // the subscribers of the statistic configuration updated event (StatisticViewer.PropertiesAndLinkHandlers)
+        private StatisticConfigurationUpdatedEventHandler m_statisticConfigurationUpdated;
 
         // identifier for the user
         private int m_userId = -1;
