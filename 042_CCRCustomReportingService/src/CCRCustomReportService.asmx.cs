@@ -318,8 +318,8 @@ namespace CCRCustomReportingService {
                                         // Ratios are percentages to one decimal place. For
                                         // example, c63 = 45, c80 + c81 = 50 and c15 = 10 give d42
                                         // = 90.0 and d43 = 75.0.
-                                        result.d42 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81), 1);
-                                        result.d43 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81 + result.c15), 1);
+                                        result.d42 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81), DECIMAL_PLACES);
+                                        result.d43 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81 + result.c15), DECIMAL_PLACES);
                                     } else {
                                         // A positive c63 with a zero denominator sets both ratios
                                         // to PERCENTAGE instead of dividing by zero.
@@ -339,12 +339,12 @@ namespace CCRCustomReportingService {
                                 } else if (result.c102 > 0 && result.c113 - result.c114 > 0) {
                                     // For example, c112 = 8, c113 = 20 and c114 = 4 give 100 * 8 /
                                     // 16 = 50.0.
-                                    result.d65 = (float)Math.Round(100d * result.c112 / (result.c113 - result.c114), 1);
+                                    result.d65 = (float)Math.Round(100d * result.c112 / (result.c113 - result.c114), DECIMAL_PLACES);
                                 } else {
                                     result.d65 = 0;
                                 }
 
-                                result.c82 = Math.Round(result.c82, 1);
+                                result.c82 = Math.Round(result.c82, DECIMAL_PLACES);
 
                                 // Membership lists are shared across calls through m_lookupCache.
                                 // The key is the prefix plus the id, and entries expire after
@@ -402,8 +402,8 @@ namespace CCRCustomReportingService {
                                         // The same ratio rule as for agents applies. For example,
                                         // c61 = 30, c84 + c85 = 40 and c62 = 20 give d40 = 75.0
                                         // and d41 = 50.0.
-                                        result.d40 = (float)Math.Round(100 * ((double)result.c61 / (result.c84 + result.c85)), 1);
-                                        result.d41 = (float)Math.Round(100 * ((double)result.c61 / (result.c84 + result.c85 + result.c62)), 1);
+                                        result.d40 = (float)Math.Round(100 * ((double)result.c61 / (result.c84 + result.c85)), DECIMAL_PLACES);
+                                        result.d41 = (float)Math.Round(100 * ((double)result.c61 / (result.c84 + result.c85 + result.c62)), DECIMAL_PLACES);
                                     } else {
                                         result.d41 = result.d40 = (float)PERCENTAGE;
                                     }
@@ -411,7 +411,7 @@ namespace CCRCustomReportingService {
                                     result.d41 = result.d40 = (float)0;
                                 }
 
-                                result.c86 = Math.Round(result.c86, 1);
+                                result.c86 = Math.Round(result.c86, DECIMAL_PLACES);
 
                                 if (m_lookupCache[LOOKUP_CACHE_AGENT_MEMBERS + result.i2] == null) {
                                     var userSet = context.tblUsers;

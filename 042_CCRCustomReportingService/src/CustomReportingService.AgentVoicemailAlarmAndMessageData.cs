@@ -99,8 +99,8 @@ namespace CCRCustomReportingService
                                 // is never above the effort figure.
                                 if ((result.NumberOfSalesInternalCall + result.NumberOfSalesExternalCall) > 0)
                                 {
-                                    result.SalesTimeEffort = (float)Math.Round((double)PERCENTAGE * result.NumberOfSales / (result.NumberOfSalesInternalCall + result.NumberOfSalesExternalCall), 1);
-                                    result.SalesTimeAllocation = (float)Math.Round((double)PERCENTAGE * result.NumberOfSales / (result.NumberOfSalesInternalCall + result.NumberOfSalesExternalCall + result.FollowWorkItemTime), 1);
+                                    result.SalesTimeEffort = (float)Math.Round((double)PERCENTAGE * result.NumberOfSales / (result.NumberOfSalesInternalCall + result.NumberOfSalesExternalCall), DECIMAL_PLACES);
+                                    result.SalesTimeAllocation = (float)Math.Round((double)PERCENTAGE * result.NumberOfSales / (result.NumberOfSalesInternalCall + result.NumberOfSalesExternalCall + result.FollowWorkItemTime), DECIMAL_PLACES);
                                 }
                                 else
                                 {
@@ -127,7 +127,7 @@ namespace CCRCustomReportingService
                             }
                             else if ((result.LoggedIn - result.NotReadyOnBusy) > 0)
                             {
-                                result.PercentageActiveTime = (float)Math.Round((double)PERCENTAGE * result.TimeTalking / (result.LoggedIn - result.NotReadyOnBusy), 1);
+                                result.PercentageActiveTime = (float)Math.Round((double)PERCENTAGE * result.TimeTalking / (result.LoggedIn - result.NotReadyOnBusy), DECIMAL_PLACES);
                             }
                             else
                             {
@@ -137,7 +137,7 @@ namespace CCRCustomReportingService
 
 
                             //Rounding
-                            result.NumberOfSalesRate = Math.Round(result.NumberOfSalesRate, 1);
+                            result.NumberOfSalesRate = Math.Round(result.NumberOfSalesRate, DECIMAL_PLACES);
 
                             // Queue membership is cached per agent id for m_cacheTimeToLiveMins
                             // minutes, so the lookup runs once per agent per period. A change in
@@ -388,9 +388,9 @@ namespace CCRCustomReportingService
                 // one decimal.
                 if (result.Value.HasValue)
                 {
-                    result.Value = Math.Round(result.Value.Value, 1);
+                    result.Value = Math.Round(result.Value.Value, DECIMAL_PLACES);
                 }
-                result.ExpectedLevel = Math.Round(result.ExpectedLevel, 1);
+                result.ExpectedLevel = Math.Round(result.ExpectedLevel, DECIMAL_PLACES);
 
                 statistics.Add(result);
             }

@@ -241,8 +241,8 @@ namespace CCRCustomReportingService
                                 // Example: c63 = 45, c80 + c81 = 50 and c15 = 10 give d42 = 90.0
                                 // and d43 = 75.0. Multiplying by 100d makes the division floating
                                 // point, so integer counts do not truncate.
-                                result.d42 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81), 1);
-                                result.d43 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81 + result.c15), 1);
+                                result.d42 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81), DECIMAL_PLACES);
+                                result.d43 = (float)Math.Round(100d * result.c63 / (result.c80 + result.c81 + result.c15), DECIMAL_PLACES);
                             }
                             else
                             {
@@ -270,14 +270,14 @@ namespace CCRCustomReportingService
                         }
                         else if (result.c102 > 0 && result.c113 - result.c114 > 0)
                         {
-                            result.d65 = (float)Math.Round(100d * result.c112 / (result.c113 - result.c114), 1);
+                            result.d65 = (float)Math.Round(100d * result.c112 / (result.c113 - result.c114), DECIMAL_PLACES);
                         }
                         else
                         {
                             result.d65 = 0.0f;
                         }
 
-                        result.c82 = Math.Round(result.c82, 1);
+                        result.c82 = Math.Round(result.c82, DECIMAL_PLACES);
 
                         // The member list is cached across reports for m_cacheTimeToLiveMins
                         // minutes, keyed by a prefix plus the agent id. NoTracking stops the
@@ -329,8 +329,8 @@ namespace CCRCustomReportingService
                             {
                                 // Example: c61 = 30, c84 + c85 = 40 and c62 = 20 give d40 = 75.0
                                 // and d41 = 50.0.
-                                result.d40 = (float)Math.Round(100d * ((double)result.c61 / (double)(result.c84 + result.c85)), 1);
-                                result.d41 = (float)Math.Round(100d * ((double)result.c61 / (double)(result.c84 + result.c85 + result.c62)), 1);
+                                result.d40 = (float)Math.Round(100d * ((double)result.c61 / (double)(result.c84 + result.c85)), DECIMAL_PLACES);
+                                result.d41 = (float)Math.Round(100d * ((double)result.c61 / (double)(result.c84 + result.c85 + result.c62)), DECIMAL_PLACES);
                             }
                             else
                             {
@@ -342,7 +342,7 @@ namespace CCRCustomReportingService
                             result.d41 = result.d40 = 0.0f;
                         }
 
-                        result.c86 = Math.Round(result.c86, 1);
+                        result.c86 = Math.Round(result.c86, DECIMAL_PLACES);
 
                         if (m_lookupCache[LOOKUP_CACHE_AGENT_MEMBERS + result.i2] == null)
                         {
@@ -504,8 +504,8 @@ namespace CCRCustomReportingService
                             {
                                 if (call.c80 + call.c81 > 0)
                                 {
-                                    call.d42 = (float)Math.Round(100d * call.c63 / (call.c80 + call.c81), 1);
-                                    call.d43 = (float)Math.Round(100d * call.c63 / (call.c80 + call.c81 + call.c15), 1);
+                                    call.d42 = (float)Math.Round(100d * call.c63 / (call.c80 + call.c81), DECIMAL_PLACES);
+                                    call.d43 = (float)Math.Round(100d * call.c63 / (call.c80 + call.c81 + call.c15), DECIMAL_PLACES);
                                 }
                                 else
                                 {
@@ -527,14 +527,14 @@ namespace CCRCustomReportingService
                             }
                             else if (call.c102 > 0 && call.c113 - call.c114 > 0)
                             {
-                                call.d65 = (float)Math.Round(100d * call.c112 / (call.c113 - call.c114), 1);
+                                call.d65 = (float)Math.Round(100d * call.c112 / (call.c113 - call.c114), DECIMAL_PLACES);
                             }
                             else
                             {
                                 call.d65 = 0.0f;
                             }
 
-                            call.c82 = Math.Round(call.c82, 1);
+                            call.c82 = Math.Round(call.c82, DECIMAL_PLACES);
 
                             if (m_lookupCache[LOOKUP_CACHE_QUEUE_MEMBERS + call.i3] == null)
                             {
@@ -576,8 +576,8 @@ namespace CCRCustomReportingService
                             {
                                 if (call.c84 + call.c85 > 0)
                                 {
-                                    call.d40 = (float)Math.Round(100d * ((double)call.c61 / (double)(call.c84 + call.c85)), 1);
-                                    call.d41 = (float)Math.Round(100d * ((double)call.c61 / (double)(call.c84 + call.c85 + call.c62)), 1);
+                                    call.d40 = (float)Math.Round(100d * ((double)call.c61 / (double)(call.c84 + call.c85)), DECIMAL_PLACES);
+                                    call.d41 = (float)Math.Round(100d * ((double)call.c61 / (double)(call.c84 + call.c85 + call.c62)), DECIMAL_PLACES);
                                 }
                                 else
                                 {
@@ -589,7 +589,7 @@ namespace CCRCustomReportingService
                                 call.d41 = call.d40 = 0.0f;
                             }
 
-                            call.c86 = Math.Round(call.c86, 1);
+                            call.c86 = Math.Round(call.c86, DECIMAL_PLACES);
 
                             if (m_lookupCache[LOOKUP_CACHE_AGENT_MEMBERS + call.i2] == null)
                             {

@@ -91,8 +91,8 @@ namespace CCRCustomReportingService
                             // division is not truncated; results are rounded to one decimal.
                             // Example: c61=45, c84+c85=60 gives 75.0; adding c62=15 to the divisor
                             // gives 60.0 for d41.
-                            a.d40 = (float)Math.Round(PERCENTAGE * ((double)a.c61 / (double)(a.c84 + a.c85)), 1);
-                            a.d41 = (float)Math.Round(PERCENTAGE * ((double)a.c61 / (double)(a.c84 + a.c85 + a.c62)), 1);
+                            a.d40 = (float)Math.Round(PERCENTAGE * ((double)a.c61 / (double)(a.c84 + a.c85)), DECIMAL_PLACES);
+                            a.d41 = (float)Math.Round(PERCENTAGE * ((double)a.c61 / (double)(a.c84 + a.c85 + a.c62)), DECIMAL_PLACES);
                         }
                         else
                         {
@@ -107,7 +107,7 @@ namespace CCRCustomReportingService
                         a.d40 = a.d41 = 0;
                     }
 
-                    a.c86 = Math.Round(a.c86, 1);
+                    a.c86 = Math.Round(a.c86, DECIMAL_PLACES);
 
                     // Agent membership is cached per i2 for m_cacheTimeToLiveMins minutes, so
                     // later rows and later calls skip the database lookup.
@@ -221,8 +221,8 @@ namespace CCRCustomReportingService
             {
                 if ((results.c88 + results.c89) > 0)
                 {
-                    results.d44 = (float)Math.Round(PERCENTAGE * ((double)results.c65 / (double)(results.c88 + results.c89)), 1);
-                    results.d45 = (float)Math.Round(PERCENTAGE * ((double)results.c65 / (double)(results.c88 + results.c89 + results.c66)), 1);
+                    results.d44 = (float)Math.Round(PERCENTAGE * ((double)results.c65 / (double)(results.c88 + results.c89)), DECIMAL_PLACES);
+                    results.d45 = (float)Math.Round(PERCENTAGE * ((double)results.c65 / (double)(results.c88 + results.c89 + results.c66)), DECIMAL_PLACES);
                 }
                 else
                 {
@@ -252,14 +252,14 @@ namespace CCRCustomReportingService
             {
                 // Reached only when c119 is positive and c130 exceeds c131, so the divisor is
                 // never zero. Example: c129=40, c130=60, c131=10 gives 80.0.
-                results.d66 = (float)Math.Round(PERCENTAGE * (double)results.c129 / (results.c130 - results.c131), 1);
+                results.d66 = (float)Math.Round(PERCENTAGE * (double)results.c129 / (results.c130 - results.c131), DECIMAL_PLACES);
             }
             else
             {
                 results.d66 = 0;
             }
 
-            results.c90 = Math.Round(results.c90, 1);
+            results.c90 = Math.Round(results.c90, DECIMAL_PLACES);
 
             return results;
         }
