@@ -323,7 +323,7 @@ namespace CCRCustomReportingService {
                                     } else {
                                         // A positive c63 with a zero denominator sets both ratios
                                         // to PERCENTAGE instead of dividing by zero.
-                                        result.d43 = result.d42 = (float)PERCENTAGE;
+                                        result.d43 = result.d42 = PERCENTAGE;
                                     }
                                 } else {
                                     result.d43 = result.d42 = (float)0;
@@ -333,7 +333,7 @@ namespace CCRCustomReportingService {
                                 // equals c114. It is computed only when c102 is positive and c113
                                 // exceeds c114, and it is 0 in every other case.
                                 if (0 == result.c102 && 0 == result.c112 && result.c113 == result.c114) {
-                                    result.d65 = (float)PERCENTAGE;
+                                    result.d65 = PERCENTAGE;
                                 } else if (0 == result.c102 && result.c113 > 0 && 0 == result.c112 && result.c114 >= 0) {
                                     result.d65 = 0;
                                 } else if (result.c102 > 0 && result.c113 - result.c114 > 0) {
@@ -405,7 +405,7 @@ namespace CCRCustomReportingService {
                                         result.d40 = (float)Math.Round(100 * ((double)result.c61 / (result.c84 + result.c85)), DECIMAL_PLACES);
                                         result.d41 = (float)Math.Round(100 * ((double)result.c61 / (result.c84 + result.c85 + result.c62)), DECIMAL_PLACES);
                                     } else {
-                                        result.d41 = result.d40 = (float)PERCENTAGE;
+                                        result.d41 = result.d40 = PERCENTAGE;
                                     }
                                 } else {
                                     result.d41 = result.d40 = (float)0;
