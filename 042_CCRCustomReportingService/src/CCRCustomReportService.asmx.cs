@@ -491,9 +491,9 @@ namespace CCRCustomReportingService {
                     suffix = "000000" + result.s23;
                     result.d56 = suffix.Substring(suffix.Length - 6);
 
-                    // d58 takes s33 for s36 values 10 and AGENT_ACTIVITY_INTERNAL_MADE, and s21
+                    // d58 takes s33 for s36 values AGENT_ACTIVITY_OUTGOING and AGENT_ACTIVITY_INTERNAL_MADE, and s21
                     // otherwise. s21 may already hold the masked number here.
-                    if (result.s36 != 10 && result.s36 != AGENT_ACTIVITY_INTERNAL_MADE) {
+                    if (result.s36 != AGENT_ACTIVITY_OUTGOING && result.s36 != AGENT_ACTIVITY_INTERNAL_MADE) {
                         result.d58 = result.s21;
                     } else {
                         result.d58 = result.s33;
