@@ -454,18 +454,18 @@ namespace CCRCustomReportingService {
                         // Only when s18 is 1 is s19 masked. s33 below is masked whatever s18 is.
                         if (1 == (int)result.s18 && result.s18 != null && result.s19 != null) {   // INCOMING EXTERNAL            
                             if (result.s19.Length - skipLast > 0) {
-                                result.s19 = result.s19.Substring(0, result.s19.Length - skipLast) + new String('X', skipLast);
+                                result.s19 = result.s19.Substring(0, result.s19.Length - skipLast) + new String(PRIVACY_NUMBER_REPLACE, skipLast);
                             } else {
-                                result.s19 = new String('X', result.s19.Length);
+                                result.s19 = new String(PRIVACY_NUMBER_REPLACE, result.s19.Length);
                             }
                         }
                     }
 
                     if (result.s33 != null) {
                         if (result.s33.Length - skipLast > 0) {
-                            result.s33 = result.s33.Substring(0, result.s33.Length - skipLast) + new String('X', skipLast);
+                            result.s33 = result.s33.Substring(0, result.s33.Length - skipLast) + new String(PRIVACY_NUMBER_REPLACE, skipLast);
                         } else {
-                            result.s33 = new String('X', result.s33.Length);
+                            result.s33 = new String(PRIVACY_NUMBER_REPLACE, result.s33.Length);
                         }
                     }
                 }

@@ -378,11 +378,11 @@ namespace CCRCustomReportingService
                 {
                     if (result.s19.Length - digitsToTruncate > 0)
                     {
-                        result.s19 = result.s19.Substring(0, result.s19.Length - digitsToTruncate) + new string('X', digitsToTruncate);
+                        result.s19 = result.s19.Substring(0, result.s19.Length - digitsToTruncate) + new string(PRIVACY_NUMBER_REPLACE, digitsToTruncate);
                     }
                     else
                     {
-                        result.s19 = new string('X', result.s19.Length);
+                        result.s19 = new string(PRIVACY_NUMBER_REPLACE, result.s19.Length);
                     }
                 }
                 // When s18 is 1, the masked number replaces s21, so the unmasked value is not kept
@@ -626,11 +626,11 @@ namespace CCRCustomReportingService
                     {
                         if (call.s19.Length - digitsToTruncate > 0)
                         {
-                            call.s19 = call.s19.Substring(0, call.s19.Length - digitsToTruncate) + new string('X', digitsToTruncate);
+                            call.s19 = call.s19.Substring(0, call.s19.Length - digitsToTruncate) + new string(PRIVACY_NUMBER_REPLACE, digitsToTruncate);
                         }
                         else
                         {
-                            call.s19 = new string('X', call.s19.Length);
+                            call.s19 = new string(PRIVACY_NUMBER_REPLACE, call.s19.Length);
                         }
                     }
                     if (1 == call.s18)
