@@ -478,7 +478,7 @@ namespace CCRCustomReportingService {
                         result.s21 = result.s19;
                         result.d62 = String.Empty;
                         if (result.s20 != null) {
-                            result.s20 = "-";
+                            result.s20 = PRIVACY_OUTGOING_DDI;
                         }
                     }
                 }

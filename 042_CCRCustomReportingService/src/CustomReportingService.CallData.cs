@@ -393,7 +393,7 @@ namespace CCRCustomReportingService
                     result.d62 = string.Empty;
                     if (result.s20 != null)
                     {
-                        result.s20 = "-";
+                        result.s20 = PRIVACY_OUTGOING_DDI;
                     }
                 }
 
@@ -639,7 +639,7 @@ namespace CCRCustomReportingService
                         call.d62 = string.Empty;
                         if (call.s20 != null)
                         {
-                            call.s20 = "-";
+                            call.s20 = PRIVACY_OUTGOING_DDI;
                         }
                     }
 
