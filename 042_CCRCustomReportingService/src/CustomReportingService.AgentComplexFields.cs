@@ -72,7 +72,7 @@ namespace CCRCustomReportingService
 				List<IBasicStatistics> basicStatistics = EntityDataAccess.GetBasicStatistics(
 					standardParameters,
 					StatisticGroups.AgentBasic,
-					"*",
+					WILDCARD_TARGET_NAME,
 					context);
 			
 				// assign the basic statistics to the agent objects
@@ -120,7 +120,7 @@ namespace CCRCustomReportingService
           EntityDataAccess.GetThresholdDependantStatistics(
           standardParameters,
           StatisticGroups.AgentThresholdDependent,
-          "*",
+          WILDCARD_TARGET_NAME,
           context);
 
         // assign the threshold dependant statistics to the agent objects
@@ -160,7 +160,7 @@ namespace CCRCustomReportingService
           EntityDataAccess.GetTimeStatistics(
           standardParameters,
           StatisticGroups.AgentTimes,
-          "*",
+          WILDCARD_TARGET_NAME,
           context);
 
         // assign the time statistics to the agent objects
@@ -198,7 +198,7 @@ namespace CCRCustomReportingService
           EntityDataAccess.GetTimecardStatistics(
           standardParameters,
           StatisticGroups.AgentTimecard,
-          "*",
+          WILDCARD_TARGET_NAME,
           context);
 
         var tc = results.GroupJoin
@@ -234,7 +234,7 @@ namespace CCRCustomReportingService
           EntityDataAccess.GetIntervalStatistics(
           standardParameters,
           StatisticGroups.AgentIntervals,
-          "*",
+          WILDCARD_TARGET_NAME,
           context);
 
         // assign the interval statistics to the agent objects
@@ -271,7 +271,7 @@ namespace CCRCustomReportingService
           EntityDataAccess.GetOutgoingStatistics(
           standardParameters,
           StatisticGroups.AgentOutgoing,
-          "*",
+          WILDCARD_TARGET_NAME,
           context);
 
         // assign the outgoing statistics to the agent objects

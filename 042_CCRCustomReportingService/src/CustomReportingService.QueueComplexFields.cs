@@ -47,7 +47,7 @@ namespace CCRCustomReportingService
                 });
             if (groups.IsSet(StatisticGroups.QueueBasic))
             {
-                var basicStats = EntityDataAccess.GetBasicStatistics(standardParameters, StatisticGroups.QueueBasic, "*", context);
+                var basicStats = EntityDataAccess.GetBasicStatistics(standardParameters, StatisticGroups.QueueBasic, WILDCARD_TARGET_NAME, context);
 
                 // A group join on the cached name, so this is a left join: every row in results
                 // appears exactly once, with a null group when no statistics row has that
@@ -73,7 +73,7 @@ namespace CCRCustomReportingService
             }
             if (groups.IsSet(StatisticGroups.QueueThresholdDependent))
             {
-                var thresholdDependantStats = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.QueueThresholdDependent, "*", context);
+                var thresholdDependantStats = EntityDataAccess.GetThresholdDependantStatistics(standardParameters, StatisticGroups.QueueThresholdDependent, WILDCARD_TARGET_NAME, context);
                 var y = from result in results
                         join thresholdDependantStatistics in thresholdDependantStats on
                             queueNames[LOOKUP_CACHE_QUEUE_NAME + result.i2] equals thresholdDependantStatistics.TargetName
@@ -91,7 +91,7 @@ namespace CCRCustomReportingService
             }
             if (groups.IsSet(StatisticGroups.QueueTimes))
             {
-                var timeStats = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.QueueTimes, "*", context);
+                var timeStats = EntityDataAccess.GetTimeStatistics(standardParameters, StatisticGroups.QueueTimes, WILDCARD_TARGET_NAME, context);
 
                 var x = from result in results
                         join timeStatistics in timeStats on
@@ -110,7 +110,7 @@ namespace CCRCustomReportingService
             }
             if (groups.IsSet(StatisticGroups.QueueIntervals))
             {
-                var intervalStats = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.QueueIntervals, "*", context);
+                var intervalStats = EntityDataAccess.GetIntervalStatistics(standardParameters, StatisticGroups.QueueIntervals, WILDCARD_TARGET_NAME, context);
 
                 var x = from result in results
                         join intervalStatistics in intervalStats on
