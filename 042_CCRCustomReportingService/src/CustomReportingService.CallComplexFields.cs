@@ -86,7 +86,7 @@ static partial class CustomReportingService {
 			// Calls whose s99 is null, 3 or 5 are dropped from this join and keep c70 unchanged;
 			// they stay in the list because only the filtered view is joined.
 			var callQueueTimeStatisticsJoined = calls.AsParallel().
-												Where(p => p.s99 is int && p.s99.Value != 3 && p.s99.Value != 5).
+												Where(p => p.s99 is int && p.s99.Value != CALL_STATUS_HOLDING && p.s99.Value != CALL_STATUS_TRANSFERED).
 												GroupJoin(callQueueTimeStatistics.AsParallel(), x =>
 																								new CallQueueTimeJoinKey() {CallListID = x.i4, AgentID = x.i31.HasValue ? x.i31.Value : 0, HGID = x.i30.HasValue ? x.i30.Value : 0,
 																									TransferDateTime = x.c75 != null ? Utility.DateParseSafe(x.c75) : DateTime.MinValue,
@@ -133,7 +133,7 @@ static partial class CustomReportingService {
 			// Runs on the list already grown by the queue stage, so a call with two queue rows and
 			// two duration rows can become four rows.
 			var callDurationStatisticsJoined = calls.AsParallel().
-													Where(p => p.s99 is int && p.s99.Value != 3 && p.s99.Value != 6).
+													Where(p => p.s99 is int && p.s99.Value != CALL_STATUS_HOLDING && p.s99.Value != CALL_STATUS_VOICEMAIL).
 													GroupJoin(callDurationStatistics.AsParallel(), x => new CallDurationJoinKey() {CallListID = x.i4, AgentID = x.i31.HasValue ? x.i31.Value : 0, TransferIndex = x.s98.HasValue ? x.s98.Value : 0,
 																														ORCallDateTime = x.s80.HasValue ? x.s80.Value : DateTime.MinValue,
 																														TransferIndexCondition = x.s98.HasValue ? 0 != x.s98.Value : false
@@ -174,7 +174,7 @@ static partial class CustomReportingService {
 			var callHeldTimeStatistics = EntityDataAccess.GetCallHeldTimeStatistics(standardParameters, StatisticGroups.CallHeldTime, context);
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CallHeldTimeStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			var callHeldTimeStatisticsJoined = calls.AsParallel().
-													Where(p => p.s99 is int && p.s99.Value == 3).
+													Where(p => p.s99 is int && p.s99.Value == CALL_STATUS_HOLDING).
 													GroupJoin(callHeldTimeStatistics.AsParallel(), x => new CallHeldTimeJoinKey() {CallListID = x.i4, AgentID = x.i31.HasValue ? x.i31.Value : 0,
 																														CallDateTime = x.s80.HasValue ? x.s80.Value : DateTime.MinValue
 																														}, y => new CallHeldTimeJoinKey() {CallListID = y.CallListID, AgentID = y.AgentID, CallDateTime = y.StateCreateDate},
@@ -229,7 +229,7 @@ static partial class CustomReportingService {
 			m_trace.TraceEvent(TraceEventType.Verbose, 0, "CalAnsweredDurationStatistics enumerated time=" + watch.ElapsedMilliseconds);
 			// Only calls with s99 of 1 or 9 take part in this join.
 			var callAnsweredDurationStatisticsJoined = calls.AsParallel().
-													Where(p => p.s99 is int && (p.s99.Value == 1 || p.s99.Value == 9)).
+													Where(p => p.s99 is int && (p.s99.Value == CALL_STATUS_ANSWERED || p.s99.Value == CALL_STATUS_ENQUIRY_ANSWERED)).
 													GroupJoin(callAnsweredDurationStatistics.AsParallel(), x => new CallAnsweredDurationJoinKey() {CallListID = x.i4, AgentID = x.i31.HasValue ? x.i31.Value : 0,
 																														CallDateTime = x.s80.HasValue ? x.s80.Value : DateTime.MinValue,
 																														SubStatus = x.s79,

@@ -145,12 +145,12 @@ namespace CCRCustomReportingService
                 {
                     // s82 picks the number: 3 gives c73, 2 gives c92, anything else gives c72.
                     // With s82 of 2 and status 9, no number is shown.
-                    result.d54 = result.s82 == 3 ? result.c73 : (result.s82 == 2 ? (result.s99 == 9 ? string.Empty : result.c92) : result.c72);
+                    result.d54 = result.s82 == 3 ? result.c73 : (result.s82 == 2 ? (result.s99 == CALL_STATUS_ENQUIRY_ANSWERED ? string.Empty : result.c92) : result.c72);
                 }
 
                 if (result.s99 != null)
                 {
-                    if (result.s99 != 1)
+                    if (result.s99 != CALL_STATUS_ANSWERED)
                     {
                         result.d55 = (result.s79 == 1) ? result.c76 : result.c70;
                     }
@@ -400,7 +400,7 @@ namespace CCRCustomReportingService
                 // o1 is the second sort key, used after time. Status 6 gets 3 so it sorts after
                 // other rows at the same time, and recent calls with status 10 get 1 so they sort
                 // first.
-                if (result.s99 != null && result.s99 == 6)
+                if (result.s99 != null && result.s99 == CALL_STATUS_VOICEMAIL)
                 {
                     result.o1 = 3;
                 }
@@ -643,7 +643,7 @@ namespace CCRCustomReportingService
                         }
                     }
 
-                    if (call.s99 != null && call.s99 == 10)
+                    if (call.s99 != null && call.s99 == CALL_STATUS_NEW_CALL)
                     {
                         call.o1 = 1;
                     }
