@@ -100,7 +100,7 @@ namespace CCRCustomReportingService
                     // The flag passed in says whether the call has a number: c92 when s82 is 2,
                     // otherwise c72. The same rule is used for d54 and for the previous-status
                     // lookup near the end.
-                    result.d4 = DerivedStatistics.GetCallStatus((int)result.s99, !string.IsNullOrEmpty(result.s82 == 2 ? result.c92 : result.c72));
+                    result.d4 = DerivedStatistics.GetCallStatus((int)result.s99, !string.IsNullOrEmpty(result.s82 == CALL_STATE_ANSWERED ? result.c92 : result.c72));
                 }
 
                 if (result.s93 != 0)
@@ -145,7 +145,7 @@ namespace CCRCustomReportingService
                 {
                     // s82 picks the number: 3 gives c73, 2 gives c92, anything else gives c72.
                     // With s82 of 2 and status 9, no number is shown.
-                    result.d54 = result.s82 == 3 ? result.c73 : (result.s82 == 2 ? (result.s99 == CALL_STATUS_ENQUIRY_ANSWERED ? string.Empty : result.c92) : result.c72);
+                    result.d54 = result.s82 == CALL_STATE_HELD ? result.c73 : (result.s82 == CALL_STATE_ANSWERED ? (result.s99 == CALL_STATUS_ENQUIRY_ANSWERED ? string.Empty : result.c92) : result.c72);
                 }
 
                 if (result.s99 != null)
@@ -708,7 +708,7 @@ namespace CCRCustomReportingService
                         if (previous.i4 == call.i4)
                         {
                             call.d63 = (int)previous.s99;
-                            call.d64 = DerivedStatistics.GetCallStatus((int)call.d63, !string.IsNullOrEmpty(previous.s82 == 2 ? previous.c92 : previous.c72));
+                            call.d64 = DerivedStatistics.GetCallStatus((int)call.d63, !string.IsNullOrEmpty(previous.s82 == CALL_STATE_ANSWERED ? previous.c92 : previous.c72));
                         }
                         else if (call.d30 > 1)
                         {
@@ -720,7 +720,7 @@ namespace CCRCustomReportingService
                             {
                                 // s99 is cast only when the matched row has a status.
                                 call.d63 = (int)secondCall.s99;
-                                call.d64 = DerivedStatistics.GetCallStatus((int)call.d63, !string.IsNullOrEmpty(secondCall.s82 == 2 ? secondCall.c92 : secondCall.c72));
+                                call.d64 = DerivedStatistics.GetCallStatus((int)call.d63, !string.IsNullOrEmpty(secondCall.s82 == CALL_STATE_ANSWERED ? secondCall.c92 : secondCall.c72));
                             }
                             else
                             {
