@@ -402,11 +402,11 @@ namespace CCRCustomReportingService
                 // first.
                 if (result.s99 != null && result.s99 == CALL_STATUS_VOICEMAIL)
                 {
-                    result.o1 = 3;
+                    result.o1 = CALL_ORDERING_VOICEMAIL_STATES;
                 }
                 else
                 {
-                    result.o1 = 2;
+                    result.o1 = CALL_ORDERING_OTHER_STATES;
                 }
             }
             m_trace.TraceEvent(TraceEventType.Verbose, 0, "vwCustomReportingCalls done=" + calls.Count + ", time=" + stopWatch.ElapsedMilliseconds);
@@ -645,11 +645,11 @@ namespace CCRCustomReportingService
 
                     if (call.s99 != null && call.s99 == CALL_STATUS_NEW_CALL)
                     {
-                        call.o1 = 1;
+                        call.o1 = CALL_ORDERING_NEW_CALL_STATES;
                     }
                     else
                     {
-                        call.o1 = 2;
+                        call.o1 = CALL_ORDERING_OTHER_STATES;
                     }
 
                     // Recent calls are appended after the main rows and only placed in order by
