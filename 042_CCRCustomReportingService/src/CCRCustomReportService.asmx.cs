@@ -58,7 +58,7 @@ namespace CCRCustomReportingService {
             if (!standardParameters.IncludeInternalCalls) {
                 // Rows with no s18 value are kept. Only rows whose s18 is 3 are left out when
                 // internal calls are excluded.
-                internalWhere = x => x.s18 == null || x.s18 != 3;
+                internalWhere = x => x.s18 == null || x.s18 != CALL_CATEGORY_INTERNAL;
             }
 
             List<vwCustomReportingState> states = new List<vwCustomReportingState>();
@@ -148,7 +148,7 @@ namespace CCRCustomReportingService {
             Expression<Func<vwCustomReportingCallState, bool>> internalWhereUnassigned = x => (true);
 
             if (!standardParameters.IncludeInternalCalls) {
-                internalWhereUnassigned = x => x.s18 != 3;
+                internalWhereUnassigned = x => x.s18 != CALL_CATEGORY_INTERNAL;
             }
 
             List<vwCustomReportingCallState> unassignCallStates = new List<vwCustomReportingCallState>();

@@ -374,7 +374,7 @@ namespace CCRCustomReportingService
                 result.d62 = result.s21;
 
                 // digits to truncate
-                if (digitsToTruncate > 0 && 1 == result.s18 && result.s19 != null)
+                if (digitsToTruncate > 0 && CALL_CATEGORY_OUTGOING == result.s18 && result.s19 != null)
                 {
                     if (result.s19.Length - digitsToTruncate > 0)
                     {
@@ -387,7 +387,7 @@ namespace CCRCustomReportingService
                 }
                 // When s18 is 1, the masked number replaces s21, so the unmasked value is not kept
                 // in that field. Any non-null s20 is hidden as "-".
-                if (1 == result.s18)
+                if (CALL_CATEGORY_OUTGOING == result.s18)
                 {
                     result.s21 = result.s19;
                     result.d62 = string.Empty;
@@ -622,7 +622,7 @@ namespace CCRCustomReportingService
                     call.d62 = call.s21;
 
                     // digits to truncate
-                    if (digitsToTruncate > 0 && 1 == call.s18 && call.s19 != null)
+                    if (digitsToTruncate > 0 && CALL_CATEGORY_OUTGOING == call.s18 && call.s19 != null)
                     {
                         if (call.s19.Length - digitsToTruncate > 0)
                         {
@@ -633,7 +633,7 @@ namespace CCRCustomReportingService
                             call.s19 = new string(PRIVACY_NUMBER_REPLACE, call.s19.Length);
                         }
                     }
-                    if (1 == call.s18)
+                    if (CALL_CATEGORY_OUTGOING == call.s18)
                     {
                         call.s21 = call.s19;
                         call.d62 = string.Empty;
