@@ -178,7 +178,7 @@ namespace CCRCustomReportingService
             Expression<Func<vwCustomReportingVoicemailTag, bool>> internalCallsExpr = x => true;
             if (!standardParameters.IncludeInternalCalls)
             {
-                internalCallsExpr = x => x.s18 != 3;
+                internalCallsExpr = x => x.s18 != CALL_CATEGORY_INTERNAL;
             }
 
             try

@@ -60,7 +60,7 @@ namespace CCRCustomReportingService
             if (!standardParameters.IncludeInternalCalls)
             {
                 // With internal calls excluded, rows whose s18 is 3 are dropped.
-                internalCallsPredicate = x => x.s18 != 3;
+                internalCallsPredicate = x => x.s18 != CALL_CATEGORY_INTERNAL;
             }
 
             try
@@ -137,7 +137,7 @@ namespace CCRCustomReportingService
             if (!standardParameters.IncludeInternalCalls)
             {
                 // Rows with s18 equal to 3 are left out when internal calls are not requested.
-                internalCallsPredicate = x => x.s18 != 3;
+                internalCallsPredicate = x => x.s18 != CALL_CATEGORY_INTERNAL;
             }
 
             List<vwCustomReportingCall> cachedCalls;
