@@ -70,7 +70,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             // First() throws InvalidOperationException if WizardGenerator.DataSetFieldValues has
             // no keys, so at least one dataset must be registered before a new item is created.
             resultItem.Dataset = (from x in WizardGenerator.DataSetFieldValues.Keys select x).First();
-            resultItem.SubTitleColour = "#000000";
+            resultItem.SubTitleColour = DEFAULT_TABLE_SUB_TITLE_COLOUR;
 
             resultItem.TableFields = new List<string>();
 
@@ -87,10 +87,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             resultItem.TableFilterField = "All";
             resultItem.TableSortField1 = "[Default]";
 
-            resultItem.TableBackgroundColour = "#ffffff";
+            resultItem.TableBackgroundColour = DEFAULT_TABLE_BACKGROUND_COLOUR;
             resultItem.TableForegroundColour = DEFAULT_TABLE_FOREGROUND_COLOUR;
             resultItem.TableHeaderBackgroundColour = DEFAULT_TABLE_HEADER_BACKGROUND_COLOUR;
-            resultItem.TableHeaderForegroundColour = "#ffffff";
+            resultItem.TableHeaderForegroundColour = DEFAULT_TABLE_HEADER_FOREGROUND_COLOUR;
 
             resultItem.TableSummaryFields = new List<WizardResultItem.WizardSummaryField>();
 

@@ -435,7 +435,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             else
             {
                 // An empty saved colour falls back to fixed defaults.
-                PanelColorTable1.BackColor = GetColor("#ffffff");
+                PanelColorTable1.BackColor = GetColor(DEFAULT_TABLE_BACKGROUND_COLOUR);
             }
 
             if (!string.IsNullOrEmpty(wizardResultItem.TableForegroundColour))
@@ -462,7 +462,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             }
             else
             {
-                PanelColorTable4.BackColor = GetColor("#ffffff");
+                PanelColorTable4.BackColor = GetColor(DEFAULT_TABLE_HEADER_FOREGROUND_COLOUR);
             }
 
             // Save in PageStyle part 2
@@ -482,7 +482,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             }
             else
             {
-                PanelColorChart2.BackColor = GetColor("#000000");
+                PanelColorChart2.BackColor = GetColor(DEFAULT_CHART_LABEL_FOREGROUND_COLOUR);
             }
 
             CheckBoxChart3D.Checked = wizardResultItem.Chart3D;
@@ -508,7 +508,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             }
             else
             {
-                PanelColorSubTitle.BackColor = GetColor("#000000");
+                PanelColorSubTitle.BackColor = GetColor(DEFAULT_TABLE_SUB_TITLE_COLOUR);
             }
 
             //Save in PageSummary part 1

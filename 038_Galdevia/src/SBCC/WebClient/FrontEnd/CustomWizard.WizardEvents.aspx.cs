@@ -601,12 +601,12 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
             TextBoxSubTitle.Text = String.Empty;
             PanelColorTitle.BackColor = GetColor("#000000");
-            PanelColorSubTitle.BackColor = GetColor("#000000");
+            PanelColorSubTitle.BackColor = GetColor(DEFAULT_TABLE_SUB_TITLE_COLOUR);
             PanelColorChart1.BackColor = PanelColorChart2.BackColor = GetColor("#000000");
-            PanelColorTable1.BackColor = GetColor("#ffffff");
+            PanelColorTable1.BackColor = GetColor(DEFAULT_TABLE_BACKGROUND_COLOUR);
             PanelColorTable2.BackColor = GetColor(DEFAULT_TABLE_FOREGROUND_COLOUR);
             PanelColorTable3.BackColor = GetColor(DEFAULT_TABLE_HEADER_BACKGROUND_COLOUR);
-            PanelColorTable4.BackColor = GetColor("#ffffff");
+            PanelColorTable4.BackColor = GetColor(DEFAULT_TABLE_HEADER_FOREGROUND_COLOUR);
 
             DropDownChartCategory.Items.Clear();
             DropDownChartField.Items.Clear();
