@@ -490,8 +490,8 @@ public static List<CLI> GetCLIs(string username, SecureString hashedPassword, CL
 
         #region Custom Reporting Web Methods
 
-        // CR14390 - Decided that the IE 8 don't support PDF in iframe case
-    #region REGION1 - CR14390 logic
+        // Decided that the IE 8 don't support PDF in iframe case
+    #region Report rendering
 
 public static string RegisterReportForRendering(string reportPath, StandardParameters parameters, StatisticGroups groups, string exportPath, int supervisorID, string reportTitle, string baseReportTitle, bool inlineRendering)
 {
@@ -537,7 +537,7 @@ public static void CancelReportRendering(string registrationKey)
 {
     CustomReportingServiceManager.CancelReportRendering(registrationKey);
 }
-    #endregion REGION1 - CR14390 logic    
+    #endregion Report rendering    
 
         #endregion
 
