@@ -299,7 +299,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                         {
                                             // Compared as text; this matches whenever the two
                                             // integer ids are equal.
-                                            if (SelectedHuntGroupId.ToString().ToString().Equals(huntGroupId.ToString()))
+                                            if (SelectedHuntGroupId.ToString().Equals(huntGroupId.ToString()))
                                             {
                                                 // Same class that the client click handler sets and
                                                 // tests, so server and client agree on what selected
