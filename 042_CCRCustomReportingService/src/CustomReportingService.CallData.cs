@@ -728,13 +728,13 @@ namespace CCRCustomReportingService
                                 // example because of the cap or ordering, the row is traced and
                                 // given empty previous-status fields.
                                 m_trace.TraceEvent(TraceEventType.Warning, 509, "Unexpected previous state for call=" + call.i4);
-                                call.d63 = (int)0;
+                                call.d63 = 0;
                                 call.d64 = string.Empty;
                             }
                         }
                         else
                         {
-                            call.d63 = (int)0;
+                            call.d63 = 0;
                             call.d64 = string.Empty;
                         }
                     }

@@ -326,7 +326,7 @@ namespace CCRCustomReportingService {
                                         result.d43 = result.d42 = PERCENTAGE;
                                     }
                                 } else {
-                                    result.d43 = result.d42 = (float)0;
+                                    result.d43 = result.d42 = 0;
                                 }
 
                                 // d65 is PERCENTAGE when c102 and c112 are both zero and c113
@@ -408,7 +408,7 @@ namespace CCRCustomReportingService {
                                         result.d41 = result.d40 = PERCENTAGE;
                                     }
                                 } else {
-                                    result.d41 = result.d40 = (float)0;
+                                    result.d41 = result.d40 = 0;
                                 }
 
                                 result.c86 = Math.Round(result.c86, DECIMAL_PLACES);
