@@ -1014,8 +1014,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             if (!Directory.Exists(mapPath))
                 Directory.CreateDirectory(mapPath);
 
-            string contentFilePath = Path.Combine(mapPath, userFilename);
-            return contentFilePath;
+            return Path.Combine(mapPath, userFilename);
         }
 
         /// <summary>

@@ -634,8 +634,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // or less turns truncation off.
                     if (_maxDescriptionLength > 0 && _inner.Description.Length > _maxDescriptionLength + 3)
                     {
-                        string truncated = _inner.Description.Substring(0, _maxDescriptionLength) + "...";
-                        return truncated;
+                        return _inner.Description.Substring(0, _maxDescriptionLength) + "...";
                     }
                     return _inner.Description;                    
                 }
