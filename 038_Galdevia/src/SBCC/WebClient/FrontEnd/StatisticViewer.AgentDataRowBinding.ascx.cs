@@ -65,7 +65,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             if (null != rowLabel)
                             {
                                 /* write the javascript to dynamically update the row of this table */
-                                string uniqueId = this.ID + "_" + "AgentGridView" + "_" + "DynamicPopulateExtenderHuntGroup";
+                                string uniqueId = this.ID + "_" + m_agentGridIdPrefix + "_" + m_dynamicPopulateHuntGroupExtenderPrefix;
                                 // The client ID of row 0's label is the template for every row:
                                 // 'LabelValue0' becomes 'LabelValue' plus the row, and the
                                 // '_ctl02_' naming segment becomes the row plus 2, padded to two
@@ -145,13 +145,13 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             Label rowLabel = label;
                             if (null != rowLabel)
                             {
-                                string uniqueId = this.ID + "_" + "AgentGridView" + "_" +
-                                                  "DynamicPopulateExtenderCell";
+                                string uniqueId = this.ID + "_" + m_agentGridIdPrefix + "_" +
+                                                  m_dynamicPopulateCellExtenderPrefix;
                                 // The visibility function picks a row by its position among its
                                 // siblings, not by its ID. The row+1 offset skips the header row,
                                 // so it relies on the grid body having no other leading rows.
-                                string uniqueIdRvis = this.ID + "_" + "AgentGridView" + "_" +
-                                                       "DynamicVisibilityRowExtender";
+                                string uniqueIdRvis = this.ID + "_" + m_agentGridIdPrefix + "_" +
+                                                       m_dynamicVisibilityRowExtenderPrefix;
 
                                 // write the highlighting code for system statistics
                                 var highlightJavascriptCommand = string.Empty;
@@ -344,8 +344,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 // is logged.
                                 if ((null != label2) && (null != panel) && (null != markerImage))
                                 {
-                                    string uniqueId = this.ID + "_" + "AgentGridView" + "_" +
-                                                      "DynamicPopulateExtenderInfo" + "_" +
+                                    string uniqueId = this.ID + "_" + m_agentGridIdPrefix + "_" +
+                                                      m_dynamicPopulateExtendedInfoExtenderPrefix + "_" +
                                                       statId.ToString() +
                                                       "_" +
                                                       e.Row.RowIndex.ToString();

@@ -35,7 +35,7 @@ public partial class StatisticViewer : UserControl
             // The viewer ID is part of the popup ID, so several viewers on one page get separate
             // popups.
             agentsEditGridViewModalPopupExtender.ID = ID + m_agentGridIdPrefix
-                + @"PopupEditRowExtender";
+                + m_popupEditRowExtenderPrefix;
 
             var controlAgentFunctions = (ControlAgentFunctions)this.LoadControl(@"~/Supervisor/RealtimeReports/ControlAgentFunctions.ascx");
             controlAgentFunctions.ID = "ControlAgentFunctions";

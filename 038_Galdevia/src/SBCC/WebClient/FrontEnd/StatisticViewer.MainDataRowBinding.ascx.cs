@@ -176,7 +176,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                         // Add expand controls to enable expanded hunt group clicking
 
-                        LinkButton queueName = cell.FindControl(ID + m_mainGridIdPrefix + "QueueName" + e.Row.RowIndex.ToString())
+                        LinkButton queueName = cell.FindControl(ID + m_mainGridIdPrefix + m_linkQueueNamePrefix + e.Row.RowIndex.ToString())
                                                as LinkButton;
 
                         // Only the link found by its row-specific id is wired. Rows without it
@@ -224,7 +224,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         // Only row 0 registers the heading populate function. That function builds
                         // the ids of other rows by text substitution on row 0's client id, and the
                         // result must match the naming convention of the rendered control ids.
-                        Label valueCellControl = cell.FindControl(ID + m_mainGridIdPrefix + "LabelValue" + e.Row.RowIndex.ToString()) as Label;
+                        Label valueCellControl = cell.FindControl(ID + m_mainGridIdPrefix + m_dynamicRowHeadingValuePrefix + e.Row.RowIndex.ToString()) as Label;
 
                         if (null != valueCellControl)
                         {
@@ -345,7 +345,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             // LabelCellValue<col>_. For example, row 2, column 4 maps to _ctl04_
                             // and LabelCellValue4_2.
                             Label valueCellControl =
-                                cell.FindControl(ID + m_mainGridIdPrefix + "LabelCellValue" + index.ToString() + "_" +
+                                cell.FindControl(ID + m_mainGridIdPrefix + m_dynamicCellValuePrefix + index.ToString() + "_" +
                                                  e.Row.RowIndex.ToString())
                                 as Label;
 
@@ -513,7 +513,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                 // Control ids for the pop-up use the statistic id, not the column
                                 // index, so they still resolve when columns are reordered.
                                 Label infoCellControl =
-                                    cell.FindControl(ID + m_mainGridIdPrefix + "LabelInfoValue" + statId.ToString() + "_" +
+                                    cell.FindControl(ID + m_mainGridIdPrefix + m_dynamicInfoPrefix + statId.ToString() + "_" +
                                                      e.Row.RowIndex.ToString())
                                     as Label;
 
@@ -530,7 +530,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                                 // Behaviour id of the pop-up extender, looked up with $find on the
                                 // client.
-                                var extenderControl = ID + m_mainGridIdPrefix + "PopupCellExtender" + statId.ToString() + "_" +
+                                var extenderControl = ID + m_mainGridIdPrefix + m_popupMarkerCellExtenderPrefix + statId.ToString() + "_" +
                                                                                e.Row.RowIndex.ToString();
 
                                 // If any one of the three controls is missing, no script is
