@@ -437,8 +437,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd {
                 TextBox workingEnd = Master.FindControl("TextBoxReportRangeToDate") as TextBox;
                 if (workingStart != null && workingEnd != null) {
                     // Check for a valid report start and end time
-                    if (workingStart.Text.Length > 16
-                        || workingEnd.Text.Length > 16
+                    if (workingStart.Text.Length > DATE_MAX_LENGTH
+                        || workingEnd.Text.Length > DATE_MAX_LENGTH
                         || DateTime.Parse(workingStart.Text).Equals(DateTime.Parse(workingEnd.Text)))
                     {
                         valid = false;
