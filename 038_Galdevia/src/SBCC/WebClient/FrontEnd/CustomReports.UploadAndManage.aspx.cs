@@ -902,7 +902,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                     // >>>>>>>>>>>>> Drag and drop <<<<<<<<<<<<<
                                     
                                     // used by drag and drop mechanism
-                                    TextBoxDropItem.Text = DataListSavedReports.ID + '_' + reportParameteriD.ToString();
+                                    TextBoxDropItem.Text = DataListSavedReports.ID + m_listItemDelimiter + reportParameteriD.ToString();
                                     HandleDragDrop();
 
                                     // move to the saved reports list ("Saved Reports" radio button) [0]
