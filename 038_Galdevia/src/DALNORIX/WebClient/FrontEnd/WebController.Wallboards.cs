@@ -262,7 +262,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         // FindIndex returns -1 when the id is absent; the entry is only replaced
                         // when it is found.
                         int index = wallboards.FindIndex(wallboardDefinition.WallboardId);
-                        if (index != -1)
+                        if (index != m_invalidIndex)
                             wallboards[index] = wallboardDefinition;
                     }
                 }

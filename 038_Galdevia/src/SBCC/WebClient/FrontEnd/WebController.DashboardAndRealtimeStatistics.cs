@@ -100,7 +100,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // location or appends a new one.
                     var index = collection.FindIndex(dashboardPane.Location);
 
-                    if (index != -1)
+                    if (index != m_invalidIndex)
                     {
                         collection[index] = dashboardPane; // found a match, update it
                     }
