@@ -149,7 +149,7 @@ namespace Galdevia.Sbcc.Encoders
 	    /// </summary>
 	    private void UpdateReceivingEndWhenParkSlot(ICallNotification callSource, int switchId, IBaseNotification receivingDevice, CSTARoutingIdentifier callRouting, ref DateTime eventTime, long transactionValue, ref DateTime destroyTime, CallList cl, ref bool changedCallState, ref ReasonForChange changedReceivingEnd, DestroyState destroying, CallEnd ice, CallEnd rce, ref bool changedState, ref bool requireChange, ref ReasonForChange changedReason, CallState receivingDeviceCallEndState)
         {
-            if (rce.StateID != 3)
+            if (rce.StateID != (int)CallState.Held)
             {
                 changedState = true;
                 changedReason |= (ReasonForChange)4096;
@@ -194,11 +194,11 @@ namespace Galdevia.Sbcc.Encoders
         /// </summary>
         private void UpdateClearingEndStateOnDestruction(DateTime destroyTime, DestroyState destroying, CallList cl, CallEnd rce, bool sameAgent, bool sameHuntGroup, bool isHuntGroup, bool isDueToEndChange)
         {
-            if (rce.StateID != 19)
+            if (rce.StateID != (int)CallState.Cleared)
             {
                 // A state-18 end is marked cleared only when the call is being destroyed;
                 // otherwise it stays in 18.
-                if (rce.StateID == 18)
+                if (rce.StateID == (int)CallState.Queued)
                 {
                     if (destroying != 0)
                     {
@@ -207,11 +207,11 @@ namespace Galdevia.Sbcc.Encoders
                 }
                 else
                 {
-                    if (rce.StateID == 8)
+                    if (rce.StateID == (int)CallState.Alerting)
                     {
                         if (sameAgent && !sameHuntGroup && isHuntGroup)
                         {
-                            rce.StateID = 18;
+                            rce.StateID = (int)CallState.Queued;
                         }
                         else
                         {
@@ -256,13 +256,13 @@ namespace Galdevia.Sbcc.Encoders
 
         private void UpdateEndCleared(CallEnd rce)
         {
-            rce.StateID = 19;
+            rce.StateID = (int)CallState.Cleared;
             CurrentUserCallInformationHandler.MarkCleared(rce.AgentID, BaseCallInformation.GetCallInformation(rce, CallInformationActionState.Cleared));
         }
 
         private void UpdateEndTransferCompleted(CallEnd rce)
         {
-            rce.StateID = 19;
+            rce.StateID = (int)CallState.Cleared;
             CurrentUserCallInformationHandler.MarkCleared(rce.AgentID, BaseCallInformation.GetCallInformation(rce, CallInformationActionState.TransferCompleted));
         }
 
@@ -274,7 +274,7 @@ namespace Galdevia.Sbcc.Encoders
         /// </summary>
         private static void UpdateTransferIndexOnClearing(CallList cl, CallEnd rce)
         {
-            if (rce.StateID == 19)
+            if (rce.StateID == (int)CallState.Cleared)
             {
                 if (!rce.IEndFlag)
                 {
@@ -305,7 +305,7 @@ namespace Galdevia.Sbcc.Encoders
         private static bool RetrieveIsHoldState(CallEnd ice, CallState receivingDeviceCallEndState)
         {
             bool result = RetrieveIsHoldState(receivingDeviceCallEndState);
-            if (ice.StateID == 3) result = true;
+            if (ice.StateID == (int)CallState.Held) result = true;
             return result;
         }
 
@@ -432,14 +432,14 @@ namespace Galdevia.Sbcc.Encoders
                 }
             }
 
-            if (rce.StateID == 2 || isAnsweredInBusinessRuleForCdrLegs)
+            if (rce.StateID == (int)CallState.Connected || isAnsweredInBusinessRuleForCdrLegs)
             {
                 // The whole call counts as answered only when the first two ends are both in state
                 // 2.
                 if (cl.EndList.Count >= 2)
                 {
-                    if (cl.EndList[0].StateID == 2 &&
-                        cl.EndList[1].StateID == 2)
+                    if (cl.EndList[0].StateID == (int)CallState.Connected &&
+                        cl.EndList[1].StateID == (int)CallState.Connected)
                     {
                         cl.CallHasAnswered = true;
                     }
@@ -471,7 +471,7 @@ namespace Galdevia.Sbcc.Encoders
                     // receiving end is newly answered, reason bit 4 is raised. The initiating end
                     // is answered too if it was not already, and any queue on the receiving end is
                     // closed with reason bit 1024.
-                    if (ice.StateID == 2 || isAnsweredInBusinessRuleForCdrLegs)
+                    if (ice.StateID == (int)CallState.Connected || isAnsweredInBusinessRuleForCdrLegs)
                     {
                         if (!rce.IsAnswered)
                         {
@@ -640,7 +640,7 @@ namespace Galdevia.Sbcc.Encoders
                             SetRefusedAndMissed(cl, rce);
                         }
 
-                        if (rce.StateID == 3)
+                        if (rce.StateID == (int)CallState.Held)
                         {
                             cl.IsBroken = true;
                         }

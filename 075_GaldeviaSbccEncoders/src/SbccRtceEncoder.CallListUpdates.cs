@@ -144,7 +144,7 @@ namespace Galdevia.Sbcc.Encoders
                     CallEnd initiatingEnd = call.EndList[0];
                     CallEnd receivingEnd = call.EndList[1];
 
-                    if (initiatingEnd.StateID == 19 && receivingEnd.StateID == 19)
+                    if (initiatingEnd.StateID == (int)CallState.Cleared && receivingEnd.StateID == (int)CallState.Cleared)
                     {
                         isActive = false;
                     }

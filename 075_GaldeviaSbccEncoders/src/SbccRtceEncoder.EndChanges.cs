@@ -71,7 +71,7 @@ namespace Galdevia.Sbcc.Encoders
                     }
                     case Galdevia.Sbcc.State.CallState.Dialed:
                         // StateID 18 is kept as it is, so Dialed does not overwrite it.
-                        if (endPoint.StateID != 18)
+                        if (endPoint.StateID != (int)CallState.Queued)
                         {
                             endPoint.StateID = (short)CallStates.StateToDatabaseEncodingInt(CallState.Dialed);
                         }
@@ -368,7 +368,7 @@ namespace Galdevia.Sbcc.Encoders
                                 // Two overflowing ends (state 18) in positions 1 and 2 with
                                 // different hunt groups keep FirstOverflowed. Any other case
                                 // clears it.
-                                if (callList.EndList[1].StateID == 18 && callList.EndList[2].StateID == 18)
+                                if (callList.EndList[1].StateID == (int)CallState.Queued && callList.EndList[2].StateID == (int)CallState.Queued)
                                 {
                                     if (callList.EndList[1].HGID != callList.EndList[2].HGID)
                                     {
@@ -606,8 +606,8 @@ namespace Galdevia.Sbcc.Encoders
 						// State 2 on both ends is the connected case for a transfer return. Only
 						// then is the old queued end rewritten as the hunt group the call returned
 						// from.
-						if (rce.StateID == 2
-							&& ice.StateID == 2)
+						if (rce.StateID == (int)CallState.Connected
+							&& ice.StateID == (int)CallState.Connected)
 						{
 							#region Manual Transfer Return
 							if (oldClone.Queued)    // this is the state of the old call - 
@@ -727,7 +727,7 @@ namespace Galdevia.Sbcc.Encoders
 					
 				// State 3 on the old end goes through the held-state handling before hunt group
 				// resolution, so that handling runs with the old end still intact.
-				if (oldClone.StateID == 3)
+				if (oldClone.StateID == (int)CallState.Held)
 				{
                     this.UpdateEndFromPreviousHeldState(callSource, switchId, cl, ice, rce, newAgentId, oldClone, currentState);
 				}
@@ -957,13 +957,13 @@ namespace Galdevia.Sbcc.Encoders
 				{
 					if (oldClone.IsOverflowing)
 					{
-						oldClone.StateID = 18;
+						oldClone.StateID = (int)CallState.Queued;
 					}
 					else
 					{
-						if (oldClone.StateID != 19)
+						if (oldClone.StateID != (int)CallState.Cleared)
 						{
-							oldClone.StateID = 19;
+							oldClone.StateID = (int)CallState.Cleared;
 							UpdateTransferIndexOnClearing(cl,oldClone);
 						}
 					}
@@ -1012,7 +1012,7 @@ namespace Galdevia.Sbcc.Encoders
 		/// </summary>
 		private void UpdateReTargettingInformatoin(CallList cl, CallEnd currentCallEnd, CallEnd previousCallEnd)
 		{
-			if (previousCallEnd.StateID == 19)
+			if (previousCallEnd.StateID == (int)CallState.Cleared)
 			{
 				if (cl.TransferPending)
 				{

@@ -293,7 +293,7 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     if (rce2.IsOverflowed)
                     {
-                        if (rce2.StateID == 18 || rce2.StateID == 19)
+                        if (rce2.StateID == (int)CallState.Queued || rce2.StateID == (int)CallState.Cleared)
                             UpdateOverflowInformation(cl, rce, rce2, newHGID, transferReturn);
                     }
                 }
@@ -334,7 +334,7 @@ namespace Galdevia.Sbcc.Encoders
             // the queue update left on it.
             if (rce2.IsOverflowing)
             {
-                rce2.StateID = 18;
+                rce2.StateID = (int)CallState.Queued;
             }
 
             // An end that is still not queued gets a queue update as Queueing, so a group change
@@ -699,13 +699,13 @@ namespace Galdevia.Sbcc.Encoders
                     }
                     else if (!base.CurrentConfiguration.BusinessRules.AnalogueFixes)
                     {
-                        if (rce.StateID == 19)
+                        if (rce.StateID == (int)CallState.Cleared)
                         {
                             applyHuntGroupLowered = false;
                             TraceLogger.CallsTrace(String.Format(" {0} Hunt group target changed (ignored, last user state was clearing)", HostIPAddress(switchId)));
                         }
                     }
-                    else if (rce.StateID == 19 || rce.StateID == 99)
+                    else if (rce.StateID == (int)CallState.Cleared || rce.StateID == (int)CallState.QueueingDestroying)
                     {
                         // Does not apply if the state is clearing or before the call is even queued (so there's no huntgroup to be reverted to).
                         applyHuntGroupLowered = false;

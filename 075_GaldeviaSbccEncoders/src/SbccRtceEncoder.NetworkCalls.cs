@@ -475,7 +475,7 @@ namespace Galdevia.Sbcc.Encoders
                                         if (fwcall.IsLost)
                                         {
                                             fwcall.IsRefused = true;
-                                            fwcall.StateID = 18;
+                                            fwcall.StateID = (int)CallState.Queued;
                                         }
 
 
@@ -508,7 +508,7 @@ namespace Galdevia.Sbcc.Encoders
                                         if (fwcall.IsLost)
                                         {
                                             fwcall.IsRefused = true;
-                                            fwcall.StateID = 18;
+                                            fwcall.StateID = (int)CallState.Queued;
                                         }
 
                                         fwcall.IsLost = false;

@@ -273,7 +273,7 @@ namespace Galdevia.Sbcc.Encoders
         {
             // Only an end with StateID 3 whose receiving device is on hold is checked. There, a
             // different agent ID means the agent changed because of a blind transfer to an agent.
-            if (rce.StateID == 3 && RetrieveIsHoldState(receivingDeviceCallEndState))
+            if (rce.StateID == (int)CallState.Held && RetrieveIsHoldState(receivingDeviceCallEndState))
             {
                 if (rce.AgentID != newAgentId)
                 {

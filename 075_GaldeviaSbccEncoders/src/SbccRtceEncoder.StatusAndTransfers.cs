@@ -842,7 +842,7 @@ namespace Galdevia.Sbcc.Encoders
 
                 // Both ends in state 2, or an explicit answer, is treated as the point where the
                 // return completes; only then does the method report true.
-                if (changingEnd.StateID == 2 && otherEnd.StateID == 2 || answering)
+                if (changingEnd.StateID == (int)CallState.Connected && otherEnd.StateID == (int)CallState.Connected || answering)
                 {
                     bool updated = false;
 
