@@ -399,21 +399,21 @@ namespace Galdevia.Sbcc.Encoders
             if (!string.IsNullOrEmpty(ipoRaw))
             {
                 // Extract the MAC Address.
-                string[] davc = ipoRaw.Split(' ');
+                string[] tokens = ipoRaw.Split(' ');
 
-                foreach (string s in davc)
+                foreach (string token in tokens)
                 {
-                    string[] dac = s.Split('=');
+                    string[] keyValue = token.Split('=');
 
-                    if (dac.Length == 2)
+                    if (keyValue.Length == 2)
                     {
-                        if (dac[0].Equals("mac", StringComparison.InvariantCultureIgnoreCase))
+                        if (keyValue[0].Equals("mac", StringComparison.InvariantCultureIgnoreCase))
                         {
                             // A non-empty value passed in by the caller is never overwritten, so
                             // the first match wins.
                             if (string.IsNullOrEmpty(macAddress))
                             {
-                                macAddress = dac[1];
+                                macAddress = keyValue[1];
                                 macAddress = macAddress.Replace("\"", "");
                             }
                         }
@@ -867,21 +867,21 @@ namespace Galdevia.Sbcc.Encoders
             // A switch ID of -1 produces no message, and the caller receives null.
             if (switchID == -1) return null;
 
-            SwitchInformationUpdate swup = new SwitchInformationUpdate();
+            SwitchInformationUpdate switchUpdate = new SwitchInformationUpdate();
 
-            swup.switchID = switchID;
-            swup.daRegistration = CurrentDataConnectorManager.CurrentRegistrationId;
-            swup.daIPAddress = DNSHelper.ReturnCurrentIPAddress();
-            swup.domain = domain;
-            swup.firmWareVersion = firmWareVersion;
-            swup.ipAddress = ipAddress;
-            swup.lastConfigMerge = lastConfigMerge;
-            swup.macAddressLower = macAddressLower;
-            swup.macAddressUpper = macAddressUpper;
-            swup.switchName = switchName;
-            swup.status = GetSwitchConfigurationStatus(status);
+            switchUpdate.switchID = switchID;
+            switchUpdate.daRegistration = CurrentDataConnectorManager.CurrentRegistrationId;
+            switchUpdate.daIPAddress = DNSHelper.ReturnCurrentIPAddress();
+            switchUpdate.domain = domain;
+            switchUpdate.firmWareVersion = firmWareVersion;
+            switchUpdate.ipAddress = ipAddress;
+            switchUpdate.lastConfigMerge = lastConfigMerge;
+            switchUpdate.macAddressLower = macAddressLower;
+            switchUpdate.macAddressUpper = macAddressUpper;
+            switchUpdate.switchName = switchName;
+            switchUpdate.status = GetSwitchConfigurationStatus(status);
             
-            return swup;
+            return switchUpdate;
         }
 
         /// <summary>

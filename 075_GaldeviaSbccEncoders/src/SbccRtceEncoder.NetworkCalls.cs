@@ -246,7 +246,7 @@ namespace Galdevia.Sbcc.Encoders
         public bool UpdateNetwork(int switchId, long referenceId, String Id, object item)
         {
             bool encodedCall = false;
-            List<String> potillHCalls = new List<String>();
+            List<String> matchingCallIds = new List<String>();
             ReasonForNetworkInformation ReasonType = ReasonForNetworkInformation.NotApplicable;
             CallList thisCall = null;
             int networkCalledSwitch = -1;
@@ -300,11 +300,11 @@ namespace Galdevia.Sbcc.Encoders
                                         string peerEndpointId = String.Format("{0}:{1}", cl.SCNInformation.InitiatingSCNPeer, base.CurrentDeviceHandler.HostIPAddress(cl.SwitchID));
                                         if (thisCall.PeerEndpointId == peerEndpointId)
                                         {
-                                            potillHCalls.Add(l.Key);
+                                            matchingCallIds.Add(l.Key);
                                         }
                                         else
                                         {
-                                            if (MatchingNetworkCall(Id, thisCall, index, cl, currentSwitch)) potillHCalls.Add(l.Key);
+                                            if (MatchingNetworkCall(Id, thisCall, index, cl, currentSwitch)) matchingCallIds.Add(l.Key);
                                         }
                                     }
                                 }
@@ -321,7 +321,7 @@ namespace Galdevia.Sbcc.Encoders
                 TraceLogger.CallsTrace(String.Format("{0} - No known calls", HostIPAddress(networkCalledSwitch)));
             }  
 
-            if (potillHCalls.Count > 0)
+            if (matchingCallIds.Count > 0)
             {
                 lock (rtceListLock)
                 {
@@ -335,7 +335,7 @@ namespace Galdevia.Sbcc.Encoders
 
                             // Candidates are added in the order the known calls are enumerated.
                             // The last one added is taken as the match.
-                            networkUpdateCall = RetrieveCallListItem(switchId, potillHCalls[potillHCalls.Count - 1], ref findSingleMatchingCall);
+                            networkUpdateCall = RetrieveCallListItem(switchId, matchingCallIds[matchingCallIds.Count - 1], ref findSingleMatchingCall);
                             TraceLogger.CallsTrace(String.Format("{0} - UpdateNetwork - {1} for {2}", HostIPAddress(networkCalledSwitch), ReasonType.ToString(), Status(referenceId, networkUpdateCall)));
                             UpdateNetworkCallEnds(networkUpdateCall, thisCall, ReasonType);
                             break;
@@ -343,7 +343,7 @@ namespace Galdevia.Sbcc.Encoders
                         // SCN call relinquish
                         case Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.ReasonForNetworkInformation.SCNCallRelinquished:
 
-                            networkUpdateCall = RetrieveCallListItem(switchId, potillHCalls[potillHCalls.Count - 1], ref findSingleMatchingCall);
+                            networkUpdateCall = RetrieveCallListItem(switchId, matchingCallIds[matchingCallIds.Count - 1], ref findSingleMatchingCall);
                             // A call that has already been relinquished is not updated again. The
                             // incoming details are stored as pending network information, and
                             // false is returned.
@@ -400,7 +400,7 @@ namespace Galdevia.Sbcc.Encoders
                             RTCEObjectMapper.MapCallEnd(thisCall.EndList[1], ref fwcall);
 
                             // scan through potentials in reverse order
-                            string callId = potillHCalls[potillHCalls.Count - 1];
+                            string callId = matchingCallIds[matchingCallIds.Count - 1];
                             networkUpdateCall = RetrieveCallListItem(switchId, callId, ref findSingleMatchingCall);
 
                             TraceLogger.CallsTrace(String.Format("{0} - UpdateNetwork - {1} for call {2} - {3}", HostIPAddress(networkCalledSwitch), ReasonType.ToString(), callId, Status(referenceId, networkUpdateCall)));
@@ -408,7 +408,7 @@ namespace Galdevia.Sbcc.Encoders
                             // The last candidate may have no end list or no peer endpoint. When
                             // that happens and there is more than one candidate, the one before it
                             // is tried.
-                            if (potillHCalls.Count > 1)
+                            if (matchingCallIds.Count > 1)
                             {
                                 if (networkUpdateCall.EndList == null)
                                 {
@@ -417,9 +417,9 @@ namespace Galdevia.Sbcc.Encoders
                                     // keep it trapped
 
                                     // try this call, little further niche
-                                    callId = potillHCalls[potillHCalls.Count - 2];
+                                    callId = matchingCallIds[matchingCallIds.Count - 2];
                                     networkUpdateCall = RetrieveCallListItem(switchId, callId, ref findSingleMatchingCall);
-                                    TraceLogger.CallsTrace(String.Format("{0} - UpdateNetwork[No endlist for {1}] - {2} for call {3} - {4}", HostIPAddress(networkCalledSwitch), potillHCalls[potillHCalls.Count - 1], ReasonType.ToString(), callId, Status(referenceId, networkUpdateCall)));
+                                    TraceLogger.CallsTrace(String.Format("{0} - UpdateNetwork[No endlist for {1}] - {2} for call {3} - {4}", HostIPAddress(networkCalledSwitch), matchingCallIds[matchingCallIds.Count - 1], ReasonType.ToString(), callId, Status(referenceId, networkUpdateCall)));
 
                                 }
                                 else
@@ -431,9 +431,9 @@ namespace Galdevia.Sbcc.Encoders
                                         // keep it trapped
 
                                         // try this call, little further niche
-                                        callId = potillHCalls[potillHCalls.Count - 2];
+                                        callId = matchingCallIds[matchingCallIds.Count - 2];
                                         networkUpdateCall = RetrieveCallListItem(switchId, callId, ref findSingleMatchingCall);
-                                        TraceLogger.CallsTrace(String.Format("{0} - UpdateNetwork[No peer endpoint for {1}] - {2} for call {3} - {4}", HostIPAddress(networkCalledSwitch), potillHCalls[potillHCalls.Count - 1], ReasonType.ToString(), callId, Status(referenceId, networkUpdateCall)));
+                                        TraceLogger.CallsTrace(String.Format("{0} - UpdateNetwork[No peer endpoint for {1}] - {2} for call {3} - {4}", HostIPAddress(networkCalledSwitch), matchingCallIds[matchingCallIds.Count - 1], ReasonType.ToString(), callId, Status(referenceId, networkUpdateCall)));
                                     }
                                 }
                             }
@@ -540,13 +540,13 @@ namespace Galdevia.Sbcc.Encoders
             lock(_networkCallLock)
             {
                 TraceLogger.CallsTrace( string.Format("{0} - Added network call information", source));
-                CallList test = MatchingNetworkCalls(receivedNetworkCall);
-                if (test != null)
+                CallList existingCall = MatchingNetworkCalls(receivedNetworkCall);
+                if (existingCall != null)
                 {
-                    TraceLogger.CallsTrace(string.Format("AddNetworkCallInformation - Remove existing network call for {0}, cl={1}", source, Status(0, Rtce.Objects.RTCEObjectMapper.MapCallList(test))));
+                    TraceLogger.CallsTrace(string.Format("AddNetworkCallInformation - Remove existing network call for {0}, cl={1}", source, Status(0, Rtce.Objects.RTCEObjectMapper.MapCallList(existingCall))));
                     // Any earlier entry for the same peer is replaced, so at most one entry per
                     // match key is kept.
-                    _NetworkedCallInfo.Remove(test);
+                    _NetworkedCallInfo.Remove(existingCall);
                 }
                 TraceLogger.CallsTrace(string.Format("AddNetworkCallInformation - Add new network call for {0}, cl={1}", source, Status(0, Rtce.Objects.RTCEObjectMapper.MapCallList(receivedNetworkCall))));
                 _NetworkedCallInfo.Add(receivedNetworkCall);

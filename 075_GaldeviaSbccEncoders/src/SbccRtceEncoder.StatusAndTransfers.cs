@@ -168,19 +168,19 @@ namespace Galdevia.Sbcc.Encoders
                                 // knows is silently left out of the line.
                                 if (ice.TransferFromAgentId != -1 && ice.TransferFromAgentId != 0)
                                 {
-                                    IUserNotification inu = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.TransferFromAgentId.ToString());
-                                    if (inu != null)
+                                    IUserNotification user = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.TransferFromAgentId.ToString());
+                                    if (user != null)
                                     {
-                                        sb.Append(" (Transfer User)" + inu.Name);
+                                        sb.Append(" (Transfer User)" + user.Name);
                                     }
                                 }
 
                                 if (ice.TransferFromHuntGroupId != -1 && ice.TransferFromHuntGroupId != 0)
                                 {
-                                    IHuntgroupNotification inh = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.TransferFromHuntGroupId.ToString());
-                                    if (inh != null)
+                                    IHuntgroupNotification huntGroup = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.TransferFromHuntGroupId.ToString());
+                                    if (huntGroup != null)
                                     {
-                                        sb.Append(" (Transfer HG)" + inh.Name);
+                                        sb.Append(" (Transfer HG)" + huntGroup.Name);
                                     }
                                 }
                             }
@@ -197,10 +197,10 @@ namespace Galdevia.Sbcc.Encoders
                                 sb.Append(" OVF");
                             // The overflow source group is looked up even when OverflowedFromHGID
                             // is unset; a failed lookup simply adds nothing.
-                            IHuntgroupNotification hn = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.OverflowedFromHGID.ToString());
-                            if (hn != null)
+                            IHuntgroupNotification overflowGroup = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.OverflowedFromHGID.ToString());
+                            if (overflowGroup != null)
                             {
-                                sb.Append(" (" + hn.Name + ")");
+                                sb.Append(" (" + overflowGroup.Name + ")");
                             }
                         }
 
@@ -209,48 +209,48 @@ namespace Galdevia.Sbcc.Encoders
 
                         if (ice.AgentID != -1 && ice.AgentID != 0)
                         {
-                            IUserNotification inu = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.AgentID.ToString());
-                                if (inu != null)
+                            IUserNotification user = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.AgentID.ToString());
+                                if (user != null)
                                 {
-                                    sb.Append(" (User)" + inu.Name);
+                                    sb.Append(" (User)" + user.Name);
                                 }
                         }
 
 
                         if (ice.HGID != -1 && ice.HGID != 0)
                         {
-                            IHuntgroupNotification inh = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.HGID.ToString());
-                            if (inh != null)
+                            IHuntgroupNotification huntGroup = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.HGID.ToString());
+                            if (huntGroup != null)
                             {
-                                sb.Append(" (HG)" + inh.Name);
+                                sb.Append(" (HG)" + huntGroup.Name);
                             }
                         }
 
 
                         if (ice.OriginalHGID != -1 && ice.OriginalHGID != 0)
                         {
-                            IHuntgroupNotification inh = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.OriginalHGID.ToString());
-                            if (inh != null)
+                            IHuntgroupNotification huntGroup = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.OriginalHGID.ToString());
+                            if (huntGroup != null)
                             {
-                                sb.Append(" (HG Original)" + inh.Name);
+                                sb.Append(" (HG Original)" + huntGroup.Name);
                             }
                         }
 
                         if (ice.TrunkChannelID != -1 && ice.TrunkChannelID != 0)
                         {
-                            ITrunkNotification inn = CurrentDeviceHandler.GetTrunkObjectByIdentifier(ice.TrunkChannelID.ToString());
-                            if (inn != null)
+                            ITrunkNotification trunk = CurrentDeviceHandler.GetTrunkObjectByIdentifier(ice.TrunkChannelID.ToString());
+                            if (trunk != null)
                             {
-                                sb.Append(" (Trunk)" + inn.Name);
+                                sb.Append(" (Trunk)" + trunk.Name);
                             }
                         }
 
                         if (ice.VMChannelID != -1 && ice.VMChannelID != 0)
                         {
-                            IVoicemailNotification inm = CurrentDeviceHandler.GetVoicemailObjectByIdentifier(ice.VMChannelID.ToString());
-                            if (inm != null)
+                            IVoicemailNotification voicemail = CurrentDeviceHandler.GetVoicemailObjectByIdentifier(ice.VMChannelID.ToString());
+                            if (voicemail != null)
                             {
-                                sb.Append(" (VM)" + inm.Name);
+                                sb.Append(" (VM)" + voicemail.Name);
                             }
                         }
 
@@ -338,51 +338,51 @@ namespace Galdevia.Sbcc.Encoders
                             // first set id is used to name the party.
                             if (ice.AgentID != -1 && ice.AgentID != 0)
                             {
-                                IUserNotification sese = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.AgentID.ToString());
-                                if (sese != null)
+                                IUserNotification user = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.AgentID.ToString());
+                                if (user != null)
                                 {
                                     if (i == 1)
                                     {
-                                        scd.Initiator = sese.Name;
+                                        scd.Initiator = user.Name;
                                         scd.InitiatorType = NotificationType.User;
                                     }
                                     else
                                     {
-                                        scd.Receiver = sese.Name;
+                                        scd.Receiver = user.Name;
                                         scd.ReceiverType = NotificationType.User;
                                     }
                                 }
                             }
                             else if (ice.TrunkChannelID != -1 && ice.TrunkChannelID != 0)
                             {
-                                ITrunkNotification inn = CurrentDeviceHandler.GetTrunkObjectByIdentifier(ice.TrunkChannelID.ToString());
-                                if (inn != null)
+                                ITrunkNotification trunk = CurrentDeviceHandler.GetTrunkObjectByIdentifier(ice.TrunkChannelID.ToString());
+                                if (trunk != null)
                                 {
                                     if (i == 1)
                                     {
-                                        scd.Initiator = inn.Name;
+                                        scd.Initiator = trunk.Name;
                                         scd.InitiatorType = NotificationType.Trunk;
                                     }
                                     else
                                     {
-                                        scd.Receiver = inn.Name;
+                                        scd.Receiver = trunk.Name;
                                         scd.ReceiverType = NotificationType.Trunk;
                                     }
                                 }
                             }
                             else if (ice.VMChannelID != -1 && ice.VMChannelID != 0)
                             {
-                                IVoicemailNotification inm = CurrentDeviceHandler.GetVoicemailObjectByIdentifier(ice.VMChannelID.ToString());
-                                if (inm != null)
+                                IVoicemailNotification voicemail = CurrentDeviceHandler.GetVoicemailObjectByIdentifier(ice.VMChannelID.ToString());
+                                if (voicemail != null)
                                 {
                                     if (i == 1)
                                     {
-                                        scd.Initiator = inm.Name;
+                                        scd.Initiator = voicemail.Name;
                                         scd.InitiatorType = NotificationType.Voicemail;
                                     }
                                     else
                                     {
-                                        scd.Receiver = inm.Name;
+                                        scd.Receiver = voicemail.Name;
                                         scd.ReceiverType = NotificationType.Voicemail;
                                     }
                                 }
@@ -390,10 +390,10 @@ namespace Galdevia.Sbcc.Encoders
 
                             if (ice.HGID != -1 && ice.HGID != 0)
                             {
-                                IHuntgroupNotification sgsg = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.HGID.ToString());
-                                if (sgsg != null)
+                                IHuntgroupNotification huntGroup = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.HGID.ToString());
+                                if (huntGroup != null)
                                 {
-                                    scd.HuntGroup = sgsg.Name;
+                                    scd.HuntGroup = huntGroup.Name;
                                 }
                             }
 
@@ -506,10 +506,10 @@ namespace Galdevia.Sbcc.Encoders
                         {
                             if (ice.AgentID != -1 && ice.AgentID != 0)
                             {
-                                IUserNotification sese = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.AgentID.ToString());
-                                if (sese != null)
+                                IUserNotification user = CurrentDeviceHandler.GetUserObjectByIdentifier(ice.AgentID.ToString());
+                                if (user != null)
                                 {
-                                    sb.Append("," + sese.Name);
+                                    sb.Append("," + user.Name);
                                 }
                                 else
                                 {
@@ -518,10 +518,10 @@ namespace Galdevia.Sbcc.Encoders
                             }
                             else if (ice.TrunkChannelID != -1 && ice.TrunkChannelID != 0)
                             {
-                                ITrunkNotification inn = CurrentDeviceHandler.GetTrunkObjectByIdentifier(ice.TrunkChannelID.ToString());
-                                if (inn != null)
+                                ITrunkNotification trunk = CurrentDeviceHandler.GetTrunkObjectByIdentifier(ice.TrunkChannelID.ToString());
+                                if (trunk != null)
                                 {
-                                    sb.Append("," + inn.Name);
+                                    sb.Append("," + trunk.Name);
                                 }
                                 else
                                 {
@@ -530,10 +530,10 @@ namespace Galdevia.Sbcc.Encoders
                             }
                             else if (ice.VMChannelID != -1 && ice.VMChannelID != 0)
                             {
-                                IVoicemailNotification inm = CurrentDeviceHandler.GetVoicemailObjectByIdentifier(ice.VMChannelID.ToString());
-                                if (inm != null)
+                                IVoicemailNotification voicemail = CurrentDeviceHandler.GetVoicemailObjectByIdentifier(ice.VMChannelID.ToString());
+                                if (voicemail != null)
                                 {
-                                    sb.Append("," + inm.Name);
+                                    sb.Append("," + voicemail.Name);
                                 }
                                 else
                                 {
@@ -549,10 +549,10 @@ namespace Galdevia.Sbcc.Encoders
 
                             if (ice.HGID != -1 && ice.HGID != 0)
                             {
-                                IHuntgroupNotification sgsg = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.HGID.ToString());
-                                if (sgsg != null)
+                                IHuntgroupNotification huntGroup = CurrentDeviceHandler.GetHuntgroupObjectByIdentifier(ice.HGID.ToString());
+                                if (huntGroup != null)
                                 {
-                                    sb.Append("," + sgsg.Name);
+                                    sb.Append("," + huntGroup.Name);
                                 }
                                 else
                                 {
