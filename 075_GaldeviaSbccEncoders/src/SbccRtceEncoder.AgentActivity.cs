@@ -789,13 +789,12 @@ namespace Galdevia.Sbcc.Encoders {
                                 ag.TargetHuntGroups = new List<HuntGroupAssistance>();
                             }
                             foreach (MembershipData data in membership) {
-                                HuntGroupAssistance assistance1 = new HuntGroupAssistance();
-                                assistance1.Active = data.Available == Availability.Available;
-                                int num = data.HuntGroupId;
-                                assistance1.HGID = num;
-                                assistance1.Member = true; // still a valid hunt group membership
-                                assistance1.IsLoggedOnSystem = true; // log out event for user agent
-                                ag.TargetHuntGroups.Add(assistance1);
+                                HuntGroupAssistance assistance = new HuntGroupAssistance();
+                                assistance.Active = data.Available == Availability.Available;
+                                assistance.HGID = data.HuntGroupId;
+                                assistance.Member = true; // still a valid hunt group membership
+                                assistance.IsLoggedOnSystem = true; // log out event for user agent
+                                ag.TargetHuntGroups.Add(assistance);
                             }
 
                             // If the reference is in the dictionary, then we will
@@ -855,13 +854,12 @@ namespace Galdevia.Sbcc.Encoders {
                             // Only the hunt group of the message is added
                             if (data.HuntGroupId == huntGroupId) {
                                 #region availability list for current message
-                                HuntGroupAssistance assistance1 = new HuntGroupAssistance();
-                                assistance1.Active = available;
-                                int num = data.HuntGroupId;
-                                assistance1.HGID = num;
-                                assistance1.Member = true;
-                                assistance1.IsLoggedOnSystem = isLoggedOn;
-                                ag.TargetHuntGroups.Add(assistance1);
+                                HuntGroupAssistance assistance = new HuntGroupAssistance();
+                                assistance.Active = available;
+                                assistance.HGID = data.HuntGroupId;
+                                assistance.Member = true;
+                                assistance.IsLoggedOnSystem = isLoggedOn;
+                                ag.TargetHuntGroups.Add(assistance);
                                 #endregion
                             }
                         }

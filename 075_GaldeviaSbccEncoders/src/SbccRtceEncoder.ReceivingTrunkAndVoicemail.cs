@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using IIS = Galdevia.Sbcc.Encoders.SbccRtceEncoder;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.Rtce;
 using Galdevia.Sbcc.State;
