@@ -687,12 +687,12 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
 
                                         // check previous-call
 
-                                        IdleExtensionStateEnum ies = extn.getIdleExtensionState();
+                                        IdleExtensionStateEnum idleState = extn.getIdleExtensionState();
                                         // An ACW idle state means the extension is in wrap-up
                                         // after a previous call.
-                                        if (ies != null)
+                                        if (idleState != null)
                                         {
-                                            if (ies.equals(IdleExtensionStateEnum.ACW))
+                                            if (idleState.equals(IdleExtensionStateEnum.ACW))
                                             {
                                                 previous = true;
                                             }
@@ -943,11 +943,9 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         switchCurrentTime = currentTime;
                     }
 
-                    bool isItTuesYet = false;
+                    bool doneUpdate = false;
 
                     string switchAddress = string.Empty;
-
-                    DateTime iso = currentTime;
 
                     data.objects.Switch parent = null;
 
@@ -961,7 +959,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
 
                             // The configuration clock follows the switch only when the update
                             // yields a switch time.
-                            if (UpdateSwitchData(updates, ref startMessage, ref switchStartTime, ref switchCurrentTime, ref isItTuesYet, switchAddress, parent, transactionIndex))
+                            if (UpdateSwitchData(updates, ref startMessage, ref switchStartTime, ref switchCurrentTime, ref doneUpdate, switchAddress, parent, transactionIndex))
                             {
                                 CurrentDeviceHandler.CurrentConfiguration.CurrentTime = switchCurrentTime;
                                 currentTime = switchCurrentTime;
@@ -1013,11 +1011,11 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                     switchCurrentTime = currentTime;
                 }
 
-                bool isItTuesYet = false;
+                bool doneUpdate = false;
 
                 string switchAddress = string.Empty;
 
-                DateTime iso = currentTime; // if message was a delete then updated will be null
+                DateTime startTime = currentTime; // if message was a delete then updated will be null
 
                 data.objects.Switch parent = null;
 
@@ -1056,7 +1054,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                     {
                         if (updated is data.objects.Switch)
                         {
-                            if (UpdateSwitchData(updates, ref startMessage, ref switchStartTime, ref switchCurrentTime, ref isItTuesYet, switchAddress, parent, transactionIndex))
+                            if (UpdateSwitchData(updates, ref startMessage, ref switchStartTime, ref switchCurrentTime, ref doneUpdate, switchAddress, parent, transactionIndex))
                             {
                                 CurrentDeviceHandler.CurrentConfiguration.CurrentTime = switchCurrentTime;
                                 currentTime = switchCurrentTime;
@@ -1085,18 +1083,18 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                             
                             TraceLogger.SSIDirTrace(string.Format("[{0}, {1}] - {2} - UpdateStandardData - {3}", HostIpAddress, switchAddress, transactionIndex, updated.GetType().ToString()));
 
-                            UpdateStandardData(updates, updated, switchStartTime, switchCurrentTime, ref isItTuesYet, switchAddress, objType, transactionIndex);
+                            UpdateStandardData(updates, updated, switchStartTime, switchCurrentTime, ref doneUpdate, switchAddress, objType, transactionIndex);
                         }
                     }
                     else
                     {
                         if (updates.getIsDelete())
                         {
-                            UpdateDeleteData(updates, updated, transactionIndex, ref startMessage, ref switchStartTime, ref switchCurrentTime, ref isItTuesYet, switchAddress, parent);
+                            UpdateDeleteData(updates, updated, transactionIndex, ref startMessage, ref switchStartTime, ref switchCurrentTime, ref doneUpdate, switchAddress, parent);
                         }
                     }
                     // 5.1.0.6
-                    TimeSpan totalTime = DateTime.Now.Subtract(iso);
+                    TimeSpan totalTime = DateTime.Now.Subtract(startTime);
                     if (totalTime.Seconds > 0)
                     {
                         TraceLogger.SSIDirTrace(string.Format("[{0}, {1}] - {2} - advancedUpdate - exited, took {3} seconds", HostIpAddress, switchAddress, transactionIndex, totalTime.TotalSeconds));
