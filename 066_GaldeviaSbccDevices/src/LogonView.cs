@@ -53,10 +53,9 @@ namespace Galdevia.Sbcc.Devices
                     // PopulateLogonUsers. The directory loop must therefore finish before the
                     // users are populated.
                     ArrayList extList = new ArrayList();
-                    Switch exworkswitch = currentSwitch;
-                    if (null != exworkswitch)
+                    if (null != currentSwitch)
                     {
-                        Directory myDirectory = exworkswitch.getDirectory();
+                        Directory myDirectory = currentSwitch.getDirectory();
                         if (null != myDirectory)
                         {
                             Directory.DirectoryEntriesList list = myDirectory.directoryEntries;
@@ -832,18 +831,18 @@ namespace Galdevia.Sbcc.Devices
                                 string peerIP = peer.iPAddress.ToString();
                                 if (null != currentDeviceHandler)
                                 {
-                                    int iidu = currentDeviceHandler.RetrieveSwitchIdentifier(peerIP);
+                                    int peerSwitchIdentifier = currentDeviceHandler.RetrieveSwitchIdentifier(peerIP);
                                     // 0 and -1 both mean the peer address is not yet known as a
                                     // switch, so the switch is added and the identifier it is
                                     // given is cached.
-                                    if ((iidu == 0) || (iidu == -1))
+                                    if ((peerSwitchIdentifier == 0) || (peerSwitchIdentifier == -1))
                                     {
                                         if (null != currentDeviceHandler.DataPump)
                                         {
                                             Object msg = currentDeviceHandler.DataPump.Encoder.GenerateAddSwitchMessage(peerIP, true);
-                                            int iid = -1;
-                                            currentDeviceHandler.DataPump.AddSwitch(msg, ref iid);
-                                            switchIdentifier = iid;
+                                            int newSwitchIdentifier = -1;
+                                            currentDeviceHandler.DataPump.AddSwitch(msg, ref newSwitchIdentifier);
+                                            switchIdentifier = newSwitchIdentifier;
                                             // The entry is removed before Add because
                                             // Dictionary.Add throws on an existing key.
                                             if (_knownPeerIds.ContainsKey(lookUp))
@@ -855,7 +854,7 @@ namespace Galdevia.Sbcc.Devices
                                     }
                                     else
                                     {
-                                        switchIdentifier = iidu;
+                                        switchIdentifier = peerSwitchIdentifier;
                                         if (_knownPeerIds.ContainsKey(lookUp))
                                         {
                                             _knownPeerIds.Remove(lookUp);
