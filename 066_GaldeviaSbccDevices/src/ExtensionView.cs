@@ -686,37 +686,37 @@ namespace Galdevia.Sbcc.Devices
 
                                 if (anextension.getConnectedDevice() != null)
                                 {
-                                        data.enums.SetTypeEnum verset = anextension.getConnectedDevice();
-                                        if (verset != null)
+                                        data.enums.SetTypeEnum connectedDevice = anextension.getConnectedDevice();
+                                        if (connectedDevice != null)
                                         {
-                                                if (verset.getValue() != null)
+                                                if (connectedDevice.getValue() != null)
                                                 {
                                                         // The connected-device code picks at most one of the
                                                         // three flags. Codes not listed here leave all three
                                                         // false. A set type with a null value never reaches
                                                         // this switch.
-                                                        switch (((data.enums.SSIEnum)verset).getValue().getIntValue())
+                                                        switch (connectedDevice.getValue().getIntValue())
                                                         {
-                                                                case 27:
-                                                                case 94:
-                                                                case 95:
-                                                                case 105:
-                                                                case 106:
+                                                                case data.enums.SetTypeEnum.DECTIP:
+                                                                case data.enums.SetTypeEnum._3720:
+                                                                case data.enums.SetTypeEnum._3725:
+                                                                case data.enums.SetTypeEnum._3740:
+                                                                case data.enums.SetTypeEnum._3749:
                                                                         {
                                                                                 isIPDect = true;
                                                                         }
                                                                         break;
-                                                                case 28:
-                                                                case 29:
-                                                                case 30:
-                                                                case 31:
-                                                                case 32:
-                                                                case 33:
+                                                                case data.enums.SetTypeEnum.T3_CLASSIC:
+                                                                case data.enums.SetTypeEnum.T3_COMFORT:
+                                                                case data.enums.SetTypeEnum.T3_COMPACT:
+                                                                case data.enums.SetTypeEnum.T3_IP_CLASSIC:
+                                                                case data.enums.SetTypeEnum.T3_IP_COMFORT:
+                                                                case data.enums.SetTypeEnum.T3_IP_COMPACT:
                                                                         {
                                                                                 isT3 = true;
                                                                         }
                                                                         break;
-                                                                case 133:
+                                                                case data.enums.SetTypeEnum._D160:
                                                                         {
                                                                                 isD100 = true;
                                                                         }
