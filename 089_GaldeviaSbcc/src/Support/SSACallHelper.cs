@@ -465,7 +465,7 @@ namespace Galdevia.Sbcc.Support
                 // This applies to trunk ends that carry no setup information. When the called side
                 // is connected, the calling side is marked connected too.
                 if (iEnd.getTrunkType() != null)
-                { //Handle trunks without setup info, Calluipc #1970
+                { //Handle trunks without setup info
                     if (_callNotification.CalledNameState.Equals(CallState.CONNECTED))
                     {
                         _callNotification.CallingNameState = CallState.CONNECTED;
