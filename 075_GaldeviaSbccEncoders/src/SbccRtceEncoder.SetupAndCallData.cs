@@ -991,7 +991,7 @@ namespace Galdevia.Sbcc.Encoders
         /// <returns>true when the call data was added or updated</returns>
         public bool SendCallData(int switchIdentifier, long referenceId, string callId, object CallData)
         {
-            StringBuilder _ds = new StringBuilder();
+            StringBuilder traceText = new StringBuilder();
 
             // Null call data is logged as suppressed and returns false.
             if (CallData != null)
@@ -1024,13 +1024,13 @@ namespace Galdevia.Sbcc.Encoders
 
                         if (isValid == ValidationEnumeration.GoodScnCall)
                         {
-                            _ds.Append("Update Call(SCN) :");
+                            traceText.Append("Update Call(SCN) :");
                         }
                         else
                         {
-                            _ds.Append("Update Call :");
+                            traceText.Append("Update Call :");
                         }
-                        _ds.Append(Status(referenceId, CallData));
+                        traceText.Append(Status(referenceId, CallData));
                     }
                     else
                     {
@@ -1040,13 +1040,13 @@ namespace Galdevia.Sbcc.Encoders
                         // the Update trace marks only GoodScnCall.
                         if (isValid == ValidationEnumeration.GoodScnCall || isValid == ValidationEnumeration.GoodScnCallLost)
                         {
-                            _ds.Append("Add Call(SCN) :");
+                            traceText.Append("Add Call(SCN) :");
                         }
                         else
                         {
-                            _ds.Append("Add Call :");
+                            traceText.Append("Add Call :");
                         }
-                        _ds.Append(Status(referenceId, CallData));
+                        traceText.Append(Status(referenceId, CallData));
                     }
                 }
                 else
@@ -1070,8 +1070,8 @@ namespace Galdevia.Sbcc.Encoders
                         // coming (not being encoded)
                         if (oldStatus == ValidationEnumeration.GoodScnCall || oldStatus == ValidationEnumeration.SuppressCallUpdate)
                         {
-                            _ds.Append("Suppress Call(SCN) :");
-                            _ds.Append(Status(referenceId, CallData));
+                            traceText.Append("Suppress Call(SCN) :");
+                            traceText.Append(Status(referenceId, CallData));
                         }
                     }
                     else if (isValid == ValidationEnumeration.SuppressCallUpdate)
@@ -1088,14 +1088,14 @@ namespace Galdevia.Sbcc.Encoders
                                 Update(switchIdentifier, callId, CallData);
                             }
 
-                            _ds.Append(state + "(SCN Waiting) :");
-                            _ds.Append(Status(referenceId, CallData));
+                            traceText.Append(state + "(SCN Waiting) :");
+                            traceText.Append(Status(referenceId, CallData));
                         }
                     }
 
                     Sbcc.EventLogging.TraceLogger.CallsTrace
                         (String.Format("PerformCallEvent[{0}](suppressed) - {1}",
-                        CurrentDeviceHandler.HostIPAddress(switchIdentifier), _ds.ToString()));
+                        CurrentDeviceHandler.HostIPAddress(switchIdentifier), traceText.ToString()));
 
                     // Every invalid result returns false, even when the data was stored above.
                     return false;
@@ -1103,7 +1103,7 @@ namespace Galdevia.Sbcc.Encoders
 
                 Sbcc.EventLogging.TraceLogger.CallsTrace
                     (String.Format("PerformCallEvent[{0}] - {1}",
-                    CurrentDeviceHandler.HostIPAddress(switchIdentifier), _ds.ToString()));
+                    CurrentDeviceHandler.HostIPAddress(switchIdentifier), traceText.ToString()));
 
                 // True only for valid data that was added or updated.
                 return true;

@@ -465,17 +465,17 @@ namespace Galdevia.Sbcc.Encoders
                                 {
                                     if (_knownCalls.TryGetValue(switchId,out c))
                                     {
-                                        List<CallList> cll = null;
+                                        List<CallList> relatedCalls = null;
 
-                                        if (c.TryGetValue(changingCall.RelatedCallID.ToString(),out cll))
+                                        if (c.TryGetValue(changingCall.RelatedCallID.ToString(),out relatedCalls))
                                         {
-                                            if (cll.Count > 0)
+                                            if (relatedCalls.Count > 0)
                                             {
-                                                CallList cnn = cll[cll.Count - 1];
+                                                CallList relatedCall = relatedCalls[relatedCalls.Count - 1];
 
-                                                if (cnn.IsTransferSetup == false)
+                                                if (relatedCall.IsTransferSetup == false)
                                                 {
-                                                    cnn.TransferSetupAnswered = true;
+                                                    relatedCall.TransferSetupAnswered = true;
                                                 }
                                             }
                                         }
