@@ -825,10 +825,10 @@ namespace Galdevia.Sbcc.Support
                                 // station as a party.
                                 if (!initiating)
                                 {
-                                    CallPartyStateEnum cendS = acallend.getEndState();
-                                    if (cendS != null)
+                                    CallPartyStateEnum partyState = acallend.getEndState();
+                                    if (partyState != null)
                                     {
-                                        if (cendS.equals(CallPartyStateEnum.DELIVERED))
+                                        if (partyState.equals(CallPartyStateEnum.DELIVERED))
                                         {
                                             if (acall != null)
                                             {
@@ -1980,8 +1980,8 @@ namespace Galdevia.Sbcc.Support
                                 if (ie != null)
                                 {
                                     // we only have one trunk now.
-                                    java.lang.Integer isgtl = (java.lang.Integer)ie.next();
-                                    CallEnd.TrunkEntry tcall = trunks.getElement(isgtl.intValue());
+                                    java.lang.Integer trunkKey = (java.lang.Integer)ie.next();
+                                    CallEnd.TrunkEntry tcall = trunks.getElement(trunkKey.intValue());
                                     if (tcall != null)
                                     {
                                         Identifier trunkChannel = tcall.getTrunkChannel();
@@ -2254,17 +2254,17 @@ namespace Galdevia.Sbcc.Support
                         {
                             if (acall.getCallRoutingInfo() != null)
                             {
-                                CallRoutingInfo _crt = acall.getCallRoutingInfo();
-                                if (_crt.getFirstUserTarget() != null)
+                                CallRoutingInfo routingInfo = acall.getCallRoutingInfo();
+                                if (routingInfo.getFirstUserTarget() != null)
                                 {
                                     Galdevia.Sbcc.Notification.IUserNotification userend = null;
-                                    if (_crt.getLastUserTarget() != null)
+                                    if (routingInfo.getLastUserTarget() != null)
                                     {
-                                        userend = deviceHandler.GetUserObject(switchIdentifier, _crt.getLastUserTarget().ToString());
+                                        userend = deviceHandler.GetUserObject(switchIdentifier, routingInfo.getLastUserTarget().ToString());
                                     }
                                     else
                                     {
-                                        userend = deviceHandler.GetUserObject(switchIdentifier, _crt.getFirstUserTarget().ToString());
+                                        userend = deviceHandler.GetUserObject(switchIdentifier, routingInfo.getFirstUserTarget().ToString());
                                     }
                                     if (userend != null)
                                     {
@@ -2272,11 +2272,11 @@ namespace Galdevia.Sbcc.Support
                                         return UpdateUserCallEnd(callNotification, ref callEnd, deviceHandler, userend.SwitchIdentifier, callId, textAssistance, initiating, acallend, setConnectedState, IsBusyOnHoldSupported(deviceHandler));
                                     }
                                 }
-                                else if (_crt.firstGroupTarget != null)
+                                else if (routingInfo.firstGroupTarget != null)
                                 {
-                                    if (_crt.getLastGroupTarget() != null)
+                                    if (routingInfo.getLastGroupTarget() != null)
                                     {
-                                        callEnd = deviceHandler.GetQueueObject(switchIdentifier, eventTime, _crt.getLastGroupTarget().ToString());
+                                        callEnd = deviceHandler.GetQueueObject(switchIdentifier, eventTime, routingInfo.getLastGroupTarget().ToString());
                                         if (callEnd != null)
                                         {
                                             UpdateDeviceCallEnd(callNotification, callEnd, switchIdentifier, callId, acallend, initiating, setConnectedState);
@@ -2284,16 +2284,16 @@ namespace Galdevia.Sbcc.Support
                                     }
                                     else
                                     {
-                                        callEnd = deviceHandler.GetQueueObject(switchIdentifier, eventTime, _crt.getFirstGroupTarget().ToString());
+                                        callEnd = deviceHandler.GetQueueObject(switchIdentifier, eventTime, routingInfo.getFirstGroupTarget().ToString());
                                         if (callEnd != null)
                                         {
                                             UpdateDeviceCallEnd(callNotification, callEnd, switchIdentifier, callId, acallend, initiating, setConnectedState);
                                         }
                                     }
                                 }
-                                else if (_crt.getSourceGroupTarget() != null)
+                                else if (routingInfo.getSourceGroupTarget() != null)
                                 {
-                                    callEnd = deviceHandler.GetQueueObject(switchIdentifier, eventTime, _crt.getSourceGroupTarget().ToString());
+                                    callEnd = deviceHandler.GetQueueObject(switchIdentifier, eventTime, routingInfo.getSourceGroupTarget().ToString());
                                     if (callEnd != null)
                                     {
                                         UpdateDeviceCallEnd(callNotification, callEnd, switchIdentifier, callId, acallend, initiating, setConnectedState);
