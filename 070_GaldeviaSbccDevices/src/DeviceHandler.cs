@@ -862,23 +862,23 @@ namespace Galdevia.Sbcc.Devices
                                                        string ipAddress, string macAddress, LogonState logonState, bool allowFailure)
         {
             IUserNotification user = null;
-            IUserNotification userempty = null;
+            IUserNotification userByName = null;
 
             if (CurrentUserHandler != null)
             {
                 if (!String.IsNullOrEmpty(userName))
                 {
-                    userempty = CurrentUserHandler.RetrieveUser(switchIdentifier, userName);
+                    userByName = CurrentUserHandler.RetrieveUser(switchIdentifier, userName);
 
                     if (logonState == LogonState.NOT_FOUND)
                     {
-                        user = userempty;
+                        user = userByName;
                     }
                     else
                     {
-                        if (userempty != null && userempty.Logon == logonState)
+                        if (userByName != null && userByName.Logon == logonState)
                         {
-                            user = userempty;
+                            user = userByName;
                         }
                     }
                 }

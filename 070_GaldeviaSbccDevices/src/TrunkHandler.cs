@@ -368,12 +368,12 @@ namespace Galdevia.Sbcc.Devices
                     // rely on the data store returning a known identifier for trunks already held.
                     _trunks.Add(string.Format(@"{0}.{1}", switchIdentifier, trunkName), newDevice);
 
-                    string tod = string.Format(@"{0}.{1}", switchIdentifier, hostIdentifier);
+                    string hostKey = string.Format(@"{0}.{1}", switchIdentifier, hostIdentifier);
 
                     // The first trunk seen for a host identifier wins; later trunks with the same
                     // host are reachable by name only.
-                    if (!_trunksByHostIdentifier.ContainsKey(tod)) {
-                        _trunksByHostIdentifier.Add(tod, newDevice);
+                    if (!_trunksByHostIdentifier.ContainsKey(hostKey)) {
+                        _trunksByHostIdentifier.Add(hostKey, newDevice);
                     }
                 }
                 
