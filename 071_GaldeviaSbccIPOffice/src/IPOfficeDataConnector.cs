@@ -1430,16 +1430,16 @@ namespace Galdevia.Sbcc.IPOffice
         private static bool CheckSSIConnection(ConnectionSettings connection)
         {
             bool canConnectToInterface = false;
-            ServiceAccessHost host2 = IPOSystemStatusInterfaceServiceAccess.Login(connection.User, connection.Password, connection.SwitchIP, string.Empty,false);
-            if (host2 != null)
+            ServiceAccessHost host = IPOSystemStatusInterfaceServiceAccess.Login(connection.User, connection.Password, connection.SwitchIP, string.Empty,false);
+            if (host != null)
             {
-                if (host2.ServiceAccess != null)
+                if (host.ServiceAccess != null)
                 {
-                    canConnectToInterface = (host2.ServiceAccess.Result.Status == eStatus.SecurityStatusOK);
+                    canConnectToInterface = (host.ServiceAccess.Result.Status == eStatus.SecurityStatusOK);
                 }
 
-                host2.Dispose();
-                host2 = null;
+                host.Dispose();
+                host = null;
             }
 
             return canConnectToInterface;

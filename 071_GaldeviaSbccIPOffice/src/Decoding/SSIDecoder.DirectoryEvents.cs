@@ -25,7 +25,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
         #region Call state management
 
         private bool ProcessExtensionUpdate(ASyncCallStateManagement stateInfo, int switchIdentifier, string huntgroupName,
-            ref IUserNotification userObject, ref UserChangeType userChange, data.objects.Extension anextension2, DateTime eventTime, uint transactionValue)
+            ref IUserNotification userObject, ref UserChangeType userChange, data.objects.Extension anExtension, DateTime eventTime, uint transactionValue)
         {
             bool assignExtension;
             try
@@ -52,20 +52,20 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                 // Module, port, channel and the phone-type flags are extracted first; with a null
                 // extension they keep their defaults and the extension is still assigned below
                 // with empty names.
-                ExtensionView.extractModuleandPortFromExtension(anextension2, out module, out port, out channel, out moduleText, out portText, out isT, out isIPDect, out isD100);
-                if (anextension2 != null)
+                ExtensionView.extractModuleandPortFromExtension(anExtension, out module, out port, out channel, out moduleText, out portText, out isT, out isIPDect, out isD100);
+                if (anExtension != null)
                 {
-                    if (anextension2.getUserName() != null)
+                    if (anExtension.getUserName() != null)
                     {
-                        userName = anextension2.getUserName().ToString();
+                        userName = anExtension.getUserName().ToString();
                     }
-                    if (anextension2.getUserNumber() != null)
+                    if (anExtension.getUserNumber() != null)
                     {
-                        userNumber = anextension2.getUserNumber().ToString();
+                        userNumber = anExtension.getUserNumber().ToString();
                     }
-                    if (anextension2.getConnectedDevice() != null)
+                    if (anExtension.getConnectedDevice() != null)
                     {
-                        connectedDevice = anextension2.getConnectedDevice().ToString();
+                        connectedDevice = anExtension.getConnectedDevice().ToString();
                     }
                     // The caller may pass a user already resolved; otherwise it is looked up by
                     // switch and user name, and the result is handed back through the ref
@@ -80,13 +80,13 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                         userObject.IsIPDect = isIPDect;
                         userObject.IsD100 = isD100;
                     }
-                    if (anextension2.getIdleExtensionState() != null)
+                    if (anExtension.getIdleExtensionState() != null)
                     {
                         // Idle-state codes are grouped below: most only mark the extension idle
                         // for an in-service user (or when no user is known), code 3 depends on the
                         // busy-wrap-up business rules, 15 is always idle, and 1 is handled
                         // specially.
-                        switch (((SSIEnum) anextension2.idleExtensionState).getValue().getIntValue())
+                        switch (((SSIEnum) anExtension.idleExtensionState).getValue().getIntValue())
                         {
                             case 2:
                             case 6:
@@ -216,7 +216,7 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                                     // in-service state.
                                     if (userObject.State == UserState.IN_SERVICE)
                                     {
-                                        if ((anextension2.getDNDStatus() != null && ((SSIEnum)anextension2.getDNDStatus()).equals(2)) || anextension2.getBNAReasonCode() != null)
+                                        if ((anExtension.getDNDStatus() != null && ((SSIEnum)anExtension.getDNDStatus()).equals(2)) || anExtension.getBNAReasonCode() != null)
                                         {
                                             assignExtension = true;
                                         }
@@ -251,14 +251,14 @@ namespace Galdevia.Sbcc.IPOffice.Decoding
                     }
                     // A BNA reason code overrides any earlier decision and forces the extension to
                     // be assigned, even for a user not in service.
-                    if (anextension2.getBNAReasonCode() != null)
+                    if (anExtension.getBNAReasonCode() != null)
                     {
                         assignExtension = true;
-                        bnaReasonCode = anextension2.getBNAReasonCode().getIntValue();
+                        bnaReasonCode = anExtension.getBNAReasonCode().getIntValue();
                     }
-                    if (anextension2.getDNDStatus() != null)
+                    if (anExtension.getDNDStatus() != null)
                     {
-                        if (((SSIEnum)anextension2.getDNDStatus()).equals(2))
+                        if (((SSIEnum)anExtension.getDNDStatus()).equals(2))
                         {
                             dndOn = true;
                         }
