@@ -628,7 +628,7 @@ namespace Galdevia.Sbcc.Devices
         {
             // The state stays off hook unless a call or an idle extension state changes it.
             UserState state = UserState.AGENT_OFFHOOK;
-            IBaseNotification object1 = null;
+            IBaseNotification queue = null;
 
             if (null != anextension.appearanceAndOrCallList && !(anextension.appearanceAndOrCallList.isEmpty()))
             {
@@ -660,18 +660,18 @@ namespace Galdevia.Sbcc.Devices
                                         // The last group target takes precedence over the first.
                                         // The source target is used only when there is no first
                                         // target.
-                                        object1 = currentDeviceHandler.GetQueueObject(switchIdentifier, eventTime, call.getCallRoutingInfo().getLastGroupTarget().ToString());
+                                        queue = currentDeviceHandler.GetQueueObject(switchIdentifier, eventTime, call.getCallRoutingInfo().getLastGroupTarget().ToString());
                                     }
                                     else
                                     {
-                                        object1 = currentDeviceHandler.GetQueueObject(switchIdentifier, eventTime, call.getCallRoutingInfo().getFirstGroupTarget().ToString());
+                                        queue = currentDeviceHandler.GetQueueObject(switchIdentifier, eventTime, call.getCallRoutingInfo().getFirstGroupTarget().ToString());
                                     }
                                 }
                                 else
                                 {
                                     if (null != (call.getCallRoutingInfo().getSourceGroupTarget()))
                                     {
-                                        object1 = currentDeviceHandler.GetQueueObject(switchIdentifier, eventTime, call.getCallRoutingInfo().getSourceGroupTarget().ToString());
+                                        queue = currentDeviceHandler.GetQueueObject(switchIdentifier, eventTime, call.getCallRoutingInfo().getSourceGroupTarget().ToString());
                                     }
                                 }
                             }
@@ -737,7 +737,7 @@ namespace Galdevia.Sbcc.Devices
 
             // A resolved queue selects the longer ApplyState overload. The queue object itself is
             // not passed to it.
-            if (null != object1)
+            if (null != queue)
             {
                 un.ApplyState(state, eventTime, 0, 0, System.Guid.Empty, string.Empty, transactionValue, false, false);
                 return true;
