@@ -50,8 +50,8 @@ namespace Galdevia.Sbcc.Encoders
             {
                 // Both bits 128 and 2 are set whenever HuntGroupChange reports a state change,
                 // before the same-group checks below can reset the reason.
-                changedReason |= (ReasonForChange)128;
-                changedReason |= (ReasonForChange)2;
+                changedReason |= ReasonForChange.StateChange;
+                changedReason |= ReasonForChange.HuntGroupChange;
                 // The checks below apply only when the end stays in the same hunt group and its
                 // fields still equal the pre-change clone. They cover the case where a third end
                 // was added with a different CallEndUID.
@@ -89,7 +89,7 @@ namespace Galdevia.Sbcc.Encoders
             // unchanged end keeps its flags.
             if (rce.VMChannelID != -1 && rce.VMChannelID != 0)
             {
-                if (destroying == 0 && (changedState || !rce.IsVMAnswered))
+                if (destroying == DestroyState.None && (changedState || !rce.IsVMAnswered))
                 {
                     rce.VMChannelID = 0;
                     rce.IsVMAnswered = false;
@@ -106,10 +106,10 @@ namespace Galdevia.Sbcc.Encoders
         private void UpdateReceivingEndWhenUnknownTrunk(ICallNotification callSource, int switchId, IBaseNotification receivingDevice, CSTARoutingIdentifier callRouting, ref DateTime eventTime, long transactionValue, ref DateTime destroyTime, CallList cl, ref bool changedCallState, ref ReasonForChange changedReceivingEnd, DestroyState destroying, CallEnd ice, CallEnd rce, ref bool changedState, ref bool requireChange, ref ReasonForChange changedReason, CallState receivingDeviceCallEndState)
         {
             changedState = true;
-            changedReason |= (ReasonForChange)4096;
+            changedReason |= ReasonForChange.Other;
             changedCallState |= changedState;
             changedReceivingEnd = changedReason;
-            if (destroying == (DestroyState)0)
+            if (destroying == DestroyState.None)
             {
                 // A channel of 0 or -1 is replaced by -2, which marks an unknown trunk.
                 // UpdateCallCategory later resets -2 back to 0 when the call is unanswered and not
@@ -124,7 +124,7 @@ namespace Galdevia.Sbcc.Encoders
                     // State 97 is swapped for the end's stored state only when a real channel
                     // already exists. The swapped value is the one passed on to
                     // UpdateReceivingEnd.
-                    if (receivingDeviceCallEndState == (CallState)97)
+                    if (receivingDeviceCallEndState == CallState.UnknownTrunkDestroying)
                     {
                         receivingDeviceCallEndState = (CallState)rce.StateID;
                     }
@@ -152,7 +152,7 @@ namespace Galdevia.Sbcc.Encoders
             if (rce.StateID != (int)CallState.Held)
             {
                 changedState = true;
-                changedReason |= (ReasonForChange)4096;
+                changedReason |= ReasonForChange.Other;
                 changedCallState |= changedState;
                 changedReceivingEnd = changedReason;
                 rce.HasChanged = true;
@@ -200,7 +200,7 @@ namespace Galdevia.Sbcc.Encoders
                 // otherwise it stays in 18.
                 if (rce.StateID == (int)CallState.Queued)
                 {
-                    if (destroying != 0)
+                    if (destroying != DestroyState.None)
                     {
                         UpdateEndCleared(rce);
                     }
@@ -317,18 +317,18 @@ namespace Galdevia.Sbcc.Encoders
             bool result = false;
             switch (callEndState)
             {
-                case (CallState)1:
-                case (CallState)3:
-                case (CallState)4:
-                case (CallState)5:
-                case (CallState)6:
-                case (CallState)7:
+                case CallState.Holding:
+                case CallState.Held:
+                case CallState.HeldForTransfer:
+                case CallState.HeldForConference:
+                case CallState.HeldAtCO:
+                case CallState.HoldReminder:
                     {
                         result = true;
                     }
                     break;
-                case (CallState)98: result = true; break;
-                case (CallState)2: break;
+                case CallState.ForwardingIndication: result = true; break;
+                case CallState.Connected: break;
             }
             return result;
         }
@@ -338,8 +338,8 @@ namespace Galdevia.Sbcc.Encoders
             bool result = false;
             switch (receivingDeviceCallEndState)
             {
-                case (CallState)2: result = true; break;
-                case (CallState)13: result = true; break;
+                case CallState.Connected: result = true; break;
+                case CallState.ConnectedBlind: result = true; break;
             }
             return result;
         }
@@ -381,17 +381,17 @@ namespace Galdevia.Sbcc.Encoders
         /// </summary>
         private static bool RetrieveIsQueueingOrAlerting(CallState receivingEndState)
         {
-            bool condition = (receivingEndState == (CallState)2 || receivingEndState == (CallState)3);
+            bool condition = (receivingEndState == CallState.Connected || receivingEndState == CallState.Held);
             if (!condition)
             {
                 switch (receivingEndState)
                 {
-                    case (CallState)8:
-                    case (CallState)24:
-                    case (CallState)18:
-                    case (CallState)28:
-                    case (CallState)25:
-                    case (CallState)99:
+                    case CallState.Alerting:
+                    case CallState.AlertingAnnouncement:
+                    case CallState.Queued:
+                    case CallState.QueueingAlerting:
+                    case CallState.QueueingAnnouncement:
+                    case CallState.QueueingDestroying:
                         condition = true;
                         break;
                     default:
@@ -407,7 +407,7 @@ namespace Galdevia.Sbcc.Encoders
 
         private static bool RetrieveIsSiezed(CallState receivingEndState)
         {
-            if (receivingEndState == (CallState)9) return true; else return false;
+            if (receivingEndState == CallState.Seized) return true; else return false;
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace Galdevia.Sbcc.Encoders
         /// </summary>
         private UserState UpdateCallCategory(DateTime eventTime, int switchId, ICallNotification callSource, IBaseNotification receivingDevice, CallList cl, DestroyState destroying, CallEnd ice, ref CallEnd rce, ref bool changedState, ref ReasonForChange changedReason, ref bool requireChange)
         {
-            UserState newUserState = (UserState)2;
+            UserState newUserState = UserState.Alerting;
 
             bool isAnsweredInBusinessRuleForCdrLegs = false;
             bool isOutgoing = false;
@@ -477,7 +477,7 @@ namespace Galdevia.Sbcc.Encoders
                         {
                             if (SetFirstAnswered(eventTime, switchId, cl, rce, true, ice, true, ref changedReason))
                             {
-                                changedReason |= (ReasonForChange)4;
+                                changedReason |= ReasonForChange.AnsweredCall;
                                 changedState = true;
                                 requireChange = changedState;
                                 if (!ice.IsAnswered)
@@ -486,10 +486,10 @@ namespace Galdevia.Sbcc.Encoders
                                 }
                                 if (rce.Queued)
                                 {
-                                    ApplyQueueClearedFields(eventTime, (DestroyState)0, cl, rce);
+                                    ApplyQueueClearedFields(eventTime, DestroyState.None, cl, rce);
                                     changedState = true;
                                     requireChange = changedState;
-                                    changedReason |= (ReasonForChange)1024;
+                                    changedReason |= ReasonForChange.QueueChange;
                                 }
                             }
                         }
@@ -519,23 +519,23 @@ namespace Galdevia.Sbcc.Encoders
                     // record, and no trunk gives direction 3.
                     if (ice.TrunkChannelID != 0)
                     {
-                        newUserState = (UserState)3;
+                        newUserState = UserState.Incoming;
                         UpdateReceivingAgentCallSetOnTransferPending(cl, rce);
-                        UpdateCallCategory(cl, (CallDirection)2);
+                        UpdateCallCategory(cl, CallDirection.Inbound);
                     }
                     else
                     {
                         if (rce.TrunkChannelID != 0)
                         {
-                            newUserState = (UserState)10;
-                            UpdateCallCategory(cl, (CallDirection)1);
+                            newUserState = UserState.Outgoing;
+                            UpdateCallCategory(cl, CallDirection.Outbound);
                             UpdateTrunkSiezureTime(eventTime, ice, false);
                             CurrentUserCallInformationHandler.MarkDialled(ice.AgentID, BaseCallInformation.GetCallInformation(ice, CallInformationActionState.DirectDialled));
                         }
                         else
                         {
-                            newUserState = (UserState)12;
-                            UpdateCallCategory(cl, (CallDirection)3);
+                            newUserState = UserState.InternalReceived;
+                            UpdateCallCategory(cl, CallDirection.Internal);
                         }
                     }
                 }
@@ -543,10 +543,10 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     // With no initiating end, the direction is set only while the call is not
                     // being destroyed.
-                    if (destroying == 0)
+                    if (destroying == DestroyState.None)
                     {
-                        newUserState = (UserState)12;
-                        UpdateCallCategory(cl, (CallDirection)3);
+                        newUserState = UserState.InternalReceived;
+                        UpdateCallCategory(cl, CallDirection.Internal);
                     }
                 }
             }
@@ -556,15 +556,15 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     if (ice.TrunkChannelID != 0)
                     {
-                        UpdateCallCategory(cl, (CallDirection)2);
+                        UpdateCallCategory(cl, CallDirection.Inbound);
                     }
                     else
                     {
                         if (rce.TrunkChannelID != 0)
                         {
                             UpdateTrunkSiezureTime(eventTime, ice, false);
-                            UpdateCallCategory(cl, (CallDirection)1);
-                            if (destroying == 0)
+                            UpdateCallCategory(cl, CallDirection.Outbound);
+                            if (destroying == DestroyState.None)
                             {
                                 // The unknown-trunk marker -2 is reset to 0 on an unanswered call
                                 // that is still alive.
@@ -576,15 +576,15 @@ namespace Galdevia.Sbcc.Encoders
                         }
                         else
                         {
-                            UpdateCallCategory(cl, (CallDirection)3);
+                            UpdateCallCategory(cl, CallDirection.Internal);
                         }
                     }
                 }
                 else
                 {
-                    if (destroying == 0)
+                    if (destroying == DestroyState.None)
                     {
-                        UpdateCallCategory(cl, (CallDirection)3);
+                        UpdateCallCategory(cl, CallDirection.Internal);
                     }
                 }
             }
@@ -630,7 +630,7 @@ namespace Galdevia.Sbcc.Encoders
             {
                 if (!rce.IsAnswered)
                 {
-                    if (destroying != 0)
+                    if (destroying != DestroyState.None)
                     {
                         // When the LostIsRefused rule is on, the end is also marked refused and
                         // missed. IsRefused is still reset to false further down whatever this
@@ -768,7 +768,7 @@ namespace Galdevia.Sbcc.Encoders
                     // setup is in progress.
                     if (rce.TrunkChannelID != 0 && rce.TrunkChannelID != -1)
                     {
-                        if (destroying != 0)
+                        if (destroying != DestroyState.None)
                         {
                             if (!rce.IsMissed)
                             {
@@ -871,7 +871,7 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     if (!cl.VMAnswered)
                     {
-                        if (destroying != 0)
+                        if (destroying != DestroyState.None)
                         {
                             bool continueLostCheck = true; // default value;
                             if (base.CurrentConfiguration.BusinessRules.OnlyIncomingCallsAreLostInVoicemail)
