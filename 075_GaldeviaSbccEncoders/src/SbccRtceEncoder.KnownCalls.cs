@@ -4,7 +4,7 @@ namespace Galdevia.Sbcc.Encoders
     {
         private bool UpdateTransferReturnToNonHuntGroup(System.DateTime eventTime, int switchId, Rtce.Objects.CallList changingCall, Rtce.Objects.CallEnd iend, Rtce.Objects.CallEnd rend, ref State.ReasonForChange changedReason)
         {
-            System.Boolean flag = false;
+            System.Boolean isLoop = false;
             System.Int32 huntgroupId = rend.HGID;
             // With exactly three ends the two-party case needs no work here; only the hunt group
             // clearing and the queued flag below still apply.
@@ -20,7 +20,7 @@ namespace Galdevia.Sbcc.Encoders
                 if (changingCall.TransferReturn)
                 {
                     this.UpdateEndChangeSimple(eventTime, switchId, changingCall, iend, rend, rend.AgentID, 0, Notification.TransferReturnReason.Loop, huntgroupId, false, ref changedReason, true);
-                    flag = true;
+                    isLoop = true;
                 }
                 else
                 {
@@ -39,7 +39,7 @@ namespace Galdevia.Sbcc.Encoders
                 rend.Queued = false;
             }
 
-            return flag;
+            return isLoop;
         }
 
         /// <summary>
@@ -137,9 +137,9 @@ namespace Galdevia.Sbcc.Encoders
         /// <summary>
         /// Adding is the same as updating; Update itself decides whether the call is new.
         /// </summary>
-        public bool Add(int switchId, string id, object item1)
+        public bool Add(int switchId, string id, object item)
         {
-            return this.Update(switchId, id, item1);
+            return this.Update(switchId, id, item);
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Galdevia.Sbcc.Encoders
         /// Returns true only when the call id is known but this exact call list is not yet stored
         /// under it.
         /// </summary>
-        public bool Contains(int switchId, string Id, object item1)
+        public bool Contains(int switchId, string Id, object item)
         {
             if (ContainsCallId(switchId, Id) == true)
             {
@@ -185,7 +185,7 @@ namespace Galdevia.Sbcc.Encoders
 
                 if (RetrieveCallList(switchId, Id, out items) == true)
                 {
-                    if (items.Contains((Rtce.Objects.CallList)item1) == false)
+                    if (items.Contains((Rtce.Objects.CallList)item) == false)
                     {
                         return true;
                     }
@@ -199,15 +199,15 @@ namespace Galdevia.Sbcc.Encoders
         /// Decides whether an event is a new call, an update or an SCN leg event. Any exception, or
         /// a known id whose last stored call equals the incoming one, gives MetaFailedResult.
         /// </summary>
-        public Connectors.ValidationEnumeration Differs(int switchId, string Id, object item1)
+        public Connectors.ValidationEnumeration Differs(int switchId, string Id, object item)
         {
             try
             {
                 Rtce.Objects.CallList cl = null;
 
-                if (item1 is Rtce.Objects.CallList)
+                if (item is Rtce.Objects.CallList)
                 {
-                    cl = (Rtce.Objects.CallList)item1;
+                    cl = (Rtce.Objects.CallList)item;
                 }
 
                 // For an unknown id an SCN call is never reported as new: a waiting SCN party adds
@@ -247,7 +247,7 @@ namespace Galdevia.Sbcc.Encoders
                         // the current event is applied.
                         System.Object callNow = calls[calls.Count - 1];
 
-                        if (item1.Equals(callNow) == false)
+                        if (item.Equals(callNow) == false)
                         {
                             if (cl != null)
                             {
@@ -281,12 +281,12 @@ namespace Galdevia.Sbcc.Encoders
         }
 
         /// <summary>
-        /// item1 must be a CallList or null; any other type throws on the cast before the null
+        /// item must be a CallList or null; any other type throws on the cast before the null
         /// check is reached.
         /// </summary>
-        public bool Update(int switchId, string Id, object item1)
+        public bool Update(int switchId, string Id, object item)
         {
-            Rtce.Objects.CallList cl = (Rtce.Objects.CallList)item1;
+            Rtce.Objects.CallList cl = (Rtce.Objects.CallList)item;
 
             if (cl != null)
             {
@@ -298,7 +298,7 @@ namespace Galdevia.Sbcc.Encoders
                 {
                     items = new System.Collections.Generic.List<Rtce.Objects.CallList>();
 
-                    items.Add((Rtce.Objects.CallList)item1);
+                    items.Add((Rtce.Objects.CallList)item);
 
                     try
                     {
@@ -335,11 +335,11 @@ namespace Galdevia.Sbcc.Encoders
                                 // An SCN call arriving for an id not yet known here is sent as an
                                 // update rather than an add, because the call already exists
                                 // elsewhere.
-                                this.CurrentDataPump.UpdateCall(item1, ref returnItems);
+                                this.CurrentDataPump.UpdateCall(item, ref returnItems);
                             }
                             else
                             {
-                                this.CurrentDataPump.AddCall(item1, ref returnItems);
+                                this.CurrentDataPump.AddCall(item, ref returnItems);
                             }
                         }
 
@@ -384,14 +384,14 @@ namespace Galdevia.Sbcc.Encoders
                     // Both branches send the same update when screenPop is set; only a call list
                     // that is not already stored returns true, so re-sending a stored one returns
                     // false.
-                    if (items.Contains((Rtce.Objects.CallList)item1) == false)
+                    if (items.Contains((Rtce.Objects.CallList)item) == false)
                     {
                         // Update is definitivley rule TWO.
                         if (screenPop == true)
                         {
                             System.Collections.Generic.List<System.Object> returnItems = null;
 
-                            this.CurrentDataPump.UpdateCall(item1, ref returnItems);
+                            this.CurrentDataPump.UpdateCall(item, ref returnItems);
                         }
 
                         return true;
@@ -402,7 +402,7 @@ namespace Galdevia.Sbcc.Encoders
                         {
                             System.Collections.Generic.List<System.Object> returnItems = null;
 
-                            this.CurrentDataPump.UpdateCall(item1, ref returnItems);
+                            this.CurrentDataPump.UpdateCall(item, ref returnItems);
                         }
                     }
                 }
@@ -513,11 +513,11 @@ namespace Galdevia.Sbcc.Encoders
             return;
         }
 
-        private Rtce.Objects.CallList CopyItem(Rtce.Objects.CallList item1)
+        private Rtce.Objects.CallList CopyItem(Rtce.Objects.CallList item)
         {
-            if (item1 != null)
+            if (item != null)
             {
-                return (Rtce.Objects.CallList)item1.Clone();
+                return (Rtce.Objects.CallList)item.Clone();
             }
 
             return null;
