@@ -1914,7 +1914,7 @@ namespace Galdevia.Sbcc.Database
             XmlSerializer serializer = new XmlSerializer(typeof(Galdevia.Sbcc.Rtce.Objects.CallList));
             newCall = (Galdevia.Sbcc.Rtce.Objects.CallList)serializer.Deserialize(reader);
 
-            AddCall((object) newCall, ref returnValue);
+            AddCall(newCall, ref returnValue);
         }
 
         private string GetAddCallText(Galdevia.Sbcc.RealTimeStatsDataService.DataContracts.CallList item, IDeviceHandler nameResolver, bool verbose)
@@ -1946,7 +1946,7 @@ namespace Galdevia.Sbcc.Database
                 {
                     AddItem("ChA", item.AChange, astringlist);
                     AddItem("ChB", item.BChange, astringlist);
-                    AddItem("Cat", (int)item.CategoryID, astringlist);
+                    AddItem("Cat", item.CategoryID, astringlist);
                     AddItem("Caller", item.CallerName, astringlist);
                     AddItem("CLI", item.CLI, astringlist);
                     AddItem("DDI", item.DDI, astringlist);
@@ -2112,9 +2112,9 @@ namespace Galdevia.Sbcc.Database
                 AddItem("TransferToNumber(" + endTag + ")", item.TransferToNumber, astringlist);
                 AddItem("StateDate(" + endTag + ")", item.StateCreateDate, false, astringlist);
                 AddItem("StateId(" + endTag + ")", StateToText(item.StateID ), astringlist);
-                AddItem("TrunkId(" + endTag + ")", (int)item.TrunkChannelID, astringlist);
+                AddItem("TrunkId(" + endTag + ")", item.TrunkChannelID, astringlist);
                 AddItem("Voicemail(" + endTag + ")", item.IsVoicemail, astringlist);
-                AddItem("VMChannelID(" + endTag + ")", (int)item.VMChannelID, astringlist);
+                AddItem("VMChannelID(" + endTag + ")", item.VMChannelID, astringlist);
                 AddAgentItem("VMAgentID(" + endTag + ")", nameResolver, item.VoicemailAgentID, astringlist);
                 AddItem("VMAnswered(" + endTag + ")", item.IsVMAnswered, astringlist);
                 AddItem("VMLost(" + endTag + ")", item.IsVMLost, astringlist);
@@ -2230,10 +2230,10 @@ namespace Galdevia.Sbcc.Database
                 AddItem("Tran.HGId", item.TransferFromHuntGroupId, astringlist);
                 AddItem("Tran.No", item.TransferToNumber, astringlist);
                 AddItem("St.Date", item.StateCreateDate, false, astringlist);
-                AddItem("St.Id(" + endTag + ")", (int)item.StateID, astringlist);
-                AddItem("Tr.Id(" + endTag + ")", (int)item.TrunkChannelID, astringlist);
+                AddItem("St.Id(" + endTag + ")", item.StateID, astringlist);
+                AddItem("Tr.Id(" + endTag + ")", item.TrunkChannelID, astringlist);
                 AddItem("VM", item.IsVoicemail, astringlist);
-                AddItem("VMC.ID", (int)item.VMChannelID, astringlist);
+                AddItem("VMC.ID", item.VMChannelID, astringlist);
                 AddItem("VM.AID", item.VoicemailAgentID, astringlist);
                 AddItem("VMAns", item.IsVMAnswered, astringlist);
                 AddItem("VMLost", item.IsVMLost, astringlist);
@@ -2632,7 +2632,7 @@ namespace Galdevia.Sbcc.Database
             XmlSerializer serializer = new XmlSerializer(typeof(Galdevia.Sbcc.Rtce.Objects.CallEnd));
             newCallEnd = (Galdevia.Sbcc.Rtce.Objects.CallEnd)serializer.Deserialize(reader);
 
-            AddCallEnd((object)newCallEnd, ref returnValue);
+            AddCallEnd(newCallEnd, ref returnValue);
         }
 
         public override void AddCallEnd(object callEndData, ref int returnValue)

@@ -167,7 +167,7 @@ namespace Galdevia.Sbcc.DataAnalyser
             ServiceInstallerType = typeof(DataAnalyserServiceInstaller); 
 
 
-			ExitCode = (int)DEFAULT_WEB_SERVICE_PORT;
+			ExitCode = DEFAULT_WEB_SERVICE_PORT;
 
             houseKeepingTimer = new System.Timers.Timer();
             houseKeepingTimer.Interval = 60000;
@@ -479,7 +479,7 @@ namespace Galdevia.Sbcc.DataAnalyser
 
             if (SBCCErrorIdentifiers.lastStoppingCategory != StoppingCategory.RequiredRestart)
             {
-                EventLogger.WriteToEventLog(0, String.Format(SBCCErrorIdentifiers.SBCCErrorStringDataAnalyserStopped, Environment.MachineName), Environment.MachineName, EventLogEntryType.Error, (int)SBCCErrorIdentifiers.SBCCErrorDataAnalyserStopped, EventLogCategory.RequiredRestart, string.Empty);
+                EventLogger.WriteToEventLog(0, String.Format(SBCCErrorIdentifiers.SBCCErrorStringDataAnalyserStopped, Environment.MachineName), Environment.MachineName, EventLogEntryType.Error, SBCCErrorIdentifiers.SBCCErrorDataAnalyserStopped, EventLogCategory.RequiredRestart, string.Empty);
                 SBCCErrorIdentifiers.lastStoppingCategory = StoppingCategory.RequiredRestart;
             }
 
