@@ -1361,7 +1361,7 @@ namespace Galdevia.Sbcc.Configuration
             if (IPAddress.TryParse(newIPAddress, out addr2))
             {
                 // 50804 is the management port used for every switch added here.
-                AddSwitch(addr2, 50804, userName, userPassword);
+                AddSwitch(addr2, DefaultSwitch.DefaultPort, userName, userPassword);
             }
         }
         #endregion 

@@ -293,7 +293,7 @@ namespace Galdevia.Sbcc.SwitchMaintenance
             connectionSettings.Password = switchConnection.servicePassword;
             // Every switch from configuration gets port 50804 and type "IPOffice"; the
             // configuration record carries neither.
-            connectionSettings.Port = 50804;        // Port is constant
+            connectionSettings.Port = DefaultSwitch.DefaultPort;        // Port is constant
             connectionSettings.SwitchType = "IPOffice";        
             return connectionSettings;
         }

@@ -16,7 +16,7 @@ namespace Galdevia.Sbcc.Configuration
 	public class ConnectionSettings
 	{
 		IPAddress _currentswitch = IPAddress.None;
-		int _currentport = 50804;
+		int _currentport = DefaultSwitch.DefaultPort;
 		string _currentuser = "Administrator";
 		string _currentpassword = "YOUR_PASSWORD";
 		string _switchType = "IPOffice";
