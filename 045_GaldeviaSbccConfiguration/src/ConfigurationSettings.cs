@@ -1010,9 +1010,8 @@ namespace Galdevia.Sbcc.Configuration
         private static ConfigurationSettings LoadSettings(string Filename)
         {
             ConfigurationSettings settings;
-            Type objType = typeof(ConfigurationSettings);
 
-            XmlSerializer ser = new XmlSerializer(objType);
+            XmlSerializer ser = new XmlSerializer(typeof(ConfigurationSettings));
             ser.UnknownElement += new XmlElementEventHandler(ser_UnknownElement);
             string afiletext = File.ReadAllText(Filename);
             // The text is patched before parsing so that the listed lower-case words reach the

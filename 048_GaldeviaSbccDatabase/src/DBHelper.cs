@@ -529,8 +529,7 @@ namespace Galdevia.Sbcc.Database
         public static String RetrieveFieldValue(String xmlData, String field)
         {
             DataSet dataSet = DataSetFromString(xmlData);
-            String value = RetrieveFieldValue(dataSet, field);
-            return value;
+            return RetrieveFieldValue(dataSet, field);
         }
         public static String RetrieveFieldValue(Object xmlData, String field, String table)
         {
@@ -542,8 +541,7 @@ namespace Galdevia.Sbcc.Database
         public static String RetrieveFieldValue(String xmlData, String field, String table)
         {
             DataSet dataSet = DataSetFromString(xmlData);
-            String value = RetrieveFieldValue(dataSet, field, table);
-            return value;
+            return RetrieveFieldValue(dataSet, field, table);
         }
         /// <summary>
         /// Returns null for empty input, for the literal "-1" (treated as no message), and for XML

@@ -877,9 +877,7 @@ namespace Galdevia.Sbcc.Sessions
                 // it is logged even if the connection fails.
                 EventLogger.WriteToEventLog(0, string.Format(SBCCErrorIdentifiers.SBCCInformationStringDataAnalyserInitialisingRealTime, Environment.MachineName), Environment.MachineName, System.Diagnostics.EventLogEntryType.Information, SBCCErrorIdentifiers.SBCCInformationDataAnalyserInitialisingRealTime, EventLogCategory.DataAnalyser_Generic, string.Empty);
 
-                bool result = CurrentDataPump.ConnectToDataBase(value);
-
-                return result;
+                return CurrentDataPump.ConnectToDataBase(value);
             }
             return false;
         }

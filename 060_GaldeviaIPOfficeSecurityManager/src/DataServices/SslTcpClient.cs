@@ -62,9 +62,7 @@ namespace Galdevia.IPOffice.SecurityManager.DataServices
 
         private bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            bool bValid = false;
-
-            return bValid;
+            return false;
         }
 
         public static int UNSECUREPORT = 50804;

@@ -285,8 +285,7 @@ namespace Galdevia.Sbcc.DataAnalyser
                                 try
                                 {
 
-                                    ServiceStartMode returnMode = (ServiceStartMode)Enum.Parse(typeof(ServiceStartMode), startMode);
-                                    return returnMode;
+                                    return (ServiceStartMode)Enum.Parse(typeof(ServiceStartMode), startMode);
                                 }
                                 catch
                                 {

@@ -30,8 +30,7 @@ namespace Galdevia.Sbcc.Encoders
             {
                 // Example: Key 3 and Value "42" give 300000042; with no overflow check, a Key of
                 // 22 or more wraps the product.
-                int identifier = (x.Key * 100000000) + value;
-                return identifier;
+                return (x.Key * 100000000) + value;
             }
 
             return -1;

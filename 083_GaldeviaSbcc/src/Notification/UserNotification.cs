@@ -1473,8 +1473,7 @@ namespace Galdevia.Sbcc.Notification
         public bool IsNoUser()
         {
             // The match ignores case. A null Name throws.
-            bool noUser = Name.Equals("NoUser", StringComparison.InvariantCultureIgnoreCase);
-            return noUser;
+            return Name.Equals("NoUser", StringComparison.InvariantCultureIgnoreCase);
         }
 
         /// <summary>
