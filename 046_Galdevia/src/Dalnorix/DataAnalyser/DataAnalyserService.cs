@@ -41,7 +41,6 @@ namespace Galdevia.Sbcc.DataAnalyser
         }
 
         #region Private Datum
-        private const int Constant = 1;
 
         public const string SERVICE_DISPLAY_NAME = "Galdevia IP OFFICE CUSTOMER CALL REPORTER Data Analyser Service";
         public const string SERVICE_DESCRIPTION = "The Galdevia IP OFFICE CUSTOMER CALL REPORTER Data Analyser Service enables connection services to networked switching devices";
