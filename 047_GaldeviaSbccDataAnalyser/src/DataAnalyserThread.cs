@@ -692,11 +692,11 @@ namespace Galdevia.Sbcc.DataAnalyser
                     {
                         if (CurrentDataConnectorManager.DataPump.Connected)
                         {
-                            return 1;
+                            return Galdevia.Sbcc.DataAnalyser.DatabaseConnectionState.Connected;
                         }
                     }
                 }
-                return 0;
+                return Galdevia.Sbcc.DataAnalyser.DatabaseConnectionState.Disconnected;
             }
         }
 
