@@ -51,7 +51,6 @@ namespace Galdevia.Sbcc.SwitchMaintenance
         {
             // The status starts as Disconnected so that an exception thrown by Disconnect reports
             // Failed rather than Success.
-            ConnectorStatus disconnectSucceeded = ConnectorStatus.DisconnectSuccess;
             ConnectorStatus disconnectionStatus = ConnectorStatus.Disconnected;
             try
             {
@@ -63,7 +62,7 @@ namespace Galdevia.Sbcc.SwitchMaintenance
             }
             // Only DisconnectSuccess maps to Success; any other status, or an exception, gives
             // Failed.
-            return ( disconnectionStatus == disconnectSucceeded ) ? SwitchMaintenanceStatus.Success : SwitchMaintenanceStatus.Failed;
+            return ( disconnectionStatus == ConnectorStatus.DisconnectSuccess ) ? SwitchMaintenanceStatus.Success : SwitchMaintenanceStatus.Failed;
         }
 
         public SwitchMaintenanceStatus ModifySwitch(int existingSwitchIdentifier, CommonConnector existingConnector, ConnectionSettings newSwitchConnectionSettings )
