@@ -262,8 +262,7 @@ namespace Galdevia.Sbcc.SwitchMaintenance
             if (SBCCErrorIdentifiers.lastSwitchConnectionCategory(switchIPaddress, EventLogCategory.IPOFailure) != EventLogCategory.IPOFailure)
             {
                 //Event log used to SHOW user which IP Office CTI is connecting to
-                string Text = message;
-                EventLogger.WriteToEventLog(0, "", Text, EventLogEntryType.Error, SBCCErrorIdentifiers.SBCCFailureDataAnalyserToIPOffice,
+                EventLogger.WriteToEventLog(0, "", message, EventLogEntryType.Error, SBCCErrorIdentifiers.SBCCFailureDataAnalyserToIPOffice,
                                             EventLogCategory.IPOFailure, switchIPaddress);
             }
             return switchIPaddress;
@@ -276,10 +275,9 @@ namespace Galdevia.Sbcc.SwitchMaintenance
             TraceLogger.DataConnectorManagerTrace(message);
             
                 //Event log used to SHOW user which IP Office CTI is connecting to
-                string Text = message;
                 // Unlike the other two cases, an invalid-credentials entry is written on every
                 // call.
-                EventLogger.WriteToEventLog(0, "", Text, EventLogEntryType.Error, SBCCErrorIdentifiers.SBCCFailureDataAnalyserToIPOffice,
+                EventLogger.WriteToEventLog(0, "", message, EventLogEntryType.Error, SBCCErrorIdentifiers.SBCCFailureDataAnalyserToIPOffice,
                                             EventLogCategory.IPOFailure, switchIPaddress);            
         }
 
