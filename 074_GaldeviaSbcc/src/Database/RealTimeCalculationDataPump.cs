@@ -180,7 +180,7 @@ namespace Galdevia.Sbcc.Database
         /// <summary>
         /// This lock guards the four agent and non-agent tables.
         /// </summary>
-        private object knownUsers = new object();
+        private object knownUsersLock = new object();
 
         private object knownTrunkLock = new object();
 
@@ -975,7 +975,7 @@ namespace Galdevia.Sbcc.Database
                         if (returnValue != -1)
                         {
                             bool channelAdded = false;
-                            lock (knownUsers)
+                            lock (knownUsersLock)
                             {
                                 channelAdded = false;
                                 // This block only traces that the id is already mapped to a name.
@@ -1031,7 +1031,7 @@ namespace Galdevia.Sbcc.Database
         {
             if (returnValue != -1)
             {
-                lock (knownUsers)
+                lock (knownUsersLock)
                 {
                     String anchannel = switchIdentifer + "." + userName;
                     if (agent)
@@ -1197,7 +1197,7 @@ namespace Galdevia.Sbcc.Database
         /// </summary>
         public override int RetrieveAgentIdentifier(int switchIdentifier, string agentName)
         {
-            lock (knownUsers)
+            lock (knownUsersLock)
             {
                 string strKnownName = switchIdentifier + "." + agentName;
                 if (_knownAgents.ContainsKey(strKnownName))
@@ -1219,7 +1219,7 @@ namespace Galdevia.Sbcc.Database
 
         private void RemoveFromKnownLists(int switchIdentifer, int agentId, string anagent)
         {
-            lock (knownUsers)
+            lock (knownUsersLock)
             {
                 string strKnownName = switchIdentifer + "." + anagent;
                 if (_knownAgents.ContainsKey(strKnownName))
@@ -2907,7 +2907,7 @@ namespace Galdevia.Sbcc.Database
         {
             if (identifier != -1)
             {
-                lock (knownUsers)
+                lock (knownUsersLock)
                 {
                     if (_knownAgentsName.ContainsKey(identifier))
                     {
@@ -2926,7 +2926,7 @@ namespace Galdevia.Sbcc.Database
         {
             if (identifier != -1)
             {
-                lock (knownUsers)
+                lock (knownUsersLock)
                 {
                     if (_knownAgentsName.ContainsKey(identifier))
                     {
@@ -4051,7 +4051,7 @@ namespace Galdevia.Sbcc.Database
         {
             if (userItem != null)
             {
-                lock (knownUsers)
+                lock (knownUsersLock)
                 {
                     try
                     {
