@@ -71,8 +71,8 @@ namespace Galdevia.Sbcc.Support
 
                     // A name that cannot be resolved throws here, and nothing in this method
                     // catches it.
-                    IPHostEntry GetIPs = Dns.GetHostEntry(Name);
-                    IPAddress[] IPAddresses = GetIPs.AddressList;
+                    IPHostEntry hostEntry = Dns.GetHostEntry(Name);
+                    IPAddress[] IPAddresses = hostEntry.AddressList;
                     int currentIPAddressIndex = 0;
                     foreach (IPAddress IPAdd in IPAddresses)
                     {
