@@ -33,16 +33,16 @@ namespace Galdevia.Sbcc.DataAnalyser
             bool success = false;
             try
             {
-                Process curtProcess = Process.GetCurrentProcess();
+                Process currentProcess = Process.GetCurrentProcess();
                 IntPtr cpuAffinity = IntPtr.Zero, systemMask = IntPtr.Zero;
-                int success1 = GetProcessAffinityMask(curtProcess.Handle, ref cpuAffinity, ref systemMask);
+                int success1 = GetProcessAffinityMask(currentProcess.Handle, ref cpuAffinity, ref systemMask);
                 Trace.WriteLine(string.Format("Initial ProcessAffinityMask = <{0:d}>", cpuAffinity.ToInt64()));
 
                 cpuAffinity = IntPtr.Zero;
                 systemMask = IntPtr.Zero;
 
-                SetProcessAffinityMask(curtProcess.Handle, new IntPtr(1));
-                success1 = GetProcessAffinityMask(curtProcess.Handle, ref cpuAffinity, ref systemMask);
+                SetProcessAffinityMask(currentProcess.Handle, new IntPtr(1));
+                success1 = GetProcessAffinityMask(currentProcess.Handle, ref cpuAffinity, ref systemMask);
                 Trace.WriteLine(string.Format("Modified ProcessAffinityMask = <{0:d}>", cpuAffinity.ToInt64()));
 
                 success = true;
