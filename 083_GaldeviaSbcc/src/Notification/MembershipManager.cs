@@ -592,19 +592,19 @@ namespace Galdevia.Sbcc.Notification
 		{
 			Collection<MembershipData> huntgroupList = new Collection<MembershipData>();
 
-			Collection<string> hungroups = null;
+			Collection<string> huntGroups = null;
 			string[] copyList = null;
 			// get the list of hunt groups
 			lock (agentLock)
 			{
-				if (_agentMembership.TryGetValue(agentName, out hungroups))
+				if (_agentMembership.TryGetValue(agentName, out huntGroups))
 				{
-					if (hungroups.Count > 0)
+					if (huntGroups.Count > 0)
 					{
 						// The names are copied under the lock, so the lookups below do not iterate
 						// a list that another thread may change.
-						copyList = new string[hungroups.Count];
-						hungroups.CopyTo(copyList, 0);
+						copyList = new string[huntGroups.Count];
+						huntGroups.CopyTo(copyList, 0);
 					}
 				}
 			}
