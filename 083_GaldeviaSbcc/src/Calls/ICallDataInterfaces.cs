@@ -186,15 +186,15 @@ namespace Galdevia.Sbcc.Calls
         string GetCallIdList();
 
         /// <summary>
-        /// Compares item1 with the call stored under the given id and switch. The result is a
+        /// Compares item with the call stored under the given id and switch. The result is a
         /// ValidationEnumeration, which ValidationValidor.Valid can test.
         /// </summary>
-        ValidationEnumeration Differs(int switchId, string id, object item1);
+        ValidationEnumeration Differs(int switchId, string id, object item);
 
         /// <summary>
         /// Updates a tracked call together with a transaction number, unlike Update.
         /// </summary>
-        bool UpdateNetwork(int switchId, long transactionNumber, string id, object item1);
+        bool UpdateNetwork(int switchId, long transactionNumber, string id, object item);
         /// <summary>
         /// Updates a tracked call; returns false when the update is not applied.
         /// </summary>
