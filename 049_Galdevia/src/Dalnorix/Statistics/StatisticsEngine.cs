@@ -941,7 +941,7 @@ namespace Galdevia.Sbcc.Statistics
             AsaData result = new AsaData();
             result.ViewID = viewId;
             result.CallSource = filterOn;
-            result.statMask = 0xFF;            
+            result.statMask = AsaStatElementsConst.AllElements;            
             try
             {                
                 StatMonitoredEntity hunt = null;
@@ -973,7 +973,7 @@ namespace Galdevia.Sbcc.Statistics
         {
             StatEngineTrace._statsMonitoredEntityTrace.TraceInformation("ASA GetStatDataForViewId START *******");
             AsaData result = new AsaData();
-            result.statMask = 0xFF;
+            result.statMask = AsaStatElementsConst.AllElements;
             try
             {
                 lock (this._huntGroupsLockObj)

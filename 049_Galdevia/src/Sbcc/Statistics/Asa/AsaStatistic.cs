@@ -215,7 +215,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
             myData.TotalCallsLost = _totalCallsLost;
             // All eight mask bits set, so AccumulateData adds every field of the snapshot rather
             // than only the changed ones.
-            myData.statMask = 255; //ALL
+            myData.statMask = AsaStatElementsConst.AllElements; //ALL
             myData.EntityID = _subjectID;
             myData.ViewID = _viewID;
             myData.TotalAgentTimeToAnswer = _totalAgentTimeToAnswer;
@@ -298,7 +298,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             // presented not lost, 16 presented, 32 lost, 64 agent answer time, 128
                             // agent answered meeting ASA. A subscriber adds only the fields whose
                             // bit is set.
-                            data.statMask = data.statMask | 16;  //set update mask for Hunt Group Presented stat change notification
+                            data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsPresentedToHG;  //set update mask for Hunt Group Presented stat change notification
                             data.TotalCallsPresentedToHuntGroup += 1.0f;
 
                             if (callEvent.CallLost)
@@ -315,7 +315,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                                     data.TotalCallsPresentedToHuntGroupMeetingNotLost += 1.0f;                                
                                     // 24 sets bit 8 (presented not lost) and bit 16 (presented)
                                     // together.
-                                    data.statMask = data.statMask | 24;  
+                                    data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsNotLostHG | AsaStatElementsConst.TOTALCallsPresentedToHG;  
                                 }
                                 else
                                 {
@@ -329,7 +329,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                                     _totalCallsPresentedToHuntGroupMeetingNotLost += 1.0f;
                                     StatEngineTrace._asaStatTrace.TraceEvent(TraceEventType.Verbose, 3001, "ASA Incrementing Totals calls presented meeting not lost threshold to HGid:" + _subjectID.ToString() + " New Value = " + _totalCallsPresentedToHuntGroupMeetingNotLost.ToString() + " CallId = " + callEvent.CallId.ToString());
                                     data.TotalCallsPresentedToHuntGroupMeetingNotLost += 1.0f;                                
-                                    data.statMask = data.statMask | 24;  //set update mask for Hunt Group Presented not lost stat change notification
+                                    data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsNotLostHG | AsaStatElementsConst.TOTALCallsPresentedToHG;  //set update mask for Hunt Group Presented not lost stat change notification
                                 }
                     }
                     
@@ -340,7 +340,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                     {
 
                         _totalCallsLost += 1.0f;                        
-                        data.statMask = data.statMask | 32;  //set update mask for Call Lost 
+                        data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsLost;  //set update mask for Call Lost 
                         data.TotalCallsLost += 1.0f;
                     }
                     StatEngineTrace._asaStatTrace.TraceInformation("********************* ASA ASAStatistic Parent Item Role END ++++++++++++++");
@@ -353,13 +353,13 @@ namespace Galdevia.Sbcc.Statistics.Asa
                         StatEngineTrace._asaStatTrace.TraceInformation("ASA ------- CSR - Call Answered START **********************************");
                         _totalCallsAnswered += 1.0f;
                         data.TotalCallsAnswered += 1.0f;
-                        data.statMask = data.statMask | 1;  //set update mask for CallAnswered
+                        data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsAns;  //set update mask for CallAnswered
                         _totalTimeInSecondsToAnswer += (float)callEvent.AnswerTimeSeconds;
                         // The field keeps the running total, but the event carries only this
                         // call's answer time. Subscribers add it to their own totals, so the event
                         // must carry the change and not the total.
                         data.TotalTimeInSecondsToAnswer = (float)callEvent.AnswerTimeSeconds;
-                        data.statMask = data.statMask | 4;  //set update mask for answer time
+                        data.statMask = data.statMask | AsaStatElementsConst.TOTALSecondsToAnswer;  //set update mask for answer time
                         
                         //////// OVER FLOW TRACE
                         if (callEvent.AnsweredByMember)
@@ -369,7 +369,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             // Only calls answered by a member agent add agent answer time. An
                             // overflow answer sets no bit 64.
                             _totalAgentTimeToAnswer += (float)callEvent.AgentTimeToAnswer;
-                            data.statMask = data.statMask | 64;  //set update mask for agent answer time
+                            data.statMask = data.statMask | AsaStatElementsConst.TOTALAgentAnsTime;  //set update mask for agent answer time
                             data.TotalAgentTimeToAnswer = (float)callEvent.AgentTimeToAnswer;
                         }
                         else //OVER FLOW AGENT 
@@ -391,7 +391,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                         {
                             _totalCallsAnsweredMeetingASA += 1.0f;
                             data.TotalCallsAnsweredMeetingASA += 1.0f;
-                            data.statMask = data.statMask | 2;  //set update mask for CallAnswered meeting ASA
+                            data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsASA;  //set update mask for CallAnswered meeting ASA
                             StatEngineTrace._asaStatTrace.TraceEvent(TraceEventType.Verbose, 30055, "ASA Incrementing Totals calls meeting ASA threshold to HGid:" + _subjectID.ToString() + " New Value = " + _totalCallsAnsweredMeetingASA.ToString() + " CallId = " + callEvent.CallId.ToString());
                         }
                         else
@@ -404,7 +404,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                         {
                             _totalAgentCallsAnsweredMeetingASA += 1.0f;
                             data.TotalAgentCallsAnsweredMeetingASA += 1.0f;
-                            data.statMask = data.statMask | 128;  //set update mask for agent CallAnswered meeting ASA
+                            data.statMask = data.statMask | AsaStatElementsConst.TOTALAgentCallsASA;  //set update mask for agent CallAnswered meeting ASA
                         }
                     }
                     //Lost calls sets stat mask for Lost to HG 
@@ -438,7 +438,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                         if ((float)callEvent.CallPresentedTimeSeconds > _viewContraints.LostCallThresholdSeconds)
                         {
                             _totalCallsLost += 1.0f;                           
-                            data.statMask = data.statMask | 32;  //set update mask for Call Lost
+                            data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsLost;  //set update mask for Call Lost
                             data.TotalCallsLost += 1.0f;
                         }
                         StatEngineTrace._asaStatTrace.TraceEvent(TraceEventType.Verbose, 3044,
@@ -511,35 +511,35 @@ namespace Galdevia.Sbcc.Statistics.Asa
                     "ASAS AccumulateData - supplied MASK = " + msk + " " + childData.ToString());
 
             // Each bit guards one counter, so data with mask 0 changes nothing.
-            if ((msk & 2) == 2)
+            if ((msk & AsaStatElementsConst.TOTALCallsASA) == AsaStatElementsConst.TOTALCallsASA)
             {
                 _totalCallsAnsweredMeetingASA += childData.TotalCallsAnsweredMeetingASA;
             }
-            if ((msk & 128) == 128)
+            if ((msk & AsaStatElementsConst.TOTALAgentCallsASA) == AsaStatElementsConst.TOTALAgentCallsASA)
             {
                 _totalAgentCallsAnsweredMeetingASA += childData.TotalAgentCallsAnsweredMeetingASA;
             }
-            if ((msk & 1) == 1)
+            if ((msk & AsaStatElementsConst.TOTALCallsAns) == AsaStatElementsConst.TOTALCallsAns)
             {
                 _totalCallsAnswered += childData.TotalCallsAnswered;
             }
-            if ((msk & 4) == 4)
+            if ((msk & AsaStatElementsConst.TOTALSecondsToAnswer) == AsaStatElementsConst.TOTALSecondsToAnswer)
             {
                 _totalTimeInSecondsToAnswer += childData.TotalTimeInSecondsToAnswer;
             }
-            if ((msk & 8) == 8)
+            if ((msk & AsaStatElementsConst.TOTALCallsNotLostHG) == AsaStatElementsConst.TOTALCallsNotLostHG)
             {
                 _totalCallsPresentedToHuntGroupMeetingNotLost += childData.TotalCallsPresentedToHuntGroupMeetingNotLost;
             }
-            if ((msk & 16) == 16)
+            if ((msk & AsaStatElementsConst.TOTALCallsPresentedToHG) == AsaStatElementsConst.TOTALCallsPresentedToHG)
             {
                 _totalCallsPresentedToHuntGroup += childData.TotalCallsPresentedToHuntGroup;
             }
-            if ((msk & 32) == 32)
+            if ((msk & AsaStatElementsConst.TOTALCallsLost) == AsaStatElementsConst.TOTALCallsLost)
             {
                 _totalCallsLost += childData.TotalCallsLost;
             }
-            if ((msk & 64) == 64)
+            if ((msk & AsaStatElementsConst.TOTALAgentAnsTime) == AsaStatElementsConst.TOTALAgentAnsTime)
             {
                 _totalAgentTimeToAnswer += childData.TotalAgentTimeToAnswer;
             }
@@ -583,42 +583,42 @@ namespace Galdevia.Sbcc.Statistics.Asa
                 // Overflow answers skip the child's meeting-ASA count because the child judged
                 // them against its own threshold. They are re-judged below against this parent's
                 // threshold.
-                if ((msk & 2) == 2 && childData.OverflowCallAnsEval != true)
+                if ((msk & AsaStatElementsConst.TOTALCallsASA) == AsaStatElementsConst.TOTALCallsASA && childData.OverflowCallAnsEval != true)
                 {
                         _totalCallsAnsweredMeetingASA += childData.TotalCallsAnsweredMeetingASA;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                             "ASAConsolidate (TOTALCallsASA) Entity:" + _subjectID.ToString()
                             + " Is Parent:" + _isParent.ToString() + " _totalCallsAnsweredMeetingASA = " + _totalCallsAnsweredMeetingASA.ToString());
                 }
-                if ((msk & 128) == 128)
+                if ((msk & AsaStatElementsConst.TOTALAgentCallsASA) == AsaStatElementsConst.TOTALAgentCallsASA)
                 {
                         _totalAgentCallsAnsweredMeetingASA += childData.TotalAgentCallsAnsweredMeetingASA;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                            "ASAConsolidate (TOTALAgentCallsASA) Entity:" + _subjectID.ToString()
                            + " Is Parent:" + _isParent.ToString() + " _totalAgentCallsAnsweredMeetingASA = " + _totalAgentCallsAnsweredMeetingASA.ToString());
                 }
-                if ((msk & 1) == 1)
+                if ((msk & AsaStatElementsConst.TOTALCallsAns) == AsaStatElementsConst.TOTALCallsAns)
                 {
                         _totalCallsAnswered += childData.TotalCallsAnswered;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                             "ASAConsolidate (TOTALCallsAns) Entity:" + _subjectID.ToString()
                             + " Is Parent:" + _isParent.ToString() + " _totalCallsAnswered = " + _totalCallsAnswered.ToString());
                 }
-                if ((msk & 4) == 4)
+                if ((msk & AsaStatElementsConst.TOTALSecondsToAnswer) == AsaStatElementsConst.TOTALSecondsToAnswer)
                 {
                         _totalTimeInSecondsToAnswer += childData.TotalTimeInSecondsToAnswer;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                             "ASAConsolidate (TOTALSecondsToAnswer ) Entity:" + _subjectID.ToString()
                             + " Is Parent:" + _isParent.ToString() + " _totalTimeInSecondsToAnswer = " + _totalTimeInSecondsToAnswer.ToString());
                 }
-                if ((msk & 8) == 8)
+                if ((msk & AsaStatElementsConst.TOTALCallsNotLostHG) == AsaStatElementsConst.TOTALCallsNotLostHG)
                 {
                         _totalCallsPresentedToHuntGroupMeetingNotLost += childData.TotalCallsPresentedToHuntGroupMeetingNotLost;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                             "ASAConsolidate (TOTALCallsNotLostHG) Entity:" + _subjectID.ToString()
                             + " Is Parent:" + _isParent.ToString() + " _totalCallsPresentedToHuntGroupMeetingNotLost = " + _totalCallsPresentedToHuntGroupMeetingNotLost.ToString());
                 }
-                if ((msk & 16) == 16)
+                if ((msk & AsaStatElementsConst.TOTALCallsPresentedToHG) == AsaStatElementsConst.TOTALCallsPresentedToHG)
                 {
                         _totalCallsPresentedToHuntGroup += childData.TotalCallsPresentedToHuntGroup;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
@@ -627,14 +627,14 @@ namespace Galdevia.Sbcc.Statistics.Asa
                 }
                 // Overflow losses are likewise excluded here and re-judged below against this
                 // parent's lost threshold.
-                if ((msk & 32) == 32 && childData.OverflowCallLostEval != true)
+                if ((msk & AsaStatElementsConst.TOTALCallsLost) == AsaStatElementsConst.TOTALCallsLost && childData.OverflowCallLostEval != true)
                 {                
                         _totalCallsLost += childData.TotalCallsLost;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                             "ASAConsolidate (TOTALCallsLost) Entity:" + _subjectID.ToString()
                             + " Is Parent:" + _isParent.ToString() + " _totalCallsLost = " + _totalCallsLost.ToString());
                 }
-                if ((msk & 64) == 64)
+                if ((msk & AsaStatElementsConst.TOTALAgentAnsTime) == AsaStatElementsConst.TOTALAgentAnsTime)
                 {
                         _totalAgentTimeToAnswer += childData.TotalAgentTimeToAnswer;
                         StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
@@ -743,56 +743,56 @@ namespace Galdevia.Sbcc.Statistics.Asa
 
                 // The totals logic matches ConsolidateStat. Overflow answers and losses are held
                 // back here and re-judged after the plain totals.
-                if ((msk & 2) == 2 && childData.OverflowCallAnsEval != true)
+                if ((msk & AsaStatElementsConst.TOTALCallsASA) == AsaStatElementsConst.TOTALCallsASA && childData.OverflowCallAnsEval != true)
                 {
                     _totalCallsAnsweredMeetingASA += childData.TotalCallsAnsweredMeetingASA;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                         "ASAConsolidateOverflow (TOTALCallsASA) Entity:" + _subjectID.ToString()
                         + " Is Parent:" + _isParent.ToString() + " _totalCallsAnsweredMeetingASA = " + _totalCallsAnsweredMeetingASA.ToString());
                 }
-                if ((msk & 128) == 128)
+                if ((msk & AsaStatElementsConst.TOTALAgentCallsASA) == AsaStatElementsConst.TOTALAgentCallsASA)
                 {
                     _totalAgentCallsAnsweredMeetingASA += childData.TotalAgentCallsAnsweredMeetingASA;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                        "ASAConsolidateOverflow (TOTALAgentCallsASA) Entity:" + _subjectID.ToString()
                        + " Is Parent:" + _isParent.ToString() + " _totalAgentCallsAnsweredMeetingASA = " + _totalAgentCallsAnsweredMeetingASA.ToString());
                 }
-                if ((msk & 1) == 1)
+                if ((msk & AsaStatElementsConst.TOTALCallsAns) == AsaStatElementsConst.TOTALCallsAns)
                 {
                     _totalCallsAnswered += childData.TotalCallsAnswered;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                         "ASAConsolidateOverflow (TOTALCallsAns) Entity:" + _subjectID.ToString()
                         + " Is Parent:" + _isParent.ToString() + " _totalCallsAnswered = " + _totalCallsAnswered.ToString());
                 }
-                if ((msk & 4) == 4)
+                if ((msk & AsaStatElementsConst.TOTALSecondsToAnswer) == AsaStatElementsConst.TOTALSecondsToAnswer)
                 {
                     _totalTimeInSecondsToAnswer += childData.TotalTimeInSecondsToAnswer;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                         "ASAConsolidateOverflow (TOTALSecondsToAnswer ) Entity:" + _subjectID.ToString()
                         + " Is Parent:" + _isParent.ToString() + " _totalTimeInSecondsToAnswer = " + _totalTimeInSecondsToAnswer.ToString());
                 }
-                if ((msk & 8) == 8)
+                if ((msk & AsaStatElementsConst.TOTALCallsNotLostHG) == AsaStatElementsConst.TOTALCallsNotLostHG)
                 {
                     _totalCallsPresentedToHuntGroupMeetingNotLost += childData.TotalCallsPresentedToHuntGroupMeetingNotLost;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                         "ASAConsolidateOverflow (TOTALCallsNotLostHG) Entity:" + _subjectID.ToString()
                         + " Is Parent:" + _isParent.ToString() + " _totalCallsPresentedToHuntGroupMeetingNotLost = " + _totalCallsPresentedToHuntGroupMeetingNotLost.ToString());
                 }
-                if ((msk & 16) == 16)
+                if ((msk & AsaStatElementsConst.TOTALCallsPresentedToHG) == AsaStatElementsConst.TOTALCallsPresentedToHG)
                 {
                     _totalCallsPresentedToHuntGroup += childData.TotalCallsPresentedToHuntGroup;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                         "ASAConsolidateOverflow (TOTALCallsPresentedToHG) Entity:" + _subjectID.ToString()
                         + " Is Parent:" + _isParent.ToString() + " _totalCallsPresentedToHuntGroup = " + _totalCallsPresentedToHuntGroup.ToString());
                 }
-                if ((msk & 32) == 32 && childData.OverflowCallLostEval != true)
+                if ((msk & AsaStatElementsConst.TOTALCallsLost) == AsaStatElementsConst.TOTALCallsLost && childData.OverflowCallLostEval != true)
                 {
                     _totalCallsLost += childData.TotalCallsLost;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
                         "ASAConsolidateOverflow (TOTALCallsLost) Entity:" + _subjectID.ToString()
                         + " Is Parent:" + _isParent.ToString() + " _totalCallsLost = " + _totalCallsLost.ToString());
                 }
-                if ((msk & 64) == 64)
+                if ((msk & AsaStatElementsConst.TOTALAgentAnsTime) == AsaStatElementsConst.TOTALAgentAnsTime)
                 {
                     _totalAgentTimeToAnswer += childData.TotalAgentTimeToAnswer;
                     StatEngineTrace._asaOverFlowConsolidateTrace.TraceEvent(TraceEventType.Verbose, 3004,
