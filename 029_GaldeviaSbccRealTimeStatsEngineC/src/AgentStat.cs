@@ -627,7 +627,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         float GetCallStatValuesInterface.GetTalkTime(int agentId, int hgId, CallSourceEnum callDirection)
         {
             var returnValue = 0.0f;
-            System.TimeSpan timeSpan;
             if (agentId == this._agentStat.AgentID)
             {
                 lock (_agentStatsLockObj)

@@ -100,7 +100,6 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
 
             List<int> agentsHuntGroups;
-            List<int> huntGroupEntry;
             List<AgentAvailability> agentAvailabilityInHuntGroup; ;
             AgentAvailability agentHuntGroupAvailability;
 

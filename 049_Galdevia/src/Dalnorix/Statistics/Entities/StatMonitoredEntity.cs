@@ -400,9 +400,7 @@ namespace Galdevia.Sbcc.Statistics.Entities
                 try
                 {
 
-                    // Saves the incoming view id, although it is not put back. The shared event
-                    // data keeps the last view id from the loop.
-                    int tempViewId = (int)e.AsaStatData.ViewID;
+                    // The shared event data keeps the last view id from the loop.
                     foreach (Int32 viewIdKey in _maintainedStats.Keys)
                     {
                         if (this._maintainedStats.TryGetValue(viewIdKey, out viewStatCollection))

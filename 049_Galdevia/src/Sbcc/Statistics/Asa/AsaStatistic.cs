@@ -863,8 +863,6 @@ namespace Galdevia.Sbcc.Statistics.Asa
         /// <param name="childData">The incoming stat event data object ot be sinked by the stat instance, AsaData type instance</param>
         public void OverflowedConsolidateStat(AsaData childData)
         {
-            int msk = childData.statMask;
-
             // This repeats the parent, via, source and view match before handing off.
             // OverflowConsolidateStat then applies the same match plus the duplicate call id
             // guard.
