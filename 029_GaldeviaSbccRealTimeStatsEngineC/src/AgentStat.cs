@@ -2366,7 +2366,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             // activity sets it.
             if (DateTime.Compare(_agentTalkTracking.LastActivityUpdateFortimeTracking, DateTime.MinValue) == 0)
             {
-                _agentTalkTracking.LastActivityUpdateFortimeTracking = (DateTime)agentActivity.StartDate;
+                _agentTalkTracking.LastActivityUpdateFortimeTracking = agentActivity.StartDate;
             }
             if (!talkTimeData.HasGoneOnHold)
             {
@@ -2379,7 +2379,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             }
             if (_agentTalkTracking.StartInternalRcvdTracking)
             {
-                _agentTalkTracking.LastActivityUpdateFortimeTracking = (DateTime)agentActivity.StartDate;
+                _agentTalkTracking.LastActivityUpdateFortimeTracking = agentActivity.StartDate;
             }
             // HasGoneOnHold is reset because an internal received call is always treated as a new
             // call.
@@ -2395,7 +2395,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             talkTimeData.IsInternalMade = true;
             if (DateTime.Compare(_agentTalkTracking.LastActivityUpdateFortimeTracking, DateTime.MinValue) == 0)
             {
-                _agentTalkTracking.LastActivityUpdateFortimeTracking = (DateTime)agentActivity.StartDate;
+                _agentTalkTracking.LastActivityUpdateFortimeTracking = agentActivity.StartDate;
             }
             // Made-call timing is advanced only when the record is not already busy.
             if (!talkTimeData.IsBusy)
@@ -2623,7 +2623,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (DateTime.Compare(_agentTalkTracking.LastActivityUpdateForRingtimeTracking, DateTime.MinValue) == 0)
             {
-                _agentTalkTracking.LastActivityUpdateForRingtimeTracking = (DateTime)agentActivity.StartDate;
+                _agentTalkTracking.LastActivityUpdateForRingtimeTracking = agentActivity.StartDate;
             }
 
             // The transfer flag is checked before it is set below, so ring time is calculated only
@@ -2774,7 +2774,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             }
             // The talk clock restarts at this activity, so the tracking call below measures
             // nothing new and only sets the hunt group and state.
-            _agentTalkTracking.LastActivityUpdateFortimeTracking = (DateTime)agentActivity.StartDate;
+            _agentTalkTracking.LastActivityUpdateFortimeTracking = agentActivity.StartDate;
             talkTimeData.TalkTime += _agentTalkTracking.StartAgentTimeTracking(agentActivity, _agentHuntGroupStats, huntGroups, agentHuntGroupMembership);
             _agentTalkTracking.LastActivityUpdateForRingtimeTracking = DateTime.MinValue;
         }

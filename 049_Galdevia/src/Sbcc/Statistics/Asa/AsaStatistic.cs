@@ -354,11 +354,11 @@ namespace Galdevia.Sbcc.Statistics.Asa
                         _totalCallsAnswered += 1.0f;
                         data.TotalCallsAnswered += 1.0f;
                         data.statMask = data.statMask | AsaStatElementsConst.TOTALCallsAns;  //set update mask for CallAnswered
-                        _totalTimeInSecondsToAnswer += (float)callEvent.AnswerTimeSeconds;
+                        _totalTimeInSecondsToAnswer += callEvent.AnswerTimeSeconds;
                         // The field keeps the running total, but the event carries only this
                         // call's answer time. Subscribers add it to their own totals, so the event
                         // must carry the change and not the total.
-                        data.TotalTimeInSecondsToAnswer = (float)callEvent.AnswerTimeSeconds;
+                        data.TotalTimeInSecondsToAnswer = callEvent.AnswerTimeSeconds;
                         data.statMask = data.statMask | AsaStatElementsConst.TOTALSecondsToAnswer;  //set update mask for answer time
                         
                         //////// OVER FLOW TRACE
@@ -368,9 +368,9 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             data.OverflowCallAnsEval = false;
                             // Only calls answered by a member agent add agent answer time. An
                             // overflow answer sets no bit 64.
-                            _totalAgentTimeToAnswer += (float)callEvent.AgentTimeToAnswer;
+                            _totalAgentTimeToAnswer += callEvent.AgentTimeToAnswer;
                             data.statMask = data.statMask | AsaStatElementsConst.TOTALAgentAnsTime;  //set update mask for agent answer time
-                            data.TotalAgentTimeToAnswer = (float)callEvent.AgentTimeToAnswer;
+                            data.TotalAgentTimeToAnswer = callEvent.AgentTimeToAnswer;
                         }
                         else //OVER FLOW AGENT 
                         {
@@ -378,7 +378,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             // own answer threshold. ConsolidateStat then skips the bit-2 count for
                             // it and decides from OverflowedAnsSecs.
                             data.AnsweredByOverflowAgent = true;
-                            data.OverflowedAnsSecs = (int)callEvent.AnswerTimeSeconds;                          
+                            data.OverflowedAnsSecs = callEvent.AnswerTimeSeconds;                          
                             data.OverflowCallAnsEval = true;
                         }
                        
@@ -430,7 +430,7 @@ namespace Galdevia.Sbcc.Statistics.Asa
                             // child's bit-32 count.
                             data.AnsweredByOverflowAgent = true;
                             data.OverflowCallLostEval = true;
-                            data.OveflowedLostSecs = (int)callEvent.CallPresentedTimeSeconds;
+                            data.OveflowedLostSecs = callEvent.CallPresentedTimeSeconds;
                         }
                         ////////OVER FLOW TRACE
 
