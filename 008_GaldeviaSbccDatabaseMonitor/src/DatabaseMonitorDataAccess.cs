@@ -160,8 +160,7 @@ namespace Galdevia.Sbcc.DatabaseMonitor
 
                 // The "as" cast yields null when no value comes back or the value is not a string,
                 // so callers must handle a null size.
-                string maxMegaBytes = m_database.ExecuteScalar( "spManagementServiceGetSystemSetting", spParams ) as String;
-                return maxMegaBytes;
+                return m_database.ExecuteScalar( "spManagementServiceGetSystemSetting", spParams ) as String;
 
             }
             catch ( Exception e )

@@ -339,8 +339,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             var sb = new StringBuilder();
             sb.AppendFormat("{0}+{1}+{2}+{3}+{4}+{5}", statId, statGroupId, calls, targetId, parentId, viewId);
-            string hash = sb.ToString();
-            return hash;
+            return sb.ToString();
         }
         #endregion
         #region Hunt Group/Agent State Methods

@@ -339,8 +339,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.DataTier
                 daMgr.ExecuteNonQuery("spAddAlarm", parametersArray);
                 // Every branch above adds exactly three parameters, so the six fixed inputs plus
                 // three branch ones put @AlarmID at 9 and @Result at 10: the new (or updated) alarm's id.
-                int result = (int)parametersArray[9].Value;
-                return result;
+                return (int)parametersArray[9].Value;
             }
             catch (Exception ex)
             {

@@ -367,8 +367,7 @@ namespace Galdevia.Sbcc.RealTimeManagement.Service
         /// <returns>Protected data item containing the protected data</returns>
         public ProtectResult EncryptData(ProtectRequest dataItem)
         {
-            ProtectResult data = null;
-            return data;
+            return null;
         }
 
         public CallWaitingSnapshot GetCallWaitingSnapshot(int callId)
@@ -384,14 +383,12 @@ namespace Galdevia.Sbcc.RealTimeManagement.Service
 
         public StatisticsUsageAnalysis GetStatisticUsage(int statId)
         {
-            StatisticsUsageAnalysis targetStatUsage = null;
-            return targetStatUsage;
+            return null;
         }
         
         public ActiveCallSnapshot GetActiveCallsSnapshot()
         {
-            ActiveCallSnapshot snapshot = null;
-            return snapshot;
+            return null;
         }
     }
 }

@@ -1169,8 +1169,7 @@ namespace Galdevia.Sbcc.Statistics
 
         public List<AsaStatistic> GetASAStatsForCSRByViewHuntGroup(int entityId, int parentId, int viewId)
         {
-            List<AsaStatistic> result = GetASAStatsForCSRByViewHuntGroup(entityId, parentId, viewId, false);
-            return result;
+            return GetASAStatsForCSRByViewHuntGroup(entityId, parentId, viewId, false);
         }
 
         /// <summary>
