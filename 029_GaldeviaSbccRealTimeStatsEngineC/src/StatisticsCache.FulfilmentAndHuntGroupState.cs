@@ -55,9 +55,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
                 RealtimeUtilities.StatFulfilmentTraceSource.TraceEvent(TraceEventType.Verbose, (int)StatFulfilmentEventIds.AddStatToCache, "Adding Stat to  fulfilment cache - stat ID:" + statistic.StatId + " Name:" + statistic.StatName + " TimeToLive:" + statistic.TimeToLive.ToShortTimeString());
 
-                var mutex = _statFulfilmentLockObj;
-
-                lock (mutex)
+                lock (_statFulfilmentLockObj)
                 {
                     if (!_statFulfilmentCache.ContainsKey(request.StatHashValue))
                     {
@@ -82,9 +80,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (!_statViewCache.ContainsKey(request.StatViewHashValue))
             {
-                var mutex = _statFulfilmentLockObj;
-
-                lock (mutex)
+                lock (_statFulfilmentLockObj)
                 {
                     if (!_statViewCache.ContainsKey(request.StatViewHashValue))
                     {
@@ -115,9 +111,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             Statistic[] statArray = null;
 
-            var mutex = _statFulfilmentLockObj;
-
-            lock (mutex)
+            lock (_statFulfilmentLockObj)
             {
                 statArray = new Statistic[_statFulfilmentCache.Count];
                 _statFulfilmentCache.Values.CopyTo(statArray, 0);
@@ -135,9 +129,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             try
             {
-                var mutex = _statFulfilmentLockObj;
-
-                lock (mutex)
+                lock (_statFulfilmentLockObj)
                 {
                     foreach (var stat in toBeDeleted)
                     {
@@ -183,9 +175,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     stat.StatHashValue = key;
                 }
 
-                var mutex = _statFulfilmentLockObj;
-
-                lock (mutex)
+                lock (_statFulfilmentLockObj)
                 {
                     if (_statFulfilmentCache.ContainsKey(stat.StatHashValue))
                     {
@@ -361,9 +351,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (_huntGroupStates != null)
             {
-                var mutex = _huntGroupStatesLockObject;
-
-                lock (mutex)
+                lock (_huntGroupStatesLockObject)
                 {
                     if (_huntGroupStates.ContainsKey(hgId))
                     {
@@ -399,9 +387,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (timeInStateRequest.subjectType == StatGroup.Agent && timeInStateRequest.subjectState != null && _agentStats != null)
             {
-                var mutex = _agentStatsLockObject;
-
-                lock (mutex)
+                lock (_agentStatsLockObject)
                 {
                     if (_agentStats.ContainsKey(timeInStateRequest.subjectState.agentID))
                     {
@@ -428,9 +414,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (timeInStateRequest.subjectType == StatGroup.HuntGroup && timeInStateRequest.subjectState != null && _huntGroupStates != null)
             {
-                var mutex = _huntGroupStatesLockObject;
-
-                lock (mutex)
+                lock (_huntGroupStatesLockObject)
                 {
                     if (_huntGroupStates.ContainsKey(timeInStateRequest.subjectState.huntGroupID))
                     {
@@ -472,9 +456,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             if (_huntGroupStates != null)
             {
-                var mutex = _huntGroupStatesLockObject;
-
-                lock (mutex)
+                lock (_huntGroupStatesLockObject)
                 {
                     if (_huntGroupStates.ContainsKey(hgId))
                     {
@@ -520,9 +502,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             if (_huntGroupStates != null)
             {
-                var mutex = _huntGroupStatesLockObject;
-
-                lock (mutex)
+                lock (_huntGroupStatesLockObject)
                 {
                     if (_huntGroupStates.ContainsKey(state.HGId))
                     {
@@ -556,9 +536,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             if (_huntGroupStates != null)
             {
-                var mutex = _huntGroupStatesLockObject;
-
-                lock (mutex)
+                lock (_huntGroupStatesLockObject)
                 {
                     if (_huntGroupStates.ContainsKey(hgId))
                     {
@@ -629,9 +607,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (_huntGroupStates != null)
             {
-                var mutex = _huntGroupStatesLockObject;
-
-                lock (mutex)
+                lock (_huntGroupStatesLockObject)
                 {
                     if (_huntGroupStates.ContainsKey(hgId))
                     {
@@ -674,9 +650,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (_huntGroups != null)
             {
-                var mutex = _huntGroupsLockObject;
-
-                lock (mutex)
+                lock (_huntGroupsLockObject)
                 {
                     // Both the id and the switch must match.
                     if (_huntGroups.ContainsKey(huntGroupId) && switchId == _huntGroups[huntGroupId].SwitchID)
@@ -704,9 +678,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (_huntGroups != null)
             {
-                var mutex = _huntGroupsLockObject;
-
-                lock (mutex)
+                lock (_huntGroupsLockObject)
                 {
                     if (_huntGroups.ContainsKey(hgId))
                     {
@@ -734,9 +706,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (_huntGroups != null)
             {
-                var mutex = _huntGroupsLockObject;
-
-                lock (mutex)
+                lock (_huntGroupsLockObject)
                 {
                     foreach (var hg in _huntGroups.Values)
                     {
@@ -763,9 +733,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (_huntGroups != null)
             {
-                var mutex = _huntGroupsLockObject;
-
-                lock (mutex)
+                lock (_huntGroupsLockObject)
                 {
                     HG hg = null;
                     if (_huntGroups.TryGetValue(huntGroup.HGID, out hg))
@@ -857,9 +825,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             var removeFromSystem = false;
 
-            var mutexAHGM = _agentHuntGroupMembershipLockObject;
-
-            lock (mutexAHGM)
+            lock (_agentHuntGroupMembershipLockObject)
             {
                 if (_agentHuntGroupMembership != null && _agentHuntGroupMembership.ContainsKey(aghg.AgentID))
                 {
@@ -872,9 +838,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 }
             }
 
-            var mutexLoggedIn = _huntGroupMembershipLockObject;
-
-            lock (mutexLoggedIn)
+            lock (_huntGroupMembershipLockObject)
             {
                 // now for this hg remove the agent from the agent availablity
                 //check if agent is in availablity
@@ -915,9 +879,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         remv = availability;
 
-                        var mutexAvail = _agentStatsLockObject;
-
-                        lock (mutexAvail)
+                        lock (_agentStatsLockObject)
                         {
                             if (_agentStats.ContainsKey(AgentID))
                             {
