@@ -564,11 +564,11 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         // This happens when the agent is not a member of the currently processing HG. An example is enquiry calls.
                         // The call is attributed to the agent's first non-system hunt group.
                         if (_agentHuntGroupMembership.TryGetValue(callEnd.AgentID, out agentHuntGroups))
-                        foreach (int hgential in agentHuntGroups)
+                        foreach (int memberHuntGroupId in agentHuntGroups)
                         {
-                            if (hgential != 0)
+                            if (memberHuntGroupId != 0)
                             {
-                                agentStat.IncrementAnswered(callEnd.AgentID, hgential, callDirection, isOverflowed, callEnd.IsTransferSetup, false);
+                                agentStat.IncrementAnswered(callEnd.AgentID, memberHuntGroupId, callDirection, isOverflowed, callEnd.IsTransferSetup, false);
                                 break;
                             }
                         }

@@ -753,7 +753,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         {
                             // The pairs are collected first because RemoveAgentFromHuntGroup
                             // removes entries from the membership list being enumerated.
-                            var aghgstable = new List<AgentHG>();
+                            var membershipsToRemove = new List<AgentHG>();
                             lock (_agents)
                             {
                                 foreach (var ag in huntGroupMembers)
@@ -763,12 +763,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                         var aghg = new AgentHG();
                                         aghg.AgentID = _agents[ag.AgentId].AgentID;
                                         aghg.HGID = huntGroup.HGID;
-                                        aghgstable.Add(aghg);
+                                        membershipsToRemove.Add(aghg);
                                     }
                                 }
                             }
 
-                            foreach (var aghg in aghgstable)
+                            foreach (var aghg in membershipsToRemove)
                             {
                                 RemoveAgentFromHuntGroup(aghg);
                             }
@@ -871,13 +871,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             List<AgentAvailability> list = null;
             if (_huntGroupMembership.TryGetValue(HGID, out list))
             {
-                AgentAvailability remv = null;
+                AgentAvailability availabilityToRemove = null;
 
                 foreach (var availability in list)
                 {
                     if (availability.AgentId == AgentID)
                     {
-                        remv = availability;
+                        availabilityToRemove = availability;
 
                         lock (_agentStatsLockObject)
                         {
@@ -891,9 +891,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     }
                 }
 
-                if (remv != null)
+                if (availabilityToRemove != null)
                 {
-                    list.Remove(remv);
+                    list.Remove(availabilityToRemove);
                 }
             }
         }

@@ -184,7 +184,7 @@ namespace Galdevia.Sbcc.RealTimeManagement.Service
                             {
                                 int agentID = 0;
                                 int reqHG = 0;
-                                int boardHG = 0;
+                                int originalHG = 0;
                                 int activityId = 0;
                                 string reasonCode = "";
                                 string reasonDesc = "";
@@ -201,7 +201,7 @@ namespace Galdevia.Sbcc.RealTimeManagement.Service
                                                 reqHG = Convert.ToInt32(parm.ParameterValue, 10);
                                                 break;
                                             case "orignalhgId":
-                                                boardHG = Convert.ToInt32(parm.ParameterValue, 10);
+                                                originalHG = Convert.ToInt32(parm.ParameterValue, 10);
                                                 break;
                                             case "activityId":
                                                 activityId = Convert.ToInt32(parm.ParameterValue, 10);
@@ -215,7 +215,7 @@ namespace Galdevia.Sbcc.RealTimeManagement.Service
                                         }
                                     }
                                 }
-                                actionResponse.InvokeSuccessFlag = _realtimeStatsEngine.SetAgentActivityStatus(agentID, reqHG, activityId, reasonCode, reasonDesc, boardHG);
+                                actionResponse.InvokeSuccessFlag = _realtimeStatsEngine.SetAgentActivityStatus(agentID, reqHG, activityId, reasonCode, reasonDesc, originalHG);
                             }
                             else
                             {

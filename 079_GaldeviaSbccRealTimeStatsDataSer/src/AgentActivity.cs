@@ -65,54 +65,54 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.DataContracts
 		/// </summary>
 		public override string ToString()
 		{
-			StringBuilder buffy = new StringBuilder();
-			buffy.Append("AgentActivityMsgReceived ");
-			buffy.Append(" AgentId = ");
-			buffy.Append(AgentID);
-			buffy.Append(" HGId = ");
-			buffy.Append(HGID);
-			buffy.Append(" Original HGId = ");
-			buffy.Append(OriginalHGID);
-			buffy.Append(" ActivityId = ");
-			buffy.Append(ActivityID);
+			StringBuilder builder = new StringBuilder();
+			builder.Append("AgentActivityMsgReceived ");
+			builder.Append(" AgentId = ");
+			builder.Append(AgentID);
+			builder.Append(" HGId = ");
+			builder.Append(HGID);
+			builder.Append(" Original HGId = ");
+			builder.Append(OriginalHGID);
+			builder.Append(" ActivityId = ");
+			builder.Append(ActivityID);
 			// Description is written only with a reason code, even if it is set alone.
 			if (!string.IsNullOrEmpty(ReasonCode))
 			{
-				buffy.Append(" ReasonCode = ");
-				buffy.Append(ReasonCode);
-				buffy.Append(" ReasonDescription = ");
-				buffy.Append(ReasonDescription);
+				builder.Append(" ReasonCode = ");
+				builder.Append(ReasonCode);
+				builder.Append(" ReasonDescription = ");
+				builder.Append(ReasonDescription);
 			}
-			buffy.Append(" TargetList = ");
+			builder.Append(" TargetList = ");
 			
 			// A null target list means the activity is not tied to particular groups; an empty
 			// list prints no ids.
 			if (null == TargetHuntGroups)
 			{
-				buffy.Append("Non Specific");
+				builder.Append("Non Specific");
 			}
 			else
 			{
-				buffy.Append(" HGIds = ");
+				builder.Append(" HGIds = ");
 				// Each id is followed by a comma, so the list ends with a trailing comma.
 				foreach (HuntGroupAssistance huntGroupAssistence in TargetHuntGroups)
 				{
-					buffy.Append(huntGroupAssistence.HGID.ToString());
-					buffy.Append(",");
+					builder.Append(huntGroupAssistence.HGID.ToString());
+					builder.Append(",");
 				}
 			}
 			// Guid.Empty means no call is attached to this activity.
 			if (CallListUID != Guid.Empty)
 			{
-				buffy.Append(" Call Activity = ");
-				buffy.Append(CallListUID.ToString());
+				builder.Append(" Call Activity = ");
+				builder.Append(CallListUID.ToString());
 			}
 			if (!string.IsNullOrEmpty(NumberDialled))
 			{
-				buffy.Append(" Number Dialled = ");
-				buffy.Append(NumberDialled);
+				builder.Append(" Number Dialled = ");
+				builder.Append(NumberDialled);
 			}
-			return buffy.ToString();
+			return builder.ToString();
 		}
 	}
 }
