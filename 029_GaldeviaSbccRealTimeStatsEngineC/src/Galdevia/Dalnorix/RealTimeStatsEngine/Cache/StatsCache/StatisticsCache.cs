@@ -611,7 +611,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache {
 
                 RealtimeUtilities.CacheTraceSource.TraceInformation("Building HuntGroup membership - Completed");
 
-                #region -- RTVSC-2541 preCaching of Hunt Group State to determine if they are closed --
+                #region -- preCaching of Hunt Group State to determine if they are closed --
 
 
 
