@@ -164,8 +164,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             // Every agent that gets any membership also becomes a member of hunt
                             // group 0. The system-queue lookups ask for hunt group 0, so this
                             // entry is what lets them find the agent.
-                            if (!agentsHuntGroups.Contains(0))
-                                agentsHuntGroups.Add(0);
+                            if (!agentsHuntGroups.Contains(SYSTEM_HUNTGROUP))
+                                agentsHuntGroups.Add(SYSTEM_HUNTGROUP);
                             RealtimeUtilities.AgentHuntGroupAvailabilityTraceSource.TraceEvent(TraceEventType.Verbose,
                                 1997,
                                 "AddAgentsHuntGroupMembership - Adding HG id : " + huntGroup.HGID.ToString() + " to Agent ID: " + huntGroup.AgentID.ToString());
@@ -174,8 +174,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         {
                             agentsHuntGroups = new List<int>();
                             agentsHuntGroups.Add(huntGroup.HGID);
-                            if (!agentsHuntGroups.Contains(0))
-                                agentsHuntGroups.Add(0);
+                            if (!agentsHuntGroups.Contains(SYSTEM_HUNTGROUP))
+                                agentsHuntGroups.Add(SYSTEM_HUNTGROUP);
 
                             _agentHuntGroupMembership.Add(huntGroup.AgentID, agentsHuntGroups);
 
@@ -566,7 +566,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         if (_agentHuntGroupMembership.TryGetValue(callEnd.AgentID, out agentHuntGroups))
                         foreach (int memberHuntGroupId in agentHuntGroups)
                         {
-                            if (memberHuntGroupId != 0)
+                            if (memberHuntGroupId != SYSTEM_HUNTGROUP)
                             {
                                 agentStat.IncrementAnswered(callEnd.AgentID, memberHuntGroupId, callDirection, isOverflowed, callEnd.IsTransferSetup, false);
                                 break;
@@ -803,7 +803,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     // Hunt group 0 is the system group that every member agent is added to in
                     // AddAgentsHuntGroupMembership.
-                    i = agentStats.GetAnswered(agentId, 0, callDirection, isSystemQueue);
+                    i = agentStats.GetAnswered(agentId, SYSTEM_HUNTGROUP, callDirection, isSystemQueue);
                 }
             }
             return i;

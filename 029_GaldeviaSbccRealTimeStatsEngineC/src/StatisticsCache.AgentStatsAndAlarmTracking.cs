@@ -24,7 +24,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
             if (interfaceClassValues != null)
             {
-                value = interfaceClassValues.GetAnsweredOther(agentId, 0, callDirection);
+                value = interfaceClassValues.GetAnsweredOther(agentId, SYSTEM_HUNTGROUP, callDirection);
             }
             return value;
         }

@@ -341,11 +341,11 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     break;
             }
             var hgs = new List<int>();
-            if (stat.TargetId == 0)
+            if (stat.TargetId == SYSTEM_HUNTGROUP)
             {
                 foreach (var hunt in _huntGroups.Values)
                 {
-                    if (hunt.HGID != 0)
+                    if (hunt.HGID != SYSTEM_HUNTGROUP)
                     {
                         hgs.Add(hunt.HGID);
                     }

@@ -130,9 +130,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         foreach (AsaViewCacheStatistic cacheDataStatistic in _asaStatisticCache.Values)
                         {
                             if (cacheDataStatistic.viewHGCollection != null &&
-                                !cacheDataStatistic.viewHGCollection.Contains(0))
+                                !cacheDataStatistic.viewHGCollection.Contains(SYSTEM_HUNTGROUP))
                             {
-                                cacheDataStatistic.viewHGCollection.Add(0);
+                                cacheDataStatistic.viewHGCollection.Add(SYSTEM_HUNTGROUP);
                             }
                         }
                     

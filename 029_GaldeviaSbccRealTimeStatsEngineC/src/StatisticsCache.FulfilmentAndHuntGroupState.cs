@@ -808,9 +808,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// </summary>
         private bool RemoveAgentFromSystemHuntgroup(List<int> huntgroupList)
         {
-            if (huntgroupList.Count == 1 && huntgroupList[0] == 0)
+            if (huntgroupList.Count == 1 && huntgroupList[0] == SYSTEM_HUNTGROUP)
             {
-                huntgroupList.Remove(0);
+                huntgroupList.Remove(SYSTEM_HUNTGROUP);
                 return true;
             }
 

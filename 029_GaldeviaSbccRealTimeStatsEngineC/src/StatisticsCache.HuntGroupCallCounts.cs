@@ -559,7 +559,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     if (_huntGroups.ContainsKey(hgId))
                     {
                         //get for single hg
-                        if ((hgId) != 0)
+                        if ((hgId) != SYSTEM_HUNTGROUP)
                         {
                             // For a single group the stored combined average is returned as it is
                             // after the cast to uint; it is not recomputed from the call counters.
@@ -575,7 +575,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 // 0 itself, the NON_HUNTGROUP entry and any group whose
                                 // DestroyDate has been set away from DateTime.MinValue are all
                                 // left out, so they cannot skew the average.
-                                if (((hg.HGID) != 0) && (hg.Name != NON_HUNTGROUP) && (DateTime.MinValue == hg.DestroyDate))
+                                if (((hg.HGID) != SYSTEM_HUNTGROUP) && (hg.Name != NON_HUNTGROUP) && (DateTime.MinValue == hg.DestroyDate))
                                 {
                                     // Groups whose own average is 0 are skipped and not counted,
                                     // so idle groups do not pull the result down. For example,

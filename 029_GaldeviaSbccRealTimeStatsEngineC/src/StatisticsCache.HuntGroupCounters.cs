@@ -67,7 +67,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             if (_huntGroupMembership != null)
             {
-                if (hgId == 0)
+                if (hgId == SYSTEM_HUNTGROUP)
                 {
                     foreach (int hunGroupId in _huntGroupMembership.Keys)
                     {
@@ -545,7 +545,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     // For example, with HGID 7, OverflowedFromHGID 3 and
                                     // overflowParent 3, group 3 gets both counts and key 0 is left
                                     // unchanged.
-                                    _huntGroups[0].Answered++;
+                                    _huntGroups[SYSTEM_HUNTGROUP].Answered++;
                                 }
                                 else
                                     _huntGroups[callend.OverflowedFromHGID].Answered++;
@@ -586,7 +586,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 }
                                 // In the non-overflow branch the total is raised once for every
                                 // call, whichever group (if any) was credited above.
-                                _huntGroups[0].Answered++;
+                                _huntGroups[SYSTEM_HUNTGROUP].Answered++;
                             }
                         }
                         else if (callDirection == CallSourceEnum.Internal)
@@ -625,8 +625,8 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     _huntGroups[callend.HGID].InternalRecvd++;
                                     _huntGroups[callend.HGID].InternalAnswered++;
                                 }
-                                _huntGroups[0].InternalRecvd++;
-                                _huntGroups[0].InternalAnswered++;
+                                _huntGroups[SYSTEM_HUNTGROUP].InternalRecvd++;
+                                _huntGroups[SYSTEM_HUNTGROUP].InternalAnswered++;
                             }
                         }
                     }
@@ -650,13 +650,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         if (callDirection == CallSourceEnum.Incoming)
                         {
                             _huntGroups[hgId].IncommingOverFlowedToAnswered++;
-                            _huntGroups[0].IncommingOverFlowedToAnswered++;
+                            _huntGroups[SYSTEM_HUNTGROUP].IncommingOverFlowedToAnswered++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 92200, "IncrementHuntGroupOverflowInAnswered -> AnsweredOverflowIn = " + _huntGroups[hgId].IncommingOverFlowedToAnswered);
                         }
                         else if (callDirection == CallSourceEnum.Internal)
                         {
                             _huntGroups[hgId].InternalOverFlowedToAnswered++;
-                            _huntGroups[0].InternalOverFlowedToAnswered++;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalOverFlowedToAnswered++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 92200, "IncrementHuntGroupOverflowInAnswered -> InternalAnsweredOverflowIn = " + _huntGroups[hgId].InternalOverFlowedToAnswered);
                         }
                     }
@@ -680,13 +680,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         if (callDirection == CallSourceEnum.Incoming)
                         {
                             _huntGroups[hgId].AnsweredOther++;
-                            _huntGroups[0].AnsweredOther++;
+                            _huntGroups[SYSTEM_HUNTGROUP].AnsweredOther++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 92200, "IncrementHuntGroupAnsweredOther -> AnsweredOther = " + _huntGroups[hgId].AnsweredOther);
                         }
                         else if (callDirection == CallSourceEnum.Internal)
                         {
                             _huntGroups[hgId].InternalAnsweredOther++;
-                            _huntGroups[0].InternalAnsweredOther++;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalAnsweredOther++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 92200, "IncrementHuntGroupAnsweredOther -> InternalAnsweredOther = " + _huntGroups[hgId].InternalAnsweredOther);
                         }
                     }
@@ -710,13 +710,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         if (callDirection == CallSourceEnum.Incoming)
                         {
                             _huntGroups[hgId].AnsweredVoiceMail++;
-                            _huntGroups[0].AnsweredVoiceMail++;
+                            _huntGroups[SYSTEM_HUNTGROUP].AnsweredVoiceMail++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 92200, "IncrementHuntGroupAnsweredVoiceMail -> AnsweredVoiceMail = " + _huntGroups[hgId].AnsweredVoiceMail);
                         }
                         else if (callDirection == CallSourceEnum.Internal)
                         {
                             _huntGroups[hgId].InternalAnsweredVoiceMail++;
-                            _huntGroups[0].InternalAnsweredVoiceMail++;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalAnsweredVoiceMail++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 92200, "IncrementHuntGroupAnsweredVoiceMail -> InternalAnsweredVoiceMail = " + _huntGroups[hgId].InternalAnsweredVoiceMail);
                         }
                     }
@@ -742,13 +742,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         {
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 9155, "IncommingOverFlowedFromAndAnswered = " + _huntGroups[hgId].IncommingOverFlowedFromAndAnswered);
                             _huntGroups[hgId].IncommingOverFlowedFromAndAnswered++;
-                            _huntGroups[0].IncommingOverFlowedFromAndAnswered++;
+                            _huntGroups[SYSTEM_HUNTGROUP].IncommingOverFlowedFromAndAnswered++;
                         }
                         else if (callDirection == CallSourceEnum.Internal)
                         {
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 9156, "InternalOverFlowedFromAndAnswered = " + _huntGroups[hgId].InternalOverFlowedFromAndAnswered);
                             _huntGroups[hgId].InternalOverFlowedFromAndAnswered++;
-                            _huntGroups[0].InternalOverFlowedFromAndAnswered++;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalOverFlowedFromAndAnswered++;
                         }
                     }
                 }
@@ -771,13 +771,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         if (callDirection == CallSourceEnum.Incoming)
                         {
                             _huntGroups[hgId].Refused++;
-                            _huntGroups[0].Refused++;
+                            _huntGroups[SYSTEM_HUNTGROUP].Refused++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 9261, "IncrementHuntGroupAnswered -> Refused = " + _huntGroups[hgId].Refused);
                         }
                         else if (callDirection == CallSourceEnum.Internal)
                         {
                             _huntGroups[hgId].InternalRefused++;
-                            _huntGroups[0].InternalRefused++;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalRefused++;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 9262, "IncrementHuntGroupAnswered -> InternalRefused = " + _huntGroups[hgId].InternalRefused);
                         }
                     }
@@ -812,7 +812,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 if (overflowParent == callend.HGID)
                                 {
                                     _huntGroups[callend.HGID].Lost++;
-                                    _huntGroups[0].Lost++;
+                                    _huntGroups[SYSTEM_HUNTGROUP].Lost++;
                                 }
                                 else
                                     _huntGroups[callend.OverflowedFromHGID].Lost++;
@@ -820,7 +820,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             else
                             {
                                 _huntGroups[callend.HGID].Lost++;
-                                _huntGroups[0].Lost++;
+                                _huntGroups[SYSTEM_HUNTGROUP].Lost++;
                             }
                         }
                         else if (callDirection == CallSourceEnum.Internal)
@@ -847,7 +847,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             else
                             {
                                 _huntGroups[callend.HGID].InternalLost++;
-                                _huntGroups[0].InternalLost++;
+                                _huntGroups[SYSTEM_HUNTGROUP].InternalLost++;
                             }
                         }
                     }

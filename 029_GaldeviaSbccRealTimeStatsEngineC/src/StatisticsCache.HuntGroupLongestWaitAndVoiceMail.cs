@@ -156,7 +156,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 // Index 0 of each list is treated as the oldest entry. It holds the time the call
                 // joined, so the wait is now minus that time. For example, a call that joined at
                 // 10:00:00, read at 10:02:30, gives 150.
-                if (hgId != 0)
+                if (hgId != SYSTEM_HUNTGROUP)
                 {
                     if (callDirection == CallSourceEnum.External)
                     {
@@ -209,7 +209,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 // Only real groups count: not id 0, not destroyed (DestroyDate
                                 // still MinValue), and not the NON_HUNTGROUP entry. The result is
                                 // the largest wait among them.
-                                if ((huntGroupLongestWaitTimeValues[i].HGID != 0) &&
+                                if ((huntGroupLongestWaitTimeValues[i].HGID != SYSTEM_HUNTGROUP) &&
                                     (huntGroupLongestWaitTimeValues[i].OverflowLongestWaitTimeInCurrentQueueExternal.Count > 0 &&
                                     DateTime.MinValue == huntGroupLongestWaitTimeValues[i].DestroyDate &&
                                     (!huntGroupLongestWaitTimeValues[i].Name.Equals(NON_HUNTGROUP))))
@@ -226,7 +226,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             var huntGroupLongestWaitTimeValues = _huntGroups.Values.ToArray();
                             for (int i = 0; i < huntGroupLongestWaitTimeValues.GetLength(0); i++)
                             {
-                                if ((huntGroupLongestWaitTimeValues[i].HGID != 0) &&
+                                if ((huntGroupLongestWaitTimeValues[i].HGID != SYSTEM_HUNTGROUP) &&
                                     (huntGroupLongestWaitTimeValues[i].LongestWaitTimeInCurrentQueueExternal.Count > 0 &&
                                     DateTime.MinValue == huntGroupLongestWaitTimeValues[i].DestroyDate &&
                                     (!huntGroupLongestWaitTimeValues[i].Name.Equals(NON_HUNTGROUP))))
@@ -246,7 +246,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             var huntGroupLongestWaitTimeValues = _huntGroups.Values.ToArray();
                             for (int i = 0; i < huntGroupLongestWaitTimeValues.GetLength(0); i++)
                             {
-                                if ((huntGroupLongestWaitTimeValues[i].HGID != 0) &&
+                                if ((huntGroupLongestWaitTimeValues[i].HGID != SYSTEM_HUNTGROUP) &&
                                     (huntGroupLongestWaitTimeValues[i].OverflowLongestWaitTimeInCurrentQueueInternal.Count > 0 &&
                                     DateTime.MinValue == huntGroupLongestWaitTimeValues[i].DestroyDate &&
                                     (!huntGroupLongestWaitTimeValues[i].Name.Equals(NON_HUNTGROUP))))
@@ -263,7 +263,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             var huntGroupLongestWaitTimeValues = _huntGroups.Values.ToArray();
                             for (int i = 0; i < huntGroupLongestWaitTimeValues.GetLength(0); i++)
                             {
-                                if ((huntGroupLongestWaitTimeValues[i].HGID != 0) &&
+                                if ((huntGroupLongestWaitTimeValues[i].HGID != SYSTEM_HUNTGROUP) &&
                                     (huntGroupLongestWaitTimeValues[i].LongestWaitTimeInCurrentQueueInternal.Count > 0 &&
                                     DateTime.MinValue == huntGroupLongestWaitTimeValues[i].DestroyDate &&
                                      (!huntGroupLongestWaitTimeValues[i].Name.Equals(NON_HUNTGROUP))))
@@ -311,7 +311,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 {
                     if (_huntGroups.ContainsKey(hgId))
                     {
-                        if (hgId != 0)
+                        if (hgId != SYSTEM_HUNTGROUP)
                         {
                             NewVoiceMessageCount = _huntGroups[hgId].NewVoiceMailCount;
                         }
@@ -319,7 +319,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         {
                             foreach (HG hgRecord in _huntGroups.Values)
                             {
-                                if (hgRecord.HGID != 0 && DateTime.MinValue == hgRecord.DestroyDate)
+                                if (hgRecord.HGID != SYSTEM_HUNTGROUP && DateTime.MinValue == hgRecord.DestroyDate)
                                 {
                                     NewVoiceMessageCount += hgRecord.NewVoiceMailCount;
                                 }

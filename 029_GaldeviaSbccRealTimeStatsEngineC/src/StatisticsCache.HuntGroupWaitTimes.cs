@@ -30,7 +30,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         // Id 0 stands for calls in no hunt group, so it gets a figure built from
                         // every other group instead of its own fields.
-                        if (hgId != 0)
+                        if (hgId != SYSTEM_HUNTGROUP)
                         {
                             if (callDirection == CallSourceEnum.Inbound)
                                 count = (UInt32)_huntGroups[hgId].CombinedIncommingAgerageWaitSeconds;
@@ -50,7 +50,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     // Skips the id 0 entry itself, the group named NON_HUNTGROUP
                                     // and any group with a destroy date set. DestroyDate left at
                                     // DateTime.MinValue marks a group that is still live.
-                                    if ((hg.HGID != 0) && (NON_HUNTGROUP != hg.Name) && (hg.DestroyDate == DateTime.MinValue))
+                                    if ((hg.HGID != SYSTEM_HUNTGROUP) && (NON_HUNTGROUP != hg.Name) && (hg.DestroyDate == DateTime.MinValue))
                                         if (hg.CombinedIncommingAgerageWaitSeconds != 0)
                                         {
                                             count += (UInt32)hg.CombinedIncommingAgerageWaitSeconds;
@@ -70,7 +70,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 int counter = 0;
                                 foreach (HG hg in _huntGroups.Values)
                                 {
-                                    if ((hg.HGID != 0) && (NON_HUNTGROUP != hg.Name) && (hg.DestroyDate == DateTime.MinValue))
+                                    if ((hg.HGID != SYSTEM_HUNTGROUP) && (NON_HUNTGROUP != hg.Name) && (hg.DestroyDate == DateTime.MinValue))
                                         if (hg.CombinedInternalAgerageWaitSeconds != 0)
                                         {
                                             count += (UInt32)hg.CombinedInternalAgerageWaitSeconds;
@@ -153,7 +153,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         // Only the id 0 entry has to exist for the aggregate. Its own peak fields
                         // are never read.
-                        if (hgId != 0)
+                        if (hgId != SYSTEM_HUNTGROUP)
                         {
                             if (callDirection == CallSourceEnum.Inbound)
                             {
@@ -186,7 +186,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     foreach (HG hg in _huntGroups.Values)
                                     {
                                         //Get Only non Destroyed
-                                        if ((hg.HGID != 0) && (hg.DestroyDate == DateTime.MinValue))
+                                        if ((hg.HGID != SYSTEM_HUNTGROUP) && (hg.DestroyDate == DateTime.MinValue))
                                             count = Math.Max((UInt32)hg.LongestWaitPeakSeconds, count);
                                     }
                                 }
@@ -195,7 +195,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     foreach (HG hg in _huntGroups.Values)
                                     {
                                         //Get Only non Destroyed
-                                        if ((hg.HGID != 0) && (hg.DestroyDate == DateTime.MinValue))
+                                        if ((hg.HGID != SYSTEM_HUNTGROUP) && (hg.DestroyDate == DateTime.MinValue))
                                             count = Math.Max((UInt32)hg.LongestOverflowWaitPeakSeconds, count);
                                     }
                                 }
@@ -208,7 +208,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     foreach (HG hg in _huntGroups.Values)
                                     {
                                         //Get Only non Destroyed
-                                        if ((hg.HGID != 0) && (hg.DestroyDate == DateTime.MinValue))
+                                        if ((hg.HGID != SYSTEM_HUNTGROUP) && (hg.DestroyDate == DateTime.MinValue))
                                             count = Math.Max((UInt32)hg.LongestWaitPeakSecondsInternal, count);
                                     }
                                 }
@@ -217,7 +217,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                     foreach (HG hg in _huntGroups.Values)
                                     {
                                         //Get Only non Destroyed
-                                        if ((hg.HGID != 0) && (hg.DestroyDate == DateTime.MinValue))
+                                        if ((hg.HGID != SYSTEM_HUNTGROUP) && (hg.DestroyDate == DateTime.MinValue))
                                             count = Math.Max((UInt32)hg.LongestOverflowWaitPeakSecondsInternal, count);
                                     }
                                 }

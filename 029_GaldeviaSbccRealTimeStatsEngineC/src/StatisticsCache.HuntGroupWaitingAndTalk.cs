@@ -35,26 +35,26 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             // DecrementHuntGroupOverflowedCallsWaiting, so Overflowed keeps
                             // growing.
                             _huntGroups[hgId].IncommingOverFlowedCallsWaiting += 1;
-                            _huntGroups[0].IncommingOverFlowedCallsWaiting += 1;
+                            _huntGroups[SYSTEM_HUNTGROUP].IncommingOverFlowedCallsWaiting += 1;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9261,
                                 "IncrementHuntGroupOverflowedCallsWaiting -> IncommingOverFlowedCallsWaiting = " +
                                 _huntGroups[hgId].IncommingOverFlowedCallsWaiting);
 
                             _huntGroups[hgId].Overflowed++;
-                            _huntGroups[0].Overflowed++;
+                            _huntGroups[SYSTEM_HUNTGROUP].Overflowed++;
 
 
                         }
                         else if (callDirection == CallSourceEnum.Internal)
                         {
                             _huntGroups[hgId].InternalOverFlowedCallsWaiting += 1;
-                            _huntGroups[0].InternalOverFlowedCallsWaiting += 1;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalOverFlowedCallsWaiting += 1;
                             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9262,
                               "IncrementHuntGroupOverflowedCallsWaiting -> InternalOverFlowedCallsWaiting = " +
                               _huntGroups[hgId].InternalOverFlowedCallsWaiting);
 
                             _huntGroups[hgId].InternalOverflowed++;
-                            _huntGroups[0].InternalOverflowed++;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalOverflowed++;
 
 
                         }
@@ -92,9 +92,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 _huntGroups[hgId].IncommingOverFlowedCallsWaiting -= 1;
                                 // The aggregate is guarded separately so it never drops below
                                 // zero, even if it has fallen out of step with the groups.
-                                if (_huntGroups[0].IncommingOverFlowedCallsWaiting > 0)
+                                if (_huntGroups[SYSTEM_HUNTGROUP].IncommingOverFlowedCallsWaiting > 0)
                                 {
-                                    _huntGroups[0].IncommingOverFlowedCallsWaiting -= 1;
+                                    _huntGroups[SYSTEM_HUNTGROUP].IncommingOverFlowedCallsWaiting -= 1;
                                 }
                                 RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9271,
                                 "IncrementHuntGroupOverflowedCallsWaiting -> IncommingOverFlowedCallsWaiting = " +
@@ -112,9 +112,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             if (_huntGroups[hgId].InternalOverFlowedCallsWaiting > 0)
                             {
                                 _huntGroups[hgId].InternalOverFlowedCallsWaiting -= 1;
-                                if (_huntGroups[0].InternalOverFlowedCallsWaiting > 0)
+                                if (_huntGroups[SYSTEM_HUNTGROUP].InternalOverFlowedCallsWaiting > 0)
                                 {
-                                    _huntGroups[0].InternalOverFlowedCallsWaiting -= 1;
+                                    _huntGroups[SYSTEM_HUNTGROUP].InternalOverFlowedCallsWaiting -= 1;
                                 }
                                 RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9272,
                                   "DecrementHuntGroupOverflowedCallsWaiting -> IncommingOverFlowedCallsWaiting = " +
@@ -157,7 +157,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9155,
                                 "IncommingOverFlowedFromAndLost = " + _huntGroups[hgId].IncommingOverFlowedFromAndLost);
                             _huntGroups[hgId].IncommingOverFlowedFromAndLost += 1;
-                            _huntGroups[0].IncommingOverFlowedFromAndLost += 1;
+                            _huntGroups[SYSTEM_HUNTGROUP].IncommingOverFlowedFromAndLost += 1;
                             // Returning here keeps an inbound call from also reaching the internal
                             // branch.
                             return;
@@ -167,7 +167,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9156,
                                 "InternalOverFlowedFromAndLost = " + _huntGroups[hgId].InternalOverFlowedFromAndLost);
                             _huntGroups[hgId].InternalOverFlowedFromAndLost += 1;
-                            _huntGroups[0].InternalOverFlowedFromAndLost += 1;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalOverFlowedFromAndLost += 1;
                         }
                     }
                 }
@@ -272,7 +272,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     _huntGroups[hgId].CallsWaiting++;
                     // Key 0 holds the totals across all groups. When hgId is 0 itself, both lines
                     // hit the same entry and it rises by 2.
-                    _huntGroups[0].CallsWaiting++;
+                    _huntGroups[SYSTEM_HUNTGROUP].CallsWaiting++;
 
                     RealtimeUtilities.CallWaitingTraceSource.TraceEvent(TraceEventType.Verbose, 9281,
                   "IncrementHuntGroupCallsWaiting -> CallsWaiting = " + _huntGroups[hgId].CallsWaiting + " CallId =" + callId + " HG = " + hgId);
@@ -286,7 +286,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 else if (callDirection == CallSourceEnum.Internal)
                 {
                     _huntGroups[hgId].InternalCallsWaiting++;
-                    _huntGroups[0].InternalCallsWaiting++;
+                    _huntGroups[SYSTEM_HUNTGROUP].InternalCallsWaiting++;
 
                     RealtimeUtilities.CallWaitingTraceSource.TraceEvent(TraceEventType.Verbose, 9282,
                       "IncrementHuntGroupCallsWaiting -> InternalCallsWaiting = " + _huntGroups[hgId].InternalCallsWaiting + " CallId =" + callId + " HG = " + hgId);
@@ -373,9 +373,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _huntGroups[hgId].CallsWaiting--;
                         // The total at key 0 is guarded on its own, so it can stop at zero while a
                         // group counter is still above zero.
-                        if (_huntGroups[0].CallsWaiting > 0)
+                        if (_huntGroups[SYSTEM_HUNTGROUP].CallsWaiting > 0)
                         {
-                            _huntGroups[0].CallsWaiting--;
+                            _huntGroups[SYSTEM_HUNTGROUP].CallsWaiting--;
                         }
                         RealtimeUtilities.CallWaitingTraceSource.TraceEvent(TraceEventType.Verbose, 9291,
                   "DecrementHuntGroupCallsWaiting -> CallsWaiting = " + _huntGroups[hgId].CallsWaiting + " CallId =" + callId + " HG = " + hgId);
@@ -398,9 +398,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     if (_huntGroups[hgId].InternalCallsWaiting > 0)
                     {
                         _huntGroups[hgId].InternalCallsWaiting--;
-                        if (_huntGroups[0].InternalCallsWaiting > 0)
+                        if (_huntGroups[SYSTEM_HUNTGROUP].InternalCallsWaiting > 0)
                         {
-                            _huntGroups[0].InternalCallsWaiting--;
+                            _huntGroups[SYSTEM_HUNTGROUP].InternalCallsWaiting--;
                         }
                         RealtimeUtilities.CallWaitingTraceSource.TraceEvent(TraceEventType.Verbose, 9292,
                     "DecrementHuntGroupCallsWaiting -> InternalCallsWaiting = " + _huntGroups[hgId].InternalCallsWaiting + " CallId =" + callId + " HG = " + hgId);
@@ -567,10 +567,10 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                                 "_transferedFrom = " + _huntGroups[hgId].TransferedFrom);
                             // Transfers are never counted against key 0 as a group in its own
                             // right, so the aggregate rises exactly once per transfer.
-                            if (hgId != 0)
+                            if (hgId != SYSTEM_HUNTGROUP)
                             {
                                 _huntGroups[hgId].TransferedFrom += 1;
-                                _huntGroups[0].TransferedFrom += 1;
+                                _huntGroups[SYSTEM_HUNTGROUP].TransferedFrom += 1;
                             }
                             // Returning here keeps an inbound transfer from also reaching the
                             // internal branch.
@@ -580,10 +580,10 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         {
                             RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 9156,
                                 "_transferedFromInternal = " + _huntGroups[hgId].TransferedFromInternal);
-                            if (hgId != 0)
+                            if (hgId != SYSTEM_HUNTGROUP)
                             {
                                 _huntGroups[hgId].TransferedFromInternal += 1;
-                                _huntGroups[0].TransferedFromInternal += 1;
+                                _huntGroups[SYSTEM_HUNTGROUP].TransferedFromInternal += 1;
                             }
                         }
                     }

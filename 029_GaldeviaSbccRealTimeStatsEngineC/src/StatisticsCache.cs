@@ -222,7 +222,7 @@ using System;
                         agentStat.IncrementAPFParams(e.ViewId, e.TalkTimeData.AgentId, e.TalkTimeData.HuntGroupId, e.TalkTimeData.CallDirection, aPFRulesExecuter.IncrementBoth, _huntGroups, huntGroupsToIncrement);
                         // It is then counted again under hunt group 0, which keeps a total for the
                         // agent across all hunt groups.
-                        agentStat.IncrementAPFParams(e.ViewId, e.TalkTimeData.AgentId, 0, e.TalkTimeData.CallDirection, aPFRulesExecuter.IncrementBoth, _huntGroups, huntGroupsToIncrement);
+                        agentStat.IncrementAPFParams(e.ViewId, e.TalkTimeData.AgentId, SYSTEM_HUNTGROUP, e.TalkTimeData.CallDirection, aPFRulesExecuter.IncrementBoth, _huntGroups, huntGroupsToIncrement);
                     }
                 }
             }
