@@ -435,8 +435,8 @@ namespace Galdevia.Sbcc.DatabaseMonitor
 			{
 				// A non-numeric part throws here, outside the per-run try, which ends the monitor
 				// thread.
-				nextRunTime = nextRunTime.AddHours((double)Convert.ToInt32(coll[0]));
-				nextRunTime = nextRunTime.AddMinutes((double)Convert.ToInt32(coll[1]));
+				nextRunTime = nextRunTime.AddHours(Convert.ToInt32(coll[0]));
+				nextRunTime = nextRunTime.AddMinutes(Convert.ToInt32(coll[1]));
 			}
 
 			// No time determined based on monitor time, default to
