@@ -451,7 +451,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// <param name="hgId"></param>
         /// <param name="callId"></param>
         /// <param name="callDirection"></param>
-        public void OverflowHuntGroupLongestTimeInCurretQueue(int overflowParent, int hgId, int callId, CallSourceEnum callDirection)
+        public void OverflowHuntGroupLongestTimeInCurrentQueue(int overflowParent, int hgId, int callId, CallSourceEnum callDirection)
         {
             Object dt = 0;
             if (_huntGroups != null)

@@ -2441,7 +2441,7 @@ namespace Galdevia.Sbcc.StatFulfilmentEngine
         /// <remarks></remarks>
         public HuntGroupState HandleQueueState(Statistic stat)
         {
-            var htState = new HuntGroupState();
+            var queueState = new HuntGroupState();
             var hGState = _statisticsCache.GetHuntGroupState(stat.TargetId);
             // If the cache state matches none of the cases, the activity id stays at the enum's
             // default value.
@@ -2469,12 +2469,12 @@ namespace Galdevia.Sbcc.StatFulfilmentEngine
             }
             // Stored as a short. Together with the greater-than-zero check in GetState, this
             // decides whether the cache is updated.
-            htState.ActivityId = (short)activityId;
-            htState.HGId = stat.TargetId;
+            queueState.ActivityId = (short)activityId;
+            queueState.HGId = stat.TargetId;
             // The time the queue entered its current state, which feeds the queue state time stat
             // in case 12.
-            htState.StartDate = _statisticsCache.HuntGroupCurrentStateTimeStamp(stat.TargetId);
-            return htState;
+            queueState.StartDate = _statisticsCache.HuntGroupCurrentStateTimeStamp(stat.TargetId);
+            return queueState;
         }
 
         #endregion State

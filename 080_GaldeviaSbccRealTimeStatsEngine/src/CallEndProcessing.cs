@@ -117,7 +117,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                         OnHuntGroupQueuing(callEnd, statCache, asaEngine);
                         break;
                     case (int)CallStateEnum.Clearing:
-		                OnHutGroupClearing(callEnd, statCache, asaEngine);
+		                OnHuntGroupClearing(callEnd, statCache, asaEngine);
                         break;
 
                         
@@ -1194,7 +1194,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         /// <param name="callEnd"></param>
         /// <param name="statCache"></param>
         /// <param name="asaEngine"></param>
-        private void OnHutGroupClearing(CallEnd callEnd, StatisticsCache statCache, 
+        private void OnHuntGroupClearing(CallEnd callEnd, StatisticsCache statCache, 
             Galdevia.Sbcc.Statistics.StatisticsEngine asaEngine)
         {
 		    // Clearing a hunt group call only undoes its waiting counts. Lost and answered figures
