@@ -2105,7 +2105,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// </summary>
         void IncrementCallStatInterface.IncrementAPFParams(int viewId, int agentId, int huntGroupId, CallSourceEnum callDirection, bool incrementBoth, Dictionary<int, HG> _huntGroups, List<int> huntGroupList)
         {
-            IncrementHuntgRoupAPFParams(viewId, agentId, huntGroupId, callDirection, incrementBoth, _huntGroups, huntGroupList);
+            IncrementHuntGroupAPFParams(viewId, agentId, huntGroupId, callDirection, incrementBoth, _huntGroups, huntGroupList);
             if (huntGroupId >= 0)
             {
                 if (_agentHuntGroupStats.ContainsKey(huntGroupId))
@@ -2165,7 +2165,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// huntGroupId does nothing, even for agent-initiated calls that would fan out to other
         /// groups.
         /// </summary>
-        private void IncrementHuntgRoupAPFParams(int viewId, int agentId, int huntGroupId, CallSourceEnum callDirection, bool incrementBoth, Dictionary<int, HG> _huntGroups, List<int> huntGroupList)
+        private void IncrementHuntGroupAPFParams(int viewId, int agentId, int huntGroupId, CallSourceEnum callDirection, bool incrementBoth, Dictionary<int, HG> _huntGroups, List<int> huntGroupList)
         {
             if (_huntGroups != null)
             {
@@ -2286,7 +2286,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     HandleInternalMade(agentActivity, huntGroups, talkTimeData, agentHuntGroupMembership);
                     break;
                 case (short)AgentActivityType.CallInternalReceived:
-                    HandleInternalRecived(agentActivity, huntGroups, talkTimeData, agentHuntGroupMembership);
+                    HandleInternalReceived(agentActivity, huntGroups, talkTimeData, agentHuntGroupMembership);
                     break;
             }
             AddTalkTimeDatatoList(agentActivity, talkTimeData);
@@ -2350,7 +2350,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             }
         }
 
-        private void HandleInternalRecived(AgentActivity agentActivity, Dictionary<int, HG> huntGroups, TalkTimeData talkTimeData, Dictionary<int, List<int>> agentHuntGroupMembership)
+        private void HandleInternalReceived(AgentActivity agentActivity, Dictionary<int, HG> huntGroups, TalkTimeData talkTimeData, Dictionary<int, List<int>> agentHuntGroupMembership)
         {
             // An internal received call starts internal tracking and counts as answered. Ring time
             // is added only if the call has not been on hold, so a resumed call does not count the

@@ -836,13 +836,13 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             {
                 performanceStats = new PerformanceStats();
 
-                IncreMentPeromanceStat(
+                IncrementPerformanceStat(
                     performanceStats,
                     incrementBoth);
             }
             else
             {
-                IncreMentPeromanceStat(
+                IncrementPerformanceStat(
                     performanceStats,
                     incrementBoth);
             }
@@ -856,7 +856,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// Example: 3 calls with incrementBoth and 1 without give 4 answered and 3 meeting the
         /// service level.
         /// </summary>
-        private void IncreMentPeromanceStat(
+        private void IncrementPerformanceStat(
             PerformanceStats performanceStats,
             bool incrementBoth)
         {

@@ -200,7 +200,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             return alarm2.timeEnteredStatus.CompareTo(alarm1.timeEnteredStatus);
         }
 
-        private void IncrementHuntgRoupAPFParams(bool incrementBoth, TalkTimeDataEventArgs e)
+        private void IncrementHuntGroupAPFParams(bool incrementBoth, TalkTimeDataEventArgs e)
         {
             //if this hunt group is not in the cache, then do nothing
             if (_huntGroups != null && _huntGroups.ContainsKey(e.TalkTimeData.HuntGroupId))
@@ -363,7 +363,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 #endregion
 
         #region StatisticFacadeCalls
-        public float MgtGetSatsOverallRequestAvgTime()
+        public float MgtGetStatsOverallRequestAvgTime()
         {
             return _statRequestOverallAvgTime;
         }
@@ -564,7 +564,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         }
 
 
-        public void CleaupStaleStatRegistrations()
+        public void CleanupStaleStatRegistrations()
         {
             Statistic[] safeStatCache = null;
 

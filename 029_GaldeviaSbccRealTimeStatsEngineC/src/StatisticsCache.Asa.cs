@@ -181,7 +181,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         // Internal relationships are built only after every view threshold has
                         // been created. A failure is written to the application event log, and the
                         // snapshot handler is still attached afterwards.
-                        _asaEngine.InitializeIntenalRelationships();
+                        _asaEngine.InitializeInternalRelationships();
                     }
                     catch (Exception e)
                     {

@@ -844,11 +844,11 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 //check if agent is in availablity
                 if (_huntGroupMembership != null && _huntGroupMembership.ContainsKey(aghg.HGID))
                 {
-                    this.CleanupAvaialbility(aghg.AgentID, aghg.HGID);
+                    this.CleanupAvailability(aghg.AgentID, aghg.HGID);
 
                     if (removeFromSystem == true)
                     {
-                        this.CleanupAvaialbility(aghg.AgentID, (int)ReportingHGIDS.ACD_AGENTS_IN_SYSTEM);
+                        this.CleanupAvailability(aghg.AgentID, (int)ReportingHGIDS.ACD_AGENTS_IN_SYSTEM);
                     }
 
                     int[] agents = { aghg.HGID, (int)ReportingHGIDS.ACD_AGENTS_IN_SYSTEM };
@@ -865,7 +865,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// enumerated. Every matching entry releases its availability instance, but only the last
         /// one found is removed.
         /// </summary>
-        private void CleanupAvaialbility(int AgentID, int HGID)
+        private void CleanupAvailability(int AgentID, int HGID)
         {
             // Really should not get an  AvailabilityRemove where we cannot find the Availability
             List<AgentAvailability> list = null;

@@ -95,11 +95,11 @@ namespace Galdevia.Sbcc.RealTimeManagement.Service
                             actionResponse.InvokeSuccessFlag = true;
                         break;
                         case "startbackgroundthread":
-                            _realtimeStatsEngine.StartBackgroudTasksThread();
+                            _realtimeStatsEngine.StartBackgroundTasksThread();
                             actionResponse.InvokeSuccessFlag = true;
                         break;
                         case "stopbackgroundthread":
-                            _realtimeStatsEngine.StopBackgroudTasksThread();
+                            _realtimeStatsEngine.StopBackgroundTasksThread();
                             actionResponse.InvokeSuccessFlag = true;
                         break;
                         case "startalarmsysthread":

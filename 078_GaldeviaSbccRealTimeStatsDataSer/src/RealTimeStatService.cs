@@ -767,7 +767,7 @@ namespace Galdevia.Sbcc.RealTimeStatsDataService.Engine
 
             if (_realtimeStatsEngine != null)
             {
-                serverConfigured = _realtimeStatsEngine.InititializeCache();
+                serverConfigured = _realtimeStatsEngine.InitializeCache();
             }
 
             return serverConfigured;

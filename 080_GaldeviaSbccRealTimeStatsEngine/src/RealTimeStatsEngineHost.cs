@@ -94,12 +94,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             StartAlarmsEngineThread();
             StartCallEndsProcessingThread();
             StartStatFulfilmentThread();
-            StartBackgroudTasksThread();
+            StartBackgroundTasksThread();
         }
 
         public void Stop()
         {
-            StopBackgroudTasksThread();
+            StopBackgroundTasksThread();
             StopStartStatFulfilmentThread();
             StopCallEndsEventThread();
             StopAlarmsEngineThread();
@@ -112,7 +112,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             get { return _cacheStatus; }
         }
 
-        public bool InititializeCache()
+        public bool InitializeCache()
         {
             return _cacheStatus == CacheStatus.Ready;
         }
@@ -167,12 +167,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             JoinWorker(_fulfilmentThread);
         }
 
-        public void StartBackgroudTasksThread()
+        public void StartBackgroundTasksThread()
         {
             StartWorker(ref _backgroundThread, ref _backgroundRunning, BackgroundLoop, "BackgroundTasks");
         }
 
-        public void StopBackgroudTasksThread()
+        public void StopBackgroundTasksThread()
         {
             _backgroundRunning = false;
             JoinWorker(_backgroundThread);
@@ -278,7 +278,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 }
                 try
                 {
-                    _statsCache.SetAgentAcitivtyStateDirect(activity);
+                    _statsCache.SetAgentActivityStateDirect(activity);
                     _statsCache.AddAgentActivityRecordToQueue(activity);
                     // The talk tracking follows the agent's activities as they start; an ended
                     // activity (EndAgentActivity) would start its tracking again from its start.
@@ -303,7 +303,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                         _statFulfilment.UpdateStatistics(stat);
                         Interlocked.Increment(ref _statsServed);
                     }
-                    _statsCache.CleaupStaleStatRegistrations();
+                    _statsCache.CleanupStaleStatRegistrations();
                 }
                 catch (Exception e)
                 {
@@ -700,7 +700,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
             activity.ReasonDescription = reasonDescription;
             activity.StartDate = DateTime.Now;
             activity.isAdded = true;
-            return _statsCache.SetAgentAcitivtyStateDirect(activity);
+            return _statsCache.SetAgentActivityStateDirect(activity);
         }
 
         #endregion

@@ -232,7 +232,7 @@ namespace Galdevia.Sbcc.Statistics
 
                         // GetNextEvent returns null during initialization; ProcessCallEvent
                         // ignores null, so the event stays queued until
-                        // InitializeIntenalRelationships finishes.
+                        // InitializeInternalRelationships finishes.
                         this.ProcessCallEvent(this.GetNextEvent());
                     }
                     ProcessHuntGroupPresentedPendingLostCallExipired();
@@ -687,7 +687,7 @@ namespace Galdevia.Sbcc.Statistics
                 {
                     // Raises the hunt group's lost-call deadline to this view's threshold only if
                     // the hunt group already exists; hunt groups created later pick it up in
-                    // InitializeIntenalRelationships or AddHuntGroupToAsa.
+                    // InitializeInternalRelationships or AddHuntGroupToAsa.
                     if (_huntGroups.ContainsKey(parentId))
                     {
                         if (_huntGroups[parentId].LongestLostCallThreshold < lostCallSecondsThreshold)
@@ -842,7 +842,7 @@ namespace Galdevia.Sbcc.Statistics
                             StatEngineTrace._statsMonitoredEntityTrace.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 5103,
                                "ASAEng AddHuntGroupToAsa Sinking Agent Stats notification for Agent Id " + currId + " Stat Source" + curr.CallSource);
                             // Agent statistic changes go to the hunt group's subscriber sink.
-                            // Unlike InitializeIntenalRelationships, stat_StatValueUpdatedEvent is
+                            // Unlike InitializeInternalRelationships, stat_StatValueUpdatedEvent is
                             // not attached here, so overflow answers by these agents are not
                             // forwarded.
                             curr.StatValueUpdatedEvent += parentStat.GetSubscribersSink();
@@ -1016,7 +1016,7 @@ namespace Galdevia.Sbcc.Statistics
         /// views are registered. Calling it again calls AddViewStat and attaches handlers again for
         /// entities that already exist.
         /// </summary>
-        public void InitializeIntenalRelationships()
+        public void InitializeInternalRelationships()
         {
             // While set, GetNextEvent returns null, so the processing thread does not dequeue
             // events during the build.

@@ -454,7 +454,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// </summary>
         /// <param name="TransferedFromHGId"></param>
         /// <returns></returns>
-        public int GetOverflowHostFromHistroy(int TransferedFromHGId)
+        public int GetOverflowHostFromHistory(int TransferedFromHGId)
         {
             if (_overflowStatusHistory != null)
             {
@@ -501,7 +501,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
         /// <summary>
         /// Moves the current status into history. After this HasOverflowed is false, and
-        /// GetOverflowHostFromHistroy can still find the host.
+        /// GetOverflowHostFromHistory can still find the host.
         /// </summary>
         public void ClearCurrentOverflowedStatus(DateTime endOverflowTime)
         {

@@ -236,7 +236,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             {
                 lock (_currentCallsListLockObj)
                 {
-                    overflowedHost = _currentCallsList[callListGuid].GetOverflowHostFromHistroy(TransferedFromHGId);
+                    overflowedHost = _currentCallsList[callListGuid].GetOverflowHostFromHistory(TransferedFromHGId);
                 }
             }
             else
@@ -928,7 +928,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         /// </summary>
         /// <param name="agentActivity"></param>
         /// <returns></returns>
-        public bool SetAgentAcitivtyStateDirect(AgentActivity agentActivity)
+        public bool SetAgentActivityStateDirect(AgentActivity agentActivity)
         {
             bool result = false;
 
