@@ -40,7 +40,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         // When the agent is in a logged on state and they login to a different hunt group the current status is then persisted. 
         // So if there was a call progress using the original hunt group our phone would continue to show the call in progress.
         //
-        private AgentStateStatisticEnum _presistedAgentStatisticState;
+        private AgentStateStatisticEnum _persistedAgentStatisticState;
         //
         // The Persisted activity will hold the value and we restore the phone back to that value when the agent logs back onto the original hunt group.
         // Likewise the current status can be overwritten by calls going into the agents other hunt groups so we just restore the persisted value and then
@@ -50,7 +50,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         //
         // Persisted Call State
         //
-        private AgentStateStatisticEnum _presistedCallState;
+        private AgentStateStatisticEnum _persistedCallState;
         //
         // The Just Logged Back Into hunt group allows us to deal with the condition where the agent disables the hunt group, logs off, logs back in then reenables the hunt group
         // The stats engine vectoring logic will change the agent collection to be present and we need to restore the agent back to the back office state we were in before 
@@ -266,14 +266,14 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     // Start - Restore Agent Back to Previous State
                     //
                     if (_currentAgentStatisticState == AgentStateStatisticEnum.InAfterCallWork &&
-                        _presistedCallState != AgentStateStatisticEnum.InCall &&
-                        _presistedCallState != AgentStateStatisticEnum.InEncroachedCall)
+                        _persistedCallState != AgentStateStatisticEnum.InCall &&
+                        _persistedCallState != AgentStateStatisticEnum.InEncroachedCall)
                     {
                         // After-call work is kept as the pending call state unless a call state
                         // was saved when the hunt group was disabled. Only InCall and
                         // InEncroachedCall are brought back by the default branch below, so
                         // after-call work still ends up as InAvailable.
-                        _presistedCallState = _currentAgentStatisticState;
+                        _persistedCallState = _currentAgentStatisticState;
                     }
 
                     // The restore checks run in priority order: non-hunt-group holding first, then
@@ -281,7 +281,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     // saved under one of these wins over anything after it. Each check also
                     // accepts the saved activity status, so either half of the saved pair is
                     // enough to restore.
-                    if ((_presistedAgentStatisticState == AgentStateStatisticEnum.InNonHuntGroupHolding) || (_persistedCurrentStatus == AgentHuntGroupActvityEnum.NonHuntGroupHolding))
+                    if ((_persistedAgentStatisticState == AgentStateStatisticEnum.InNonHuntGroupHolding) || (_persistedCurrentStatus == AgentHuntGroupActvityEnum.NonHuntGroupHolding))
                     {
                         _currentAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
                         _currentStatus = AgentHuntGroupActvityEnum.NonHuntGroupHolding;
@@ -294,7 +294,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _justHGEnableBNATransitioned = false;
                         _justSetAgentCurrentStatus = false;
                     }
-                    else if ((_presistedAgentStatisticState == AgentStateStatisticEnum.InBreak) || (_persistedCurrentStatus == AgentHuntGroupActvityEnum.LogonAfterCallWork))
+                    else if ((_persistedAgentStatisticState == AgentStateStatisticEnum.InBreak) || (_persistedCurrentStatus == AgentHuntGroupActvityEnum.LogonAfterCallWork))
                     {
                         // A saved LogonAfterCallWork activity maps to the InBreak statistic state.
                         // The ACW name refers to the activity, not to InAfterCallWork.
@@ -306,7 +306,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _justHGEnableBNATransitioned = false;
                         _justSetAgentCurrentStatus = false;
                     }
-                    else if (_presistedAgentStatisticState == AgentStateStatisticEnum.InEncroachedCall)
+                    else if (_persistedAgentStatisticState == AgentStateStatisticEnum.InEncroachedCall)
                     {
                         //
                         // Need to restore the restored status also because when agent has a busy call and after logged off and logg on
@@ -325,7 +325,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _justSetAgentCurrentStatus = true;
 
                     }
-                    else if ((_presistedAgentStatisticState == AgentStateStatisticEnum.AutoOriginateCall) || (_persistedCurrentStatus == AgentHuntGroupActvityEnum.AutoOriginateCall))
+                    else if ((_persistedAgentStatisticState == AgentStateStatisticEnum.AutoOriginateCall) || (_persistedCurrentStatus == AgentHuntGroupActvityEnum.AutoOriginateCall))
                     {
                         _currentAgentStatisticState = AgentStateStatisticEnum.AutoOriginateCall;
                         _currentStatus = AgentHuntGroupActvityEnum.AutoOriginateCall;
@@ -342,9 +342,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         // disabled, that call state is put back. Only in that case is the
                         // presentation state brought into line.
                         _currentStatus = AgentHuntGroupActvityEnum.LogonAvailable;
-                        if ((_presistedCallState == AgentStateStatisticEnum.InEncroachedCall) || (_presistedCallState == AgentStateStatisticEnum.InCall))
+                        if ((_persistedCallState == AgentStateStatisticEnum.InEncroachedCall) || (_persistedCallState == AgentStateStatisticEnum.InCall))
                         {
-                            _currentAgentStatisticState = _presistedCallState;
+                            _currentAgentStatisticState = _persistedCallState;
                             _presentationAgentStatisticState = _currentAgentStatisticState;
                         }
                         else
@@ -361,10 +361,10 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     // it.
                     if (_persistedCurrentStatus != AgentHuntGroupActvityEnum.NotSet)
                     {
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.NotSet;
 
-                        _presistedCallState = AgentStateStatisticEnum.AgentStateNotSet;
+                        _persistedCallState = AgentStateStatisticEnum.AgentStateNotSet;
                         // Arms a one-shot. The next Available event is swallowed once, so it
                         // cannot override the state just restored. SetCurrentActivityStatus clears
                         // the flag.
@@ -397,7 +397,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         // Remembers an active call, so re-enabling can restore it through the
                         // default path in the LoggedOn branch.
-                        _presistedCallState = _currentAgentStatisticState;
+                        _persistedCallState = _currentAgentStatisticState;
                     }
 
                     // The save checks use the same priority order as the restore checks: holding,
@@ -407,7 +407,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         _currentAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
                         _currentStatus = AgentHuntGroupActvityEnum.LogonNonHuntGroupHolding;
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.NonHuntGroupHolding;
                         RealtimeUtilities.AgentHuntGroupAvailabilityTraceSource.TraceEvent(TraceEventType.Verbose, 7004, "AgentAvailability - Saving Restore State - BNA");
                     }
@@ -415,7 +415,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         _currentAgentStatisticState = AgentStateStatisticEnum.InBreak;
                         _currentStatus = AgentHuntGroupActvityEnum.LogonNonHuntGroupHolding;
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.InBreak;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.InBreak;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.LogonAfterCallWork;
                         RealtimeUtilities.AgentHuntGroupAvailabilityTraceSource.TraceEvent(
                             TraceEventType.Verbose,
@@ -431,7 +431,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _currentAgentStatisticState = AgentStateStatisticEnum.InCall;
                         _currentStatus = AgentHuntGroupActvityEnum.LogonNonHuntGroupHolding;
                         _presentationAgentStatisticState = _currentAgentStatisticState;
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.InEncroachedCall;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.InEncroachedCall;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.NotSet;
                         RealtimeUtilities.AgentHuntGroupAvailabilityTraceSource.TraceEvent(
                             TraceEventType.Verbose,
@@ -442,7 +442,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         _currentAgentStatisticState = AgentStateStatisticEnum.AutoOriginateCall;
                         _currentStatus = AgentHuntGroupActvityEnum.LogonNonHuntGroupHolding;
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.AutoOriginateCall;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.AutoOriginateCall;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.AutoOriginateCall;
                         RealtimeUtilities.AgentHuntGroupAvailabilityTraceSource.TraceEvent(
                             TraceEventType.Verbose,
@@ -470,7 +470,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             (int)GaldeviaDiagnostic.AgentHuntGroupAvailabilityNoRestoreStateRequiredACW,
                             "AgentAvailability - No Restore State Required LogOff System - AgentId = " + AgentId.ToString());
 
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.NotSet;
                         //
                         // Start - Decision to keep Present in the voice channel
@@ -644,7 +644,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                 //
                 // Restoration not required, virtual absent backoffice state to restore back to.
                 //
-                _presistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
+                _persistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
                 _persistedCurrentStatus = AgentHuntGroupActvityEnum.NotSet;
                 ResetCurrentStateTime();
                 ResetCurrentPresentationStateTime();
@@ -689,9 +689,9 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                             //
                             // Restore them into InAvailable in the back office original state
                             //
-                            if (_presistedCallState != AgentStateStatisticEnum.AgentStateNotSet)
+                            if (_persistedCallState != AgentStateStatisticEnum.AgentStateNotSet)
                             {
-                                _presistedCallState = AgentStateStatisticEnum.AgentStateNotSet;
+                                _persistedCallState = AgentStateStatisticEnum.AgentStateNotSet;
                             }
                             else
                             {
@@ -925,7 +925,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _currentAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
                         _presentationAgentStatisticState = _currentAgentStatisticState;
 
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.InNonHuntGroupHolding;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.NonHuntGroupHolding;
                         ResetCurrentStateTime();
                     }
@@ -934,7 +934,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _currentAgentStatisticState = AgentStateStatisticEnum.InBreak;
                         _presentationAgentStatisticState = _currentAgentStatisticState;
 
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.InBreak;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.InBreak;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.LogonAfterCallWork;
                         if (IsPresent == false)
                         {
@@ -949,7 +949,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         _currentAgentStatisticState = AgentStateStatisticEnum.InAfterCallWork;
                         _presentationAgentStatisticState = _currentAgentStatisticState;
 
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.InAfterCallWork;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.InAfterCallWork;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.Available;
                         if (IsPresent == false)
                         {
@@ -1035,7 +1035,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         _currentAgentStatisticState = AgentStateStatisticEnum.InLogoff;
                         _presentationAgentStatisticState = _currentAgentStatisticState;
-                        _presistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
+                        _persistedAgentStatisticState = AgentStateStatisticEnum.AgentStateNotSet;
                         _persistedCurrentStatus = AgentHuntGroupActvityEnum.NotSet;
                         ResetCurrentPresentationStateTime();
                     }

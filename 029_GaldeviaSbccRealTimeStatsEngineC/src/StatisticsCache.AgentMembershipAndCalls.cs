@@ -502,7 +502,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         }
 
 
-        public void IncrementAgentCallInitatedConnected(int agentId, CallSourceEnum callDirection)
+        public void IncrementAgentCallInitiatedConnected(int agentId, CallSourceEnum callDirection)
         {
             if (_agentStats != null && _agentStats.ContainsKey(agentId))
             {
@@ -519,7 +519,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         }
 
 
-        public void IncrementAgentCallInitatedOutboundConnected(int agentId, Guid callListUID,  CallSourceEnum callDirection)
+        public void IncrementAgentCallInitiatedOutboundConnected(int agentId, Guid callListUID,  CallSourceEnum callDirection)
         {
             if (_agentStats != null && _agentStats.ContainsKey(agentId))
             {

@@ -375,7 +375,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
 
         public float MgtGetStatsRequestsAvgTimeSampled()
         {
-            return _avgSatsTimePerRequestSampled;
+            return _avgStatsTimePerRequestSampled;
         }
 
         public long MgtGetStatsRequestsHighWaterMark()
@@ -550,7 +550,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                     {
                         //calculate stat time sampling
                         _totalStatRequestTime = _totalStatRequestTime + endTime;
-                        Interlocked.Exchange(ref _avgSatsTimePerRequestSampled, (float)endTime / (float)statCounter);
+                        Interlocked.Exchange(ref _avgStatsTimePerRequestSampled, (float)endTime / (float)statCounter);
                         Interlocked.Exchange(ref _avgStatsPerRequestSampled, (float) _totalStatsRequestsSampled / (float) _totalStatRequests);
                         Interlocked.Exchange(ref _statRequestOverallAvgTime, (float) _totalStatRequestTime / (float) _totalStatRequests);
                     }

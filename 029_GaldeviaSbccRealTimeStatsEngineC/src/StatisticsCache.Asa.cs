@@ -880,20 +880,20 @@ RTHelpers.Utilities.RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType
             }
         }
 
-        public void SetCallAgentAltertingStatusGuid(Guid callListGuid, int agentId, Guid callEndNotifier,
+        public void SetCallAgentAlertingStatusGuid(Guid callListGuid, int agentId, Guid callEndNotifier,
                                                     DateTime startAlerting, int callId)
         {
             if (CallListItemExists(callListGuid))
             {
                 lock (_currentCallsListLockObj)
                 {
-                    _currentCallsList[callListGuid].SetAgentAltertingStatus(agentId, callEndNotifier, startAlerting,
+                    _currentCallsList[callListGuid].SetAgentAlertingStatus(agentId, callEndNotifier, startAlerting,
                                                                             callId);
                 }
             }
         }
 
-        public int GetCallAgentAltertingSeconds(Guid callListGuid, int agentId, Guid callEndNotifier, DateTime endAlerting,
+        public int GetCallAgentAlertingSeconds(Guid callListGuid, int agentId, Guid callEndNotifier, DateTime endAlerting,
                                                 int callId)
         {
             // Returns 0 seconds when the call is not cached.
@@ -902,7 +902,7 @@ RTHelpers.Utilities.RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType
             {
                 lock (_currentCallsListLockObj)
                 {
-                    retVal = _currentCallsList[callListGuid].GetAgentAltertingStatus(agentId, callEndNotifier, endAlerting,
+                    retVal = _currentCallsList[callListGuid].GetAgentAlertingStatus(agentId, callEndNotifier, endAlerting,
                                                                                      callId);
                 }
             }

@@ -1431,7 +1431,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                     // would give 12.
                     callEvt.AnswerTimeSeconds = (int)Math.Round(agentQueueHoldTime.TotalSeconds, MidpointRounding.AwayFromZero);
 
-                    int alertSeconds = statCache.GetCallAgentAltertingSeconds(callEnd.CallListUID, callEnd.AgentID, callEnd.CallEndUID, callEnd.StateCreateDate, callEnd.CallID);
+                    int alertSeconds = statCache.GetCallAgentAlertingSeconds(callEnd.CallListUID, callEnd.AgentID, callEnd.CallEndUID, callEnd.StateCreateDate, callEnd.CallID);
                     // For transfers, the agent's time to answer equals the whole answer time.
                     // Otherwise it is the alerting time recorded in OnQueuing.
                     if ((callEnd.IsManualTransfer) || (callEnd.IsAutoTransfer))
@@ -1683,7 +1683,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
         {
 
             // Queuing to an agent records when alerting began. At Connected,
-            // GetCallAgentAltertingSeconds reads this time back to give the agent's time to
+            // GetCallAgentAlertingSeconds reads this time back to give the agent's time to
             // answer.
             if ((callEnd.AgentID > 0) && (callEnd.DestroyDate == DateTime.MinValue))
             {
@@ -1736,7 +1736,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 // Capture the state creation date from the callend, as the call queue time would be set by this the state 
                 // creation since the call setup to determine how much time the call has left the state on the soure
                 // taht is, did not answer within a time
-                statCache.SetCallAgentAltertingStatusGuid(callEnd.CallListUID, callEnd.AgentID, callEnd.CallEndUID, callEnd.StateCreateDate, callEnd.CallID);
+                statCache.SetCallAgentAlertingStatusGuid(callEnd.CallListUID, callEnd.AgentID, callEnd.CallEndUID, callEnd.StateCreateDate, callEnd.CallID);
                 // The marker is refreshed with the CLI while the call alerts, so the agent's
                 // current call shows the caller.
                 statCache.SetAgentMarkerBaseInfo(callEnd.AgentID, callEnd.CallListUID, callEnd.ActiveEnd, statCache.GetCLI(callEnd.CallListUID), callType, callSource, callEnd.SwitchID);
@@ -1776,7 +1776,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                 // first answer.
                 if (CallSourceEnum.Outbound == callDirection)
                 {
-                    statCache.IncrementAgentCallInitatedOutboundConnected(callEnd.AgentID, callEnd.CallListUID, callDirection);
+                    statCache.IncrementAgentCallInitiatedOutboundConnected(callEnd.AgentID, callEnd.CallListUID, callDirection);
                 }
 
             }
@@ -1799,7 +1799,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                     // with other events for this call.
                     RealtimeUtilities.CallEndsTraceSource.TraceTransfer(9401, "OnInitiatedConnected - Ans", callEnd.CallListUID);
 
-                    statCache.IncrementAgentCallInitatedConnected(callEnd.AgentID, callDirection);
+                    statCache.IncrementAgentCallInitiatedConnected(callEnd.AgentID, callDirection);
                 }
                 else if ((callEnd.HGID == 0) && (callEnd.CategoryID == (int)CallSourceEnum.Outbound))
                 {
@@ -1817,7 +1817,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine
                     // been set for this call and agent.
                     if (!statCache.GetCallAgentInitiatedCalls(callEnd.CallListUID, callEnd.AgentID))
                     {
-                        statCache.IncrementAgentCallInitatedConnected(callEnd.AgentID, callDirection);
+                        statCache.IncrementAgentCallInitiatedConnected(callEnd.AgentID, callDirection);
                         statCache.SetCallAgentInitiatedCalls(callEnd.CallListUID, callEnd.AgentID);
                     }
                 }

@@ -516,7 +516,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             }
         }
 
-        public void SetAgentAltertingStatus(int agentId, Guid callEndNotifier, DateTime alteringTimeStart, int callId)
+        public void SetAgentAlertingStatus(int agentId, Guid callEndNotifier, DateTime alteringTimeStart, int callId)
         {
             if (_ringTimeCollection != null)
             {
@@ -524,7 +524,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             }
         }
 
-        public int GetAgentAltertingStatus(int agentId, Guid callEndNotifier, DateTime connectedTimeStart, int callId)
+        public int GetAgentAlertingStatus(int agentId, Guid callEndNotifier, DateTime connectedTimeStart, int callId)
         {
             int noSeconds = 0;
             if (_ringTimeCollection != null)

@@ -700,11 +700,11 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
             {
                 RealtimeUtilities.CacheTraceSource.TraceEvent(TraceEventType.Verbose, 4400, "AddHuntGroupToAsaEngine - viewThreadhold not found - ViewId = " + viewId + " Attempt to locate view and load into colection");
 
-                Dictionary<int, AsaViewCacheStatistic> _viewThresholsHGCollection = new Dictionary<int, AsaViewCacheStatistic>();
+                Dictionary<int, AsaViewCacheStatistic> _viewThresholdsHGCollection = new Dictionary<int, AsaViewCacheStatistic>();
 
-                _dataAnalyzerDataTier.PopulateViewThresholdHGCollection(ref _viewThresholsHGCollection);
+                _dataAnalyzerDataTier.PopulateViewThresholdHGCollection(ref _viewThresholdsHGCollection);
 
-                foreach (AsaViewCacheStatistic view in _viewThresholsHGCollection.Values)
+                foreach (AsaViewCacheStatistic view in _viewThresholdsHGCollection.Values)
                 {
                     if (viewId == view.viewId)
                     {

@@ -209,7 +209,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache {
             _avgStatsPerRequestSampled = 0.0f;
             _largestStatsRequestMark = 0;
             _totalStatsRequestsSampled = 0;
-            _avgSatsTimePerRequestSampled = 0.0f;
+            _avgStatsTimePerRequestSampled = 0.0f;
             _totalStatRequestTime = 0;
             _statRequestOverallAvgTime = 0.0f;
             _totalStatRequests = 0;
@@ -271,7 +271,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache {
         private long _largestStatsRequestMark = 0;
 
         private long _totalStatsRequestsSampled = 0;
-        private float _avgSatsTimePerRequestSampled = 0.0f;
+        private float _avgStatsTimePerRequestSampled = 0.0f;
         private long _totalStatRequestTime = 0;
 
         private float _statRequestOverallAvgTime = 0.0f;
@@ -293,7 +293,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache {
             this._largestStatsRequestMark = 0;
 
             this._totalStatsRequestsSampled = 0;
-            this._avgSatsTimePerRequestSampled = 0.0f;
+            this._avgStatsTimePerRequestSampled = 0.0f;
             this._totalStatRequestTime = 0;
 
             this._statRequestOverallAvgTime = 0.0f;
