@@ -866,7 +866,7 @@ public class OnlineConnection : Connection
 		this.readBuffer = new BitArray();
 		this.receiveStats.removeAllElements();
 		this.lastRecBlock = null;
-		Runnable runnable = new OnlineConnection.C2(this);
+		Runnable runnable = new OnlineConnection.ReconnectWorker(this);
 		this.workerThread = new Thread(runnable, "reconnectRun");
 		this.state = 2;
 		this.workerThread.start();
@@ -1085,7 +1085,7 @@ public class OnlineConnection : Connection
 		this.readBuffer = new BitArray();
 		this.receiveStats.removeAllElements();
 		this.lastRecBlock = null;
-		Runnable runnable = new OnlineConnection.C1(this);
+		Runnable runnable = new OnlineConnection.ConnectWorker(this);
 		this.workerThread = new Thread(runnable, "connectRun");
 		this.state = 1;
 		this.workerThread.start();
@@ -1140,7 +1140,7 @@ public class OnlineConnection : Connection
 			// the timer fires at once.
 			date.setTime(date.getTime() + num);
 			this.autoReconnectTimer = new Timer();
-			this.autoReconnectTimer.schedule(new OnlineConnection.C4(this), date);
+			this.autoReconnectTimer.schedule(new OnlineConnection.AutoReconnectTask(this), date);
 		}
 	}
 
@@ -1148,16 +1148,16 @@ public class OnlineConnection : Connection
 
 	private void startReadThread()
 	{
-		Runnable runnable = new OnlineConnection.C3(this);
+		Runnable runnable = new OnlineConnection.ReadWorker(this);
 		this.readThread = new Thread(runnable, "readThread");
 		this.readThread.start();
 	}
 
-	public class C1 : Runnable
+	public class ConnectWorker : Runnable
 	{
 		private OnlineConnection onlineConnection;
 
-		public C1(OnlineConnection onlineConnection)
+		public ConnectWorker(OnlineConnection onlineConnection)
 		{
 			this.onlineConnection = onlineConnection;
 			if (onlineConnection == null)
@@ -1231,11 +1231,11 @@ public class OnlineConnection : Connection
 		}
 	}
 
-	public class C2 : Runnable
+	public class ReconnectWorker : Runnable
 	{
 		private OnlineConnection onlineConnection;
 
-		public C2(OnlineConnection onlineConnection)
+		public ReconnectWorker(OnlineConnection onlineConnection)
 		{
 			this.onlineConnection = onlineConnection;
 			if (onlineConnection == null)
@@ -1295,11 +1295,11 @@ public class OnlineConnection : Connection
 		}
 	}
 
-	public class C3 : Runnable
+	public class ReadWorker : Runnable
 	{
 		private OnlineConnection onlineConnection;
 
-		public C3(OnlineConnection onlineConnection)
+		public ReadWorker(OnlineConnection onlineConnection)
 		{
 			this.onlineConnection = onlineConnection;
 			if (onlineConnection == null)
@@ -1391,11 +1391,11 @@ public class OnlineConnection : Connection
 		}
 	}
 
-	public class C4 : TimerTask
+	public class AutoReconnectTask : TimerTask
 	{
 		private OnlineConnection onlineConnection;
 
-		public C4(OnlineConnection onlineConnection)
+		public AutoReconnectTask(OnlineConnection onlineConnection)
 		{
 			this.onlineConnection = onlineConnection;
 			if (onlineConnection == null)
