@@ -201,17 +201,17 @@ public class OnlineConnection : Connection
 			{
 				stringBuilder.Append(' ');
 			}
-			int num = (int)data[i];
-			if (num < 0)
+			int unsignedByte = (int)data[i];
+			if (unsignedByte < 0)
 			{
-				num += 256;
+				unsignedByte += 256;
 			}
-			string text = StringImpl.toUpperCase(Integer.toHexString(num));
-			if (StringImpl.length(text) == 1)
+			string hex = StringImpl.toUpperCase(Integer.toHexString(unsignedByte));
+			if (StringImpl.length(hex) == 1)
 			{
 				stringBuilder.Append('0');
 			}
-			stringBuilder.Append(text);
+			stringBuilder.Append(hex);
 		}
 		return stringBuilder.ToString();
 	}
@@ -229,8 +229,8 @@ public class OnlineConnection : Connection
 			{
 				stringBuilder.Append("\r\n");
 			}
-			int num = (int)((byte)arrayOfBytes[i]);
-			stringBuilder.AppendFormat("{0:X2}", num);
+			int unsignedByte = (int)((byte)arrayOfBytes[i]);
+			stringBuilder.AppendFormat("{0:X2}", unsignedByte);
 		}
 		return stringBuilder.ToString();
 	}
@@ -426,13 +426,13 @@ public class OnlineConnection : Connection
 		{
 			// A result message (type 5) here means the server answered the login without a
 			// challenge; it is handled as the final outcome and no digest is sent.
-			sbyte b = byteBuffer.get();
-			if (b == 5)
+			sbyte messageCode = byteBuffer.get();
+			if (messageCode == 5)
 			{
 				this.handleResultMessage(byteBuffer);
 				return;
 			}
-			if (b != 3)
+			if (messageCode != 3)
 			{
 				TraceLogger.LogExceptionMessage("Challenge: Unexpected message received.");
 				throw new SSACommException(8);
@@ -579,28 +579,28 @@ public class OnlineConnection : Connection
 			if (i % 16 == 0)
 			{
 				stringBuilder.Append("\n\t0x");
-				string text = StringImpl.toUpperCase(Integer.toHexString(i));
-				int num = StringImpl.length(text);
-				while (num < 4)
+				string offsetHex = StringImpl.toUpperCase(Integer.toHexString(i));
+				int digits = StringImpl.length(offsetHex);
+				while (digits < 4)
 				{
 					stringBuilder.Append('0');
-					num++;
+					digits++;
 				}
-				stringBuilder.Append(text);
+				stringBuilder.Append(offsetHex);
 				stringBuilder.Append(": ");
 			}
 			stringBuilder.Append(' ');
-			int num2 = (int)data[i];
-			if (num2 < 0)
+			int unsignedByte = (int)data[i];
+			if (unsignedByte < 0)
 			{
-				num2 += 256;
+				unsignedByte += 256;
 			}
-			string text2 = StringImpl.toUpperCase(Integer.toHexString(num2));
-			if (StringImpl.length(text2) == 1)
+			string byteHex = StringImpl.toUpperCase(Integer.toHexString(unsignedByte));
+			if (StringImpl.length(byteHex) == 1)
 			{
 				stringBuilder.Append('0');
 			}
-			stringBuilder.Append(text2);
+			stringBuilder.Append(byteHex);
 		}
 		return stringBuilder.ToString();
 	}
@@ -679,7 +679,7 @@ public class OnlineConnection : Connection
 	/// </summary>
 	private void handleResultMessage(ByteBuffer buffer)
 	{
-		sbyte b;
+		sbyte status;
 		try
 		{
 			if (buffer.getShort() != this.connectionID)
@@ -692,7 +692,7 @@ public class OnlineConnection : Connection
 				TraceLogger.LogExceptionMessage("Result: Invalid message length.");
 				throw new SSACommException(8);
 			}
-			b = buffer.get();
+			status = buffer.get();
 			this.resultCause = Connection.getUByte(buffer.get());
 			this.resultData = buffer.getInt();
 		}
@@ -704,7 +704,7 @@ public class OnlineConnection : Connection
 		}
 		// A status other than 1 is a failure; each known cause maps to a specific SSACommException
 		// code and unknown causes to code 8.
-		if (b != 1)
+		if (status != 1)
 		{
 			switch (this.resultCause)
 			{
@@ -773,29 +773,29 @@ public class OnlineConnection : Connection
 		lock (this.receiveStats)
 		{
 			Date date = new Date();
-			long num = date.getTime() - 10000L;
-			long time = date.getTime();
-			long num2 = num;
-			long num3 = 0L;
+			long windowStart = date.getTime() - 10000L;
+			long now = date.getTime();
+			long previousTimestamp = windowStart;
+			long timestamp = 0L;
 			Iterator iterator = this.receiveStats.iterator();
 			while (iterator.hasNext())
 			{
 				OnlineConnection.RecBlock recBlock = (OnlineConnection.RecBlock)iterator.next();
-				num3 = recBlock.timestamp.getTime();
-				if (num3 < num)
+				timestamp = recBlock.timestamp.getTime();
+				if (timestamp < windowStart)
 				{
 					iterator.remove();
 				}
 				else
 				{
-					if (num3 - num2 > 5000L)
+					if (timestamp - previousTimestamp > 5000L)
 					{
 						return false;
 					}
-					num2 = num3;
+					previousTimestamp = timestamp;
 				}
 			}
-			if (time - num3 > 5000L)
+			if (now - timestamp > 5000L)
 			{
 				return false;
 			}
@@ -957,10 +957,10 @@ public class OnlineConnection : Connection
 				stringBuilder.Append(", bytes=");
 				stringBuilder.Append(array.Length);
 				stringBuilder.Append("] - adding padding to byte ");
-				int num = 128;
+				int mask = 128;
 				for (int i = 0; i < 8; i++)
 				{
-					if ((b & num) != 0)
+					if ((b & mask) != 0)
 					{
 						stringBuilder.Append("1");
 					}
@@ -968,7 +968,7 @@ public class OnlineConnection : Connection
 					{
 						stringBuilder.Append("0");
 					}
-					num >>= 1;
+					mask >>= 1;
 				}
 			}
 			if (OnlineConnection.tsAssertionEnabled)
@@ -995,10 +995,10 @@ public class OnlineConnection : Connection
 			{
 				stringBuilder.Append(", byte is now ");
 				sbyte b = array[array.Length - 1];
-				int k = 128;
+				int mask = 128;
 				for (int i = 0; i < 8; i++)
 				{
-					if ((b & k) != 0)
+					if ((b & mask) != 0)
 					{
 						stringBuilder.Append("1");
 					}
@@ -1006,7 +1006,7 @@ public class OnlineConnection : Connection
 					{
 						stringBuilder.Append("0");
 					}
-					k >>= 1;
+					mask >>= 1;
 				}
 				OnlineConnection.tsSSI.TraceInformation(stringBuilder.ToString());
 			}
@@ -1101,14 +1101,14 @@ public class OnlineConnection : Connection
 		if (this.autoReconnectTimer == null)
 		{
 			Date date = new Date();
-			long num = (long)this.autoReconnectTimeout;
+			long delay = (long)this.autoReconnectTimeout;
 			try
 			{
 				lock (this.receiveStats)
 				{
 					if (this.lastRecBlock != null)
 					{
-						num -= date.getTime() - this.lastRecBlock.timestamp.getTime();
+						delay -= date.getTime() - this.lastRecBlock.timestamp.getTime();
 					}
 				}
 			}
@@ -1138,7 +1138,7 @@ public class OnlineConnection : Connection
 			}
 			// If more than the timeout has passed since the last data, the date is in the past and
 			// the timer fires at once.
-			date.setTime(date.getTime() + num);
+			date.setTime(date.getTime() + delay);
 			this.autoReconnectTimer = new Timer();
 			this.autoReconnectTimer.schedule(new OnlineConnection.AutoReconnectTask(this), date);
 		}
@@ -1351,14 +1351,14 @@ public class OnlineConnection : Connection
 						this.onlineConnection.fireConnectionEvent(5);
 					}
 					// The bit length passed is the byte count times 8.
-					int num = this.onlineConnection.readBuffer.addBytesToEnd(byteBuffer.array(), byteBuffer.limit() * 8);
+					int bitLength = this.onlineConnection.readBuffer.addBytesToEnd(byteBuffer.array(), byteBuffer.limit() * 8);
 					if (OnlineConnection.tsSSIBytesEnabled)
 					{
-						OnlineConnection.tsSSIBytes.TraceInformation(string.Format("OnlineConnection[{0}] - Added {1} bytes of data to readBuffer which is now {2} bytes long", this.onlineConnection.destination, System.Convert.ToString(byteBuffer.limit()), System.Convert.ToString(num / 8)));
+						OnlineConnection.tsSSIBytes.TraceInformation(string.Format("OnlineConnection[{0}] - Added {1} bytes of data to readBuffer which is now {2} bytes long", this.onlineConnection.destination, System.Convert.ToString(byteBuffer.limit()), System.Convert.ToString(bitLength / 8)));
 					}
 					if (OnlineConnection.tsSSIEnabled)
 					{
-						OnlineConnection.tsSSI.TraceInformation(string.Format("OnlineConnection[{0}] - Added {1} bytes of data to readBuffer which is now {2} bytes long", this.onlineConnection.destination, System.Convert.ToString(byteBuffer.limit()), System.Convert.ToString(num / 8)));
+						OnlineConnection.tsSSI.TraceInformation(string.Format("OnlineConnection[{0}] - Added {1} bytes of data to readBuffer which is now {2} bytes long", this.onlineConnection.destination, System.Convert.ToString(byteBuffer.limit()), System.Convert.ToString(bitLength / 8)));
 					}
 				}
 			}
