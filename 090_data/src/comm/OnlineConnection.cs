@@ -95,11 +95,11 @@ public class OnlineConnection : Connection
 
 	private bool autoReconnect = false;
 
-	private int autoReconnectTimeout = 30000;
+	private int autoReconnectTimeout = DEFAULT_AUTO_RECONNECT_TIMEOUT;
 
 	private Timer autoReconnectTimer = null;
 
-	private int basePort = 50804;
+	private int basePort = SERVICE_BASE_PORT;
 
 	private short connectionID = 0;
 
@@ -131,7 +131,7 @@ public class OnlineConnection : Connection
 
 	private Vector receiveStats = new Vector();
 
-	private int refuseTimeout = 15000;
+	private int refuseTimeout = DEFAULT_REFUSE_TIMEOUT;
 
 	private int resultCause = 0;
 
@@ -139,7 +139,7 @@ public class OnlineConnection : Connection
 
 	private Socket sock = null;
 
-	private int state = 0;
+	private int state = STATE_IDLE;
 
 	private int switchVariant = 0;
 
@@ -244,17 +244,17 @@ public class OnlineConnection : Connection
 	{
 		switch (this.state)
 		{
-		case 0:
-			base.fireConnectionEvent(3);
+		case STATE_IDLE:
+			base.fireConnectionEvent(ConnectionEvent.CLOSED);
 			return;
-		case 1:
-		case 2:
-		case 3:
+		case STATE_CONNECTING:
+		case STATE_RECONNECTING:
+		case STATE_CONNECTING_CANCELED:
 			try
 			{
 				// Setting state 3 before closing tells the connect worker that the failure was a
 				// cancel, not an error.
-				this.state = 3;
+				this.state = STATE_CONNECTING_CANCELED;
 				if (this.sock != null)
 				{
 					this.sock.close();
@@ -266,17 +266,17 @@ public class OnlineConnection : Connection
 				TraceLogger.LogException(exception);
 				return;
 			}
-		case 4:
+		case STATE_CONNECTED:
 			this.end();
 			return;
-		case 5:
-		case 6:
+		case STATE_REFUSED:
+		case STATE_CONNECTION_LOST:
 			this.disconnect();
 			return;
-		case 7:
+		case STATE_CLOSING:
 			this.disconnect();
 			return;
-		case 8:
+		case STATE_WAITING_FOR_AUTO_RECONNECT:
 			this.disconnect();
 			return;
 		default:
@@ -303,7 +303,7 @@ public class OnlineConnection : Connection
 		{
 			// The session socket is opened on the base port plus the SSI offset (4); with the
 			// default base 50804 that is 50808.
-			this.sock = new Socket(this.destination, this.basePort + 4);
+			this.sock = new Socket(this.destination, this.basePort + SSI_PORT_OFFSET);
 		}
 		catch (System.Exception exception)
 		{
@@ -320,7 +320,7 @@ public class OnlineConnection : Connection
 				TraceLogger.LogException(exception2);
 			}
 			TraceLogger.LogExceptionMessage("Unknown Host");
-			throw new SSACommException(1);
+			throw new SSACommException(SSACommException.UNKNOWN_HOST);
 		}
 		// Handshake reads block for at most refuseTimeout, so a silent server surfaces as a socket
 		// timeout rather than a hang.
@@ -334,25 +334,25 @@ public class OnlineConnection : Connection
 		int value;
 		try
 		{
-			if (byteBuffer.get() != 1)
+			if (byteBuffer.get() != SAP.MSGCODE_ACCESS_READY)
 			{
 				TraceLogger.LogExceptionMessage("Access Ready: Unexpected message received.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			this.connectionID = byteBuffer.getShort();
 			// A length below 8 cannot hold the fields read next, so the message is rejected before
 			// any of them is used.
-			if (Connection.getUShort(byteBuffer.getShort()) < 8)
+			if (Connection.getUShort(byteBuffer.getShort()) < SAP.LEN_ACCESS_READY)
 			{
 				TraceLogger.LogExceptionMessage("Access Ready: Invalid message length.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			this.protocolVersion = Connection.getUByte(byteBuffer.get());
 			// Only protocol versions up to LAST_SUPP_PROTOCOL_VERSION (1) are accepted.
-			if (this.protocolVersion > 1)
+			if (this.protocolVersion > LAST_SUPP_PROTOCOL_VERSION)
 			{
 				TraceLogger.LogExceptionMessage("Access Ready: Unsupported IP Office Service Access Protocol version.");
-				throw new SSACommException(9);
+				throw new SSACommException(SSACommException.UNSUPPORTED_INTERFACE_VERSION);
 			}
 			this.switchVariant = Connection.getUByte(byteBuffer.get());
 			StringBuffer stringBuffer = new StringBuffer();
@@ -378,12 +378,12 @@ public class OnlineConnection : Connection
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
 			TraceLogger.LogException(exception3);
-			throw new SSACommException(8);
+			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 		// Login request (type 2). The length at offset 3 is written as zero here and patched once
 		// the body size is known.
-		byteBuffer = ByteBuffer.wrap(new sbyte[2051]);
-		byteBuffer.put(2);
+		byteBuffer = ByteBuffer.wrap(new sbyte[SAP.MAX_MESSAGE_SIZE]);
+		byteBuffer.put(SAP.MSGCODE_ACCESS_REQUEST);
 		byteBuffer.putShort(this.connectionID);
 		byteBuffer.putShort(0);
 		byteBuffer.put(8);
@@ -419,7 +419,7 @@ public class OnlineConnection : Connection
 		byteBuffer.put(0);
 		// Message length excludes the 5-byte header (type, connection ID, length): a body ending
 		// at position 20 stores 15.
-		byteBuffer.putShort(3, Connection.getSShort(byteBuffer.position() - 5));
+		byteBuffer.putShort(3, Connection.getSShort(byteBuffer.position() - SAP.LEN_HEADER));
 		this.sendMessage(byteBuffer.array(), byteBuffer.position());
 		byteBuffer = this.receiveMessage();
 		try
@@ -427,39 +427,39 @@ public class OnlineConnection : Connection
 			// A result message (type 5) here means the server answered the login without a
 			// challenge; it is handled as the final outcome and no digest is sent.
 			sbyte messageCode = byteBuffer.get();
-			if (messageCode == 5)
+			if (messageCode == SAP.MSGCODE_RESULT)
 			{
 				this.handleResultMessage(byteBuffer);
 				return;
 			}
-			if (messageCode != 3)
+			if (messageCode != SAP.MSGCODE_CHALLENGE)
 			{
 				TraceLogger.LogExceptionMessage("Challenge: Unexpected message received.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			// Every later message must carry the connection ID issued in Access Ready.
 			if (byteBuffer.getShort() != this.connectionID)
 			{
 				TraceLogger.LogExceptionMessage("Challenge: Invalid connection ID received.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			if (Connection.getUShort(byteBuffer.getShort()) <= 6)
 			{
 				TraceLogger.LogExceptionMessage("Challenge: Invalid message length.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			// Only service interface 3 is accepted, at interface version 14 or lower.
 			this.interfaceID = byteBuffer.get();
-			if (this.interfaceID != 3)
+			if (this.interfaceID != SAP.SERVICEID_SSI)
 			{
 				TraceLogger.LogExceptionMessage("Challenge: wrong service interface.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			this.interfaceVersion = Connection.getUByte(byteBuffer.get());
 			if (this.interfaceVersion > 14)
 			{
 				TraceLogger.LogExceptionMessage("Access Ready: Unsupported SSI version.");
-				throw new SSACommException(9);
+				throw new SSACommException(SSACommException.UNSUPPORTED_INTERFACE_VERSION);
 			}
 			// Capabilities and nonce are each a one-byte length followed by that many bytes; a
 			// short message raises BufferUnderflowException and is reported as a protocol error.
@@ -474,12 +474,12 @@ public class OnlineConnection : Connection
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
 			TraceLogger.LogException(exception4);
-			throw new SSACommException(8);
+			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 		// Challenge response (type 4): HMAC-SHA1 of the nonce, keyed on the password bytes
 		// followed by the big-endian connection ID.
-		byteBuffer = ByteBuffer.wrap(new sbyte[2051]);
-		byteBuffer.put(4);
+		byteBuffer = ByteBuffer.wrap(new sbyte[SAP.MAX_MESSAGE_SIZE]);
+		byteBuffer.put(SAP.MSGCODE_RESPONSE);
 		byteBuffer.putShort(this.connectionID);
 		byteBuffer.putShort(0);
 		sbyte[] passwordBytes = StringImpl.getBytes(this.password, SAP.CHAR_ENCODING);
@@ -522,17 +522,17 @@ public class OnlineConnection : Connection
 		{
 			TraceLogger.LogException(exception5);
 		}
-		byteBuffer.putShort(3, Connection.getSShort(byteBuffer.position() - 5));
+		byteBuffer.putShort(3, Connection.getSShort(byteBuffer.position() - SAP.LEN_HEADER));
 		this.sendMessage(byteBuffer.array(), byteBuffer.position());
 		// The final result message decides success; handleResultMessage throws on any failure
 		// cause.
 		byteBuffer = this.receiveMessage();
 		try
 		{
-			if (byteBuffer.get() != 5)
+			if (byteBuffer.get() != SAP.MSGCODE_RESULT)
 			{
 				TraceLogger.LogExceptionMessage("Result: Unexpected message received.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			this.handleResultMessage(byteBuffer);
 		}
@@ -540,7 +540,7 @@ public class OnlineConnection : Connection
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
 			TraceLogger.LogException(exception6);
-			throw new SSACommException(8);
+			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 	}
 
@@ -557,7 +557,7 @@ public class OnlineConnection : Connection
 		{
 			// State 7 during the close makes the read thread's resulting IOException skip the
 			// lost-connection handling, which only runs in states 4 and 5.
-			this.state = 7;
+			this.state = STATE_CLOSING;
 			if (this.sock != null)
 			{
 				this.sock.close();
@@ -567,8 +567,8 @@ public class OnlineConnection : Connection
 		{
 			TraceLogger.LogException(exception);
 		}
-		this.state = 0;
-		base.fireConnectionEvent(3);
+		this.state = STATE_IDLE;
+		base.fireConnectionEvent(ConnectionEvent.CLOSED);
 	}
 
 	private string dumpData(sbyte[] data, int len)
@@ -685,12 +685,12 @@ public class OnlineConnection : Connection
 			if (buffer.getShort() != this.connectionID)
 			{
 				TraceLogger.LogExceptionMessage("Challenge: Invalid connection ID received.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
-			if (Connection.getUShort(buffer.getShort()) < 6)
+			if (Connection.getUShort(buffer.getShort()) < SAP.LEN_RESULT)
 			{
 				TraceLogger.LogExceptionMessage("Result: Invalid message length.");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			status = buffer.get();
 			this.resultCause = Connection.getUByte(buffer.get());
@@ -700,60 +700,60 @@ public class OnlineConnection : Connection
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
 			TraceLogger.LogException(exception);
-			throw new SSACommException(8);
+			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 		// A status other than 1 is a failure; each known cause maps to a specific SSACommException
 		// code and unknown causes to code 8.
-		if (status != 1)
+		if (status != SAP.STATUS_SUCCEEDED)
 		{
 			switch (this.resultCause)
 			{
-			case 100:
+			case SAP.CAUSE_ACCESS_DENIED:
 				TraceLogger.LogExceptionMessage("Result: Invalid user or password");
-				throw new SSACommException(6);
-			case 130:
+				throw new SSACommException(SSACommException.INVALID_USER_OR_PASSWORD);
+			case SAP.CAUSE_IN_USE:
 				TraceLogger.LogExceptionMessage("Result: interface in use");
-				throw new SSACommException(16);
-			case 140:
+				throw new SSACommException(SSACommException.SERVER_INUSE);
+			case SAP.CAUSE_IN_USE_LOCKED:
 				TraceLogger.LogExceptionMessage("Result: interface in use and locked");
-				throw new SSACommException(10);
-			case 150:
+				throw new SSACommException(SSACommException.SERVER_BUSY);
+			case SAP.CAUSE_LICENSE_EXCEEDED:
 				TraceLogger.LogExceptionMessage("Result: license exceeded");
-				throw new SSACommException(6);
-			case 152:
+				throw new SSACommException(SSACommException.INVALID_USER_OR_PASSWORD);
+			case SAP.CAUSE_FIRMWARE_UNLICENSED:
 				TraceLogger.LogExceptionMessage("Result: IPOffice firmware is not licensed");
-				throw new SSACommException(22);
-			case 160:
+				throw new SSACommException(SSACommException.FIRMWARE_UNLICENSED);
+			case SAP.CAUSE_NO_COMMON_CAPABILITY:
 				TraceLogger.LogExceptionMessage("Result: no common capability");
-				throw new SSACommException(6);
-			case 170:
+				throw new SSACommException(SSACommException.INVALID_USER_OR_PASSWORD);
+			case SAP.CAUSE_IN_USE_SBCC:
 				TraceLogger.LogExceptionMessage("Result: interface in use by SBCC");
-				throw new SSACommException(21);
-			case 200:
+				throw new SSACommException(SSACommException.SERVER_INUSE_SBCC);
+			case SAP.CAUSE_PROTOCOL_ERROR:
 				TraceLogger.LogExceptionMessage("Result: protocol error");
-				throw new SSACommException(17);
-			case 210:
+				throw new SSACommException(SSACommException.SERVER_LOGON_ERROR);
+			case SAP.CAUSE_INTERNAL_ERROR:
 				TraceLogger.LogExceptionMessage("Result: internal error");
-				throw new SSACommException(17);
+				throw new SSACommException(SSACommException.SERVER_LOGON_ERROR);
 			default:
 				TraceLogger.LogExceptionMessage("Result: unknown cause");
-				throw new SSACommException(8);
+				throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 		}
 		// On success, causes 2 and 3 carry a day count in resultData, and 110 and 120 are logged
 		// only; the login still succeeds.
 		switch (this.resultCause)
 		{
-		case 2:
+		case SAP.CAUSE_PASSWORD_AGING:
 			TraceLogger.LogExceptionMessage(new StringBuffer().append("Result: Password will be expired in ").append(this.resultData).append(" day(s).").ToString());
 			break;
-		case 3:
+		case SAP.CAUSE_ACCOUNT_AGING:
 			TraceLogger.LogExceptionMessage(new StringBuffer().append("Result: Account will be expired in ").append(this.resultData).append(" day(s).").ToString());
 			break;
-		case 110:
+		case SAP.CAUSE_PASSWORD_EXPIRED:
 			TraceLogger.LogExceptionMessage("Result: Password expired.");
 			break;
-		case 120:
+		case SAP.CAUSE_ACCOUNT_LOCKED:
 			TraceLogger.LogExceptionMessage("Result: Account expired.");
 			break;
 		}
@@ -850,7 +850,7 @@ public class OnlineConnection : Connection
 			this.addRecBlock(count);
 			return ByteBuffer.wrap(buffer, 0, count);
 		}
-		throw new SSACommException(3);
+		throw new SSACommException(SSACommException.NETIO_ERROR);
 	}
 
 	/// Restarts the connection following sub-state 4 SSA disconnection due to idle
@@ -859,16 +859,16 @@ public class OnlineConnection : Connection
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public override void restart()
 	{
-		if (this.state != 0)
+		if (this.state != STATE_IDLE)
 		{
-			throw new SSACommException(2);
+			throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 		}
 		this.readBuffer = new BitArray();
 		this.receiveStats.removeAllElements();
 		this.lastRecBlock = null;
 		Runnable runnable = new OnlineConnection.ReconnectWorker(this);
 		this.workerThread = new Thread(runnable, "reconnectRun");
-		this.state = 2;
+		this.state = STATE_RECONNECTING;
 		this.workerThread.start();
 	}
 
@@ -894,7 +894,7 @@ public class OnlineConnection : Connection
 		{
 			payload[payload.Length - 1] = (sbyte)(payload[payload.Length - 1] + 1);
 		}
-		ByteBuffer byteBuffer = ByteBuffer.wrap(new sbyte[2051]);
+		ByteBuffer byteBuffer = ByteBuffer.wrap(new sbyte[SAP.MAX_MESSAGE_SIZE]);
 		byteBuffer.put(payload);
 		try
 		{
@@ -1031,7 +1031,7 @@ public class OnlineConnection : Connection
 			catch (IOException exception)
 			{
 				TraceLogger.LogException(exception);
-				throw new SSACommException(3);
+				throw new SSACommException(SSACommException.NETIO_ERROR);
 			}
 		}
 	}
@@ -1078,16 +1078,16 @@ public class OnlineConnection : Connection
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public override void start()
 	{
-		if (this.state != 0)
+		if (this.state != STATE_IDLE)
 		{
-			throw new SSACommException(2);
+			throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 		}
 		this.readBuffer = new BitArray();
 		this.receiveStats.removeAllElements();
 		this.lastRecBlock = null;
 		Runnable runnable = new OnlineConnection.ConnectWorker(this);
 		this.workerThread = new Thread(runnable, "connectRun");
-		this.state = 1;
+		this.state = STATE_CONNECTING;
 		this.workerThread.start();
 	}
 
@@ -1118,13 +1118,13 @@ public class OnlineConnection : Connection
 			}
 			// In the refused state (5) the socket is kept open, so the read thread can still see
 			// data return and cancel the timer.
-			if (this.state != 5)
+			if (this.state != STATE_REFUSED)
 			{
 				try
 				{
 					if (this.sock != null)
 					{
-						this.state = 7;
+						this.state = STATE_CLOSING;
 						this.sock.close();
 					}
 				}
@@ -1133,8 +1133,8 @@ public class OnlineConnection : Connection
 					TraceLogger.LogException(exception2);
 				}
 				this.sock = null;
-				this.state = 8;
-				base.fireConnectionEvent(7);
+				this.state = STATE_WAITING_FOR_AUTO_RECONNECT;
+				base.fireConnectionEvent(ConnectionEvent.READY_TO_RECONNECT);
 			}
 			// If more than the timeout has passed since the last data, the date is in the past and
 			// the timer fires at once.
@@ -1174,17 +1174,17 @@ public class OnlineConnection : Connection
 			try
 			{
 				this.onlineConnection.connect();
-				this.onlineConnection.state = 4;
+				this.onlineConnection.state = STATE_CONNECTED;
 				this.onlineConnection.startReadThread();
-				this.onlineConnection.fireConnectionEvent(1);
+				this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTED);
 			}
 			catch (SSACommException commException)
 			{
 				TraceLogger.LogException(commException);
 				// A read failure (code 3) during the handshake is reported as code 8.
-				if (commException.getCode() == 3)
+				if (commException.getCode() == SSACommException.NETIO_ERROR)
 				{
-					ex = new SSACommException(8);
+					ex = new SSACommException(SSACommException.UNSUPPORTED_HOST);
 				}
 				else
 				{
@@ -1194,20 +1194,20 @@ public class OnlineConnection : Connection
 			catch (IOException exception)
 			{
 				TraceLogger.LogException(exception);
-				ex = new SSACommException(8);
+				ex = new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			if (ex != null)
 			{
 				// State 3 means cancel() closed the socket, so the failure is reported as a cancel
 				// (code 5).
-				if (this.onlineConnection.state == 3)
+				if (this.onlineConnection.state == STATE_CONNECTING_CANCELED)
 				{
-					ex = new SSACommException(5);
-					this.onlineConnection.state = 0;
+					ex = new SSACommException(SSACommException.USER_ABORT);
+					this.onlineConnection.state = STATE_IDLE;
 				}
 				else
 				{
-					this.onlineConnection.state = 3;
+					this.onlineConnection.state = STATE_CONNECTING_CANCELED;
 					try
 					{
 						if (this.onlineConnection.sock != null)
@@ -1219,9 +1219,9 @@ public class OnlineConnection : Connection
 					{
 						TraceLogger.LogException(exception);
 					}
-					this.onlineConnection.state = 0;
+					this.onlineConnection.state = STATE_IDLE;
 				}
-				this.onlineConnection.fireConnectionEvent(2, ex);
+				this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_FAILED, ex);
 			}
 		}
 
@@ -1254,16 +1254,16 @@ public class OnlineConnection : Connection
 			try
 			{
 				this.onlineConnection.connect();
-				this.onlineConnection.state = 4;
+				this.onlineConnection.state = STATE_CONNECTED;
 				this.onlineConnection.startReadThread();
-				this.onlineConnection.fireConnectionEvent(8);
+				this.onlineConnection.fireConnectionEvent(ConnectionEvent.RECONNECTED);
 			}
 			catch (SSACommException commException)
 			{
 				TraceLogger.LogException(commException);
-				if (commException.getCode() == 3)
+				if (commException.getCode() == SSACommException.NETIO_ERROR)
 				{
-					ex = new SSACommException(8);
+					ex = new SSACommException(SSACommException.UNSUPPORTED_HOST);
 				}
 				else
 				{
@@ -1273,13 +1273,13 @@ public class OnlineConnection : Connection
 			catch (IOException exception)
 			{
 				TraceLogger.LogException(exception);
-				ex = new SSACommException(8);
+				ex = new SSACommException(SSACommException.UNSUPPORTED_HOST);
 			}
 			if (ex != null)
 			{
-				if (this.onlineConnection.state == 3)
+				if (this.onlineConnection.state == STATE_CONNECTING_CANCELED)
 				{
-					ex = new SSACommException(5);
+					ex = new SSACommException(SSACommException.USER_ABORT);
 					this.onlineConnection.disconnect();
 				}
 				else
@@ -1318,7 +1318,7 @@ public class OnlineConnection : Connection
 				}
 				// A read timeout marks the link refused (5) once and keeps reading. Data arriving
 				// later returns it to connected and cancels the pending reconnect.
-				while (this.onlineConnection.state != 0)
+				while (this.onlineConnection.state != STATE_IDLE)
 				{
 					ByteBuffer byteBuffer = null;
 					try
@@ -1328,27 +1328,27 @@ public class OnlineConnection : Connection
 					catch (SocketTimeoutException exception)
 					{
 						TraceLogger.LogException(exception);
-						if (this.onlineConnection.state != 5 && this.onlineConnection.state != 6)
+						if (this.onlineConnection.state != STATE_REFUSED && this.onlineConnection.state != STATE_CONNECTION_LOST)
 						{
-							this.onlineConnection.state = 5;
+							this.onlineConnection.state = STATE_REFUSED;
 							if (this.onlineConnection.autoReconnect)
 							{
 								this.onlineConnection.startAutoReconnectTimer();
 							}
-							this.onlineConnection.fireConnectionEvent(4, new SSACommException(11));
+							this.onlineConnection.fireConnectionEvent(ConnectionEvent.REFUSED, new SSACommException(SSACommException.TIMEOUT));
 							TraceLogger.LogExceptionMessage("Connection to SSA server refused!");
 						}
 						continue;
 					}
-					if (this.onlineConnection.state == 5)
+					if (this.onlineConnection.state == STATE_REFUSED)
 					{
-						this.onlineConnection.state = 4;
+						this.onlineConnection.state = STATE_CONNECTED;
 						if (this.onlineConnection.autoReconnect && this.onlineConnection.autoReconnectTimer != null)
 						{
 							this.onlineConnection.autoReconnectTimer.cancel();
 							this.onlineConnection.autoReconnectTimer = null;
 						}
-						this.onlineConnection.fireConnectionEvent(5);
+						this.onlineConnection.fireConnectionEvent(ConnectionEvent.RESUMED);
 					}
 					// The bit length passed is the byte count times 8.
 					int bitLength = this.onlineConnection.readBuffer.addBytesToEnd(byteBuffer.array(), byteBuffer.limit() * 8);
@@ -1365,20 +1365,20 @@ public class OnlineConnection : Connection
 			catch (IOException ex)
 			{
 				TraceLogger.LogException(ex);
-				if (this.onlineConnection.state == 4 || this.onlineConnection.state == 5)
+				if (this.onlineConnection.state == STATE_CONNECTED || this.onlineConnection.state == STATE_REFUSED)
 				{
-					this.onlineConnection.state = 6;
+					this.onlineConnection.state = STATE_CONNECTION_LOST;
 					SSACommException ex2;
 					if (this.onlineConnection.autoReconnect)
 					{
-						ex2 = ((!(ex is SSACommException)) ? new SSACommException(15) : ((SSACommException)ex));
-						this.onlineConnection.fireConnectionEvent(6, ex2);
+						ex2 = ((!(ex is SSACommException)) ? new SSACommException(SSACommException.CONNECTION_LOST) : ((SSACommException)ex));
+						this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_LOST, ex2);
 						this.onlineConnection.startAutoReconnectTimer();
 					}
 					else
 					{
-						ex2 = ((!(ex is SSACommException)) ? new SSACommException(15) : ((SSACommException)ex));
-						this.onlineConnection.fireConnectionEvent(6, ex2);
+						ex2 = ((!(ex is SSACommException)) ? new SSACommException(SSACommException.CONNECTION_LOST) : ((SSACommException)ex));
+						this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_LOST, ex2);
 						TraceLogger.LogExceptionMessage("Connection to SSA server lost!");
 					}
 				}
@@ -1412,13 +1412,13 @@ public class OnlineConnection : Connection
 			{
 				// When the state is not 8 (waiting for auto reconnect), the socket is closed here;
 				// after one second the closed event is sent before restarting.
-				if (this.onlineConnection.state != 8)
+				if (this.onlineConnection.state != STATE_WAITING_FOR_AUTO_RECONNECT)
 				{
 					try
 					{
 						if (this.onlineConnection.sock != null)
 						{
-							this.onlineConnection.state = 7;
+							this.onlineConnection.state = STATE_CLOSING;
 							this.onlineConnection.sock.close();
 							Thread.sleep(1000L);
 						}
@@ -1432,12 +1432,12 @@ public class OnlineConnection : Connection
 						TraceLogger.LogException(exception2);
 					}
 					this.onlineConnection.sock = null;
-					this.onlineConnection.fireConnectionEvent(7);
+					this.onlineConnection.fireConnectionEvent(ConnectionEvent.READY_TO_RECONNECT);
 				}
 				this.onlineConnection.autoReconnectTimer = null;
 				// restart() requires the idle state, so the state is set to 0 just before the
 				// call.
-				this.onlineConnection.state = 0;
+				this.onlineConnection.state = STATE_IDLE;
 				try
 				{
 					this.onlineConnection.restart();
