@@ -201,7 +201,7 @@ public class OnlineConnection : Connection
 			{
 				stringBuilder.Append(' ');
 			}
-			int unsignedByte = (int)data[i];
+			int unsignedByte = data[i];
 			if (unsignedByte < 0)
 			{
 				unsignedByte += 256;
@@ -229,7 +229,7 @@ public class OnlineConnection : Connection
 			{
 				stringBuilder.Append("\r\n");
 			}
-			int unsignedByte = (int)((byte)arrayOfBytes[i]);
+			int unsignedByte = (byte)arrayOfBytes[i];
 			stringBuilder.AppendFormat("{0:X2}", unsignedByte);
 		}
 		return stringBuilder.ToString();
@@ -590,7 +590,7 @@ public class OnlineConnection : Connection
 				stringBuilder.Append(": ");
 			}
 			stringBuilder.Append(' ');
-			int unsignedByte = (int)data[i];
+			int unsignedByte = data[i];
 			if (unsignedByte < 0)
 			{
 				unsignedByte += 256;
@@ -1101,7 +1101,7 @@ public class OnlineConnection : Connection
 		if (this.autoReconnectTimer == null)
 		{
 			Date date = new Date();
-			long delay = (long)this.autoReconnectTimeout;
+			long delay = this.autoReconnectTimeout;
 			try
 			{
 				lock (this.receiveStats)
