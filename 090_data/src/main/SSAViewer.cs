@@ -124,21 +124,21 @@ namespace main
 		/// </summary>
 		public static long[] getVersion()
 		{
-			long[] xversion = { 8, 0, 619 };
+			long[] version = { 8, 0, 619 };
 			try
 			{
-				string s1 = "8";
-				string s2 = "0";
-				string s3 = "619";
-				xversion[0] = int.Parse(s1);
-				xversion[1] = int.Parse(s2);
-				xversion[2] = int.Parse(s3);
+				string majorText = "8";
+				string minorText = "0";
+				string buildText = "619";
+				version[0] = int.Parse(majorText);
+				version[1] = int.Parse(minorText);
+				version[2] = int.Parse(buildText);
 			}
 			catch (Exception exc)
 			{
 				TraceLogger.LogException(exc);
 			}
-			return xversion;
+			return version;
 		}
 
 		public virtual string getVersionString()
