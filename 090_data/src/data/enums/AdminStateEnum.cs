@@ -63,20 +63,20 @@ namespace data.enums
 		static AdminStateEnum()
 		{
 			// Four entries, indexed by value, with 0 as the "Invalid" placeholder.
-			int tmpVar = 4;
-			System.String[] tmpArray = new System.String[tmpVar];
-			tmpArray[0] = "Invalid";
-			tmpArray[1] = "INSERVICE";
-			tmpArray[2] = "OOSERVICE";
-			tmpArray[3] = "MAINTENANCE";
-			stringRepresentation = tmpArray;
+			int length = 4;
+			System.String[] names = new System.String[length];
+			names[0] = "Invalid";
+			names[1] = "INSERVICE";
+			names[2] = "OOSERVICE";
+			names[3] = "MAINTENANCE";
+			stringRepresentation = names;
 			// Three entries, because the "Invalid" placeholder is left out.
-			tmpVar = 3;
-			System.String[] tmpArray1 = new System.String[tmpVar];
-			tmpArray1[0] = "INSERVICE";
-			tmpArray1[1] = "OOSERVICE";
-			tmpArray1[2] = "MAINTENANCE";
-			valid_stringRepresentation = tmpArray1;
+			length = 3;
+			System.String[] validNames = new System.String[length];
+			validNames[0] = "INSERVICE";
+			validNames[1] = "OOSERVICE";
+			validNames[2] = "MAINTENANCE";
+			valid_stringRepresentation = validNames;
 		}
 	}
 }

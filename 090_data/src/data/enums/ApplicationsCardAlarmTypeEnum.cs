@@ -59,20 +59,20 @@ namespace data.enums
 		static ApplicationsCardAlarmTypeEnum()
 		{
 			// Sized CHARGE_FAILURE + 1 = 11, so every value from 0 to 10 has a slot.
-			int tmpVar = CHARGE_FAILURE + 1;
-			System.String[] tmpArray = new System.String[tmpVar];
-			tmpArray[0] = "Invalid";
-			tmpArray[1] = "NoLicense";
-			tmpArray[2] = "SoftwareMode";
-			tmpArray[3] = "ExcessCard";
-			tmpArray[4] = "HeartbeatFailure";
-			tmpArray[5] = "PowerFailure";
-			tmpArray[6] = "InternalEror";
-			tmpArray[7] = "RTCFailure";
-			tmpArray[8] = "BIOSError";
-			tmpArray[9] = "FanFailure";
-			tmpArray[CHARGE_FAILURE] = "ChargeFailure";
-			stringRepresentation = tmpArray;
+			int length = CHARGE_FAILURE + 1;
+			System.String[] names = new System.String[length];
+			names[0] = "Invalid";
+			names[1] = "NoLicense";
+			names[2] = "SoftwareMode";
+			names[3] = "ExcessCard";
+			names[4] = "HeartbeatFailure";
+			names[5] = "PowerFailure";
+			names[6] = "InternalEror";
+			names[7] = "RTCFailure";
+			names[8] = "BIOSError";
+			names[9] = "FanFailure";
+			names[CHARGE_FAILURE] = "ChargeFailure";
+			stringRepresentation = names;
 		}
 	}
 }

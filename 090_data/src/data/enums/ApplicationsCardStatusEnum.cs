@@ -42,17 +42,17 @@ namespace data.enums
 		static ApplicationsCardStatusEnum()
 		{
 			// Sized HEARTBEAT_LOST + 1 = 8, one slot per value from 0 to 7.
-			int tmpVar = HEARTBEAT_LOST + 1;
-			System.String[] tmpArray = new System.String[tmpVar];
-			tmpArray[0] = "Invalid";
-			tmpArray[1] = "Shutdown";
-			tmpArray[2] = "Starting";
-			tmpArray[3] = "Running";
-			tmpArray[4] = "ShuttingDown";
-			tmpArray[5] = "Booting";
-			tmpArray[6] = "BootFailed";
-			tmpArray[HEARTBEAT_LOST] = "HeartbeatLost";
-			stringRepresentation = tmpArray;
+			int length = HEARTBEAT_LOST + 1;
+			System.String[] names = new System.String[length];
+			names[0] = "Invalid";
+			names[1] = "Shutdown";
+			names[2] = "Starting";
+			names[3] = "Running";
+			names[4] = "ShuttingDown";
+			names[5] = "Booting";
+			names[6] = "BootFailed";
+			names[HEARTBEAT_LOST] = "HeartbeatLost";
+			stringRepresentation = names;
 		}
 	}
 }

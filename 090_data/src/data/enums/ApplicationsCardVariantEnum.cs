@@ -41,15 +41,15 @@ namespace data.enums
 		static ApplicationsCardVariantEnum()
 		{
 			// Sized ERRORED + 1 = 6, one slot per value from 0 to 5.
-			int tmpVar = ERRORED + 1;
-			System.String[] tmpArray = new System.String[tmpVar];
-			tmpArray[0] = "Invalid";
-			tmpArray[1] = "Generic";
-			tmpArray[2] = "PreferredEdition";
-			tmpArray[3] = "Unknown";
-			tmpArray[4] = "Excess";
-			tmpArray[ERRORED] = "Errored";
-			stringRepresentation = tmpArray;
+			int length = ERRORED + 1;
+			System.String[] names = new System.String[length];
+			names[0] = "Invalid";
+			names[1] = "Generic";
+			names[2] = "PreferredEdition";
+			names[3] = "Unknown";
+			names[4] = "Excess";
+			names[ERRORED] = "Errored";
+			stringRepresentation = names;
 		}
 	}
 }

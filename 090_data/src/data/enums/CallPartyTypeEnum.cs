@@ -51,28 +51,28 @@ namespace data.enums
 			{
 				// The size is ARS_FORM + 1 so that indices 0 through 17 all exist; growing the set
 				// without raising it throws IndexOutOfRange here, inside the static constructor.
-				int tmpSize = 18;
-				System.String[] tmpArray = new System.String[tmpSize];
-				tmpArray[0] = "Invalid";
-				tmpArray[1] = "Trunk";
-				tmpArray[2] = "User";
-				tmpArray[3] = "Data";
-				tmpArray[4] = "VoiceMailCallFlow";
-				tmpArray[5] = "VoiceMailBox";
-				tmpArray[6] = "ParkSlot";
-				tmpArray[7] = "Conference";
-				tmpArray[8] = "TargetList";
-				tmpArray[9] = "Paging";
-				tmpArray[10] = "AutoAttendant";
-				tmpArray[11] = "Queue";
-				tmpArray[12] = "Call";
-				tmpArray[13] = "Multicast";
-				tmpArray[14] = "Announcement";
-				tmpArray[15] = "TelecommuterHelper";
-				tmpArray[16] = "MobileTwinHelper";
-				tmpArray[17] = "ARS";
+				int length = 18;
+				System.String[] names = new System.String[length];
+				names[0] = "Invalid";
+				names[1] = "Trunk";
+				names[2] = "User";
+				names[3] = "Data";
+				names[4] = "VoiceMailCallFlow";
+				names[5] = "VoiceMailBox";
+				names[6] = "ParkSlot";
+				names[7] = "Conference";
+				names[8] = "TargetList";
+				names[9] = "Paging";
+				names[10] = "AutoAttendant";
+				names[11] = "Queue";
+				names[12] = "Call";
+				names[13] = "Multicast";
+				names[14] = "Announcement";
+				names[15] = "TelecommuterHelper";
+				names[16] = "MobileTwinHelper";
+				names[17] = "ARS";
 				// The table is published only after every slot is filled.
-				stringRepresentation = tmpArray;
+				stringRepresentation = names;
 			}
 		}
 		
