@@ -703,12 +703,12 @@ namespace data.objects
             ArrayList res = new ArrayList();
             if (trunks != null)
             {
-                TrunkEntry[] a = trunks.Values.Cast<TrunkEntry>().ToArray();
-                for (int i = 0; i < a.Length; i++)
+                TrunkEntry[] entries = trunks.Values.Cast<TrunkEntry>().ToArray();
+                for (int i = 0; i < entries.Length; i++)
                 {
-                    if (a[i] != null)
+                    if (entries[i] != null)
                     {
-                        if (a[i].getQos() != null)
+                        if (entries[i].getQos() != null)
                         {
                             int isInitiating;
                             // The parent is cast to Call without a check, so this method expects
@@ -717,13 +717,13 @@ namespace data.objects
                                 isInitiating = 0;
                             else
                                 isInitiating = 1;
-                            int[] i0;
-                            i0 = new int[4];
-                            i0[0]= isInitiating;
-                            i0[1]= data.objects.CallEnd.ID_TRUNK_LIST;
-                            i0[2]= a[i].getIndex();
-                            i0[3]= data.objects.CallEnd.TrunkEntry.ID_QOS;
-                            Identifier value = callIdentifer.concat(i0);
+                            int[] path;
+                            path = new int[4];
+                            path[0]= isInitiating;
+                            path[1]= data.objects.CallEnd.ID_TRUNK_LIST;
+                            path[2]= entries[i].getIndex();
+                            path[3]= data.objects.CallEnd.TrunkEntry.ID_QOS;
+                            Identifier value = callIdentifer.concat(path);
                             res.Add(value);
                         }
                     }
@@ -731,25 +731,25 @@ namespace data.objects
             }
             if (users != null)
             {
-                UserEntry[] a = users.Values.Cast<UserEntry>().ToArray();
-                for (int i = 0; i < a.Length; i++)
+                UserEntry[] entries = users.Values.Cast<UserEntry>().ToArray();
+                for (int i = 0; i < entries.Length; i++)
                 {
-                    if (a[i] != null)
+                    if (entries[i] != null)
                     {
-                        if (a[i].getQOS() != null)
+                        if (entries[i].getQOS() != null)
                         {
                             int isInitiating;
                             if (this == ((Call)getParent()).getIEnd())
                                 isInitiating = 0;
                             else
                                 isInitiating = 1;
-                            int[] i0;
-                            i0 = new int[4];
-                            i0[0] = isInitiating;
-                            i0[1] = data.objects.CallEnd.ID_USER_LIST;
-                            i0[2] = a[i].getIndex();
-                            i0[3] = data.objects.CallEnd.UserEntry.ID_QOS;
-                            Identifier value = callIdentifer.concat(i0);
+                            int[] path;
+                            path = new int[4];
+                            path[0] = isInitiating;
+                            path[1] = data.objects.CallEnd.ID_USER_LIST;
+                            path[2] = entries[i].getIndex();
+                            path[3] = data.objects.CallEnd.UserEntry.ID_QOS;
+                            Identifier value = callIdentifer.concat(path);
                             res.Add(value);
                         }
                     }
@@ -811,26 +811,26 @@ namespace data.objects
             ArrayList res = new ArrayList();
             if (trunks != null)
             {
-                TrunkEntry[] a = trunks.Values.Cast<TrunkEntry>().ToArray();
-                for (int i = 0; i < a.Length; i++)
+                TrunkEntry[] entries = trunks.Values.Cast<TrunkEntry>().ToArray();
+                for (int i = 0; i < entries.Length; i++)
                 {
-                    if (a[i] != null)
+                    if (entries[i] != null)
                     {
-                        if (a[i].getRemoteAgent() != null)
+                        if (entries[i].getRemoteAgent() != null)
                         {
                             int isInitiating;
                             if (this == ((Call)getParent()).getIEnd())
                                 isInitiating = 0;
                             else
                                 isInitiating = 1;
-                            int[] i0;
-                            i0 = new int[4];
-                            i0[0]= isInitiating;
-                            i0[1]= data.objects.CallEnd.ID_TRUNK_LIST;
-                            i0[2]= a[i].getIndex();
-                            i0[3]= data.objects.CallEnd.TrunkEntry.ID_REMOTE_AGENT;
+                            int[] path;
+                            path = new int[4];
+                            path[0]= isInitiating;
+                            path[1]= data.objects.CallEnd.ID_TRUNK_LIST;
+                            path[2]= entries[i].getIndex();
+                            path[3]= data.objects.CallEnd.TrunkEntry.ID_REMOTE_AGENT;
                             
-                            Identifier value = callIdentifer.concat(i0);
+                            Identifier value = callIdentifer.concat(path);
                             res.Add(value);
                         }
                     }
@@ -1549,12 +1549,12 @@ namespace data.objects
                 StringBuilder sb = new StringBuilder();
                 if (!this.IsEmpty)
                 {
-                    TrunkEntry rg;
-                    Object[] a = this.Values.ToArray();
-                    for (int i = 0; i < a.Length; i++)
+                    TrunkEntry entry;
+                    Object[] entries = this.Values.ToArray();
+                    for (int i = 0; i < entries.Length; i++)
                     {
-                        rg = (TrunkEntry)a[i];
-                        sb.Append(rg.ToString());
+                        entry = (TrunkEntry)entries[i];
+                        sb.Append(entry.ToString());
                     }
                 }
                 return sb.ToString();
@@ -1958,13 +1958,13 @@ namespace data.objects
                 StringBuilder sb = new StringBuilder();
                 if (!this.IsEmpty)
                 {
-                    Object[] a = this.Values.ToArray();
-                    for (int i = 0; i < a.Length; i++)
+                    Object[] entries = this.Values.ToArray();
+                    for (int i = 0; i < entries.Length; i++)
                     {
-                        sb.Append(((UserEntry)a[i]).ToString());
+                        sb.Append(((UserEntry)entries[i]).ToString());
                         // Unlike TrunkList, entries here are separated by commas, with none after
                         // the last.
-                        if (i < a.Length - 1)
+                        if (i < entries.Length - 1)
                         {
                             sb.Append(",");
                         }
