@@ -524,7 +524,7 @@ namespace main
                         // copies raw data.
                         if (capture_mode == SNAPSHOT_CONFIG_RECEIVING || capture_mode == LOGGING_CONFIG_RECEIVING || capture_mode == LOGGING_UPDATE_RECEIVING)
                         {
-                            command = 127;
+                            command = global::comm.SSI.COMMAND_TRANSPARENT;
                         }
                         else
                         {
@@ -538,7 +538,7 @@ namespace main
                         }
                         switch (command)
                         {
-                            case 127:
+                            case global::comm.SSI.COMMAND_TRANSPARENT:
                                 if (tsSSIBytesEnabled)
                                 {
                                     System.Text.StringBuilder logMsg = new System.Text.StringBuilder();
@@ -571,7 +571,7 @@ namespace main
                                         int retval = raf.writeSnapshotHeader();
                                         bits.setSnapshotBytesRecord(retval);
                                         data.BitArray msg = new data.BitArray();
-                                        msg.addIntValueToEnd(36, 6);
+                                        msg.addIntValueToEnd(global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                                         data.basictypes.Cardinal card = null;
                                         card = new data.basictypes.Cardinal();                                
                                         card.setValue(0);
@@ -604,7 +604,7 @@ namespace main
                                     bits.deleteFirstBits(length / 8 * 8);
                                 }
                                 break;
-                            case 0:
+                            case global::comm.SSI.COMMAND_SINGLE_FIELD_VALUE:
                                 // Track
                                 if (tsSSIBytesEnabled)
                                 {
@@ -627,14 +627,14 @@ namespace main
                                 if ((capture_mode == SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo)
                                     || (capture_mode == LOGGING_SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo))
                                 {
-                                    temp_sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(0));
+                                    temp_sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_SINGLE_FIELD));
                                 }
                                 else if (sw != null)
                                 {
-                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(0));
+                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_SINGLE_FIELD));
                                 }
                                 break;
-                            case 1:
+                            case global::comm.SSI.COMMAND_STRUCTURED_FIELD_VALUES:
                                 // Track
                                 if (tsSSIBytesEnabled)
                                 {
@@ -654,17 +654,17 @@ namespace main
                                 if ((capture_mode == SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo)
                                     || (capture_mode == LOGGING_SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo))
                                 {
-                                    temp_sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(1));
+                                    temp_sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_STRUCTURED_FIELDS));
                                 }
                                 else
                                 {
                                     if (sw != null)
                                     {
-                                        sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(1));
+                                        sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_STRUCTURED_FIELDS));
                                     }
                                 }
                                 break;
-                            case 2:
+                            case global::comm.SSI.COMMAND_FIELD_DELETED:
                                 // Track
                                 if (tsSSIBytesEnabled)
                                 {
@@ -684,10 +684,10 @@ namespace main
                                 if (capture_mode != SNAPSHOT_RECEIVING
                                     && capture_mode != LOGGING_SNAPSHOT_RECEIVING)
                                 {
-                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(2));
+                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_DELETED_FIELD));
                                 }
                                 break;
-                            case 36:
+                            case global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA:
                                 // A start of requested data is valid only when no block is open. A
                                 // nested start is treated as a protocol error (code 7).
                                 if (sequenceNo == - 1)
@@ -752,14 +752,14 @@ namespace main
                                             // header are written and a synthetic start header with
                                             // sequence 1 is pushed and skipped. Decoding then
                                             // continues as snapshot receiving.
-                                            if (iSnapshotCommand == 38)
+                                            if (iSnapshotCommand == global::comm.SSI.COMMAND_RETRIEVE_FULL_DATA_SNAPSHOT)
                                             {
                                                 raf.writeSnapshotRecordHeader(true);
                                                 int retval = raf.writeSnapshotHeader();
                                                 bits.setCountRecordBytes(true);
                                                 bits.setOutputFile(raf, retval);
                                                 data.BitArray msg = new data.BitArray();
-                                                msg.addIntValueToEnd(36, 6);
+                                                msg.addIntValueToEnd(global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                                                 data.basictypes.Cardinal card;
                                                 card = new data.basictypes.Cardinal();
                                                 card.setValue(1);
@@ -769,7 +769,7 @@ namespace main
                                                 bits.deleteFirstBits(msg.length());
                                                 capture_mode = SNAPSHOT_RECEIVING;
                                             }
-                                            else if (iSnapshotCommand == 44)
+                                            else if (iSnapshotCommand == global::comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_FULL_DATA_SNAPSHOT)
                                             {
                                                 // readCount modulo 8 is the number of bits already
                                                 // used in the current byte. The remaining 8 - i bits
@@ -791,7 +791,7 @@ namespace main
                                                             System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                                             tsSSIBytes.TraceInformation(logMsg.ToString());
                                                         }
-                                                        throw new comm.SSACommException(7);
+                                                        throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                                     }
                                                     bits.deleteFirstBits(8 - i);
                                                     bits.resetReadCount();
@@ -826,14 +826,14 @@ namespace main
                                             }
                                             raf.setBytRecordType(99);
                                             raf.setSsHeader(snapshotHeader);
-                                            if (iSnapshotCommand == 36)
+                                            if (iSnapshotCommand == global::comm.SSI.COMMAND_MONITOR_FULL_DATA_STRUCTURE)
                                             {
                                                 raf.writeSnapshotRecordHeader(true);
                                                 int retval = raf.writeSnapshotHeader();
                                                 bits.setCountRecordBytes(true);
                                                 bits.setOutputFile(raf, retval);
                                                 data.BitArray msg = new data.BitArray();
-                                                msg.addIntValueToEnd(36, 6);
+                                                msg.addIntValueToEnd(global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                                                 data.basictypes.Cardinal card;
                                                 card = new data.basictypes.Cardinal();
                                                 card.setValue(1);
@@ -843,7 +843,7 @@ namespace main
                                                 bits.deleteFirstBits(msg.length());
                                                 capture_mode = LOGGING_SNAPSHOT_RECEIVING;
                                             }
-                                            else if (iSnapshotCommand == 42)
+                                            else if (iSnapshotCommand == global::comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_MONITOR_FULL_DATA_STRUCTURE)
                                             {
                                                 int stuffingCount = bits.resetReadCount() % 8;
                                                 if (stuffingCount > 0)
@@ -860,7 +860,7 @@ namespace main
                                                             System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                                             tsSSIBytes.TraceInformation(logMsg.ToString());
                                                         }
-                                                        throw new comm.SSACommException(7);
+                                                        throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                                     }
                                                     bits.deleteFirstBits(8 - stuffingCount);
                                                     bits.resetReadCount();
@@ -887,10 +887,10 @@ namespace main
                                         System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                         tsSSIBytes.TraceInformation(logMsg.ToString());
                                     }
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 break;
-                            case 37:
+                            case global::comm.SSI.COMMAND_END_OF_DATA_BLOCK:
                                 // An end of data block with no open block is a protocol error
                                 // (code 7).
                                 if (sequenceNo == - 1)
@@ -904,7 +904,7 @@ namespace main
                                         System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                         tsSSIBytes.TraceInformation(logMsg.ToString());
                                     }
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 // Track
                                 if (tsSSIBytesEnabled)
@@ -1001,7 +1001,7 @@ namespace main
 
                                 sequenceNo = - 1;
                                 break;
-                            case 42:
+                            case global::comm.SSI.COMMAND_EXECUTE_RESPONSE:
                                 cardinal = new data.basictypes.Cardinal(bits);
                                 sequenceNo = cardinal.getIntValue();
                                 // Track
@@ -1033,7 +1033,7 @@ namespace main
                                         System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                         tsSSIBytes.TraceInformation(logMsg.ToString());
                                     }
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 // Wake up master thread
                                 sme = (Session.SequenceMapEntry) sequenceMap[(System.Int32) sequenceNo];
@@ -1082,19 +1082,19 @@ namespace main
                                     // The body that follows is decoded as a field deletion before
                                     // code 7 is raised, so the buffer position stays aligned for
                                     // the error handling.
-                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(2));
-                                    throw new comm.SSACommException(7);
+                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_DELETED_FIELD));
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 int num = cardinal.getIntValue();
                                 // One execute-response message is decoded per counted item. A
                                 // count of zero or less decodes nothing.
                                 while (num > 0)
                                 {
-                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(3));
+                                    sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_EXECUTE_RESPONSE));
                                     num--;
                                 }
                                 break;
-                            case 41:
+                            case global::comm.SSI.COMMAND_INSUFFICIENT_PRIVILEGE:
                                 cardinal = new data.basictypes.Cardinal(bits);
                                 sequenceNo = cardinal.getIntValue();
                                 // Track
@@ -1123,14 +1123,14 @@ namespace main
                                         System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                         tsSSIBytes.TraceInformation(logMsg.ToString());
                                     }
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 // Stuffing is removed before throwing, so the next message starts
                                 // on a byte boundary. Code 18 reaches the requester through the
                                 // catch below.
                                 removeStuffingBits(bits);
-                                throw new comm.SSACommException(18);
-                            case 43:
+                                throw new comm.SSACommException(global::comm.SSACommException.INSUFFICIENT_PRIVILEGE);
+                            case global::comm.SSI.COMMAND_REQUEST_TOO_LARGE:
                                 cardinal = new data.basictypes.Cardinal(bits);
                                 sequenceNo = cardinal.getIntValue();
                                 int cgi_flag = 0;
@@ -1167,14 +1167,14 @@ namespace main
                                         System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                         tsSSIBytes.TraceInformation(logMsg.ToString());
                                     }
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 removeStuffingBits(bits);
                                 if (cgi_flag == 1)
                                 {
-                                    throw new comm.SSACommException(25);
+                                    throw new comm.SSACommException(global::comm.SSACommException.DATA_OVERLOAD);
                                 }
-                                throw new comm.SSACommException(12);
+                                throw new comm.SSACommException(global::comm.SSACommException.REQUEST_TOO_LARGE);
                             default:
                                 // Track
                                 if (tsSSIBytesEnabled)
@@ -1197,7 +1197,7 @@ namespace main
                                 // catch below discards the buffer so decoding can resynchronize.
                                 if (isLogFile())
                                 {
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 else
                                 {
@@ -1209,7 +1209,7 @@ namespace main
                                         System.Diagnostics.Trace.WriteLine(logMsg.ToString());
                                         tsSSIBytes.TraceInformation(logMsg.ToString());
                                     }
-                                    throw new comm.SSACommException(7);
+                                    throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                         }
                         // Stuffing bits are removed only between blocks. Inside an open block the
@@ -1790,7 +1790,7 @@ namespace main
 			snapshotWithConfig = bSnapshotWithConfig;
 			// Logging without configuration uses command 36 and logging with configuration uses
 			// 42. DoDecode branches on these same two values when the logging block starts.
-			iSnapshotCommand = (!bSnapshotWithConfig) ? 36 : 42;
+			iSnapshotCommand = (!bSnapshotWithConfig) ? global::comm.SSI.COMMAND_MONITOR_FULL_DATA_STRUCTURE : global::comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_MONITOR_FULL_DATA_STRUCTURE;
 			lastSnapshotError = null;
 			loggingThread = new java.lang.Thread(new LoggingRunnable(this), "loggingThread");
 			loggingThread.start();
@@ -1937,7 +1937,7 @@ namespace main
 						System.Diagnostics.Trace.WriteLine(logMsg.ToString());
 						tsSSIBytes.TraceInformation(logMsg.ToString());
 					}
-					throw (new comm.SSACommException(7));
+					throw (new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR));
 				}
 				else
 				{
@@ -2061,7 +2061,7 @@ namespace main
 					if (! (retTime < MAX_WAIT_TIME))
 					{
 						// timed out
-						throw new comm.SSACommException(4);
+						throw new comm.SSACommException(global::comm.SSACommException.CONNECT_TIMEOUT);
 					}
 					// The decoder sets this exception before pulsing when a protocol error hits
 					// the waiting sequence. The caller sees the decode failure as its own.
@@ -2081,7 +2081,7 @@ namespace main
 					{
 						TraceLogger.LogException(t);
 					}
-					throw new comm.SSACommException(5);
+					throw new comm.SSACommException(global::comm.SSACommException.USER_ABORT);
 				}
 				catch (comm.SSACommException e)
 				{
@@ -2138,7 +2138,7 @@ namespace main
 				catch (System.Threading.ThreadInterruptedException it)
 				{
 					TraceLogger.LogException(it);
-					throw new comm.SSACommException(11);
+					throw new comm.SSACommException(global::comm.SSACommException.TIMEOUT);
 				}
 				catch (comm.SSACommException e)
 				{
@@ -2200,7 +2200,7 @@ namespace main
 				catch (System.Threading.ThreadInterruptedException it)
 				{
 					TraceLogger.LogException(it);
-					throw new comm.SSACommException(11);
+					throw new comm.SSACommException(global::comm.SSACommException.TIMEOUT);
 				}
 				catch (comm.SSACommException e)
 				{
@@ -2242,7 +2242,7 @@ namespace main
 				catch (System.Threading.ThreadInterruptedException it)
 				{
 					TraceLogger.LogException(it);
-					throw new comm.SSACommException(11);
+					throw new comm.SSACommException(global::comm.SSACommException.TIMEOUT);
 				}
 				catch (comm.SSACommException e)
 				{
@@ -2287,7 +2287,7 @@ namespace main
 				catch (System.Threading.ThreadInterruptedException it)
 				{
 					TraceLogger.LogException(it);
-					throw new comm.SSACommException(11);
+					throw new comm.SSACommException(global::comm.SSACommException.TIMEOUT);
 				}
 				catch (comm.SSACommException e)
 				{
@@ -2367,7 +2367,7 @@ namespace main
 			snapshotHeader = ssHeader;
 			// Snapshots without configuration use command 38 and those with configuration use 44.
 			// DoDecode branches on these values when the snapshot block starts.
-			iSnapshotCommand = (!bSnapshotWithConfig) ? 38 : 44;
+			iSnapshotCommand = (!bSnapshotWithConfig) ? global::comm.SSI.COMMAND_RETRIEVE_FULL_DATA_SNAPSHOT : global::comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_FULL_DATA_SNAPSHOT;
 			lastSnapshotError = null;
 			getSnapshotThread = new java.lang.Thread(new SnapshotRunnable(this), "getSnapshotThread");
 			getSnapshotThread.start();
@@ -2495,7 +2495,7 @@ namespace main
 					{
 						TraceLogger.LogException(t);
 					}
-					throw new comm.SSACommException(5);
+					throw new comm.SSACommException(global::comm.SSACommException.USER_ABORT);
 				}
 				catch (comm.SSACommException e)
 				{
@@ -2675,7 +2675,7 @@ namespace main
 			if (mode != MODE_IDLE)
 			{
 				TraceLogger.LogWarning("Current mode is not IDLE.");
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(global::comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			
 			mode = MODE_OFFLINE;
@@ -2754,7 +2754,7 @@ namespace main
 			if (mode != MODE_IDLE)
 			{
 				TraceLogger.LogWarning("Current mode is not IDLE.");
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(global::comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// The mode is set before connecting, so connection callbacks see MODE_ONLINE.
 			// connectionFailed relies on this to reset to idle and record the error.
@@ -3407,7 +3407,7 @@ namespace main
 					}
 					// Command 42 means logging with configuration, so the restarted log keeps the
 					// same content type.
-					bool bSnapshotWithConfig = session.iSnapshotCommand == 42;
+					bool bSnapshotWithConfig = session.iSnapshotCommand == global::comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_MONITOR_FULL_DATA_STRUCTURE;
 					util.SnapShotHeader ssHeader = new util.SnapShotHeader(session.viewer);
 					try
 					{
