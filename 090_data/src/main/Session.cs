@@ -563,7 +563,7 @@ namespace main
                                     // record header is written and a synthetic start-of-data
                                     // header with sequence 0 is pushed in front and then skipped.
                                     sbyte ssia_name = temp_bits[0];
-                                    if (ssia_name == 99)
+                                    if (ssia_name == util.ConfigFile.RECORD_TYPE_SNAPSHOT)
                                     {
                                         bits.setCountRecordBytes(true);
                                         bits.deleteFirstBits(8);
@@ -745,7 +745,7 @@ namespace main
                                                     raf = new util.ConfigFile((System.IO.Stream)snapshotFile, "rw");
                                                 }
                                             }
-                                            raf.setBytRecordType(99);
+                                            raf.setBytRecordType(util.ConfigFile.RECORD_TYPE_SNAPSHOT);
                                             raf.setSsHeader(snapshotHeader);
 
                                             // Without configuration, a record header and snapshot
@@ -824,7 +824,7 @@ namespace main
                                             {
                                                 raf = new util.ConfigFile((System.IO.Stream) logFile, "rw");														
                                             }
-                                            raf.setBytRecordType(99);
+                                            raf.setBytRecordType(util.ConfigFile.RECORD_TYPE_SNAPSHOT);
                                             raf.setSsHeader(snapshotHeader);
                                             if (iSnapshotCommand == global::comm.SSI.COMMAND_MONITOR_FULL_DATA_STRUCTURE)
                                             {
@@ -1950,7 +1950,7 @@ namespace main
 			if (capture_mode == LOGGING_SNAPSHOT_TERMINATING)
 			{
 				{
-					raf.openNewRecord(113);
+					raf.openNewRecord(util.ConfigFile.RECORD_TYPE_UPDATEMESSAGES);
 					bits.setCountRecordBytes(true);
 					capture_mode = LOGGING_UPDATE_RECEIVING;
 				}
