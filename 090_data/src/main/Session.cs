@@ -57,7 +57,7 @@ namespace main
 		private java.lang.Thread loggingThread;
 		private Vector marker;
 		private int mode;
-		private static util.ConfigFile raf;
+		private static util.ConfigFile recordFile;
 		private java.lang.Thread readInitDataThread;
 		private System.Object rpdlg;
 		private int rpdlgState;
@@ -93,7 +93,7 @@ namespace main
             IDS = new data.Identifier[] { new data.Identifier(new int[]{ }), new data.Identifier(new int[]{ 23 }), new data.Identifier(new int[]{ 21 }) };
             tsSSIBytes = new System.Diagnostics.TraceSource("SSIDecoderBytesTracing");
             tsSSIBytesEnabled = tsSSIBytes.Switch.ShouldTrace(System.Diagnostics.TraceEventType.Information);
-			raf = null;
+			recordFile = null;
 			snapRequestDone = false;
 		}
 		
@@ -567,8 +567,8 @@ namespace main
                                     {
                                         bits.setCountRecordBytes(true);
                                         bits.deleteFirstBits(8);
-                                        raf.writeSnapshotRecordHeader(false);
-                                        int retval = raf.writeSnapshotHeader();
+                                        recordFile.writeSnapshotRecordHeader(false);
+                                        int retval = recordFile.writeSnapshotHeader();
                                         bits.setSnapshotBytesRecord(retval);
                                         data.BitArray msg = new data.BitArray();
                                         msg.addIntValueToEnd(global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
@@ -722,31 +722,31 @@ namespace main
                                         }
                                     }
                                     // This branch opens the snapshot file once, on the block that
-                                    // answers the snapshot request. raf is static, so it is shared
+                                    // answers the snapshot request. recordFile is static, so it is shared
                                     // by all sessions.
                                     if (capture_mode == SNAPSHOT_STARTED && captureSequenceNo == sequenceNo)
                                     {
                                         msgLen = 0;
                                         try
                                         {									
-                                            if (raf != null)
+                                            if (recordFile != null)
                                             {
-                                                raf.close();
-                                                raf = null;
+                                                recordFile.close();
+                                                recordFile = null;
                                             }
-                                            if (raf == null)
+                                            if (recordFile == null)
                                             {													
                                                 if (snapshotFile is java.io.File)
                                                 {								
-                                                    raf = new util.ConfigFile((java.io.File) snapshotFile, "rw");
+                                                    recordFile = new util.ConfigFile((java.io.File) snapshotFile, "rw");
                                                 }
                                                 else if (snapshotFile is System.IO.Stream)
                                                 {
-                                                    raf = new util.ConfigFile((System.IO.Stream)snapshotFile, "rw");
+                                                    recordFile = new util.ConfigFile((System.IO.Stream)snapshotFile, "rw");
                                                 }
                                             }
-                                            raf.setBytRecordType(util.ConfigFile.RECORD_TYPE_SNAPSHOT);
-                                            raf.setSsHeader(snapshotHeader);
+                                            recordFile.setBytRecordType(util.ConfigFile.RECORD_TYPE_SNAPSHOT);
+                                            recordFile.setSsHeader(snapshotHeader);
 
                                             // Without configuration, a record header and snapshot
                                             // header are written and a synthetic start header with
@@ -754,10 +754,10 @@ namespace main
                                             // continues as snapshot receiving.
                                             if (iSnapshotCommand == global::comm.SSI.COMMAND_RETRIEVE_FULL_DATA_SNAPSHOT)
                                             {
-                                                raf.writeSnapshotRecordHeader(true);
-                                                int retval = raf.writeSnapshotHeader();
+                                                recordFile.writeSnapshotRecordHeader(true);
+                                                int retval = recordFile.writeSnapshotHeader();
                                                 bits.setCountRecordBytes(true);
-                                                bits.setOutputFile(raf, retval);
+                                                bits.setOutputFile(recordFile, retval);
                                                 data.BitArray msg = new data.BitArray();
                                                 msg.addIntValueToEnd(global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                                                 data.basictypes.Cardinal card;
@@ -798,7 +798,7 @@ namespace main
                                                 }
                                                 // An output offset of 0 means the configuration data
                                                 // is copied raw, without a header written here.
-                                                bits.setOutputFile(raf, 0);
+                                                bits.setOutputFile(recordFile, 0);
                                                 capture_mode = SNAPSHOT_CONFIG_RECEIVING;
                                             }
                                         }
@@ -810,7 +810,7 @@ namespace main
                                     }
                                     // Logging follows the same steps as snapshot capture, but a
                                     // new ConfigFile is always opened on the current logFile. This
-                                    // replaces whatever raf held before.
+                                    // replaces whatever recordFile held before.
                                     if (capture_mode == LOGGING_STARTED && captureSequenceNo == sequenceNo)
                                     {
                                         msgLen = 0;
@@ -818,20 +818,20 @@ namespace main
                                         {
                                             if (logFile is java.io.File)
                                             {								
-                                                raf = new util.ConfigFile((java.io.File) logFile, "rw");
+                                                recordFile = new util.ConfigFile((java.io.File) logFile, "rw");
                                             }
                                             else if (logFile is System.IO.Stream)
                                             {
-                                                raf = new util.ConfigFile((System.IO.Stream) logFile, "rw");														
+                                                recordFile = new util.ConfigFile((System.IO.Stream) logFile, "rw");														
                                             }
-                                            raf.setBytRecordType(util.ConfigFile.RECORD_TYPE_SNAPSHOT);
-                                            raf.setSsHeader(snapshotHeader);
+                                            recordFile.setBytRecordType(util.ConfigFile.RECORD_TYPE_SNAPSHOT);
+                                            recordFile.setSsHeader(snapshotHeader);
                                             if (iSnapshotCommand == global::comm.SSI.COMMAND_MONITOR_FULL_DATA_STRUCTURE)
                                             {
-                                                raf.writeSnapshotRecordHeader(true);
-                                                int retval = raf.writeSnapshotHeader();
+                                                recordFile.writeSnapshotRecordHeader(true);
+                                                int retval = recordFile.writeSnapshotHeader();
                                                 bits.setCountRecordBytes(true);
-                                                bits.setOutputFile(raf, retval);
+                                                bits.setOutputFile(recordFile, retval);
                                                 data.BitArray msg = new data.BitArray();
                                                 msg.addIntValueToEnd(global::comm.SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                                                 data.basictypes.Cardinal card;
@@ -865,7 +865,7 @@ namespace main
                                                     bits.deleteFirstBits(8 - stuffingCount);
                                                     bits.resetReadCount();
                                                 }
-                                                bits.setOutputFile(raf, 0);
+                                                bits.setOutputFile(recordFile, 0);
                                                 capture_mode = LOGGING_CONFIG_RECEIVING;
                                             }
                                         }
@@ -926,7 +926,7 @@ namespace main
                                     getSw().getTraceEvents().setEnableGenEvents(true);
                                 }
                                 // The snapshot ends when its own block closes. Output is detached
-                                // from the bit buffer before the file is closed, and raf is
+                                // from the bit buffer before the file is closed, and recordFile is
                                 // cleared so the next capture reopens it.
                                 if (capture_mode == SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo)
                                 {
@@ -934,14 +934,14 @@ namespace main
                                     bits.deleteOutputFile();
                                     try
                                     {
-                                        raf.close();                                
+                                        recordFile.close();                                
                                     }
                                     catch (System.IO.IOException e)
                                     {
                                         TraceLogger.LogException(e);
                                         TraceLogger.LogWarning(e.ToString());
                                     }
-                                    raf = null;
+                                    recordFile = null;
                                 }
                                 // Wake up master thread
                                 sme = (Session.SequenceMapEntry) sequenceMap[(System.Int32) sequenceNo];
@@ -1346,7 +1346,7 @@ namespace main
                                 long currentDiskSpaceUsedBytes = 0;
                                 try
                                 {
-                                    currentDiskSpaceUsedBytes = raf.length();
+                                    currentDiskSpaceUsedBytes = recordFile.length();
                                 }
                                 catch (System.IO.IOException e)
                                 {
@@ -1374,7 +1374,7 @@ namespace main
                         data.DataObject.GetDefaultListener().traceUpdate("decode interupted - " + stackTrace.ToString(), 8);
                     }
                 }
-                if (raf != null)
+                if (recordFile != null)
                 {
                     bits.deleteOutputFile();
                     try
@@ -1388,12 +1388,12 @@ namespace main
                         {
                             debug = ((System.IO.FileStream)this.logFile).Name;
                         }
-                        LogFileEntry lfe = new LogFileEntry(this, debug, raf.length());
+                        LogFileEntry lfe = new LogFileEntry(this, debug, recordFile.length());
                         if (fileList == null)
                             fileList = new java.util.Vector();
                         fileList.addElement(lfe);
-                        raf.close();
-                        raf = null;
+                        recordFile.close();
+                        recordFile = null;
                         long maxDiskSpaceBytes = viewer.getNumberMBdiskSpaceForLogFile() * 1024L * 1024L;
                         // The oldest segments are deleted first while the total recorded size is
                         // over the limit. At least one entry, the newest, is always kept. The list
@@ -1950,7 +1950,7 @@ namespace main
 			if (capture_mode == LOGGING_SNAPSHOT_TERMINATING)
 			{
 				{
-					raf.openNewRecord(util.ConfigFile.RECORD_TYPE_UPDATEMESSAGES);
+					recordFile.openNewRecord(util.ConfigFile.RECORD_TYPE_UPDATEMESSAGES);
 					bits.setCountRecordBytes(true);
 					capture_mode = LOGGING_UPDATE_RECEIVING;
 				}
@@ -2824,7 +2824,7 @@ namespace main
             {
                 try
                 {
-                    raf.close();
+                    recordFile.close();
                 }
                 catch (System.IO.IOException e)
                 {
