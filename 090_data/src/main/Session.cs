@@ -3242,19 +3242,19 @@ namespace main
 					enclosingInstance.updateThread = null;
 				}
 				enclosingInstance.startUpdateThread();
-                String f = enclosingInstance.basicLogFilePath;
+                String fileName = enclosingInstance.basicLogFilePath;
 
-				System.String c;
-				System.String s;
-				c = f.Substring(0, (f.LastIndexOf((System.Char) '.')-(0)));
-				s = f.Substring(f.LastIndexOf((System.Char) '.'), (f.Length)-(f.LastIndexOf((System.Char) '.')));
-				c = c + "_" + enclosingInstance.logFileNumber;
-				f = c + s;
+				System.String baseName;
+				System.String extension;
+				baseName = fileName.Substring(0, (fileName.LastIndexOf('.')-(0)));
+				extension = fileName.Substring(fileName.LastIndexOf('.'), (fileName.Length)-(fileName.LastIndexOf('.')));
+				baseName = baseName + "_" + enclosingInstance.logFileNumber;
+				fileName = baseName + extension;
 				
                 // The segment name comes from the viewer's default name with the "_newsegment"
                 // suffix.
-                f = enclosingInstance.viewer.getDefaultFileName(true, "_newsegment", "slo", enclosingInstance.sw);
-				enclosingInstance.logFile = new java.io.File(f);
+                fileName = enclosingInstance.viewer.getDefaultFileName(true, "_newsegment", "slo", enclosingInstance.sw);
+				enclosingInstance.logFile = new java.io.File(fileName);
 				enclosingInstance.logFileNumber++;
 				try
 				{
