@@ -36,9 +36,7 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
             _agentASATraceSource = new TraceSource("AgentASA", SourceLevels.Critical);
             _dataTierTraceSource = new TraceSource("DataTier", SourceLevels.Critical);
             _proxyManagementTraceSource = new TraceSource("ProxyManagement", SourceLevels.Critical);
-            // The "SwitchManagement" source is held in the _switchConfigurationTraceSource field
-            // and exposed as SwitchManagementTraceSource.
-            _switchConfigurationTraceSource = new TraceSource("SwitchManagement", SourceLevels.Critical);
+            _switchManagementTraceSource = new TraceSource("SwitchManagement", SourceLevels.Critical);
             _callWaitingTraceSource = new TraceSource("CallWaiting", SourceLevels.Critical);
         }
 
@@ -62,7 +60,7 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
         private static TraceSource _agentASATraceSource;
         private static TraceSource _dataTierTraceSource;
         private static TraceSource _proxyManagementTraceSource;
-        private static TraceSource _switchConfigurationTraceSource;
+        private static TraceSource _switchManagementTraceSource;
         private static TraceSource _callWaitingTraceSource;
 
         /// <summary>
@@ -242,7 +240,7 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
         {
             get
             {
-                return _switchConfigurationTraceSource;
+                return _switchManagementTraceSource;
             }
         }
         public static TraceSource CallWaitingTraceSource
