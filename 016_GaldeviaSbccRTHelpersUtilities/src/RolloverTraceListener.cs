@@ -150,15 +150,15 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
         {
             get
             {
-                string en;
+                string enabledText;
                 foreach (DictionaryEntry entry in this.Attributes)
                 {
                     if (entry.Key.ToString().ToLower() == "enabled")
                     {
                         try
                         {
-                            en = entry.Value.ToString();
-                            this._enabled = Boolean.Parse(en);
+                            enabledText = entry.Value.ToString();
+                            this._enabled = Boolean.Parse(enabledText);
                         }
                         catch (Exception ex)
                         {
@@ -311,8 +311,8 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
             this._currentDate = DateTime.Today;
             this._currentTime = DateTime.Now;
 
-            string tempPolicy = Path.GetDirectoryName(this._logFileLocation);
-            return Path.Combine(tempPolicy, Path.GetFileNameWithoutExtension(this._logFileLocation) + "_" + this._currentDate.ToString("yyyyMMdd") + "_" + this._currentTime.ToString("HHmm") + Path.GetExtension(this._logFileLocation));
+            string directory = Path.GetDirectoryName(this._logFileLocation);
+            return Path.Combine(directory, Path.GetFileNameWithoutExtension(this._logFileLocation) + "_" + this._currentDate.ToString("yyyyMMdd") + "_" + this._currentTime.ToString("HHmm") + Path.GetExtension(this._logFileLocation));
         } // GenerateFileName
 
         private void CheckRollover()
