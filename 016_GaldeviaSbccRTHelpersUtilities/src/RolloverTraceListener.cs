@@ -544,16 +544,15 @@ namespace Galdevia.Sbcc.RTHelpers.Utilities
         private static void RemoveFiles(Dictionary<string, long> fileSizes, long totalSize, int multiplier)
         {
             long limit = _1Mb * multiplier;
-            long tempSize = totalSize;
 
             foreach (KeyValuePair<string, long> kvp in fileSizes)
             {
                 try
                 {
-                    if (tempSize > limit)
+                    if (totalSize > limit)
                     {
                         File.Delete(kvp.Key);
-                        tempSize -= kvp.Value;
+                        totalSize -= kvp.Value;
                     }
                 }
                 catch (Exception ex)
