@@ -254,38 +254,38 @@ namespace PbxStandIn
                     int sequence = new Cardinal(r).getIntValue();
                     switch (type)
                     {
-                        case 32: // retrieve
-                        case 33: // monitor
-                        case 34: // monitor until delete
-                        case 35: // stop monitoring
+                        case comm.SSI.COMMAND_RETRIEVE_DATA:
+                        case comm.SSI.COMMAND_MONITOR_DATA:
+                        case comm.SSI.COMMAND_MONITOR_UNTIL_DELETE_DATA:
+                        case comm.SSI.COMMAND_STOP_MONITORING_DATA:
                             int count = new Cardinal(r).getIntValue();
                             List<int[]> paths = new List<int[]>();
                             for (int i = 0; i < count; i++) paths.Add(ReadIdentifier(r));
                             lock (c)
                             {
-                                if (type == 33 || type == 34) c.Monitored.AddRange(paths);
-                                if (type == 35) c.Monitored.RemoveAll(m => paths.Exists(p => Same(p, m)));
+                                if (type == comm.SSI.COMMAND_MONITOR_DATA || type == comm.SSI.COMMAND_MONITOR_UNTIL_DELETE_DATA) c.Monitored.AddRange(paths);
+                                if (type == comm.SSI.COMMAND_STOP_MONITORING_DATA) c.Monitored.RemoveAll(m => paths.Exists(p => Same(p, m)));
                             }
-                            if (type != 35) Block(answer, sequence, paths);
+                            if (type != comm.SSI.COMMAND_STOP_MONITORING_DATA) Block(answer, sequence, paths);
                             break;
-                        case 36: // monitor full structure
-                        case 42: // log with config
+                        case comm.SSI.COMMAND_MONITOR_FULL_DATA_STRUCTURE:
+                        case comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_MONITOR_FULL_DATA_STRUCTURE:
                             lock (c) c.Monitored.Add(new int[0]);
                             Block(answer, sequence, new List<int[]> { new int[0] });
                             break;
-                        case 38: // full snapshot
-                        case 44: // snapshot with config
+                        case comm.SSI.COMMAND_RETRIEVE_FULL_DATA_SNAPSHOT:
+                        case comm.SSI.COMMAND_RETRIEVE_CONFIG_AND_FULL_DATA_SNAPSHOT:
                             Block(answer, sequence, new List<int[]> { new int[0] });
                             break;
-                        case 37: // stop full structure
+                        case comm.SSI.COMMAND_STOP_MONITOR_FULL_DATA_STRUCTURE:
                             lock (c) c.Monitored.RemoveAll(m => m.Length == 0);
                             break;
-                        case 41: // execute command
+                        case comm.SSI.COMMAND_EXECUTE_COMMAND:
                             Command(c, received, consumedBytes, total / 8 - consumedBytes, ReadIdentifier(ReRead(received, consumedBytes)), sequence, answer);
                             Send(c, answer);
                             return received.Length;
-                        case 45: // timestamps on
-                        case 46: // timestamps off
+                        case comm.SSI.COMMAND_ENABLE_TIME_STAMPING:
+                        case comm.SSI.COMMAND_DISABLE_TIME_STAMPING:
                             break;
                         default:
                             return received.Length;
