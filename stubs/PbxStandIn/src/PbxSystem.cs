@@ -41,23 +41,23 @@ namespace PbxStandIn
         /// </summary>
         public static PbxSystem Load(string path)
         {
-            PbxSystem s = new PbxSystem();
+            PbxSystem system = new PbxSystem();
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Split('#')[0].Trim();
                 if (line.Length == 0) continue;
-                string[] w = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                switch (w[0].ToLowerInvariant())
+                string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                switch (words[0].ToLowerInvariant())
                 {
-                    case "switch": s.Name = w[1]; if (w.Length > 2) s.Address = w[2]; break;
-                    case "extension": s.Extensions.Add(new[] { w[1], w[2] }); break;
-                    case "huntgroup": s.HuntGroups.Add(w.Skip(1)); break;
-                    case "trunk": s.Channel = int.Parse(w[1]); if (w.Length > 2) s.CallerId = w[2]; break;
+                    case "switch": system.Name = words[1]; if (words.Length > 2) system.Address = words[2]; break;
+                    case "extension": system.Extensions.Add(new[] { words[1], words[2] }); break;
+                    case "huntgroup": system.HuntGroups.Add(words.Skip(1)); break;
+                    case "trunk": system.Channel = int.Parse(words[1]); if (words.Length > 2) system.CallerId = words[2]; break;
                     default: throw new FormatException("unknown line: " + raw);
                 }
             }
-            s.Build();
-            return s;
+            system.Build();
+            return system;
         }
 
         private void Build()

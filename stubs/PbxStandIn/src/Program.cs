@@ -23,13 +23,13 @@ namespace PbxStandIn
     {
         public static int Main(string[] args)
         {
-            Dictionary<string, string> o = new Dictionary<string, string>();
+            Dictionary<string, string> options = new Dictionary<string, string>();
             foreach (string arg in args)
             {
                 string[] kv = arg.TrimStart('/', '-').Split(new[] { ':' }, 2);
-                o[kv[0].ToLowerInvariant()] = kv.Length == 2 ? kv[1] : "";
+                options[kv[0].ToLowerInvariant()] = kv.Length == 2 ? kv[1] : "";
             }
-            Func<string, string, string> opt = (k, d) => o.ContainsKey(k) ? o[k] : d;
+            Func<string, string, string> opt = (k, d) => options.ContainsKey(k) ? options[k] : d;
             PbxSystem system = PbxSystem.Load(opt("config", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pbx.conf")));
             PbxServer server = new PbxServer(system, opt("user", "sbcc"), opt("password", "sbcc"));
             server.PlayCallAfterLogin = int.Parse(opt("playcall", "-1"));
