@@ -11,7 +11,7 @@ namespace comm
 		/// Counter for default thread names, so timers are named Timer-1, Timer-2 and so on in
 		/// creation order.
 		/// </summary>
-		private static int nr;
+		private static int lastTimerNumber;
 		private TaskQueue queue;
 		private Scheduler scheduler;
 		private java.lang.Thread thread;
@@ -31,7 +31,7 @@ namespace comm
 		{
 		}
 		
-		private Timer(bool daemon, int priority):this(daemon, priority, "Timer-" + (++nr))
+		private Timer(bool daemon, int priority):this(daemon, priority, "Timer-" + (++lastTimerNumber))
 		{
 		}
 		
