@@ -432,7 +432,7 @@ namespace data.objects
 			{
                 // Identifier prefix used for analog channels. Only analog trunk groups are handled
                 // here, so channels in any other group get an empty result.
-                int[] temp = new int[]{0, pGroup.getIndex(), 6, 14, tChannel.getIndex(), 0};
+                int[] temp = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_TRUNK_GROUP, TrunkGroup.ID_CHANNEL_INFO_LIST, tChannel.getIndex(), TrunkChannelList.TrunkChannelEntry.ID_CHANNEL_INFO};
                 Identifier tID = new Identifier(temp);
 				return (getAlarmsForTrunk(tID));
 			}
@@ -448,7 +448,7 @@ namespace data.objects
 			}
 			else if (pGroup.isDigitalTrunkGroup())
 			{
-                int[] temp = new int[]{0, pGroup.getIndex(), 7, tGroup.getIndex(), 0};
+                int[] temp = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_DIGITAL_TRUNK_MODULE, tGroup.getIndex(), 0};
                 Identifier tID = new Identifier(temp);
 				return (getAlarmsForTrunk(tID));
 			}
@@ -456,7 +456,7 @@ namespace data.objects
 			{
                 // Voice-over-IP groups use a shorter prefix than digital groups, with no trunk
                 // index, so every trunk alarm under that port group matches.
-                int[] temp = new int[]{0, pGroup.getIndex(), 6};
+                int[] temp = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_TRUNK_GROUP};
                 Identifier tID = new Identifier(temp);
 				return (getAlarmsForTrunk(tID));
 			}
