@@ -432,8 +432,8 @@ namespace data.objects
 			{
                 // Identifier prefix used for analog channels. Only analog trunk groups are handled
                 // here, so channels in any other group get an empty result.
-                int[] temp = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_TRUNK_GROUP, TrunkGroup.ID_CHANNEL_INFO_LIST, tChannel.getIndex(), TrunkChannelList.TrunkChannelEntry.ID_CHANNEL_INFO};
-                Identifier tID = new Identifier(temp);
+                int[] path = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_TRUNK_GROUP, TrunkGroup.ID_CHANNEL_INFO_LIST, tChannel.getIndex(), TrunkChannelList.TrunkChannelEntry.ID_CHANNEL_INFO};
+                Identifier tID = new Identifier(path);
 				return (getAlarmsForTrunk(tID));
 			}
 			return (result);
@@ -448,16 +448,16 @@ namespace data.objects
 			}
 			else if (pGroup.isDigitalTrunkGroup())
 			{
-                int[] temp = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_DIGITAL_TRUNK_MODULE, tGroup.getIndex(), 0};
-                Identifier tID = new Identifier(temp);
+                int[] path = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_DIGITAL_TRUNK_MODULE, tGroup.getIndex(), 0};
+                Identifier tID = new Identifier(path);
 				return (getAlarmsForTrunk(tID));
 			}
 			else if (pGroup.isVoipTrunkGroup())
 			{
                 // Voice-over-IP groups use a shorter prefix than digital groups, with no trunk
                 // index, so every trunk alarm under that port group matches.
-                int[] temp = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_TRUNK_GROUP};
-                Identifier tID = new Identifier(temp);
+                int[] path = new int[]{Switch.ID_PORT_GROUPS, pGroup.getIndex(), PortGroup.ID_TRUNK_GROUP};
+                Identifier tID = new Identifier(path);
 				return (getAlarmsForTrunk(tID));
 			}
             return new java.util.Vector();
