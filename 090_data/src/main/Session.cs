@@ -90,7 +90,7 @@ namespace main
 		/// </summary>
 		static Session()
 		{
-            IDS = new data.Identifier[] { new data.Identifier(new int[]{ }), new data.Identifier(new int[]{ 23 }), new data.Identifier(new int[]{ 21 }) };
+            IDS = new data.Identifier[] { new data.Identifier(new int[]{ }), new data.Identifier(new int[]{ data.objects.Switch.ID_PING_RESULTS }), new data.Identifier(new int[]{ data.objects.Switch.ID_CONFERENCE_TABLE }) };
             tsSSIBytes = new System.Diagnostics.TraceSource("SSIDecoderBytesTracing");
             tsSSIBytesEnabled = tsSSIBytes.Switch.ShouldTrace(System.Diagnostics.TraceEventType.Information);
 			recordFile = null;

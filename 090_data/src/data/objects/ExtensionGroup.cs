@@ -396,7 +396,7 @@ namespace data.objects
                 Identifier portGroupId = getExtensionPortGroupIdent();
                 if(portGroupId != null)
                 {
-                    Identifier ident = portGroupId.concat(new int[] { 8, ExtensionGroup.ID_EXTENSIONS, getIndex() });
+                    Identifier ident = portGroupId.concat(new int[] { PortGroup.ID_EXTENSION_GROUP, ExtensionGroup.ID_EXTENSIONS, getIndex() });
                     return ident;
                 }else
                     return null;
@@ -416,7 +416,7 @@ namespace data.objects
                 }
                 if (pg != null) {
                     // The port group identifier is the pair 0 and the port group index.
-                    Identifier id = new Identifier(new int[] { 0, pg.getIndex() });
+                    Identifier id = new Identifier(new int[] { Switch.ID_PORT_GROUPS, pg.getIndex() });
                     return id;
                 }else
                     return null;
