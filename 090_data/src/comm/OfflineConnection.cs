@@ -486,7 +486,7 @@ namespace comm
 				// Builds the expected header record (a 6-bit tag of 36 plus an encoded Cardinal of
 				// 1); its first byte is the pattern that marks a real header.
 				data.BitArray compareBits = new data.BitArray();
-				compareBits.addIntValueToEnd(36, 6);
+				compareBits.addIntValueToEnd(SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                 data.basictypes.Cardinal tempCardinal = null;
 
 				int iTemp = 1;
