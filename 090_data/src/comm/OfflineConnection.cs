@@ -489,9 +489,8 @@ namespace comm
 				compareBits.addIntValueToEnd(SSI.COMMAND_START_OF_REQUESTED_DATA, 6);
                 data.basictypes.Cardinal tempCardinal = null;
 
-				int iTemp = 1;
                 tempCardinal = new data.basictypes.Cardinal();
-				tempCardinal.setValue(iTemp);
+				tempCardinal.setValue(1);
 				tempCardinal.encode(compareBits);
 				// The low two bits are masked off, so only the top six bits of the first byte
 				// identify a snapshot header record.
