@@ -1085,13 +1085,13 @@ namespace main
                                     sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_DELETED_FIELD));
                                     throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
-                                int num = cardinal.getIntValue();
+                                int itemCount = cardinal.getIntValue();
                                 // One execute-response message is decoded per counted item. A
                                 // count of zero or less decodes nothing.
-                                while (num > 0)
+                                while (itemCount > 0)
                                 {
                                     sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_EXECUTE_RESPONSE));
-                                    num--;
+                                    itemCount--;
                                 }
                                 break;
                             case global::comm.SSI.COMMAND_INSUFFICIENT_PRIVILEGE:
