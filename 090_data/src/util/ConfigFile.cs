@@ -288,8 +288,8 @@ namespace util
 									// service interface version through the last string
 									// terminator.
 									this.iSizeSnapshotHeader = (int) (this.lSnapShotPos - headerStart);
-									BitArray array = new BitArray();
-									array.setDontWait(true);
+									BitArray sequenceBits = new BitArray();
+									sequenceBits.setDontWait(true);
 									count = 4;
 									if (count < 0)
 									{
@@ -298,16 +298,16 @@ namespace util
 									sbyte[] sequenceBytes = new sbyte[count];
 									if (this.read(sequenceBytes) == 4)
 									{
-										array.addBytesToEnd(sequenceBytes);
+										sequenceBits.addBytesToEnd(sequenceBytes);
 										try
 										{
 											// The sequence number is read only when the first 5
 											// bits hold 0x24; the 6-bit tag is then dropped and
 											// the rest is decoded as a Cardinal.
-											if (array.getIntValue(0L, 5L) == 0x24)
+											if (sequenceBits.getIntValue(0L, 5L) == 0x24)
 											{
-												array.deleteFirstBits(6L);
-                                                Cardinal cardinal = new Cardinal(array);
+												sequenceBits.deleteFirstBits(6L);
+                                                Cardinal cardinal = new Cardinal(sequenceBits);
 												this.sequenceNumber = cardinal.getIntValue();
 											}
 										}
@@ -960,46 +960,46 @@ namespace util
 		/// </summary>
 		public virtual int writeSnapshotHeader()
 		{
-			int num = 0;
+			int headerSize = 0;
 			if (this.ssHeader != null)
 			{
 				try
 				{
 					this.write((sbyte) this.ssHeader.getIServiceInterfaceVersion());
-					num++;
-					sbyte[] sourceArray = this.ssHeader.getCapabilities().array();
-					this.write(sourceArray.Length);
-					num++;
-					for (int i = 0; i < sourceArray.Length; i++)
+					headerSize++;
+					sbyte[] capabilities = this.ssHeader.getCapabilities().array();
+					this.write(capabilities.Length);
+					headerSize++;
+					for (int i = 0; i < capabilities.Length; i++)
 					{
-						this.write(sourceArray[i]);
-						num++;
+						this.write(capabilities[i]);
+						headerSize++;
 					}
 					this.write(1);
-					sbyte[] srcBData = StringImpl.getBytes(this.ssHeader.getStrAppName(), "UTF8");
-					this.write(srcBData);
+					sbyte[] appNameBytes = StringImpl.getBytes(this.ssHeader.getStrAppName(), "UTF8");
+					this.write(appNameBytes);
 					this.write(0);
-					num = ((num + srcBData.Length) + 2);
+					headerSize = ((headerSize + appNameBytes.Length) + 2);
 					this.write(2);
 					sbyte[] appVerBytes = StringImpl.getBytes(this.ssHeader.getStrAppVer(), "UTF8");
 					this.write(appVerBytes);
 					this.write(0);
-					num = ((num + appVerBytes.Length) + 2);
+					headerSize = ((headerSize + appVerBytes.Length) + 2);
 					this.write(3);
 					sbyte[] clientIpBytes = StringImpl.getBytes(this.ssHeader.getStrClientIP(), "UTF8");
 					this.write(clientIpBytes);
 					this.write(0);
-					num = ((num + clientIpBytes.Length) + 2);
+					headerSize = ((headerSize + clientIpBytes.Length) + 2);
 					this.write(4);
 					sbyte[] machineNameBytes = StringImpl.getBytes(this.ssHeader.getStrNameMachine(), "UTF8");
 					this.write(machineNameBytes);
 					this.write(0);
-					num = ((num + machineNameBytes.Length) + 2);
+					headerSize = ((headerSize + machineNameBytes.Length) + 2);
 					this.write(5);
 					sbyte[] userNameBytes = StringImpl.getBytes(this.ssHeader.getStrNameUser(), "UTF8");
 					this.write(userNameBytes);
 					this.write(0);
-					num = ((num + userNameBytes.Length) + 2);
+					headerSize = ((headerSize + userNameBytes.Length) + 2);
 				}
 				catch (IOException exception)
 				{
@@ -1007,8 +1007,8 @@ namespace util
                     exception.printStackTrace();
 				}
 			}
-			this.iSizeSnapshotHeader = num;
-			return num;
+			this.iSizeSnapshotHeader = headerSize;
+			return headerSize;
 		}
 
 		/// <summary>
