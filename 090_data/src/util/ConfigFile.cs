@@ -304,7 +304,7 @@ namespace util
 											// The sequence number is read only when the first 5
 											// bits hold 0x24; the 6-bit tag is then dropped and
 											// the rest is decoded as a Cardinal.
-											if (sequenceBits.getIntValue(0L, 5L) == 0x24)
+											if (sequenceBits.getIntValue(0L, 5L) == SSI.COMMAND_START_OF_REQUESTED_DATA)
 											{
 												sequenceBits.deleteFirstBits(6L);
                                                 Cardinal cardinal = new Cardinal(sequenceBits);
