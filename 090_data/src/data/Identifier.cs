@@ -303,11 +303,11 @@ namespace data
                 return -1;
             }
             var bitCounter = 0;
-            var i2 = this.id.GetEnumerator();
-            while (i2.MoveNext())
+            var fields = this.id.GetEnumerator();
+            while (fields.MoveNext())
             {
-                var c = (Cardinal)i2.Current;
-                bitCounter += c.encode(bits);
+                var field = (Cardinal)fields.Current;
+                bitCounter += field.encode(bits);
             }
             var end = new Cardinal();
             end.setEnd(true);
