@@ -148,10 +148,10 @@ namespace data
             }
             for (int i = 0; i < piece.Length; i++)
             {
-                String tmpstr = piece[i];
+                String part = piece[i];
                 if (i == 0)
                 {
-                    if (!tmpstr.ToLower().Equals("sw"))
+                    if (!part.ToLower().Equals("sw"))
                     {
                         throw new IdentifierFormatException("Invalid Identifier");
                     }
@@ -159,34 +159,34 @@ namespace data
                 else
                 {
                     Cardinal field;
-                    if (tmpstr.ToLower().Equals("all"))
+                    if (part.ToLower().Equals("all"))
                     {
                         field = new Cardinal();
                         field.setAll(true);
                     }
                     else
                     {
-                        if (tmpstr.Length == 0)
+                        if (part.Length == 0)
                         {
                             throw new IdentifierFormatException("Invalid Identifier");
                         }
-                        var tmpLong = -1L;
+                        var fieldNumber = -1L;
                         try
                         {
                             // Invariant culture, so the parse gives the same result on any machine
                             // locale.
-                            tmpLong = long.Parse(tmpstr, System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture);
+                            fieldNumber = long.Parse(part, System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         catch (Exception e)
                         {
                             TraceLogger.LogException(e);
                             throw new IdentifierFormatException("Invalid Identifier");
                         }
-                        if (tmpLong < 0L)
+                        if (fieldNumber < 0L)
                         {
                             throw new IdentifierFormatException("Invalid Identifier");
                         }
-                        field = new Cardinal(tmpLong);
+                        field = new Cardinal(fieldNumber);
                     }
                     this.id.Add(field);
                 }
