@@ -221,11 +221,11 @@ namespace data.objects
 
 				if (appearanceAndOrCallList.values() != null)
 				{
-					java.util.Iterator enum_Renamed = appearanceAndOrCallList.values().iterator();
+					java.util.Iterator appearances = appearanceAndOrCallList.values().iterator();
 
-					while (enum_Renamed.hasNext())
+					while (appearances.hasNext())
 					{
-						AppearanceAndOrCall appearance =(AppearanceAndOrCall) enum_Renamed.next();
+						AppearanceAndOrCall appearance =(AppearanceAndOrCall) appearances.next();
 
 						if (appearance != null && appearance.getCall() != null)
 						{
@@ -308,11 +308,11 @@ namespace data.objects
 			{
 				int count = 0;
 				Switch sw = this.getSw();
-				java.util.Iterator enum_Renamed = appearanceAndOrCallList.values().iterator();
+				java.util.Iterator appearances = appearanceAndOrCallList.values().iterator();
 
-				while (enum_Renamed.hasNext())
+				while (appearances.hasNext())
 				{
-					AppearanceAndOrCall appearance = (AppearanceAndOrCall) enum_Renamed.next();
+					AppearanceAndOrCall appearance = (AppearanceAndOrCall) appearances.next();
 
 					if (appearance != null && appearance.getCall() != null)
 					{
@@ -393,11 +393,11 @@ namespace data.objects
                 // iteration's call is compared again, which cannot change the result because the
                 // comparison is strict.
                 Call tempCall = null;
-                java.util.Iterator enum_Renamed = appearanceAndOrCallList.values().iterator();
+                java.util.Iterator appearances = appearanceAndOrCallList.values().iterator();
 
-                while (enum_Renamed.hasNext())
+                while (appearances.hasNext())
                 {
-                    AppearanceAndOrCall appearance = (AppearanceAndOrCall)enum_Renamed.next();
+                    AppearanceAndOrCall appearance = (AppearanceAndOrCall)appearances.next();
 
                     if (appearance != null && appearance.getCall() != null)
                     {
@@ -482,11 +482,11 @@ namespace data.objects
                 Switch sw = this.getSw();
                 Call oldestCall = null;
                 Call tempCall = null;
-                java.util.Iterator enum_Renamed = appearanceAndOrCallList.values().iterator();
+                java.util.Iterator appearances = appearanceAndOrCallList.values().iterator();
 
-                while (enum_Renamed.hasNext())
+                while (appearances.hasNext())
                 {
-                    AppearanceAndOrCall appearance = (AppearanceAndOrCall)enum_Renamed.next();
+                    AppearanceAndOrCall appearance = (AppearanceAndOrCall)appearances.next();
 
                     if (appearance != null && appearance.getCall() != null)
                     {
@@ -532,11 +532,11 @@ namespace data.objects
                 Switch sw = this.getSw();
                 Call oldestCall = null;
                 Call tempCall = null;
-                java.util.Iterator enum_Renamed = appearanceAndOrCallList.values().iterator();
+                java.util.Iterator appearances = appearanceAndOrCallList.values().iterator();
 
-                while (enum_Renamed.hasNext())
+                while (appearances.hasNext())
                 {
-                    AppearanceAndOrCall appearance = (AppearanceAndOrCall)enum_Renamed.next();
+                    AppearanceAndOrCall appearance = (AppearanceAndOrCall)appearances.next();
 
                     if (appearance != null && appearance.getCall() != null)
                     {
@@ -711,11 +711,11 @@ namespace data.objects
 
 			if (appearanceAndOrCallList.values() != null)
 			{
-				java.util.Iterator enum_Renamed = appearanceAndOrCallList.values().iterator();
+				java.util.Iterator appearances = appearanceAndOrCallList.values().iterator();
 
-				while (enum_Renamed.hasNext())
+				while (appearances.hasNext())
 				{
-					AppearanceAndOrCall appearance = (AppearanceAndOrCall) enum_Renamed.next();
+					AppearanceAndOrCall appearance = (AppearanceAndOrCall) appearances.next();
 
 					if (appearance != null && appearance.getCall() != null)
 					{
