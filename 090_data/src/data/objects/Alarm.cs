@@ -462,11 +462,11 @@ namespace data.objects
 					System.Text.StringBuilder builder = new System.Text.StringBuilder();
 					if (!this.isEmpty())
 					{
-						System.Object[] ary = values().toArray();
-						for (int i = 0; i < ary.Length; i++)
+						System.Object[] entries = values().toArray();
+						for (int i = 0; i < entries.Length; i++)
 						{
-							builder.Append(((Alarm.AgentAlarm.AgentEntryInfo)ary[i]).ToString());
-							if (i < ary.Length - 1)
+							builder.Append(((Alarm.AgentAlarm.AgentEntryInfo)entries[i]).ToString());
+							if (i < entries.Length - 1)
 								builder.Append("\n");
 						}
 					}
@@ -1544,11 +1544,11 @@ namespace data.objects
 					System.Text.StringBuilder builder = new System.Text.StringBuilder();
 					if (!this.isEmpty())
 					{
-						System.Object[] ary = this.values().toArray();
-						for (int i = 0; i < ary.Length; i++)
+						System.Object[] entries = this.values().toArray();
+						for (int i = 0; i < entries.Length; i++)
 						{
-							builder.Append(((Alarm.DuplicateEntries.DuplicateEntryInfo)ary[i]).ToString());
-							if (i < ary.Length - 1)
+							builder.Append(((Alarm.DuplicateEntries.DuplicateEntryInfo)entries[i]).ToString());
+							if (i < entries.Length - 1)
 								builder.Append("\n");
 						}
 					}
@@ -1830,11 +1830,11 @@ namespace data.objects
 					System.Text.StringBuilder builder = new System.Text.StringBuilder();
 					if (!this.isEmpty())
 					{
-						System.Object[] ary = this.values().toArray();
-						for (int i = 0; i < ary.Length; i++)
+						System.Object[] entries = this.values().toArray();
+						for (int i = 0; i < entries.Length; i++)
 						{
-							builder.Append(((Alarm.DuplicateEntries.DuplicateSource)ary[i]).ToString());
-							if (i < ary.Length - 1)
+							builder.Append(((Alarm.DuplicateEntries.DuplicateSource)entries[i]).ToString());
+							if (i < entries.Length - 1)
 								builder.Append("\n");
 						}
 					}
@@ -2486,14 +2486,14 @@ namespace data.objects
 				System.Text.StringBuilder alarmDescription = new System.Text.StringBuilder(prop.ViewsProp.getString("Alarm.82"));
 				if (loopbacksPresent != null && !loopbacksPresent.isEmpty())
 				{
-					System.Object[] ary = loopbacksPresent.values().toArray();
-					for (int i = 0; i < ary.Length; i++)
+					System.Object[] entries = loopbacksPresent.values().toArray();
+					for (int i = 0; i < entries.Length; i++)
 					{
-						LoopbackAlarm.LoopbackPresent loopbackPresent = (LoopbackAlarm.LoopbackPresent)ary[i];
+						LoopbackAlarm.LoopbackPresent loopbackPresent = (LoopbackAlarm.LoopbackPresent)entries[i];
 						if (loopbackPresent.getType() != null)
 						{
 							alarmDescription.Append(loopbackPresent.getType().toLocalizedString());
-							if (i < ary.Length - 1)
+							if (i < entries.Length - 1)
 							{
 								alarmDescription.Append(", ");
 							}
@@ -2624,11 +2624,11 @@ namespace data.objects
 					System.Text.StringBuilder builder = new System.Text.StringBuilder();
 					if (!this.isEmpty())
 					{
-						System.Object[] ary = this.values().toArray();
-						for (int i = 0; i < ary.Length; i++)
+						System.Object[] entries = this.values().toArray();
+						for (int i = 0; i < entries.Length; i++)
 						{
-							builder.Append(((Alarm.LoopbackAlarm.LoopbackPresent)ary[i]).ToString());
-							if (i < ary.Length - 1)
+							builder.Append(((Alarm.LoopbackAlarm.LoopbackPresent)entries[i]).ToString());
+							if (i < entries.Length - 1)
 								builder.Append("\n");
 						}
 					}
