@@ -79,22 +79,22 @@ namespace data.enums
 
 		public override string toLocalizedString()
 		{
-			string tmpStr = GetType().FullName;
-			StringBuilder tmpSB = new StringBuilder(tmpStr);
-			int ndx = tmpSB.ToString().LastIndexOf(".");
-			if (ndx > 0 && ndx + 1 < tmpSB.Length)
+			string typeName = GetType().FullName;
+			StringBuilder resourceKey = new StringBuilder(typeName);
+			int ndx = resourceKey.ToString().LastIndexOf(".");
+			if (ndx > 0 && ndx + 1 < resourceKey.Length)
 			{
-				tmpSB.Remove(0, ndx + 1);
-				tmpSB.Append('.', 1);
+				resourceKey.Remove(0, ndx + 1);
+				resourceKey.Append('.', 1);
 				if (virtualModuleType <= MODULE_TYPE_INVALID || virtualModuleType > MODULE_TYPE_MAX)
-					tmpSB.Append(0);
+					resourceKey.Append(0);
 				else
-					tmpSB.Append(virtualModuleType + 1);
+					resourceKey.Append(virtualModuleType + 1);
 				// A failed resource lookup is logged, and the method then returns the plain
 				// ToString text.
 				try
 				{
-					return res.enums_properties.ResourceManager.GetString(tmpSB.ToString());
+					return res.enums_properties.ResourceManager.GetString(resourceKey.ToString());
 				}
 				catch (Exception e)
 				{
