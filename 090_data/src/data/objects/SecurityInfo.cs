@@ -107,20 +107,20 @@ namespace data.objects
 		/// </summary>
 		public override string ToString()
 		{
-			System.String tmpString = new System.Text.StringBuilder().Append("Index: ").Append(getIndex()).ToString();
+			System.String text = new System.Text.StringBuilder().Append("Index: ").Append(getIndex()).ToString();
 			if (tlsalarms != null)
 			{
-				tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", TLSAlarms: (").Append(tlsalarms.ToString()).Append(")\n ").ToString();
+				text = new System.Text.StringBuilder().Append(text).Append(", TLSAlarms: (").Append(tlsalarms.ToString()).Append(")\n ").ToString();
 			}
 			if (srtpalarms != null)
 			{
-				tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", SRTPAlarms: (").Append(srtpalarms.ToString()).Append(")\n ").ToString();
+				text = new System.Text.StringBuilder().Append(text).Append(", SRTPAlarms: (").Append(srtpalarms.ToString()).Append(")\n ").ToString();
 			}
 			if (scepLinkAlarm != null)
 			{
-				tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", SCEPLinkAlarm: (").Append(scepLinkAlarm.ToString()).Append(")\n ").ToString();
+				text = new System.Text.StringBuilder().Append(text).Append(", SCEPLinkAlarm: (").Append(scepLinkAlarm.ToString()).Append(")\n ").ToString();
 			}
-			return tmpString;
+			return text;
 		}
 		
 		/// <summary>
@@ -179,12 +179,12 @@ namespace data.objects
 			}
 			public override string ToString()
 			{
-				System.String tmpString = new System.Text.StringBuilder().Append("Index: ").Append(getIndex()).ToString();
+				System.String text = new System.Text.StringBuilder().Append("Index: ").Append(getIndex()).ToString();
 				if (securitySRTPAlarm != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", SecurityAlarm: (").Append(securitySRTPAlarm.ToString()).Append(")").ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", SecurityAlarm: (").Append(securitySRTPAlarm.ToString()).Append(")").ToString();
 				}
-				return tmpString;
+				return text;
 			}
 		}
 		
@@ -307,12 +307,12 @@ namespace data.objects
 			}
 			public override string ToString()
 			{
-				System.String tmpString = new System.Text.StringBuilder().Append("Index: ").Append(getIndex()).ToString();
+				System.String text = new System.Text.StringBuilder().Append("Index: ").Append(getIndex()).ToString();
 				if (securityAlarm != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", SecurityAlarm: (").Append(securityAlarm.ToString()).Append(")").ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", SecurityAlarm: (").Append(securityAlarm.ToString()).Append(")").ToString();
 				}
-				return tmpString;
+				return text;
 			}
 		}
 		
@@ -580,24 +580,24 @@ namespace data.objects
 			/// </summary>
 			public override string ToString()
 			{
-				System.String tmpString = base.ToString();
+				System.String text = base.ToString();
 				if (ipaddress != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", ").Append(prop.ViewsProp.getString("Alarm.99")).Append(" ").Append(ipaddress.ToString()).ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", ").Append(prop.ViewsProp.getString("Alarm.99")).Append(" ").Append(ipaddress.ToString()).ToString();
 				}
 				if (peerIPAddr != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", ").Append(prop.ViewsProp.getString("Alarm.100")).Append(" ").Append(peerIPAddr.ToString()).ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", ").Append(prop.ViewsProp.getString("Alarm.100")).Append(" ").Append(peerIPAddr.ToString()).ToString();
 				}
 				if (calling != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", ").Append(prop.ViewsProp.getString("InfoActiveCalls.2")).Append(" ").Append(calling.ToString()).ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", ").Append(prop.ViewsProp.getString("InfoActiveCalls.2")).Append(" ").Append(calling.ToString()).ToString();
 				}
 				if (called != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", ").Append(prop.ViewsProp.getString("InfoActiveCalls.6")).Append(" ").Append(called.ToString()).ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", ").Append(prop.ViewsProp.getString("InfoActiveCalls.6")).Append(" ").Append(called.ToString()).ToString();
 				}
-				return tmpString;
+				return text;
 			}
 		}
 		
@@ -761,16 +761,16 @@ namespace data.objects
 			}
 			public override string ToString()
 			{
-				System.String tmpString = base.ToString();
+				System.String text = base.ToString();
 				if (ipaddress != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", ").Append(prop.ViewsProp.getString("Alarm.99")).Append(" ").Append(ipaddress.ToString()).ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", ").Append(prop.ViewsProp.getString("Alarm.99")).Append(" ").Append(ipaddress.ToString()).ToString();
 				}
 				if (peerIPAddr != null)
 				{
-					tmpString = new System.Text.StringBuilder().Append(tmpString).Append(", ").Append(prop.ViewsProp.getString("Alarm.100")).Append(" ").Append(peerIPAddr.ToString()).ToString();
+					text = new System.Text.StringBuilder().Append(text).Append(", ").Append(prop.ViewsProp.getString("Alarm.100")).Append(" ").Append(peerIPAddr.ToString()).ToString();
 				}
-				return tmpString;
+				return text;
 			}
 		}
 	}
