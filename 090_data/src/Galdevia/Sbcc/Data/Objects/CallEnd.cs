@@ -206,7 +206,7 @@ namespace data.objects
             {
                 switch (field.getIntValue())
                 {
-                    case 0:
+                    case ID_END_TYPE:
                         // The old type is kept so that afterDecodeMessage can tell whether this
                         // message really changed it. A null/non-null difference in either
                         // direction counts as a change.
@@ -217,7 +217,7 @@ namespace data.objects
                             typeChanged = true; 
                         }
                         break;
-                    case 1:
+                    case ID_TRUNK_LIST:
                         // Trunk and user lists are exclusive. A non-delete trunk-list message
                         // drops any user list, and the user-list branch does the same to trunks.
                         // The value written through setValue is 1 for a set and 2 for a delete.
@@ -277,7 +277,7 @@ namespace data.objects
                         }
                         catch (System.Exception) { }
                         break;
-                    case 2:
+                    case ID_USER_LIST:
                         if (!message.isDelete())
                         {
                             setValue(field.getIntValue(), 1);
@@ -293,22 +293,22 @@ namespace data.objects
                         }
                         users = (UserList)decodeListField(field, data, message, users, typeof(UserList).FullName);
                         break;
-                    case 3:
+                    case ID_DATA_SERVICES:
                         dataService = decodeSSIStringField(field, data, message);
                         break;
-                    case 4:
+                    case ID_AA_NAME:
                         aaName = decodeSSIStringField(field, data, message);
                         break;
-                    case 5:
+                    case ID_VM_ENTRY_POINT:
                         vmEntryPoint = decodeSSIStringField(field, data, message);
                         break;
-                    case 6:
+                    case ID_PARK_SLOT:
                         parkSlot = decodeSSIStringField(field, data, message);
                         break;
-                    case 7:
+                    case ID_CONFERENCE_ID:
                         conferenceId = decodeRefField(field, data, message);
                         break;
-                    case 8:
+                    case ID_END_STATE:
                         // Same change detection as for the type. prevEndState is read later by the
                         // answered check in afterDecodeMessage, so this assignment must stay
                         // before the decode.
@@ -319,25 +319,25 @@ namespace data.objects
                             stateChanged = true; 
                         }
                         break;
-                    case 9:
+                    case ID_CODEC_SETTING:
                         codecSetting = (VoIPCompressionEnum)decodeEnumField(field, data, message, typeof(VoIPCompressionEnum).FullName);                        
                         break;
-                    case 10:
+                    case ID_END_MODIFCATION_TIME:
                         endModificationTime = decodeSwitchTimeField(field, data, message);
                         break;
-                    case 11:
+                    case ID_CALL:
                         call = decodeCallRefField(field, data, message, call);
                         break;
-                    case 12:
+                    case ID_QUEUE_NUMBER:
                         queueNumber = decodeKeypadSequenceField(field, data, message);
                         break;
-                    case 13:
+                    case ID_QUEUE_NAME:
                         queueName = decodeSSIStringField(field, data, message);
                         break;
-                    case 14:
+                    case ID_MAILBOX:
                         mailbox = decodeSSIStringField(field, data, message);
                         break;
-                    case 15:
+                    case ID_VM_ANNOUNCEMENT:
                         // Only a change to a non-null value sets the flag. Clearing the
                         // announcement to null does not count as a change.
                         data.basictypes.SSIString lastvmAnnouncement = vmAnnouncement;
@@ -347,7 +347,7 @@ namespace data.objects
                             announcementChanged = true;
                         }
                         break;
-                    case 16:
+                    case ID_ANNOUNCEMENT_NUMBER:
                         // A new announcement number shares the same flag as the announcement text,
                         // so either one can cause the announcement event.
                         data.basictypes.Cardinal lastannouncementNumber = announcementNumber;
@@ -357,16 +357,16 @@ namespace data.objects
                             announcementChanged = true;
                         }
                         break;
-                    case 17:
+                    case ID_RTP_ADDRESS:
                         rtpAddress = decodeIPAddressField(field, data, message);
                         break;
-                    case 18:
+                    case ID_MEDIASTREAM:
                         mediaStream = (MediaStreamEnum)decodeEnumField(field, data, message, typeof(MediaStreamEnum).FullName);
                         break;
-                    case 19:
+                    case ID_ARS_FORM:
                         arsForm = decodeSSIStringField(field, data, message);
                         break;
-                    case 20:
+                    case ID_TRANSPORT_PROTOCOL:
                         transportProtocol = (data.enums.TransportProtocolEnum)decodeEnumField(field, data, message, typeof(data.enums.TransportProtocolEnum).FullName);
                         break;
 
@@ -1103,24 +1103,24 @@ namespace data.objects
                 {
                     switch (field.getIntValue())
                     {
-                        case 0:
+                        case ID_GROUP:
                             // The current value is passed in, so the reference decoder can work
                             // from the existing identifier.
                             group = decodeRefField(field, data, message, group);
                             break;
-                        case 1:
+                        case ID_OVERFLOW_GROUP:
                             overflowGroup = decodeRefField(field, data, message, overflowGroup);
                             break;
-                        case 2:
+                        case ID_TARGET_MEMBER:
                             targetMember = decodeRefField(field, data, message, targetMember);
                             break;
-                        case 3:
+                        case ID_CALLED_NUMBER:
                             calledNumber = decodeKeypadSequenceField(field, data, message);
                             break;
-                        case 4:
+                        case ID_CONNECTED_NUMBER:
                             connectedNumber = decodeKeypadSequenceField(field, data, message);
                             break;
-                        case 5:
+                        case ID_ACTUAL_STATE:
                             actualState = (CallPartyStateEnum)decodeEnumField(field, data, message, typeof(CallPartyStateEnum).FullName);
                             break;
                         default:
@@ -1314,13 +1314,13 @@ namespace data.objects
                 {
                     switch (field.getIntValue())
                     {
-                        case 0:
+                        case ID_TRUNK_CHANNEL:
                             trunkChannel = decodeRefField(field, data, message);
                             // Any decode of the channel arms the trace event, even if it repeats
                             // the same channel.
                             triggerCallAlertingEvent = true;
                             break;
-                        case 1:
+                        case ID_QOS:
                             if (message.isGetRefObject())
                             {
                                 return decodeGetRefObjectMessage(data, qos);
@@ -1330,15 +1330,15 @@ namespace data.objects
                                            qos,
                                            typeof(RTPQoS).FullName);
                             break;
-                        case 2:
+                        case ID_URI_GROUP:
                             uriGroup = decodeCardinalField(field, data, message);
                             break;
-                        case 3:
+                        case ID_ENDPOINT_ID:
                             endpointId = decodeCardinalField(field, data, message);
                             break;
                         // Cases are matched by value, so the order of case 5 and case 4 does not
                         // matter.
-                        case 5:
+                        case ID_REMOTE_AGENT:
                             if (message.isGetRefObject())
                             {
                                 return decodeGetRefObjectMessage(data, remoteAgent);
@@ -1348,7 +1348,7 @@ namespace data.objects
                                                         remoteAgent,
                                                         typeof(RemoteAgent).FullName);
                             break;
-                        case 4:
+                        case ID_REMOTE_GROUP:
                             remoteGroup = decodeKeypadSequenceField(field, data, message);
                             break;
                         default:
@@ -1675,33 +1675,33 @@ namespace data.objects
                 {
                     switch (field.getIntValue())
                     {
-                        case 0:
+                        case ID_USER_NUMBER:
                             userNumber = decodeKeypadSequenceField(field, data, message);
                             triggerCallAlertingEvent = true;
                             break;
-                        case 1:
+                        case ID_USER_NAME:
                             userName = decodeSSIStringField(field, data, message);
                             triggerCallAlertingEvent = true;
                             break;
-                        case 2:
+                        case ID_BUTTON:
                             button = decodeCardinalField(field, data, message);
                             break;
-                        case 3:
+                        case ID_BUTTON_TYPE:
                             buttonType = (KLPButtonTypeEnum)decodeEnumField(field, data, message, typeof(KLPButtonTypeEnum).FullName);
                             break;
-                        case 4:
+                        case ID_HELPER_TRUNK:
                             helperTrunk = decodeRefField(field, data, message);
                             break;
-                        case 5:
+                        case ID_HELPER_URI_GROUP:
                             helperURIGroup = decodeCardinalField(field, data, message);
                             break;
-                        case 6:
+                        case ID_MOBILE_TWIN:
                             virtualExtension = (VirtualExtensionEnum)decodeEnumField(field, data, message, typeof(VirtualExtensionEnum).FullName);
                             break;
-                        case 7:
+                        case ID_ENDPOINT_ID:
                             endpointId = decodeCardinalField(field, data, message);
                             break;
-                        case 8:
+                        case ID_QOS:
                             if (message.isGetRefObject())
                             {
                                 return decodeGetRefObjectMessage(data, qos);
