@@ -633,16 +633,16 @@ namespace data.objects
 					if (this.extensionInfo.getConnectedDevice() != null)
 					switch (this.extensionInfo.getConnectedDevice().getValue().getIntValue())
 					{
-						case 27: 
-						case 94: 
-						case 95: 
-						case 105: 
-						case 106: 
-						case 129: 
-						case 130: 
-						case 131: 
-						case 132: 
-						case 133: 
+						case SetTypeEnum.DECTIP: 
+						case SetTypeEnum._3720: 
+						case SetTypeEnum._3725: 
+						case SetTypeEnum._3740: 
+						case SetTypeEnum._3749: 
+						case SetTypeEnum._A175: 
+						case SetTypeEnum._ONE_X: 
+						case SetTypeEnum._FLARE: 
+						case SetTypeEnum._FLARE_LITE: 
+						case SetTypeEnum._D160: 
 							return true;
 						
 						
@@ -667,7 +667,7 @@ namespace data.objects
 						switch (this.extensionInfo.getConnectedDevice().getValue().getIntValue())
 						{
 							
-							case 133: 
+							case SetTypeEnum._D160: 
 								return true;
 							
 							default: 
@@ -687,7 +687,7 @@ namespace data.objects
 				// absent data gives false.
 				return (this.extensionInfo != null) && (this.extensionInfo.getConnectedDevice() != null)
 						&& (this.extensionInfo.getConnectedDevice().getValue() != null)
-						&& (this.extensionInfo.getConnectedDevice().getValue().getIntValue() == 34);
+						&& (this.extensionInfo.getConnectedDevice().getValue().getIntValue() == SetTypeEnum.H323_STANDARD);
 			}
 			
 			/// <summary> This method is used to check whether the extension is a SIP IP Phone.
@@ -705,35 +705,35 @@ namespace data.objects
 						switch (this.extensionInfo.getConnectedDevice().getValue().getIntValue())
 						{
 							
-							case 53: 
-							case 54: 
-							case 55: 
-							case 56: 
-							case 57: 
-							case 58: 
-							case 59: 
-							case 60: 
-							case 61: 
-							case 62: 
-							case 63: 
-							case 64: 
-							case 73: 
-							case 80: 
-							case 81: 
-							case 82: 
-							case 83: 
-							case 84: 
-							case 85: 
-							case 96: 
-							case 97: 
-							case 98: 
-							case 99: 
-							case 100: 
-							case 101: 
-							case 102: 
-							case 103: 
-							case 104: 
-							case 127: 
+							case SetTypeEnum.SIP_STANDARD: 
+							case SetTypeEnum.GXP_2000: 
+							case SetTypeEnum.GXP_2020: 
+							case SetTypeEnum.SP_320: 
+							case SetTypeEnum.SP_601: 
+							case SetTypeEnum.IP_22: 
+							case SetTypeEnum.IP_24: 
+							case SetTypeEnum.NOKIA_S60: 
+							case SetTypeEnum.EYEBEAM: 
+							case SetTypeEnum.PATTON_MATA: 
+							case SetTypeEnum.A10_ATA: 
+							case SetTypeEnum.IP_28: 
+							case SetTypeEnum.SipSoftPhone: 
+							case SetTypeEnum._9620SIP: 
+							case SetTypeEnum._9630SIP: 
+							case SetTypeEnum._9640SIP: 
+							case SetTypeEnum._9650SIP: 
+							case SetTypeEnum._9600SIP: 
+							case SetTypeEnum._1603SIP: 
+							case SetTypeEnum._1010SIP: 
+							case SetTypeEnum._1040SIP: 
+							case SetTypeEnum._1120ESIP: 
+							case SetTypeEnum._1140ESIP: 
+							case SetTypeEnum._1220SIP: 
+							case SetTypeEnum._1230SIP: 
+							case SetTypeEnum._1692SIP: 
+							case SetTypeEnum.Polycom_VVX: 
+							case SetTypeEnum.GXV_3140: 
+							case SetTypeEnum._B179: 
 								return true;
 							
 							
