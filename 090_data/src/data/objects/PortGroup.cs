@@ -608,9 +608,7 @@ namespace data.objects
 						module = (Module) decodeEmbeddedObjectField(data, message, module, typeof(Module).FullName, field.getIntValue(), "VirtualModuleType");
 						break;
 					
-					// The literal case values 3 to 10 must stay equal to the ID_ constants above,
-					// which name the same fields.
-					case 3: 
+					case ID_BASE_GROUP: 
 						if (message.isGetRefObject())
 						{
 							return decodeGetRefObjectMessage(data, baseGroup);
@@ -618,7 +616,7 @@ namespace data.objects
 						baseGroup = (BaseGroup) decodeEmbeddedObjectField(data, message, baseGroup, typeof(BaseGroup).FullName);
 						break;
 					
-					case 4: 
+					case ID_VOIP_GROUP: 
 						if (message.isGetRefObject())
 						{
 							return decodeGetRefObjectMessage(data, voipGroup);
@@ -626,11 +624,11 @@ namespace data.objects
 						voipGroup = (VoIpGroup) decodeEmbeddedObjectField(data, message, voipGroup, typeof(VoIpGroup).FullName);
 						break;
 					
-					case 5: 
+					case ID_ANALOGUE_TRUNK_GROUP: 
 						analogue = decodeBooleanField(field, data, message);
 						break;
 					
-					case 6: 
+					case ID_TRUNK_GROUP: 
 						if (message.isGetRefObject())
 						{
 							return decodeGetRefObjectMessage(data, analogueVoipTrunkGroup);
@@ -638,7 +636,7 @@ namespace data.objects
 						analogueVoipTrunkGroup = (TrunkGroup) decodeEmbeddedObjectField(data, message, analogueVoipTrunkGroup, typeof(TrunkGroup).FullName);
 						break;
 					
-					case 7: 
+					case ID_DIGITAL_TRUNK_MODULE: 
 						if (message.isGetRefObject())
 						{
 							return decodeGetRefObjectMessage(data, digitalTrunkGroups);
@@ -646,7 +644,7 @@ namespace data.objects
 						digitalTrunkGroups = (TrunkGroupList) decodeListField(field, data, message, digitalTrunkGroups, typeof(TrunkGroupList).FullName);
 						break;
 					
-					case 8: 
+					case ID_EXTENSION_GROUP: 
 						if (message.isGetRefObject())
 						{
 							return decodeGetRefObjectMessage(data, extensionsGroup);
@@ -654,11 +652,11 @@ namespace data.objects
 						extensionsGroup = (ExtensionGroup) decodeEmbeddedObjectField(data, message, extensionsGroup, typeof(ExtensionGroup).FullName);
 						break;
 					
-					case 9: 
+					case ID_VIRTUAL_EXTENSION_GROUP: 
 						virtualExtensionGroup = decodeBooleanField(field, data, message);
 						break;
 					
-					case 10: 
+					case ID_MODULE_FAILURE_INFO: 
 						if (message.isGetRefObject())
 						{
 							return decodeGetRefObjectMessage(data, moduleFailureInfo);
