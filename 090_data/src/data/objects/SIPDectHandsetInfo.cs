@@ -117,27 +117,27 @@ namespace data.objects
 			{
 				switch (field.getIntValue())
 				{
-					case 0:
+					case ID_HANDSET_ID:
 						//handsetId
 						handsetId = decodeCardinalField(field, data, message);
 						break;
-					case 1:
+					case ID_EXTENSION:
 						//extension
 						extension = decodeSSIStringField(field, data, message);
 						break;
-					case 2:
+					case ID_FIRMWARE_VERSION:
 						//firmwareVersion
 						firmwareVersion = decodeSSIStringField(field, data, message);
 						break;
-					case 3:
+					case ID_HARDWARE_VERSION:
 						//hardwareVersion
 						hardwareVersion = decodeSSIStringField(field, data, message);
 						break;
-					case 4:
+					case ID_COMMAND_UNREGISTER_HANDSET:
 						//commandUnregisterHandset
 						commandUnregisterHandset = decodeCommandField(data, message, commandUnregisterHandset, typeof(Command).FullName, true, false);
 						break;
-					case 5:
+					case ID_COMMAND_RESET_HANDSET:
 						//commandResetHandset
 						commandResetHandset = decodeCommandField(data, message, commandResetHandset, typeof(Command).FullName, true, false);
 						break;

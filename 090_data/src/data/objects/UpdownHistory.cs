@@ -60,9 +60,9 @@ namespace data.objects
 				switch (field.getIntValue())
 				{
 					
-					case 0:  initialising = decodeBooleanField(field, data, message); break;
+					case ID_INITIALISING:  initialising = decodeBooleanField(field, data, message); break;
 					
-					case 1: 
+					case ID_DOWN_ALARM: 
 						// A get-reference request returns the decoded reference object at once and
 						// leaves the stored downAlarm unchanged.
 						if (message.isGetRefObject())
