@@ -437,7 +437,7 @@ namespace data.objects
 						
 						// Field 0 carries the generic alarm info shared with other alarm kinds.
 						// Like the lists, it supports get-ref-object.
-						case 0:  if (message.isGetRefObject())
+						case Alarm.ID_GENERIC_INFO:  if (message.isGetRefObject())
 							{
 								return decodeGetRefObjectMessage(data, genericInfo);
 							}
@@ -654,7 +654,7 @@ namespace data.objects
 					switch (field.getIntValue())
 					{
 						
-						case 0:  if (message.isGetRefObject())
+						case Alarm.ID_GENERIC_INFO:  if (message.isGetRefObject())
 							{
 								return decodeGetRefObjectMessage(data, genericInfo);
 							}
