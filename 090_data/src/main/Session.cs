@@ -715,7 +715,7 @@ namespace main
                                     if (getSw().getTraceEvents() != null)
                                     {
                                         getSw().getTraceEvents().setEnableGenEvents(true);                                
-                                        sme = (Session.SequenceMapEntry) sequenceMap[(System.Int32) sequenceNo];
+                                        sme = (Session.SequenceMapEntry) sequenceMap[sequenceNo];
                                         if (sme != null && sme.isStopGenTraces())
                                         {
                                             getSw().getTraceEvents().setEnableGenEvents(false);
@@ -944,7 +944,7 @@ namespace main
                                     recordFile = null;
                                 }
                                 // Wake up master thread
-                                sme = (Session.SequenceMapEntry) sequenceMap[(System.Int32) sequenceNo];
+                                sme = (Session.SequenceMapEntry) sequenceMap[sequenceNo];
                                 if (sme != null)
                                 {
                                     lock (sme)
@@ -953,7 +953,7 @@ namespace main
                                     }
                                     lock (sequenceMap)
                                     {
-                                        sequenceMap.Remove((System.Int32) sequenceNo);
+                                        sequenceMap.Remove(sequenceNo);
                                     }
                                 }
 
@@ -1036,7 +1036,7 @@ namespace main
                                     throw new comm.SSACommException(global::comm.SSACommException.PROTOCOL_ERROR);
                                 }
                                 // Wake up master thread
-                                sme = (Session.SequenceMapEntry) sequenceMap[(System.Int32) sequenceNo];
+                                sme = (Session.SequenceMapEntry) sequenceMap[sequenceNo];
                                 if (sme != null)
                                 {
                                     lock (sme)
@@ -1045,7 +1045,7 @@ namespace main
                                     }
                                     lock (sequenceMap)
                                     {
-                                        sequenceMap.Remove((System.Int32) sequenceNo);
+                                        sequenceMap.Remove(sequenceNo);
                                     }
                                 }
                                 sequenceNo = - 1;
@@ -1242,7 +1242,7 @@ namespace main
                         // then woken. The block is closed so the next start of data is accepted.
                         if (sequenceNo != - 1)
                         {
-                            sme = (Session.SequenceMapEntry) sequenceMap[(System.Int32) sequenceNo];
+                            sme = (Session.SequenceMapEntry) sequenceMap[sequenceNo];
                             if (sme != null)
                             {
                                 lock (sme)
@@ -1252,7 +1252,7 @@ namespace main
                                 }
                                 lock (sequenceMap)
                                 {
-                                    sequenceMap.Remove((System.Int32) sequenceNo);
+                                    sequenceMap.Remove(sequenceNo);
                                 }
                             }
                             sequenceNo = - 1;
@@ -2038,7 +2038,7 @@ namespace main
 			// update thread can then always find it and wake this caller.
 			lock (sequenceMap)
 			{
-				sequenceMap[(System.Int32) theSequenceNo] = sme;
+				sequenceMap[theSequenceNo] = sme;
 			}
 			// The lock on sme is taken before sending, and Monitor.Wait releases it. The decoder
 			// must take the same lock before PulseAll, so a fast reply cannot pulse before this
@@ -2120,7 +2120,7 @@ namespace main
 			
 			lock (sequenceMap)
 			{
-				sequenceMap[(System.Int32) theSequenceNo] = sme;
+				sequenceMap[theSequenceNo] = sme;
 			}
 			lock (sme)
 			{
@@ -2178,7 +2178,7 @@ namespace main
 			
 			lock (sequenceMap)
 			{
-				sequenceMap[(System.Int32) theSequenceNo] = sme;
+				sequenceMap[theSequenceNo] = sme;
 			}
 
 			lock (sme)
@@ -2226,7 +2226,7 @@ namespace main
 			
 			lock (sequenceMap)
 			{
-				sequenceMap[(System.Int32) theSequenceNo] = sme;
+				sequenceMap[theSequenceNo] = sme;
 			}
 			lock (sme)
 			{
@@ -2267,7 +2267,7 @@ namespace main
 			
 			lock (sequenceMap)
 			{
-				sequenceMap[(System.Int32) theSequenceNo] = sme;
+				sequenceMap[theSequenceNo] = sme;
 			}
 			lock (sme)
 			{
@@ -2470,7 +2470,7 @@ namespace main
 			
 			lock (sequenceMap)
 			{
-                sequenceMap[(System.Int32)theSequenceNo] = sme;
+                sequenceMap[theSequenceNo] = sme;
 			}
 
             lock (sme)
@@ -2704,7 +2704,7 @@ namespace main
 			Session.SequenceMapEntry sme = new Session.SequenceMapEntry(this, false);
 			lock (sequenceMap)
 			{
-				sequenceMap[(System.Int32)theSequenceNo] = sme;
+				sequenceMap[theSequenceNo] = sme;
 			}
 			// The entry is locked before the update thread starts, so the decoder's pulse at the
 			// end of the first block cannot be missed. This call blocks until then.

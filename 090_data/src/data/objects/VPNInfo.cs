@@ -923,7 +923,7 @@ namespace data.objects
         /// </summary>
         public class SSLVPNServicesList : SortedDataObjectList
         {
-            private const long serialVersionUID = (long)1928715093900130973L;
+            private const long serialVersionUID = 1928715093900130973L;
             /// <summary>
             /// The third argument is the list index. Reference lookups use it directly, and all
             /// other messages decode into the element at that index.
@@ -1206,7 +1206,7 @@ namespace data.objects
         /// </summary>
         public class TunnelsList : SortedDataObjectList
         {
-            private const long serialVersionUID = (long)1928715093900130973L;
+            private const long serialVersionUID = 1928715093900130973L;
             public override DataObjectInterface decodeFields(BitArray data, SSIMessagesEnum message, Cardinal index)
             {
                 try
