@@ -178,9 +178,9 @@ namespace comm
 		/// </summary>
 		public const short LEN_RESULT = 6;
 		/// <summary>
-		/// Folded at compile time to 2051; the cast changes nothing.
+		/// Folded at compile time to 2051.
 		/// </summary>
-		public const int MAX_MESSAGE_SIZE = (int) (2048 + 3);
+		public const int MAX_MESSAGE_SIZE = 2048 + 3;
 		/// <summary>
 		/// These are the MESSAGE_CODE byte, 0x01 to 0x05 in the layouts above. As sbyte they fit
 		/// that single byte, so any new code must stay at or below 127.
