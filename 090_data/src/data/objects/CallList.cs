@@ -690,9 +690,9 @@ namespace data.objects
 			/// <summary>
 			/// Set the ref value.
 			/// </summary>
-			public virtual void  setCallRef(Identifier ref_Renamed)
+			public virtual void  setCallRef(Identifier callRef)
 			{
-				this.callRef = ref_Renamed;
+				this.callRef = callRef;
 			}
 			
 			/// <summary>

@@ -95,8 +95,8 @@ namespace data.objects
 			bool isSIPFamily = false;
 			if (getVoipGroup() != null && getVoipGroup().getIpGroupType() != null && getVoipGroup().getIpGroupType().getValue() != null)
 			{
-				int value_Renamed = getVoipGroup().getIpGroupType().getValue().getIntValue();
-				switch (value_Renamed)
+				int ipGroupType = getVoipGroup().getIpGroupType().getValue().getIntValue();
+				switch (ipGroupType)
 				{
 					case IpGroupTypeEnum.ISDN_PRI_CCM_PSTN_SIP_TRUNK:  case IpGroupTypeEnum.ISDN_PRI_CCM_TIE_SIP_TRUNK:  case IpGroupTypeEnum.SIP_TRUNK:
 						isSIPFamily = true;
