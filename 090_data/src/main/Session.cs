@@ -74,7 +74,7 @@ namespace main
 		private bool startNewLogFileInProgress;
 		private java.lang.Thread startNewLogFileThread;
 		private data.objects.Switch sw;
-		private data.objects.Switch temp_sw;
+		private data.objects.Switch captureSwitch;
 		private java.lang.Thread terminateLogFileThread;
 		private java.util.Calendar timeToStartNewLogFile;
         private static System.Diagnostics.TraceSource tsSSIBytes;
@@ -140,7 +140,7 @@ namespace main
 			startNewLogFileThread = null;
 			terminateLogFileThread = null;
 			sw = null;
-			temp_sw = null;
+			captureSwitch = null;
 			waitDialogVisible = false;
 			this.viewer = viewer;
 			// dataUpdateQueue was set to null just above, so a fresh queue is always created here.
@@ -197,7 +197,7 @@ namespace main
 			startNewLogFileThread = null;
 			terminateLogFileThread = null;
 			sw = null;
-			temp_sw = null;
+			captureSwitch = null;
 			waitDialogVisible = false;
 			this.viewer = viewer;
 			if (createQueue == true)
@@ -253,7 +253,7 @@ namespace main
 			startNewLogFileThread = null;
 			terminateLogFileThread = null;
 			sw = null;
-			temp_sw = null;
+			captureSwitch = null;
 			waitDialogVisible = false;
 
             // These BitArray settings are static, so they apply to every session in the process.
@@ -331,9 +331,9 @@ namespace main
 			{
 				sw = new data.objects.Switch(connectionAddress);
 			}
-			if (temp_sw == null)
+			if (captureSwitch == null)
 			{
-				temp_sw = new data.objects.Switch(connectionAddress);
+				captureSwitch = new data.objects.Switch(connectionAddress);
 			}
 			startUpdateThread();
 			initrunnable = new InitDataRunnable(this);
@@ -622,12 +622,12 @@ namespace main
                                     tsSSIBytes.TraceInformation(logMsg.ToString());
                                 }
                                 // Values that belong to the capture sequence are decoded into
-                                // temp_sw so the live switch model is not changed by snapshot
+                                // captureSwitch so the live switch model is not changed by snapshot
                                 // contents. All other values go to sw.
                                 if ((capture_mode == SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo)
                                     || (capture_mode == LOGGING_SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo))
                                 {
-                                    temp_sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_SINGLE_FIELD));
+                                    captureSwitch.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_SINGLE_FIELD));
                                 }
                                 else if (sw != null)
                                 {
@@ -654,7 +654,7 @@ namespace main
                                 if ((capture_mode == SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo)
                                     || (capture_mode == LOGGING_SNAPSHOT_RECEIVING && captureSequenceNo == sequenceNo))
                                 {
-                                    temp_sw.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_STRUCTURED_FIELDS));
+                                    captureSwitch.decodeMessage(bits, new data.enums.SSIMessagesEnum(data.enums.SSIMessagesEnum.MESSAGE_TYPE_STRUCTURED_FIELDS));
                                 }
                                 else
                                 {
@@ -1547,10 +1547,10 @@ namespace main
 					sw.dispose();
 					sw = null;
 				}
-				if (temp_sw != null)
+				if (captureSwitch != null)
 				{
-					temp_sw.dispose();
-					temp_sw = null;
+					captureSwitch.dispose();
+					captureSwitch = null;
 				}
 			}
 			catch (System.Exception t)
@@ -1866,9 +1866,9 @@ namespace main
 			{
 				sw = new data.objects.Switch(connectionAddress);
 			}
-			if (temp_sw == null)
+			if (captureSwitch == null)
 			{
-				temp_sw = new data.objects.Switch(connectionAddress);
+				captureSwitch = new data.objects.Switch(connectionAddress);
 			}
 			sw.setTraceEvents(tp);
 			// Trace collection is paused across the reconnect. ReconnectInitRunnable resumes it
@@ -2689,7 +2689,7 @@ namespace main
 			}
 
 			sw = new data.objects.Switch((data.basictypes.IPAddress)null, true);
-			temp_sw = new data.objects.Switch((data.basictypes.IPAddress)null, true);
+			captureSwitch = new data.objects.Switch((data.basictypes.IPAddress)null, true);
 			ipHost = System.String.Empty;
 			this.comm = new comm.OfflineConnection(file);
 			this.comm.start();
@@ -2770,7 +2770,7 @@ namespace main
 				TraceLogger.LogException(ex);
 			}
 			sw = new data.objects.Switch(connectionAddress);
-			temp_sw = new data.objects.Switch(connectionAddress);
+			captureSwitch = new data.objects.Switch(connectionAddress);
 			ipHost = dest;
 			this.comm = new comm.OnlineConnection(dest, basePort, userId, pass, forceLogin, autoReconnect, nic);
 			this.comm.addConnectionListener(this);
