@@ -312,7 +312,7 @@ namespace comm
 			/*if `write lock not immediately available */
 			if (state != STATE_IDLE)
 			{
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// readData will reset readBuffer when there is no more data to read. 
 			if (readBuffer == null)
@@ -340,7 +340,7 @@ namespace comm
 			/*if `write lock not immediately available */
 			if (state != STATE_IDLE)
 			{
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			
 			if (readBuffer != null)
@@ -451,7 +451,7 @@ namespace comm
 			sbyte[] onemanyRead = new sbyte[2048];
 
             if (state != STATE_IDLE)
-                throw new SSACommException(2);
+                throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			
 			
 			if (readBuffer == null)
@@ -564,7 +564,7 @@ namespace comm
 			/*if `write lock not immediately available */
 			if (state != STATE_IDLE)
 			{
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			
             try

@@ -45,20 +45,20 @@ namespace data.objects
                 else
                 {
                     TraceLogger.LogWarning("Unknwon field: " + field);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
             }
             catch (MessageFormatException me)
             {
                 TraceLogger.LogException(me);
                 TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + me.Message);
-                throw new SSACommException(13);
+                throw new SSACommException(SSACommException.DECODING_ERROR);
             }
             catch (CreateObjectException coe)
             {
                 TraceLogger.LogException(coe);
                 TraceLogger.LogSevereWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + coe.Message);
-                throw new SSACommException(2);
+                throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
             }
             return null;
         }
@@ -123,20 +123,20 @@ namespace data.objects
                             break;
                         default:
                             TraceLogger.LogWarning("Unknwon field: " + field);
-                            throw new SSACommException(13);
+                            throw new SSACommException(SSACommException.DECODING_ERROR);
                     }
                 }
                 catch (MessageFormatException me)
                 {
                     TraceLogger.LogException(me);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + me.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException coe)
                 {
                     TraceLogger.LogException(coe);
                     TraceLogger.LogSevereWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + coe.Message);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -187,13 +187,13 @@ namespace data.objects
                 {
                     TraceLogger.LogException(me);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + me.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException coe)
                 {
                     TraceLogger.LogSevereWarning("Index: " + index.getIntValue() + " " + coe.Message);
                     TraceLogger.LogException(coe);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -256,14 +256,14 @@ namespace data.objects
                             break;
                         default:
                             TraceLogger.LogWarning("Unknwon field: " + field);
-                            throw new SSACommException(13);
+                            throw new SSACommException(SSACommException.DECODING_ERROR);
                     }
                 }
                 catch (MessageFormatException me)
                 {
                     TraceLogger.LogException(me);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + me.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 return null;
             }
@@ -306,13 +306,13 @@ namespace data.objects
                 {
                     TraceLogger.LogException(me);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + me.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException coe)
                 {
                     TraceLogger.LogException(coe);
                     TraceLogger.LogSevereWarning("Index: " + index.getIntValue() + " " + coe.Message);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }

@@ -141,7 +141,7 @@ namespace data.objects
             {
                 TraceLogger.LogException(me);
                 TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + me.Message);
-                throw new SSACommException(13);
+                throw new SSACommException(SSACommException.DECODING_ERROR);
             }
             return null;
         }

@@ -361,7 +361,7 @@ namespace data.objects
 				TraceLogger.LogException(e);
 				TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
 				// Any malformed message is reported to the caller as SSACommException code 13.
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			return null;
 		}

@@ -130,7 +130,7 @@ namespace data.objects
 						
 						default: 
 							TraceLogger.LogWarning("Unknwon field: " + field);
-							throw new SSACommException(13);
+							throw new SSACommException(SSACommException.DECODING_ERROR);
 						
 					}
 				}
@@ -138,7 +138,7 @@ namespace data.objects
 				{
 					TraceLogger.LogException(e);
 					TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				return null;
 			}
@@ -320,12 +320,12 @@ namespace data.objects
 			{
 				// Malformed data maps to code 13, and failing to create a list element maps to
 				// code 2.
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}

@@ -96,17 +96,17 @@ namespace data.objects
 						break;
 					
 					default: 
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 						
 				}
 			}
 			catch (MessageFormatException)
 			{
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException)
 			{
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return def;
 		}

@@ -87,19 +87,19 @@ namespace data.objects
 						TraceLogger.LogWarning("Unknwon field: " + field);
 						// Only field numbers 0, 1 and 2 are accepted. Any other number is logged
 						// and rejected with code 13 before any list is touched.
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 			}
 			catch (MessageFormatException e)
 			{
 				TraceLogger.LogException(e);
 				TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + e.Message);
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 		
 			// A normal decode returns null. Only the GetRefObject path above hands an object back
@@ -244,12 +244,12 @@ namespace data.objects
 				{
 					TraceLogger.LogException(e);
 					TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -393,11 +393,11 @@ namespace data.objects
 					// Unlike CallListList, this handler does not log the exception itself; only
 					// the warning line is written.
 					TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -525,11 +525,11 @@ namespace data.objects
 				catch (MessageFormatException e)
 				{
 					TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -665,7 +665,7 @@ namespace data.objects
 						
 						default: 
 							TraceLogger.LogWarning("Unknwon field: " + field);
-							throw new SSACommException(13);
+							throw new SSACommException(SSACommException.DECODING_ERROR);
 						}
 				}
 				catch (MessageFormatException e)
@@ -674,7 +674,7 @@ namespace data.objects
 					// CreateObjectException handler.
 					TraceLogger.LogException(e);
 					TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				return null;
 			}
@@ -768,7 +768,7 @@ namespace data.objects
 					if (field.getIntValue() != ID_Alarm)
 					{
 						TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 
 					alarm = (Alarm) decodeFields(data, message, field);
@@ -778,7 +778,7 @@ namespace data.objects
 					// Any SSACommException raised in this method, including one with code 2, is
 					// rethrown as code 13.
 					TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + e.getMessage());
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				
 				return null;
@@ -866,7 +866,7 @@ namespace data.objects
 					if (field.getIntValue() != ID_CallQoSAlarm)
 					{
 						TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 
 					qosalarm = (Alarm.CallQoSAlarm) decodeFields(data, message, field);
@@ -876,7 +876,7 @@ namespace data.objects
 					// Every SSACommException raised here is reported as code 13, whatever its
 					// original code.
 					TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + e.getMessage());
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				
 				return null;

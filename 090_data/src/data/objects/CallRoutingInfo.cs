@@ -875,18 +875,18 @@ namespace data.objects
 					default:
 						// An unknown field number is reported with the same code (13) as a
 						// malformed message.
-						throw new comm.SSACommException(13);
+						throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 			}
 			catch (data.basictypes.MessageFormatException) 
 			{
 				// Format errors map to communication error 13. Object-creation failures map to 2.
 				// Callers only ever see SSACommException.
-				throw new comm.SSACommException(13);
+				throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException) 
 			{
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// This method always returns null. Decoding only updates fields in place.
 			return (null);			

@@ -134,7 +134,7 @@ namespace data.objects
 						// The unknown field is logged before the exception is thrown, because the
 						// exception code alone does not say which field it was.
 						TraceLogger.LogWarning((new StringBuffer()).append("Unknwon field: ").append(field).ToString());
-						throw new comm.SSACommException(13);
+						throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 			}
 			catch (data.basictypes.MessageFormatException mfe) 
@@ -144,12 +144,12 @@ namespace data.objects
 				// field.
 				TraceLogger.LogWarning((new StringBuffer()).append("Field: ").append(getFieldIDName(field.getIntValue())).append(" ").append(mfe.Message).ToString());
 				// All format errors surface as SSACommException 13, and creation failures as 2.
-				throw new comm.SSACommException(13);
+				throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException coe) 
 			{
 				TraceLogger.LogException(coe);
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// Returns null after a normal field decode. Only get-reference requests return an
 			// object.
@@ -262,12 +262,12 @@ namespace data.objects
 				{
 					TraceLogger.LogException(mfe);
 					TraceLogger.LogWarning((new StringBuffer()).append("Index: ").append(index.getIntValue()).append(" ").append(mfe.Message).ToString());
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe) 
 				{
 					TraceLogger.LogException(coe);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return (null);
 			}
@@ -385,19 +385,19 @@ namespace data.objects
 						default:
 							
 							TraceLogger.LogWarning((new StringBuffer()).append("Unknwon field: ").append(field).ToString());
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 					}
 				}
 				catch (data.basictypes.MessageFormatException mfe) 
 				{
 					TraceLogger.LogException(mfe);
 					TraceLogger.LogWarning((new StringBuffer()).append("Field: ").append(getFieldIDName(field.getIntValue())).append(" ").append(mfe.Message).ToString());
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe) 
 				{
 					TraceLogger.LogException(coe);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return (null);
 			}

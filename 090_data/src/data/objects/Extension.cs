@@ -1248,7 +1248,7 @@ namespace data.objects
 			catch(CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 
 			return null;
@@ -1368,7 +1368,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -1466,7 +1466,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -1538,7 +1538,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -1658,7 +1658,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

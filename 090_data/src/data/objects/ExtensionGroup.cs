@@ -316,19 +316,19 @@ namespace data.objects
 						// the same as a malformed field.
 						default: 
 							TraceLogger.LogWarning("Unknwon field: " + field);
-							throw new SSACommException(13);
+							throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 				}
 				catch (MessageFormatException e)
 				{
 					TraceLogger.LogException(e);
 					TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				// Null means the field was stored in this object; only get-reference messages
 				// return an object.
@@ -1038,12 +1038,12 @@ namespace data.objects
 				{
 					TraceLogger.LogException(e);
 					TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -1205,19 +1205,19 @@ namespace data.objects
 						break;
 					default: 
 						TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 			}
 			catch (MessageFormatException e)
 			{
 				TraceLogger.LogException(e);
 				TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}

@@ -61,7 +61,7 @@ namespace data.objects
 					// 2.
 					default: 
 						TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-						throw new comm.SSACommException(13);
+						throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 					
 				}
 			}
@@ -69,12 +69,12 @@ namespace data.objects
 			{
                 TraceLogger.LogException(e);
                 TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-				throw new comm.SSACommException(13);
+				throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException e)
 			{
                 TraceLogger.LogException(e);
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// This is reached only after a normal decode; the get-ref-object path returns earlier.
 			return null;
@@ -125,12 +125,12 @@ namespace data.objects
 				{
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
                     TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -274,7 +274,7 @@ namespace data.objects
 						// Any field number outside 0 to 8 is logged and raised as error code 13.
 						default: 
 							TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 						
 					}
 				}
@@ -282,12 +282,12 @@ namespace data.objects
 				{
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
                     TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -429,12 +429,12 @@ namespace data.objects
 				{
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
                     TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -528,7 +528,7 @@ namespace data.objects
 						
 						default: 
 							TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 						
 					}
 				}
@@ -536,12 +536,12 @@ namespace data.objects
 				{
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException e)
 				{
                     TraceLogger.LogException(e);
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

@@ -136,19 +136,19 @@ namespace data.objects
 
                     default:
                         TraceLogger.LogWarning("Unknwon field: " + field);
-                        throw new comm.SSACommException(13);
+                        throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
             }
             catch (global::data.basictypes.MessageFormatException e)
             {
                 TraceLogger.LogException(e);
                 TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                throw new comm.SSACommException(13);
+                throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
             }
             catch (CreateObjectException ex)
             {
                 TraceLogger.LogException(ex);
-                throw new comm.SSACommException(2);
+                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
             }
 
             return null;

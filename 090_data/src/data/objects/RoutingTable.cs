@@ -57,7 +57,7 @@ namespace data.objects
 					
 					default: 
 						TraceLogger.LogWarning("Unknwon field: "+ field);
-						throw new comm.SSACommException(13);
+						throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 					
 				}
 			}
@@ -65,12 +65,12 @@ namespace data.objects
 			{
 				TraceLogger.LogException(e);
 				TraceLogger.LogWarning("Field: "+ getFieldIDName(field.getIntValue()) + " " + e.Message);
-				throw new comm.SSACommException(13);
+				throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException ex)
 			{
 				TraceLogger.LogException(ex);
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			
 			return null;
@@ -281,7 +281,7 @@ namespace data.objects
 
                         default:
                             TraceLogger.LogWarning("Unknwon field: " + field);
-                            throw new comm.SSACommException(13);
+                            throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 
                     }
                 }
@@ -289,12 +289,12 @@ namespace data.objects
                 {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException ex)
                 {
                     TraceLogger.LogException(ex);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
 
                 return null;
@@ -436,12 +436,12 @@ namespace data.objects
                 {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException ex)
                 {
                     TraceLogger.LogException(ex);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
 
                 return null;

@@ -299,18 +299,18 @@ namespace data.objects
 						break;
 					
 					default: 
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 			}
 			catch (MessageFormatException e)
 			{
                 TraceLogger.LogException(e);
-                throw new SSACommException(13);
+                throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// Null means the field was stored in this object; only get-reference messages return
 			// an object.

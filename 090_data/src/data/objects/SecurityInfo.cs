@@ -75,17 +75,17 @@ namespace data.objects
 						break;
 					
 					default: 
-						throw new comm.SSACommException(13);
+						throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 					
 				}
 			}
 			catch (MessageFormatException)
 			{
-				throw new comm.SSACommException(13);
+				throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException)
 			{
-				throw new comm.SSACommException(2);
+				throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}
@@ -159,17 +159,17 @@ namespace data.objects
 							break;
 						
 						default: 
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 						
 					}
 				}
 				catch (MessageFormatException)
 				{
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -212,11 +212,11 @@ namespace data.objects
 				}
 				catch (MessageFormatException)
 				{
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -287,17 +287,17 @@ namespace data.objects
 							break;
 						
 						default: 
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 						
 					}
 				}
 				catch (MessageFormatException)
 				{
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -338,11 +338,11 @@ namespace data.objects
 				}
 				catch (MessageFormatException)
 				{
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -473,17 +473,17 @@ namespace data.objects
 							break;
 						
 						default: 
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 						
 					}
 				}
 				catch (MessageFormatException)
 				{
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -682,17 +682,17 @@ namespace data.objects
 							break;
 						
 						default: 
-							throw new comm.SSACommException(13);
+							throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 						
 					}
 				}
 				catch (MessageFormatException)
 				{
-					throw new comm.SSACommException(13);
+					throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new comm.SSACommException(2);
+					throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

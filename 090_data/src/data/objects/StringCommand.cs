@@ -91,12 +91,12 @@ namespace data.objects
                         break;
 
                     default:
-                        throw new comm.SSACommException(13);
+                        throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
             }
             catch (global::data.basictypes.MessageFormatException)
             {
-                throw new comm.SSACommException(13);
+                throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
             }
 
             return null;

@@ -600,7 +600,7 @@ namespace data.objects
                     defaultlistener().traceUpdate(curStack.ToString(), 66);
                 }
                 // Object creation failures map to a different exception code from format errors.
-                throw new SSACommException(2);
+                throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
             }
             // Plain field updates end here. null means no referenced object is being returned.
             return null;

@@ -317,7 +317,7 @@ namespace data.objects {
                 Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
                 // An object-creation failure during decoding is reported with code 2, which
                 // distinguishes it from format errors.
-                throw new comm.SSACommException(2);
+                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
             }
             // Plain Set/Get decoding updates this object in place and returns null. Only the
             // GetRefObject branches return a sub-object.
@@ -1036,7 +1036,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1092,7 +1092,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1154,7 +1154,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1191,7 +1191,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1251,7 +1251,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1296,7 +1296,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1392,7 +1392,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1466,7 +1466,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1600,7 +1600,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1735,7 +1735,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1803,7 +1803,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1852,7 +1852,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1959,7 +1959,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException e) {
                     Galdevia.Sbcc.EventLogging.TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2109,7 +2109,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2186,7 +2186,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2325,7 +2325,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2373,7 +2373,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2452,7 +2452,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2492,7 +2492,7 @@ namespace data.objects {
                     throw new comm.SSACommException(ID_8KHZ_CLOCK_SOURCE);
                 }
                 catch (CreateObjectException) {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2553,7 +2553,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException)
                 {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2635,7 +2635,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException)
                 {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2682,7 +2682,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException)
                 {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -2762,7 +2762,7 @@ namespace data.objects {
                 }
                 catch (CreateObjectException)
                 {
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }

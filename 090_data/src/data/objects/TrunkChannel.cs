@@ -214,7 +214,7 @@ namespace data.objects
 			{
 				TraceLogger.LogException(e);
 				// An object-creation failure is reported with code 2, separate from format errors.
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			// Set only after a successful decode; early returns for reference messages and thrown
 			// exceptions leave the previous value.
@@ -519,7 +519,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -574,7 +574,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

@@ -39,7 +39,7 @@ namespace data.objects
 			catch(CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}
@@ -121,7 +121,7 @@ namespace data.objects
 				catch(CreateObjectException e)
 				{
 					TraceLogger.LogException(e);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

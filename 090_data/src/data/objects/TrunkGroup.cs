@@ -518,7 +518,7 @@ namespace data.objects
                 TraceLogger.LogException(e);
                 // Object-creation failures surface with the fixed code 2, which keeps them apart
                 // from format errors.
-                throw new comm.SSACommException(2);
+                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
             }
 
             //record the latest changed field
@@ -1557,7 +1557,7 @@ namespace data.objects
 	            catch (CreateObjectException e)
 	            {
 	                TraceLogger.LogException(e);
-	                throw new comm.SSACommException(2);
+	                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 	            }
 	            return null;
 	        }
@@ -1658,7 +1658,7 @@ namespace data.objects
 	            catch (CreateObjectException e)
 	            {
 	                TraceLogger.LogException(e);
-	                throw new comm.SSACommException(2);
+	                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 	            }
 	            return null;
 	        }
@@ -1750,7 +1750,7 @@ namespace data.objects
 				}
 				catch (CreateObjectException)
 				{
-	                throw new comm.SSACommException(2);
+	                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				
 				return null;
@@ -1811,7 +1811,7 @@ namespace data.objects
 				}
 				catch (CreateObjectException)
 				{
-	                throw new comm.SSACommException(2);
+	                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 				}
 				
 				return null;

@@ -43,12 +43,12 @@ namespace data.objects
 				Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + mfe.Message);
 				// Malformed data is logged with its index and rethrown as comm code 13; a failure
 				// to create an entry becomes code 2.
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException coe)
 			{
 				Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}
@@ -136,19 +136,19 @@ namespace data.objects
 					else
 					{
 						Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 				}
 				catch (data.basictypes.MessageFormatException mfe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(mfe);
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

@@ -166,17 +166,17 @@ namespace data.objects
 					default: 
 						// An unknown field id and malformed data both surface as code 13, and a
 						// failure to create the list as code 2; nothing is logged here.
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					
 				}
 			}
 			catch (data.basictypes.MessageFormatException)
 			{
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException)
 			{
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}

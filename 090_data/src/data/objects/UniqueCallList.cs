@@ -73,7 +73,7 @@ namespace data.objects
 					
 					default: 
 						Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					
 				}
 			}
@@ -81,12 +81,12 @@ namespace data.objects
 			{
 				Galdevia.Sbcc.EventLogging.TraceLogger.LogException(mfe);
 				Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + mfe.Message);
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException coe)
 			{
 				Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			return null;
 		}
@@ -207,19 +207,19 @@ namespace data.objects
 					else
 					{
 						Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 				}
 				catch (data.basictypes.MessageFormatException mfe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(mfe);
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -323,19 +323,19 @@ namespace data.objects
 					else
 					{
 						Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 				}
 				catch (data.basictypes.MessageFormatException mfe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(mfe);
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -435,7 +435,7 @@ namespace data.objects
 					else
 					{
 						Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 				}
 				catch (data.basictypes.MessageFormatException mfe)
@@ -443,11 +443,11 @@ namespace data.objects
 					// The failure is logged only as a warning with the field name; a failure to
 					// create the object is rethrown as code 2 without logging.
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -507,12 +507,12 @@ namespace data.objects
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(mfe);
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -566,11 +566,11 @@ namespace data.objects
 				{
 					// Logs a warning only, without the exception trace that AlarmList records.
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}
@@ -622,12 +622,12 @@ namespace data.objects
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(mfe);
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + mfe.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException coe)
 				{
 					Galdevia.Sbcc.EventLogging.TraceLogger.LogException(coe);
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return null;
 			}

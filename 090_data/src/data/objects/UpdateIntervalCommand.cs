@@ -97,13 +97,13 @@ namespace data.objects
 						break;
 					
 					default: 
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					
 				}
 			}
 			catch (data.basictypes.MessageFormatException)
 			{
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			return null;
 		}

@@ -60,7 +60,7 @@ namespace data.objects
                    // malformed field the same way.
                    default:
                         TraceLogger.LogWarning("Unknwon field: " + field);
-                        throw new SSACommException(13);
+                        throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
             }
             catch (MessageFormatException msg1)
@@ -69,12 +69,12 @@ namespace data.objects
                 // getFieldIDName is given the raw integer ID, so the log shows a field name
                 // instead of a bare number.
                 TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + msg1.Message);
-                throw new SSACommException(13);
+                throw new SSACommException(SSACommException.DECODING_ERROR);
             }
             catch (CreateObjectException msg2)
             {
                 TraceLogger.LogException(msg2);
-                throw new SSACommException(2);
+                throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
             }
             // The result is null after every successful decode that is not a reference lookup.
             return null;
@@ -147,7 +147,7 @@ namespace data.objects
                 try
                 {
                     if (field.getIntValue() != ID_ALARM_INFO)
-                        throw new SSACommException(13);
+                        throw new SSACommException(SSACommException.DECODING_ERROR);
                     if (message.isGetRefObject())
                         return decodeGetRefObjectMessage(data, SSLVPNAlarm);
                     else
@@ -155,11 +155,11 @@ namespace data.objects
                 }
                 catch (MessageFormatException)
                 {
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException)
                 {
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -213,11 +213,11 @@ namespace data.objects
                 }
                 catch (MessageFormatException)
                 {
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException)
                 {
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -535,17 +535,17 @@ namespace data.objects
 
                         // IDs outside 0 to 27 are rejected with code 13 and are not logged.
                         default:
-                            throw new SSACommException(13);
+                            throw new SSACommException(SSACommException.DECODING_ERROR);
 
                     }
                 }
                 catch (MessageFormatException)
                 {
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException)
                 {
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -882,7 +882,7 @@ namespace data.objects
                 try
                 {
                     if (field.getIntValue() != ID_SSL_TUNNEL_INFO)
-                        throw new SSACommException(13);
+                        throw new SSACommException(SSACommException.DECODING_ERROR);
                     if (message.isGetRefObject())
                         return decodeGetRefObjectMessage(data, sslTunnelInfo);
                     else
@@ -890,11 +890,11 @@ namespace data.objects
                 }
                 catch (MessageFormatException)
                 {
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException)
                 {
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -943,11 +943,11 @@ namespace data.objects
                 }
                 catch (MessageFormatException)
                 {
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException)
                 {
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1044,19 +1044,19 @@ namespace data.objects
                             break;
                         default:
                             TraceLogger.LogWarning("Unknwon field: " + field);
-                            throw new SSACommException(13);
+                            throw new SSACommException(SSACommException.DECODING_ERROR);
                     }
                 }
                 catch (MessageFormatException msg1)
                 {
                     TraceLogger.LogException(msg1);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + msg1.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException msg2)
                 {
                     TraceLogger.LogException(msg2);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1158,19 +1158,19 @@ namespace data.objects
                     else
                     {
                         TraceLogger.LogWarning("Unknwon field: " + field);
-                        throw new SSACommException(13);
+                        throw new SSACommException(SSACommException.DECODING_ERROR);
                     }
                 }
                 catch (MessageFormatException msg1)
                 {
                     TraceLogger.LogException(msg1);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + msg1.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException msg2)
                 {
                     TraceLogger.LogException(msg2);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1229,12 +1229,12 @@ namespace data.objects
                     // The index is logged because the third argument here is a list position and
                     // has no field name.
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + msg1.Message);
-                    throw new SSACommException(13);
+                    throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException msg2)
                 {
                     TraceLogger.LogException(msg2);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }

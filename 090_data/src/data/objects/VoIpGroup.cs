@@ -154,7 +154,7 @@ namespace data.objects
 					// for a format error, so callers cannot tell the two apart.
 					default: 
 						TraceLogger.LogWarning("Unknwon field: " + field);
-						throw new SSACommException(13);
+						throw new SSACommException(SSACommException.DECODING_ERROR);
 					
 				}
 			}
@@ -162,12 +162,12 @@ namespace data.objects
 			{
 				TraceLogger.LogException(e);
 				TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + e.Message);
-				throw new SSACommException(13);
+				throw new SSACommException(SSACommException.DECODING_ERROR);
 			}
 			catch (CreateObjectException e)
 			{
 				TraceLogger.LogException(e);
-				throw new SSACommException(2);
+				throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 			}
 			
 			// Plain field decodes return null; only the GetRef branch above returns an object.
@@ -491,18 +491,18 @@ namespace data.objects
 						// As in the parent, an unknown field number is reported as error code 13.
 						default: 
 							TraceLogger.LogWarning("Unknwon field: " + field);
-							throw new SSACommException(13);
+							throw new SSACommException(SSACommException.DECODING_ERROR);
 						
 					}
 				}
 				catch (MessageFormatException e)
 				{
 					TraceLogger.LogWarning("Field: " + field.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				
 				return (null);
@@ -582,11 +582,11 @@ namespace data.objects
 				catch (MessageFormatException e)
 				{
 					TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-					throw new SSACommException(13);
+					throw new SSACommException(SSACommException.DECODING_ERROR);
 				}
 				catch (CreateObjectException)
 				{
-					throw new SSACommException(2);
+					throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
 				}
 				return (null);
 			}

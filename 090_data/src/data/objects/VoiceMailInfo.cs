@@ -179,18 +179,18 @@ namespace data.objects {
                 // fails.
                 default :
                     TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 
                 }
             }
             catch (MessageFormatException e) {
                 TraceLogger.LogException(e);
                 TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                throw new comm.SSACommException(13);
+                throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
             }
             catch (CreateObjectException ex) {
                 TraceLogger.LogException(ex);
-                throw new comm.SSACommException(2);
+                throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
             }
             // Null is the normal result once a field has been stored in this object; a non-null
             // value comes only from the get-reference branches.
@@ -372,14 +372,14 @@ namespace data.objects {
                         break;
                     default :
                         TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-                        throw new comm.SSACommException(13);
+                        throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 
                     }
                 }
                 catch (MessageFormatException e) {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
 
                 return null;
@@ -434,11 +434,11 @@ namespace data.objects {
                 catch (MessageFormatException e) {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException ex) {
                     TraceLogger.LogException(ex);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -512,18 +512,18 @@ namespace data.objects {
 						    break;	
 					    default :
 						    TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-						    throw new comm.SSACommException(13);
+						    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 				    }
 			    }
 			    catch(MessageFormatException ex) {
 				    TraceLogger.LogException(ex);
 				    TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + ex.Message);
-				    throw new comm.SSACommException(13);
+				    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 			    }
 			    catch(CreateObjectException ex) {
 				    TraceLogger.LogException(ex);
 				    TraceLogger.LogSevereWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + ex.Message);
-				    throw new comm.SSACommException(2);
+				    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
 			    }
 			    return null;
             }
@@ -587,11 +587,11 @@ namespace data.objects {
                 catch(MessageFormatException ex) {
                     TraceLogger.LogException(ex);
                     TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + ex.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
                 catch(CreateObjectException e) {
                     TraceLogger.LogException(e);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -751,18 +751,18 @@ namespace data.objects {
                         break;
                     default :
                         TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-                        throw new comm.SSACommException(13);
+                        throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 
                     }
                 }
                 catch (MessageFormatException e) {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException ex) {
                     TraceLogger.LogException(ex);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -905,18 +905,18 @@ namespace data.objects {
                         break;
                     default :
                         TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-                        throw new comm.SSACommException(13);
+                        throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 
                     }
                 }
                 catch (MessageFormatException e) {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
                 catch (CreateObjectException ex) {
                     TraceLogger.LogException(ex);
-                    throw new comm.SSACommException(2);
+                    throw new comm.SSACommException(comm.SSACommException.IMPLEMENTATION_ERROR);
                 }
 
                 return null;
@@ -988,14 +988,14 @@ namespace data.objects {
                         break;
                     default :
                         TraceLogger.LogWarning("Unknwon field: " + field.ToString());
-                        throw new comm.SSACommException(13);
+                        throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
 
                     }
                 }
                 catch (MessageFormatException e) {
                     TraceLogger.LogException(e);
                     TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + e.Message);
-                    throw new comm.SSACommException(13);
+                    throw new comm.SSACommException(comm.SSACommException.DECODING_ERROR);
                 }
 
                 return null;

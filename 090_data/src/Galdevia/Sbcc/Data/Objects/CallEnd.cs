@@ -390,7 +390,7 @@ namespace data.objects
             catch (CreateObjectException e)
             {
                 TraceLogger.LogException(e);
-                throw new SSACommException(2);
+                throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
             }
             return null;
         }
@@ -1141,7 +1141,7 @@ namespace data.objects
                 catch (CreateObjectException e)
                 {
                     TraceLogger.LogException(e);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1369,7 +1369,7 @@ namespace data.objects
                 catch (CreateObjectException e)
                 {
                     TraceLogger.LogException(e);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1531,7 +1531,7 @@ namespace data.objects
                 catch (CreateObjectException e)
                 {
                     TraceLogger.LogException(e);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1729,7 +1729,7 @@ namespace data.objects
                 catch (CreateObjectException e)
                 {
                     TraceLogger.LogException(e);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
@@ -1943,7 +1943,7 @@ namespace data.objects
                 catch (CreateObjectException e)
                 {
                     TraceLogger.LogException(e);
-                    throw new SSACommException(2);
+                    throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
             }
