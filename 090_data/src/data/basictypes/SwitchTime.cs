@@ -277,7 +277,7 @@ namespace data.basictypes
 			StringBuilder sb = new StringBuilder();
 			try
 			{
-				long t = (long)(this.getTime() / 1000L);
+				long t = this.getTime() / 1000L;
 
 				DecimalFormat decfo = new DecimalFormat("00");
 
