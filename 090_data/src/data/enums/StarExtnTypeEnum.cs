@@ -27,7 +27,7 @@ namespace data.enums
 		
 		public override System.String ToString()
 		{
-			int type = (int) extnType.getIntValue();
+			int type = extnType.getIntValue();
 			// Codes 0 or below, and 4 or above, show "Invalid", so only 1 to 3 map to their own
 			// names.
 			if (type <= UNKNWON_TYPE || type >= MAX_TYPE)

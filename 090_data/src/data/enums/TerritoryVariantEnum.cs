@@ -48,7 +48,7 @@ namespace data.enums
 		
 		public override System.String ToString()
 		{
-			int type = (int) territoryVariant.getIntValue();
+			int type = territoryVariant.getIntValue();
 			// Only codes 1 and 2 map to their own names. Any other value shows "Invalid".
 			if (type <= UNKNWON || type >= MAX)
 			{
