@@ -2206,12 +2206,12 @@ namespace data.objects {
 							// values this method compares against elsewhere, and parses the rest
 							// as hexadecimal. A null rawValue or text that is not hex throws here
 							// and lands in the catch below.
-							int g  = int.Parse(this.rawValue.getText().Substring(2), System.Globalization.NumberStyles.HexNumber);
+							int manufacturingDate  = int.Parse(this.rawValue.getText().Substring(2), System.Globalization.NumberStyles.HexNumber);
                             // Bits 4 to 11 of the parsed value hold the year offset and the low
                             // four bits hold the month. For example, raw "0x0A3" parses to 163
                             // (0xA3), giving a year offset of 10 and a month of 3.
-                            int gggggggg  = (g >> 4) & 0x000000FF;
-                            int mmmm  = g & 0x0000000F;
+                            int yearOffset  = (manufacturingDate >> 4) & 0x000000FF;
+                            int month  = manufacturingDate & 0x0000000F;
                             // A new Date starts at the current time, so each field that matters is
                             // overwritten below.
                             java.util.Date date  = new java.util.Date();
@@ -2221,11 +2221,11 @@ namespace data.objects {
                             date.setDate(1);
                             // java.util.Date counts years from 1900, so adding 100 makes the
                             // offset relative to 2000. An offset of 10 gives 2010.
-                            date.setYear(gggggggg + 100);
+                            date.setYear(yearOffset + 100);
                             // java.util.Date months are zero-based while the register month is
                             // one-based. A register month of 3 becomes 2, which is March, so the
                             // worked value formats as "March 2010".
-                            date.setMonth(mmmm - 1);
+                            date.setMonth(month - 1);
                             // "MMMMM" yields the full month name and "yyyy" the four-digit year.
                             java.text.SimpleDateFormat format = new java.text.SimpleDateFormat("MMMMM yyyy");
                             return format.format(date);
