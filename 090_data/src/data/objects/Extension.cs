@@ -1482,11 +1482,11 @@ namespace data.objects
 				
 				if (!isEmpty())
 				{
-					System.Object[] o = values().toArray();
-					for (int i = 0; i < o.Length; i++)
+					System.Object[] entries = values().toArray();
+					for (int i = 0; i < entries.Length; i++)
 					{
-						str.Append(((AppearanceAndOrCall) o[i]).ToString());
-						if (i < o.Length - 1)
+						str.Append(((AppearanceAndOrCall) entries[i]).ToString());
+						if (i < entries.Length - 1)
 						{
 							str.Append("\n");
 						}
@@ -1554,11 +1554,11 @@ namespace data.objects
 				
 				if (!isEmpty())
 				{
-					System.Object[] o = values().toArray();
-					for (int i = 0; i < o.Length; i++)
+					System.Object[] entries = values().toArray();
+					for (int i = 0; i < entries.Length; i++)
 					{
-						str.Append(((ForwardSetting) o[i]).ToString());
-						if (i < o.Length - 1)
+						str.Append(((ForwardSetting) entries[i]).ToString());
+						if (i < entries.Length - 1)
 						{
 							str.Append("\n");
 						}

@@ -149,11 +149,11 @@ namespace data.objects
 				StringBuilder sb = new StringBuilder();
 				if (!this.isEmpty())
 				{
-					Object[] o = this.values().toArray();
-					for (int i = 0; i < o.Length; i++)
+					Object[] entries = this.values().toArray();
+					for (int i = 0; i < entries.Length; i++)
 					{
-						sb.Append(((AccessRecord) o[i]).ToString());
-						if (i < o.Length - 1)
+						sb.Append(((AccessRecord) entries[i]).ToString());
+						if (i < entries.Length - 1)
 						{
 							sb.Append("\n");
 						}
@@ -453,11 +453,11 @@ namespace data.objects
 				StringBuilder sb = new StringBuilder();
 				if (!this.isEmpty())
 				{
-					Object[] o = this.values().toArray();
-					for (int i = 0; i < o.Length; i++)
+					Object[] entries = this.values().toArray();
+					for (int i = 0; i < entries.Length; i++)
 					{
-						sb.Append(((ChangeEntry) o[i]).ToString());
-						if (i < o.Length - 1)
+						sb.Append(((ChangeEntry) entries[i]).ToString());
+						if (i < entries.Length - 1)
 						{
 							sb.Append("\n");
 						}

@@ -460,11 +460,11 @@ namespace data.objects
 
                 if (!this.isEmpty())
                 {
-                    Object[] o = this.values().toArray();
-                    for (int i = 0; i < o.Length; i++)
+                    Object[] entries = this.values().toArray();
+                    for (int i = 0; i < entries.Length; i++)
                     {
-                        sb.Append(((Route)o[i]).ToString());
-                        if (i < o.Length - 1)
+                        sb.Append(((Route)entries[i]).ToString());
+                        if (i < entries.Length - 1)
                         {
                             sb.Append("\n");
                         }
