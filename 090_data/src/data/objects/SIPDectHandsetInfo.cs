@@ -102,8 +102,7 @@ namespace data.objects
 		/// </summary>
 		public new string toString()
 		{
-			string b = "Index: " + getIndex();
-			return b;
+			return "Index: " + getIndex();
 		}
 
 		/// <summary>
