@@ -58,32 +58,32 @@ namespace data.objects
 					{
 						if (type != null && type.equals(AlarmTypeEnum.ID_TRUNK_ALARM))
 						{
-							DataObjectInterface parent1 = alarm.getParent();
-							int debug_cnt = 0;
+							DataObjectInterface ancestor = alarm.getParent();
+							int steps = 0;
 							// The walk up the parent chain stops after 20 steps, so a cyclic or
 							// very deep parent chain cannot hang the constructor. Past that limit,
 							// line stays null.
-							while (debug_cnt < 20 && parent1 != null)
+							while (steps < 20 && ancestor != null)
 							{
-								if(parent1 is TrunkChannel)
+								if(ancestor is TrunkChannel)
 								{
-									TrunkChannel t = (TrunkChannel)parent1;
+									TrunkChannel channel = (TrunkChannel)ancestor;
 									// A channel with no number still ends the walk, so an
 									// enclosing TrunkGroup is never looked at and line stays null.
-									if (t.getNumberOrTrunkGroupNumber() != null)
+									if (channel.getNumberOrTrunkGroupNumber() != null)
 									{
-										this.line = prop.DataProp.getString("AlarmHistoryList.2") + " " + System.Convert.ToString(t.getNumberOrTrunkGroupNumber());
+										this.line = prop.DataProp.getString("AlarmHistoryList.2") + " " + System.Convert.ToString(channel.getNumberOrTrunkGroupNumber());
 									}
 									break;
 								}
-								else if (parent1 is TrunkGroup)
+								else if (ancestor is TrunkGroup)
 								{
-									TrunkGroup tg = (TrunkGroup)parent1;
+									TrunkGroup tg = (TrunkGroup)ancestor;
 									this.line = tg.getLineID();
 									break;
 								}
-								parent1 = parent1.getParent();
-								debug_cnt ++;
+								ancestor = ancestor.getParent();
+								steps ++;
 							}
 						}
 						GenericAlarmInfo gai = alarm.getGenericInfo();
