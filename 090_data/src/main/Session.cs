@@ -3390,7 +3390,7 @@ namespace main
 					Session session = enclosingInstance.enclosingInstance;
 					// The reconnect segment goes in the same directory as the previous log file
 					// when one exists.
-					System.Object f = new java.io.File(session.viewer.getDefaultFileName(true, "_reconnect", "slo", session.sw));
+					System.Object reconnectLogFile = new java.io.File(session.viewer.getDefaultFileName(true, "_reconnect", "slo", session.sw));
 					System.String sLogFile;
 					if (session.logFile != null)
 					{
@@ -3398,11 +3398,11 @@ namespace main
 						if (session.logFile is System.IO.FileStream)
 						{
 							sLogFile = ((System.IO.FileStream) session.logFile).Name;
-							f = new System.IO.FileStream(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sLogFile), ((java.io.File) f).getName()), System.IO.FileMode.OpenOrCreate);
+							reconnectLogFile = new System.IO.FileStream(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sLogFile), ((java.io.File) reconnectLogFile).getName()), System.IO.FileMode.OpenOrCreate);
 						}
 						else if (session.logFile is java.io.File)
 						{
-							f = new java.io.File(((java.io.File) session.logFile).getParent(), ((java.io.File) f).getName());
+							reconnectLogFile = new java.io.File(((java.io.File) session.logFile).getParent(), ((java.io.File) reconnectLogFile).getName());
 						}
 					}
 					// Command 42 means logging with configuration, so the restarted log keeps the
@@ -3411,7 +3411,7 @@ namespace main
 					util.SnapShotHeader ssHeader = new util.SnapShotHeader(session.viewer);
 					try
 					{
-						session.logging(MAX_DECODING_ERRORS, f, bSnapshotWithConfig, ssHeader);
+						session.logging(MAX_DECODING_ERRORS, reconnectLogFile, bSnapshotWithConfig, ssHeader);
 					}
 					catch (comm.SSACommException e)
 					{
