@@ -424,7 +424,7 @@ namespace main
 				data.BitArray bits = new data.BitArray();
 				int theSequenceNo = getNextSequenceNo();
 				
-				setMessageType(46, bits);
+				setMessageType(global::comm.SSI.COMMAND_DISABLE_TIME_STAMPING, bits);
 				new data.basictypes.Cardinal(theSequenceNo).encode(bits);
                 this.comm.sendData(bits);
 			}
@@ -1462,7 +1462,7 @@ namespace main
 				data.BitArray bits = new data.BitArray();
 				int theSequenceNo = getNextSequenceNo();
 				
-				setMessageType(45, bits);
+				setMessageType(global::comm.SSI.COMMAND_ENABLE_TIME_STAMPING, bits);
 				new data.basictypes.Cardinal(theSequenceNo).encode(bits);
                 this.comm.sendData(bits);
 			}
@@ -1583,7 +1583,7 @@ namespace main
 		{
 			if (!isOffline())
 			{
-				sendCommand(41, command, new data.objects.Command(), percentPart);
+				sendCommand(global::comm.SSI.COMMAND_EXECUTE_COMMAND, command, new data.objects.Command(), percentPart);
 			}
 		}
 		
@@ -1591,7 +1591,7 @@ namespace main
 		{
 			if (!isOffline())
 			{
-				sendCommand(41, command, cmd, percentPart);
+				sendCommand(global::comm.SSI.COMMAND_EXECUTE_COMMAND, command, cmd, percentPart);
 			}
 		}
 		
@@ -1806,7 +1806,7 @@ namespace main
 		{
 			if (!isOffline())
 			{
-				requestData(33, data, percentPart, false);
+				requestData(global::comm.SSI.COMMAND_MONITOR_DATA, data, percentPart, false);
 			}
 		}
 
@@ -1814,14 +1814,14 @@ namespace main
 		{
 			if (!isOffline())
 			{
-				requestData(33, data, percentPart, stopGenTraces);
+				requestData(global::comm.SSI.COMMAND_MONITOR_DATA, data, percentPart, stopGenTraces);
 			}
 		}
 		public virtual void  monitorUntilDeleteData(data.Identifier[] data, int percentPart)
 		{
 			if (!isOffline())
 			{
-				requestData(34, data, percentPart, false);
+				requestData(global::comm.SSI.COMMAND_MONITOR_UNTIL_DELETE_DATA, data, percentPart, false);
 			}
 		}
 		
@@ -2114,7 +2114,7 @@ namespace main
 			// DoDecode compares incoming sequence numbers with captureSequenceNo to decide which
 			// data block belongs to the capture. It must be set before the request is sent.
 			captureSequenceNo = theSequenceNo;
-			setMessageType(38, bits);
+			setMessageType(global::comm.SSI.COMMAND_RETRIEVE_FULL_DATA_SNAPSHOT, bits);
 			new data.basictypes.Cardinal(theSequenceNo).encode(bits);
 			Session.SequenceMapEntry sme = new Session.SequenceMapEntry(this, false);
 			
@@ -2220,7 +2220,7 @@ namespace main
 			}
 			
 			captureSequenceNo = theSequenceNo;
-			setMessageType(36, bits);
+			setMessageType(global::comm.SSI.COMMAND_MONITOR_FULL_DATA_STRUCTURE, bits);
 			new data.basictypes.Cardinal(theSequenceNo).encode(bits);
 			Session.SequenceMapEntry sme = new Session.SequenceMapEntry(this, false);
 			
@@ -2339,7 +2339,7 @@ namespace main
 		{
 			if (!isOffline())
 			{
-				requestData(32, data, percentPart, false);
+				requestData(global::comm.SSI.COMMAND_RETRIEVE_DATA, data, percentPart, false);
 			}
 		}
 
@@ -2347,7 +2347,7 @@ namespace main
 		{
 			if (!isOffline())
 			{
-				requestData(32, data, percentPart, stopGenTraces);
+				requestData(global::comm.SSI.COMMAND_RETRIEVE_DATA, data, percentPart, stopGenTraces);
 			}
 		}
 		public virtual void retrieveFullDataSnapshot(int percentPart, System.Object file, bool bSnapshotWithConfig, util.SnapShotHeader ssHeader)
@@ -2841,7 +2841,7 @@ namespace main
 			data.BitArray bits = new data.BitArray();
 			int theSequenceNo = getNextSequenceNo();
 			
-			setMessageType(37, bits);
+			setMessageType(global::comm.SSI.COMMAND_STOP_MONITOR_FULL_DATA_STRUCTURE, bits);
 			new data.basictypes.Cardinal(theSequenceNo).encode(bits);
 			
 			if (comm != null)
@@ -2863,7 +2863,7 @@ namespace main
 			data.BitArray bits = new data.BitArray();
 			int theSequenceNo = getNextSequenceNo();
 			
-			setMessageType(35, bits);
+			setMessageType(global::comm.SSI.COMMAND_STOP_MONITORING_DATA, bits);
 			data.basictypes.Cardinal card = new data.basictypes.Cardinal(theSequenceNo);
 			card.encode(bits);
 			card.setValue(data.Length);
