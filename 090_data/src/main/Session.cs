@@ -3411,7 +3411,7 @@ namespace main
 					util.SnapShotHeader ssHeader = new util.SnapShotHeader(session.viewer);
 					try
 					{
-						session.logging(MAX_DECODING_ERRORS, reconnectLogFile, bSnapshotWithConfig, ssHeader);
+						session.logging(100, reconnectLogFile, bSnapshotWithConfig, ssHeader);
 					}
 					catch (comm.SSACommException e)
 					{
