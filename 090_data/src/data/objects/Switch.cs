@@ -960,7 +960,7 @@ namespace data.objects
                         .getSubIdentifier(2, -1);
                 basictypes.Cardinal field = groupIdent.getFirstField();
                 // Analogue SIP group.
-                if (field.getIntValue() == 6)
+                if (field.getIntValue() == PortGroup.ID_TRUNK_GROUP)
                 {
                     name = portGroup.getLineName(portGroup
                             .getAnalogueVoipTrunkGroup().getNumber());
@@ -982,7 +982,7 @@ namespace data.objects
                     return name;
                 }
                 // Digital SIP group.
-                if (!(field.getIntValue() == 7))
+                if (!(field.getIntValue() == PortGroup.ID_DIGITAL_TRUNK_MODULE))
                 {
                     return name;
                 }
