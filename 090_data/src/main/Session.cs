@@ -1401,9 +1401,9 @@ namespace main
                         while ((getDiskSpaceUsed() > maxDiskSpaceBytes)
                             && (fileList.size() > 1))
                         {
-                            LogFileEntry lfe1 = (LogFileEntry)fileList.elementAt(0);
+                            LogFileEntry oldest = (LogFileEntry)fileList.elementAt(0);
 
-                            java.io.File file = new java.io.File(lfe1.getFilename());
+                            java.io.File file = new java.io.File(oldest.getFilename());
                             fileList.removeElementAt(0);
                             try
                             {

@@ -163,12 +163,12 @@ namespace data.objects
 
                 for (int i = 0; i < _params.Length; i++)
                 {
-                    Identifier id1;
-                    Cardinal fieldNumber1;
-                    id1 = new Identifier(new int[] { (int)i });
-                    id1.encode(data);
-                    fieldNumber1 = new Cardinal(0);
-                    fieldNumber1.encode(data);
+                    Identifier position;
+                    Cardinal zeroField;
+                    position = new Identifier(new int[] { (int)i });
+                    position.encode(data);
+                    zeroField = new Cardinal(0);
+                    zeroField.encode(data);
                     // A null element throws here, after the earlier fields are already written
                     // into the buffer.
                     _params[i].encode(data);

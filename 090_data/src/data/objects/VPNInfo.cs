@@ -63,17 +63,17 @@ namespace data.objects
                         throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
             }
-            catch (MessageFormatException msg1)
+            catch (MessageFormatException formatException)
             {
-                TraceLogger.LogException(msg1);
+                TraceLogger.LogException(formatException);
                 // getFieldIDName is given the raw integer ID, so the log shows a field name
                 // instead of a bare number.
-                TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + msg1.Message);
+                TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + formatException.Message);
                 throw new SSACommException(SSACommException.DECODING_ERROR);
             }
-            catch (CreateObjectException msg2)
+            catch (CreateObjectException createException)
             {
-                TraceLogger.LogException(msg2);
+                TraceLogger.LogException(createException);
                 throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
             }
             // The result is null after every successful decode that is not a reference lookup.
@@ -96,22 +96,22 @@ namespace data.objects
         /// </summary>
         public override string ToString()
         {
-            System.Text.StringBuilder sb1 = new System.Text.StringBuilder();
-            sb1.Append("Index: ");
-            sb1.Append(getIndex());
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append("Index: ");
+            sb.Append(getIndex());
             if (tunnels != null)
             {
-                sb1.Append(", Tunnels: (");
-                sb1.Append(tunnels.ToString());
-                sb1.Append(")");
+                sb.Append(", Tunnels: (");
+                sb.Append(tunnels.ToString());
+                sb.Append(")");
             }
             if (sslServices != null)
             {
-                sb1.Append(", SSLVPNServices: (");
-                sb1.Append(sslServices.ToString());
-                sb1.Append(")");
+                sb.Append(", SSLVPNServices: (");
+                sb.Append(sslServices.ToString());
+                sb.Append(")");
             }
-            return sb1.ToString();
+            return sb.ToString();
         }
         #endregion
 
@@ -1047,15 +1047,15 @@ namespace data.objects
                             throw new SSACommException(SSACommException.DECODING_ERROR);
                     }
                 }
-                catch (MessageFormatException msg1)
+                catch (MessageFormatException formatException)
                 {
-                    TraceLogger.LogException(msg1);
-                    TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + msg1.Message);
+                    TraceLogger.LogException(formatException);
+                    TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + formatException.Message);
                     throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
-                catch (CreateObjectException msg2)
+                catch (CreateObjectException createException)
                 {
-                    TraceLogger.LogException(msg2);
+                    TraceLogger.LogException(createException);
                     throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
@@ -1161,15 +1161,15 @@ namespace data.objects
                         throw new SSACommException(SSACommException.DECODING_ERROR);
                     }
                 }
-                catch (MessageFormatException msg1)
+                catch (MessageFormatException formatException)
                 {
-                    TraceLogger.LogException(msg1);
-                    TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + msg1.Message);
+                    TraceLogger.LogException(formatException);
+                    TraceLogger.LogWarning("Field: " + getFieldIDName(field.getIntValue()) + " " + formatException.Message);
                     throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
-                catch (CreateObjectException msg2)
+                catch (CreateObjectException createException)
                 {
-                    TraceLogger.LogException(msg2);
+                    TraceLogger.LogException(createException);
                     throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
@@ -1223,17 +1223,17 @@ namespace data.objects
                         this.decodeListField(data, message, java.lang.Class.FromType(typeof(VPNInfo.TunnelInfo)).getName(), index.getIntValue());
                     }
                 }
-                catch (MessageFormatException msg1)
+                catch (MessageFormatException formatException)
                 {
-                    TraceLogger.LogException(msg1);
+                    TraceLogger.LogException(formatException);
                     // The index is logged because the third argument here is a list position and
                     // has no field name.
-                    TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + msg1.Message);
+                    TraceLogger.LogWarning("Index: " + index.getIntValue() + " " + formatException.Message);
                     throw new SSACommException(SSACommException.DECODING_ERROR);
                 }
-                catch (CreateObjectException msg2)
+                catch (CreateObjectException createException)
                 {
-                    TraceLogger.LogException(msg2);
+                    TraceLogger.LogException(createException);
                     throw new SSACommException(SSACommException.IMPLEMENTATION_ERROR);
                 }
                 return null;
