@@ -165,7 +165,7 @@ namespace data.objects
                 {
                     Identifier position;
                     Cardinal zeroField;
-                    position = new Identifier(new int[] { (int)i });
+                    position = new Identifier(new int[] { i });
                     position.encode(data);
                     zeroField = new Cardinal(0);
                     zeroField.encode(data);
