@@ -315,9 +315,9 @@ public class OnlineConnection : Connection
 					this.sock.close();
 				}
 			}
-			catch (System.Exception exception2)
+			catch (System.Exception closeException)
 			{
-				TraceLogger.LogException(exception2);
+				TraceLogger.LogException(closeException);
 			}
 			TraceLogger.LogExceptionMessage("Unknown Host");
 			throw new SSACommException(SSACommException.UNKNOWN_HOST);
@@ -374,10 +374,10 @@ public class OnlineConnection : Connection
 			// minor goes to the second builder appended after the build.
 			this.switchVersion = stringBuffer.ToString() + stringBuilder.ToString();
 		}
-		catch (BufferUnderflowException exception3)
+		catch (BufferUnderflowException underflow)
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
-			TraceLogger.LogException(exception3);
+			TraceLogger.LogException(underflow);
 			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 		// Login request (type 2). The length at offset 3 is written as zero here and patched once
@@ -470,10 +470,10 @@ public class OnlineConnection : Connection
 			this.nonce = new sbyte[value];
 			byteBuffer.get(this.nonce);
 		}
-		catch (BufferUnderflowException exception4)
+		catch (BufferUnderflowException underflow)
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
-			TraceLogger.LogException(exception4);
+			TraceLogger.LogException(underflow);
 			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 		// Challenge response (type 4): HMAC-SHA1 of the nonce, keyed on the password bytes
@@ -518,9 +518,9 @@ public class OnlineConnection : Connection
 			byteBuffer.put((sbyte)digest.Length);
 			byteBuffer.put(digest);
 		}
-		catch (System.Exception exception5)
+		catch (System.Exception hmacException)
 		{
-			TraceLogger.LogException(exception5);
+			TraceLogger.LogException(hmacException);
 		}
 		byteBuffer.putShort(3, Connection.getSShort(byteBuffer.position() - SAP.LEN_HEADER));
 		this.sendMessage(byteBuffer.array(), byteBuffer.position());
@@ -536,10 +536,10 @@ public class OnlineConnection : Connection
 			}
 			this.handleResultMessage(byteBuffer);
 		}
-		catch (BufferUnderflowException exception6)
+		catch (BufferUnderflowException underflow)
 		{
 			TraceLogger.LogExceptionMessage("Challenge: Incomplete message.");
-			TraceLogger.LogException(exception6);
+			TraceLogger.LogException(underflow);
 			throw new SSACommException(SSACommException.UNSUPPORTED_HOST);
 		}
 	}
@@ -1128,9 +1128,9 @@ public class OnlineConnection : Connection
 						this.sock.close();
 					}
 				}
-				catch (IOException exception2)
+				catch (IOException closeException)
 				{
-					TraceLogger.LogException(exception2);
+					TraceLogger.LogException(closeException);
 				}
 				this.sock = null;
 				this.state = STATE_WAITING_FOR_AUTO_RECONNECT;
@@ -1368,17 +1368,17 @@ public class OnlineConnection : Connection
 				if (this.onlineConnection.state == STATE_CONNECTED || this.onlineConnection.state == STATE_REFUSED)
 				{
 					this.onlineConnection.state = STATE_CONNECTION_LOST;
-					SSACommException ex2;
+					SSACommException lostException;
 					if (this.onlineConnection.autoReconnect)
 					{
-						ex2 = ((!(ex is SSACommException)) ? new SSACommException(SSACommException.CONNECTION_LOST) : ((SSACommException)ex));
-						this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_LOST, ex2);
+						lostException = ((!(ex is SSACommException)) ? new SSACommException(SSACommException.CONNECTION_LOST) : ((SSACommException)ex));
+						this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_LOST, lostException);
 						this.onlineConnection.startAutoReconnectTimer();
 					}
 					else
 					{
-						ex2 = ((!(ex is SSACommException)) ? new SSACommException(SSACommException.CONNECTION_LOST) : ((SSACommException)ex));
-						this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_LOST, ex2);
+						lostException = ((!(ex is SSACommException)) ? new SSACommException(SSACommException.CONNECTION_LOST) : ((SSACommException)ex));
+						this.onlineConnection.fireConnectionEvent(ConnectionEvent.CONNECTION_LOST, lostException);
 						TraceLogger.LogExceptionMessage("Connection to SSA server lost!");
 					}
 				}
@@ -1427,9 +1427,9 @@ public class OnlineConnection : Connection
 					{
 						TraceLogger.LogException(exception);
 					}
-					catch (InterruptedException exception2)
+					catch (InterruptedException interrupted)
 					{
-						TraceLogger.LogException(exception2);
+						TraceLogger.LogException(interrupted);
 					}
 					this.onlineConnection.sock = null;
 					this.onlineConnection.fireConnectionEvent(ConnectionEvent.READY_TO_RECONNECT);
@@ -1442,9 +1442,9 @@ public class OnlineConnection : Connection
 				{
 					this.onlineConnection.restart();
 				}
-				catch (SSACommException exception3)
+				catch (SSACommException restartException)
 				{
-					TraceLogger.LogException(exception3);
+					TraceLogger.LogException(restartException);
 					TraceLogger.LogExceptionMessage("Restart connection failed");
 				}
 			}
