@@ -555,14 +555,14 @@ namespace main
                                 }
                                 if (capture_mode == SNAPSHOT_CONFIG_RECEIVING || capture_mode == LOGGING_CONFIG_RECEIVING)
                                 {
-                                    sbyte[] temp_bits = null;
+                                    sbyte[] bufferBytes = null;
                                     bits.getBit(31);
-                                    temp_bits = bits.toByteArray();
+                                    bufferBytes = bits.toByteArray();
                                     // A first byte equal to the record type 99, the value set
                                     // through setBytRecordType, starts a snapshot record. A new
                                     // record header is written and a synthetic start-of-data
                                     // header with sequence 0 is pushed in front and then skipped.
-                                    sbyte ssia_name = temp_bits[0];
+                                    sbyte ssia_name = bufferBytes[0];
                                     if (ssia_name == util.ConfigFile.RECORD_TYPE_SNAPSHOT)
                                     {
                                         bits.setCountRecordBytes(true);
@@ -590,7 +590,7 @@ namespace main
                                     // The version is a big-endian 16-bit value in bytes 2 and 3.
                                     // For example, bytes 0x00 0x0A give 10. The 32-bit prefix is
                                     // then dropped, followed by (10 - 4) * 8 = 48 further bits.
-                                    int ssia_version = global::comm.Connection.getUByte(temp_bits[2]) * 256 + global::comm.Connection.getUByte(temp_bits[3]);
+                                    int ssia_version = global::comm.Connection.getUByte(bufferBytes[2]) * 256 + global::comm.Connection.getUByte(bufferBytes[3]);
                                     bits.deleteFirstBits(32);
                                     int nBits = ((ssia_version - 4) * 8);
                                     bits.deleteFirstBits(nBits);
