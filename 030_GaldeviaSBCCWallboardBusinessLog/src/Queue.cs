@@ -18,7 +18,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
         public const int SYSTEM_HGID = 0;
 
 
-        private const string HIDE_NAME = "Non Hunt Group";      // INGR-134
+        private const string HIDE_NAME = "Non Hunt Group";
 
         
         //

@@ -626,7 +626,7 @@ namespace data.objects
 						// new text through setChangeValue, but only when they differ. The very
 						// first name is stored without a change record.
 						case ID_NAME: 
-							//NCOS-10720: try to trace entry name change and save it
+							// try to trace entry name change and save it
 							string sOldName = string.Empty;
 							if (name != null)
 							{
