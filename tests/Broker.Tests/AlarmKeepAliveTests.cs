@@ -74,7 +74,7 @@ namespace Broker.Tests
             {
                 string config = TestHost.ConfigXml(TestHost.Setting("RealtimeWebServiceHostedAddress", ServiceUrl)
                     + TestHost.Setting("IntervalSecs", "1") + TestHost.Setting("ShowUI", "false"));
-                ProcessStartInfo info = TestHost.Program("084_SBCCRealtimeAlarmKeepAlive/bin/SBCCRealtimeAlarmKeepAlive.exe", config, "/app");
+                ProcessStartInfo info = TestHost.Program("SBCCRealtimeAlarmKeepAlive/bin/SBCCRealtimeAlarmKeepAlive.exe", config, "/app");
                 keepAlive = Process.Start(RealTimeService.UnderVirtualDisplay(info, pidFile));
                 keepAlive.OutputDataReceived += delegate { };
                 keepAlive.ErrorDataReceived += delegate { };

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Broker.Tests
 {
-    /// <summary>The broker site (052_Galdevia/web) on port 9701, started once for the tests of this class.</summary>
+    /// <summary>The broker site (Galdevia.SBCC.WallboardMessageBroker.BusinessLogic/web) on port 9701, started once for the tests of this class.</summary>
     public sealed class BrokerSite : IDisposable
     {
         internal const int Port = 9701;
@@ -21,7 +21,7 @@ namespace Broker.Tests
         public BrokerSite()
         {
             ServicePointManager.DefaultConnectionLimit = 50;
-            TestHost.Run("bash", "scripts/site.sh 052_Galdevia/web " + Port, "MONO_EVENTLOG_TYPE=local:" + TestHost.EventLogDir, 120000);
+            TestHost.Run("bash", "scripts/site.sh Galdevia.SBCC.WallboardMessageBroker.BusinessLogic/web " + Port, "MONO_EVENTLOG_TYPE=local:" + TestHost.EventLogDir, 120000);
             // A poll that reaches the .svc while Mono is starting the service can go unanswered: a GET starts it first.
             try { new WebClient().DownloadString(Url + "/MessageService.svc"); }
             catch (WebException) { }
@@ -29,7 +29,7 @@ namespace Broker.Tests
 
         public void Dispose()
         {
-            TestHost.Run("bash", "scripts/site.sh 052_Galdevia/web " + Port + " stop", null, 30000);
+            TestHost.Run("bash", "scripts/site.sh Galdevia.SBCC.WallboardMessageBroker.BusinessLogic/web " + Port + " stop", null, 30000);
         }
     }
 
@@ -127,7 +127,7 @@ namespace Broker.Tests
             string config = TestHost.ConfigXml(
                 TestHost.Setting("WallboardMessageBrokerAddress", BrokerSite.Url + "/MessageExchange.svc")
                 + TestHost.Setting("PrinterWebServiceAddress", printerDiscoveryUrl));
-            return TestHost.RunToEnd(TestHost.Program("086_SBCCWallboardMessageTaskSchedule/bin/SBCCWallboardMessageTaskScheduler.exe", config,
+            return TestHost.RunToEnd(TestHost.Program("SBCCWallboardMessageTaskScheduler/bin/SBCCWallboardMessageTaskScheduler.exe", config,
                 "CCRWallboardMessage " + messageId), 120000);
         }
 

@@ -15,7 +15,7 @@ namespace Broker.Tests
         public void HelperServesItsContractAndEndsOnShutdown()
         {
             string config = TestHost.ConfigXml(TestHost.Setting("HTTPBindingAddress", "127.0.0.1") + TestHost.Setting("HTTPBindingPortNumber", Port.ToString()));
-            using (Process helper = Process.Start(TestHost.Program("081_SBCCDashboardHelper/bin/SBCCDashboardHelper.exe", config, "")))
+            using (Process helper = Process.Start(TestHost.Program("SBCCDashboardHelper/bin/SBCCDashboardHelper.exe", config, "")))
             {
                 try
                 {

@@ -30,7 +30,7 @@ namespace Broker.Tests
                 + TestHost.Setting("HistoricalReportingWebServiceAddress", HistoricalReportingSite.Url));
             string pidFile = Path.Combine(Path.GetTempPath(), "maint-tests-" + Guid.NewGuid().ToString("N"));
             Assert.Equal(0, TestHost.RunToEnd(RealTimeService.UnderVirtualDisplay(
-                TestHost.Program("065_SBCCMaintTasks/bin/SBCCMaintTasks.exe", config, task + " 1"), pidFile), 240000));
+                TestHost.Program("SBCCMaintTasks/bin/SBCCMaintTasks.exe", config, task + " 1"), pidFile), 240000));
             File.Delete(pidFile);
         }
 

@@ -22,7 +22,7 @@ namespace Broker.Tests
 
         internal static Process Start(int port)
         {
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(TestHost.Root, "078_GaldeviaSbccRealTimeStatsDataSer/bin/Galdevia.Sbcc.RealTimeStatsDataService.exe")
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(TestHost.Root, "Galdevia.Sbcc.RealTimeStatsDataService/bin/Galdevia.Sbcc.RealTimeStatsDataService.exe")
                 + "\" /address:" + Url(port) + " /management:http://127.0.0.1:" + port + "/GaldeviaSbccRTSvc/Management");
             info.UseShellExecute = false;
             info.RedirectStandardInput = true;

@@ -10,7 +10,7 @@ using Xunit;
 namespace Broker.Tests
 {
     /// <summary>
-    /// The historical reporting site (062_GaldeviaSBCCServicesHistoricalRe/web) on port 9731, where the maintenance tasks
+    /// The historical reporting site (Galdevia.SBCC.Services.HistoricalReportingService/web) on port 9731, where the maintenance tasks
     /// and the broker report the run status of their tasks. They log on with their service accounts, which the
     /// installation creates (database/000_schema/030_service_accounts.sql). The tests read the recorded runs back with
     /// GetAllLastRunTasks as a user of their own.
@@ -23,14 +23,14 @@ namespace Broker.Tests
 
         public HistoricalReportingSite()
         {
-            TestHost.Run("bash", "scripts/site.sh 062_GaldeviaSBCCServicesHistoricalRe/web " + Port, "MONO_EVENTLOG_TYPE=local:" + TestHost.EventLogDir, 120000);
+            TestHost.Run("bash", "scripts/site.sh Galdevia.SBCC.Services.HistoricalReportingService/web " + Port, "MONO_EVENTLOG_TYPE=local:" + TestHost.EventLogDir, 120000);
             TestHost.Scalar("INSERT INTO tblUser (Username, Password, Roles, FullName) VALUES (@p0, 'pw', 0, @p0)", m_username);
         }
 
         public void Dispose()
         {
             TestHost.Scalar("DELETE FROM tblUser WHERE Username = @p0", m_username);
-            TestHost.Run("bash", "scripts/site.sh 062_GaldeviaSBCCServicesHistoricalRe/web " + Port + " stop", null, 30000);
+            TestHost.Run("bash", "scripts/site.sh Galdevia.SBCC.Services.HistoricalReportingService/web " + Port + " stop", null, 30000);
         }
 
         /// <summary>The id of the last run recorded so far.</summary>
@@ -74,7 +74,7 @@ namespace Broker.Tests
     }
 
     /// <summary>
-    /// The broker site served from a copy of 052_Galdevia/web on port 9703 whose web.config points its run-status
+    /// The broker site served from a copy of Galdevia.SBCC.WallboardMessageBroker.BusinessLogic/web on port 9703 whose web.config points its run-status
     /// reports at the historical reporting site of the tests.
     /// </summary>
     public sealed class ReportingBrokerSite : IDisposable
@@ -86,7 +86,7 @@ namespace Broker.Tests
         public ReportingBrokerSite()
         {
             if (Directory.Exists(m_folder)) Directory.Delete(m_folder, true);
-            string source = Path.Combine(TestHost.Root, "052_Galdevia", "web");
+            string source = Path.Combine(TestHost.Root, "Galdevia.SBCC.WallboardMessageBroker.BusinessLogic", "web");
             foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(m_folder, file.Substring(source.Length + 1));

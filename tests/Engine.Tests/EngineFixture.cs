@@ -31,7 +31,7 @@ namespace Engine.Tests
         public EngineFixture()
         {
             string root = FindRoot();
-            string exe = Path.Combine(root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
+            string exe = Path.Combine(root, "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
             string rtBase = "http://localhost:" + RealTimePort + "/GaldeviaSbccRTSvc/";
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /address:" + rtBase + "Service /management:" + rtBase + "Management");
             start.UseShellExecute = false;

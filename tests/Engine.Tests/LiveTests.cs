@@ -38,7 +38,7 @@ namespace Engine.Tests
             string eventLog = Run("bash", "\"" + Path.Combine(root, "scripts", "eventlog.sh") + "\" \"" + Path.Combine(_directory, "eventlog") + "\"").Trim();
 
             string rtBase = "http://localhost:" + RealTimePort + "/GaldeviaSbccRTSvc/";
-            _realTime = Start("mono", "\"" + Path.Combine(root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
+            _realTime = Start("mono", "\"" + Path.Combine(root, "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
                 "\" /address:" + rtBase + "Service /management:" + rtBase + "Management", eventLog);
             RealTime = ChannelFactory<IRealTimeStatServiceInterface>.CreateChannel(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
                 new EndpointAddress(rtBase + "Service"));
@@ -80,7 +80,7 @@ namespace Engine.Tests
         {
             string bin = Path.Combine(directory, "DataAnalyser");
             Directory.CreateDirectory(bin);
-            foreach (string file in Directory.GetFiles(Path.Combine(root, "046_Galdevia", "bin")))
+            foreach (string file in Directory.GetFiles(Path.Combine(root, "Galdevia.Sbcc.DataAnalyser", "bin")))
                 File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(bin, "UserOptions.xml"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><ConfigurationSettings>" +

@@ -43,7 +43,7 @@ namespace Engine.Tests
 
         private Process StartRealTimeService()
         {
-            Process service = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
+            Process service = LiveFixture.Start("mono", "\"" + Path.Combine(_root, "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe") +
                 "\" /address:" + _rtBase + "Service /management:" + _rtBase + "Management", _eventLog);
             _started.Add(service);
             Assert.True(EngineFixture.WaitUntil(() => _realTime.GetCacheStatus().currentCacheStatus == CacheStatus.CacheInitiated, 90), "the real-time service did not start");

@@ -20,7 +20,7 @@ namespace Engine.Tests
         [Fact]
         public void ShippedUserOptionsPointAtThisMachine()
         {
-            ConfigurationSettings settings = ConfigurationSettings.OpenSettings(Path.Combine(Root(), "046_Galdevia", "UserOptions.xml"));
+            ConfigurationSettings settings = ConfigurationSettings.OpenSettings(Path.Combine(Root(), "Galdevia.Sbcc.DataAnalyser", "UserOptions.xml"));
             Assert.True(settings.Initialised);
             Assert.Equal("RTCE3", settings.DataSourceType);
             Assert.Equal("localhost", settings.DataSource);

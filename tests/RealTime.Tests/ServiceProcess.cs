@@ -28,7 +28,7 @@ namespace RealTime.Tests
         {
             BaseAddress = "http://localhost:" + port + "/";
             ServiceAddress = BaseAddress + "GaldeviaSbccRTSvc/Service";
-            string exe = Path.Combine(FindRoot(), "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
+            string exe = Path.Combine(FindRoot(), "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /address:" + ServiceAddress
                 + " /management:" + BaseAddress + "GaldeviaSbccRTSvc/Management");
             start.UseShellExecute = false;

@@ -33,7 +33,7 @@ namespace Reporting.Tests
 
         private void Site(string stop)
         {
-            var start = new ProcessStartInfo("bash", "scripts/site.sh 042_CCRCustomReportingService/web " + Port + stop)
+            var start = new ProcessStartInfo("bash", "scripts/site.sh CCRCustomReportingService/web " + Port + stop)
             {
                 WorkingDirectory = Root,
                 UseShellExecute = false,

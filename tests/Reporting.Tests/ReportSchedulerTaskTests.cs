@@ -24,7 +24,7 @@ namespace Reporting.Tests
             {
                 m_root = Path.GetDirectoryName(m_root.TrimEnd(Path.DirectorySeparatorChar));
             }
-            string web = Path.Combine(m_root, "062_GaldeviaSBCCServicesHistoricalRe", "web");
+            string web = Path.Combine(m_root, "Galdevia.SBCC.Services.HistoricalReportingService", "web");
             foreach (string file in Directory.GetFiles(web, "*", SearchOption.AllDirectories))
             {
                 string copy = m_site + file.Substring(web.Length);

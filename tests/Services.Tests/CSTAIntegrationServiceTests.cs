@@ -18,7 +18,7 @@ namespace Services.Tests
     {
         private const int DevicePort = 9520;
         private readonly Process m_device;
-        private readonly ServiceSite m_site = new ServiceSite("020_GaldeviaSBCCServicesCSTAIntegrat/web", 9513);
+        private readonly ServiceSite m_site = new ServiceSite("Galdevia.SBCC.Services.CSTAIntegrationService/web", 9513);
         private readonly CSTAIntegrationClient m_client;
 
         public CSTAIntegrationServiceTests()

@@ -11,7 +11,7 @@ namespace Services.Tests
     /// </summary>
     public class HistoricalReportingServiceTests : IDisposable
     {
-        private readonly ServiceSite m_site = new ServiceSite("062_GaldeviaSBCCServicesHistoricalRe/web", 9511);
+        private readonly ServiceSite m_site = new ServiceSite("Galdevia.SBCC.Services.HistoricalReportingService/web", 9511);
         private readonly string m_username = TestDatabase.Unique("svt-hr-");
         private readonly int m_userId;
         private readonly HistoricalReportingClient m_client;
@@ -69,7 +69,7 @@ namespace Services.Tests
     /// </summary>
     public class PrinterDiscoveryServiceTests : IDisposable
     {
-        private readonly ServiceSite m_site = new ServiceSite("014_GaldeviaSBCCPrinterDiscoveryBusi/web", 9512);
+        private readonly ServiceSite m_site = new ServiceSite("Galdevia.SBCC.PrinterDiscovery.BusinessLogic/web", 9512);
 
         public void Dispose()
         {

@@ -22,7 +22,7 @@ namespace Services.Tests
 
         public ManagementSiteFixture()
         {
-            m_realtime = Process.Start(new ProcessStartInfo("mono", "078_GaldeviaSbccRealTimeStatsDataSer/bin/Galdevia.Sbcc.RealTimeStatsDataService.exe /address:"
+            m_realtime = Process.Start(new ProcessStartInfo("mono", "Galdevia.Sbcc.RealTimeStatsDataService/bin/Galdevia.Sbcc.RealTimeStatsDataService.exe /address:"
                 + RealtimeAddress + "Service /management:" + RealtimeAddress + "Management")
             {
                 WorkingDirectory = ServiceSite.Root, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
@@ -30,7 +30,7 @@ namespace Services.Tests
             while (!m_realtime.StandardOutput.ReadLine().Contains("Press Enter"))
             {
             }
-            Site = new ServiceSite("024_GaldeviaSBCCServicesManagementSe/web", 9510,
+            Site = new ServiceSite("Galdevia.SBCC.Services.ManagementService/web", 9510,
                 config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/Service", RealtimeAddress + "Service"));
         }
 

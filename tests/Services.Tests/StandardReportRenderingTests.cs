@@ -15,7 +15,7 @@ namespace Services.Tests
     /// </summary>
     public class StandardReportRenderingTests : IDisposable
     {
-        private readonly ServiceSite m_site = new ServiceSite("062_GaldeviaSBCCServicesHistoricalRe/web", 9511);
+        private readonly ServiceSite m_site = new ServiceSite("Galdevia.SBCC.Services.HistoricalReportingService/web", 9511);
         private readonly string m_username = TestDatabase.Unique("svt-rr-");
         private readonly string m_queue = TestDatabase.Unique("svt-queue-");
         private readonly int m_userId;

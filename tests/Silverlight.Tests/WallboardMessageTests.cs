@@ -31,7 +31,7 @@ namespace Silverlight.Tests
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "Galdevia.sln"))) dir = dir.Parent;
-            ProcessStartInfo start = new ProcessStartInfo("bash", "scripts/site.sh 052_Galdevia/web 9960" + stop);
+            ProcessStartInfo start = new ProcessStartInfo("bash", "scripts/site.sh Galdevia.SBCC.WallboardMessageBroker.BusinessLogic/web 9960" + stop);
             start.WorkingDirectory = dir.FullName;
             start.UseShellExecute = false;
             using (Process site = Process.Start(start))

@@ -40,7 +40,7 @@ namespace Silverlight.Tests
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Galdevia.sln"))) dir = dir.Parent;
             m_root = dir.FullName;
-            string exe = Path.Combine(dir.FullName, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
+            string exe = Path.Combine(dir.FullName, "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /address:" + ServiceAddress
                 + " /management:http://localhost:9951/GaldeviaSbccRTSvc/Management");
             start.UseShellExecute = false;
@@ -56,7 +56,7 @@ namespace Silverlight.Tests
 
             // The management service site (024), pointed at this real-time service.
             if (Directory.Exists(m_site)) Directory.Delete(m_site, true);
-            string web = Path.Combine(m_root, "024_GaldeviaSBCCServicesManagementSe", "web");
+            string web = Path.Combine(m_root, "Galdevia.SBCC.Services.ManagementService", "web");
             Directory.CreateDirectory(Path.Combine(m_site, "bin"));
             foreach (string file in Directory.GetFiles(web)) File.Copy(file, Path.Combine(m_site, Path.GetFileName(file)));
             foreach (string file in Directory.GetFiles(Path.Combine(web, "bin"))) File.Copy(file, Path.Combine(m_site, "bin", Path.GetFileName(file)));

@@ -20,7 +20,7 @@ namespace WebClient.Tests
                 WorkingDirectory = Services.Root, UseShellExecute = false, RedirectStandardOutput = true
             });
             m_device.StandardOutput.ReadLine();
-            Services.StartSite("020_GaldeviaSBCCServicesCSTAIntegrat/web", SitePort, config => config);
+            Services.StartSite("Galdevia.SBCC.Services.CSTAIntegrationService/web", SitePort, config => config);
         }
 
         public void Dispose()

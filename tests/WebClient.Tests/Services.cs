@@ -23,7 +23,7 @@ namespace WebClient.Tests
 
         public Services()
         {
-            string exe = Path.Combine(Root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
+            string exe = Path.Combine(Root, "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
             string address = "http://127.0.0.1:" + RealtimePort + "/GaldeviaSbccRTSvc/";
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /address:" + address + "Service /management:" + address + "Management");
             start.UseShellExecute = false;
@@ -35,9 +35,9 @@ namespace WebClient.Tests
             m_realtime.BeginOutputReadLine();
             WaitFor(address + "Service?wsdl");
 
-            StartSite("024_GaldeviaSBCCServicesManagementSe/web", ManagementPort,
+            StartSite("Galdevia.SBCC.Services.ManagementService/web", ManagementPort,
                 config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/Service", address + "Service"));
-            StartSite("062_GaldeviaSBCCServicesHistoricalRe/web", HistoricalPort, config => config);
+            StartSite("Galdevia.SBCC.Services.HistoricalReportingService/web", HistoricalPort, config => config);
             // the test application: Jobs.ashx over the web client's libraries (this test's bin)
             string application = Path.Combine(Path.GetTempPath(), "webclient-tests-site-" + ApplicationPort);
             if (Directory.Exists(application)) Directory.Delete(application, true);

@@ -113,7 +113,7 @@ namespace WebSite.Tests
                 string[] cells = Regex.Matches(row, "<td.*?</td>", RegexOptions.Singleline).Cast<Match>().Select(c => Text(c.Value)).ToArray();
                 Assert.Equal("10.17.0.1", cells[1]);
                 // no DataAnalyser monitors the switch here
-                string disconnected = XDocument.Load(Path.Combine(Site.Root, "038_Galdevia/web/App_GlobalResources/Resources.resx")).Root
+                string disconnected = XDocument.Load(Path.Combine(Site.Root, "Galdevia.SBCC.WebClient.FrontEnd/web/App_GlobalResources/Resources.resx")).Root
                     .Elements("data").Single(d => (string)d.Attribute("name") == "STATE_DISCONNECTED").Element("value").Value;
                 Assert.Equal(disconnected, cells[7]);
             }
@@ -139,7 +139,7 @@ namespace WebSite.Tests
 
                 // the schedule run by the report scheduler task (015), its configuration pointed at the test's historical site
                 // (Mono's file event log with the task's source, as scripts/eventlog.sh prepares it)
-                string bin = Path.Combine(Site.Root, "015_GaldeviaSBCCReportSchedulerTask", "bin"), exe = "Galdevia.SBCC.ReportSchedulerTask.exe";
+                string bin = Path.Combine(Site.Root, "Galdevia.SBCC.ReportSchedulerTask", "bin"), exe = "Galdevia.SBCC.ReportSchedulerTask.exe";
                 Directory.CreateDirectory(Path.Combine(task, "eventlog", "Application", "Galdevia IPOCCR Report Scheduler Task"));
                 File.Copy(Path.Combine(bin, exe), Path.Combine(task, exe));
                 File.WriteAllText(Path.Combine(task, exe + ".config"), File.ReadAllText(Path.Combine(bin, exe + ".config"))

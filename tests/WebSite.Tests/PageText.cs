@@ -11,7 +11,7 @@ namespace WebSite.Tests
     {
         internal static string Resource(string name)
         {
-            string resx = Path.Combine(Site.Root, "038_Galdevia", "web", "App_GlobalResources", "Resources.resx");
+            string resx = Path.Combine(Site.Root, "Galdevia.SBCC.WebClient.FrontEnd", "web", "App_GlobalResources", "Resources.resx");
             return XDocument.Load(resx).Root.Elements("data").Single(d => (string)d.Attribute("name") == name).Element("value").Value;
         }
 

@@ -14,7 +14,7 @@ namespace WebSite.Tests
         /// <summary>The site's text of a resource (web/App_GlobalResources/Resources.resx).</summary>
         private static string Resource(string name)
         {
-            string resources = File.ReadAllText(Path.Combine(Site.Root, "038_Galdevia", "web", "App_GlobalResources", "Resources.resx"));
+            string resources = File.ReadAllText(Path.Combine(Site.Root, "Galdevia.SBCC.WebClient.FrontEnd", "web", "App_GlobalResources", "Resources.resx"));
             return Regex.Match(resources, "<data name=\"" + name + "\"[^>]*>\\s*<value>([^<]*)</value>").Groups[1].Value;
         }
 

@@ -27,7 +27,7 @@ namespace WebSite.Tests
 
         public Site()
         {
-            string exe = Path.Combine(Root, "078_GaldeviaSbccRealTimeStatsDataSer", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
+            string exe = Path.Combine(Root, "Galdevia.Sbcc.RealTimeStatsDataService", "bin", "Galdevia.Sbcc.RealTimeStatsDataService.exe");
             string realtime = "http://127.0.0.1:" + RealtimePort + "/GaldeviaSbccRTSvc/";
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" /address:" + realtime + "Service /management:" + realtime + "Management");
             start.UseShellExecute = false;
@@ -39,15 +39,15 @@ namespace WebSite.Tests
             m_realtime.BeginOutputReadLine();
             WaitFor(realtime + "Service?wsdl");
 
-            StartSite("024_GaldeviaSBCCServicesManagementSe/web", ManagementPort,
+            StartSite("Galdevia.SBCC.Services.ManagementService/web", ManagementPort,
                 config => config.Replace("http://localhost:8135/GaldeviaSbccRTSvc/", realtime));
-            StartSite("062_GaldeviaSBCCServicesHistoricalRe/web", HistoricalPort, config => config);
-            StartSite("014_GaldeviaSBCCPrinterDiscoveryBusi/web", PrinterPort, config => config);
+            StartSite("Galdevia.SBCC.Services.HistoricalReportingService/web", HistoricalPort, config => config);
+            StartSite("Galdevia.SBCC.PrinterDiscovery.BusinessLogic/web", PrinterPort, config => config);
             // the site sends every request to Anonymous/CreateAdmin.aspx while no administrator exists (the state after
             // installation); the tests' administrators come later, so one is made before the site starts
             int administratorId;
             TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out administratorId);
-            StartSite("038_Galdevia/web", SitePort, config => config
+            StartSite("Galdevia.SBCC.WebClient.FrontEnd/web", SitePort, config => config
                 .Replace("http://127.0.0.1:8110/", "http://127.0.0.1:" + ManagementPort + "/")
                 .Replace("http://127.0.0.1:8111/", "http://127.0.0.1:" + HistoricalPort + "/")
                 .Replace("http://127.0.0.1:8140/", "http://127.0.0.1:" + PrinterPort + "/")
