@@ -13,8 +13,9 @@ psql_pg() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -qtA "$@"; }
 psql_pg -c "DO \$\$BEGIN IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname='sbcc') THEN CREATE ROLE sbcc LOGIN PASSWORD 'sbcc'; END IF; END\$\$;"
 psql_pg -c "DROP DATABASE IF EXISTS sbcc WITH (FORCE);"
 psql_pg -c "CREATE DATABASE sbcc OWNER sbcc;"
-# database/<part>/*.sql in path order: each folder is named after the data-access layer that calls it.
-find database -name '*.sql' | sort | while read -r f; do
+# database/schema first, then database/<layer>/*.sql in path order: each folder is named after the data-access
+# layer that calls it.
+{ find database/schema -name '*.sql' | sort; find database -name '*.sql' -not -path 'database/schema/*' | sort; } | while read -r f; do
   PGPASSWORD=sbcc psql -h 127.0.0.1 -U sbcc -d sbcc -v ON_ERROR_STOP=1 -qX -f "$f" >/dev/null
 done
 echo "database sbcc loaded"

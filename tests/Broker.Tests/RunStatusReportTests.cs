@@ -12,7 +12,7 @@ namespace Broker.Tests
     /// <summary>
     /// The historical reporting site (Galdevia.SBCC.Services.HistoricalReportingService/web) on port 9731, where the maintenance tasks
     /// and the broker report the run status of their tasks. They log on with their service accounts, which the
-    /// installation creates (database/000_schema/030_service_accounts.sql). The tests read the recorded runs back with
+    /// installation creates (database/schema/030_service_accounts.sql). The tests read the recorded runs back with
     /// GetAllLastRunTasks as a user of their own.
     /// </summary>
     public sealed class HistoricalReportingSite : IDisposable

@@ -10,7 +10,7 @@ using Trace = Galdevia.SBCC.Diagnostics.Trace;
 
 namespace Database.Tests
 {
-    /// <summary>058's trace processor and tracing data-access object against database/058_diagnostics_dataaccess.</summary>
+    /// <summary>058's trace processor and tracing data-access object against database/diagnostics_dataaccess.</summary>
     public class DiagnosticsDataAccessTests : DatabaseTest
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Database.Tests
 {
-    /// <summary>023's data-access objects against the functions of database/023_historicalreporting_dataaccess.</summary>
+    /// <summary>023's data-access objects against the functions of database/historicalreporting_dataaccess.</summary>
     public class HistoricalDataAccessTests : DatabaseTest
     {
         private static ReportSavedParameters NewScheduledSummary(int userId)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Database.Tests
 {
-    /// <summary>026's data-access objects against the database functions of database/026_management_dataaccess.</summary>
+    /// <summary>026's data-access objects against the database functions of database/management_dataaccess.</summary>
     public class ManagementDataAccessTests : DatabaseTest
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Database.Tests
 {
-    /// <summary>021's data-access objects against the database functions of database/021_services_dataaccess.</summary>
+    /// <summary>021's data-access objects against the database functions of database/services_dataaccess.</summary>
     public class ServicesDataAccessTests : DatabaseTest
     {
         [Fact]

@@ -60,7 +60,7 @@ namespace Reporting.Tests
 
     /// <summary>
     /// 015: a scheduled historical report run as Program.Main runs it, against the Historical Reporting site and the sbcc
-    /// database. The task logs on with its service account, which the installation creates (database/000_schema/030_service_accounts.sql)
+    /// database. The task logs on with its service account, which the installation creates (database/schema/030_service_accounts.sql)
     /// under the code's own user name and password.
     /// </summary>
     public class ReportSchedulerTaskTests : IClassFixture<HistoricalReportingSite>

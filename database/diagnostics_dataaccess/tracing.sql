@@ -1,5 +1,5 @@
 -- 058 TraceProcessor and TracingDataAccessObject ("Tracing ConnectionString"): the diagnostic traces the
--- components write, and their reading, removal and archiving. They live in schema dbo (see 000_schema).
+-- components write, and their reading, removal and archiving. They live in schema dbo (see schema).
 CREATE FUNCTION dbo.Tracing_AddTraces("ActivityID" text, "ActivityName" text, "TraceDateTime" timestamp,
     "TraceCategory" text, "TraceDescription" text, "StackTrace" text, "DetailedErrorDescription" text,
     "traceSource" text, "traceProcess" text, "traceAction" text, "extendedInformation" text, "machinename" text,
