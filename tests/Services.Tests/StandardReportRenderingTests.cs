@@ -28,7 +28,9 @@ namespace Services.Tests
             m_userId = TestDatabase.CreateUser(m_username, "secret", 4);
             m_client = new HistoricalReportingClient(m_site.Url("HistoricalReportingService.asmx"), m_username, "secret");
             m_huntGroupId = (int)TestDatabase.Scalar("INSERT INTO tblHuntGroup (SwitchID, Name) VALUES (1, @p0) RETURNING HGID", m_queue);
+            // two minutes ago, but not before midnight: the reports below end at 23:59 of a day
             DateTime callTime = DateTime.Now.AddMinutes(-2);
+            if (callTime < DateTime.Today) callTime = DateTime.Today;
             foreach (string cli in new[] { "0111", "0222" })
             {
                 long callId = (long)TestDatabase.Scalar(

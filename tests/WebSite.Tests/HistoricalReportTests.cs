@@ -15,7 +15,9 @@ namespace WebSite.Tests
         {
             string cli = "027" + new Random().Next(1000000, 9999999);
             int huntGroupId = (int)TestDatabase.Scalar("INSERT INTO tblHuntGroup (SwitchID, Name) VALUES (1, @p0) RETURNING HGID", "wst-queue-" + cli);
+            // two minutes ago, but not before midnight: the report below is of today, from 00:00 to 23:59
             DateTime callTime = DateTime.Now.AddMinutes(-2);
+            if (callTime < DateTime.Today) callTime = DateTime.Today;
             long callId = (long)TestDatabase.Scalar("INSERT INTO tblCallList (SwitchID, CategoryID, CLI, CreateDate) VALUES (1, 2, @p0, @p1) RETURNING CallListID", cli, callTime);
             TestDatabase.Scalar("INSERT INTO tblCallEnd (CallListID, SwitchID, HGID, IsAnswered, QueueStartTime, StateCreateDate, DestroyDate) "
                 + "VALUES (@p0, 1, @p1, true, @p2, @p2, @p3)", callId, huntGroupId, callTime, callTime.AddSeconds(60));
@@ -28,7 +30,7 @@ namespace WebSite.Tests
                 second.Get("/Supervisor/HistoricalReports/HistoricalReports.aspx");
 
                 // the Call Details Report (1) over today, then the pending page's link to the viewer
-                string today = DateTime.Today.ToString("dd/MM/yyyy");
+                string today = callTime.ToString("dd/MM/yyyy");
                 second.Post("ctl00$mainContent$DropDownReports", "1", "ctl00$TextBoxReportRangeFromDate", today,
                     "ctl00$TextBoxReportRangeToDate", today, "ctl00$ButtonGenerateOK", string.Empty);
                 Assert.Contains("/Supervisor/HistoricalReports/ReportPending.aspx?ReportGUID=", second.Url);
