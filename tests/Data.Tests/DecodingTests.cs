@@ -108,5 +108,25 @@ namespace Data.Tests
             Assert.Null(calls.get(7));
             Assert.NotNull(calls.get(8));
         }
+
+        [Fact]
+        public void CallListAlarmEntries_DecodeTheirAlarm()
+        {
+            SsiPeer peer = new SsiPeer();
+            peer.Field(CallList.ID_CALL_ALARM_LIST).Field(3)
+                    .Field(CallList.CallAlarm_ListEntry.ID_Alarm).Number(Alarm.CallAlarm.ID_ALARM_TYPE, 2).End()
+                .End().End()
+                .Field(CallList.ID_CALL_QOS_ALARM_LIST).Field(4)
+                    .Field(CallList.CallQoSAlarm_ListEntry.ID_CallQoSAlarm).Number(Alarm.CallQoSAlarm.ID_Jitter, 40).End()
+                .End().End()
+            .End();
+            CallList list = new CallList();
+            list.decodeMessage(Bits(peer), new SSIMessagesEnum(SSIMessagesEnum.MESSAGE_TYPE_STRUCTURED_FIELDS));
+
+            Alarm.CallAlarm alarm = (Alarm.CallAlarm)list.getCallAlarmList().getElement(3).getCallAlarm();
+            Assert.Equal(2, alarm.getAlarmType().getValue().getIntValue());
+            Assert.Equal(40, ((CallList.CallQoSAlarm_ListEntry)list.getCallQoSAlarmList().get(4)).getCallQoSAlarm().jitter.getIntValue());
+        }
+
     }
 }

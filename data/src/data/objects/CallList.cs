@@ -771,7 +771,7 @@ namespace data.objects
 						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 
-					alarm = (Alarm) decodeFields(data, message, field);
+					alarm = (Alarm) decodeEmbeddedObjectField(data, message, alarm, java.lang.Class.FromType(typeof(Alarm.CallAlarm)).getName());
 				}
 				catch (SSACommException e)
 				{
@@ -869,7 +869,7 @@ namespace data.objects
 						throw new SSACommException(SSACommException.DECODING_ERROR);
 					}
 
-					qosalarm = (Alarm.CallQoSAlarm) decodeFields(data, message, field);
+					qosalarm = (Alarm.CallQoSAlarm) decodeEmbeddedObjectField(data, message, qosalarm, java.lang.Class.FromType(typeof(Alarm.CallQoSAlarm)).getName());
 				}
 				catch (SSACommException e)
 				{
