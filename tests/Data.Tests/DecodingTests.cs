@@ -128,5 +128,24 @@ namespace Data.Tests
             Assert.Equal(40, ((CallList.CallQoSAlarm_ListEntry)list.getCallQoSAlarmList().get(4)).getCallQoSAlarm().jitter.getIntValue());
         }
 
+        [Fact]
+        public void SystemInfoLists_GetElementReturnsTheStoredEntry()
+        {
+            SsiPeer peer = new SsiPeer();
+            peer.Field(SystemInfo.ID_OEM_CARD_SLOTS).Field(2)
+                    .Field(SystemInfo.OEMCardSlot.ID_SD_CARD_INFO)
+                        .Field(SystemInfo.SDCardInfo.ID_REGISTER_LIST).Field(0).End().End()
+                        .Field(SystemInfo.SDCardInfo.ID_REGISTER_FIELD_LIST).Field(1).End().End()
+                    .End()
+                .End().End()
+            .End();
+            SystemInfo info = new SystemInfo();
+            info.decodeMessage(Bits(peer), new SSIMessagesEnum(SSIMessagesEnum.MESSAGE_TYPE_STRUCTURED_FIELDS));
+
+            Assert.Same(info.getOEMCardSlots().get(2), info.getOEMCardSlots().getElement(2));
+            SystemInfo.SDCardInfo card = ((SystemInfo.OEMCardSlot)info.getOEMCardSlots().get(2)).getSDCardInfo();
+            Assert.Same(card.getRegisters().get(0), card.getRegisters().getElement(0));
+            Assert.Same(card.getRegisterFields().get(1), card.getRegisterFields().getElement(1));
+        }
     }
 }

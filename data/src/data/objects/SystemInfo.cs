@@ -1739,8 +1739,8 @@ namespace data.objects {
                 }
                 return null;
             }
-            public virtual OEMCardSlotsList getElement(int key) {
-                return ((OEMCardSlotsList) (base.get(key)));
+            public virtual OEMCardSlot getElement(int key) {
+                return ((OEMCardSlot) (base.get(key)));
             }
             public override string ToString() {
                 StringBuilder sb  = new StringBuilder();
@@ -2329,8 +2329,8 @@ namespace data.objects {
                 }
                 return null;
             }
-            public virtual SystemInfo.SDCardRegisterFieldList getElement(int key) {
-                return ((SystemInfo.SDCardRegisterFieldList) (base.get(key)));
+            public virtual SystemInfo.SDCardRegisterField getElement(int key) {
+                return ((SystemInfo.SDCardRegisterField) (base.get(key)));
             }
             public override string ToString() {
                 java.lang.StringBuffer sb  = new java.lang.StringBuffer("");
@@ -2377,8 +2377,8 @@ namespace data.objects {
                 }
                 return null;
             }
-            public virtual SystemInfo.SDCardRegisterList getElement(int key) {
-                return ((SystemInfo.SDCardRegisterList) (base.get(key)));
+            public virtual SystemInfo.SDCardRegister getElement(int key) {
+                return ((SystemInfo.SDCardRegister) (base.get(key)));
             }
             public override string ToString() {
                 java.lang.StringBuffer sb  = new java.lang.StringBuffer("");
