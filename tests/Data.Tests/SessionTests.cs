@@ -134,6 +134,21 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void StartOffline_FileThatCannotBeOpenedFailsAsCommError()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "datatests_" + Guid.NewGuid().ToString("N"), "switch.ssh");
+            main.Session session = new main.Session(true, true, false, false);
+            try
+            {
+                Assert.Throws<comm.SSACommException>(() => session.startOffline(new java.io.File(path)));
+            }
+            finally
+            {
+                session.end();
+            }
+        }
+
+        [Fact]
         public void StartOnline_LogsInWithHmacAndDecodesTheInitialData()
         {
             RecordingListener listener = new RecordingListener();

@@ -475,10 +475,12 @@ namespace comm
 			catch (System.IO.FileNotFoundException e)
 			{
                 Galdevia.Sbcc.EventLogging.TraceLogger.LogWarning(e.ToString());
+				throw new SSACommException(SSACommException.NETIO_ERROR);
 			}
 			catch (System.IO.IOException)
 			{
 				//this catch is used in order to allow initial setup to fail if it has to
+				throw new SSACommException(SSACommException.NETIO_ERROR);
 			}
 			
 			try
