@@ -24,7 +24,8 @@ namespace Galdevia.SBCC.Core
         /// <param name="destObject">The destination object.</param>
         public static void CopyObject<T>(object sourceObject, T destObject)
         {
-            List<object> sourceValues = new List<object>();
+            List<KeyValuePair<object, object>> sourceValues = new List<KeyValuePair<object, object>>();
+            sourceValues.Add(new KeyValuePair<object, object>(sourceObject, destObject));
             CopyObject<T>(sourceObject, destObject, sourceValues);
         }
 
@@ -35,8 +36,8 @@ namespace Galdevia.SBCC.Core
         /// <typeparam name="T">The destination type.</typeparam>
         /// <param name="sourceObject">The source object.</param>
         /// <param name="destObject">The destination object.</param>
-        /// <param name="sourceValues">The source values already copied.</param>
-        private static void CopyObject<T>(object sourceObject, T destObject, ICollection<object> sourceValues)
+        /// <param name="sourceValues">The source values already copied, each with its copy.</param>
+        private static void CopyObject<T>(object sourceObject, T destObject, ICollection<KeyValuePair<object, object>> sourceValues)
         {
             try
             {
@@ -163,8 +164,8 @@ namespace Galdevia.SBCC.Core
         /// <param name="targetProperty">The destination property.</param>
         /// <param name="destObject">The destination object.</param>
         /// <param name="sourceObject">The source object.</param>
-        /// <param name="sourceValues">The source values already copied.</param>
-        private static void HandleProperty(object sourceValue, PropertyInfo targetProperty, object destObject, object sourceObject, ICollection<object> sourceValues)
+        /// <param name="sourceValues">The source values already copied, each with its copy.</param>
+        private static void HandleProperty(object sourceValue, PropertyInfo targetProperty, object destObject, object sourceObject, ICollection<KeyValuePair<object, object>> sourceValues)
         {
             // A null source clears the destination, leaving it alone if it is already null.
             if (sourceValue == null)
@@ -184,20 +185,20 @@ namespace Galdevia.SBCC.Core
             }
 
             bool alreadyCopied = false;
-            // sourceValues holds every source object already copied in this call, so cycles and
-            // shared references do not recurse forever.
-            foreach (object knownValue in sourceValues)
+            // sourceValues holds every source object already copied in this call with its copy, so
+            // cycles and shared references do not recurse forever.
+            foreach (KeyValuePair<object, object> knownValue in sourceValues)
             {
                 // This uses Equals, so types that override it may match distinct objects as the
                 // same value.
-                if (knownValue.Equals(sourceValue))
+                if (knownValue.Key.Equals(sourceValue))
                 {
                     try
                     {
                         alreadyCopied = true;
-                        // This assigns the source object itself, not its copy, so a repeated
-                        // reference ends up shared with the source.
-                        targetProperty.SetValue(destObject, knownValue, null);
+                        // A repeated reference gets the copy made for it, so it stays shared
+                        // within the destination.
+                        targetProperty.SetValue(destObject, knownValue.Value, null);
                     }
                     catch (Exception ex)
                     {
@@ -225,10 +226,6 @@ namespace Galdevia.SBCC.Core
                 return;
             }
 
-            // The value is recorded before recursing so a cycle back to it stops at the check
-            // above.
-            sourceValues.Add(sourceValue);
-
             object copy = null;
             try
             {
@@ -243,6 +240,9 @@ namespace Galdevia.SBCC.Core
 
             if (copy != null)
             {
+                // The value is recorded with its copy before recursing so a cycle back to it
+                // stops at the check above.
+                sourceValues.Add(new KeyValuePair<object, object>(sourceValue, copy));
                 CopyObject<object>(sourceValue, copy, sourceValues);
                 try
                 {
@@ -262,8 +262,8 @@ namespace Galdevia.SBCC.Core
         /// <param name="targetField">The destination field.</param>
         /// <param name="destObject">The destination object.</param>
         /// <param name="sourceObject">The source object.</param>
-        /// <param name="sourceValues">The source values already copied.</param>
-        private static void HandleField(object sourceValue, FieldInfo targetField, object destObject, object sourceObject, ICollection<object> sourceValues)
+        /// <param name="sourceValues">The source values already copied, each with its copy.</param>
+        private static void HandleField(object sourceValue, FieldInfo targetField, object destObject, object sourceObject, ICollection<KeyValuePair<object, object>> sourceValues)
         {
             // Same rules as HandleProperty, applied to fields.
             if (sourceValue == null)
@@ -283,14 +283,14 @@ namespace Galdevia.SBCC.Core
             }
 
             bool alreadyCopied = false;
-            foreach (object knownValue in sourceValues)
+            foreach (KeyValuePair<object, object> knownValue in sourceValues)
             {
-                if (knownValue.Equals(sourceValue))
+                if (knownValue.Key.Equals(sourceValue))
                 {
                     try
                     {
                         alreadyCopied = true;
-                        targetField.SetValue(destObject, knownValue);
+                        targetField.SetValue(destObject, knownValue.Value);
                     }
                     catch (Exception ex)
                     {
@@ -317,8 +317,6 @@ namespace Galdevia.SBCC.Core
                 return;
             }
 
-            sourceValues.Add(sourceValue);
-
             object copy = null;
             try
             {
@@ -336,6 +334,9 @@ namespace Galdevia.SBCC.Core
 
             if (copy != null)
             {
+                // The value is recorded with its copy before recursing so a cycle back to it
+                // stops at the check above.
+                sourceValues.Add(new KeyValuePair<object, object>(sourceValue, copy));
                 CopyObject<object>(sourceValue, copy, sourceValues);
                 try
                 {
