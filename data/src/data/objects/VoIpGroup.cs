@@ -591,12 +591,11 @@ namespace data.objects
 				return (null);
 			}
 			/// <summary>
-			/// The stored element is cast to SIPRegistrationList although decoding stores
-			/// SIPRegistration entries.
+			/// Returns the SIPRegistration entry that decoding stored under the key.
 			/// </summary>
-			public virtual SIPRegistrationList getElement(int key)
+			public virtual SIPRegistration getElement(int key)
 			{
-				return ((SIPRegistrationList) base.get(key));
+				return ((SIPRegistration) base.get(key));
 			}
 			public override System.String ToString()
 			{
