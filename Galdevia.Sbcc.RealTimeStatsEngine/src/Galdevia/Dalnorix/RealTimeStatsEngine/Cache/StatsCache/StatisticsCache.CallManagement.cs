@@ -183,12 +183,12 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
         {
             if (CallListItemExists(callListGuid))
             {
-                // The switch id is stored only while the call's CLI is still empty. Once SetCLI
-                // has run, a later SetSwitchId does nothing, so this must be called first.
+                // The switch id is set only while it is still unset (0), so the first value
+                // recorded for a call is kept and later updates are dropped.
                 lock (_currentCallsListLockObj)
                 {
                     CallMaster call;
-                    if (_currentCallsList.TryGetValue(callListGuid, out call) && string.IsNullOrEmpty(call.CLI()))
+                    if (_currentCallsList.TryGetValue(callListGuid, out call) && call.SwitchId() == 0)
                         call.SetSwitchId(switchId);
                 }
             }
