@@ -221,6 +221,11 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                    }
                    _huntGroups[e.TalkTimeData.HuntGroupId].HgPerformanceStats[e.ViewId] = perfStats;
                 }
+                else
+                {
+                   if (incrementBoth) perfStats.TotalCallsMeetingSLA += 1;
+                   perfStats.TotalCallsAnswered += 1;
+                }
             }
         }
 
