@@ -186,6 +186,7 @@ namespace Galdevia.Sbcc.Encoders
                         libraries = Directory.GetFiles(path, "*.dll");
                     }
 
+                    Type subclassType = null;
                     foreach (string aLibrary in libraries)
                     {
                         Assembly anAssembly = null;
@@ -202,11 +203,26 @@ namespace Galdevia.Sbcc.Encoders
                         if (anAssembly != null)
                         {
                             retType = ObtainEncoderTypeFromLibrary(connectorType, classname, anAssembly);
+                            // Of several dlls, one whose encoder is only a BaseEncoder subclass (not
+                            // named for this connector type) is kept back until no later dll holds a
+                            // named one.
+                            if (retType != null && libraries.Length > 1 && !retType.Name.Equals(connectorType + "DataEncoder", StringComparison.InvariantCultureIgnoreCase)
+                                && !retType.Name.Equals(connectorType + "Encoder", StringComparison.InvariantCultureIgnoreCase))
+                            {
+                                if (subclassType == null) subclassType = retType;
+                                encoderDictionary.Remove(connectorType);
+                                continue;
+                            }
                             if (retType != null)
                             {
                                 return retType;
                             }
                         }
+                    }
+                    if (subclassType != null)
+                    {
+                        encoderDictionary.Add(connectorType, subclassType);
+                        return subclassType;
                     }
                 }
             }

@@ -26,5 +26,19 @@ namespace Engine.Tests
             Assert.False(encoder.ContainsCallId(1, "7"));
             Assert.True(encoder.ContainsCallId(2, "7"));
         }
+
+        /// <summary>Another connector's encoder, in this test dll beside the encoders' dll.</summary>
+        public abstract class PagerEncoder : BaseEncoder
+        {
+            protected PagerEncoder() : base(null, null, null, null, null, null) { }
+        }
+
+        [Fact]
+        public void WithoutEncodersXmlTheEncoderNamedForTheConnectorIsFoundInALaterDll()
+        {
+            // No Encoders.xml: every dll beside the encoders' dll is scanned, this one holding PagerEncoder too.
+            MethodInfo find = typeof(BaseEncoder).GetMethod("GetCallEncoderType", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal(typeof(SbccRtceEncoder), find.Invoke(null, new object[] { "SbccRtce" }));
+        }
     }
 }
