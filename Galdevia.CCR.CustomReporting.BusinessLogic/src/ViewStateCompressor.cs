@@ -14,6 +14,10 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
 
         private const string m_compressedViewStateFieldName = "__VSTATE";
         private const int m_readBufferSize = 1024;
+        // The most bytes a posted view state may inflate to, checked before the signature is. View state sent
+        // uncompressed must fit in one request (maxRequestLength: 4 MB by default, 20 MB in the custom reporting
+        // service), which holds at most 15 MB of it in base64; pages write far less.
+        private const int m_maxViewStateSize = 32 * 1024 * 1024;
         private LosFormatter m_stateFormatter;
 
         #endregion
@@ -76,6 +80,10 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                             while (bytesRead > 0)
                             {
                                 outputStream.Write(readBuffer, 0, bytesRead);
+                                if (outputStream.Length > m_maxViewStateSize)
+                                {
+                                    throw new ApplicationException("Failed to decompress and deserialize web page viewstate - 4");
+                                }
                                 bytesRead = gzipStream.Read(readBuffer, 0, readBuffer.Length);
                             }
                             decompressedViewStateFragment = Convert.ToBase64String(outputStream.ToArray());
