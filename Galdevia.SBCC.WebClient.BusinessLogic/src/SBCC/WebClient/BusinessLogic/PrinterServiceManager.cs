@@ -3,6 +3,9 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Galdevia.SBCC.WebClient.ServiceAgents;
 using Galdevia.SBCC.Core;
 using System.Diagnostics.Eventing.Reader;
@@ -150,7 +153,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                 {
                     if (useQueryApi)
                     {
-                        EventRecord eventLogEntry = ObjectBinarySerializer.ByteArrayToObject(rawEvent) as EventRecord;
+                        EventRecord eventLogEntry = DeserializeEventLogEntry(rawEvent, typeof(EventRecord)) as EventRecord;
 
                         if (eventLogEntry != null)
                         {
@@ -163,7 +166,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     }
                     else
                     {
-                        EventLogEntry eventLogEntry = ObjectBinarySerializer.ByteArrayToObject(rawEvent) as EventLogEntry;
+                        EventLogEntry eventLogEntry = DeserializeEventLogEntry(rawEvent, typeof(EventLogEntry)) as EventLogEntry;
 
                         if (eventLogEntry != null)
                         {
@@ -222,7 +225,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                 {
                     if (useQueryApi)
                     {
-                        EventRecord eventLogEntry = ObjectBinarySerializer.ByteArrayToObject(rawEvent) as EventRecord;
+                        EventRecord eventLogEntry = DeserializeEventLogEntry(rawEvent, typeof(EventRecord)) as EventRecord;
 
                         if (eventLogEntry != null)
                         {
@@ -235,7 +238,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
                     }
                     else
                     {
-                        EventLogEntry eventLogEntry = ObjectBinarySerializer.ByteArrayToObject(rawEvent) as EventLogEntry;
+                        EventLogEntry eventLogEntry = DeserializeEventLogEntry(rawEvent, typeof(EventLogEntry)) as EventLogEntry;
 
                         if (eventLogEntry != null)
                         {
@@ -284,6 +287,57 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
             using (PrinterDiscoveryServiceAgent discoveryAgent = m_serviceAgentFactory.GetPrinterDiscoveryServiceAgent(hostname, false))
             {
                 discoveryAgent.RestartService(serviceType, machineName);
+            }
+        }
+
+        #endregion
+
+        #region Private methods
+
+        /// <summary>
+        /// Rebuilds one event log entry from the bytes the printer discovery service sent (its RemoteEventLogAccessor
+        /// serializes each entry alone); the bytes may name no type but the entry's, and bytes that name another come
+        /// back as null, as bytes that do not deserialize.
+        /// </summary>
+        /// <param name="rawEvent">The serialized entry.</param>
+        /// <param name="entryType">The entry type the service reported (EventRecord or EventLogEntry).</param>
+        private static object DeserializeEventLogEntry(byte[] rawEvent, Type entryType)
+        {
+            try
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new EventLogEntryBinder(entryType);
+                using (MemoryStream stream = new MemoryStream(rawEvent))
+                {
+                    return formatter.Deserialize(stream);
+                }
+            }
+            catch (SerializationException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Binds only the given entry type (or a type derived from it); any other type the bytes name is refused.
+        /// </summary>
+        private sealed class EventLogEntryBinder : SerializationBinder
+        {
+            private readonly Type m_entryType;
+
+            public EventLogEntryBinder(Type entryType)
+            {
+                m_entryType = entryType;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !m_entryType.IsAssignableFrom(type))
+                {
+                    throw new SerializationException("Event log entry names an unexpected type: " + typeName);
+                }
+                return type;
             }
         }
 
