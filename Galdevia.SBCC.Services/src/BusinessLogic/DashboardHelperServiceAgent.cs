@@ -37,6 +37,10 @@ namespace Galdevia.SBCC.Services.BusinessLogic
                 myBinding.MaxReceivedMessageSize = int.MaxValue;
                 myBinding.MaxBufferSize = int.MaxValue;
                 myBinding.MaxBufferPoolSize = int.MaxValue;
+
+                // Set up special reader quotas (before the factory and channel are built from the binding)
+                var xmlDictReaderQuotas = XmlDictionaryReaderQuotas.Max;
+                myBinding.ReaderQuotas = xmlDictReaderQuotas;
                 var myChannelFactory = new ChannelFactory<IDashboardHelperServiceInterface>(myBinding, myEndpoint);
 
                 // The binding limits do not lift the serializer's own object-graph item cap, so
@@ -52,10 +56,6 @@ namespace Galdevia.SBCC.Services.BusinessLogic
                 }
 
                 serviceProxy = myChannelFactory.CreateChannel();
-
-                // Set up special reader quotas
-                var xmlDictReaderQuotas = XmlDictionaryReaderQuotas.Max;
-                myBinding.ReaderQuotas = xmlDictReaderQuotas;
             }
             catch (Exception ex)
             {
