@@ -34,5 +34,11 @@ namespace WebClient.Tests
 
             Assert.Contains("<span class='statistic_warningalarm'>", line);
         }
+
+        [Fact]
+        public void LastMonthTotalPeriodIsTwentyEightDays()
+        {
+            Assert.Equal(28L * 24 * 3600 * 1000, DashboardTimeUtility.CalculateTotalPeriod(DashboardTimePeriods.LastMonth));
+        }
     }
 }

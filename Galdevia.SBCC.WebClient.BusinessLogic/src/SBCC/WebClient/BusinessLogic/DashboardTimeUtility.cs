@@ -20,7 +20,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
     /// </summary>
     /// <param name="timePeriod"></param>
     /// <returns></returns>
-    public static int CalculateTotalPeriod(DashboardTimePeriods timePeriod)
+    public static long CalculateTotalPeriod(DashboardTimePeriods timePeriod)
     {
       // Start with a value representing the number of milliseconds in a second
       double totalPeriodMs = MS_IN_SECOND;
@@ -54,7 +54,7 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
 
         case DashboardTimePeriods.LastMonth:
           // WEEKS_IN_MONTH is floored to 4, so a month is 28 days, 2419200000 ms, which is more
-          // than int.MaxValue. The int cast at the end therefore does not give the month length.
+          // than int.MaxValue; hence the long result.
           totalPeriodMs *= WEEKS_IN_MONTH * DAYS_IN_WEEK * HOURS_IN_DAY * SECONDS_IN_HOUR;
           break;
 
@@ -63,8 +63,8 @@ namespace Galdevia.SBCC.WebClient.BusinessLogic
           break;
       }
 
-      // The largest in-range case is two weeks, 1209600000 ms, which fits in an int.
-      return ((int)totalPeriodMs);
+      // The largest case is a month, 2419200000 ms, which needs a long.
+      return ((long)totalPeriodMs);
     }
 
     /// <summary>
