@@ -144,14 +144,19 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         {
             try
             {
-                // Only CommunicationException is converted. Any other exception type reaches the
-                // caller unchanged.
+                // Only CommunicationException and TimeoutException are converted. Any other exception
+                // type reaches the caller unchanged.
                 return serviceProxy.RegisterReportPathForRendering( reportPath, parameters, groups, exportPath, supervisorID, reportTitle, baseReportTitle, autoSizeView );
             }
             catch ( CommunicationException ce )
             {
                 // Some communication error.
                 throw HandleException( "CustomReportingClient.RegisterReportPathForRendering failed", ce );
+            }
+            catch ( TimeoutException te )
+            {
+                // The operation timeout set in the constructor elapsed.
+                throw HandleException( "CustomReportingClient.RegisterReportPathForRendering failed", te );
             }
         }
 
@@ -178,6 +183,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 // Some communication error.
                 throw HandleException( "CustomReportingClient.RegisterReportDataForRendering failed", ce );
             }
+            catch ( TimeoutException te )
+            {
+                // The operation timeout set in the constructor elapsed.
+                throw HandleException( "CustomReportingClient.RegisterReportDataForRendering failed", te );
+            }
         }
 
         /// <summary>
@@ -193,6 +203,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 // Some communication error.
                 throw HandleException( "CustomReportingClient.Initialize failed", ce );
+            }
+            catch ( TimeoutException te )
+            {
+                // The operation timeout set in the constructor elapsed.
+                throw HandleException( "CustomReportingClient.Initialize failed", te );
             }
         }
 
@@ -211,6 +226,11 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 // Some communication error.
                 throw HandleException( "CustomReportingClient.CancelReportRendering failed", ce );
+            }
+            catch ( TimeoutException te )
+            {
+                // The operation timeout set in the constructor elapsed.
+                throw HandleException( "CustomReportingClient.CancelReportRendering failed", te );
             }
         }
 
@@ -250,7 +270,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 return new ServiceException( message, ServiceException.ServiceExceptionType.UserCancelledOperation );
             }
-            else if ( loweredMessage.Contains( "operation has timed out" ) || loweredMessage.Contains( "the timeout period elapsed" ) || ex is InvalidOperationException )
+            else if ( ex is TimeoutException || loweredMessage.Contains( "operation has timed out" ) || loweredMessage.Contains( "the timeout period elapsed" ) || ex is InvalidOperationException )
             {
                 return new ServiceException( message, ServiceException.ServiceExceptionType.TimeoutOnOperation );
             }

@@ -1,0 +1,64 @@
+using System;
+using System.Configuration;
+using System.Net;
+using System.Net.Sockets;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.WebClient.ServiceAgents;
+using Galdevia.SBCC.WebClient.ServiceAgents.customReportingService;
+using Xunit;
+
+namespace WebClient.Tests
+{
+    /// <summary>
+    /// The custom reporting agent (039) as the web client's report rendering takes it from the agent factory, against the
+    /// address App.config names: a listener there takes the call and never answers. The agent runs in an application
+    /// domain of its own, which reads App.config first (on Mono the first reader of a domain's settings decides their file).
+    /// </summary>
+    public class CustomReportingServiceAgentTests
+    {
+        [Fact]
+        public void CallOutlastingTheOperationTimeoutIsReportedAsATimeout()
+        {
+            AppDomain domain = AppDomain.CreateDomain("custom reporting agent", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Caller caller = (Caller)domain.CreateInstanceAndUnwrap(typeof(Caller).Assembly.FullName, typeof(Caller).FullName);
+                Assert.Equal(ServiceException.ServiceExceptionType.TimeoutOnOperation.ToString(), caller.RegisterReport());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public sealed class Caller : MarshalByRefObject
+        {
+            /// <summary>Registers a report for rendering; returns the ServiceException's type, or the other exception's name.</summary>
+            public string RegisterReport()
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, new Uri(ConfigurationManager.AppSettings["CustomReportingWebServiceAddress"]).Port);
+                listener.Start();
+                try
+                {
+                    using (ICustomReportingServiceAgent agent = new ServiceAgentFactory().GetCustomReportingServiceAgent(2000))
+                    {
+                        agent.RegisterReportPathForRendering("report.rdl", new StandardParameters(), StatisticGroups.None, null, 1, "title", "base title", false);
+                        return "no exception";
+                    }
+                }
+                catch (ServiceException e)
+                {
+                    return e.Type.ToString();
+                }
+                catch (Exception e)
+                {
+                    return e.GetType().FullName;
+                }
+                finally
+                {
+                    listener.Stop();
+                }
+            }
+        }
+    }
+}
