@@ -50,6 +50,9 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 httpBinding.MaxReceivedMessageSize = 2147483647;
                 httpBinding.MaxBufferSize = 2147483647;
                 httpBinding.MaxBufferPoolSize = 2147483647;
+                // The reader quotas are set before the factory and channel are built from the binding.
+                XmlDictionaryReaderQuotas xmlReaderQuotas = XmlDictionaryReaderQuotas.Max;
+                httpBinding.ReaderQuotas = xmlReaderQuotas;
 
                 ChannelFactory<IDashboardHelperServiceInterface> channelFactory = new ChannelFactory<IDashboardHelperServiceInterface>( httpBinding, address );
 
@@ -68,9 +71,6 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 }
 
                 serviceProxy = channelFactory.CreateChannel();
-
-                XmlDictionaryReaderQuotas xmlReaderQuotas = XmlDictionaryReaderQuotas.Max;
-                httpBinding.ReaderQuotas = xmlReaderQuotas;
             }
             catch ( Exception ex )
             {
