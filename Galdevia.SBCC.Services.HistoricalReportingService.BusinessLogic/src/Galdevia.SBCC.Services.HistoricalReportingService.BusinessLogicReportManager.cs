@@ -51,7 +51,7 @@ namespace Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic
         /// <returns>The full file path to a parameter XML file</returns>
         internal static string GetParameterFilePath(string file)
         {
-            return string.Format(@"{0}\XML\{1}.xml", m_dataRootPath, file);
+            return string.Format(@"{0}\XML\Parameters\{1}.xml", m_dataRootPath, file);
         }
 
         /// <summary>

@@ -57,6 +57,19 @@ namespace Services.Tests
         }
 
         [Fact]
+        public void ParameterFileOfAReportIsNotItsReportFile()
+        {
+            Type manager = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(ServiceSite.Root,
+                "Galdevia.SBCC.Services.HistoricalReportingService/web/bin/Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic.dll"))
+                .GetType("Galdevia.SBCC.Services.HistoricalReportingService.BusinessLogic.ReportManager");
+            System.Reflection.BindingFlags internalStatic = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+            object[] report = { "CallDetailsReport" };
+
+            Assert.NotEqual(manager.GetMethod("GetXMLFilePath", internalStatic).Invoke(null, report),
+                manager.GetMethod("GetParameterFilePath", internalStatic).Invoke(null, report));
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             HistoricalReportingClient client = new HistoricalReportingClient(m_site.Url("HistoricalReportingService.asmx"), m_username, "wrong");
