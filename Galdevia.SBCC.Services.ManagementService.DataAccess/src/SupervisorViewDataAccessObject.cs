@@ -60,8 +60,6 @@ namespace Galdevia.SBCC.Services.ManagementService.DataAccess
             {
                 while (reader.Read())
                 {
-                    // IsDefault is saved by SetSupervisorView but is not read back here, so loaded
-                    // views keep the entity's default for that property.
                     var supervisorView = new SupervisorView();
                     // Column names must match the aliases the procedure returns exactly, or the
                     // reader indexer throws IndexOutOfRangeException.
@@ -69,6 +67,7 @@ namespace Galdevia.SBCC.Services.ManagementService.DataAccess
                     supervisorView.SupervisorId = (int)DatabaseAccessUtility.GetValue(typeof(int), reader["SupervisorID"]);
                     supervisorView.Name = (string)DatabaseAccessUtility.GetValue(typeof(string), reader["Name"]);
                     supervisorView.EnableAlarms = (bool)DatabaseAccessUtility.GetValue(typeof(bool), reader["EnableAlarms"]);
+                    supervisorView.IsDefault = (bool)DatabaseAccessUtility.GetValue(typeof(bool), reader["IsDefault"]);
                     supervisorView.HasSubTotal = (bool)DatabaseAccessUtility.GetValue(typeof(bool), reader["HasSubTotal"]);
                     supervisorView.HasTotal = (bool)DatabaseAccessUtility.GetValue(typeof(bool), reader["HasTotal"]);
                     // The smallint column is unboxed as short and then cast to AlarmViewerType. An

@@ -28,11 +28,11 @@ BEGIN
 END $$;
 
 CREATE FUNCTION spManagementServiceGetSupervisorViews("supervisorId" integer)
-RETURNS TABLE("ViewID" integer, "SupervisorID" integer, "Name" text, "EnableAlarms" boolean, "HasSubTotal" boolean,
-    "HasTotal" boolean, "TopAlarmViewerTypeID" smallint, "BottomAlarmViewerTypeID" smallint)
+RETURNS TABLE("ViewID" integer, "SupervisorID" integer, "Name" text, "EnableAlarms" boolean, "IsDefault" boolean,
+    "HasSubTotal" boolean, "HasTotal" boolean, "TopAlarmViewerTypeID" smallint, "BottomAlarmViewerTypeID" smallint)
 LANGUAGE sql STABLE AS $$
-    SELECT v.ViewID, v.SupervisorID, v.Name, v.EnableAlarms, v.HasSubTotal, v.HasTotal, v.TopAlarmViewerTypeID,
-        v.BottomAlarmViewerTypeID
+    SELECT v.ViewID, v.SupervisorID, v.Name, v.EnableAlarms, v.IsDefault, v.HasSubTotal, v.HasTotal,
+        v.TopAlarmViewerTypeID, v.BottomAlarmViewerTypeID
     FROM tblSupervisorView v WHERE v.SupervisorID = $1 AND v.DestroyDate IS NULL ORDER BY v.IsDefault DESC, v.ViewID
 $$;
 

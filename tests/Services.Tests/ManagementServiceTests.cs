@@ -158,6 +158,27 @@ namespace Services.Tests
         }
 
         [Fact]
+        public void SupervisorViewSavedAsDefaultIsLoadedAsDefault()
+        {
+            int adminId;
+            ManagementClient admin = LoggedOnAdministrator(out adminId);
+            int supervisorId = TestDatabase.CreateUser(TestDatabase.Unique("svt-"), null, Supervisor);
+            SupervisorView view = new SupervisorView { SupervisorId = supervisorId, Name = TestDatabase.Unique("svt-view-"), IsDefault = true };
+
+            try
+            {
+                int viewId = admin.CreateSupervisorView(view).ViewId;
+                SupervisorView read = Assert.Single(admin.GetSupervisorViews(supervisorId));
+                Assert.Equal(viewId, read.ViewId);
+                Assert.True(read.IsDefault);
+            }
+            finally
+            {
+                TestDatabase.Scalar("UPDATE tblSupervisorView SET DestroyDate = localtimestamp WHERE SupervisorID = @p0", supervisorId);
+            }
+        }
+
+        [Fact]
         public void WallboardUserIsCreatedListedAndDeleted()
         {
             int adminId;

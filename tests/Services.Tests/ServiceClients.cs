@@ -100,6 +100,14 @@ namespace Services.Tests
         public ServiceResponseBase DeleteHuntGroupSupervisor(int supervisorId, int huntGroupId) { return Call<ServiceResponseBase>("DeleteHuntGroupSupervisor", supervisorId, huntGroupId); }
 
         [SoapHeader("Session")]
+        [SoapDocumentMethod(Ns + "/CreateSupervisorView", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public SupervisorViewResponse CreateSupervisorView(SupervisorView supervisorView) { return Call<SupervisorViewResponse>("CreateSupervisorView", supervisorView); }
+
+        [SoapHeader("Session")]
+        [SoapDocumentMethod(Ns + "/GetSupervisorViews", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public List<SupervisorView> GetSupervisorViews(int supervisorId) { return Call<List<SupervisorView>>("GetSupervisorViews", supervisorId); }
+
+        [SoapHeader("Session")]
         [SoapDocumentMethod(Ns + "/CreateWallboardUser", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public WallboardUserResponse CreateWallboardUser(WallboardUser wallboardUserToBeCreated) { return Call<WallboardUserResponse>("CreateWallboardUser", wallboardUserToBeCreated); }
 
