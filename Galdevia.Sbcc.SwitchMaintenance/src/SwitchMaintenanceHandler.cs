@@ -38,7 +38,7 @@ namespace Galdevia.Sbcc.SwitchMaintenance
             ConnectorStatus rebootRequired = ConnectorStatus.IPOLicenceFull;
 
             ConnectorStatus connectionStatus =  newConnector.Connect(newSwitchConnectionSettings);
-            if (connectionStatus != rebootRequired)
+            if (connectionStatus != rebootRequired && connectionStatus != ConnectorStatus.OK)
             {
                 LogErrorForFailure(connectionStatus, newSwitchConnectionSettings);
                 newConnector.StartRetryingConnection();
@@ -75,7 +75,7 @@ namespace Galdevia.Sbcc.SwitchMaintenance
             if (existingConnector != null)
             {
                 ConnectorStatus modifyStatus = existingConnector.ModifyCurrentSwitch(existingSwitchIdentifier, newSwitchConnectionSettings);
-                if (modifyStatus != rebootRequired && modifyStatus != ConnectorStatus.ModifySwitchRequired)
+                if (modifyStatus != rebootRequired && modifyStatus != ConnectorStatus.ModifySwitchRequired && modifyStatus != ConnectorStatus.OK)
                 {
                     LogErrorForFailure(modifyStatus, newSwitchConnectionSettings);
                     existingConnector.StartRetryingConnection();

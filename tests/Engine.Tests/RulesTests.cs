@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Galdevia.Sbcc.Configuration;
+using Galdevia.Sbcc.Connectors;
 using Galdevia.Sbcc.Database;
 using Galdevia.Sbcc.RealTimeStatsDataService.DataContracts;
 using Galdevia.Sbcc.Rtce.Objects;
@@ -74,6 +75,25 @@ namespace Engine.Tests
             ars.Reset(1);
             Assert.NotEqual(park.RetrieveParkIdentifier(2, "PARK-1"), park.AddPark(1, "PARK-3"));
             Assert.NotEqual(ars.RetrieveARSIdentifier(2, "ARS-1"), ars.AddARS(1, "ARS-3"));
+        }
+
+        private sealed class ConnectingConnector : CommonConnector
+        {
+            public bool Retrying;
+            public ConnectingConnector() : base(null) { }
+            public override ConnectorStatus Connect(ConnectionSettings connectionDetails) { return ConnectorStatus.Connect; }
+            public override ConnectorStatus ModifyCurrentSwitch(int switchIdentifier, ConnectionSettings settings) { return ConnectorStatus.Connect; }
+            public override void StartRetryingConnection() { Retrying = true; }
+        }
+
+        [Fact]
+        public void ASwitchTheConnectorConnectsIsAddedOrModifiedWithoutRetries()
+        {
+            ConnectingConnector connector = new ConnectingConnector();
+            Galdevia.Sbcc.SwitchMaintenance.SwitchMaintenanceHandler handler = Galdevia.Sbcc.SwitchMaintenance.SwitchMaintenanceHandler.Instance;
+            Assert.Equal(Galdevia.Sbcc.Licences.SwitchMaintenanceStatus.Success, handler.AddSwitch(connector, new ConnectionSettings()));
+            Assert.Equal(Galdevia.Sbcc.Licences.SwitchMaintenanceStatus.Success, handler.ModifySwitch(1, connector, new ConnectionSettings()));
+            Assert.False(connector.Retrying);
         }
     }
 }
