@@ -319,8 +319,7 @@ namespace Galdevia.Sbcc.Devices
 
         public string AddTrunk(int switchIdentifier, int scnSwitchIdentifier, string name, string hostIdentifier, bool voip) {
             int id = DataPumpTrunkGroup(switchIdentifier, scnSwitchIdentifier, name, hostIdentifier, voip, null);
-            // AddTrunk expects the trunk to be held already under this name; if it is not,
-            // RetrieveTrunk returns null.
+            // DataPumpTrunkGroup has added the trunk locally if it was not held under this name.
             TrunkNotification n = RetrieveTrunk(switchIdentifier, name);
             n.Identifier = id.ToString();
             n.HostIdentifier = hostIdentifier;
@@ -345,7 +344,7 @@ namespace Galdevia.Sbcc.Devices
             }
             
             // -1 from the data store means it has no identifier for this trunk yet, so one is
-            // requested and the trunk is added locally; a known trunk is not added again here.
+            // requested; a trunk not held here is then added locally, known to the store or not.
             if (newId == -1) {
                 if (_datapump != null) {
                     if (trunkData == null)
@@ -354,7 +353,8 @@ namespace Galdevia.Sbcc.Devices
 
                 } else
                     newId = nodatapumpiterator++;
-
+            }
+            if (!TrunkExists(switchIdentifier, trunkName)) {
                 TrunkNotification newDevice = new TrunkNotification(_deviceHandler, switchIdentifier);
 
                 newDevice.SCNSwitchIdentifier = scnSwitchIdentifier;
@@ -364,8 +364,8 @@ namespace Galdevia.Sbcc.Devices
                 newDevice.SetIsVoip(voip);
 
                 lock (_trunkLock) {
-                    // Dictionary.Add throws if the switch and name key already exists, so callers
-                    // rely on the data store returning a known identifier for trunks already held.
+                    // Dictionary.Add throws if the switch and name key already exists; a trunk
+                    // held here with an identifier does not reach this point.
                     _trunks.Add(string.Format(@"{0}.{1}", switchIdentifier, trunkName), newDevice);
 
                     string hostKey = string.Format(@"{0}.{1}", switchIdentifier, hostIdentifier);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Galdevia.Sbcc.Configuration;
 using Galdevia.Sbcc.Connectors;
 using Galdevia.Sbcc.Database;
@@ -94,6 +95,20 @@ namespace Engine.Tests
             Assert.Equal(Galdevia.Sbcc.Licences.SwitchMaintenanceStatus.Success, handler.AddSwitch(connector, new ConnectionSettings()));
             Assert.Equal(Galdevia.Sbcc.Licences.SwitchMaintenanceStatus.Success, handler.ModifySwitch(1, connector, new ConnectionSettings()));
             Assert.False(connector.Retrying);
+        }
+
+        [Fact]
+        public void ATrunkTheDataStoreKnowsIsAddedByItsIdentifier()
+        {
+            ConfigurationSettings settings = new ConfigurationSettings();
+            settings.VirtualDataPump = true;
+            IBaseDataPump pump = BaseDataPump.GenerateDataPump("rtce3", null, "127.0.0.1", settings, null);
+            int id = -1;
+            pump.AddTrunk(new Galdevia.Sbcc.Rtce.Objects.TrunkGroup { SwitchID = 1, Name = "Line 1" }, ref id);
+            object devices = Activator.CreateInstance(typeof(Galdevia.Sbcc.Devices.DeviceHandler), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { pump }, null);
+            Galdevia.Sbcc.Devices.TrunkHandler trunks = new Galdevia.Sbcc.Devices.TrunkHandler((Galdevia.Sbcc.Devices.IDeviceHandler)devices);
+            Assert.Equal(id.ToString(), trunks.AddTrunk(1, 1, "Line 1", "1", false));
+            Assert.Equal(id.ToString(), trunks.RetrieveTrunk(1, "Line 1").Identifier);
         }
     }
 }
