@@ -539,8 +539,7 @@ namespace Galdevia.Sbcc.IPOffice
             if (!string.IsNullOrEmpty(sessionDestination))
             {
                 // Unparsable text leaves ipAddress null, because TryParse sets the out value to
-                // null on failure. The overload called next then throws in AddHistory before its
-                // null check.
+                // null on failure. The overload called next then returns false.
                 IPAddress ipAddress = IPAddress.None;
                 IPAddress.TryParse(sessionDestination,out ipAddress);
 
@@ -562,9 +561,8 @@ namespace Galdevia.Sbcc.IPOffice
         /// <returns>true if the online session is started</returns>
         public override bool StartOnLineSession(IPAddress sessionDestination, int port, string sessionUserName, string sessionPassword)
         {
-            // sessionDestination.ToString() runs before the null check, so a null address throws
-            // here.
-            AddHistory("StartOnLineSession - " + sessionDestination.ToString());
+            // A null address is written as an empty text, so the null check below returns false.
+            AddHistory("StartOnLineSession - " + sessionDestination);
             if (sessionDestination != null)
             {
                 // The address, port and credentials are kept even when the session then fails to

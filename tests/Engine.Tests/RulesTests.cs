@@ -110,5 +110,13 @@ namespace Engine.Tests
             Assert.Equal(id.ToString(), trunks.AddTrunk(1, 1, "Line 1", "1", false));
             Assert.Equal(id.ToString(), trunks.RetrieveTrunk(1, "Line 1").Identifier);
         }
+
+        [Fact]
+        public void AnOnlineSessionToADestinationThatIsNoAddressIsNotStarted()
+        {
+            MethodInfo start = typeof(Galdevia.Sbcc.IPOffice.IPOfficeDataConnector).GetMethod("StartOnLineSession", BindingFlags.NonPublic | BindingFlags.Instance,
+                null, new[] { typeof(string), typeof(string), typeof(string), typeof(string) }, null);
+            Assert.False((bool)start.Invoke(new Galdevia.Sbcc.IPOffice.IPOfficeDataConnector(null), new object[] { "pbx.example", "50804", "sbcc", "sbcc" }));
+        }
     }
 }
