@@ -19,6 +19,37 @@ namespace WebSite.Tests
                 PageText.Input(browser, "$ConfirmNewPassword"), password, PageText.Input(browser, "$ButtonOK"), "OK");
         }
 
+        /// <summary>The form with the current password too.</summary>
+        private static void Change(Browser browser, string username, string current, string password)
+        {
+            browser.Get("/Authenticated/ChangePassword.aspx");
+            browser.Post(PageText.Input(browser, "$UserName"), username, PageText.Input(browser, "$CurrentPassword"), current,
+                PageText.Input(browser, "$NewPassword"), password, PageText.Input(browser, "$ConfirmNewPassword"), password,
+                PageText.Input(browser, "$ButtonOK"), "OK");
+        }
+
+        private static string Stored(string password)
+        {
+            using (SHA256 sha = SHA256.Create()) return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(password)));
+        }
+
+        [Fact]
+        public void PasswordIsChangedOnlyWithTheCurrentPassword()
+        {
+            int userId;
+            string username = TestDatabase.CreateUser("wst-", "pw", TestDatabase.SuperAdminRole, out userId);
+            Browser admin = new Browser();
+            admin.LogOn(username, "pw");
+
+            Change(admin, username, "not-pw", "Changed-2");
+            Assert.Equal(PageText.Resource("CONTROLLER_ERROR_4"), PageText.Shown(admin.Html, "LabelFailure"));
+            Assert.Equal(Stored("pw"), TestDatabase.Scalar("SELECT Password FROM tblUser WHERE UserId = @p0", userId));
+
+            Change(admin, username, "pw", "Changed-2");
+            Assert.Equal(PageText.Resource("INFO_MESSAGE_1"), PageText.Shown(admin.Html, "LabelSuccess"));
+            Assert.Equal(Stored("Changed-2"), TestDatabase.Scalar("SELECT Password FROM tblUser WHERE UserId = @p0", userId));
+        }
+
         [Fact]
         public void PasswordIsChangedAndARefusedOneShowsTheFailure()
         {

@@ -112,7 +112,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
           // Only the hashed form of the new password is handed on, wrapped in a SecureString. The
           // plain text stays in the control's NewPassword property for the rest of the request.
           SecureString newPassword = SecurityCommon.CreateSecureString(VerifyDataManager.HashData(this.ChangePassword1.NewPassword));
-          if (WebController.ChangePassword(newPassword, out errorMessage))
+          // The current password, hashed the same way, is checked by a log-on under the signed-in
+          // identity before the change is made.
+          SecureString currentPassword = SecurityCommon.CreateSecureString(VerifyDataManager.HashData(this.ChangePassword1.CurrentPassword));
+          if (WebController.ChangePassword(newPassword, currentPassword, out errorMessage))
           {
             Label LabelSuccess = ChangePassword1.ChangePasswordTemplateContainer.FindControl("LabelSuccess") as Label;
             if (LabelSuccess != null)
@@ -241,6 +244,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
       if (RequiredFieldValidatorConfirmPassword != null)
       {
         RequiredFieldValidatorConfirmPassword.ErrorMessage = LocalizationHelper.GetStringResource("VALIDATION_MESSAGE_30");
+      }
+      Label LabelCurrentPassword = ChangePassword1.ChangePasswordTemplateContainer.FindControl("LabelCurrentPassword") as Label;
+      if (LabelCurrentPassword != null)
+      {
+        LabelCurrentPassword.Text = LocalizationHelper.GetStringResource("CURRENT_PASSWORD") + LocalizationHelper.GetStringResource("SEPERATOR");
       }
       Label LabelNewPassword = ChangePassword1.ChangePasswordTemplateContainer.FindControl("LabelNewPassword") as Label;
       if (LabelNewPassword != null)
