@@ -30,9 +30,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             {
                 if (Request.QueryString["filepath"] != null)
                 {
-                    String filepath = Server.MapPath(Request.QueryString["filepath"]);
+                    String filepath = Path.GetFullPath(Server.MapPath(Request.QueryString["filepath"]));
                     
-                    if (File.Exists(filepath))
+                    // Only a file inside the custom reports folder, where the pages that link here keep
+                    // the reports they export, is sent.
+                    if (filepath.StartsWith(Server.MapPath(CustomReports.CustomReportsFolderName), StringComparison.OrdinalIgnoreCase) && File.Exists(filepath))
                     {
                         string contentType = Request.QueryString["contentType"];
                         string filename = Request.QueryString["filename"];
