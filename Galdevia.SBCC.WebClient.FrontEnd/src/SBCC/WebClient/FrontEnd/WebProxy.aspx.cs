@@ -16,6 +16,9 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
     {
         private const int READ_BUFFER_SIZE = 8192;
 
+        // The look-up services the call map's decoders and geocoders reach through this page; no other host is fetched.
+        private static readonly string[] m_allowedHosts = { "www.bsnl.co.in", "www.nanpa.com", "usreversephone.com", "api.geonames.org", "where.yahooapis.com" };
+
         protected override void OnPreInit(EventArgs e)
         {
             base.OnPreInit(e);
@@ -35,7 +38,8 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
 
                 if (!String.IsNullOrEmpty(url) &&
                     Uri.TryCreate(url, UriKind.Absolute, out target) &&
-                    (target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps))
+                    (target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps) &&
+                    m_allowedHosts.Contains(target.Host))
                 {
                     WebRequest wr = WebRequest.Create(target);
 
