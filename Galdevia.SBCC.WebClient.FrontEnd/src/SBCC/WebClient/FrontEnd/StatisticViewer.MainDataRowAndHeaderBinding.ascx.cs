@@ -340,20 +340,25 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                                 // m_markerContentMinimumThreshold, the panel is
                                                 // hidden again, so cells with little or no detail
                                                 // show no popup.
-                                                image.Attributes["onmouseover"] =
-                                                    "showPopup('" + popupExtender.ID + "'); " +
-                                                    //Only close popup when cell doesn't have 'no data'
-                                                    "var cellElt=$get('" + statLabelInfo.ClientID + "'); " +
-                                                    "if (cellElt) { " +
-                                                        "if (cellElt.innerHTML.length < " + StatisticViewer.m_markerContentMinimumThreshold.ToString() + ") { " +
-                                                            "var panelElt=$get('" + markerPanel.ClientID + "'); " +
-                                                            "if (panelElt) { " +
-                                                                "panelElt.style.display='none'; " +
-                                                                "panelElt=null; " +
+                                                // The client ids are read at pre-render: the row joins the grid only
+                                                // after RowCreated, so ids read here would lack the grid and row prefix.
+                                                image.PreRender += delegate
+                                                {
+                                                    image.Attributes["onmouseover"] =
+                                                        "showPopup('" + popupExtender.ID + "'); " +
+                                                        //Only close popup when cell doesn't have 'no data'
+                                                        "var cellElt=$get('" + statLabelInfo.ClientID + "'); " +
+                                                        "if (cellElt) { " +
+                                                            "if (cellElt.innerHTML.length < " + StatisticViewer.m_markerContentMinimumThreshold.ToString() + ") { " +
+                                                                "var panelElt=$get('" + markerPanel.ClientID + "'); " +
+                                                                "if (panelElt) { " +
+                                                                    "panelElt.style.display='none'; " +
+                                                                    "panelElt=null; " +
+                                                                "}; " +
                                                             "}; " +
-                                                        "}; " +
-                                                        "cellElt=null; " +
-                                                    "}";
+                                                            "cellElt=null; " +
+                                                        "}";
+                                                };
                                                 image.Attributes["onmouseout"] = "hidePopup('" + popupExtender.ID + "');";
                                                 HtmlGenericControl div2 = new HtmlGenericControl("div");
                                                 div2.Controls.Add(image);
