@@ -11,15 +11,7 @@ namespace WebSite.Tests
     public class ChangePasswordTests
     {
         /// <summary>The form as the user fills it: the user name (Mono's ChangePassword leaves the box empty though the
-        /// page sets its UserName), the new password twice.</summary>
-        private static void Change(Browser browser, string username, string password)
-        {
-            browser.Get("/Authenticated/ChangePassword.aspx");
-            browser.Post(PageText.Input(browser, "$UserName"), username, PageText.Input(browser, "$NewPassword"), password,
-                PageText.Input(browser, "$ConfirmNewPassword"), password, PageText.Input(browser, "$ButtonOK"), "OK");
-        }
-
-        /// <summary>The form with the current password too.</summary>
+        /// page sets its UserName), the current password, the new password twice.</summary>
         private static void Change(Browser browser, string username, string current, string password)
         {
             browser.Get("/Authenticated/ChangePassword.aspx");
@@ -58,13 +50,13 @@ namespace WebSite.Tests
             Browser admin = new Browser();
             admin.LogOn(username, "pw");
 
-            Change(admin, username, "Changed-1");
+            Change(admin, username, "pw", "Changed-1");
             Assert.Equal(PageText.Resource("INFO_MESSAGE_1"), PageText.Shown(admin.Html, "LabelSuccess"));
             string stored;
             using (SHA256 sha = SHA256.Create()) stored = Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes("Changed-1")));
             Assert.Equal(stored, TestDatabase.Scalar("SELECT Password FROM tblUser WHERE UserId = @p0", userId));
 
-            Change(admin, username, "not printable");
+            Change(admin, username, "Changed-1", "not printable");
             Assert.StartsWith(PageText.Resource("ERROR_MESSAGE_6"), PageText.Shown(admin.Html, "LabelFailure"));
             Assert.Equal(string.Empty, PageText.Shown(admin.Html, "LabelSuccess"));
             Assert.Equal(stored, TestDatabase.Scalar("SELECT Password FROM tblUser WHERE UserId = @p0", userId));
