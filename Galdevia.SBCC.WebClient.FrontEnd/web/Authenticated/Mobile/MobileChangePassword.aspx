@@ -6,7 +6,8 @@
 <asp:TextBox ID="UserName" runat="server"></asp:TextBox>
 <ajaxToolkit:TextBoxWatermarkExtender ID="TextBoxWatermarkExtenderUsername" runat="server" TargetControlID="UserName"></ajaxToolkit:TextBoxWatermarkExtender>
 <galdevia:MandatoryFieldValidator ID="RequiredFieldValidatorUsername" runat="server" ControlToValidate="UserName"></galdevia:MandatoryFieldValidator>
-<asp:TextBox ID="CurrentPassword" runat="server" TextMode="Password" Visible="false"></asp:TextBox>
+<asp:Label ID="LabelCurrentPassword" runat="server" AssociatedControlID="CurrentPassword"></asp:Label>
+<asp:TextBox ID="CurrentPassword" runat="server" TextMode="Password"></asp:TextBox>
 <asp:Label ID="LabelNewPassword" runat="server" AssociatedControlID="NewPassword"></asp:Label>
 <asp:TextBox ID="NewPassword" runat="server" TextMode="Password"></asp:TextBox>
 <ajaxToolkit:PasswordStrength ID="PasswordStrengthCtrl" runat="server" TargetControlID="NewPassword"></ajaxToolkit:PasswordStrength>

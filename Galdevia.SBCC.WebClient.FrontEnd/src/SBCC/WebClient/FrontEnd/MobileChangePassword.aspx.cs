@@ -107,7 +107,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // The password is hashed here and then wrapped in a SecureString, so
                     // WebController gets the hash, not the plain text.
                     SecureString NewPasswordSecure = Galdevia.SBCC.Security.SecurityCommon.CreateSecureString(VerifyDataManager.HashData(ChangePassword1.NewPassword));
-                    if (WebController.ChangePassword(NewPasswordSecure, out PasswordChangeResult))
+                    // The current password, hashed the same way, is checked by a log-on under the
+                    // signed-in identity before the change is made.
+                    SecureString CurrentPasswordSecure = Galdevia.SBCC.Security.SecurityCommon.CreateSecureString(VerifyDataManager.HashData(ChangePassword1.CurrentPassword));
+                    if (WebController.ChangePassword(NewPasswordSecure, CurrentPasswordSecure, out PasswordChangeResult))
                     {
                         Label LabelSuccess = this.ChangePassword1.ChangePasswordTemplateContainer.FindControl("LabelSuccess") as Label;
                         if (null != LabelSuccess)
@@ -215,6 +218,11 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
             if (null != RequiredFieldValidatorNewPassword)
             {
                 RequiredFieldValidatorNewPassword.ErrorMessage = LocalizationHelper.GetStringResource("VALIDATION_MESSAGE_30");
+            }
+            Label LabelCurrentPassword = this.ChangePassword1.ChangePasswordTemplateContainer.FindControl("LabelCurrentPassword") as Label;
+            if (null != LabelCurrentPassword)
+            {
+                LabelCurrentPassword.Text = LocalizationHelper.GetStringResource("CURRENT_PASSWORD") + LocalizationHelper.GetStringResource("SEPERATOR");
             }
             Label LabelNewPassword = this.ChangePassword1.ChangePasswordTemplateContainer.FindControl("LabelNewPassword") as Label;
             if (null != LabelNewPassword)

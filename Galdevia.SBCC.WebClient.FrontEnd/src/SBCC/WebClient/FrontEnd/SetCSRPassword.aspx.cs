@@ -193,7 +193,10 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                     // The new password is hashed before it is wrapped in a SecureString, so
                     // ChangePassword receives the hash, not the typed text.
                     SecureString newPassword = SecurityCommon.CreateSecureString(VerifyDataManager.HashData(ChangePassword1.NewPassword));
-                    Boolean result = WebController.ChangePassword(newPassword, out failureMessage);
+                    // The current password, hashed the same way, is checked by a log-on under the
+                    // signed-in identity before the change is made.
+                    SecureString currentPassword = SecurityCommon.CreateSecureString(VerifyDataManager.HashData(ChangePassword1.CurrentPassword));
+                    Boolean result = WebController.ChangePassword(newPassword, currentPassword, out failureMessage);
                     if (result)
                     {
                         /*
