@@ -474,7 +474,12 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                                         // Popups whose info text is shorter than the minimum
                                         // threshold are hidden as soon as they open, so markers
                                         // with little content show nothing.
-                                        imageCell.Attributes["onmouseover"] = "showPopup('" + peCell.ID + "'); var cellElt=$get('" + infoCell.ClientID + "'); if (cellElt) { if (cellElt.innerHTML.length < " + m_markerContentMinimumThreshold.ToString() + ") { var panelElt=$get('" + panelPopupMarker.ClientID + "'); if (panelElt) { panelElt.style.display='none'; panelElt=null; }; }; cellElt=null; }";
+                                        // The client ids are read at pre-render: the row joins the grid only
+                                        // after RowCreated, so ids read here would lack the grid and row prefix.
+                                        imageCell.PreRender += delegate
+                                        {
+                                            imageCell.Attributes["onmouseover"] = "showPopup('" + peCell.ID + "'); var cellElt=$get('" + infoCell.ClientID + "'); if (cellElt) { if (cellElt.innerHTML.length < " + m_markerContentMinimumThreshold.ToString() + ") { var panelElt=$get('" + panelPopupMarker.ClientID + "'); if (panelElt) { panelElt.style.display='none'; panelElt=null; }; }; cellElt=null; }";
+                                        };
                                         imageCell.Attributes["onmouseout"] = "hidePopup('" + peCell.ID + "');";
                                         HtmlGenericControl divWrapper = new HtmlGenericControl("div");
                                         divWrapper.Controls.Add(imageCell);
