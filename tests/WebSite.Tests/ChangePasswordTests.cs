@@ -11,13 +11,18 @@ namespace WebSite.Tests
     public class ChangePasswordTests
     {
         /// <summary>The form as the user fills it: the user name (Mono's ChangePassword leaves the box empty though the
-        /// page sets its UserName), the current password, the new password twice.</summary>
+        /// page sets its UserName), the current password, the new password twice. The current password is checked by a
+        /// log-on, which meets Mono's stray ThreadAbortException now and then (see Browser.LogOn): sent once more then.</summary>
         private static void Change(Browser browser, string username, string current, string password)
         {
-            browser.Get("/Authenticated/ChangePassword.aspx");
-            browser.Post(PageText.Input(browser, "$UserName"), username, PageText.Input(browser, "$CurrentPassword"), current,
-                PageText.Input(browser, "$NewPassword"), password, PageText.Input(browser, "$ConfirmNewPassword"), password,
-                PageText.Input(browser, "$ButtonOK"), "OK");
+            for (int attempt = 1; attempt <= 2; attempt++)
+            {
+                browser.Get("/Authenticated/ChangePassword.aspx");
+                browser.Post(PageText.Input(browser, "$UserName"), username, PageText.Input(browser, "$CurrentPassword"), current,
+                    PageText.Input(browser, "$NewPassword"), password, PageText.Input(browser, "$ConfirmNewPassword"), password,
+                    PageText.Input(browser, "$ButtonOK"), "OK");
+                if (!browser.Url.Contains("/ErrorReporting/DisplayError.aspx")) break;
+            }
         }
 
         private static string Stored(string password)
