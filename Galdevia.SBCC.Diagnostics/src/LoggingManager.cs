@@ -34,11 +34,11 @@ namespace Galdevia.SBCC.Diagnostics
         private static volatile LoggingManager m_logManager = null;
 
         /// <summary>
-        /// These fields belong to the single shared instance, so the operation name, activity id
-        /// and flags are shared by every thread. Only the per-name slots hold per-thread values.
+        /// The operation name and activity id are kept per thread, so each thread logs its own
+        /// logical operation. The flags and category belong to the single shared instance.
         /// </summary>
-        private Guid m_activityId = Guid.Empty;
-        private string m_operation = String.Empty;
+        [ThreadStatic] private static Guid m_activityId;
+        [ThreadStatic] private static string m_operation;
         private string m_category = "Database";
         private readonly object m_syncOperationObject = new object();
 
@@ -217,9 +217,8 @@ namespace Galdevia.SBCC.Diagnostics
                             m_activityId = Guid.NewGuid();
                         }
 
-                        // One operation name is shared by the whole process. CreateLogEntry reads
-                        // this thread's slot under m_operation, so after another thread calls
-                        // Start("B"), entries logged here look up "B" instead of "A".
+                        // The operation name is this thread's. CreateLogEntry reads this thread's
+                        // slot under it, so another thread's Start("B") does not change it.
                         m_operation = operation;
 
                         SetValueinTLS(operation, m_activityId);
@@ -636,8 +635,8 @@ namespace Galdevia.SBCC.Diagnostics
         {
             if (disposing && !this.m_loggingManagerDisposed)
             {
-                // This only ends the current operation, and Instance keeps returning this same
-                // object afterwards. An empty m_operation makes the Stop call a no-op, but the
+                // This only ends the calling thread's operation, and Instance keeps returning this
+                // same object afterwards. An empty m_operation makes the Stop call a no-op, but the
                 // instance is still marked disposed.
                 StopLogicalOperation(m_operation);
                 m_loggingManagerDisposed = true;
@@ -704,9 +703,8 @@ namespace Galdevia.SBCC.Diagnostics
                     activityId = GetValueFromTLS(m_operation);
                 }
 
-                // The id stored for this thread wins, and the shared m_activityId is only a
-                // fallback. A thread that never called StartLogicalOperation still gets the id
-                // started on another thread, as long as no Stop has run since.
+                // The id stored for this thread's operation wins, and this thread's m_activityId
+                // is only a fallback.
                 if ((activityId == Guid.Empty) && (CurrentActivityId != Guid.Empty))
                 {
                     activityId = CurrentActivityId;
@@ -724,7 +722,7 @@ namespace Galdevia.SBCC.Diagnostics
 
                 // This property is always added, as an empty string when no operation has been
                 // started.
-                logEntry.ExtendedProperties.Add("Operation", m_operation);
+                logEntry.ExtendedProperties.Add("Operation", m_operation ?? String.Empty);
                 // The time stamp is local time, not UTC.
                 logEntry.TimeStamp = DateTime.Now;
                 logEntry.Message = traceMessage;

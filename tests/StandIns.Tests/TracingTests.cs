@@ -45,6 +45,39 @@ public class TracingTests
     }
 
     [Fact]
+    public void EntryKeepsItsThreadsOperationWhileAnotherThreadRunsOne()
+    {
+        string text = "standins-threads-" + Guid.NewGuid();
+        string operation = "op-" + Guid.NewGuid(), other = "op-" + Guid.NewGuid();
+        LoggingManager logging = LoggingManager.Instance;
+        logging.TraceSourceCategoryKey = "StandInsTracing";
+        logging.EnableTracing = true;
+        Guid otherId = Guid.Empty;
+        Thread first = new Thread(() => { logging.StartLogicalOperation(other); otherId = LoggingManager.GetActivityId(other); });
+        first.Start();
+        first.Join();
+
+        logging.StartLogicalOperation(operation);
+        Thread second = new Thread(() => logging.StartLogicalOperation(other));
+        second.Start();
+        second.Join();
+        logging.AddEntry(TraceEventType.Warning, text);
+        logging.StopLogicalOperation(operation);
+        logging.StopLogicalOperation(other);
+
+        Traces traces = null;
+        for (int i = 0; i < 150 && (traces == null || traces.TraceCollection.Count == 0); i++)
+        {
+            Thread.Sleep(200);
+            traces = TracingDataAccessObject.GetTraces("", "", "StandIns.Tests", "", DateTime.MinValue, text, 10);
+        }
+
+        Galdevia.SBCC.Diagnostics.Trace trace = Assert.Single(traces.TraceCollection);
+        Assert.Equal(operation, trace.Correlation.ActivityName);
+        Assert.NotEqual(otherId.ToString(), trace.Correlation.ActivityId);
+    }
+
+    [Fact]
     public void EntryWithOnlyATraceActionIsStoredUnderThatAction()
     {
         string text = "standins-action-" + Guid.NewGuid();
