@@ -1014,8 +1014,8 @@ namespace Galdevia.Sbcc.Configuration
             XmlSerializer ser = new XmlSerializer(typeof(ConfigurationSettings));
             ser.UnknownElement += new XmlElementEventHandler(ser_UnknownElement);
             string afiletext = File.ReadAllText(Filename);
-            // The text is patched before parsing so that the listed lower-case words reach the
-            // serialiser in capitalised form.
+            // The text is patched before parsing so that values that are exactly one of the
+            // listed lower-case words reach the serialiser in capitalised form.
             afiletext = PatchConfigFile(afiletext);
             TextReader rdreader = new StringReader(afiletext);
             XmlReaderSettings readerSettings = new XmlReaderSettings();
@@ -1046,19 +1046,19 @@ namespace Galdevia.Sbcc.Configuration
 
 
         /// <summary>
-        /// Each Replace is ordinal and case-sensitive and acts on the whole file text, element
-        /// names and values alike. Text already capitalised is left unchanged, so running the patch
-        /// twice gives the same result.
+        /// Each Replace is ordinal and case-sensitive and acts only on an element value that is
+        /// exactly the word, so element names and values that merely contain it are kept. Text
+        /// already capitalised is left unchanged, so running the patch twice gives the same result.
         /// </summary>
         private static string PatchConfigFile(string afiletext)
         {
-            afiletext = afiletext.Replace("absolutelyWorthless", "AbsolutelyWorthless");
-            afiletext = afiletext.Replace("agent", "Agent");
-            afiletext = afiletext.Replace("call", "Call");
-            afiletext = afiletext.Replace("advanced", "Advanced");
-            afiletext = afiletext.Replace("none", "None");
-            afiletext = afiletext.Replace("connection", "Connection");
-            afiletext = afiletext.Replace("error", "Error");
+            afiletext = afiletext.Replace(">absolutelyWorthless<", ">AbsolutelyWorthless<");
+            afiletext = afiletext.Replace(">agent<", ">Agent<");
+            afiletext = afiletext.Replace(">call<", ">Call<");
+            afiletext = afiletext.Replace(">advanced<", ">Advanced<");
+            afiletext = afiletext.Replace(">none<", ">None<");
+            afiletext = afiletext.Replace(">connection<", ">Connection<");
+            afiletext = afiletext.Replace(">error<", ">Error<");
             return afiletext;
         }
 

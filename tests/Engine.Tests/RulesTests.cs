@@ -40,6 +40,23 @@ namespace Engine.Tests
         }
 
         [Fact]
+        public void SavedDataDumpReconnectionAndValuesHoldingListedWordsAreLoadedAsSaved()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<ConfigurationSettings><UserId>callcentre</UserId><AllowDataDumpReconnection>false</AllowDataDumpReconnection></ConfigurationSettings>");
+            try
+            {
+                ConfigurationSettings settings = ConfigurationSettings.OpenSettings(file);
+                Assert.Equal("callcentre", settings.UserId);
+                Assert.False(settings.AllowDataDumpReconnection);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void RealTimeServiceUrlWithANumericAddressGivesItsHostPortAndPath()
         {
             ConfigurationSettings settings = new ConfigurationSettings();
