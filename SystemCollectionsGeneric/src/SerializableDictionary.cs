@@ -499,7 +499,8 @@ namespace System.Collections.Generic
 				}
 			}
 			catch
-			{	// do nothing. let the calling code assume a successful save.
+			{	// let the calling code handle the failed save.
+				throw;
 			}
 
 		}

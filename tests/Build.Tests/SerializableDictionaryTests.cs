@@ -36,5 +36,14 @@ namespace Build.Tests
 
             Assert.Equal(2, read["sales"].Agents);
         }
+
+        [Fact]
+        public void SavingIntoAFolderThatIsNotThereFails()
+        {
+            var store = new DictionaryApplicationData<string, int>(Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"), "store"));
+            store.Add("queue", 3);
+
+            Assert.ThrowsAny<IOException>(() => store.Save());
+        }
     }
 }
