@@ -1339,7 +1339,7 @@ namespace Galdevia.Sbcc.RealTimeStatsEngine.Cache.StatsCache
                         }
                         else
                         {
-                            _agentStat.AccumulatedStateTimes.Add(prevById, prevDT);
+                            _agentStat.AccumulatedStateTimes.Add(prevById, DateTime.MinValue.Add(agentStateChangeTimeDiff));
                         }
                     }
                 }
