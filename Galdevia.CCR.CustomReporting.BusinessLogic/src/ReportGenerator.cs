@@ -2685,19 +2685,19 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                     switch (fieldMinutes)
                     {
                         case 15:
-                            fieldDerived = "=" + fieldDerived + " + \" \" + TimeSerial(Hour(" + fieldDerived + "), Switch(Minute(" + fieldDerived + ") < 15, 0, Minute(" + fieldDerived + ") >= 15 And Minute(" + fieldDerived + ") < 30, 15, Minute(" + fieldDerived + ") >= 30 And Minute(" + fieldDerived + ") < 45, 30, True, 45), 0)";
+                            fieldDerived = "=DateValue(" + fieldDerived + ") + \" \" + TimeSerial(Hour(" + fieldDerived + "), Switch(Minute(" + fieldDerived + ") < 15, 0, Minute(" + fieldDerived + ") >= 15 And Minute(" + fieldDerived + ") < 30, 15, Minute(" + fieldDerived + ") >= 30 And Minute(" + fieldDerived + ") < 45, 30, True, 45), 0)";
                             break;
 
                         case 30:
-                            fieldDerived = "=" + fieldDerived + " + \" \" + TimeSerial(Hour(" + fieldDerived + "), Switch(Minute(" + fieldDerived + ") < 30, 0, True, 30), 0)";
+                            fieldDerived = "=DateValue(" + fieldDerived + ") + \" \" + TimeSerial(Hour(" + fieldDerived + "), Switch(Minute(" + fieldDerived + ") < 30, 0, True, 30), 0)";
                             break;
 
                         case 60:
-                            fieldDerived = "=" + fieldDerived + " + \" \" + TimeSerial(Hour(" + fieldDerived + "), 0, 0)";
+                            fieldDerived = "=DateValue(" + fieldDerived + ") + \" \" + TimeSerial(Hour(" + fieldDerived + "), 0, 0)";
                             break;
 
                         case (60 * 24):
-                            fieldDerived = "=" + fieldDerived;
+                            fieldDerived = "=DateValue(" + fieldDerived + ")";
                             break;
 
                         case (60 * 24 * 7):

@@ -29,7 +29,7 @@ namespace Reporting.Tests
 
         internal static void AddAgentTable(string path, params string[] fields)
         {
-            AddAgentTable(path, ReportGenerator.NO_GROUPING, 0, new List<string>(), new List<string>(), new List<bool>(), new List<bool>(), fields);
+            AddAgentTable(path, ReportGenerator.NO_GROUPING, 0, false, new List<string>(), new List<string>(), new List<bool>(), new List<bool>(), fields);
         }
 
         private static ReportGenerator AgentGenerator(string path)
@@ -39,6 +39,7 @@ namespace Reporting.Tests
                 { "Agents", new List<ReportGenerator.DataFieldValue>
                     {
                         new ReportGenerator.DataFieldValue("Agent Name", "s12", null),
+                        new ReportGenerator.DataFieldValue("Login Time", "d1", null),
                         new ReportGenerator.DataFieldValue("Calls Answered", "c11", null),
                         new ReportGenerator.DataFieldValue("Calls Lost", "c12", null),
                     } }
@@ -52,14 +53,14 @@ namespace Reporting.Tests
             return new ReportGenerator(path, dataSetFields, derived, filters, queries);
         }
 
-        private static void AddAgentTable(string path, string groupField, int groupMinutes, List<string> summaryCaptions, List<string> summaryFields,
-            List<bool> summaryGroups, List<bool> summaryTables, params string[] fields)
+        private static void AddAgentTable(string path, string groupField, int groupMinutes, bool groupSafeConvert, List<string> summaryCaptions,
+            List<string> summaryFields, List<bool> summaryGroups, List<bool> summaryTables, params string[] fields)
         {
             using (var generator = AgentGenerator(path))
             {
                 double height;
                 generator.AddTable("AgentTable", 6, 0.5, 0, "Agents", fields.ToList(), ReportGenerator.NO_FILTER,
-                    groupField, groupMinutes, false, false, false, ReportGenerator.DEFAULT_SORT, ReportGenerator.NO_SORT, SortDirection.Ascending,
+                    groupField, groupMinutes, false, groupSafeConvert, false, ReportGenerator.DEFAULT_SORT, ReportGenerator.NO_SORT, SortDirection.Ascending,
                     SortDirection.Ascending, summaryCaptions, summaryFields, summaryFields.Select(x => "Sum").ToList(), summaryGroups,
                     summaryTables, false, false, 0, string.Empty, string.Empty,
                     false, "#ffffff", "#000000", "#cccccc", "#000000", false,
@@ -98,7 +99,7 @@ namespace Reporting.Tests
             string path = WriteTemplate();
             try
             {
-                AddAgentTable(path, "Agent Name", 60 * 24 * 7, new List<string> { "GroupOnly", "TableOnly" }, new List<string> { "Calls Answered", "Calls Lost" },
+                AddAgentTable(path, "Agent Name", 60 * 24 * 7, false, new List<string> { "GroupOnly", "TableOnly" }, new List<string> { "Calls Answered", "Calls Lost" },
                     new List<bool> { true, false }, new List<bool> { false, true }, "Agent Name", "Calls Answered", "Calls Lost");
 
                 string rdl = File.ReadAllText(path);
@@ -121,6 +122,22 @@ namespace Reporting.Tests
                     Assert.Equal("Agent Name", group);
                     Assert.Equal(60 * 24 * 7, minutes);
                 }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void DayGroupingWithSafeConversionGroupsByTheDate()
+        {
+            string path = WriteTemplate();
+            try
+            {
+                AddAgentTable(path, "Login Time", 60 * 24, true, new List<string>(), new List<string>(), new List<bool>(), new List<bool>(), "Agent Name", "Login Time");
+                Assert.Contains("<GroupExpression>=IIF(IsNothing(Code.FormatOptionalDateTime(Fields!Login_Time.Value)), Nothing, DateValue(Code.FormatOptionalDateTime(Fields!Login_Time.Value)))</GroupExpression>",
+                    File.ReadAllText(path));
             }
             finally
             {
