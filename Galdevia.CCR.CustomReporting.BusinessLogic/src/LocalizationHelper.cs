@@ -142,6 +142,12 @@ namespace Galdevia.CCR.CustomReporting.BusinessLogic
                     baseResourcesCacheTable = m_baseResourcesTable;
                 }
                 }
+
+                // A culture with no resource file of its own reads the base en-US texts.
+                if (selectedResourcesCacheTable == null)
+                {
+                    selectedResourcesCacheTable = baseResourcesCacheTable;
+                }
 				
 				// A lookup happens only when both the selected and the base tables have rows;
 				// otherwise the default value stays.

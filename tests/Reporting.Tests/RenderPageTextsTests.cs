@@ -21,5 +21,13 @@ namespace Reporting.Tests
             Assert.Contains(">A problem was encountered whilst rendering the custom report '' with key '" + key + "'", refused);
             Assert.DoesNotContain("UNDEFINED", pending + refused);
         }
+
+        [Fact]
+        public void ALanguageWithoutItsOwnResourcesShowsTheBaseTexts()
+        {
+            string pending = CustomReportingServiceTests.Get("RenderPending.aspx?ReportKey=" + Guid.NewGuid() + "&ReportLanguage=en-GB");
+            Assert.Contains(">Report pending</span>", pending);
+            Assert.DoesNotContain("UNDEFINED", pending);
+        }
     }
 }
