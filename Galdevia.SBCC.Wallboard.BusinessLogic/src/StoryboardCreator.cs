@@ -579,9 +579,9 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
         }
         /// <summary>
         /// Spins a projection property from startAngle to newAngle and repeats forever. No cleanup
-        /// is scheduled, so the caller must pass the storyboard to ReleaseStoryboard to stop it.
+        /// is scheduled: the storyboard is returned, and the caller stops it.
         /// </summary>
-        public static void AnimatePlaneProjection(PlaneProjection projection, string propertyName,
+        public static Storyboard AnimatePlaneProjection(PlaneProjection projection, string propertyName,
                                                     int startAngle, int newAngle, int durationMs)
         {
             // We are doing a projection rotation animation - create a storyboard
@@ -601,6 +601,7 @@ namespace Galdevia.SBCC.Wallboard.BusinessLogic
 
             // Begin the animation
             storyboard.Begin();
+            return storyboard;
         }
 
         /// <summary>

@@ -341,6 +341,7 @@ namespace WallboardApplication
                             if (dockPanel.Projection != null)
                             {
                                 dockPanel.Projection = null;
+                                StopProjectionStoryboards(dockPanel);
                             }
                             else
                             {
@@ -358,9 +359,10 @@ namespace WallboardApplication
                                 // All three axes turn a full 360 degrees over 4000 ms. Z starts at
                                 // -45 to match the initial RotationZ, so the animation has no
                                 // jump.
-                                StoryboardCreator.AnimatePlaneProjection(projection, "(PlaneProjection.RotationX)", 0, 360, 4000);
-                                StoryboardCreator.AnimatePlaneProjection(projection, "(PlaneProjection.RotationY)", 0, 360, 4000);
-                                StoryboardCreator.AnimatePlaneProjection(projection, "(PlaneProjection.RotationZ)", -45, (-45) + 360, 4000);
+                                m_projectionStoryboards[dockPanel] = new Storyboard[] {
+                                    StoryboardCreator.AnimatePlaneProjection(projection, "(PlaneProjection.RotationX)", 0, 360, 4000),
+                                    StoryboardCreator.AnimatePlaneProjection(projection, "(PlaneProjection.RotationY)", 0, 360, 4000),
+                                    StoryboardCreator.AnimatePlaneProjection(projection, "(PlaneProjection.RotationZ)", -45, (-45) + 360, 4000) };
 
                                 // Test stating update for stats
                                 if (dockPanel.Content is QueueStatisticCellControl)
@@ -382,6 +384,20 @@ namespace WallboardApplication
             {
                 // Releasing either modifier abandons a partly typed sequence.
                 m_animateKeyStep = 0;
+            }
+        }
+
+        /// <summary>
+        /// Stops the spin the key sequence started on a panel, if any
+        /// </summary>
+        private void StopProjectionStoryboards(DragDockPanel panel)
+        {
+            Storyboard[] storyboards;
+            if (m_projectionStoryboards.TryGetValue(panel, out storyboards))
+            {
+                foreach (Storyboard storyboard in storyboards)
+                    storyboard.Stop();
+                m_projectionStoryboards.Remove(panel);
             }
         }
 

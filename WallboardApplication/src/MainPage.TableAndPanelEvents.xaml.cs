@@ -309,6 +309,7 @@ namespace WallboardApplication
             DragDockPanel p = sender as DragDockPanel;
             if (null != p)
             {
+                StopProjectionStoryboards(p);
                 if (p.Content is IMovableEntityCell)
                 {
                     IMovableEntityCell entity = p.Content as IMovableEntityCell;

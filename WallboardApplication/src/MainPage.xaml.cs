@@ -104,6 +104,12 @@ namespace WallboardApplication
         private int m_animateKeyStep;
 
         /// <summary>
+        /// Spinning storyboards of each panel the key sequence turned, stopped when it turns the
+        /// panel back or the panel closes
+        /// </summary>
+        private readonly Dictionary<DragDockPanel, Storyboard[]> m_projectionStoryboards = new Dictionary<DragDockPanel, Storyboard[]>();
+
+        /// <summary>
         /// True if in design mode
         /// </summary>
         private bool m_designMode;
