@@ -229,8 +229,8 @@ namespace Galdevia.Sbcc.IPOffice
                 base.EExtensionEvent += new ExtensionEvent(_extensionEvent);
                 if (_sessionhandler != null)
                 {
-                    // It is attached to the current session handler only. A handler created later
-                    // by InitialiseConnectionManager does not get it.
+                    // It is attached to the current session handler. A handler created later by
+                    // InitialiseConnectionManager gets it from the base event.
                     _sessionhandler.eExtensionEvent += new ExtensionEvent(_extensionEvent);
                 }
             }
@@ -450,6 +450,7 @@ namespace Galdevia.Sbcc.IPOffice
         /// </summary>
         ~IPOfficeDataConnector()
         {
+            if (waitForShutdown != null) waitForShutdown.Close();
         }
 
         #endregion
@@ -1027,9 +1028,6 @@ namespace Galdevia.Sbcc.IPOffice
         public override bool ShutDown()
         {
             StopRetryingConnection();
-            // After Close, ShutdownAsync and ShutdownSessionIfAny can no longer use this event,
-            // because waiting on or setting a closed handle throws.
-            if (waitForShutdown != null) waitForShutdown.Close();
             try
             {
                 if (_mainThread != null)
@@ -1362,8 +1360,10 @@ namespace Galdevia.Sbcc.IPOffice
             {
                 _connectionManager = manager;
                 // This replaces the session handler. Event handlers attached through
-                // EExtensionEvent and ECallEvent before this point stay on the old handler.
+                // EExtensionEvent and ECallEvent before this point are attached to the new one.
                 _sessionhandler = new SessionHandler(manager, this);
+                _sessionhandler.eExtensionEvent += base.EExtensionEvent;
+                _sessionhandler.eCallEvent += base.ECallEvent;
                 // A connector that already has an Id is not added to the manager again on
                 // re-initialisation.
                 if (this.Id < 0)
@@ -1507,12 +1507,10 @@ namespace Galdevia.Sbcc.IPOffice
                         int ipts = Convert.ToInt32(mc[3].Value);
                     }
 
-                    // Each part is compared on its own, not as an ordered tuple. With a minimum of
-                    // 9.1.0, the version 9.1.4 passes. A higher major with a lower minor, such as
-                    // 10.0.x against 9.1.0, gives false.
-                    valid = (minimumCompatibleVersion.MajorVersion <= major &&
-                             minimumCompatibleVersion.MinorVersion <= minor &&
-                             !(minimumCompatibleVersion.ReleaseVersion > release));
+                    // The parts are compared in order, major first. With a minimum of 9.1.0, the
+                    // versions 9.1.4 and 10.0.x pass and 9.0.9 fails.
+                    valid = new Version(major, minor, release) >= new Version(minimumCompatibleVersion.MajorVersion,
+                        minimumCompatibleVersion.MinorVersion, minimumCompatibleVersion.ReleaseVersion);
                     // The name and version are pushed to the connection manager only when the
                     // check fails, and only if they differ from the values last stored in _name
                     // and _firmwareVersion.
@@ -1949,12 +1947,9 @@ namespace Galdevia.Sbcc.IPOffice
             }
             else
             {
-                // This only waits while the thread state is exactly Running. A thread that is
-                // sleeping, blocked or waiting ends the wait at once.
-                while (_mainThread.ThreadState == ThreadState.Running)
-                {
-                    Thread.Sleep(5);
-                }
+                // This waits, at most _maxWaitTimeinMilliSeconds, until the thread has ended,
+                // also while it is sleeping, blocked or waiting.
+                _mainThread.Join(_maxWaitTimeinMilliSeconds);
             }
         }
 
@@ -1970,8 +1965,8 @@ namespace Galdevia.Sbcc.IPOffice
                 ClearPendingUpdatesForThisSession();
                 CurrentConnectionManager.ResetDataPump(SwitchIdentifier);
                 CurrentConnectionManager.ResetDeviceHandlers(SwitchIdentifier);
-                // InitialiseConnectionManager builds a new SessionHandler. Handlers attached to
-                // the old one are not moved to it.
+                // InitialiseConnectionManager builds a new SessionHandler and attaches the
+                // connector's extension and call handlers to it.
                 InitialiseConnectionManager(CurrentConnectionManager);
                 // The identifier is applied again after re-initialisation so that the new session
                 // handler gets it through the SwitchIdentifier setter.
@@ -2039,17 +2034,16 @@ namespace Galdevia.Sbcc.IPOffice
         {
             // Check if modifying
 
-            if (IsModifying) return;
-
-            // If not, continue
-
-            Thread.Sleep(_currentSettings.BusinessRules.ReconnectionRetryTime*1000); // milliseconds
-
-            // A failed attempt sleeps and then calls this method again, so each retry adds a stack
-            // frame on the retry thread. The loop stops only on success, on IsModifying, or when
-            // the thread is aborted.
-            if (ValidateAndConnect(_connectionSettings) != ConnectorStatus.Connect)
+            while (!IsModifying)
             {
+                // If not, continue
+
+                Thread.Sleep(_currentSettings.BusinessRules.ReconnectionRetryTime*1000); // milliseconds
+
+                // A failed attempt sleeps and then tries again. The loop stops only on success, on
+                // IsModifying, or when the thread is aborted.
+                if (ValidateAndConnect(_connectionSettings) == ConnectorStatus.Connect) return;
+
                 // The count is reset to 0 once it passes the limit, so the exceeded notice fires
                 // every MaximumNumberOfRetriesBeforeShutdown + 1 failures and retries go on. With
                 // a limit of 3, the notice fires on the 4th, 8th and 12th failure.
@@ -2057,8 +2051,6 @@ namespace Galdevia.Sbcc.IPOffice
 
                 if (RetryCountExceeded())
                     NotifyReconnectCountExceeded();
-
-                RetryConnection();
             }
         }
 
@@ -2279,8 +2271,7 @@ namespace Galdevia.Sbcc.IPOffice
                 _sessionhandler.ShutDown();
                 UnRegisterDataAnalyser();
             }
-            // Signals ShutdownAsync that the shutdown is done. If ShutDown has already closed the
-            // event, calling Set throws.
+            // Signals ShutdownAsync that the shutdown is done.
             if (waitForShutdown != null) waitForShutdown.Set();
         }
         

@@ -87,5 +87,18 @@ namespace Engine.Tests
                 connector.ShutDown();
             }
         }
+
+        [Fact]
+        public void AShutDownConnectorCanStillBeModified()
+        {
+            CommonConnector connector = NewConnector();
+            connector.ShutDown();
+            ConnectionSettings settings = new ConnectionSettings();
+            // A documentation address: no switch answers there.
+            settings.Switch = "192.0.2.1";
+            settings.User = "sbcc";
+            settings.Password = "sbcc";
+            Assert.Equal(ConnectorStatus.CouldNotFindSCN, connector.ModifyCurrentSwitch(-1, settings));
+        }
     }
 }

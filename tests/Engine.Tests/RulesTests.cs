@@ -135,5 +135,13 @@ namespace Engine.Tests
                 null, new[] { typeof(string), typeof(string), typeof(string), typeof(string) }, null);
             Assert.False((bool)start.Invoke(new Galdevia.Sbcc.IPOffice.IPOfficeDataConnector(null), new object[] { "pbx.example", "50804", "sbcc", "sbcc" }));
         }
+
+        [Fact]
+        public void ASwitchWithAHigherMajorAndALowerMinorVersionIsCompatible()
+        {
+            MethodInfo compatible = typeof(Galdevia.Sbcc.IPOffice.IPOfficeDataConnector).GetMethod("IsCompatibleIPOffice", BindingFlags.NonPublic | BindingFlags.Instance);
+            Galdevia.IPOffice.WhoIs2.Model.LocatedIPOffice ipo = new Galdevia.IPOffice.WhoIs2.Model.LocatedIPOffice { Name = "PBX", Version = "10.0.4" };
+            Assert.True((bool)compatible.Invoke(new Galdevia.Sbcc.IPOffice.IPOfficeDataConnector(null), new object[] { new SwitchVersion(9, 1, 0), ipo }));
+        }
     }
 }
