@@ -2,8 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Xml.Linq;
+using Galdevia.SBCC.Diagnostics;
+using Galdevia.SBCC.Security;
+using Galdevia.SBCC.WallboardMessageBroker.DataAccess;
+using Galdevia.SBCC.WallboardMessageBroker.DataAccess.historicalReportingService;
 using Galdevia.SBCC.WallboardMessageBroker.DataContracts;
 using Xunit;
 
@@ -145,6 +150,55 @@ namespace Broker.Tests
             string run = m_historical.AllLastRunTasks().Single(r => r.Contains("<ReportName>" + name + "</ReportName>"));
             // the broker's TaskSuccess travels as the contract's Success
             Assert.Contains("<SuccessCode>Success</SuccessCode>", run);
+        }
+
+        [Fact]
+        public void ReportOutlastingTheOperationTimeoutIsATimeout()
+        {
+            // the broker's agent, in a domain whose settings send it to a listener that takes the call and never answers
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string config = Path.Combine(Path.GetTempPath(), "broker-tests-timeout-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, TestHost.ConfigXml(TestHost.Setting("HistoricalReportingWebServiceAddress",
+                "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/HistoricalReportingService.asmx")));
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            setup.ConfigurationFile = config;
+            AppDomain domain = AppDomain.CreateDomain("run status agent", null, setup);
+            try
+            {
+                TimeoutCaller caller = (TimeoutCaller)domain.CreateInstanceAndUnwrap(typeof(TimeoutCaller).Assembly.FullName, typeof(TimeoutCaller).FullName);
+                Assert.Equal(ServiceException.ServiceExceptionType.TimeoutOnOperation.ToString(), caller.AddLastRunReport());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                listener.Stop();
+                File.Delete(config);
+            }
+        }
+
+        public sealed class TimeoutCaller : MarshalByRefObject
+        {
+            /// <summary>Reports a run with a 2 second timeout; returns the ServiceException's type, or the other exception's name.</summary>
+            public string AddLastRunReport()
+            {
+                try
+                {
+                    using (HistoricalReportingServiceAgent agent = new HistoricalReportingServiceAgent("wallboard", SecurityCommon.CreateSecureString("pw"), 2000, true))
+                    {
+                        agent.AddLastRunReport(new LastRunReport());
+                        return "no exception";
+                    }
+                }
+                catch (ServiceException e)
+                {
+                    return e.Type.ToString();
+                }
+                catch (Exception e)
+                {
+                    return e.GetType().FullName;
+                }
+            }
         }
     }
 }

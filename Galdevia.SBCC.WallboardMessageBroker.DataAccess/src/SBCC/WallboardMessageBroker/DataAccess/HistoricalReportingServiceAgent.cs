@@ -21,8 +21,8 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
 {
     /// <summary>
     /// Wraps the generated historical reporting client. Each operation forwards to the proxy and
-    /// turns a communication failure into a typed error through HandleException. All calls share
-    /// one proxy, which lasts until Dispose.
+    /// turns a communication failure or timeout into a typed error through HandleException. All
+    /// calls share one proxy, which lasts until Dispose.
     /// </summary>
     public sealed class HistoricalReportingServiceAgent : ServiceAgentBase, IHistoricalReportingAgent, IDisposable
     {
@@ -167,6 +167,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.ListReports failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.ListReports failed", ex);
+            }
         }
 
         public ReportParameters LoadStandardReportParameterDataset(int reportID)
@@ -193,6 +197,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.LoadStandardReportParameterDataset failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.LoadStandardReportParameterDataset failed", ex);
+            }
         }
 
         public ReportSavedParameters LoadSavedReportParameterSet(int reportParameterID, int userID)
@@ -202,6 +210,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.LoadSavedReportParameterSet(reportParameterID, userID);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.LoadSavedReportParameterSet failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.LoadSavedReportParameterSet failed", ex);
             }
@@ -221,6 +233,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.SaveReportParamaters failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.SaveReportParamaters failed", ex);
+            }
         }
 
         public LastRunReport[] GetLastRunReports(int userID)
@@ -230,6 +246,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetLastRunReports(userID);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetLastRunReports failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetLastRunReports failed", ex);
             }
@@ -245,6 +265,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.GetAllLastRunTasks failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetAllLastRunTasks failed", ex);
+            }
         }
 
         public byte[] GetReportFileContent(ReportKind kind, ReportSavedParameters savedParameters, string connectionId, int priority)
@@ -254,6 +278,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetReportFileContent(kind, savedParameters, connectionId, priority);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetReportFileContent failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetReportFileContent failed", ex);
             }
@@ -273,6 +301,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.GetReportFilePath failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetReportFilePath failed", ex);
+            }
             catch (System.Net.WebException wex)
             {
                 throw HandleException("HistoricalReportingService.GetReportFilePath failed", wex);
@@ -289,6 +321,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.InitializeReportFileContent failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.InitializeReportFileContent failed", ex);
+            }
         }
 
         public void CancelReportFileContent(string connectionId)
@@ -298,6 +334,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 serviceProxy.CancelReportFileContent(connectionId);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.CancelReportFileContent failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.CancelReportFileContent failed", ex);
             }
@@ -313,6 +353,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.GetReportConnectionActiveSize failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetReportConnectionActiveSize failed", ex);
+            }
         }
 
         public int GetReportConnectionQueueSize()
@@ -322,6 +366,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetReportConnectionQueueSize();
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetReportConnectionQueueSize failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetReportConnectionQueueSize failed", ex);
             }
@@ -337,6 +385,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.GetTargetValues failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetTargetValues failed", ex);
+            }
         }
 
         public ReportTargetFilter[] GetTargetFilters()
@@ -346,6 +398,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetTargetFilters();
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetTargetFilters failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetTargetFilters failed", ex);
             }
@@ -361,6 +417,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.SaveReportParameters failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.SaveReportParameters failed", ex);
+            }
         }
 
         public void UpdateReportParameters(ReportSavedParameters updatedParameters)
@@ -370,6 +430,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 serviceProxy.UpdateReportParameters(updatedParameters);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.UpdateReportParameters failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.UpdateReportParameters failed", ex);
             }
@@ -385,6 +449,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.AddLastRunReport failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.AddLastRunReport failed", ex);
+            }
         }
 
         public int DeleteSavedReport(int reportParameterID, int userID)
@@ -397,6 +465,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.DeleteSavedReport failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.DeleteSavedReport failed", ex);
+            }
         }
 
         public ScheduledReport[] GetScheduledReports(int userID)
@@ -406,6 +478,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetScheduledReports(userID);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetScheduledReports failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetScheduledReports failed", ex);
             }
@@ -432,6 +508,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.GetScheduleProperties failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetScheduleProperties failed", ex);
+            }
         }
 
         public void UpdateScheduleProperties(ScheduledReport scheduledReport)
@@ -444,6 +524,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.UpdateScheduleProperties failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.UpdateScheduleProperties failed", ex);
+            }
         }
 
         public MaintenanceTask[] GetMaintenanceTasks()
@@ -453,6 +537,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetMaintenanceTasks();
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetMaintenanceTasks failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetMaintenanceTasks failed", ex);
             }
@@ -479,6 +567,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.GetMaintenanceProperties failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetMaintenanceProperties failed", ex);
+            }
         }
 
         public int SetMaintenanceProperties(MaintenanceTask maintenanceTask)
@@ -491,6 +583,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.SetMaintenanceProperties failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.SetMaintenanceProperties failed", ex);
+            }
         }
 
         public void DeleteMaintenance(int taskID)
@@ -500,6 +596,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 serviceProxy.DeleteMaintenance(taskID);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.DeleteMaintenance failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.DeleteMaintenance failed", ex);
             }
@@ -519,6 +619,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
             {
                 throw HandleException("HistoricalReportingService.Restart failed", ex);
             }
+            catch (TimeoutException ex)
+            {
+                throw HandleException("HistoricalReportingService.Restart failed", ex);
+            }
         }
 
         public string[] GetCLIs(ReportParameterBase reportParameters)
@@ -528,6 +632,10 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return serviceProxy.GetCLIs(reportParameters);
             }
             catch (CommunicationException ex)
+            {
+                throw HandleException("HistoricalReportingService.GetCLIs failed", ex);
+            }
+            catch (TimeoutException ex)
             {
                 throw HandleException("HistoricalReportingService.GetCLIs failed", ex);
             }
@@ -567,7 +675,7 @@ namespace Galdevia.SBCC.WallboardMessageBroker.DataAccess
                 return new ServiceException(message, ServiceException.ServiceExceptionType.UserCancelledOperation);
             }
             else
-                if (strMessage.Contains("operation has timed out") || strMessage.Contains("the timeout period elapsed") || ex is System.InvalidOperationException)
+                if (ex is TimeoutException || strMessage.Contains("operation has timed out") || strMessage.Contains("the timeout period elapsed") || ex is System.InvalidOperationException)
                 {
                     return new ServiceException(message, ServiceException.ServiceExceptionType.TimeoutOnOperation);
                 }
