@@ -1,10 +1,13 @@
+using System;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace WebSite.Tests
 {
     /// <summary>Download/ExportToFile.aspx by path: a report in the custom reports folder is sent; another file of the
-    /// site is not.</summary>
+    /// site is not. By key: the file registered under it is sent once.</summary>
     [Collection("site")]
     public class ExportToFileTests
     {
@@ -29,6 +32,30 @@ namespace WebSite.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void AFileIsSentByItsKeyOnce()
+        {
+            // the custom reports page registers the base report archive of the site's copy for download by key
+            string archive = Path.Combine(Path.GetTempPath(), "website-tests-site-" + Site.SitePort, "Supervisor", "HistoricalReports", "RDL", "CCR Base and Sample Custom Reports.zip");
+            File.WriteAllText(archive, "base reports");
+            try
+            {
+                Browser admin = PageTests.LogOnAdministrator();
+                admin.Get("/Supervisor/HistoricalReports/CustomReports.aspx");
+                string link = new Uri(WebUtility.HtmlDecode(Regex.Match(admin.Html, "href=\"([^\"]*filekey=[^\"]*)\"").Groups[1].Value)).PathAndQuery;
+
+                admin.Get(link);
+                Assert.Equal("base reports", admin.Html);
+
+                admin.Get(link);
+                Assert.Contains("/ErrorReporting/DisplayError.aspx", admin.Url);
+            }
+            finally
+            {
+                File.Delete(archive);
             }
         }
     }

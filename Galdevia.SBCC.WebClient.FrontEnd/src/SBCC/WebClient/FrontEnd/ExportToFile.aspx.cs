@@ -55,6 +55,7 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                         if (m_registeredFiles.ContainsKey(filekey))
                         {
                             string filepath = m_registeredFiles[Request.QueryString["filekey"]];
+                            m_registeredFiles.Remove(filekey);
                             if (File.Exists(filepath))
                             {
                                 string contentType = Request.QueryString["contentType"];
@@ -68,8 +69,6 @@ namespace Galdevia.SBCC.WebClient.FrontEnd
                             {
                                 WebController.ReportError("Invalid file path was provided to download by key");
                             }
-
-                            m_registeredFiles.Remove(filekey);
                         }
                         else
                         {
