@@ -180,13 +180,17 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         public ReportList ListReports(int userID)
         {
             // Only CommunicationException and its subtypes, such as SecurityAccessDeniedException
-            // and fault exceptions, are translated by HandleException. Every other exception type
-            // reaches the caller unchanged; the same holds for the methods below.
+            // and fault exceptions, and TimeoutException are translated by HandleException. Every
+            // other exception type reaches the caller unchanged; the same holds for the methods below.
             try
             {
                 return serviceProxy.ListReports(userID);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.ListReports failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.ListReports failed", e);
             }
@@ -218,6 +222,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.LoadStandardReportParameterDataset failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.LoadStandardReportParameterDataset failed", e);
+            }
         }
 
         /// <summary>
@@ -233,6 +241,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.LoadSavedReportParameterSet(reportParameterID, userID);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.LoadSavedReportParameterSet failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.LoadSavedReportParameterSet failed", e);
             }
@@ -254,6 +266,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.SaveReportParamaters failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.SaveReportParamaters failed", e);
+            }
         }
 
         /// <summary>
@@ -271,6 +287,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetLastRunReports failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetLastRunReports failed", e);
+            }
         }
 
         /// <summary>
@@ -284,6 +304,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.GetAllLastRunTasks();
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetAllLastRunTasks failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetAllLastRunTasks failed", e);
             }
@@ -306,6 +330,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetReportFileContent failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetReportFileContent failed", e);
+            }
             catch (WebException e)
             {
                 throw HandleException("HistoricalReportingService.GetReportFileContent failed", e);
@@ -320,14 +348,18 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
         /// <returns>the server-side path</returns>
         public string GetReportFilePath(ReportSavedParameters savedParameters, string connectionId, int priority)
         {
-            // Catches WebException as well as CommunicationException, as GetReportFileContent
-            // does. connectionId is the value CancelReportFileContent takes to cancel or dequeue
-            // this request.
+            // Catches WebException as well as CommunicationException and TimeoutException, as
+            // GetReportFileContent does. connectionId is the value CancelReportFileContent takes to
+            // cancel or dequeue this request.
             try
             {
                 return serviceProxy.GetReportFilePath(savedParameters, connectionId, priority);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetReportFilePath failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetReportFilePath failed", e);
             }
@@ -350,6 +382,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.InitializeReportFileContent failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.InitializeReportFileContent failed", e);
+            }
 
         }
 
@@ -368,6 +404,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.CancelReportFileContent failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.CancelReportFileContent failed", e);
+            }
         }
 
         /// <summary>
@@ -383,6 +423,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetReportConnectionActiveSize failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetReportConnectionActiveSize failed", e);
+            }
         }
 
         /// <summary>
@@ -395,6 +439,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.GetReportConnectionQueueSize();
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetReportConnectionQueueSize failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetReportConnectionQueueSize failed", e);
             }
@@ -416,6 +464,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetTargetValues failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetTargetValues failed", e);
+            }
         }
 
         /// <summary>
@@ -432,6 +484,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetAllSupervisors failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetAllSupervisors failed", e);
+            }
         }
 
         /// <summary>
@@ -445,6 +501,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.GetTargetFilters();
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetTargetFilters failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetTargetFilters failed", e);
             }
@@ -465,6 +525,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.SaveReportParameters failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.SaveReportParameters failed", e);
+            }
         }
 
         /// <summary>
@@ -481,6 +545,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.UpdateReportParameters failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.UpdateReportParameters failed", e);
+            }
         }
 
         /// <summary>
@@ -493,6 +561,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 serviceProxy.AddLastRunReport(lastRunReport);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.AddLastRunReport failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.AddLastRunReport failed", e);
             }
@@ -512,6 +584,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.DeleteSavedReport failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.DeleteSavedReport failed", e);
+            }
         }
 
         /// <summary>
@@ -524,6 +600,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.GetScheduledReports(userID);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetScheduledReports failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetScheduledReports failed", e);
             }
@@ -553,6 +633,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetScheduleProperties failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetScheduleProperties failed", e);
+            }
         }
 
         /// <summary>
@@ -568,6 +652,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.UpdateScheduleProperties failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.UpdateScheduleProperties failed", e);
+            }
         }
 
         /// <summary>
@@ -580,6 +668,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.GetMaintenanceTasks();
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetMaintenanceTasks failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetMaintenanceTasks failed", e);
             }
@@ -610,6 +702,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.GetMaintenanceProperties failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.GetMaintenanceProperties failed", e);
+            }
         }
 
         /// <summary>
@@ -624,6 +720,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.SetMaintenanceProperties(maintenanceTask);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.SetMaintenanceProperties failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.SetMaintenanceProperties failed", e);
             }
@@ -643,6 +743,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
             {
                 throw HandleException("HistoricalReportingService.DeleteMaintenance failed", e);
             }
+            catch (TimeoutException e)
+            {
+                throw HandleException("HistoricalReportingService.DeleteMaintenance failed", e);
+            }
         }
 
         /// <summary>
@@ -655,6 +759,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 serviceProxy.Restart();
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.Restart failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.Restart failed", e);
             }
@@ -671,6 +779,10 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 return serviceProxy.GetCLIs(reportParameters);
             }
             catch (CommunicationException e)
+            {
+                throw HandleException("HistoricalReportingService.GetCLIs failed", e);
+            }
+            catch (TimeoutException e)
             {
                 throw HandleException("HistoricalReportingService.GetCLIs failed", e);
             }
@@ -706,7 +818,7 @@ namespace Galdevia.SBCC.WebClient.ServiceAgents
                 {
                     return new ServiceException(message, ServiceException.ServiceExceptionType.UserCancelledOperation);
                 }
-                else if (lowerMsg.Contains("operation has timed out") || lowerMsg.Contains("the timeout period elapsed") || ex is InvalidOperationException)
+                else if (ex is TimeoutException || lowerMsg.Contains("operation has timed out") || lowerMsg.Contains("the timeout period elapsed") || ex is InvalidOperationException)
                 {
                     return new ServiceException(message, ServiceException.ServiceExceptionType.TimeoutOnOperation);
                 }
