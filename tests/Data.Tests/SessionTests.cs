@@ -149,6 +149,46 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void ReplayLog_RewindToResumesAtTheReplayOffset()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "datatests_" + Guid.NewGuid().ToString("N") + ".slo");
+            SsiPeer peer = new SsiPeer();
+            peer.StartOfData(1).EndOfBlock();
+            peer.WriteSnapshotFile(path);
+            // A full update record (0xffff - 7 data bytes) and a second one; update byte i holds i % 251.
+            sbyte[] updates = new sbyte[71000];
+            for (int i = 0; i < updates.Length; i++)
+            {
+                updates[i] = (sbyte)(i % 251);
+            }
+            try
+            {
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite))
+                {
+                    util.ConfigFile log = new util.ConfigFile(fs, "rw");
+                    log.openNewRecord(util.ConfigFile.RECORD_TYPE_UPDATEMESSAGES);
+                    log.write(updates, 0, 0xffff - 7);
+                    log.openNewRecord(util.ConfigFile.RECORD_TYPE_UPDATEMESSAGES);
+                    log.write(updates, 0xffff - 7, updates.Length - (0xffff - 7));
+                    log.close();
+
+                    util.ConfigFile replay = new util.ConfigFile(fs, "r");
+                    sbyte[] read = new sbyte[4];
+                    replay.rewindTo(100);
+                    Assert.Equal(4, replay.readUpdateData(read, -1));
+                    Assert.Equal(updates[100], read[0]);
+                    replay.rewindTo(70000);
+                    Assert.Equal(4, replay.readUpdateData(read, -1));
+                    Assert.Equal(updates[70000], read[0]);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void StartOnline_LogsInWithHmacAndDecodesTheInitialData()
         {
             RecordingListener listener = new RecordingListener();

@@ -768,7 +768,7 @@ namespace util
 							recordOffset = 0L;
 						}
 						this.lCurrentUpdateRecPos =
-						    this.lFirstUpdateRecPos + ((this.iCurrentUpdateRecNumber - 1)*0xffff);
+						    this.lFirstUpdateRecPosStored + ((this.iCurrentUpdateRecNumber - 1)*0xffff);
 						this.seek(this.lCurrentUpdateRecPos);
 						this.read(buf);
 						if ((buf[0] != 0x71) && (buf[0] != 0x70))
@@ -840,6 +840,7 @@ namespace util
 		public virtual void rewindTo(long bytesReplayed)
 		{
 			this.bytesReplayed = bytesReplayed;
+			this.bFirstUpdateRecReplay = true;
 		}
 
 		public virtual void seek(long value)
