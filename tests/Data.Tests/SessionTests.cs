@@ -215,6 +215,26 @@ namespace Data.Tests
             }
         }
 
+        [Fact]
+        public void Snapshot_FileThatCannotBeOpenedFailsTheRequest()
+        {
+            using (SsiPeer peer = new SsiPeer())
+            {
+                peer.Serve(9190, "secret", answer => answer.Message(0).Text(Switch.ID_SWITCH_NAME, "Online").End());
+                main.Session session = new main.Session(true, true, false, false);
+                string path = Path.Combine(Path.GetTempPath(), "datatests_" + Guid.NewGuid().ToString("N"), "switch.ssh");
+                try
+                {
+                    Assert.True(session.startOnline("127.0.0.1", 9190, "sbcc", "secret", false, false, null));
+                    Assert.Throws<comm.SSACommException>(() => session.retrieveFullDataSnapshot(100, new java.io.File(path), false, null));
+                }
+                finally
+                {
+                    session.end();
+                }
+            }
+        }
+
         private static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
             DateTime until = DateTime.Now.AddSeconds(seconds);

@@ -806,6 +806,13 @@ namespace main
                                         {
                                             TraceLogger.LogException(e);
                                             TraceLogger.LogWarning(e.ToString());									
+                                            // The block is still decoded; at its end the waiting
+                                            // snapshot request fails, as the file was not written.
+                                            sme = (Session.SequenceMapEntry) sequenceMap[sequenceNo];
+                                            if (sme != null)
+                                            {
+                                                sme.setSSACommException(new comm.SSACommException(global::comm.SSACommException.NETIO_ERROR));
+                                            }
                                         }
                                     }
                                     // Logging follows the same steps as snapshot capture, but a
