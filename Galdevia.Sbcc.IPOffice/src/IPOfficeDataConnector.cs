@@ -134,7 +134,7 @@ namespace Galdevia.Sbcc.IPOffice
         /// <summary>
         /// The is modifying
         /// </summary>
-        private static bool _isModifying = false;
+        private bool _isModifying = false;
 
         /// <summary>
         /// The _modify sync object
@@ -598,7 +598,7 @@ namespace Galdevia.Sbcc.IPOffice
             {
                 if (_sessionhandler.CurrentDecoder != null)
                 {
-                    _sessionhandler.CurrentDecoder.GetConnecting();
+                    return _sessionhandler.CurrentDecoder.GetConnecting();
                 }
             }
             return false;
@@ -1345,8 +1345,6 @@ namespace Galdevia.Sbcc.IPOffice
             {
                 lock (statusSyncObject)
                 {
-                    // The flag is static, so setting it on one connector affects every connector
-                    // instance. The lock is per instance.
                     _isModifying = value;
                     if (_sessionhandler != null) _sessionhandler.IsModifying = value;
                 }

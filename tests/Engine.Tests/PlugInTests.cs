@@ -89,6 +89,28 @@ namespace Engine.Tests
         }
 
         [Fact]
+        public void EachConnectorKeepsItsOwnModifyingAndConnectingState()
+        {
+            CommonConnector first = NewConnector();
+            CommonConnector second = NewConnector();
+            try
+            {
+                first.IsModifying = true;
+                Assert.False(second.IsModifying);
+                first.SetConnecting(true);
+                Assert.True(first.GetConnecting());
+                Assert.False(second.GetConnecting());
+            }
+            finally
+            {
+                first.SetConnecting(false);
+                first.IsModifying = false;
+                first.ShutDown();
+                second.ShutDown();
+            }
+        }
+
+        [Fact]
         public void AShutDownConnectorCanStillBeModified()
         {
             CommonConnector connector = NewConnector();
