@@ -189,6 +189,29 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void StatusFileThatCannotBeReadIsNotReportedValid()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "datatests_" + Guid.NewGuid().ToString("N") + ".ssh");
+            new SsiPeer().StartOfData(1).EndOfBlock().WriteSnapshotFile(path);
+            try
+            {
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                {
+                    Assert.Equal(0, new util.ConfigFile(fs, "r").getFileTestResult());
+                }
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Write))
+                {
+                    Assert.Equal(-2, new util.ConfigFile(fs, "r").getFileTestResult());
+                }
+                Assert.Equal(-2, new util.ConfigFile((Stream)null, "r").getFileTestResult());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void StartOnline_LogsInWithHmacAndDecodesTheInitialData()
         {
             RecordingListener listener = new RecordingListener();

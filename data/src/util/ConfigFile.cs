@@ -378,6 +378,7 @@ namespace util
 			{
                 TraceLogger.LogException(ioException);
                 ioException.printStackTrace();
+                fileTestResult = -2;
 			}
 			return fileTestResult;
 		}
@@ -477,9 +478,8 @@ namespace util
 				}
 				catch (System.Exception)
 				{
-					// An exception that escapes fileTest is reported as 0, the same value as a
-					// valid file.
-					this.fileTestResult = 0;
+					// A file that cannot be read is reported as malformed (-2), not as valid (0).
+					this.fileTestResult = -2;
 				}
 
 			}
