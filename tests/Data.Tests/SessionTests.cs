@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using data;
 using data.objects;
@@ -250,6 +251,31 @@ namespace Data.Tests
                 {
                     Assert.True(session.startOnline("127.0.0.1", 9190, "sbcc", "secret", false, false, null));
                     Assert.Throws<comm.SSACommException>(() => session.retrieveFullDataSnapshot(100, new java.io.File(path), false, null));
+                }
+                finally
+                {
+                    session.end();
+                }
+            }
+        }
+
+        [Fact]
+        public void Logging_FileThatCannotBeOpenedFailsTheRequest()
+        {
+            using (SsiPeer peer = new SsiPeer())
+            {
+                peer.Serve(9191, "secret", answer => answer.Message(0).Text(Switch.ID_SWITCH_NAME, "Online").End());
+                main.Session session = new main.Session(true, true, false, false);
+                string path = Path.Combine(Path.GetTempPath(), "datatests_" + Guid.NewGuid().ToString("N"), "switch.slo");
+                FieldInfo error = typeof(main.Session).GetField("lastSnapshotError", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo mode = typeof(main.Session).GetField("capture_mode", BindingFlags.NonPublic | BindingFlags.Instance);
+                try
+                {
+                    Assert.True(session.startOnline("127.0.0.1", 9191, "sbcc", "secret", false, false, null));
+                    session.logging(0, new java.io.File(path), false, null);
+                    // The logging thread keeps the request's failure; logging is not left started.
+                    Assert.True(WaitFor(() => error.GetValue(session) != null, 10));
+                    Assert.Equal(0, (int)mode.GetValue(session));
                 }
                 finally
                 {

@@ -145,18 +145,24 @@ namespace Data.Tests
                             byte[] request = new byte[n];
                             Array.Copy(buffer, request, n);
                             Requests.Add(request);
-                            // The request starts with its 6-bit type, then the sequence number.
+                            // Each request starts with its 6-bit type, then the sequence number, and is
+                            // padded to whole bytes; one read can hold several (timestamping, then logging).
                             BitArray r = new BitArray();
                             r.setDontWait(true);
                             r.addBytesToEnd((sbyte[])(Array)request);
-                            r.deleteFirstBits(6);
-                            int sequence = new Cardinal(r).getIntValue();
-                            SsiPeer answer = new SsiPeer();
-                            answer.StartOfData(sequence);
-                            reply(answer);
-                            answer.EndOfBlock();
-                            byte[] bytes = answer.ToBytes();
-                            s.Write(bytes, 0, bytes.Length);
+                            while (r.length() >= 16)
+                            {
+                                long before = r.length();
+                                r.deleteFirstBits(6);
+                                int sequence = new Cardinal(r).getIntValue();
+                                r.deleteFirstBits((8 - (before - r.length()) % 8) % 8);
+                                SsiPeer answer = new SsiPeer();
+                                answer.StartOfData(sequence);
+                                reply(answer);
+                                answer.EndOfBlock();
+                                byte[] bytes = answer.ToBytes();
+                                s.Write(bytes, 0, bytes.Length);
+                            }
                         }
                     }
                 }

@@ -880,6 +880,14 @@ namespace main
                                         {
                                             TraceLogger.LogException(e);
                                             TraceLogger.LogWarning(e.ToString());									
+                                            // Logging has not started: the waiting log request
+                                            // fails at the block's end, as the file was not written.
+                                            capture_mode = CAPTURE_INACTIVE;
+                                            sme = (Session.SequenceMapEntry) sequenceMap[sequenceNo];
+                                            if (sme != null)
+                                            {
+                                                sme.setSSACommException(new comm.SSACommException(global::comm.SSACommException.NETIO_ERROR));
+                                            }
                                         }
                                     }
                                 }
